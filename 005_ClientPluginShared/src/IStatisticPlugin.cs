@@ -1,0 +1,20 @@
+using SolnoRia.ClientFramework;
+using SolnoRia.ClientFramework.Model.Statistic;
+using SolnoRia.ClientFramework.Service;
+using System.Threading.Tasks;
+
+namespace ClientPluginShared
+{
+    public enum ExportType { Word, Xml, PDF, ReadableXml }
+
+    /// <summary>
+    /// ExportStatistic is asynchronous; GenerateFileName builds a target name from the given path.
+    /// </summary>
+    public interface IStatisticPlugin
+    {
+        ExportType Type { get; }
+        string FileExtension { get; }
+        Task ExportStatistic(ClientViewModel viewModel, Meeting meeting, string fileName, StatisticExportSettings exportSettings);
+        string GenerateFileName(string path);
+    }
+}

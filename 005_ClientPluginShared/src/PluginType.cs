@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace ClientPluginShared
+{
+    /// <summary>
+    /// Description attributes supply display text for each format.
+    /// </summary>
+    public enum PluginType
+    {
+        [Description("Readable XML-file")]
+        ReadableXml,
+        [Description("Word-file")]
+        Word,
+        [Description("XML-file")]
+        Xml,
+    }
+}

@@ -1,0 +1,7 @@
+namespace CoCon.Interpretation.Data
+{
+    public class InteractioConnectionStatus
+    {
+        public bool Status { get; set; }
+    }
+}

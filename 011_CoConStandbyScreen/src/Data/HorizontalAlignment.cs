@@ -1,0 +1,18 @@
+using System.Runtime.Serialization;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
+using StringEnumConverter = Newtonsoft.Json.Converters.StringEnumConverter;
+
+namespace CoCon.StandbyScreen.Data
+{
+	[DataContract]
+	[JsonConverter(typeof(StringEnumConverter))]
+	public enum HorizontalAlignment
+	{
+		[EnumMember]
+		left,
+		[EnumMember]
+		center,
+		[EnumMember]
+		right
+	}
+}

@@ -1,0 +1,15 @@
+using System.Reflection;
+using WPFLocalizeExtension.Extensions;
+
+namespace BelroVik.Client.Framework.Caliburn
+{
+    public static class LocalizationProvider
+    {
+        private static string _defaultAssembly = Assembly.GetExecutingAssembly().GetName().Name;
+
+        public static T GetLocalizedValue<T>(string key)
+        {
+            return LocExtension.GetLocalizedValue<T>($"{ _defaultAssembly }:Strings:{key}");
+        }
+    }
+}

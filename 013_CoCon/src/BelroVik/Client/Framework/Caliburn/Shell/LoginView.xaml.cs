@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace BelroVik.Client.Framework.Caliburn.Shell
+{
+    public partial class LoginView
+    {
+        /// <summary>
+        /// Caliburn.Micro binds named elements to view model members by name.
+        /// </summary>
+        public LoginView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace BelroVik.Client.Framework.Caliburn.Shell
+{
+    public partial class SystemHealthView : UserControl
+    {
+        /// <summary>
+        /// Caliburn.Micro binds ClearAll, ClearResolved and HealthIssues by element name.
+        /// </summary>
+        public SystemHealthView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace CoCon.Client.Framework.Caliburn.Shell
+{
+    public partial class Shell : UserControl
+    {
+        /// <summary>
+        /// View for ShellViewModel; the TabControl named Items is bound by Caliburn convention to
+        /// the conducted screens.
+        /// </summary>
+        public Shell()
+        {
+            InitializeComponent();
+        }
+    }
+}

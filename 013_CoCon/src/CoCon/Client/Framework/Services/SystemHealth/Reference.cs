@@ -1,0 +1,53 @@
+namespace CoCon.Client.Framework.Services.SystemHealth {
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+	[System.ServiceModel.ServiceContractAttribute(ConfigurationName="Services.SystemHealth.ISystemHealthService")]
+    public interface ISystemHealthService
+    {
+		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISystemHealthService/GetHealthIssues", ReplyAction="http://tempuri.org/ISystemHealthService/GetHealthIssuesResponse")]
+		CoCon.Debug.Models.HealthIssue[] GetHealthIssues();
+
+		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISystemHealthService/GetHealthIssues", ReplyAction="http://tempuri.org/ISystemHealthService/GetHealthIssuesResponse")]
+		System.Threading.Tasks.Task<CoCon.Debug.Models.HealthIssue[]> GetHealthIssuesAsync();
+
+		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISystemHealthService/Clear", ReplyAction="http://tempuri.org/ISystemHealthService/ClearResponse")]
+		void Clear(bool resolvedOnly);
+
+		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISystemHealthService/Clear", ReplyAction="http://tempuri.org/ISystemHealthService/ClearResponse")]
+		System.Threading.Tasks.Task ClearAsync(bool resolvedOnly);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnitCapability", Namespace="http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
+    public enum UnitCapability : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Microphone = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Chairman = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AudioInputChannelSelection = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AudioOutputChannelSelection = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        VideoInput = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        VideoInputChannelSelection = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        VideoOutput = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Voting = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Badge = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Nameplate = 9,
+    }
+}

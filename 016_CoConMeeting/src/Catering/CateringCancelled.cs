@@ -1,0 +1,18 @@
+using CoCon.Framework.Events.Application;
+using System.Runtime.Serialization;
+
+namespace CoCon.Meeting.Catering
+{
+    /// <summary>
+    /// Raised when a delegate's catering order is cancelled; only DataMember fields are serialized.
+    /// </summary>
+    [DataContract]
+    public class CateringCancelled : ApplicationEvent
+    {
+        [DataMember]
+        public string MeetingId { get; set; }
+
+        [DataMember]
+        public string DelegateId { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using Marvin.JsonPatch;
+using Swashbuckle.Swagger;
+using System;
+
+namespace CoCon.Framework.Web
+{
+    public class JsonPatchDocumentSchemaFilter : ISchemaFilter
+    {
+        public void Apply(Schema schema, SchemaRegistry schemaRegistry, Type type)
+        {
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(JsonPatchDocument<>))
+            {
+                schema.example = new[] {
+                    new Marvin.JsonPatch.Operations.Operation { op = "replace", path = "/SamplePath", value = "UpdatedValue" }
+                };
+            }
+        }
+    }
+}

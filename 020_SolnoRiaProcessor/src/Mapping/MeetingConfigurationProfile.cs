@@ -1,0 +1,140 @@
+using AutoMapper;
+using SolnoRia.DataAccess;
+using SolnoRia.Processor.Helpers;
+using SolnoRia.Processor.Services.Audio;
+using CoConServiceApiClient.Model;
+using ServerShared;
+using ServerShared.MicStateSharedNs;
+using ServerShared.WebAPI;
+using System;
+using System.Linq;
+using AuthorityData = CoConServiceApiClient.Model.AuthorityData;
+
+namespace SolnoRia.Processor.Mapping
+{
+    public class MeetingConfigurationProfile : Profile
+    {
+        public MeetingConfigurationProfile()
+        {
+            // Any state not listed, including values added later, maps to Close.
+            CreateMap<MultiCosMeetingState, MeetingStatus>()
+                .ConvertUsing(value =>
+                {
+                    switch (value)
+                    {
+                        case MultiCosMeetingState.NotSet:
+                            return MeetingStatus.Unknown;
+                        case MultiCosMeetingState.Running:
+                            return MeetingStatus.Running;
+                        case MultiCosMeetingState.Pause:
+                            return MeetingStatus.Pause;
+                        default:
+                            return MeetingStatus.Close;
+                    }
+                });
+            CreateMap<AudioInputState, MicrophoneState>()
+                .ConvertUsing(value =>
+                {
+                    switch (value)
+                    {
+                        // NotSet means the microphone is only installed.
+                        case AudioInputState.NotSet:
+                            return MicrophoneState.Installed;
+                        case AudioInputState.Requesting:
+                            return MicrophoneState.Request;
+                        case AudioInputState.ReOpenMicrophone:
+                        case AudioInputState.OtherExclusiveInputAvailable:
+                            return MicrophoneState.OtherAudioInputOpened;
+                        case AudioInputState.CompaqOpened:
+                            return MicrophoneState.AudioInputOpenedInOtherComp;
+                        default:
+                            // Any input state not listed becomes Unknown.
+                            return MicrophoneState.Unknown;
+                    }
+                });
+
+            CreateMap<DelegateOnSeatStatus, SeatStatus>()
+                .ConvertUsing(value =>
+                {
+                    switch (value)
+                    {
+                        // Both presence kinds collapse to DelegatePresent, so the system cannot
+                        // tell PIN code from badge.
+                        case DelegateOnSeatStatus.DelegatePresentViaPinCode:
+                        case DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge:
+                            return SeatStatus.DelegatePresent;        
+                        case DelegateOnSeatStatus.WrongCredential:
+                            return SeatStatus.WrongCredential;
+                        case DelegateOnSeatStatus.NoDelegateWithWrongCredentialDuringVote:
+                            return SeatStatus.NoDelegateWithWrongCredentialDuringVote;
+                        case DelegateOnSeatStatus.AuthorityDelegatePresentDuringVote:
+                            return SeatStatus.AuthorityDelegatePresentDuringVote;
+                        case DelegateOnSeatStatus.WrongCredentialDuringVote:
+                            return SeatStatus.WrongCredentialDuringVote;
+                        case DelegateOnSeatStatus.TimeOutLogoutDelegate:
+                            return SeatStatus.TimeOutLogoutDelegate;
+                        case DelegateOnSeatStatus.DelegateExceedMaximumAuthority:
+                            return SeatStatus.DelegateExceedMaximumAuthority;
+                        case DelegateOnSeatStatus.NoDelegate:
+                        default:
+                            // Any status not listed is reported as NoDelegate.
+                            return SeatStatus.NoDelegate;
+                    }
+                });
+
+            // The ids are strings on the external side. int.Parse throws on null or non-numeric
+            // ids, and Type.Value throws when Type is null. An empty MeetingId means no meeting.
+            CreateMap<AuthorityInfo, AuthorityModel>()
+                .ConvertUsing(value => new AuthorityModel
+                {
+                    Id = int.Parse(value.Id),
+                    From = value.StartTime,
+                    To = value.EndTime,
+                    AuthorityBadgeNumber = value.BadgeNumber,
+                    IsTimePeriod = value.IsTimePeriod.GetValueOrDefault(),
+                    MeetingId = (string.IsNullOrEmpty(value.MeetingId) ? (int?)null : int.Parse(value.MeetingId)),
+                    FromDelegateId = int.Parse(value.DelegateFromId),
+                    ToDelegateId = int.Parse(value.DelegateToId),
+                    Type = value.Type.Value
+                });
+
+            CreateMap<AuthorityModel, AuthorityData>()
+                .ConvertUsing(value => new AuthorityData
+                {
+                    DelegateFromId = value.FromDelegateId.ToString(),
+                    DelegateToId = value.ToDelegateId.ToString(),
+                    BadgeNumber = value.AuthorityBadgeNumber,
+                    IsTimePeriod = value.IsTimePeriod,
+                    MeetingId = value.MeetingId.HasValue ? value.MeetingId.ToString() : string.Empty,
+                    Type = value.Type,
+                    StartTime = value.From,
+                    EndTime = value.To,
+                });
+
+            CreateMap<AuthorityInfo, AuthorityData>()
+                .ConvertUsing(value => new AuthorityData
+                {
+                    DelegateFromId = value.DelegateFromId,
+                    DelegateToId = value.DelegateToId,
+                    BadgeNumber = value.BadgeNumber,
+                    IsTimePeriod = value.IsTimePeriod,
+                    EndTime = value.EndTime,
+                    StartTime = value.StartTime,
+                    MeetingId = value.MeetingId,
+                    Type = (AuthorityData.TypeEnum)value.Type,
+                });
+        }
+    }
+
+    public static class TranslatorExtensions
+    {
+        /// <summary>
+        /// Uses the static AutoMapper instance, so the profiles must be registered before the first
+        /// call.
+        /// </summary>
+        public static T Translate<T>(this object from)
+        {
+            return Mapper.Map<T>(from);
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using CodeProject.Data.Entity;
+using SolnoRia.DataAccess;
+using SolnoRia.DataAccess.Infrastructure;
+using SolnoRia.Processor.Caliburn.Micro;
+using SolnoRia.Processor.Extensions;
+using SolnoRia.Processor.InternalEventShared.MeetingEvents;
+using SolnoRia.Processor.Meetings.Domain;
+using SolnoRia.Processor.Services.AudioRouting;
+using SolnoRia.Processor.Services.Discussion;
+using Helpers;
+using NLog;
+using ServerShared;
+using System;
+using System.Data.Entity.Core;
+using System.Linq;
+
+namespace SolnoRia.Processor.Meetings.ChangeMeetingState
+{
+    /// <summary>
+    /// Only HandleNew does anything here; every other request on this state throws
+    /// NotImplementedException.
+    /// </summary>
+    public class New : State
+    {
+        public New(DataDealer dealer)
+            : base(dealer)
+        { }
+
+        public override void HandleEdited(int meetingId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void HandleStopped(int meetingId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void HandleNew(int meetingId)
+        {
+            using (var context = new CoCoSEntities())
+            {
+                // Single throws if no meeting has this id, so an unknown id fails before anything
+                // is saved.
+                context.MeetingSet.Single(m => m.Id == meetingId).State = _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.New);
+                // Only the state string changes; no clients are notified and no events are
+                // published from this state.
+                context.SaveChanges();
+            }
+        }
+
+        public override void HandlePaused(int meetingId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void HandlePrepared(int meetingId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void HandleRunning(int meetingId)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace SolnoRia.Processor.Processors
+{
+    /// <summary>
+    /// Has no state or behaviour beyond construction.
+    /// </summary>
+    public class TCastManagement
+    {
+        public TCastManagement()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace SolnoRia.Processor
+{
+    /// <summary>
+    /// Values start at 1, so a default of 0 matches no member.
+    /// </summary>
+    public enum VoteJoinOption
+    {
+        WithBadge = 1,
+        AllocatedSeat = 2,
+        WithBadgeAndAllocatedSeat = 3,
+        All = 4,
+    }
+}

@@ -1,0 +1,20 @@
+using SolnoRia.ClientFramework.Service;
+
+namespace SolnoRia.ClientControls.AuthorityControl.Handlers.NoAuthorityBadge
+{
+    /// <summary>
+    /// None means the transfer passed every check in the chain; every other value names the first
+    /// failed check.
+    /// </summary>
+    public enum AuthorityState
+    {
+        NoMeeting,
+        MeetingEditing,
+        MeetingEnded,
+        MeetingTimeOverlap,
+        FromDateLargerThanTillDate,
+        SelectedTimeOverlap,
+        ChooseDuringTime,
+        None
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using SolnoRia.ClientFramework.Service;
+
+namespace SolnoRia.ClientControls
+{
+    /// <summary>
+    /// Orders documents by ascending Id for the list view.
+    /// </summary>
+    public class SortDocumentById : System.Collections.IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            // Never returns 0: equal Ids count as less.
+            if ((x as Document).Id > (y as Document).Id) { return 1; }
+            else { return -1; }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+
+namespace CoCon.Delegates.V2.Models
+{
+    /// <summary>
+    /// The Required check rejects a missing list, but an empty list is allowed.
+    /// </summary>
+    public class EditGroupDelegatesModel
+    {
+        [Required]
+        public List<string> Delegates { get; set; }
+    }
+}

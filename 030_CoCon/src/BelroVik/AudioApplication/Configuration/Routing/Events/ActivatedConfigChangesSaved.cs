@@ -1,0 +1,9 @@
+namespace BelroVik.AudioApplication.Configuration.Routing.Events
+{
+    /// <summary>
+    /// Message type with no data; only its type carries meaning.
+    /// </summary>
+    public class ActivatedConfigChangesSaved
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace BelroVik.AudioApplication.Configuration.Routing.Routing
+{
+    /// <summary>
+    /// Interaktionslogik für RibbonForNodeEditingView.xaml
+    /// </summary>
+    public partial class RibbonForNodeEditingView : UserControl
+    {
+        #region Constructors
+
+        /// <summary>
+        /// View for the node-editing ribbon; it has no logic beyond loading its markup.
+        /// </summary>
+        public RibbonForNodeEditingView()
+        {
+            InitializeComponent();
+        }
+
+        #endregion Constructors
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows.Controls;
+using Telerik.Windows.Controls;
+
+namespace BelroVik.AudioApplication.Configurations
+{
+    /// <summary>
+    /// Interaktionslogik für ConfigurationsView.xaml
+    /// </summary>
+    public partial class ConfigurationsView : UserControl
+    {
+        /// <summary>
+        /// Hosts the configuration pages in a tab control whose name, Items, lets Caliburn.Micro
+        /// bind it to the conductor's page collection by convention.
+        /// </summary>
+        public ConfigurationsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

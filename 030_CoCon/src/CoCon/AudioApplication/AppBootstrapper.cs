@@ -1,0 +1,21 @@
+using Caliburn.Micro;
+using Autofac;
+using CoCon.Client.Framework.Caliburn.Shell;
+using CoCon.Client.Framework.Caliburn.Wcf;
+using CoCon.Client.Framework.Runtime;
+using CoCon.Client.Framework.Wcf;
+using CoCon.AudioApplication.Shell;
+using CoCon.AudioApplication.Configuration;
+using CoCon.AudioApplication.Configuration.Advanced;
+using CoCon.AudioApplication.Configurations;
+
+namespace CoCon.AudioApplication
+{
+    /// <summary>
+    /// Adds nothing to the framework bootstrapper; the type argument makes ShellViewModel the root
+    /// view model.
+    /// </summary>
+    public class AppBootstrapper : CoCon.Client.Framework.Caliburn.AppBootstrapper<ShellViewModel>
+    {        
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using CoCon.Legacy.LegacyApiHandler;
+
+namespace CoCon.Legacy.LegacyApiCoConCoreHandler.Video
+{
+    /// <summary>
+    /// Routes "Video" / "GetVideoConfiguration" requests; both names match without regard to case.
+    /// </summary>
+    public class VideoApiGetVideoConfigurationFilter : IRouterFilter
+    {
+        private static readonly string Model = "Video";
+        private static readonly string Method = "GetVideoConfiguration";
+
+        public bool CanBeHandled(LegacyApiRequest legacyApiRequest)
+        {
+            return Model.Equals(legacyApiRequest.Model, StringComparison.InvariantCultureIgnoreCase)
+                        && Method.Equals(legacyApiRequest.Method, StringComparison.InvariantCultureIgnoreCase);
+        }
+    }
+}

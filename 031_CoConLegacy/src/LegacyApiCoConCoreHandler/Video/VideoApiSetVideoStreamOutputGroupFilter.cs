@@ -1,0 +1,21 @@
+namespace CoCon.Legacy.LegacyApiCoConCoreHandler.Video
+{
+    using System;
+    using CoCon.Legacy.LegacyApiHandler;
+
+    /// <summary>
+    /// Routes model "Video", method "SetVideoStreamOutputGroup". Both names are compared ignoring
+    /// case.
+    /// </summary>
+    public class VideoApiSetVideoStreamOutputGroupFilter : IRouterFilter
+    {
+        private static readonly string Model = "Video";
+        private static readonly string Method = "SetVideoStreamOutputGroup";
+
+        public bool CanBeHandled(LegacyApiRequest legacyApiRequest)
+        {
+            return Model.Equals(legacyApiRequest.Model, StringComparison.InvariantCultureIgnoreCase)
+                   && Method.Equals(legacyApiRequest.Method, StringComparison.InvariantCultureIgnoreCase);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using ApiForwardToCoconHelper;
+using System.Net.Http;
+
+namespace CoCon.Legacy.LegacyApiHandler
+{
+    public class LegacyCoConRouterFilter : IRouterFilter
+    {
+        public LegacyCoConRouterFilter()
+        {
+        }
+
+        public bool CanBeHandled(LegacyApiRequest legacyApiRequest)
+        {
+            return true;
+        }
+    }
+}

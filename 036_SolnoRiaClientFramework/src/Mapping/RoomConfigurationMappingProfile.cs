@@ -1,0 +1,289 @@
+using AutoMapper;
+using SolnoRia.ClientFramework.EventPublisher;
+using SolnoRia.ClientFramework.Services;
+using SolnoRia.ClientFramework.Services.EventPublisher;
+using SolnoRia.ClientFramework.Services.RoomConfiguration;
+using SolnoRia.ClientFramework.Service;
+using System.Linq;
+using FaultType = SolnoRia.ClientFramework.EventPublisher.FaultType;
+using Seat = SolnoRia.ClientFramework.EventPublisher.Seat;
+using UnitState = SolnoRia.ClientFramework.EventPublisher.UnitState;
+using UnitType = SolnoRia.ClientFramework.EventPublisher.UnitType;
+
+namespace SolnoRia.ClientFramework.Mapping
+{
+    /// <summary>
+    /// Registers enum, seat and fault conversions for room configuration data.
+    /// </summary>
+    public class RoomConfigurationMappingProfile : Profile
+    {
+        public RoomConfigurationMappingProfile()
+        {
+            // Seat priorities from two different namespaces both map onto the discussion seat role
+            // type.
+            CreateMap<Services.RoomConfiguration.SeatPriority, Services.Discussion.SeatRoleType>();
+            CreateMap<Services.EventPublisher.SeatPriority, Services.Discussion.SeatRoleType>();
+            CreateMap<UnitState, Service.UnitState>();
+            CreateMap<Seat, Service.Seat>();
+            CreateFaultMapper();
+        }
+
+        /// <summary>
+        /// The fault map is a single converter that picks the concrete target subtype from the
+        /// runtime type of the source, so the subtype survives mapping through the base Fault type.
+        /// </summary>
+        private void CreateFaultMapper()
+        {
+            //Type maps
+            CreateMap<FaultType, Service.FaultType>();
+            CreateMap<EventPublisher.FaultState, Service.FaultState>();
+            CreateMap<UnitType, Service.UnitType>();
+
+            //Property maps
+            CreateMap<EventPublisher.Fault, Service.Fault>().ConvertUsing(
+                (EventPublisher.Fault source) =>
+                {
+                    // The checks run in order and the first match wins, so a fault type that
+                    // derives from another listed type has to be tested before its base.
+                    if (source is EventPublisher.LinguaUnitFault)
+                    {
+                        return CreateLinguaUnitFault((EventPublisher.LinguaUnitFault)source);
+                    }
+                    else if (source is EventPublisher.MicUnitFault)
+                    {
+                        return CreateMicUnitFault((EventPublisher.MicUnitFault)source);
+                    }
+                    else if (source is EventPublisher.ChannelSelectorUnitFault)
+                    {
+                        return CreateChannelSelectorUnitFault((EventPublisher.ChannelSelectorUnitFault)source);
+                    }
+                    else if (source is EventPublisher.VideoInBoxUnitFault)
+                    {
+                        return CreateVideoInBoxUnitFault((EventPublisher.VideoInBoxUnitFault)source);
+                    }
+                    else if (source is EventPublisher.VideoOutBoxUnitFault)
+                    {
+                        return CreateVideoOutBoxUnitFault((EventPublisher.VideoOutBoxUnitFault)source);
+                    }
+                    else if (source is EventPublisher.NetworkExtensionUnitFault)
+                    {
+                        return CreateNetworkExtensionUnitFault((EventPublisher.NetworkExtensionUnitFault)source);
+                    }
+                    else if (source is EventPublisher.ConferenceUnitFault)
+                    {
+                        return CreateConferenceUnitFault((EventPublisher.ConferenceUnitFault)source);
+                    }
+                    else if (source is EventPublisher.ConferenceSystemConnectionFault)
+                    {
+                        return CreateConferenceSystemConnectionFault((EventPublisher.ConferenceSystemConnectionFault)source);
+                    }
+                    else if (source is EventPublisher.DatabaseConnectionFault)
+                    {
+                        return CreateDatabaseConnectionFault((EventPublisher.DatabaseConnectionFault)source);
+                    }
+                    else if (source is EventPublisher.ServerConnectionFault)
+                    {
+                        return CreteServerConnectionFault((EventPublisher.ServerConnectionFault)source);
+                    }
+                    else
+                    {
+                        // Any fault type not listed above falls back to the base Fault with only
+                        // the common fields filled in, and its subtype-specific data is dropped.
+                        return new Service.Fault
+                        {
+                            Id = source.Id,
+                            Description = source.Description,
+                            Type = source.Type.Translate<Service.FaultType>(),
+                            DateTimeOccurred = source.DateTimeOccurred,
+                            DateTimeResolved = source.DateTimeResolved,
+                            State = source.State.Translate<Service.FaultState>()
+                        };
+                    }
+                });
+        }
+
+        /// <summary>
+        /// Each Create method repeats the common Fault fields, then adds the fields specific to its
+        /// subtype. A new common field has to be added to every one of them.
+        /// </summary>
+        private Service.LinguaUnitFault CreateLinguaUnitFault(EventPublisher.LinguaUnitFault fault)
+        {
+            return new Service.LinguaUnitFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+                UnitId = fault.UnitId,
+                SystemUnitId = fault.SystemUnitId,
+                unitType = fault.unitType.Translate<Service.UnitType>(),
+                BoothOrder = fault.BoothOrder,
+                DeskOrder = fault.DeskOrder,
+                SerialNumber = fault.SerialNumber,
+            };
+        }
+
+        private Service.MicUnitFault CreateMicUnitFault(EventPublisher.MicUnitFault fault)
+        {
+            return new Service.MicUnitFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+                UnitId = fault.UnitId,
+                SystemUnitId = fault.SystemUnitId,
+                unitType = fault.unitType.Translate<Service.UnitType>(),
+                SeatNumber = fault.SeatNumber,
+                IsChairman = fault.IsChairman,
+                SerialNumber = fault.SerialNumber
+            };
+        }
+
+        private Service.ChannelSelectorUnitFault CreateChannelSelectorUnitFault(EventPublisher.ChannelSelectorUnitFault fault)
+        {
+            return new Service.ChannelSelectorUnitFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+                UnitId = fault.UnitId,
+                SystemUnitId = fault.SystemUnitId,
+                unitType = fault.unitType.Translate<Service.UnitType>(),
+                SerialNumber = fault.SerialNumber,
+            };
+        }
+
+        private Service.VideoInBoxUnitFault CreateVideoInBoxUnitFault(EventPublisher.VideoInBoxUnitFault fault)
+        {
+            return new Service.VideoInBoxUnitFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+                UnitId = fault.UnitId,
+                SystemUnitId = fault.SystemUnitId,
+                unitType = fault.unitType.Translate<Service.UnitType>(),
+                SerialNumber = fault.SerialNumber,
+            };
+        }
+
+        private Service.VideoOutBoxUnitFault CreateVideoOutBoxUnitFault(EventPublisher.VideoOutBoxUnitFault fault)
+        {
+            return new Service.VideoOutBoxUnitFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+                UnitId = fault.UnitId,
+                SystemUnitId = fault.SystemUnitId,
+                unitType = fault.unitType.Translate<Service.UnitType>(),
+                SerialNumber = fault.SerialNumber,
+            };
+        }
+
+        private Service.NetworkExtensionUnitFault CreateNetworkExtensionUnitFault(EventPublisher.NetworkExtensionUnitFault fault)
+        {
+            return new Service.NetworkExtensionUnitFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+                UnitId = fault.UnitId,
+                SystemUnitId = fault.SystemUnitId,
+                unitType = fault.unitType.Translate<Service.UnitType>(),
+                SerialNumber = fault.SerialNumber,
+            };
+        }
+
+        /// <summary>
+        /// Unlike the other unit faults, this one copies no SerialNumber.
+        /// </summary>
+        private Service.ConferenceUnitFault CreateConferenceUnitFault(EventPublisher.ConferenceUnitFault fault)
+        {
+            return new Service.ConferenceUnitFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+                UnitId = fault.UnitId,
+                SystemUnitId = fault.SystemUnitId,
+                unitType = fault.unitType.Translate<Service.UnitType>()
+            };
+        }
+
+        /// <summary>
+        /// Connection faults carry no unit data, so only the common fields are copied.
+        /// </summary>
+        private Service.ConferenceSystemConnectionFault CreateConferenceSystemConnectionFault(EventPublisher.ConferenceSystemConnectionFault fault)
+        {
+            return new Service.ConferenceSystemConnectionFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+            };
+        }
+
+        private Service.DatabaseConnectionFault CreateDatabaseConnectionFault(EventPublisher.DatabaseConnectionFault fault)
+        {
+            return new Service.DatabaseConnectionFault
+            {
+                Id = fault.Id,
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+            };
+        }
+
+        private Service.ServerConnectionFault CreteServerConnectionFault(EventPublisher.ServerConnectionFault fault)
+        {
+            return new Service.ServerConnectionFault
+            {
+                Id = fault.Id,
+
+                Description = fault.Description,
+                Type = fault.Type.Translate<Service.FaultType>(),
+                DateTimeOccurred = fault.DateTimeOccurred,
+                DateTimeResolved = fault.DateTimeResolved,
+                State = fault.State.Translate<Service.FaultState>(),
+            };
+        }
+    }
+
+    public static class TranslatorExtensions
+    {
+        /// <summary>
+        /// Goes through the static Mapper, so the profiles above must be registered in the static
+        /// configuration before any conversion that calls this runs.
+        /// </summary>
+        public static T Translate<T>(this object from)
+        {
+            return Mapper.Map<T>(from);
+        }
+    }
+}

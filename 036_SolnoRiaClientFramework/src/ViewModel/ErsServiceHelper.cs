@@ -1,0 +1,120 @@
+namespace SolnoRia.ClientFramework.ViewModel
+{
+    using ClientFramework.Services.EventPublisher;
+    using Caliburn.Micro;
+    using Event;
+    using NLog;
+    using System;
+    using System.ServiceModel;
+    using System.ServiceModel.Channels;
+    using System.Timers;
+
+    public class ErsServiceHelper
+    {
+        public bool IsConnected => EventPublisherServiceClient != null && EventPublisherServiceClient.State == CommunicationState.Opened;
+
+        private readonly Logger _logger = LogManager.GetCurrentClassLogger();
+        private const int KeepAliveInterval = 5000;
+        private readonly string _host;
+        private Guid _clientId;
+        private readonly Timer _connectionTimer;
+
+       
+        public ErsServiceHelper(string host)
+        {
+            _host = host;
+            _connectionTimer = new Timer { Interval = KeepAliveInterval, AutoReset = false };
+            _connectionTimer.Elapsed += ConnectionTimerOnElapsed;
+            _connectionTimer.Start();
+        }
+
+        public EventPublisherServiceClient EventPublisherServiceClient { get; private set; }
+
+        public void Disconnect()
+        {
+            _connectionTimer.Stop();
+            EventPublisherServiceClient.Close();
+            _clientId = Guid.NewGuid();
+        }
+
+        private void ConnectionTimerOnElapsed(object sender, ElapsedEventArgs elapsedEventArgs)
+        {
+            try
+            {
+                if (IsConnected)
+                {
+                    SendKeepAlive();
+                }
+                else
+                {
+                    if (EventPublisherServiceClient != null)
+                    {
+                        EventPublisherServiceClient.Abort();
+                        EventPublisherServiceClient = null;
+                    }
+
+                    if (EventPublisherServiceClient == null)
+                    {
+                       CreateEventPublisherClient();
+                    }
+                    Subscribe();
+                    EventAggregatorUtility.GetInstance().Publish(new EventPublishServiceRecreated());
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+            }
+            finally
+            {
+                _connectionTimer.Start();
+            }
+        }
+
+        private void SendKeepAlive()
+        {
+            EventPublisherServiceClient.KeepAlive();
+        }
+
+        private void CreateEventPublisherClient()
+        {
+            _clientId = Guid.NewGuid();
+            EventPublisherServiceClient = new EventPublisherServiceClient(new InstanceContext(new ErsEventPublisherServiceCallback()), ErsNetTcpBinding,
+            GetEndpoint("EventPublisher"));
+        }
+
+        private NetTcpBinding ErsNetTcpBinding
+        {
+            get
+            {
+                NetTcpBinding binding = new NetTcpBinding(SecurityMode.None, true)
+                {
+                    OpenTimeout = TimeSpan.FromSeconds(20),
+                    SendTimeout = TimeSpan.FromSeconds(20),
+                    CloseTimeout = TimeSpan.FromSeconds(20),
+                    MaxBufferSize = int.MaxValue,
+                    MaxBufferPoolSize = int.MaxValue,
+                    MaxReceivedMessageSize = int.MaxValue,
+                };
+                return binding;
+            }
+        }
+        public void Subscribe()
+        {
+            EventPublisherServiceClient.Subscribe(_clientId.ToString());
+        }
+
+        public void Unsubscribe()
+        {
+            if (EventPublisherServiceClient.State == CommunicationState.Opened)
+            {
+                EventPublisherServiceClient.Unsubscribe(_clientId.ToString());
+            }
+        }
+
+        private EndpointAddress GetEndpoint(string module)
+        {
+            return new EndpointAddress("net.tcp://" + _host + ":5000/" + module);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SolnoRia.ClientFramework.ViewModel {
+    /// <summary>
+    /// Discussion is zero, so it is the default type for a new agenda item.
+    /// </summary>
+    public enum NewAgendaItemType {
+        Discussion,
+        Lecturer,
+        Voting
+    }
+}

@@ -1,0 +1,44 @@
+using NLog;
+using System.ComponentModel;
+using System.Windows.Threading;
+
+namespace SolnoRia.ClientFramework.ViewModel
+{
+    /// <summary>
+    /// Base for screen models that raise change notifications and keep the dispatcher of the UI
+    /// thread.
+    /// </summary>
+    public abstract class ViewModelBase : INotifyPropertyChanged
+    {
+        public Dispatcher UIDispatcher { get; private set; }
+
+        #region INotifyPropertyChanged Interface
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        #endregion
+
+        /// <summary>
+        /// Copies the handler first so a subscriber removed on another thread cannot leave a null
+        /// delegate to be called.
+        /// </summary>
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler eh = PropertyChanged;
+            if (eh != null)
+            {
+                eh(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        protected ViewModelBase(Dispatcher dispatcher)
+        {
+            UIDispatcher = dispatcher;
+        }
+
+        /// <summary>
+        /// Static, so one logger is shared by all derived screen models.
+        /// </summary>
+        protected static Logger logger = LogManager.GetCurrentClassLogger();
+    }
+}

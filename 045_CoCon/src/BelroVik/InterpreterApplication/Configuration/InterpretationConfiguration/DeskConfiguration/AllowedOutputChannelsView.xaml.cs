@@ -1,0 +1,20 @@
+using System.Windows.Controls;
+using BelroVik.Client.Framework.DragDrop;
+
+namespace BelroVik.InterpreterApplication.Configuration.InterpretationConfiguration.DeskConfiguration
+{
+    /// <summary>
+    /// Interaction logic for AllowedOutputChannelsView.xaml
+    /// </summary>
+    public partial class AllowedOutputChannelsView : UserControl
+    {
+        /// <summary>
+        /// Grid of output channels. The channel name column is read-only, so the tick box is the
+        /// only editable column.
+        /// </summary>
+        public AllowedOutputChannelsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

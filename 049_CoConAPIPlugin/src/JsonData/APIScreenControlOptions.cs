@@ -1,0 +1,10 @@
+namespace CoConAPIPlugin.JsonData
+{
+    public class APIScreenControlOptions
+    {
+        public APIScreenControlOptions()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CoConAPIPlugin.JsonData
+{
+    internal class APISeatTimerData : APIBaseObjectTimerData
+    {
+        public int SeatNr { get; set; }
+    }
+}

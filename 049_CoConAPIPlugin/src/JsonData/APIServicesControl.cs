@@ -1,0 +1,9 @@
+namespace CoConAPIPlugin.JsonData
+{
+    public class APIServicesControl : APIScreenControlOptions
+    {
+        public APIServicesControl()
+        {
+        }
+    }
+}

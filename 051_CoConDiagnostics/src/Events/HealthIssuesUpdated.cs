@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace CoCon.Diagnostics.Events;
+
+/// <summary>
+/// Published after a clear; carries no data, so clients should refetch the issues.
+/// </summary>
+[DataContract]
+public class HealthIssuesUpdated : Framework.Events.Application.ApplicationEvent
+{
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace BelroVik.RoomConfiguration.EditBooth.BoothConfiguration
+{
+    /// <summary>
+    ///     Interaction logic for UnassignedLinguaNodesView.xaml
+    /// </summary>
+    public partial class UnassignedLinguaNodesView : UserControl
+    {
+        public UnassignedLinguaNodesView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace BelroVik.RoomConfiguration.RoomDefaults
+{
+    /// <summary>
+    /// Interaction logic for RoleManagementView.xaml
+    /// </summary>
+    public partial class RoleManagementView : UserControl
+    {
+        /// <summary>
+        /// Plain view; checkbox bindings target the role settings models.
+        /// </summary>
+        public RoleManagementView()
+        {
+            InitializeComponent();
+        }
+    }
+}

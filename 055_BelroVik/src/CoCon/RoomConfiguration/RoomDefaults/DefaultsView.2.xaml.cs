@@ -1,0 +1,19 @@
+using System.Windows.Controls;
+
+namespace CoCon.RoomConfiguration.RoomDefaults
+{
+    /// <summary>
+    /// Interaction logic for DefaultsView.xaml
+    /// </summary>
+    public partial class DefaultsView : UserControl
+    {
+        /// <summary>
+        /// Code-behind for the room defaults view; all state and behaviour live in
+        /// DefaultsViewModel.
+        /// </summary>
+        public DefaultsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using Autofac;
+using Autofac.Integration.WebApi;
+using AutoMapper;
+using BelroVik.Framework;
+using BelroVik.Framework.Configuration;
+using BelroVik.Framework.Licensing;
+using BelroVik.Nameplates.Models;
+using BelroVik.Nameplates.UpgradeLiteDB;
+using LiteDB;
+
+namespace BelroVik.Nameplates
+{
+    public class NameplatesModule : ModuleBase
+    {
+        private const string NameplateRepositoryName = "Nameplates.Repository";
+
+        protected override void Load(ContainerBuilder builder)
+        {
+            builder.Register(context => new LiteDatabase(context.Resolve<global::Configuration.IConfigurationProvider>().GetDatabaseFilePath(NameplateRepositoryName)).GetCollection<NameplateLayoutDetails>("nameplatelayouts"));
+
+            builder.RegisterType<NameplateBitmapGenerator>();
+            builder.RegisterType<NameplateFontStyleManager>().SingleInstance();
+
+            builder.RegisterType<NameplatesController>();
+            builder.Register(c => new LicenseValidationFilter("Nameplate", c.Resolve<SolnoRia.ClientFramework.Service.ICoCoSService>())).AsWebApiActionFilterFor<NameplatesController>().InstancePerRequest();
+
+            builder.RegisterType<UpgradeLiteDB103>().As<Framework.UpdateLiteDB.IUpdateLiteDB>().WithParameter("repositoryName", NameplateRepositoryName);
+        }
+
+        public override void ConfigureMappings(IMapperConfigurationExpression cfg)
+        {
+            cfg.CreateMap<NameplateLayoutDetails, NameplateLayoutData>();
+        }
+    }
+}
