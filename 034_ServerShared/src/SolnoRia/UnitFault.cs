@@ -1,4 +1,3 @@
-using Common.Enums;
 
 namespace SolnoRia
 {
