@@ -18,7 +18,7 @@ namespace CoCon.Framework
 
         public IContainer Container { get; }
         public ILog Logger { get; set; }
-        public Configuration.IConfigurationProvider Config { get; set; }
+        public global::Configuration.IConfigurationProvider Config { get; set; }
 
         public Application(params IModule[] modules)
         {

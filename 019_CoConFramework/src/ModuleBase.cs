@@ -54,7 +54,10 @@ namespace CoCon.Framework
         protected ServiceHost HostService<TInterface>(
             string name,
             bool needsToTransferBigData = false,
-            bool needsToAttachIp = false)
+            bool needsToAttachIp = false,
+            bool useNetTcpBinding = true,
+            bool useNetNamedPipeBinding = false,
+            bool hasHttpGetEnabled = false)
         {
             var service = Context.Container.Resolve<TInterface>();
             var host = new ServiceHost(service.GetType(), new Uri($"net.tcp://{Environment.MachineName}:{Port}/{name}"));
@@ -65,7 +68,10 @@ namespace CoCon.Framework
                 tcpBinding.MaxBufferPoolSize = Int32.MaxValue;
                 tcpBinding.MaxBufferSize = Int32.MaxValue;
             }
-            host.AddServiceEndpoint(typeof(TInterface), tcpBinding, "");
+            if (useNetTcpBinding)
+                host.AddServiceEndpoint(typeof(TInterface), tcpBinding, "");
+            if (useNetNamedPipeBinding)
+                host.AddServiceEndpoint(typeof(TInterface), new NetNamedPipeBinding(NetNamedPipeSecurityMode.None), $"net.pipe://localhost/{name}");
 
             host.AddDependencyInjectionBehavior<TInterface>(Context.Container);
 
@@ -85,16 +91,18 @@ namespace CoCon.Framework
                 }
             }
 
-            HostService(host);
+            // Metadata over HTTP GET is published one port above the module's TCP port.
+            HostService(host, hasHttpGetEnabled ? new Uri($"http://{Environment.MachineName}:{Port + 1}/{name}") : null);
 
             return host;
         }
 
-        protected void HostService(ServiceHost host)
+        protected void HostService(ServiceHost host, Uri httpGetUrl = null)
         {
             var serviceBehavior = new ServiceMetadataBehavior()
             {
-                HttpGetEnabled = false
+                HttpGetEnabled = httpGetUrl != null,
+                HttpGetUrl = httpGetUrl
             };
 
             host.Description.Behaviors.Add(serviceBehavior);

@@ -1,28 +1,28 @@
-using BelroVik.AudioRouting;
-using BelroVik.Authorities;
-using BelroVik.Delegates;
-using BelroVik.Discussion;
-using BelroVik.Diagnostics;
-using BelroVik.Framework.Configuration;
-using BelroVik.Framework.Connection;
-using BelroVik.Framework.Database;
-using BelroVik.Framework.Events;
-using BelroVik.Framework.Logging;
-using BelroVik.Framework.Scheduling;
-using BelroVik.Framework.Web;
-using BelroVik.License;
-using BelroVik.Notification;
-using BelroVik.Interpretation;
-using BelroVik.Legacy;
+using CoCon.AudioRouting;
+using CoCon.Authorities;
+using CoCon.Delegates;
+using CoCon.Discussion;
+using CoCon.Diagnostics;
+using CoCon.Framework.Configuration;
+using CoCon.Framework.Connection;
+using CoCon.Framework.Database;
+using CoCon.Framework.Events;
+using CoCon.Framework.Logging;
+using CoCon.Framework.Scheduling;
+using CoCon.Framework.Web;
+using CoCon.License;
+using CoCon.Notification;
+using CoCon.Interpretation;
+using CoCon.Legacy;
 using BelroVik.Nameplates;
-using BelroVik.Meeting;
-using BelroVik.Recording;
-using BelroVik.Resources;
-using BelroVik.RoomManagement;
-using BelroVik.Signage;
-using BelroVik.StandbyScreen;
-using BelroVik.Video;
-using BelroVik.Voting;
+using CoCon.Meeting;
+using CoCon.Recording;
+using CoCon.Resources;
+using CoCon.RoomManagement;
+using CoCon.Signage;
+using CoCon.StandbyScreen;
+using CoCon.Video;
+using CoCon.Voting;
 using BelroVik.Synoptic;
 
 namespace BelroVik.RoomService
@@ -31,7 +31,7 @@ namespace BelroVik.RoomService
     /// The whole server as one Windows service, with every feature module hosted in a single
     /// application that Topshelf starts, stops, suspends and resumes.
     /// </summary>
-    public class RoomService : Framework.Application
+    public class RoomService : CoCon.Framework.Application
     {
         /// <summary>
         /// Modules are passed in dependency order: configuration, domain, logging and licensing

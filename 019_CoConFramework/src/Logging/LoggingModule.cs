@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Linq;
 using Autofac;
 using Autofac.Core;

@@ -1,4 +1,4 @@
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Swashbuckle.Swagger;
 using System;
 
@@ -11,7 +11,7 @@ namespace CoCon.Framework.Web
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(JsonPatchDocument<>))
             {
                 schema.example = new[] {
-                    new Marvin.JsonPatch.Operations.Operation { op = "replace", path = "/SamplePath", value = "UpdatedValue" }
+                    new Microsoft.AspNetCore.JsonPatch.Operations.Operation { op = "replace", path = "/SamplePath", value = "UpdatedValue" }
                 };
             }
         }

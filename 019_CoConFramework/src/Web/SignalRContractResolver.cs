@@ -14,7 +14,7 @@ namespace CoCon.Framework.Web
         {
             _defaultContractSerializer = new DefaultContractResolver();
             _camelCaseContractResolver = new CamelCasePropertyNamesContractResolver();
-            _assembly = typeof(Connection).Assembly;
+            _assembly = typeof(Microsoft.AspNet.SignalR.Infrastructure.Connection).Assembly;
         }
 
         public override JsonContract ResolveContract(System.Type type)
