@@ -1,4 +1,4 @@
-namespace UniCosPlugin.Ers.Data
+namespace CoCon.Framework.Connection.Data
 {
     /// <summary>
     /// Name and version of one server API module, sent back unchanged in the subscription.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace UniCosPlugin.Ers.Data
+namespace CoCon.Framework.Connection.Data
 {
     /// <summary>
     /// Subscription request body: our client id plus the modules to receive events from.
