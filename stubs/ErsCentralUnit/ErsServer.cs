@@ -1,0 +1,228 @@
+// Stand-in for the central unit's ERS interface: JSON messages {module, name, data} over a
+// WebSocket on port 6111. It answers the connection handshake (get_api_versions,
+// subscribe_modules -> client_connect) and the life check (lfc -> lfcok), keeps one value per
+// module and name (set_x stores x, get_x returns it, an unset value is null), and pushes
+// notifications to the clients subscribed to a module.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace ErsCentralUnit
+{
+    public class ErsServer : IDisposable
+    {
+        private const string ConnectionModule = "connection";
+
+        private readonly TcpListener _listener;
+        private readonly ConcurrentDictionary<Client, bool> _clients = new ConcurrentDictionary<Client, bool>();
+        private readonly ConcurrentDictionary<string, JToken> _state = new ConcurrentDictionary<string, JToken>();
+
+        /// <summary>
+        /// The modules reported by get_api_versions (all at version 1), which clients then subscribe to.
+        /// </summary>
+        public List<string> Modules { get; } = new List<string>
+        {
+            "connection", "seat", "interpretation", "interactio", "messaging", "discussion", "education",
+            "audio_routing", "recording", "video", "standbyscreen"
+        };
+
+        /// <summary>
+        /// Requests answered under another name ("module/name" -> reply name), as the room service
+        /// sends them; the reply carries the value kept under the reply name.
+        /// </summary>
+        public Dictionary<string, string> ReplyNames { get; } = new Dictionary<string, string>
+        {
+            { "interpretation/save_language_list", "language_list" },
+            { "interpretation/save_config", "configs" },
+            { "interpretation/del_config", "configs" },
+            { "discussion/set_seat_priority", "seat_priorities" },
+            { "audio_routing/get_config", "aud_config" },
+            { "audio_routing/add_config", "configs" },
+            { "audio_routing/save_curr_config", "configs" },
+            { "audio_routing/del_config", "configs" },
+            { "video/save_config", "configs" },
+            { "video/del_config", "configs" }
+        };
+
+        /// <summary>
+        /// Where every message in and out is written, if set.
+        /// </summary>
+        public TextWriter Log { get; set; }
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+        /// <summary>
+        /// Port 0 takes a free port; see Port once started.
+        /// </summary>
+        public ErsServer(int port = 6111, IPAddress address = null)
+        {
+            _listener = new TcpListener(address ?? IPAddress.Loopback, port);
+        }
+
+        public void Start()
+        {
+            _listener.Start();
+            new Thread(AcceptLoop) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            _listener.Stop();
+            foreach (var client in _clients.Keys)
+                client.Socket.Dispose();
+            _clients.Clear();
+        }
+
+        public void Dispose()
+        {
+            Stop();
+        }
+
+        /// <summary>
+        /// The value kept under module and name, as the unit would report it.
+        /// </summary>
+        public JToken GetValue(string module, string name)
+        {
+            JToken value;
+            return _state.TryGetValue(module + "/" + name, out value) ? value : JValue.CreateNull();
+        }
+
+        /// <summary>
+        /// Sends {module, name, data} to every client subscribed to the module.
+        /// </summary>
+        public void Push(string module, string name, object data, Client except = null)
+        {
+            foreach (var client in _clients.Keys.Where(c => c != except && c.Modules.Contains(module)))
+                Send(client, module, name, data);
+        }
+
+        private void AcceptLoop()
+        {
+            while (true)
+            {
+                TcpClient tcp;
+                try
+                {
+                    tcp = _listener.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                new Thread(() => Serve(tcp)) { IsBackground = true }.Start();
+            }
+        }
+
+        private void Serve(TcpClient tcp)
+        {
+            var client = new Client(new WebSocketConnection(tcp));
+            try
+            {
+                if (!client.Socket.Handshake())
+                    return;
+                _clients[client] = true;
+
+                string text;
+                while ((text = client.Socket.ReceiveText()) != null)
+                {
+                    Log?.WriteLine("<< " + text);
+                    Handle(client, JObject.Parse(text));
+                }
+            }
+            catch (Exception ex)
+            {
+                Log?.WriteLine("connection ended: " + ex.Message);
+            }
+            finally
+            {
+                bool removed;
+                _clients.TryRemove(client, out removed);
+                client.Socket.Dispose();
+            }
+        }
+
+        private void Handle(Client client, JObject message)
+        {
+            var module = (string)message["module"];
+            var name = (string)message["name"];
+            var data = message["data"] ?? JValue.CreateNull();
+
+            if (module == ConnectionModule)
+            {
+                switch (name)
+                {
+                    case "get_api_versions":
+                        Send(client, module, "api_versions", Modules.Select(m => new { name = m, version = 1 }));
+                        return;
+                    case "subscribe_modules":
+                        client.Modules = data["modules"].Select(m => (string)m["name"]).ToList();
+                        Send(client, module, "client_connect", data["client_id"]);
+                        return;
+                    case "lfc":
+                        Send(client, module, "lfcok", "");
+                        return;
+                }
+            }
+
+            string reply;
+            if (ReplyNames.TryGetValue(module + "/" + name, out reply))
+            {
+                _state[module + "/" + name] = data;
+                Send(client, module, reply, GetValue(module, reply));
+            }
+            else if (name.StartsWith("get_"))
+            {
+                Send(client, module, name.Substring(4), GetValue(module, name.Substring(4)));
+            }
+            else if (name.StartsWith("set_"))
+            {
+                // The change goes back to the sender as the reply and to the other subscribers as
+                // a notification.
+                _state[module + "/" + name.Substring(4)] = data;
+                Send(client, module, name.Substring(4), data);
+                Push(module, name.Substring(4), data, client);
+            }
+            else
+            {
+                // A command with no reply: its data is kept under its name.
+                _state[module + "/" + name] = data;
+            }
+        }
+
+        private void Send(Client client, string module, string name, object data)
+        {
+            var text = JsonConvert.SerializeObject(new { module, name, data });
+            Log?.WriteLine(">> " + text);
+            try
+            {
+                client.Socket.SendText(text);
+            }
+            catch (Exception ex)
+            {
+                Log?.WriteLine("send failed: " + ex.Message);
+            }
+        }
+
+        public class Client
+        {
+            public Client(WebSocketConnection socket)
+            {
+                Socket = socket;
+            }
+
+            public WebSocketConnection Socket { get; }
+
+            /// <summary>
+            /// The modules named in the client's subscribe_modules.
+            /// </summary>
+            public List<string> Modules { get; set; } = new List<string>();
+        }
+    }
+}
