@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Helpers;
 using NLog;
 
 namespace SolnoRia.Communication
@@ -71,9 +70,11 @@ namespace SolnoRia.Communication
                         client.Close();
                     }
                 }
-            if (Server != null)
+            // The listening socket itself: Server is the same socket, but is set only once a
+            // client was accepted.
+            if (newsock != null)
             {
-                Server.Close();
+                newsock.Close();
             }
         }
 

@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Helpers;
 using NLog;
 
 

@@ -4,8 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using SolnoRia.Helpers;
-using SolnoRia.Helpers.Object;
 using NLog;
 
 namespace SolnoRia.Communication

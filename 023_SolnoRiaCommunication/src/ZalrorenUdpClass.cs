@@ -3,8 +3,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using SolnoRia.Helpers;
-using SolnoRia.Helpers.Object;
 using NLog;
 
 namespace SolnoRia.Communication
