@@ -397,10 +397,11 @@ namespace ftpclient {
       return m_err;
 
     // Every failure path ends here, and Close also resets the events and the data-transfer
-    // sockets.
+    // sockets. Close resets m_err, so the failure is kept across it.
     abort:
+      FTP_ERR errAbort = m_err;
       Close();          
-      return m_err;
+      return m_err = errAbort;
     }
     
     /// <summary>

@@ -13,4 +13,8 @@ public enum FTP_EVENT_TYPE
 	LIST					= 4,
 	ERROR					= 5,
 	UNKNOWN_COMMAND			= 6,
+	// the names the client (ftpclient) uses for the same types
+	DEBUG_INFO				= MESSAGE,
+	SND_COMMAND				= SEND,
+	LISTED					= LIST,
 }
