@@ -17,6 +17,24 @@ namespace QuasaVo
             NeedMoreSamples
         }
 
+        /// <summary>
+        /// Finger position codes of ISO/IEC 19794 (0 unknown, 1-5 right thumb to little, 6-10 left);
+        /// the value goes to the native library and the callers pass it on as an int.
+        /// </summary>
+        public enum NBBiometricsFingerPosition
+        {
+            Unknown, RightThumb, RightIndex, RightMiddle, RightRing, RightLittle,
+            LeftThumb, LeftIndex, LeftMiddle, LeftRing, LeftLittle
+        }
+
+        /// <summary>
+        /// Level the matcher works at; GetSecurityLevel reads its native threshold.
+        /// </summary>
+        public enum NBBiometricsSecurityLevel
+        {
+            Normal
+        }
+
         public enum NBBiometricsTemplateType
         {
             Unknown,

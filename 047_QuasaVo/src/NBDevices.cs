@@ -50,6 +50,15 @@ namespace QuasaVo
             WSQ
         }
 
+        /// <summary>
+        /// Finger position written into the ISO image record by ConvertImage (ISO/IEC 19794 codes).
+        /// </summary>
+        public enum NBDeviceFingerPosition
+        {
+            Unknown, RightThumb, RightIndex, RightMiddle, RightRing, RightLittle,
+            LeftThumb, LeftIndex, LeftMiddle, LeftRing, LeftLittle
+        }
+
         public enum NBDeviceFingerDetectType
         {
             Baseline,

@@ -6,13 +6,6 @@ namespace QuasaVo
     namespace Devices
     {
         /// <summary>
-        /// Managed-side event signature for preview frames from a single device.
-        /// </summary>
-        public delegate void NBDeviceScanPreviewEventHandler(
-            object sender,
-            NBDeviceScanPreviewEventArgs args);
-
-        /// <summary>
         /// StdCall must match the native callback; the int return value goes back to the native
         /// caller.
         /// </summary>

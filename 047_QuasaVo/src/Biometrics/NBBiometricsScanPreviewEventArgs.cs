@@ -4,20 +4,6 @@ namespace QuasaVo.Biometrics
     using global::System;
 
     /// <summary>
-    /// Mirrors the native preview details layout; field order and size must match the native
-    /// struct.
-    /// </summary>
-    internal struct NBDeviceScanPreviewDetailsData
-    {
-        public Int32 iFingerDetectValue;
-
-        public NBDeviceScanPreviewDetailsData(Int32 fingerDetectValue)
-        {
-            this.iFingerDetectValue = fingerDetectValue;
-        }
-    }
-
-    /// <summary>
     /// <para>Provides data for the ScanPreview event.</para>
     /// </summary>
     public class NBBiometricsScanPreviewEventArgs : EventArgs

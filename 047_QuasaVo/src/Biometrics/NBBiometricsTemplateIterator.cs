@@ -90,7 +90,7 @@ namespace QuasaVo.Biometrics
         {
             try
             {
-                return (int)ENBStatus.Ok;
+                return NBErrors.Ok;
             }
             catch (Exception ex)
             {
@@ -104,7 +104,7 @@ namespace QuasaVo.Biometrics
             {
                 // Frees the last pin; Terminate called twice would free an already freed handle.
                 _currentHandle?.Free();
-                return (int)ENBStatus.Ok;
+                return NBErrors.Ok;
             }
             catch (Exception ex)
             {
@@ -119,7 +119,7 @@ namespace QuasaVo.Biometrics
             try
             {
                 value = _adapter.HasNext();
-                return (int)ENBStatus.Ok;
+                return NBErrors.Ok;
             }
             catch (Exception ex)
             {
@@ -153,7 +153,7 @@ namespace QuasaVo.Biometrics
                 pstTemplateSize = new UIntPtr((UInt64)template.Length);
                 // Advanced only after success, so a failed call reuses the same id next time.
                 _currentIndex++;
-                return (int)ENBStatus.Ok;
+                return NBErrors.Ok;
             }
             catch (Exception ex)
             {

@@ -81,4 +81,29 @@ namespace QuasaVo.Devices
 			iFingerDetectValue = fingerDetectValue;
 		}
 	}
+
+	/// <summary>
+	/// One attached device as the native ANSI calls list and connect it: its device path, inline
+	/// (GetDevices reads an array of these at Marshal.SizeOf steps).
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+	internal struct NBDeviceInfoAData
+	{
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+		public string szPath;
+	}
+
+	/// <summary>
+	/// Extended device info for NBDeviceConnectExA: the path plus the opened file descriptor and
+	/// USB vendor/product ids that NBDevice.Connect(path, fileDescriptor, vendorId, productId) takes.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+	internal struct NBDeviceInfoExAData
+	{
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+		public string szPath;
+		public int iFileDescriptor;
+		public int iVendorId;
+		public int iProductId;
+	}
 }
