@@ -30,13 +30,33 @@ namespace ServerShared.Tests
         }
 
         [Fact]
-        public void ServerConfigurationWritesItsDefaultOnFirstRead()
+        public void LoggingLevelIsWrittenWithItsDefaultOnFirstReadAndUnreadableTextFallsBack()
         {
             var settings = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER);
-            settings.ChangeSetting("TimerEventIntervalSeconds", "");
-            Assert.Throws<FormatException>(() => SystemConfiguration.TimerEventIntervalSeconds);
-            SystemConfiguration.TimerEventIntervalSeconds = 3;
-            Assert.Equal(3, SystemConfiguration.TimerEventIntervalSeconds);
+            var saved = File.Exists(settings.ConfigFile) ? File.ReadAllText(settings.ConfigFile) : null;
+            try
+            {
+                settings.ChangeSetting("ServerLoggingLevel", "");
+                var xml = new XmlDocument();
+                xml.Load(settings.ConfigFile);
+                var node = xml.SelectSingleNode("//Setting[@Name='ServerLoggingLevel']");
+                node.ParentNode.RemoveChild(node);
+                xml.Save(settings.ConfigFile);
+
+                Assert.Equal(ServerLoggingLevel.Standard, CoconLoggingConfiguration.CurrentServerLoggingLevel);
+                Assert.Equal("Standard", settings.GetSetting("ServerLoggingLevel"));
+
+                settings.ChangeSetting("ServerLoggingLevel", "reduced");
+                Assert.Equal(ServerLoggingLevel.Reduced, CoconLoggingConfiguration.CurrentServerLoggingLevel);
+                settings.ChangeSetting("ServerLoggingLevel", "loud");
+                Assert.Equal(ServerLoggingLevel.Standard, CoconLoggingConfiguration.CurrentServerLoggingLevel);
+                Assert.Equal("loud", settings.GetSetting("ServerLoggingLevel"));
+            }
+            finally
+            {
+                if (saved == null) File.Delete(settings.ConfigFile);
+                else File.WriteAllText(settings.ConfigFile, saved);
+            }
         }
     }
 }

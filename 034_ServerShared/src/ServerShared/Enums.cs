@@ -7,6 +7,15 @@ namespace ServerShared {
         VoteDuplication = 1,
         PreRegistration = 2,
         PreRegistrationViaAuthorityBadge = 3,
+        Assigned,
+        CHAIRMAN,
+        CharimanRegistration,
+        GuestsRegistration,
+        MEETINGDELEGATE,
+        NONE,
+        USER,
+        Vote,
+        VoteDelegateBadge,
     }
 
     /// <summary>
@@ -17,7 +26,12 @@ namespace ServerShared {
         On = 1,
         Slow = 2,
         Medium = 3,
-        Fast = 4
+        Fast = 4,
+        Blink,
+        BlinkFast,
+        Normal,
+        OnOff,
+        StopBlink,
     }
 
     public enum LedColor {
@@ -47,11 +61,14 @@ namespace ServerShared {
 
     public enum ServerLoggingLevel {
         Reduced,
-        Standard
+        Standard,
+        Normal,
     }
 
     public enum UnicosLoggingLevel {
         Public,
-        Private
+        Private,
+        Confirmations,
+        Off,
     }
 }

@@ -25,6 +25,9 @@ namespace SolnoRia {
 		[EnumMember] DelegateLevel9 = 9, // used as delegate level 9 tag
 		[EnumMember] Chairman = 10, // used as chairman tag
 		[EnumMember] All = 11,
+		[EnumMember] HighPriority,
+		[EnumMember] Highest,
+		[EnumMember] StandardPriority,
 	}
 
 	#endregion
@@ -53,6 +56,21 @@ namespace SolnoRia {
 		[EnumMember] ReplyOn = 13, // used to handle toggle request from mobile units
 		[EnumMember] ReplyOff = 14, // used to handle toggle request from mobile units
 	    [EnumMember] IntercomSession = 15,
+		[EnumMember] Answer,
+		[EnumMember] AudioInputOpenedInOtherComp,
+		[EnumMember] DuplexRequest,
+		[EnumMember] DuplexWait,
+		[EnumMember] ForceSpeak,
+		[EnumMember] Installed,
+		[EnumMember] MicOn,
+		[EnumMember] MicrophoneUnkeyed,
+		[EnumMember] Mute,
+		[EnumMember] OFF,
+		[EnumMember] OtherAudioInputOpened,
+		[EnumMember] ReplyReq,
+		[EnumMember] Speak,
+		[EnumMember] Unknown,
+		[EnumMember] Wait,
 	}
 
 	#endregion
@@ -76,6 +94,18 @@ namespace SolnoRia {
 		PresenceChecking,
 		DelegateTimerExceeded,
 		GroupTimerExceeded,
+		Custom,
+		DecidedByChairman,
+		DecidedByOperator,
+		KeepOn,
+		QuorumFailed,
+		QuorumNotReached,
+		Restart,
+		RestartForChairmen,
+		SPEECH_TIME_DELEGATE_EXCEED,
+		SPEECH_TIME_GROUP_EXCEED,
+		SpeechGroupTimeExceed,
+		SpeechTimeExceed,
 	};
 
 	#endregion
@@ -86,6 +116,10 @@ namespace SolnoRia {
 		Ok,
 		ValidationError,
 		ExecutionError,
+		Error,
+		Failure,
+		OK,
+		Success,
 	}
 
 	#endregion
@@ -95,6 +129,12 @@ namespace SolnoRia {
 	public enum PluginState {
 		Loaded,
 		Unloaded,
+		CONNECTED,
+		Connected,
+		Connecting,
+		DISCONNECTED,
+		Error,
+		Success,
 	}
 
 	#endregion
@@ -106,6 +146,33 @@ namespace SolnoRia {
 		ValidationError,
 		TcastFail,
 		ExecutionError,
+		Accepted,
+		BackendError,
+		ConnectionToDbFailed,
+		ERROR,
+		EXCEPTION,
+		Error,
+		Failed,
+		Failure,
+		INVALID_PARAMETERS,
+		InternalError,
+		InvalidRequest,
+		NOK_INVALID_DATA,
+		OK,
+		ObjectInvalid,
+		ObjectNotFound,
+		ProcessorError,
+		Rejected,
+		ServerError,
+		Success,
+		Successful,
+		Task_Done,
+		Task_Failed,
+		USER_NOT_FOUND,
+		UnhandledError,
+		Unknown,
+		Unsuccessful,
+		Warning,
 	}
 
 	#endregion
@@ -123,6 +190,11 @@ namespace SolnoRia {
 		[EnumMember] AllocatedOnSeat = 3,
 		[EnumMember] ByOperator = 4,
 		[EnumMember] NumberOfVotes = 5,
+		[EnumMember] ForVote,
+		[EnumMember] Operator,
+		[EnumMember] Positioned,
+		[EnumMember] PresenceForVotingUsers,
+		[EnumMember] TotalPresentBadge,
 	}
 
 	#endregion
@@ -131,6 +203,9 @@ namespace SolnoRia {
 	public enum RFIDCardType {
 		MiFare,
 		DESFire,
+		DesFire,
+		MifareDesFirePlusEV0,
+		NoCard,
 	}
 	#endregion
 	
@@ -140,6 +215,7 @@ namespace SolnoRia {
 		Delegate,
 		Vip,
 		Chairman,
+		Normal,
 	}
 	
 	#endregion
@@ -155,6 +231,19 @@ namespace SolnoRia {
 		VotingStartedWrongBadgeIn,
 		VotingStopedAuthorityBadgeIn,
 		VotingStopedNoBadgeIn,
+		AuthorityDelegatePresentDuringVote,
+		DelegateExceedMaximumAuthority,
+		Empty,
+		NOT_INSATALLED,
+		NoDelegate,
+		NoDelegateWithWrongCredentialDuringVote,
+		None,
+		Present,
+		PresentOnSeat,
+		TimeOutLogoutDelegate,
+		Unseatted,
+		WrongCredential,
+		WrongCredentialDuringVote,
 	}
 	#endregion
 
@@ -170,6 +259,9 @@ namespace SolnoRia {
 		[EnumMember] OnlyVoteMaster = 3,
 		[EnumMember] AllOperators = 4,
 		[EnumMember] All = 5,
+		[EnumMember] Coconapi,
+		[EnumMember] OptionsAndOwnVotingResult,
+		[EnumMember] Yes,
 	}
 
 	#endregion
@@ -185,6 +277,11 @@ namespace SolnoRia {
 		[EnumMember] OnlyVoteMaster = 2,
 		[EnumMember] AllOperators = 3,
 		[EnumMember] All = 4,
+		[EnumMember] Coconapi,
+		[EnumMember] NotAllowed,
+		[EnumMember] NotVisible,
+		[EnumMember] UsersAdministrationClient,
+		[EnumMember] Yes,
 	}
 
 	#endregion
@@ -234,6 +331,15 @@ namespace SolnoRia {
 		VotingAgendaItem,
 		RequestSession,
 		Seat,
+		ActiveAgendaItem,
+		Agenda,
+		Agent,
+		Delegate,
+		DelegateSequence,
+		INDIVIDUAL,
+		SeatInDelegatesList,
+		Summary,
+		Voting,
 	}
 
 	#endregion
@@ -252,6 +358,9 @@ namespace SolnoRia {
 		/// IncludeAll.
 		/// </summary>
 		[EnumMember] IncludeAll = 7,
+		[EnumMember] DontLoadUnitFault = 8,
+		[EnumMember] LoadBackgroundImage = 16,
+		[EnumMember] LoadChildUnits = 32,
 	}
 
 	#endregion
@@ -262,6 +371,8 @@ namespace SolnoRia {
 	public enum TimeStampState {
 		[EnumMember] Running,
 		[EnumMember] Complete,
+		[EnumMember] Paused,
+		[EnumMember] Resumed,
 	}
 
 	#endregion
@@ -270,7 +381,7 @@ namespace SolnoRia {
 
 	[DataContract]
 	[Flags]
-	public enum UnitCapabilities {
+	public enum UnitCapabilities : long {
 		/// <summary>
 		/// There is one bit per capability, so a unit's value is a sum: microphone plus voting plus
 		/// badge is 0x01 | 0x02 | 0x100 = 0x103. Test bits with &amp;, not ==.
@@ -293,6 +404,38 @@ namespace SolnoRia {
 		[EnumMember] VideoOutputCapability        = 0x4000,
 		[EnumMember] VideoSelectorCapability      = 0x8000,
 		[EnumMember] NameplateCapability      = 0x10000,
+		[EnumMember] AllowOnOffSwitching = 0x20000,
+		[EnumMember] BOP = 0x40000,
+		[EnumMember] CameraInputAndVideoSwitcher = 0x80000,
+		[EnumMember] Chairmain = 0x100000,
+		[EnumMember] Diareq = 0x200000,
+		[EnumMember] Discussion = 0x400000,
+		[EnumMember] HasPushToSpeak = 0x800000,
+		[EnumMember] HasV5Code = 0x1000000,
+		[EnumMember] ImageSwitch = 0x2000000,
+		[EnumMember] Intercom = 0x4000000,
+		[EnumMember] Interpreter = 0x8000000,
+		[EnumMember] KeyAS = 0x10000000,
+		[EnumMember] KeyPF = 0x20000000,
+		[EnumMember] LCDScreen = 0x40000000,
+		[EnumMember] LinguaInterpreter = 0x80000000,
+		[EnumMember] Lis = 0x100000000,
+		[EnumMember] MicLineIn = 0x200000000,
+		[EnumMember] Microphone = 0x400000000,
+		[EnumMember] MicrophoneOn = 0x800000000,
+		[EnumMember] MultimediaInterpreter = 0x1000000000,
+		[EnumMember] Nameplate = 0x2000000000,
+		[EnumMember] NoUnit = 0x00,
+		[EnumMember] RFID = 0x4000000000,
+		[EnumMember] VerifyPersonalData = 0x8000000000,
+		[EnumMember] Video = 0x10000000000,
+		[EnumMember] Videocamera = 0x20000000000,
+		[EnumMember] Videoout = 0x40000000000,
+		[EnumMember] VotingUnit = 0x80000000000,
+		[EnumMember] Wap = 0x100000000000,
+		[EnumMember] Wireless = 0x200000000000,
+		[EnumMember] WirelessMicrophone = 0x400000000000,
+		[EnumMember] Wirepas = 0x800000000000,
 	}
 
 	#endregion
@@ -304,6 +447,11 @@ namespace SolnoRia {
 		[EnumMember] LoginDisabled,
 		[EnumMember] UnitLogIn,
 		[EnumMember] UnitLogOut,
+		[EnumMember] BtnPressed,
+		[EnumMember] DelegateOnSeat,
+		[EnumMember] OnSeat,
+		[EnumMember] UnitLoginStateNotSupported,
+		[EnumMember] UnitLoginStatePending,
 	}
 
 	#endregion
@@ -314,6 +462,17 @@ namespace SolnoRia {
 		ONLINE,
 		OFFLINE,
 		BROKEN,
+		Broken,
+		Connected,
+		Created,
+		Deleted,
+		Disconnected,
+		Faulty,
+		Offline,
+		Ok,
+		Online,
+		Unknown,
+		Updating,
 	}
 
 	#endregion
@@ -334,6 +493,19 @@ namespace SolnoRia {
 		[EnumMember] VideoInBoxUnit,
 		[EnumMember] VideoOutBoxUnit,
 		[EnumMember] NetworkExtensionUnit,
+		[EnumMember] ChannelSelector,
+		[EnumMember] IDeskUnit,
+		[EnumMember] LinguaDesk,
+		[EnumMember] Microphone,
+		[EnumMember] MicrophoneUnit,
+		[EnumMember] NetworkExtension,
+		[EnumMember] Other,
+		[EnumMember] Video,
+		[EnumMember] VideoInBox,
+		[EnumMember] VideoOutBox,
+		[EnumMember] VideoinUnit,
+		[EnumMember] VideooutUnit,
+		[EnumMember] VotingUnit,
 	}
 
 	#endregion
@@ -379,6 +551,7 @@ namespace SolnoRia {
 		MicUnit,
 		IDeskUnit,
 		AudioPartUnit,
+		Microphone,
 	}
 
 	#endregion
@@ -447,6 +620,9 @@ namespace SolnoRia {
 		UpTo8       = (1 << 8) - 1, 
 		UpTo9       = (1 << 9) - 1, 
 		UpTo10      = (1 << 10) - 1, // 2^10 - 1 = 1023
+		All = UpTo10,
+		ButtonOnly = Invalid,
+		None = Invalid,
 	}
 
 	#endregion
@@ -456,6 +632,12 @@ namespace SolnoRia {
 	public enum VoteButtonState {
 		Off,
 		On,
+		Disabled,
+		Down,
+		Enabled,
+		Idle,
+		None,
+		Ready,
 	}
 
 	#endregion
@@ -470,6 +652,7 @@ namespace SolnoRia {
 		Off      = 0,// 0
 		Blinking = 2, // 2
 		On       = Blinking | 1, // 3
+		None,
 	}
 
 	#endregion
@@ -491,7 +674,7 @@ namespace SolnoRia {
 
 	#region VOTING_INDICATION
 
-	public enum VotingIndication { None, Vote, RealChoice }
+	public enum VotingIndication { None, Vote, RealChoice, No, OptionsBtns, OwnVotingResult, VariableByAuthority, Yes }
 
 	#endregion
 	
@@ -510,6 +693,46 @@ namespace SolnoRia {
 		[EnumMember] VotingStarted = 8,
 		[EnumMember] VotingPaused = 16,
 		[EnumMember] VotingStopped = 32,
+		[EnumMember] AttendanceCheck,
+		[EnumMember] Cleared,
+		[EnumMember] Complete,
+		[EnumMember] Confirmed,
+		[EnumMember] EndedByHost,
+		[EnumMember] Finished,
+		[EnumMember] Idle,
+		[EnumMember] Initialised,
+		[EnumMember] Inquorum,
+		[EnumMember] New,
+		[EnumMember] NoVoting,
+		[EnumMember] None,
+		[EnumMember] NotOpenForVotingYet,
+		[EnumMember] NotVoted,
+		[EnumMember] Ongoing,
+		[EnumMember] Paused,
+		[EnumMember] PausedBySystem,
+		[EnumMember] Preparing,
+		[EnumMember] PresenceChecking,
+		[EnumMember] Ready,
+		[EnumMember] ResultQueried,
+		[EnumMember] Resume,
+		[EnumMember] Start,
+		[EnumMember] Started,
+		[EnumMember] Stop,
+		[EnumMember] Stopped,
+		[EnumMember] StoppedByHost,
+		[EnumMember] Suspended,
+		[EnumMember] Trigger,
+		[EnumMember] VOTING_PAUSED,
+		[EnumMember] VOTING_STARTED,
+		[EnumMember] VOTING_STOPPING,
+		[EnumMember] Voting,
+		[EnumMember] VotingEnded,
+		[EnumMember] VotingFinish,
+		[EnumMember] VotingHungConfirmation,
+		[EnumMember] VotingPause,
+		[EnumMember] VotingStart,
+		[EnumMember] VotingTimerStopped,
+		[EnumMember] WaitingForVotingStart,
 	}
 
 	#endregion
@@ -524,6 +747,14 @@ namespace SolnoRia {
 		Paused,
 		ShowingResults,
 		Finished,
+		Complete,
+		Ended,
+		Frozen,
+		Idle,
+		InProgress,
+		Pending,
+		Resumed,
+		SystemReceivedVotingResult,
 	}
 
 	#endregion

@@ -8,7 +8,10 @@ namespace SolnoRia
 		LoginFail,
 		LoginNotAllowed,
 		Error,
-		WrongVersion
+		WrongVersion,
+		INTERNAL_ERROR,
+		LOGIN_OK,
+		VERSION_CONLICT,
 	}
 
 	/// <summary>

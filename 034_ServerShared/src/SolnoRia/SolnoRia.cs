@@ -6,7 +6,9 @@ namespace SolnoRia
 	public enum MeetingXMLType
 	{
 		Generated,
-		Readable
+		Readable,
+		ReadableXML,
+		XML,
 	}
 
 	/// <summary>
@@ -17,6 +19,8 @@ namespace SolnoRia
 	{
 		[EnumMember] BadgeIn,
 		[EnumMember] BadgeOut,
+		[EnumMember] LogIn,
+		[EnumMember] Logout,
 	}
 
 	[DataContract]
@@ -26,7 +30,15 @@ namespace SolnoRia
 		[EnumMember] WrongBadge,
 		[EnumMember] CorrectBadge,
 		[EnumMember] AuthorityBadge,
-		[EnumMember] UnitLogout
+		[EnumMember] UnitLogout,
+		[EnumMember] BatteryLow,
+		[EnumMember] DelegatePresent,
+		[EnumMember] NoAction,
+		[EnumMember] NoBadge,
+		[EnumMember] Off,
+		[EnumMember] Pending,
+		[EnumMember] Unknown,
+		[EnumMember] WrongCredential,
 	}
 
 	[DataContract]
@@ -49,7 +61,9 @@ namespace SolnoRia
 	public enum ActiveAgendaItemDirection
 	{
 		[EnumMember] Next,
-		[EnumMember] Previous
+		[EnumMember] Previous,
+		[EnumMember] NextAgendaItem,
+		[EnumMember] PreviousAgendaItem,
 	}
 
 	[DataContract]
@@ -58,7 +72,11 @@ namespace SolnoRia
 		[EnumMember] None,
 		[EnumMember] Proceed,
 		[EnumMember] Succeed,
-		[EnumMember] Failure
+		[EnumMember] Failure,
+		[EnumMember] Downloading,
+		[EnumMember] Failed,
+		[EnumMember] Transfering,
+		[EnumMember] Unsynchronized,
 	}
 
 	[DataContract]
@@ -70,7 +88,34 @@ namespace SolnoRia
 		/// </summary>
 		[EnumMember] FixedSeatAuthenticateSelf = 0,
 		[EnumMember] FixedSeatNoAuthentication,
-		[EnumMember] FreeSeat
+		[EnumMember] FreeSeat,
+		[EnumMember] AddMeetingUserUponRegistration,
+		[EnumMember] AssignedSeat,
+		[EnumMember] AuthenticateMeetingUser,
+		[EnumMember] AuthenticateSelf,
+		[EnumMember] AuthenticateWithinAnyVacantSeat,
+		[EnumMember] AuthenticateWithinSpecifiedSeat,
+		[EnumMember] Badge,
+		[EnumMember] BadgeCode,
+		[EnumMember] BadgeOnly,
+		[EnumMember] CIU,
+		[EnumMember] CameraClick,
+		[EnumMember] Cocon,
+		[EnumMember] DeviceAuthorize,
+		[EnumMember] FixSeat,
+		[EnumMember] FixSeatWithLearning,
+		[EnumMember] Fixed,
+		[EnumMember] FixedSeatingAllDelegateSeats,
+		[EnumMember] FixedSeatingWithAuthentication,
+		[EnumMember] FixedSeatingWithoutAuthentication,
+		[EnumMember] Free,
+		[EnumMember] FreeSeating,
+		[EnumMember] FreeSeatingAssignedSeats,
+		[EnumMember] InputDevice,
+		[EnumMember] Manual,
+		[EnumMember] NoAuthentication,
+		[EnumMember] RfidCardAndPin,
+		[EnumMember] SeatNumberOnly,
 	}
 
 	[DataContract]
@@ -79,6 +124,8 @@ namespace SolnoRia
 		[EnumMember] BadgeAuthentication = 0,
 		[EnumMember] ManualAuthentication,
 		[EnumMember] AllAuthentication,
+		[EnumMember] None,
+		[EnumMember] PublicMeeting,
 	}
 
 	[DataContract]
@@ -87,6 +134,20 @@ namespace SolnoRia
 		[EnumMember] NoMeetingActive = 0,
 		[EnumMember] MeetingActivated,
 		[EnumMember] MeetingPrepared,
+		[EnumMember] Active,
+		[EnumMember] Idle,
+		[EnumMember] MeetingActive,
+		[EnumMember] MeetingRunning,
+		[EnumMember] NotAvailable,
+		[EnumMember] NotRunning,
+		[EnumMember] OnHold,
+		[EnumMember] Paused,
+		[EnumMember] Prepared,
+		[EnumMember] Running,
+		[EnumMember] StartMainConference,
+		[EnumMember] Started,
+		[EnumMember] Stopped,
+		[EnumMember] Undefined,
 	}
 
 	/// <summary>
@@ -99,21 +160,38 @@ namespace SolnoRia
 		[EnumMember] None = 0,
 		[EnumMember] Badge = 1,
 		[EnumMember] Fingerprint = 2,
-		[EnumMember] Keypad = 4
+		[EnumMember] Keypad = 4,
+		[EnumMember] CARD = 8,
+		[EnumMember] Card = 16,
+		[EnumMember] MeetingDefault = 32,
+		[EnumMember] NumericKeypad = 64,
+		[EnumMember] OnlineOffline = 128,
+		[EnumMember] Password = 256,
+		[EnumMember] Primary = 512,
+		[EnumMember] System = 1024,
+		[EnumMember] Undefined = 2048,
+		[EnumMember] Unknown = 4096,
 	}
 
 	[DataContract]
 	public enum DatabaseAuthenticationMode
 	{
 		[EnumMember] WINDOWS,
-		[EnumMember] SQLSERVER
+		[EnumMember] SQLSERVER,
+		[EnumMember] SqlServer,
+		[EnumMember] Windows,
 	}
 
 	[DataContract]
 	public enum CoconAuthenticationMethod
 	{
 		[EnumMember] Internal,
-		[EnumMember] External
+		[EnumMember] External,
+		[EnumMember] Builtin,
+		[EnumMember] LocalDatabase,
+		[EnumMember] NoAuthentication,
+		[EnumMember] Pin,
+		[EnumMember] UseInDefaultFixedMeeting,
 	}
 
 	[DataContract]
@@ -128,7 +206,32 @@ namespace SolnoRia
 		[EnumMember] Paused,
 		[EnumMember] Ended,
 		[EnumMember] Editing,
-		[EnumMember]None
+		[EnumMember]None,
+		[EnumMember] Aborted,
+		[EnumMember] Activated,
+		[EnumMember] Active,
+		[EnumMember] CONFERENCE_END,
+		[EnumMember] Close,
+		[EnumMember] Closed,
+		[EnumMember] Configured,
+		[EnumMember] Created,
+		[EnumMember] Edit,
+		[EnumMember] Edited,
+		[EnumMember] Finished,
+		[EnumMember] Inactive,
+		[EnumMember] NONE,
+		[EnumMember] OPENED,
+		[EnumMember] Open,
+		[EnumMember] Pause,
+		[EnumMember] PostMeeting,
+		[EnumMember] Prepareming,
+		[EnumMember] Resumed,
+		[EnumMember] RunningOpened,
+		[EnumMember] RunningSuspended,
+		[EnumMember] STANDBY,
+		[EnumMember] Started,
+		[EnumMember] Stopped,
+		[EnumMember] Unknown,
 	}
 
 	[DataContract]
@@ -146,6 +249,9 @@ namespace SolnoRia
 		/// gives 19.
 		/// </summary>
 		[EnumMember] All = Speakers | Requests | Reply,
+		[EnumMember] FIALL = 32,
+		[EnumMember] QUEUE = 64,
+		[EnumMember] REPLY = 128,
 	}
 
 	[DataContract]
@@ -163,7 +269,12 @@ namespace SolnoRia
 		[EnumMember] Services,
 		[EnumMember] Configuration,
 		[EnumMember] Intercom,
-		[EnumMember] Video
+		[EnumMember] Video,
+		[EnumMember] All,
+		[EnumMember] Message,
+		[EnumMember] Service,
+		[EnumMember] VOTING_RESULTS,
+		[EnumMember] Vote,
 	}
 
 	public enum MeetingUserInclude
@@ -179,7 +290,16 @@ namespace SolnoRia
 		ExceptAuthority,
 		ExceptSpeechtime,
 		ExceptAuthorityAndSpeechtime,
-		All
+		All,
+		BasicIncludesWithAdditions,
+		BasicPresidentIncludesWithAdditions,
+		IndividualSpeechTime,
+		None,
+		SeatOnly,
+		UserOnly,
+		UserSeat,
+		UserSeatMeetingGroupGroupSpeechTimeSettings,
+		UserSeatSpeechSetting,
 	}
 
 	public enum GeneralState
@@ -187,6 +307,8 @@ namespace SolnoRia
 		Ok,
 		ValidationError,
 		ExecutionError,
+		NOT_OK,
+		OK,
 	}
 
 	public enum CommunicationState
@@ -194,6 +316,11 @@ namespace SolnoRia
 		Connected,
 		Disconnected,
 		Error,
+		Failure,
+		Faulted,
+		Normal,
+		NotEstablished,
+		Success,
 	}
 
 	public enum MicMode
@@ -203,6 +330,12 @@ namespace SolnoRia
 		Request,
 		Vox,
 		OnlyRequest,
+		DirectAccess,
+		DiscussionAndVoting,
+		Fifo,
+		Group,
+		Other,
+		Unknown,
 	}
 
 	public enum MicActionHints
@@ -216,7 +349,8 @@ namespace SolnoRia
 		RequestWithoutLed,
 		ReplyOn,
 		ReplyOff,
-		ReplyRequest
+		ReplyRequest,
+		Ok,
 	}
 
 	/// <summary>
@@ -228,7 +362,11 @@ namespace SolnoRia
 		WRONG_VERSION,
 		NOT_EXISTING,
 		NO_PERMISSION,
-		ERROR
+		ERROR,
+		DB_ACCESSIBLE,
+		Existed,
+		None,
+		UnExist,
 	}
 
 	/// <summary>Represents the updated info regard MicROP
@@ -265,7 +403,10 @@ namespace SolnoRia
 	public enum FaultType
 	{
 		[EnumMember] ConferenceSystem,
-		[EnumMember] Other
+		[EnumMember] Other,
+		[EnumMember] CONNECTION,
+		[EnumMember] DATABASE_CONNECTION,
+		[EnumMember] NEW,
 	}
 
 	[DataContract]
@@ -279,7 +420,12 @@ namespace SolnoRia
 		[EnumMember] IncludeAllocatedMeeting = 1 << 0,
 		[EnumMember] IncludeUnallocatedMeetings = 1 << 1,
 		[EnumMember] IncludeTemplateMeetings = 1 << 2,
-		[EnumMember] IncludeAllMeetings = IncludeAllocatedMeeting | IncludeUnallocatedMeetings | IncludeTemplateMeetings
+		[EnumMember] IncludeAllMeetings = IncludeAllocatedMeeting | IncludeUnallocatedMeetings | IncludeTemplateMeetings,
+		[EnumMember] All = Current | Previous | Templates,
+		[EnumMember] Current = 1 << 3,
+		[EnumMember] Previous = 1 << 4,
+		[EnumMember] Templates = 1 << 5,
+		[EnumMember] ToDay = 1 << 6,
 	}
 
 	/// <summary>
@@ -298,7 +444,21 @@ namespace SolnoRia
 		/// AllOptions (15) leaves out Language; AllOptionsWithLanguage is 31.
 		/// </summary>
 		[EnumMember] AllOptions = Rooms | Agenda | MeetingUsers | MeetingUsersDetails,
-		[EnumMember] AllOptionsWithLanguage = AllOptions | Language
+		[EnumMember] AllOptionsWithLanguage = AllOptions | Language,
+		[EnumMember] All = ~None,
+		[EnumMember] BasicInfo = 1 << 5,
+		[EnumMember] Groups = 1 << 6,
+		[EnumMember] IncludeAgenda = 1 << 7,
+		[EnumMember] IncludeMeetingUsers = 1 << 8,
+		[EnumMember] IncludeOnlineData = 1 << 9,
+		[EnumMember] IncludeRoom = 1 << 10,
+		[EnumMember] MeetingGroups = 1 << 11,
+		[EnumMember] None = 0,
+		[EnumMember] Users = 1 << 12,
+		[EnumMember] WithAgenda = 1 << 13,
+		[EnumMember] WithAgendaItems = 1 << 14,
+		[EnumMember] WithMeetingUsers = 1 << 15,
+		[EnumMember] WithServices = 1 << 16,
 	}
 
 	[DataContract]
@@ -313,6 +473,35 @@ namespace SolnoRia
 		[EnumMember] VotingStopedAuthorityBadgeIn,
 		[EnumMember] VotingStopedNoBadgeIn,
 		[EnumMember] DelegatePresentViaAuthorityBadge,
+		[EnumMember] Absent,
+		[EnumMember] Allocated,
+		[EnumMember] Approved,
+		[EnumMember] Authenticated,
+		[EnumMember] AuthorisedAndWrongCard,
+		[EnumMember] AuthorityDelegatePresentDuringVote,
+		[EnumMember] AuthoritySeating,
+		[EnumMember] DelegateExceedMaximumAuthority,
+		[EnumMember] DelegatePresentViaPinCode,
+		[EnumMember] Failed,
+		[EnumMember] Login,
+		[EnumMember] Master,
+		[EnumMember] ModeratorOnSeat,
+		[EnumMember] NoDelegate,
+		[EnumMember] NoDelegateWithWrongCredentialDuringVote,
+		[EnumMember] NoUserOnSeat,
+		[EnumMember] Normal,
+		[EnumMember] Present,
+		[EnumMember] PresentMaster,
+		[EnumMember] Reserved,
+		[EnumMember] SeatMICForced,
+		[EnumMember] Suspended,
+		[EnumMember] TimeOutLogoutDelegate,
+		[EnumMember] Unknown,
+		[EnumMember] Unseatted,
+		[EnumMember] WrongCard,
+		[EnumMember] WrongCredential,
+		[EnumMember] WrongCredentialDuringVote,
+		[EnumMember] WrongPin,
 	}
 
 	/// <summary>
@@ -331,6 +520,8 @@ namespace SolnoRia
 		/// All = 7, i.e. Toggle, Push and Voice.
 		/// </summary>
 		[EnumMember] All = ToggleOrPush | Voice,
+		[EnumMember] FirstComeFirstServe = 1 << 3,
+		[EnumMember] Vox = 1 << 4,
 	}
 
 	[DataContract]
@@ -340,6 +531,12 @@ namespace SolnoRia
 		[EnumMember] Requested,
 		[EnumMember] Confirmed,
 		[EnumMember] InProgress,
+		[EnumMember] Active,
+		[EnumMember] Cancelled,
+		[EnumMember] Completed,
+		[EnumMember] Granted,
+		[EnumMember] Idle,
+		[EnumMember] Ready,
 	}
 
 	[DataContract]
@@ -349,6 +546,12 @@ namespace SolnoRia
 		[EnumMember] Delegate,
 		[EnumMember] Group,
 		[EnumMember] Interpreter,
+		[EnumMember] Chairman,
+		[EnumMember] Device,
+		[EnumMember] Guest,
+		[EnumMember] ToDelegate,
+		[EnumMember] ToInterpreter,
+		[EnumMember] ToOperator,
 	}
 
 	[DataContract]
@@ -356,6 +559,13 @@ namespace SolnoRia
 	{
 		[EnumMember] Active,
 		[EnumMember] Resolved,
+		[EnumMember] ACTIVE,
+		[EnumMember] Faulty,
+		[EnumMember] NoFaultAssigned,
+		[EnumMember] NotOk,
+		[EnumMember] Ok,
+		[EnumMember] RESOLVED,
+		[EnumMember] Unresolved,
 	}
 
 	public enum IntercomUnitType
@@ -363,7 +573,8 @@ namespace SolnoRia
 		DANTE_UNIT = 0,
 		IDC, //iDeskControll
 		IDeskUnit,
-		Operator
+		Operator,
+		Interpreter,
 	}
 
 	public enum DeviceType
@@ -390,6 +601,7 @@ namespace SolnoRia
 		Unknown,
 		CustomButton,
 		Vreq,
-		Viox
+		Viox,
+		Service,
 	}
 }

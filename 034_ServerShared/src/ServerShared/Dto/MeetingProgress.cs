@@ -4,5 +4,6 @@ namespace ServerShared.Dto {
 	/// </summary>
 	public enum MeetingProgress {
 		SendingNameplateToCenterUnit = 0,
+		OnGoing,
 	}
 }

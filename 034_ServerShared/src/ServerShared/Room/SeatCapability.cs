@@ -14,7 +14,9 @@ namespace ServerShared.Room
 		Intercom = 4,
 		Record = 5,
 		Nameplate = 6,
-		Voting = 7
+		Voting = 7,
+		CAN_DISPLAY_NAMEPLATE_CAPABILITY_6 = Nameplate,
+		VotingCapability = Voting,
 	}
 
 	#endregion SEAT_CAPABILITY

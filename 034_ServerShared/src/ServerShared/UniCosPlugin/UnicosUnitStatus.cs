@@ -13,6 +13,7 @@ namespace ServerShared.UniCosPlugin
 
 		Error,
 
-		Repl
+		Repl,
+		Inserted_Reallocated,
 	}
 }

@@ -21,6 +21,7 @@ namespace ServerShared.UniCosPlugin.VotingControl
 		Vote13,
 		Vote14,
 		Vote15,
-		Vote16
+		Vote16,
+		NotSet,
 	}
 }
