@@ -404,6 +404,12 @@ namespace Localization
             }
         }
 
+        internal static string DidNotVoted {
+            get {
+                return ResourceManager.GetString("DidNotVoted", resourceCulture);
+            }
+        }
+
         internal static string DirectSpeakMode {
             get {
                 return ResourceManager.GetString("DirectSpeakMode", resourceCulture);
@@ -1097,6 +1103,12 @@ namespace Localization
         internal static string ErrorNFIQ {
             get {
                 return ResourceManager.GetString("ErrorNFIQ", resourceCulture);
+            }
+        }
+
+        internal static string ErrorOpenMeetingFrom {
+            get {
+                return ResourceManager.GetString("ErrorOpenMeetingFrom", resourceCulture);
             }
         }
 

@@ -69,6 +69,15 @@ namespace Localization {
         }
         
         /// <summary>
+        ///   Sessions に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string Sessions {
+            get {
+                return ResourceManager.GetString("Sessions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   SetAsDefault に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string SetAsDefault {
