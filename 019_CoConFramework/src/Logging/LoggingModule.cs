@@ -1,4 +1,3 @@
-using System.Collections.Specialized;
 using System.Linq;
 using Autofac;
 using Autofac.Core;

@@ -43,7 +43,7 @@ namespace CoCon.Framework.UpdateLiteDB
                     if (versionStaff == null)
                         return;
                     var databseHash = configurationProvider.GetDatabaseFilePath(versionDB);
-                    var databaseVersion = new LiteDatabase(databseHash);
+                    var databaseVersion = new LiteDatabase(new ConnectionString(databseHash) { Connection = ConnectionType.Shared });
                     var collectionDatabase = databaseVersion.GetCollection<LiteDBVersion>("version");
                     var list = scope.Resolve<IEnumerable<IUpdateLiteDB>>();
                     foreach (IUpdateLiteDB item in list.OrderBy(x => x.Version))

@@ -13,6 +13,7 @@ using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Serialization;
 using Owin;
 using Swashbuckle.Application;
+using System;
 using System.Collections.Generic;
 using System.Net.Http.Formatting;
 using System.Web.Http;
@@ -25,6 +26,7 @@ namespace CoCon.Framework.Web
         private static JsonSerializerSettings _jsonSerializerSettings;
 
         HttpConfiguration _configuration;
+        IDisposable _webApp;
 
         public override int Port { get { return 9000; } }
 
@@ -41,8 +43,13 @@ namespace CoCon.Framework.Web
         public override void Start(IApplicationContext context)
         {
             var hostAt = context.Config.GetAppSetting("Web.Url").Value;
-            WebApp.Start(hostAt, builder => Startup(builder, context));
+            _webApp = WebApp.Start(hostAt, builder => Startup(builder, context));
             context.Logger.Info($"Hosting at {hostAt}");
+        }
+
+        public override void Stop()
+        {
+            _webApp.Dispose();
         }
 
         private void Startup(IAppBuilder appBuilder, IApplicationContext context)
