@@ -91,7 +91,7 @@ namespace CoCon.Framework.Tests
         }
 
         [Fact]
-        public void LiteDbUpgrades_RunForExistingDatabasesAndAreRecorded()
+        public void LiteDbUpgrades_RunOnlyForDatabasesThatExist()
         {
             TestApplication.DeleteDatabases();
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test-repository.db"), "");
