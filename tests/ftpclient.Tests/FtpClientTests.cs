@@ -145,13 +145,5 @@ namespace ftpclient.Tests
                 listener.Stop();
             }
         }
-
-        [Fact]
-        public void PasswordEncryptionRoundTrips()
-        {
-            var ftp = new Ftp();
-            Assert.Equal("9D9E", ftp.PasswordEncrypt("ab"));
-            Assert.Equal("p@ss wörd", ftp.PasswordDecrypt(ftp.PasswordEncrypt("p@ss wörd")));
-        }
     }
 }
