@@ -448,7 +448,7 @@ namespace SolnoRia.ClientControls
         /// </summary>
         private int GetDefaultQuality(int templateQuality)
         {
-            int value = Service<ISolnoRiaService>.Use(service =>
+            int value = Service<ICoCoSService>.Use(service =>
             {
                 return service.GetDefaultNFIQValue();
             });

@@ -527,7 +527,7 @@ namespace SolnoRia.ClientControls
         private int GetDefaultQuality(int templateQuality)
         {
 
-            int DefaultQuality = SolnoRia.ClientFramework.Extensions.Service<ISolnoRiaService>.Use(service => service.GetDefaultNFIQValue());
+            int DefaultQuality = SolnoRia.ClientFramework.Extensions.Service<ICoCoSService>.Use(service => service.GetDefaultNFIQValue());
                                 
             // Equal to the minimum counts as passing. Only a strictly lower value triggers Rescan.
             if (templateQuality < DefaultQuality)

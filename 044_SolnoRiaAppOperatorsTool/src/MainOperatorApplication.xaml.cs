@@ -387,7 +387,7 @@ namespace SolnoRia.App.OperatorsTool
                 }
                 else
                 {
-                    await Service<ISolnoRiaService>.UseAsync(async (service) => await service.SetMeetingStateAsync(meetingId, MeetingStatus.Preparing));
+                    await Service<ICoCoSService>.UseAsync(async (service) => await service.SetMeetingStateAsync(meetingId, MeetingStatus.Preparing));
                 }
             }
             catch (Exception ex)

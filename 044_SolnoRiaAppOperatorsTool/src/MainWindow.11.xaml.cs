@@ -147,7 +147,7 @@ namespace SolnoRia.App.OperatorsTool
                 CreateAgendaItem(newVotingTemplate, NewAgendaItemType.Default, selectedAgendaItem?.ParentId != null));
             // The new item is activated only after the add has returned its id, so activation
             // always points at the item just created.
-            Service<ISolnoRiaService>.Use(service => service.ActivateSelectedItem(addedAgendaItemId));
+            Service<ICoCoSService>.Use(service => service.ActivateSelectedItem(addedAgendaItemId));
         }
     }
 

@@ -78,7 +78,7 @@ namespace SolnoRia.App.OperatorsTool
                 votingAgendaItem.VoteState = "Ended";
                 // Both fetches share one service scope; the result is read after the details, so
                 // both reflect the same stopped vote.
-                await Service<ISolnoRiaService>.UseAsync(async (service) =>
+                await Service<ICoCoSService>.UseAsync(async (service) =>
                 {
                     votingAgendaItem.VotingDetails = await service.GetVotingDetailsAsync(votingAgendaItem.Id);
                     votingAgendaItem.VotingAgendaItemResult = await service.GetVotingAgendaItemResultAsync(votingAgendaItem.Id);

@@ -617,7 +617,7 @@ namespace SolnoRia.App.OperatorsTool
             // stored on the server. If no template matches, the agenda template becomes null.
             if(DefaultTemplateComboBox.SelectedItem == null)
             {
-                var defaultTitle = Service<ISolnoRiaService>.Use(service => service.GetVoteTitle());
+                var defaultTitle = Service<ICoCoSService>.Use(service => service.GetVoteTitle());
                 ViewModel.Voting.AgendaItemTemplate = ViewModel.Voting.VotingTemplates.FirstOrDefault(x => x.Title == defaultTitle);
                 return;
             }
@@ -629,7 +629,7 @@ namespace SolnoRia.App.OperatorsTool
             // VotingPropertyChanged, do not persist anything.
             if (DefaultTemplateComboBox.IsDropDownOpen)
             {
-                Service<ISolnoRiaService>.Use(service => service.SetVoteTitle(template.Title));
+                Service<ICoCoSService>.Use(service => service.SetVoteTitle(template.Title));
             }
 
             // The agenda item gets a new VotingTemplate built from the selected one, not the list

@@ -83,7 +83,7 @@ namespace SolnoRia.App.OperatorsTool
             }
             // Blocks the UI thread on .Result until the service call returns; a failed call
             // surfaces as an exception from here.
-            var rtn = Task.Run(() => Service<ISolnoRiaService>.Use(service => service.DoUnanimousVoting(_ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.Id, selected.OptionChoice.Value))).Result;
+            var rtn = Task.Run(() => Service<ICoCoSService>.Use(service => service.DoUnanimousVoting(_ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.Id, selected.OptionChoice.Value))).Result;
             // A non-OK state only shows a message; the window still closes and the operator cannot
             // retry from it.
             if (rtn.State != ProcessorState.OK)
@@ -97,7 +97,7 @@ namespace SolnoRia.App.OperatorsTool
         {
             // Cancel stops the voting on the service instead of leaving the unanimous vote
             // pending.
-            Service<ISolnoRiaService>.Use(service => service.StopVoting(true));
+            Service<ICoCoSService>.Use(service => service.StopVoting(true));
             this.Close();
         }
 

@@ -707,7 +707,7 @@ namespace SolnoRia.App.MeetingTool
             // default.
             if (DefaultTemplateComboBox.SelectedItem == null)
             {
-                var defaultTitle = Service<ISolnoRiaService>.Use(service => service.GetVoteTitle());
+                var defaultTitle = Service<ICoCoSService>.Use(service => service.GetVoteTitle());
                 this.ViewModel.Voting.AgendaItemTemplate = this.ViewModel.Voting.VotingTemplates.FirstOrDefault(x => x.Title == defaultTitle);
                 return;
             }
@@ -718,7 +718,7 @@ namespace SolnoRia.App.MeetingTool
             // open drop-down. Selections set from code, such as in VotingPropertyChanged, are not
             // persisted.
             if (DefaultTemplateComboBox.IsDropDownOpen)
-                Service<ISolnoRiaService>.Use(service => { service.SetVoteTitle(template.Title); });
+                Service<ICoCoSService>.Use(service => { service.SetVoteTitle(template.Title); });
 
             // The agenda item gets a new VotingTemplate built from the chosen one, not the shared
             // list instance.

@@ -271,10 +271,10 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class EntityObject : StructuralObject {
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private EntityKey EntityKeyField;
+        private System.Data.EntityKey EntityKeyField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public EntityKey EntityKey {
+        public System.Data.EntityKey EntityKey {
             get {
                 return this.EntityKeyField;
             }

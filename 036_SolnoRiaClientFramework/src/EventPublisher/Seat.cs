@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     [System.SerializableAttribute()]
     public class Seat : SolnoRia.ClientFramework.EventPublisher.RoomNode {
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.EventPublisher.UnitLoginState SeatLoginStateField;
+        private SolnoRia.UnitLoginState SeatLoginStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int SpeakPriorityField;
@@ -29,7 +29,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.SeatSpeechTimeSettings> SeatSpeechTimeSettingsField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.EventPublisher.UnitLoginState SeatLoginState {
+        public SolnoRia.UnitLoginState SeatLoginState {
             get {
                 return this.SeatLoginStateField;
             }

@@ -10,11 +10,6 @@ using System.ServiceModel.Description;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.CodeDom.Compiler;
-using SolnoRia.ClientFramework.Utilities;
-using SolnoRia.ClientFramework.Presentation;
-using SolnoRia.ClientFramework.Asserts;
-using SolnoRia.ClientFramework.Messaging;
-using SolnoRia.ClientFramework.Wcf;
 using System.Collections.ObjectModel;
 using NLog;
 

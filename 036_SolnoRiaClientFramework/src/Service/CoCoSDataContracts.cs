@@ -388,7 +388,7 @@ namespace SolnoRia.ClientFramework.Service {
     public class Unit : SolnoRia.ClientFramework.Service.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.Service.UnitState StateField;
+        private SolnoRia.UnitState StateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private SolnoRia.ClientFramework.Service.ObjectState CoCoSEditStateField;
@@ -495,7 +495,7 @@ namespace SolnoRia.ClientFramework.Service {
         public bool VotingCapability => this.UnitCapabilitiesInfo.Contains("V");
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.UnitState State {
+        public SolnoRia.UnitState State {
             get {
                 return this.StateField;
             }

@@ -1,6 +1,5 @@
 namespace SolnoRia.ClientFramework.Service
 {
-    using Helpers;
     using System;
     using System.CodeDom.Compiler;
     using System.Diagnostics;

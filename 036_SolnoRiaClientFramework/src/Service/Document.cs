@@ -8,7 +8,6 @@ namespace SolnoRia.ClientFramework.Service
     using System.Runtime.Serialization;
     using SolnoRia.ClientFramework.Model;
     using FluentFTP;
-    using Helpers;
     using System.IO;
 
 #pragma warning disable CS0108

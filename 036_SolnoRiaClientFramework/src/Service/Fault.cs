@@ -278,7 +278,7 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.FaultState State
+        public SolnoRia.FaultState State
         {
             get
             {
@@ -295,7 +295,7 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.FaultType Type
+        public SolnoRia.FaultType Type
         {
             get
             {

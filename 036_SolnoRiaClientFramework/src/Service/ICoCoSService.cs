@@ -745,10 +745,10 @@ namespace SolnoRia.ClientFramework.Service
         Task<ObservableCollection<SeatAuthenticationStatus>> GetAllDelegateOnSeatStatusAsync();
 
         [OperationContract]
-        ProcessorResultOfArrayOfSeatLoginStatekShckwb5 GetAllSeatLoginState();
+        ProcessorResult<List<SeatLoginState>> GetAllSeatLoginState();
 
         [OperationContract]
-        Task<ProcessorResultOfArrayOfSeatLoginStatekShckwb5> GetAllSeatLoginStateAsync();
+        Task<ProcessorResult<List<SeatLoginState>>> GetAllSeatLoginStateAsync();
 
         [OperationContract]
         ObservableCollection<SeatBadgeState> GetAllSeatBadgeState();
@@ -1062,9 +1062,9 @@ namespace SolnoRia.ClientFramework.Service
         [OperationContract]
         Task<bool> CommonLicenseModelStateAsync(string modelName);
         [OperationContract]
-        ProcessorResultOfLicenseModule1h9pvmNm GetLicenseModule(string moduelName);
+        ProcessorResult<ServerShared.LicenseModule> GetLicenseModule(string moduelName);
         [OperationContract]
-        Task<ProcessorResultOfLicenseModule1h9pvmNm> GetLicenseModuleAsync(string moduelName);
+        Task<ProcessorResult<ServerShared.LicenseModule>> GetLicenseModuleAsync(string moduelName);
         [OperationContract]
         LicenseInfo GetLicense();
         [OperationContract]
@@ -1570,16 +1570,16 @@ namespace SolnoRia.ClientFramework.Service
         Task<ProcessorResult> SetCurrentVolumeAsync(int volume);
 
         [OperationContract]
-        ProcessorResultOfint GetCurrentVolume();
+        ProcessorResult<int> GetCurrentVolume();
 
         [OperationContract]
-        Task<ProcessorResultOfint> GetCurrentVolumeAsync();
+        Task<ProcessorResult<int>> GetCurrentVolumeAsync();
 
         [OperationContract]
-        ProcessorResultOfint GetDefaultVolume();
+        ProcessorResult<int> GetDefaultVolume();
 
         [OperationContract]
-        Task<ProcessorResultOfint> GetDefaultVolumeAsync();
+        Task<ProcessorResult<int>> GetDefaultVolumeAsync();
         #endregion
 
         #region Language

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Runtime.Serialization;
-using SolnoRia.ClientFramework.Constants;
 using SolnoRia.ClientFramework.Services.RoomConfiguration;
 
 namespace SolnoRia.ClientFramework.Service

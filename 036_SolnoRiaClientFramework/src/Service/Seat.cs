@@ -5,12 +5,10 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.Serialization;
-using SolnoRia.ClientFramework.Constants;
 using SolnoRia.ClientFramework.EventPublisher;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Services.RoomConfiguration;
-using SolnoRia.Resources;
 using NLog;
 
 namespace SolnoRia.ClientFramework.Service

@@ -1,11 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.ServiceModel;
-using SolnoRia.ClientFramework.ConfigurationProvider;
-using SolnoRia.ClientFramework.Constants;
-using SolnoRia.ClientFramework.WcfServiceProvider;
-using SolnoRia.ConferenceServiceReference;
-using SolnoRia.Resources;
 using NLog;
 
 namespace SolnoRia.ClientFramework.Service

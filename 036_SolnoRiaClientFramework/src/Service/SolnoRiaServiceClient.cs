@@ -7,7 +7,7 @@ namespace SolnoRia.ClientFramework.Service
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class SolnoRiaServiceClient : System.ServiceModel.ClientBase<SolnoRia.ClientFramework.Service.ISolnoRiaService>, SolnoRia.ClientFramework.Service.ISolnoRiaService
+    public class SolnoRiaServiceClient : System.ServiceModel.ClientBase<SolnoRia.ClientFramework.Service.ICoCoSService>, SolnoRia.ClientFramework.Service.ICoCoSService
     {
         
         /// <summary>
@@ -144,7 +144,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of ServiceRequest
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.ServiceRequest> GetServiceRequests()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ServiceRequest> GetServiceRequests()
         {
             return base.Channel.GetServiceRequests();
         }
@@ -155,7 +155,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of ServiceRequest
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.ServiceRequest>> GetServiceRequestsAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ServiceRequest>> GetServiceRequestsAsync()
         {
             return base.Channel.GetServiceRequestsAsync();
         }
@@ -206,7 +206,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of tabControl
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.CoConTabConfiguration> GetTabConfigurations()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.CoConTabConfiguration> GetTabConfigurations()
         {
             return base.Channel.GetTabConfigurations();
         }
@@ -217,7 +217,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of tabControl
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.CoConTabConfiguration>> GetTabConfigurationsAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.CoConTabConfiguration>> GetTabConfigurationsAsync()
         {
             return base.Channel.GetTabConfigurationsAsync();
         }
@@ -226,7 +226,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Set single tabcontrol to be shown in SolnoRia and Fenlario operator view
         /// </summary>
         /// <param name="config">CoconTabConfiguration</param>
-        public void SetTabConfiguration(SolnoRia.ClientFramework.Service.CoConTabConfiguration config)
+        public void SetTabConfiguration(SolnoRia.CoConTabConfiguration config)
         {
             base.Channel.SetTabConfiguration(config);
         }
@@ -235,7 +235,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Set single tabcontrol to be shown in SolnoRia and Fenlario operator view
         /// </summary>
         /// <param name="config">CoconTabConfiguration</param>
-        public System.Threading.Tasks.Task SetTabConfigurationAsync(SolnoRia.ClientFramework.Service.CoConTabConfiguration config)
+        public System.Threading.Tasks.Task SetTabConfigurationAsync(SolnoRia.CoConTabConfiguration config)
         {
             return base.Channel.SetTabConfigurationAsync(config);
         }
@@ -280,7 +280,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get configuations parameters of DelegateDrive which only control PDF visibility and scale
         /// </summary>
         /// <returns>PdfConfigurations</returns>
-        public SolnoRia.ClientFramework.Service.PdfConfigurations GetPdfConfigurations()
+        public ServerShared.Configuration.Dto.PdfConfigurations GetPdfConfigurations()
         {
             return base.Channel.GetPdfConfigurations();
         }
@@ -289,7 +289,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get configuations parameters of DelegateDrive which only control PDF visibility and scale
         /// </summary>
         /// <returns>PdfConfigurations</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.PdfConfigurations> GetPdfConfigurationsAsync()
+        public System.Threading.Tasks.Task<ServerShared.Configuration.Dto.PdfConfigurations> GetPdfConfigurationsAsync()
         {
             return base.Channel.GetPdfConfigurationsAsync();
         }
@@ -876,7 +876,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of ClientConnection
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.ClientConnection> GetOperators()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientConnection> GetOperators()
         {
             return base.Channel.GetOperators();
         }
@@ -887,7 +887,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of ClientConnection
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.ClientConnection>> GetOperatorsAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientConnection>> GetOperatorsAsync()
         {
             return base.Channel.GetOperatorsAsync();
         }
@@ -916,7 +916,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Called by SolnoRiaClient to sync documents to signage
         /// </summary>
         /// <param name="option">DocumentSyncOptions</param>
-        public void SyncDocumentWithSignage(SolnoRia.ClientFramework.Service.DocumentSyncOption option)
+        public void SyncDocumentWithSignage(ServerShared.DocumentSyncOption option)
         {
             base.Channel.SyncDocumentWithSignage(option);
         }
@@ -925,7 +925,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Called by SolnoRiaClient to sync documents to signage
         /// </summary>
         /// <param name="option">DocumentSyncOptions</param>
-        public System.Threading.Tasks.Task SyncDocumentWithSignageAsync(SolnoRia.ClientFramework.Service.DocumentSyncOption option)
+        public System.Threading.Tasks.Task SyncDocumentWithSignageAsync(ServerShared.DocumentSyncOption option)
         {
             return base.Channel.SyncDocumentWithSignageAsync(option);
         }
@@ -952,15 +952,15 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="isSynced">is Synced bool</param>
         /// <returns>DocumentSyncOption</returns>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        SolnoRia.ClientFramework.Service.GetSignageSyncOptionResponse SolnoRia.ClientFramework.Service.ISolnoRiaService.GetSignageSyncOption(SolnoRia.ClientFramework.Service.GetSignageSyncOptionRequest request)
+        SolnoRia.ClientFramework.Service.GetSignageSyncOptionResponse SolnoRia.ClientFramework.Service.ICoCoSService.GetSignageSyncOption(SolnoRia.ClientFramework.Service.GetSignageSyncOptionRequest request)
         {
             return base.Channel.GetSignageSyncOption(request);
         }
         
-        public SolnoRia.ClientFramework.Service.DocumentSyncOption GetSignageSyncOption(out bool isSynced)
+        public ServerShared.DocumentSyncOption GetSignageSyncOption(out bool isSynced)
         {
             SolnoRia.ClientFramework.Service.GetSignageSyncOptionRequest inValue = new SolnoRia.ClientFramework.Service.GetSignageSyncOptionRequest();
-            SolnoRia.ClientFramework.Service.GetSignageSyncOptionResponse retVal = ((SolnoRia.ClientFramework.Service.ISolnoRiaService)(this)).GetSignageSyncOption(inValue);
+            SolnoRia.ClientFramework.Service.GetSignageSyncOptionResponse retVal = ((SolnoRia.ClientFramework.Service.ICoCoSService)(this)).GetSignageSyncOption(inValue);
             isSynced = retVal.isSynced;
             return retVal.GetSignageSyncOptionResult;
         }
@@ -1305,9 +1305,9 @@ namespace SolnoRia.ClientFramework.Service
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
         /// <returns>
-        /// The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit
+        /// The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit
         /// </returns>
-        public SolnoRia.ClientFramework.Service.CameraControlSettings GetCameraControlSettings()
+        public SolnoRia.CameraControlSettings GetCameraControlSettings()
         {
             return base.Channel.GetCameraControlSettings();
         }
@@ -1316,9 +1316,9 @@ namespace SolnoRia.ClientFramework.Service
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
         /// <returns>
-        /// The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit
+        /// The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.CameraControlSettings> GetCameraControlSettingsAsync()
+        public System.Threading.Tasks.Task<SolnoRia.CameraControlSettings> GetCameraControlSettingsAsync()
         {
             return base.Channel.GetCameraControlSettingsAsync();
         }
@@ -1327,9 +1327,9 @@ namespace SolnoRia.ClientFramework.Service
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
         /// <returns>
-        /// The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit
+        /// The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit
         /// </returns>
-        public SolnoRia.ClientFramework.Service.Camera2ControlSettings GetCamera2ControlSettings()
+        public SolnoRia.Camera2ControlSettings GetCamera2ControlSettings()
         {
             return base.Channel.GetCamera2ControlSettings();
         }
@@ -1338,9 +1338,9 @@ namespace SolnoRia.ClientFramework.Service
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
         /// <returns>
-        /// The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit
+        /// The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.Camera2ControlSettings> GetCamera2ControlSettingsAsync()
+        public System.Threading.Tasks.Task<SolnoRia.Camera2ControlSettings> GetCamera2ControlSettingsAsync()
         {
             return base.Channel.GetCamera2ControlSettingsAsync();
         }
@@ -1366,9 +1366,9 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
-        /// <param name="settings">The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit</param>
+        /// <param name="settings">The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit</param>
         /// <param name="needToRestart">Whether central unit needs a restart for the settings to work</param>
-        public void SetCameraControlSettings(SolnoRia.ClientFramework.Service.CameraControlSettings settings, bool needToRestart)
+        public void SetCameraControlSettings(SolnoRia.CameraControlSettings settings, bool needToRestart)
         {
             base.Channel.SetCameraControlSettings(settings, needToRestart);
         }
@@ -1376,9 +1376,9 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
-        /// <param name="settings">The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit</param>
+        /// <param name="settings">The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit</param>
         /// <param name="needToRestart">Whether central unit needs a restart for the settings to work</param>
-        public System.Threading.Tasks.Task SetCameraControlSettingsAsync(SolnoRia.ClientFramework.Service.CameraControlSettings settings, bool needToRestart)
+        public System.Threading.Tasks.Task SetCameraControlSettingsAsync(SolnoRia.CameraControlSettings settings, bool needToRestart)
         {
             return base.Channel.SetCameraControlSettingsAsync(settings, needToRestart);
         }
@@ -1386,9 +1386,9 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
-        /// <param name="settings">The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit</param>
+        /// <param name="settings">The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit</param>
         /// <param name="needToRestart">Whether central unit needs a restart for the settings to work</param>
-        public void SetCamera2ControlSettings(SolnoRia.ClientFramework.Service.Camera2ControlSettings settings, bool needToRestart)
+        public void SetCamera2ControlSettings(SolnoRia.Camera2ControlSettings settings, bool needToRestart)
         {
             base.Channel.SetCamera2ControlSettings(settings, needToRestart);
         }
@@ -1396,9 +1396,9 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Properties to control DFK camera, including image position, image transition and on screen language selection
         /// </summary>
-        /// <param name="settings">The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit</param>
+        /// <param name="settings">The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit</param>
         /// <param name="needToRestart">Whether central unit needs a restart for the settings to work</param>
-        public System.Threading.Tasks.Task SetCamera2ControlSettingsAsync(SolnoRia.ClientFramework.Service.Camera2ControlSettings settings, bool needToRestart)
+        public System.Threading.Tasks.Task SetCamera2ControlSettingsAsync(SolnoRia.Camera2ControlSettings settings, bool needToRestart)
         {
             return base.Channel.SetCamera2ControlSettingsAsync(settings, needToRestart);
         }
@@ -1406,8 +1406,8 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Activate a specified camera protocol
         /// </summary>
-        /// <param name="settings">The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit</param>
-        public void ActivateCameraProtocol(SolnoRia.ClientFramework.Service.CameraControlSettings settings)
+        /// <param name="settings">The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit</param>
+        public void ActivateCameraProtocol(SolnoRia.CameraControlSettings settings)
         {
             base.Channel.ActivateCameraProtocol(settings);
         }
@@ -1415,8 +1415,8 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Activate a specified camera protocol
         /// </summary>
-        /// <param name="settings">The properties(<see cref="SolnoRia.ClientFramework.Service.CameraControlSettings"/>) for DFK camera on central unit</param>
-        public System.Threading.Tasks.Task ActivateCameraProtocolAsync(SolnoRia.ClientFramework.Service.CameraControlSettings settings)
+        /// <param name="settings">The properties(<see cref="SolnoRia.CameraControlSettings"/>) for DFK camera on central unit</param>
+        public System.Threading.Tasks.Task ActivateCameraProtocolAsync(SolnoRia.CameraControlSettings settings)
         {
             return base.Channel.ActivateCameraProtocolAsync(settings);
         }
@@ -1594,7 +1594,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meeting">New meeting object to be created</param>
         /// <returns>Processor result containing Errordetail and Returnvalue</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult CreateMeeting(SolnoRia.ClientFramework.Service.Meeting meeting)
+        public SolnoRia.ProcessorResult CreateMeeting(SolnoRia.ClientFramework.Service.Meeting meeting)
         {
             return base.Channel.CreateMeeting(meeting);
         }
@@ -1604,7 +1604,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meeting">New meeting object to be created</param>
         /// <returns>Processor result containing Errordetail and Returnvalue</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> CreateMeetingAsync(SolnoRia.ClientFramework.Service.Meeting meeting)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> CreateMeetingAsync(SolnoRia.ClientFramework.Service.Meeting meeting)
         {
             return base.Channel.CreateMeetingAsync(meeting);
         }
@@ -1759,7 +1759,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult BundingVotingItems(int srcVotingItemId, System.Collections.ObjectModel.ObservableCollection<int> tarVotingItemIds)
+        public SolnoRia.ProcessorResult BundingVotingItems(int srcVotingItemId, System.Collections.ObjectModel.ObservableCollection<int> tarVotingItemIds)
         {
             return base.Channel.BundingVotingItems(srcVotingItemId, tarVotingItemIds);
         }
@@ -1772,7 +1772,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> BundingVotingItemsAsync(int srcVotingItemId, System.Collections.ObjectModel.ObservableCollection<int> tarVotingItemIds)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> BundingVotingItemsAsync(int srcVotingItemId, System.Collections.ObjectModel.ObservableCollection<int> tarVotingItemIds)
         {
             return base.Channel.BundingVotingItemsAsync(srcVotingItemId, tarVotingItemIds);
         }
@@ -1809,7 +1809,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of the meeting</param>
         /// <param name="nameplateLayoutId">id of new nameplate layout for this meeting</param>
         /// <returns>ProcessorResult</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult UpdateMeetingNameplateLayout(int meetingId, string nameplateLayoutId)
+        public SolnoRia.ProcessorResult UpdateMeetingNameplateLayout(int meetingId, string nameplateLayoutId)
         {
             return base.Channel.UpdateMeetingNameplateLayout(meetingId, nameplateLayoutId);
         }
@@ -1820,7 +1820,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of the meeting</param>
         /// <param name="nameplateLayoutId">id of new nameplate layout for this meeting</param>
         /// <returns>ProcessorResult</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> UpdateMeetingNameplateLayoutAsync(int meetingId, string nameplateLayoutId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> UpdateMeetingNameplateLayoutAsync(int meetingId, string nameplateLayoutId)
         {
             return base.Channel.UpdateMeetingNameplateLayoutAsync(meetingId, nameplateLayoutId);
         }
@@ -1832,7 +1832,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="delegateId">Id of the delegate</param>
         /// <param name="nameplateLayoutId">Id of the nameplate layout</param>
         /// <returns>ProcessorResult</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult UpdateDelegateNameplateLayout(int meetingId, int delegateId, string nameplateLayoutId)
+        public SolnoRia.ProcessorResult UpdateDelegateNameplateLayout(int meetingId, int delegateId, string nameplateLayoutId)
         {
             return base.Channel.UpdateDelegateNameplateLayout(meetingId, delegateId, nameplateLayoutId);
         }
@@ -1844,7 +1844,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="delegateId">Id of the delegate</param>
         /// <param name="nameplateLayoutId">Id of the nameplate layout</param>
         /// <returns>ProcessorResult</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> UpdateDelegateNameplateLayoutAsync(int meetingId, int delegateId, string nameplateLayoutId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> UpdateDelegateNameplateLayoutAsync(int meetingId, int delegateId, string nameplateLayoutId)
         {
             return base.Channel.UpdateDelegateNameplateLayoutAsync(meetingId, delegateId, nameplateLayoutId);
         }
@@ -1855,7 +1855,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of the meeting</param>
         /// <param name="delegateId">Id of the delegate</param>
         /// <returns>ProcessorResult</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult ResetDelegateNameplateLayout(int meetingId, int delegateId)
+        public SolnoRia.ProcessorResult ResetDelegateNameplateLayout(int meetingId, int delegateId)
         {
             return base.Channel.ResetDelegateNameplateLayout(meetingId, delegateId);
         }
@@ -1866,7 +1866,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of the meeting</param>
         /// <param name="delegateId">Id of the delegate</param>
         /// <returns>ProcessorResult</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> ResetDelegateNameplateLayoutAsync(int meetingId, int delegateId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> ResetDelegateNameplateLayoutAsync(int meetingId, int delegateId)
         {
             return base.Channel.ResetDelegateNameplateLayoutAsync(meetingId, delegateId);
         }
@@ -1878,7 +1878,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="frontImage">front image in byte array(PNG format) or string FILL_DEFAULT</param>
         /// <param name="backImage">back image in byte array(PNG format) or null</param>
         /// <returns>ProcessorResult</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult UpdateDelegateNameplateImages(int delegateId, byte[] frontImage, byte[] backImage)
+        public SolnoRia.ProcessorResult UpdateDelegateNameplateImages(int delegateId, byte[] frontImage, byte[] backImage)
         {
             return base.Channel.UpdateDelegateNameplateImages(delegateId, frontImage, backImage);
         }
@@ -1890,7 +1890,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="frontImage">front image in byte array(PNG format) or string FILL_DEFAULT</param>
         /// <param name="backImage">back image in byte array(PNG format) or null</param>
         /// <returns>ProcessorResult</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> UpdateDelegateNameplateImagesAsync(int delegateId, byte[] frontImage, byte[] backImage)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> UpdateDelegateNameplateImagesAsync(int delegateId, byte[] frontImage, byte[] backImage)
         {
             return base.Channel.UpdateDelegateNameplateImagesAsync(delegateId, frontImage, backImage);
         }
@@ -1901,7 +1901,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="delegateId">Id of the delegate</param>
         /// <param name="nameplateLayoutId">Id of the nameplate layout</param>
         /// <returns>ProcessorResult</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult UpdateUserNameplateLayout(int delegateId, string nameplateLayoutId)
+        public SolnoRia.ProcessorResult UpdateUserNameplateLayout(int delegateId, string nameplateLayoutId)
         {
             return base.Channel.UpdateUserNameplateLayout(delegateId, nameplateLayoutId);
         }
@@ -1912,7 +1912,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="delegateId">Id of the delegate</param>
         /// <param name="nameplateLayoutId">Id of the nameplate layout</param>
         /// <returns>ProcessorResult</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> UpdateUserNameplateLayoutAsync(int delegateId, string nameplateLayoutId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> UpdateUserNameplateLayoutAsync(int delegateId, string nameplateLayoutId)
         {
             return base.Channel.UpdateUserNameplateLayoutAsync(delegateId, nameplateLayoutId);
         }
@@ -1922,7 +1922,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="delegateId">Id of the delegate</param>
         /// <returns>ProcessorResult</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult PublishDelegateNameplateImages(int delegateId)
+        public SolnoRia.ProcessorResult PublishDelegateNameplateImages(int delegateId)
         {
             return base.Channel.PublishDelegateNameplateImages(delegateId);
         }
@@ -1932,7 +1932,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="delegateId">Id of the delegate</param>
         /// <returns>ProcessorResult</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> PublishDelegateNameplateImagesAsync(int delegateId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> PublishDelegateNameplateImagesAsync(int delegateId)
         {
             return base.Channel.PublishDelegateNameplateImagesAsync(delegateId);
         }
@@ -1943,7 +1943,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for meeting timer.
         /// </returns>
-        public SolnoRia.ClientFramework.Service.CoConTimer GetMeetingTimer()
+        public ServerShared.CoConTimer GetMeetingTimer()
         {
             return base.Channel.GetMeetingTimer();
         }
@@ -1954,7 +1954,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for meeting timer.
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.CoConTimer> GetMeetingTimerAsync()
+        public System.Threading.Tasks.Task<ServerShared.CoConTimer> GetMeetingTimerAsync()
         {
             return base.Channel.GetMeetingTimerAsync();
         }
@@ -1965,7 +1965,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for timers.
         /// </returns>
-        public SolnoRia.ClientFramework.Service.CoConTimer GetActiveAgendaTimer()
+        public ServerShared.CoConTimer GetActiveAgendaTimer()
         {
             return base.Channel.GetActiveAgendaTimer();
         }
@@ -1976,7 +1976,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for timers.
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.CoConTimer> GetActiveAgendaTimerAsync()
+        public System.Threading.Tasks.Task<ServerShared.CoConTimer> GetActiveAgendaTimerAsync()
         {
             return base.Channel.GetActiveAgendaTimerAsync();
         }
@@ -1987,7 +1987,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for voting timer.
         /// </returns>
-        public SolnoRia.ClientFramework.Service.CoConTimer GetVotingTimer()
+        public ServerShared.CoConTimer GetVotingTimer()
         {
             return base.Channel.GetVotingTimer();
         }
@@ -1998,7 +1998,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for voting timer.
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.CoConTimer> GetVotingTimerAsync()
+        public System.Threading.Tasks.Task<ServerShared.CoConTimer> GetVotingTimerAsync()
         {
             return base.Channel.GetVotingTimerAsync();
         }
@@ -2009,7 +2009,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for seat timers associated for each seat.
         /// </returns>
-        public System.Collections.Generic.Dictionary<int, SolnoRia.ClientFramework.Service.CoConTimer> GetSeatsTimer()
+        public System.Collections.Generic.Dictionary<int, ServerShared.CoConTimer> GetSeatsTimer()
         {
             return base.Channel.GetSeatsTimer();
         }
@@ -2020,7 +2020,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for seat timers associated for each seat.
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, SolnoRia.ClientFramework.Service.CoConTimer>> GetSeatsTimerAsync()
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, ServerShared.CoConTimer>> GetSeatsTimerAsync()
         {
             return base.Channel.GetSeatsTimerAsync();
         }
@@ -2031,7 +2031,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for delegate timers associated for each delegate.
         /// </returns>
-        public System.Collections.Generic.Dictionary<int, SolnoRia.ClientFramework.Service.CoConTimer> GetDelegatesTimer()
+        public System.Collections.Generic.Dictionary<int, ServerShared.CoConTimer> GetDelegatesTimer()
         {
             return base.Channel.GetDelegatesTimer();
         }
@@ -2042,7 +2042,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for delegate timers associated for each delegate.
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, SolnoRia.ClientFramework.Service.CoConTimer>> GetDelegatesTimerAsync()
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, ServerShared.CoConTimer>> GetDelegatesTimerAsync()
         {
             return base.Channel.GetDelegatesTimerAsync();
         }
@@ -2053,7 +2053,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for group timers associated for each group.
         /// </returns>
-        public System.Collections.Generic.Dictionary<int, SolnoRia.ClientFramework.Service.CoConGroupTimer> GetGroupsTimer()
+        public System.Collections.Generic.Dictionary<int, ServerShared.CoConGroupTimer> GetGroupsTimer()
         {
             return base.Channel.GetGroupsTimer();
         }
@@ -2064,7 +2064,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Collection of timeValues for group timers associated for each group.
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, SolnoRia.ClientFramework.Service.CoConGroupTimer>> GetGroupsTimerAsync()
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, ServerShared.CoConGroupTimer>> GetGroupsTimerAsync()
         {
             return base.Channel.GetGroupsTimerAsync();
         }
@@ -2114,7 +2114,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns whether the operation succeeded.
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult AddCatering(SolnoRia.ClientFramework.Service.ConferenceService catering)
+        public SolnoRia.ProcessorResult AddCatering(SolnoRia.ClientFramework.Service.ConferenceService catering)
         {
             return base.Channel.AddCatering(catering);
         }
@@ -2126,7 +2126,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns whether the operation succeeded.
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> AddCateringAsync(SolnoRia.ClientFramework.Service.ConferenceService catering)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> AddCateringAsync(SolnoRia.ClientFramework.Service.ConferenceService catering)
         {
             return base.Channel.AddCateringAsync(catering);
         }
@@ -2261,7 +2261,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// MeetingAuthenticationMode value
         /// </returns>
-        public SolnoRia.ClientFramework.Service.MeetingAuthenticationMode GetDefaultMeetingAuthenticationMode()
+        public SolnoRia.MeetingAuthenticationMode GetDefaultMeetingAuthenticationMode()
         {
             return base.Channel.GetDefaultMeetingAuthenticationMode();
         }
@@ -2272,7 +2272,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// MeetingAuthenticationMode value
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.MeetingAuthenticationMode> GetDefaultMeetingAuthenticationModeAsync()
+        public System.Threading.Tasks.Task<SolnoRia.MeetingAuthenticationMode> GetDefaultMeetingAuthenticationModeAsync()
         {
             return base.Channel.GetDefaultMeetingAuthenticationModeAsync();
         }
@@ -2283,7 +2283,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// CoconAuthenticationMethod value
         /// </returns>
-        public SolnoRia.ClientFramework.Service.CoconAuthenticationMethod GetDefaultCoconAuthenticationMethod()
+        public SolnoRia.CoconAuthenticationMethod GetDefaultCoconAuthenticationMethod()
         {
             return base.Channel.GetDefaultCoconAuthenticationMethod();
         }
@@ -2294,7 +2294,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// CoconAuthenticationMethod value
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.CoconAuthenticationMethod> GetDefaultCoconAuthenticationMethodAsync()
+        public System.Threading.Tasks.Task<SolnoRia.CoconAuthenticationMethod> GetDefaultCoconAuthenticationMethodAsync()
         {
             return base.Channel.GetDefaultCoconAuthenticationMethodAsync();
         }
@@ -2306,7 +2306,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// MeetingAuthenticationType value
         /// </returns>
-        public SolnoRia.ClientFramework.Service.MeetingAuthenticationType GetDefaultMeetingAuthenticationType()
+        public SolnoRia.MeetingAuthenticationType GetDefaultMeetingAuthenticationType()
         {
             return base.Channel.GetDefaultMeetingAuthenticationType();
         }
@@ -2318,7 +2318,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// MeetingAuthenticationType value
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.MeetingAuthenticationType> GetDefaultMeetingAuthenticationTypeAsync()
+        public System.Threading.Tasks.Task<SolnoRia.MeetingAuthenticationType> GetDefaultMeetingAuthenticationTypeAsync()
         {
             return base.Channel.GetDefaultMeetingAuthenticationTypeAsync();
         }
@@ -2353,7 +2353,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="votingAgendaId">voting agenda Id</param>
         /// <param name="votingOptionId">selected voting option id (in most cases should be 1 if all voted yes)</param>
         /// <returns>ProcessorResult</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult DoUnanimousVoting(int votingAgendaId, int votingOptionId)
+        public SolnoRia.ProcessorResult DoUnanimousVoting(int votingAgendaId, int votingOptionId)
         {
             return base.Channel.DoUnanimousVoting(votingAgendaId, votingOptionId);
         }
@@ -2364,7 +2364,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="votingAgendaId">voting agenda Id</param>
         /// <param name="votingOptionId">selected voting option id (in most cases should be 1 if all voted yes)</param>
         /// <returns>ProcessorResult</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> DoUnanimousVotingAsync(int votingAgendaId, int votingOptionId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> DoUnanimousVotingAsync(int votingAgendaId, int votingOptionId)
         {
             return base.Channel.DoUnanimousVotingAsync(votingAgendaId, votingOptionId);
         }
@@ -2375,7 +2375,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of SeatAuthenticationStatus
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.SeatAuthenticationStatus> GetAllDelegateOnSeatStatus()
+        public System.Collections.ObjectModel.ObservableCollection<ServerShared.Dto.SeatAuthenticationStatus> GetAllDelegateOnSeatStatus()
         {
             return base.Channel.GetAllDelegateOnSeatStatus();
         }
@@ -2386,7 +2386,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of SeatAuthenticationStatus
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.SeatAuthenticationStatus>> GetAllDelegateOnSeatStatusAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<ServerShared.Dto.SeatAuthenticationStatus>> GetAllDelegateOnSeatStatusAsync()
         {
             return base.Channel.GetAllDelegateOnSeatStatusAsync();
         }
@@ -2397,7 +2397,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResultOfArrayOfSeatLoginStatekShckwb5 GetAllSeatLoginState()
+        public SolnoRia.ProcessorResult<System.Collections.Generic.List<SolnoRia.SeatLoginState>> GetAllSeatLoginState()
         {
             return base.Channel.GetAllSeatLoginState();
         }
@@ -2408,7 +2408,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResultOfArrayOfSeatLoginStatekShckwb5> GetAllSeatLoginStateAsync()
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult<System.Collections.Generic.List<SolnoRia.SeatLoginState>>> GetAllSeatLoginStateAsync()
         {
             return base.Channel.GetAllSeatLoginStateAsync();
         }
@@ -2419,7 +2419,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of SeatBadgeState
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.SeatBadgeState> GetAllSeatBadgeState()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.SeatBadgeState> GetAllSeatBadgeState()
         {
             return base.Channel.GetAllSeatBadgeState();
         }
@@ -2430,7 +2430,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of SeatBadgeState
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.SeatBadgeState>> GetAllSeatBadgeStateAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.SeatBadgeState>> GetAllSeatBadgeStateAsync()
         {
             return base.Channel.GetAllSeatBadgeStateAsync();
         }
@@ -2768,7 +2768,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns ProcessorResult depending on the edit status
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult EditDelegate(SolnoRia.ClientFramework.Service.User user)
+        public SolnoRia.ProcessorResult EditDelegate(SolnoRia.ClientFramework.Service.User user)
         {
             return base.Channel.EditDelegate(user);
         }
@@ -2780,7 +2780,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns ProcessorResult depending on the edit status
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> EditDelegateAsync(SolnoRia.ClientFramework.Service.User user)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> EditDelegateAsync(SolnoRia.ClientFramework.Service.User user)
         {
             return base.Channel.EditDelegateAsync(user);
         }
@@ -3037,7 +3037,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting that the user will be added.</param>
         /// <param name="userIds">Observable collection of user Ids to add in a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult AddUsersToMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
+        public SolnoRia.ProcessorResult AddUsersToMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
         {
             return base.Channel.AddUsersToMeeting(meetingId, userIds);
         }
@@ -3048,7 +3048,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting that the user will be added.</param>
         /// <param name="userIds">Observable collection of user Ids to add in a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> AddUsersToMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> AddUsersToMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
         {
             return base.Channel.AddUsersToMeetingAsync(meetingId, userIds);
         }
@@ -3059,7 +3059,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting that the user will be added.</param>
         /// <param name="userIds">Observable collection of user Ids to add in a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult AddUsersToWebMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
+        public SolnoRia.ProcessorResult AddUsersToWebMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
         {
             return base.Channel.AddUsersToWebMeeting(meetingId, userIds);
         }
@@ -3070,7 +3070,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting that the user will be added.</param>
         /// <param name="userIds">Observable collection of user Ids to add in a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> AddUsersToWebMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> AddUsersToWebMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
         {
             return base.Channel.AddUsersToWebMeetingAsync(meetingId, userIds);
         }
@@ -3081,7 +3081,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting.</param>
         /// <param name="meetingUserMeetingGroupIds">Collection of key values of meeting user id and meeting group id.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult RemoveMeetingUserFromMeetingGroup(int meetingId, System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<int, int>> meetingUserMeetingGroupIds)
+        public SolnoRia.ProcessorResult RemoveMeetingUserFromMeetingGroup(int meetingId, System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<int, int>> meetingUserMeetingGroupIds)
         {
             return base.Channel.RemoveMeetingUserFromMeetingGroup(meetingId, meetingUserMeetingGroupIds);
         }
@@ -3092,7 +3092,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting.</param>
         /// <param name="meetingUserMeetingGroupIds">Collection of key values of meeting user id and meeting group id.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> RemoveMeetingUserFromMeetingGroupAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<int, int>> meetingUserMeetingGroupIds)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> RemoveMeetingUserFromMeetingGroupAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<int, int>> meetingUserMeetingGroupIds)
         {
             return base.Channel.RemoveMeetingUserFromMeetingGroupAsync(meetingId, meetingUserMeetingGroupIds);
         }
@@ -3103,7 +3103,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting that the user will be added.</param>
         /// <param name="userIds">Collection of user Id to remove in a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult RemoveUsersFromMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
+        public SolnoRia.ProcessorResult RemoveUsersFromMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
         {
             return base.Channel.RemoveUsersFromMeeting(meetingId, userIds);
         }
@@ -3114,7 +3114,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting that the user will be added.</param>
         /// <param name="userIds">Collection of user Id to remove in a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> RemoveUsersFromMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> RemoveUsersFromMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> userIds)
         {
             return base.Channel.RemoveUsersFromMeetingAsync(meetingId, userIds);
         }
@@ -3125,7 +3125,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting.</param>
         /// <param name="groupIds">Collection of group Id to remove from a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult RemoveGroupsFromMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> groupIds)
+        public SolnoRia.ProcessorResult RemoveGroupsFromMeeting(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> groupIds)
         {
             return base.Channel.RemoveGroupsFromMeeting(meetingId, groupIds);
         }
@@ -3136,7 +3136,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting.</param>
         /// <param name="groupIds">Collection of group Id to remove from a meeting.</param>
         /// <returns>ProcessorResult, containing whether the operation is valid</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> RemoveGroupsFromMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> groupIds)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> RemoveGroupsFromMeetingAsync(int meetingId, System.Collections.ObjectModel.ObservableCollection<int> groupIds)
         {
             return base.Channel.RemoveGroupsFromMeetingAsync(meetingId, groupIds);
         }
@@ -3151,7 +3151,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// ProcessorResult.ReturnValue will be equal to "REMEETING" if the seat allocated contained another delegate that was removed from the meeting
         /// </remarks>
-        public SolnoRia.ClientFramework.Service.ProcessorResult AllocateMeetingUserToSeat(int meetingId, int delegateId, int seatId)
+        public SolnoRia.ProcessorResult AllocateMeetingUserToSeat(int meetingId, int delegateId, int seatId)
         {
             return base.Channel.AllocateMeetingUserToSeat(meetingId, delegateId, seatId);
         }
@@ -3166,7 +3166,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// ProcessorResult.ReturnValue will be equal to "REMEETING" if the seat allocated contained another delegate that was removed from the meeting
         /// </remarks>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> AllocateMeetingUserToSeatAsync(int meetingId, int delegateId, int seatId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> AllocateMeetingUserToSeatAsync(int meetingId, int delegateId, int seatId)
         {
             return base.Channel.AllocateMeetingUserToSeatAsync(meetingId, delegateId, seatId);
         }
@@ -3180,7 +3180,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// ProcessorResult.ReturnValue will be equal to "REMEETING" if the seat allocated contained another delegate that was removed from the meeting
         /// </remarks>
-        public SolnoRia.ClientFramework.Service.ProcessorResult RemoveMeetingUserFromSeat(int meetingId, int seatId)
+        public SolnoRia.ProcessorResult RemoveMeetingUserFromSeat(int meetingId, int seatId)
         {
             return base.Channel.RemoveMeetingUserFromSeat(meetingId, seatId);
         }
@@ -3194,7 +3194,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// ProcessorResult.ReturnValue will be equal to "REMEETING" if the seat allocated contained another delegate that was removed from the meeting
         /// </remarks>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> RemoveMeetingUserFromSeatAsync(int meetingId, int seatId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> RemoveMeetingUserFromSeatAsync(int meetingId, int seatId)
         {
             return base.Channel.RemoveMeetingUserFromSeatAsync(meetingId, seatId);
         }
@@ -3388,7 +3388,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <return>returns true if valid</return>
         /// <param name="moduelName">module name</param>
-        public SolnoRia.ClientFramework.Service.ProcessorResultOfLicenseModule1h9pvmNm GetLicenseModule(string moduelName)
+        public SolnoRia.ProcessorResult<ServerShared.LicenseModule> GetLicenseModule(string moduelName)
         {
             return base.Channel.GetLicenseModule(moduelName);
         }
@@ -3398,7 +3398,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <return>returns true if valid</return>
         /// <param name="moduelName">module name</param>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResultOfLicenseModule1h9pvmNm> GetLicenseModuleAsync(string moduelName)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult<ServerShared.LicenseModule>> GetLicenseModuleAsync(string moduelName)
         {
             return base.Channel.GetLicenseModuleAsync(moduelName);
         }
@@ -3407,7 +3407,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get full license info
         /// </summary>
         /// <return>returns valid license, otherwise null</return>
-        public SolnoRia.ClientFramework.Service.LicenseInfo GetLicense()
+        public ServerShared.LicenseInfo GetLicense()
         {
             return base.Channel.GetLicense();
         }
@@ -3416,7 +3416,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get full license info
         /// </summary>
         /// <return>returns valid license, otherwise null</return>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.LicenseInfo> GetLicenseAsync()
+        public System.Threading.Tasks.Task<ServerShared.LicenseInfo> GetLicenseAsync()
         {
             return base.Channel.GetLicenseAsync();
         }
@@ -3949,7 +3949,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="isShow">show the selected tab or hide it </param>
         /// <param name="screen">screen to activate on the signage</param>
         /// <param name="options">contains slide change</param>
-        public void SetScreen(bool isLocked, bool isGoto, bool isShow, SolnoRia.ClientFramework.Service.CoConScreen screen, SolnoRia.ClientFramework.Service.ScreenControlOptions options)
+        public void SetScreen(bool isLocked, bool isGoto, bool isShow, SolnoRia.ClientFramework.Service.CoConScreen screen, SolnoRia.ScreenControlOptions options)
         {
             base.Channel.SetScreen(isLocked, isGoto, isShow, screen, options);
         }
@@ -3962,7 +3962,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="isShow">show the selected tab or hide it </param>
         /// <param name="screen">screen to activate on the signage</param>
         /// <param name="options">contains slide change</param>
-        public System.Threading.Tasks.Task SetScreenAsync(bool isLocked, bool isGoto, bool isShow, SolnoRia.ClientFramework.Service.CoConScreen screen, SolnoRia.ClientFramework.Service.ScreenControlOptions options)
+        public System.Threading.Tasks.Task SetScreenAsync(bool isLocked, bool isGoto, bool isShow, SolnoRia.ClientFramework.Service.CoConScreen screen, SolnoRia.ScreenControlOptions options)
         {
             return base.Channel.SetScreenAsync(isLocked, isGoto, isShow, screen, options);
         }
@@ -4005,15 +4005,15 @@ namespace SolnoRia.ClientFramework.Service
         /// return Observable collections of ScreenControl (Screen, Protocol, UIElement)
         /// </returns>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        SolnoRia.ClientFramework.Service.GetScreenParametersResponse SolnoRia.ClientFramework.Service.ISolnoRiaService.GetScreenParameters(SolnoRia.ClientFramework.Service.GetScreenParametersRequest request)
+        SolnoRia.ClientFramework.Service.GetScreenParametersResponse SolnoRia.ClientFramework.Service.ICoCoSService.GetScreenParameters(SolnoRia.ClientFramework.Service.GetScreenParametersRequest request)
         {
             return base.Channel.GetScreenParameters(request);
         }
         
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.ScreenControl> GetScreenParameters(out bool isAllScreenBlanked)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ScreenControl> GetScreenParameters(out bool isAllScreenBlanked)
         {
             SolnoRia.ClientFramework.Service.GetScreenParametersRequest inValue = new SolnoRia.ClientFramework.Service.GetScreenParametersRequest();
-            SolnoRia.ClientFramework.Service.GetScreenParametersResponse retVal = ((SolnoRia.ClientFramework.Service.ISolnoRiaService)(this)).GetScreenParameters(inValue);
+            SolnoRia.ClientFramework.Service.GetScreenParametersResponse retVal = ((SolnoRia.ClientFramework.Service.ICoCoSService)(this)).GetScreenParameters(inValue);
             isAllScreenBlanked = retVal.isAllScreenBlanked;
             return retVal.GetScreenParametersResult;
         }
@@ -4217,7 +4217,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// When meeting Id is set to 0, that mean a new meeting needs to be inserted into the database. In this case, ProcessorResult.ReturnValue will contain the generated Id for this newly inserted meeting
         /// </remarks>
-        public SolnoRia.ClientFramework.Service.ProcessorResult LoadTemplateMeeting(int templateId, SolnoRia.ClientFramework.Service.Meeting meeting)
+        public SolnoRia.ProcessorResult LoadTemplateMeeting(int templateId, SolnoRia.ClientFramework.Service.Meeting meeting)
         {
             return base.Channel.LoadTemplateMeeting(templateId, meeting);
         }
@@ -4233,7 +4233,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// When meeting Id is set to 0, that mean a new meeting needs to be inserted into the database. In this case, ProcessorResult.ReturnValue will contain the generated Id for this newly inserted meeting
         /// </remarks>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> LoadTemplateMeetingAsync(int templateId, SolnoRia.ClientFramework.Service.Meeting meeting)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> LoadTemplateMeetingAsync(int templateId, SolnoRia.ClientFramework.Service.Meeting meeting)
         {
             return base.Channel.LoadTemplateMeetingAsync(templateId, meeting);
         }
@@ -4248,7 +4248,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// When meeting Id is set to 0, that mean a new meeting needs to be inserted into the database. In this case, ProcessorResult.ReturnValue will contain the generated Id for this newly inserted meeting
         /// </remarks>
-        public SolnoRia.ClientFramework.Service.ProcessorResult SaveMeeting(SolnoRia.ClientFramework.Service.Meeting meeting)
+        public SolnoRia.ProcessorResult SaveMeeting(SolnoRia.ClientFramework.Service.Meeting meeting)
         {
             return base.Channel.SaveMeeting(meeting);
         }
@@ -4263,7 +4263,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <remarks>
         /// When meeting Id is set to 0, that mean a new meeting needs to be inserted into the database. In this case, ProcessorResult.ReturnValue will contain the generated Id for this newly inserted meeting
         /// </remarks>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> SaveMeetingAsync(SolnoRia.ClientFramework.Service.Meeting meeting)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> SaveMeetingAsync(SolnoRia.ClientFramework.Service.Meeting meeting)
         {
             return base.Channel.SaveMeetingAsync(meeting);
         }
@@ -4275,7 +4275,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns ProcessorResult containing ErrorInformation and ReturnValue (-1 is returned for failure)
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult SaveMeetingViaXml(string xmlName, string type)
+        public SolnoRia.ProcessorResult SaveMeetingViaXml(string xmlName, string type)
         {
             return base.Channel.SaveMeetingViaXml(xmlName, type);
         }
@@ -4287,7 +4287,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns ProcessorResult containing ErrorInformation and ReturnValue (-1 is returned for failure)
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> SaveMeetingViaXmlAsync(string xmlName, string type)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> SaveMeetingViaXmlAsync(string xmlName, string type)
         {
             return base.Channel.SaveMeetingViaXmlAsync(xmlName, type);
         }
@@ -4417,7 +4417,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult UpdateVoteMaster(bool isused, string votemaster, int id)
+        public SolnoRia.ProcessorResult UpdateVoteMaster(bool isused, string votemaster, int id)
         {
             return base.Channel.UpdateVoteMaster(isused, votemaster, id);
         }
@@ -4431,7 +4431,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> UpdateVoteMasterAsync(bool isused, string votemaster, int id)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> UpdateVoteMasterAsync(bool isused, string votemaster, int id)
         {
             return base.Channel.UpdateVoteMasterAsync(isused, votemaster, id);
         }
@@ -4444,7 +4444,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult UpdateRequestMaster(bool used, string reqMaster)
+        public SolnoRia.ProcessorResult UpdateRequestMaster(bool used, string reqMaster)
         {
             return base.Channel.UpdateRequestMaster(used, reqMaster);
         }
@@ -4457,7 +4457,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Processor result containing Errordetail and Returnvalue
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> UpdateRequestMasterAsync(bool used, string reqMaster)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> UpdateRequestMasterAsync(bool used, string reqMaster)
         {
             return base.Channel.UpdateRequestMasterAsync(used, reqMaster);
         }
@@ -4526,7 +4526,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of ScreenControl
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.ScreenControl> GetScreenCasheSetting()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ScreenControl> GetScreenCasheSetting()
         {
             return base.Channel.GetScreenCasheSetting();
         }
@@ -4537,7 +4537,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of ScreenControl
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.ScreenControl>> GetScreenCasheSettingAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ScreenControl>> GetScreenCasheSettingAsync()
         {
             return base.Channel.GetScreenCasheSettingAsync();
         }
@@ -4593,7 +4593,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingId">where Id is equalto requested meetingId.</param>
         /// <returns>return processorResult indicating the success or failure</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult DeleteMeeting(int meetingId)
+        public SolnoRia.ProcessorResult DeleteMeeting(int meetingId)
         {
             return base.Channel.DeleteMeeting(meetingId);
         }
@@ -4603,7 +4603,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingId">where Id is equalto requested meetingId.</param>
         /// <returns>return processorResult indicating the success or failure</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> DeleteMeetingAsync(int meetingId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> DeleteMeetingAsync(int meetingId)
         {
             return base.Channel.DeleteMeetingAsync(meetingId);
         }
@@ -4613,7 +4613,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingIds">where Ids is equalto requested meetingIds.</param>
         /// <returns>return processorResult indicating the success or failure</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult DeleteMeetings(System.Collections.ObjectModel.ObservableCollection<int> meetingIds)
+        public SolnoRia.ProcessorResult DeleteMeetings(System.Collections.ObjectModel.ObservableCollection<int> meetingIds)
         {
             return base.Channel.DeleteMeetings(meetingIds);
         }
@@ -4623,7 +4623,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingIds">where Ids is equalto requested meetingIds.</param>
         /// <returns>return processorResult indicating the success or failure</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> DeleteMeetingsAsync(System.Collections.ObjectModel.ObservableCollection<int> meetingIds)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> DeleteMeetingsAsync(System.Collections.ObjectModel.ObservableCollection<int> meetingIds)
         {
             return base.Channel.DeleteMeetingsAsync(meetingIds);
         }
@@ -4634,7 +4634,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting</param>
         /// <param name="enable">indicates whether the meeting auto start</param>
         /// <returns>return processorResult indicating the success or failure</returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult SetTemplateMeetingAsAutostart(int meetingId, bool enable)
+        public SolnoRia.ProcessorResult SetTemplateMeetingAsAutostart(int meetingId, bool enable)
         {
             return base.Channel.SetTemplateMeetingAsAutostart(meetingId, enable);
         }
@@ -4645,7 +4645,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <param name="meetingId">Id of meeting</param>
         /// <param name="enable">indicates whether the meeting auto start</param>
         /// <returns>return processorResult indicating the success or failure</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> SetTemplateMeetingAsAutostartAsync(int meetingId, bool enable)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> SetTemplateMeetingAsAutostartAsync(int meetingId, bool enable)
         {
             return base.Channel.SetTemplateMeetingAsAutostartAsync(meetingId, enable);
         }
@@ -4772,12 +4772,12 @@ namespace SolnoRia.ClientFramework.Service
             return base.Channel.GetRoomAsync(roomId);
         }
         
-        public SolnoRia.ClientFramework.Service.ProcessorResult SetDefaultNameplate(byte[] nameplateBitmap)
+        public SolnoRia.ProcessorResult SetDefaultNameplate(byte[] nameplateBitmap)
         {
             return base.Channel.SetDefaultNameplate(nameplateBitmap);
         }
         
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> SetDefaultNameplateAsync(byte[] nameplateBitmap)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> SetDefaultNameplateAsync(byte[] nameplateBitmap)
         {
             return base.Channel.SetDefaultNameplateAsync(nameplateBitmap);
         }
@@ -4788,7 +4788,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns ProcessorResult(CDB_ProcessorResult)
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult ResetUnitAssignment(int roomSynopticId)
+        public SolnoRia.ProcessorResult ResetUnitAssignment(int roomSynopticId)
         {
             return base.Channel.ResetUnitAssignment(roomSynopticId);
         }
@@ -4799,7 +4799,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns ProcessorResult(CDB_ProcessorResult)
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> ResetUnitAssignmentAsync(int roomSynopticId)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> ResetUnitAssignmentAsync(int roomSynopticId)
         {
             return base.Channel.ResetUnitAssignmentAsync(roomSynopticId);
         }
@@ -4811,7 +4811,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns ProcessorResult(CDB_ProcessorResult)
         /// </returns>
-        public SolnoRia.ClientFramework.Service.ProcessorResult SetCurrentVolume(int volume)
+        public SolnoRia.ProcessorResult SetCurrentVolume(int volume)
         {
             return base.Channel.SetCurrentVolume(volume);
         }
@@ -4823,7 +4823,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns ProcessorResult(CDB_ProcessorResult)
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> SetCurrentVolumeAsync(int volume)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> SetCurrentVolumeAsync(int volume)
         {
             return base.Channel.SetCurrentVolumeAsync(volume);
         }
@@ -4831,7 +4831,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Method: Function: Get the current volume setting
         ///</summary>
-        public SolnoRia.ClientFramework.Service.ProcessorResultOfint GetCurrentVolume()
+        public SolnoRia.ProcessorResult<int> GetCurrentVolume()
         {
             return base.Channel.GetCurrentVolume();
         }
@@ -4839,7 +4839,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Method: Function: Get the current volume setting
         ///</summary>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResultOfint> GetCurrentVolumeAsync()
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult<int>> GetCurrentVolumeAsync()
         {
             return base.Channel.GetCurrentVolumeAsync();
         }
@@ -4847,7 +4847,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Method: Function: Get the default volume setting
         ///</summary>
-        public SolnoRia.ClientFramework.Service.ProcessorResultOfint GetDefaultVolume()
+        public SolnoRia.ProcessorResult<int> GetDefaultVolume()
         {
             return base.Channel.GetDefaultVolume();
         }
@@ -4855,7 +4855,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Method: Function: Get the default volume setting
         ///</summary>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResultOfint> GetDefaultVolumeAsync()
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult<int>> GetDefaultVolumeAsync()
         {
             return base.Channel.GetDefaultVolumeAsync();
         }
@@ -4903,7 +4903,7 @@ namespace SolnoRia.ClientFramework.Service
         ///</summary>
         /// <returns>ProcessorResult:Result of the operation</returns>
         /// <remarks>Code Rev 2.6.8.9</remarks>
-        public SolnoRia.ClientFramework.Service.ProcessorResult SetMeetingState(int meetingId, SolnoRia.ClientFramework.Service.MeetingStatus state)
+        public SolnoRia.ProcessorResult SetMeetingState(int meetingId, SolnoRia.ClientFramework.Service.MeetingStatus state)
         {
             return base.Channel.SetMeetingState(meetingId, state);
         }
@@ -4913,7 +4913,7 @@ namespace SolnoRia.ClientFramework.Service
         ///</summary>
         /// <returns>ProcessorResult:Result of the operation</returns>
         /// <remarks>Code Rev 2.6.8.9</remarks>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> SetMeetingStateAsync(int meetingId, SolnoRia.ClientFramework.Service.MeetingStatus state)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> SetMeetingStateAsync(int meetingId, SolnoRia.ClientFramework.Service.MeetingStatus state)
         {
             return base.Channel.SetMeetingStateAsync(meetingId, state);
         }
@@ -4923,7 +4923,7 @@ namespace SolnoRia.ClientFramework.Service
         ///</summary>
         /// <returns>ProcessorResult:Result of the operation</returns>
         /// <remarks>Code Rev 2.6.8.9</remarks>
-        public SolnoRia.ClientFramework.Service.ProcessorResult SendActiveMeetingInfoToCu()
+        public SolnoRia.ProcessorResult SendActiveMeetingInfoToCu()
         {
             return base.Channel.SendActiveMeetingInfoToCu();
         }
@@ -4933,7 +4933,7 @@ namespace SolnoRia.ClientFramework.Service
         ///</summary>
         /// <returns>ProcessorResult:Result of the operation</returns>
         /// <remarks>Code Rev 2.6.8.9</remarks>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.ProcessorResult> SendActiveMeetingInfoToCuAsync()
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult> SendActiveMeetingInfoToCuAsync()
         {
             return base.Channel.SendActiveMeetingInfoToCuAsync();
         }
@@ -4949,15 +4949,15 @@ namespace SolnoRia.ClientFramework.Service
         /// Revision: 1.12.48
         ///</remarks>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        SolnoRia.ClientFramework.Service.GetConferenceStateResponse SolnoRia.ClientFramework.Service.ISolnoRiaService.GetConferenceState(SolnoRia.ClientFramework.Service.GetConferenceStateRequest request)
+        SolnoRia.ClientFramework.Service.GetConferenceStateResponse SolnoRia.ClientFramework.Service.ICoCoSService.GetConferenceState(SolnoRia.ClientFramework.Service.GetConferenceStateRequest request)
         {
             return base.Channel.GetConferenceState(request);
         }
         
-        public SolnoRia.ClientFramework.Service.ConferenceStatus GetConferenceState(out SolnoRia.ClientFramework.Service.Meeting meeting)
+        public SolnoRia.ConferenceStatus GetConferenceState(out SolnoRia.ClientFramework.Service.Meeting meeting)
         {
             SolnoRia.ClientFramework.Service.GetConferenceStateRequest inValue = new SolnoRia.ClientFramework.Service.GetConferenceStateRequest();
-            SolnoRia.ClientFramework.Service.GetConferenceStateResponse retVal = ((SolnoRia.ClientFramework.Service.ISolnoRiaService)(this)).GetConferenceState(inValue);
+            SolnoRia.ClientFramework.Service.GetConferenceStateResponse retVal = ((SolnoRia.ClientFramework.Service.ICoCoSService)(this)).GetConferenceState(inValue);
             meeting = retVal.meeting;
             return retVal.GetConferenceStateResult;
         }
@@ -5087,12 +5087,12 @@ namespace SolnoRia.ClientFramework.Service
             return base.Channel.ClearMicrophoneListAsync(type, upperLevelToClear);
         }
         
-        public void SetMicrophoneGlobalSettings(SolnoRia.ClientFramework.Service.MicrophoneGlobalSettings settings)
+        public void SetMicrophoneGlobalSettings(SolnoRia.MicrophoneGlobalSettings settings)
         {
             base.Channel.SetMicrophoneGlobalSettings(settings);
         }
         
-        public System.Threading.Tasks.Task SetMicrophoneGlobalSettingsAsync(SolnoRia.ClientFramework.Service.MicrophoneGlobalSettings settings)
+        public System.Threading.Tasks.Task SetMicrophoneGlobalSettingsAsync(SolnoRia.MicrophoneGlobalSettings settings)
         {
             return base.Channel.SetMicrophoneGlobalSettingsAsync(settings);
         }

@@ -230,12 +230,12 @@ namespace SolnoRia.ClientFramework.Service
         {
             binaryData = new BinaryData();
             // no image
-            path = SolnoRiaImageHelper.BuildImagePath(SolnoRiaImageHelper.ImageDataType.None, null);
+            path = CoCoSImageHelper.BuildImagePath(CoCoSImageHelper.ImageDataType.None, null);
 	        if (source == null) {
 		        return;
 	        }
-	        path = SolnoRiaImageHelper.BuildImagePath(SolnoRiaImageHelper.ImageDataType.User, null);
-	        SolnoRiaImageHelper.BuildImageData(out var byteArray, out var imageType, source);
+	        path = CoCoSImageHelper.BuildImagePath(CoCoSImageHelper.ImageDataType.User, null);
+	        CoCoSImageHelper.BuildImageData(out var byteArray, out var imageType, source);
             binaryData.Data = byteArray;
             binaryData.Type = imageType;
         }
@@ -245,14 +245,14 @@ namespace SolnoRia.ClientFramework.Service
             if (this.PicturePath != null)
             {
                 string id;
-                var type = SolnoRiaImageHelper.ParseImagePath(this.PicturePath, out id);
+                var type = CoCoSImageHelper.ParseImagePath(this.PicturePath, out id);
                 if (this.PictureData != null)
                 {
-                    this.Picture = SolnoRiaImageHelper.GetSourceForImage(type, id, this.PictureData.Data, this.PictureData.Type);
+                    this.Picture = CoCoSImageHelper.GetSourceForImage(type, id, this.PictureData.Data, this.PictureData.Type);
                 }
                 else
                 {
-                    this.Picture = SolnoRiaImageHelper.GetSourceForImage(type, id, null, null);
+                    this.Picture = CoCoSImageHelper.GetSourceForImage(type, id, null, null);
                 }
             }
         }
@@ -266,14 +266,14 @@ namespace SolnoRia.ClientFramework.Service
                 if (tmp != null && tmp.BitmapPath != null)
                 {
                     string id;
-                    var type = SolnoRiaImageHelper.ParseImagePath(tmp.BitmapPath, out id);
+                    var type = CoCoSImageHelper.ParseImagePath(tmp.BitmapPath, out id);
                     if (tmp.BitmapData != null)
                     {
-                        namePlateImage = SolnoRiaImageHelper.GetSourceForImage(type, id, tmp.BitmapData.Data, tmp.BitmapData.Type);
+                        namePlateImage = CoCoSImageHelper.GetSourceForImage(type, id, tmp.BitmapData.Data, tmp.BitmapData.Type);
                     }
                     else
                     {
-                        namePlateImage = SolnoRiaImageHelper.GetSourceForImage(type, id, null, null);
+                        namePlateImage = CoCoSImageHelper.GetSourceForImage(type, id, null, null);
                     }
                 }
                 switch (i)

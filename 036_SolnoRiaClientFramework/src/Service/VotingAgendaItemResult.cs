@@ -1,4 +1,3 @@
-using SolnoRia.ClientFramework.CoCoPresidentService;
 using SolnoRia.DataAccess;
 using System;
 using System.CodeDom.Compiler;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
-using SolnoRia.ClientFramework.Model.VotingPresident;
-using SolnoRia.ClientFramework.Model.Voting;
 
 namespace SolnoRia.ClientFramework.Service
 {

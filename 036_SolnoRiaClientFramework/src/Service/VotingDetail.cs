@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using SolnoRia.ClientFramework.Model.VotingPresident;
-using SolnoRia.ClientFramework.Model.Voting;
 
 namespace SolnoRia.ClientFramework.Service
 {

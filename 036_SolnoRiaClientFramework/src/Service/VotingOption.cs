@@ -1,4 +1,3 @@
-using SolnoRia.ClientFramework.Model.Voting;
 using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;

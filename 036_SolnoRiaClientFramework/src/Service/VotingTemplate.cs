@@ -5,7 +5,6 @@ using System.CodeDom.Compiler;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
 
-using SolnoRia.ClientFramework.Model.Voting;
 
 namespace SolnoRia.ClientFramework.Service
 {

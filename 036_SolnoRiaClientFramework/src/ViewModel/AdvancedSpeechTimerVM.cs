@@ -26,7 +26,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 return await Task.FromResult(new List<AdvancedSpeechTimerTemplate>());
             }
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.GetAdvancedSpeechTimerTemplatesAsync(_viewModel.RoomData.LoggedInRoomId));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.GetAdvancedSpeechTimerTemplatesAsync(_viewModel.RoomData.LoggedInRoomId));
         }
 
         public ICollection<AdvancedSpeechTimerTemplate> GetTemplatesSync()
@@ -35,102 +35,102 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 return new List<AdvancedSpeechTimerTemplate>();
             }
-            return Service<ISolnoRiaService>.Use(service =>  service.GetAdvancedSpeechTimerTemplates(_viewModel.RoomData.LoggedInRoomId));
+            return Service<ICoCoSService>.Use(service =>  service.GetAdvancedSpeechTimerTemplates(_viewModel.RoomData.LoggedInRoomId));
         }
 
         public async Task<bool> AddTemplate(AdvancedSpeechTimerTemplate template)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.AddAdvancedSpeechTimerTemplateAsync(template));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.AddAdvancedSpeechTimerTemplateAsync(template));
         }
 
         public async Task<bool> RenameTemplate(Guid id, string name)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.RenameAdvancedSpeechTimerTemplateAsync(id, name));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.RenameAdvancedSpeechTimerTemplateAsync(id, name));
         }
 
         public async Task<bool> DeleteTemplate(Guid id)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.DeleteAdvancedSpeechTimerTemplateAsync(id));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.DeleteAdvancedSpeechTimerTemplateAsync(id));
         }
 
         public async Task<AdvancedSpeechTimerTemplate> GetTemplateDetail(Guid id)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.GetAdvancedSpeechTimerTemplateAsync(id));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.GetAdvancedSpeechTimerTemplateAsync(id));
         }
 
         public async Task<bool> SetDefaultTemplate(Guid id)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.SetDefaultAdvancedSpeechTimerTemplateAsync(_viewModel.RoomData.LoggedInRoomId, id));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.SetDefaultAdvancedSpeechTimerTemplateAsync(_viewModel.RoomData.LoggedInRoomId, id));
         }
 
         public async Task<bool> SetInstantTemplate(Guid id, bool isInstant)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.SetInstantAdvancedSpeechTimerTemplateAsync(_viewModel.RoomData.LoggedInRoomId, id, isInstant));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.SetInstantAdvancedSpeechTimerTemplateAsync(_viewModel.RoomData.LoggedInRoomId, id, isInstant));
         }
 
         public async Task<bool> UpdateTemplate(AdvancedSpeechTimerTemplate template)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.UpdateAdvancedSpeechTimerTemplateAsync(template));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.UpdateAdvancedSpeechTimerTemplateAsync(template));
         }
 
         public async Task<bool> CanRename(string name)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.CanRenameAdvancedSpeechTimerTemplateAsync(_viewModel.RoomData.LoggedInRoomId, name));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.CanRenameAdvancedSpeechTimerTemplateAsync(_viewModel.RoomData.LoggedInRoomId, name));
         }
 
         public async Task<bool> CanDelete()
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.CanDeleteAdvancedSpeechTimerTemplateAsync());
+            return await Service<ICoCoSService>.UseAsync(async service => await service.CanDeleteAdvancedSpeechTimerTemplateAsync());
         }
 
         public async Task<bool> CanEdit(Guid id)
         {
-            return  await Service<ISolnoRiaService>.UseAsync(async service => await service.CanEditAdvancedSpeechTimerTemplateAsync(id));
+            return  await Service<ICoCoSService>.UseAsync(async service => await service.CanEditAdvancedSpeechTimerTemplateAsync(id));
         }
 
         public AgendaItem GetAgendaSpeechTimersSync(int id)
         {
-            return Service<ISolnoRiaService>.Use(service => service.GetAgendaSpeechTimers(id));
+            return Service<ICoCoSService>.Use(service => service.GetAgendaSpeechTimers(id));
         }
 
         public async Task<AgendaItem> GetAgendaSpeechTimers(int id)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.GetAgendaSpeechTimersAsync(id));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.GetAgendaSpeechTimersAsync(id));
         }
 
         public ICollection<AgendaDelegateSpeechTimer> GetDelegateAdvancedSpeechTimersSync(int agendaId)
         {
-            return Service<ISolnoRiaService>.Use(service => service.GetDelegateAdvancedSpeechTimers(agendaId));
+            return Service<ICoCoSService>.Use(service => service.GetDelegateAdvancedSpeechTimers(agendaId));
         }
 
         public async Task<ICollection<AgendaDelegateSpeechTimer>> GetDelegateAdvancedSpeechTimers(int agendaId)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.GetDelegateAdvancedSpeechTimersAsync(agendaId));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.GetDelegateAdvancedSpeechTimersAsync(agendaId));
         }
 
         public ICollection<AgendaGroupSpeechTimer> GetGroupAdvancedSpeechTimersSync(int agendaId)
         {
-            return Service<ISolnoRiaService>.Use(service => service.GetGroupAdvancedSpeechTimers(agendaId));
+            return Service<ICoCoSService>.Use(service => service.GetGroupAdvancedSpeechTimers(agendaId));
         }
 
         public async Task<ICollection<AgendaGroupSpeechTimer>> GetGroupAdvancedSpeechTimers(int agendaId)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.GetGroupAdvancedSpeechTimersAsync(agendaId));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.GetGroupAdvancedSpeechTimersAsync(agendaId));
         }
 
         public async Task<bool> UpdateAdvancedDelegateSpeechTimers(ICollection<AgendaDelegateSpeechTimer> timers)
         {
-             return await Service<ISolnoRiaService>.UseAsync(async service => await service.UpdateAdvancedDelegateSpeechTimersAsync(new ObservableCollection<AgendaDelegateSpeechTimer>(timers)));
+             return await Service<ICoCoSService>.UseAsync(async service => await service.UpdateAdvancedDelegateSpeechTimersAsync(new ObservableCollection<AgendaDelegateSpeechTimer>(timers)));
         }
 
         public async Task<bool> UpdateAdvancedGroupSpeechTimers(ICollection<AgendaGroupSpeechTimer> timers)
         {
-            return await Service<ISolnoRiaService>.UseAsync(async service => await service.UpdateAdvancedGroupSpeechTimersAsync(new ObservableCollection<AgendaGroupSpeechTimer>(timers)));
+            return await Service<ICoCoSService>.UseAsync(async service => await service.UpdateAdvancedGroupSpeechTimersAsync(new ObservableCollection<AgendaGroupSpeechTimer>(timers)));
         }
 
         public async Task<bool> ChangeMeetingInstantAdvancedSpeechTimer(int meetingId, bool isInstant)
         {
-            return await Service<ISolnoRiaService>.UseAsync( async service => await service.SetInstantAdvancedSpeechTimerOnMeetingAsync(_viewModel.RoomData.LoggedInRoomId, meetingId, isInstant));
+            return await Service<ICoCoSService>.UseAsync( async service => await service.SetInstantAdvancedSpeechTimerOnMeetingAsync(_viewModel.RoomData.LoggedInRoomId, meetingId, isInstant));
         }
 
     }

@@ -378,7 +378,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             // Zero and negative numbers are not sent to the service.
             if (badgeReadNr <= 0) { return; }
-            Service<ISolnoRiaService>.Use(service => service.GenerateBadgeInformation(badgeReadNr));
+            Service<ICoCoSService>.Use(service => service.GenerateBadgeInformation(badgeReadNr));
         }
 
 
@@ -446,7 +446,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.IsOngoing)
                 {
 
-                    var list = Service<ISolnoRiaService>.Use(service => service.GetAllDelegateOnSeatStatus());
+                    var list = Service<ICoCoSService>.Use(service => service.GetAllDelegateOnSeatStatus());
                     foreach (var item in list)
                     {
                         // Each entry is replayed through the same path as a live notification, so
@@ -465,7 +465,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         private void ChangeSinageBadgeIndication(bool indication)
         {
-            Service<ISolnoRiaService>.Use(service => service.ChangeSinageBadgeIndication(indication));
+            Service<ICoCoSService>.Use(service => service.ChangeSinageBadgeIndication(indication));
         }
         public void SinageBadgeIndicationChanged(bool indication)
         {
@@ -581,7 +581,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // Replaces the whole collection, so bindings are refreshed through PropertyChanged
                 // rather than per-item changes.
-                BadgeLogs = Service<ISolnoRiaService>.Use(service => service.GetUserBadgeBehaviors(ViewModel.MeetingData.OpenedMeeting.Id));
+                BadgeLogs = Service<ICoCoSService>.Use(service => service.GetUserBadgeBehaviors(ViewModel.MeetingData.OpenedMeeting.Id));
             }
             catch (Exception ex)
             {
@@ -599,7 +599,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                BadgeLogs = Service<ISolnoRiaService>.Use(service => service.GetUserBadgeBehaviors(ViewModel.MeetingData.OpenedMeeting.Id));
+                BadgeLogs = Service<ICoCoSService>.Use(service => service.GetUserBadgeBehaviors(ViewModel.MeetingData.OpenedMeeting.Id));
                 List<UserBadgeBehavior> list = new List<UserBadgeBehavior>();
                 foreach (var item in BadgeLogs)
                 {

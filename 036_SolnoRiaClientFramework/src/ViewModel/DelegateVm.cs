@@ -251,7 +251,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                AllDelegates = Service<ISolnoRiaService>.Use(service => service.GetAllDelegates());
+                AllDelegates = Service<ICoCoSService>.Use(service => service.GetAllDelegates());
             }
             catch (Exception ex)
             {
@@ -267,7 +267,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 // list until the new one arrives. If the call fails, the list stays empty.
                 _AllDelegates?.Clear();
 
-                var addUsers = await Service<ISolnoRiaService>.UseAsync(async service => await service.GetAllDelegatesAsync());
+                var addUsers = await Service<ICoCoSService>.UseAsync(async service => await service.GetAllDelegatesAsync());
                 AllDelegates = addUsers;
             }
             catch (Exception ex)
@@ -284,7 +284,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // On failure the previous UnassignedDelegates is returned, so the result may
                 // belong to a different groupId or be null.
-                UnassignedDelegates = Service<ISolnoRiaService>.Use(service => service.GetUnassignedDelegates(groupId));
+                UnassignedDelegates = Service<ICoCoSService>.Use(service => service.GetUnassignedDelegates(groupId));
 
                 return UnassignedDelegates;
             }
@@ -324,7 +324,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                 // Returns the server's copy of the user, or null after a warning if the call
                 // throws.
-                return await Service<ISolnoRiaService>.UseAsync(async service => await service.AddDelegateAsync(user));
+                return await Service<ICoCoSService>.UseAsync(async service => await service.AddDelegateAsync(user));
 
             }
             catch (Exception ex)
@@ -360,7 +360,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 if (user.DefaultNameplateLayout == null)
                     user.DefaultNameplateLayout = string.Empty;
 
-                return Service<ISolnoRiaService>.Use(service => service.AddDelegate(user));
+                return Service<ICoCoSService>.Use(service => service.AddDelegate(user));
 
             }
             catch (Exception ex)
@@ -398,7 +398,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         }
                     }
 
-                    var success = Service<ISolnoRiaService>.Use(service => service.AddDelegates(usersNeedAdd));
+                    var success = Service<ICoCoSService>.Use(service => service.AddDelegates(usersNeedAdd));
 
                     if (!success)
                     {
@@ -413,7 +413,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 {
                     // With no local list to compare against, the whole input is sent without
                     // filtering.
-                    var success = Service<ISolnoRiaService>.Use(service => service.AddDelegates(new ObservableCollection<User>(users)));
+                    var success = Service<ICoCoSService>.Use(service => service.AddDelegates(new ObservableCollection<User>(users)));
                     if (!success)
                     {
                         var msg = LocalTextHelper.GetLocText("DelegateCannotAdd");
@@ -462,7 +462,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                 // Only ProcessorState.Ok counts as success. Any other state, or an exception,
                 // gives false.
-                return Service<ISolnoRiaService>.Use(service => service.EditDelegate(user).State == ProcessorState.Ok);
+                return Service<ICoCoSService>.Use(service => service.EditDelegate(user).State == ProcessorState.Ok);
             }
             catch (Exception ex)
             {
@@ -482,7 +482,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // If this query fails, the removing event fires with an empty list. Removal is
                 // still attempted for all ids.
-                notInMeetingList = Service<ISolnoRiaService>.Use(service => service.DelegatesNotInDBMeeting(ids));
+                notInMeetingList = Service<ICoCoSService>.Use(service => service.DelegatesNotInDBMeeting(ids));
             }
             catch (Exception ex)
             {
@@ -494,7 +494,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             OnDelegatesRemoving(notInMeetingList);
             try
             {
-                var response = Service<ISolnoRiaService>.Use(service => service.RemoveDelegates(ids));
+                var response = Service<ICoCoSService>.Use(service => service.RemoveDelegates(ids));
                 if (!response)
                 {
                     //Trigger warning dialog on UI thread
@@ -521,7 +521,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                isValid = Service<ISolnoRiaService>.Use(service => service.AnyUserInActiveMeeting(new ObservableCollection<int>(users.Select(x => x.Id))));
+                isValid = Service<ICoCoSService>.Use(service => service.AnyUserInActiveMeeting(new ObservableCollection<int>(users.Select(x => x.Id))));
             }
             catch (Exception ex)
             {
@@ -535,7 +535,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                return Service<ISolnoRiaService>.Use(service => service.CanEditDelegates());
+                return Service<ICoCoSService>.Use(service => service.CanEditDelegates());
             }
             catch (Exception e)
             {
@@ -552,7 +552,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                isValid = Service<ISolnoRiaService>.Use(service => service.AnyGroupInActiveMeeting(new ObservableCollection<int>(groups.Select(x => x.Id))));
+                isValid = Service<ICoCoSService>.Use(service => service.AnyGroupInActiveMeeting(new ObservableCollection<int>(groups.Select(x => x.Id))));
             }
             catch (Exception ex)
             {
@@ -564,7 +564,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public bool UpdatePassword(int delegateId, string password)
         {
-            return Service<ISolnoRiaService>.Use(service => service.ChangeDelegatePassword(delegateId, password));
+            return Service<ICoCoSService>.Use(service => service.ChangeDelegatePassword(delegateId, password));
         }
 
         public void SetDelegatePicture(User user)
@@ -607,7 +607,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                return Service<ISolnoRiaService>.Use(service => service.GetDelegatePicture(delegateId));
+                return Service<ICoCoSService>.Use(service => service.GetDelegatePicture(delegateId));
             }
             catch (Exception ex)
             {
@@ -631,7 +631,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 try
                 {
-                    var groupList = Service<ISolnoRiaService>.Use(service => service.GetAllGroups());
+                    var groupList = Service<ICoCoSService>.Use(service => service.GetAllGroups());
 
                     // The clear and refill happen together in one dispatcher callback, so the UI
                     // never sees a half-built list.
@@ -659,7 +659,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 // call fails.
                 _AllGroups?.Clear();
 
-                var addGroups = await Service<ISolnoRiaService>.UseAsync(async service => await service.GetAllGroupsAsync());
+                var addGroups = await Service<ICoCoSService>.UseAsync(async service => await service.GetAllGroupsAsync());
                 AllGroups = new ObservableCollection<Group>(addGroups);
             }
             catch (Exception ex)
@@ -674,7 +674,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                return await Service<ISolnoRiaService>.UseAsync(async service => await service.AddGroupAsync(group));
+                return await Service<ICoCoSService>.UseAsync(async service => await service.AddGroupAsync(group));
             }
             catch (Exception ex)
             {
@@ -691,7 +691,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                return Service<ISolnoRiaService>.Use(service => service.AddGroup(group));
+                return Service<ICoCoSService>.Use(service => service.AddGroup(group));
             }
             catch (Exception ex)
             {
@@ -712,7 +712,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                editSuccess = Service<ISolnoRiaService>.Use(service => service.EditGroup(group));
+                editSuccess = Service<ICoCoSService>.Use(service => service.EditGroup(group));
             }
             catch (Exception ex)
             {
@@ -736,7 +736,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             // The try block is inside the service lambda, so a failure raised by the Use wrapper
             // itself is not caught here.
-            Service<ISolnoRiaService>.Use((service) =>
+            Service<ICoCoSService>.Use((service) =>
             {
                 try
                 {
@@ -769,7 +769,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                succeeded = Service<ISolnoRiaService>.Use(service => service.AddUsersToGroup(users, groupId));
+                succeeded = Service<ICoCoSService>.Use(service => service.AddUsersToGroup(users, groupId));
             }
             catch (Exception ex)
             {
@@ -792,7 +792,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                succeeded = Service<ISolnoRiaService>.Use(service => service.RemoveUsersFromGroup(users, groupId));
+                succeeded = Service<ICoCoSService>.Use(service => service.RemoveUsersFromGroup(users, groupId));
             }
             catch (Exception ex)
             {
@@ -1054,7 +1054,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 }
 
                 // ReSharper disable once PossibleNullReferenceException
-                Service<ISolnoRiaService>.Use(service =>
+                Service<ICoCoSService>.Use(service =>
                 {
                     var group = service.GetGroup(id);
                     if (group == null)
@@ -1245,7 +1245,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public bool AddOptionalField(OptionalField optional)
         {
-            var success = Service<ISolnoRiaService>.Use(service => service.AddOptionalField(optional));
+            var success = Service<ICoCoSService>.Use(service => service.AddOptionalField(optional));
 
             // The same OptionalField instance is added to every delegate, so an edit to one
             // delegate's field shows in all of them.
@@ -1262,7 +1262,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public bool EditOptionField(OptionalField optional)
         {
-            var success = Service<ISolnoRiaService>.Use(service => service.EditOptionField(optional));
+            var success = Service<ICoCoSService>.Use(service => service.EditOptionField(optional));
 
             if (success)
             {
@@ -1281,7 +1281,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public bool RemoveOptionField(OptionalField optional)
         {
-            var success = Service<ISolnoRiaService>.Use(service => service.RemoveOptionField(optional));
+            var success = Service<ICoCoSService>.Use(service => service.RemoveOptionField(optional));
 
             if (success && AllDelegates != null)
             {
@@ -1298,7 +1298,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public bool ClearAllOptionFields()
         {
-            var success = Service<ISolnoRiaService>.Use(service => service.ClearAllOptionFields());
+            var success = Service<ICoCoSService>.Use(service => service.ClearAllOptionFields());
 
             if (success && AllDelegates != null)
             {
@@ -1313,7 +1313,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public List<OptionalField> GetOptionalFields()
         {
-            var optionalFields = Service<ISolnoRiaService>.Use(service => service.GetOptionalFields().ToList());
+            var optionalFields = Service<ICoCoSService>.Use(service => service.GetOptionalFields().ToList());
 
             return optionalFields;
         }

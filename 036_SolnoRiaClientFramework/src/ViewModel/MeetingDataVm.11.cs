@@ -262,7 +262,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         // modes only run the change-end step.
                         if (this.ViewModel.AppMod == ApplicationMode.OperatorApp || this.ViewModel.AppMod == ApplicationMode.SignageApp)
                         {
-                            var agendaitem = Service<ISolnoRiaService>.Use(s => s.GetAgendaItem(this.OpenedMeeting.Id, agendaItemId));
+                            var agendaitem = Service<ICoCoSService>.Use(s => s.GetAgendaItem(this.OpenedMeeting.Id, agendaItemId));
 
                             agendaitem.Agenda = this.OpenedMeeting.Agenda;
                             agendaitem.LoadSelectedAdvancedSpeechTimerTemplate(this.ViewModel.AdvancedSpeechTimer.GetTemplatesSync(), this.ViewModel.RoomData.LoggedInRoomId);
@@ -313,7 +313,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         return;
                     }
 
-                    var authetic = await Service<ISolnoRiaService>.UseAsync(async s => await s.GetAgendaItemAsync(this.OpenedMeeting.Id, agendaItemId));
+                    var authetic = await Service<ICoCoSService>.UseAsync(async s => await s.GetAgendaItemAsync(this.OpenedMeeting.Id, agendaItemId));
 
                     // The local instance is updated in place, not replaced, so existing bindings
                     // and references stay valid. An id that is not found locally is ignored, and
@@ -689,7 +689,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // Failures are logged and not reported to the caller, so the volume may stay
                 // unchanged without notice.
-                Service<ISolnoRiaService>.Use(s => s.SetCurrentVolume(volume));
+                Service<ICoCoSService>.Use(s => s.SetCurrentVolume(volume));
             }
             catch (Exception ex)
             {
@@ -704,7 +704,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                var result = Service<ISolnoRiaService>.Use(s => s.GetCurrentVolume());
+                var result = Service<ICoCoSService>.Use(s => s.GetCurrentVolume());
                 // When the service does not return Ok, the microphone's default volume is loaded
                 // and used instead. Exceptions leave CurrentVolume unchanged.
                 if (result.State == ProcessorState.Ok)
@@ -731,7 +731,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         public bool AddUserToOpenedMeeting(ObservableCollection<int> userIds)
         {
             // Service exceptions are not caught here and reach the caller. A meeting must be open.
-            return Service<ISolnoRiaService>.Use(s => s.AddUsersToMeeting(this.OpenedMeeting.Id, userIds).State == ProcessorState.Ok);
+            return Service<ICoCoSService>.Use(s => s.AddUsersToMeeting(this.OpenedMeeting.Id, userIds).State == ProcessorState.Ok);
         }
 
         /// <summary>
@@ -749,7 +749,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 {
                     if (seat.Number != null)
                     {
-                        return Service<ISolnoRiaService>.Use(s => s.RemoveMeetingUserFromSeat(this.OpenedMeeting.Id, seat.Number.Value).State == ProcessorState.Ok);
+                        return Service<ICoCoSService>.Use(s => s.RemoveMeetingUserFromSeat(this.OpenedMeeting.Id, seat.Number.Value).State == ProcessorState.Ok);
                     }
                 }
             }
@@ -769,7 +769,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             // Each pair holds a meeting user id and a meeting group id. Exceptions reach the
             // caller.
-            return Service<ISolnoRiaService>.Use(s => s.RemoveMeetingUserFromMeetingGroup(this.OpenedMeeting.Id, meetingUserMeetingGroupIds).State == ProcessorState.Ok);
+            return Service<ICoCoSService>.Use(s => s.RemoveMeetingUserFromMeetingGroup(this.OpenedMeeting.Id, meetingUserMeetingGroupIds).State == ProcessorState.Ok);
         }
 
         /// <summary>
@@ -780,7 +780,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         public bool RemoveGroupsFromOpenedMeeting(ObservableCollection<int> groupIds)
         {
             // The call needs an open meeting. Exceptions are not caught here.
-            return Service<ISolnoRiaService>.Use(s => s.RemoveGroupsFromMeeting(this.OpenedMeeting.Id, groupIds).State == ProcessorState.Ok);
+            return Service<ICoCoSService>.Use(s => s.RemoveGroupsFromMeeting(this.OpenedMeeting.Id, groupIds).State == ProcessorState.Ok);
         }
     }
 }

@@ -161,7 +161,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // The server call runs on the caller's thread. Only the allocation is marshalled
                 // to the UI.
-                var meetingUsers = Service<ISolnoRiaService>.Use(service => service.GetMeetingUsersOnSeat());
+                var meetingUsers = Service<ICoCoSService>.Use(service => service.GetMeetingUsersOnSeat());
 
                 // The allocations are awaited one after another, so the seats are filled in the
                 // order the server returned them.
@@ -280,7 +280,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                var activeItemId = Service<ISolnoRiaService>.Use(service => service.GetActiveAgendaItem());
+                var activeItemId = Service<ICoCoSService>.Use(service => service.GetActiveAgendaItem());
                 // Invoke blocks until the states are updated. Unlike AgendaItemsStateChanged, this
                 // does not rebuild the active item cache or publish an activation.
                 UIDispatcher.Invoke(() =>
@@ -401,7 +401,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             // True only when the server reports ProcessorState.Ok.
             return
-                Service<ISolnoRiaService>.Use(
+                Service<ICoCoSService>.Use(
                     service => service.SetTemplateMeetingAsAutostart(meetingId, enable).State == ProcessorState.Ok);
         }
 
@@ -521,7 +521,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // A copy of the settings is sent, so later edits to the local instance do not
                 // change what was sent.
-                Service<ISolnoRiaService>.Use(service => service.SetMeetingUserTimerOnMeeting(OpenedMeeting.Id, timerSetting.CopyThisInstance()));
+                Service<ICoCoSService>.Use(service => service.SetMeetingUserTimerOnMeeting(OpenedMeeting.Id, timerSetting.CopyThisInstance()));
             }
         }
 
@@ -529,7 +529,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             if (this.OpenedMeeting != null)
             {
-                Service<ISolnoRiaService>.Use(service => service.SetMeetingGroupTimerOnMeeting(OpenedMeeting.Id, timerSetting.CopyThisInstance()));
+                Service<ICoCoSService>.Use(service => service.SetMeetingGroupTimerOnMeeting(OpenedMeeting.Id, timerSetting.CopyThisInstance()));
             }
 
         }

@@ -47,7 +47,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 if (ConferenceInRoomState != ConferenceStatus.MeetingActivated)
                 {
               
-                    Meetings = SolnoRia.ClientFramework.Extensions.Service<ISolnoRiaService>.Use(
+                    Meetings = SolnoRia.ClientFramework.Extensions.Service<ICoCoSService>.Use(
                         service =>
                             service.GetMeetingPickList(ViewModel.RoomData.LoggedInRoomId, MeetingFilter.IncludeAllMeetings, FromDate, UntilDate));
                 }
@@ -66,7 +66,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             // There is no catch here, so service failures reach the caller. The full date range
             // returns allocated and unallocated meetings regardless of date.
-            return await Extensions.Service<ISolnoRiaService>
+            return await Extensions.Service<ICoCoSService>
                 .UseAsync(async service =>
                     await service.GetMeetingPickListAsync(ViewModel.RoomData.LoggedInRoomId, MeetingFilter.IncludeAllocatedMeeting | MeetingFilter.IncludeUnallocatedMeetings,
                         DateTime.MinValue, System.DateTime.MaxValue));
@@ -76,7 +76,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                Meetings = SolnoRia.ClientFramework.Extensions.Service<ISolnoRiaService>.Use(
+                Meetings = SolnoRia.ClientFramework.Extensions.Service<ICoCoSService>.Use(
                         service =>
                             service.GetMeetingPickList(ViewModel.RoomData.LoggedInRoomId, MeetingFilter.IncludeAllMeetings, fromDate, unitilDate));
                 return Meetings;
@@ -94,7 +94,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                TemplateMeetings = SolnoRia.ClientFramework.Extensions.Service<ISolnoRiaService>.Use(
+                TemplateMeetings = SolnoRia.ClientFramework.Extensions.Service<ICoCoSService>.Use(
                     service =>service.GetMeetingPickList(ViewModel.RoomData.LoggedInRoomId, MeetingFilter.IncludeTemplateMeetings, DateTime.MinValue, DateTime.MaxValue));
                 return;
             }
@@ -182,7 +182,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 // That way it is not left in the Editing state.
                 if (OpenedMeeting != null)
                 {
-                    Extensions.Service<ISolnoRiaService>.Use(service => service.SetMeetingState(
+                    Extensions.Service<ICoCoSService>.Use(service => service.SetMeetingState(
                         OpenedMeeting.Id, MeetingStatus.New));
                     OpenedMeeting = null;
                 }
@@ -203,7 +203,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 }
 
                 // The loaded meeting is put in the Editing state for the time it stays open here.
-                Extensions.Service<ISolnoRiaService>.Use(service => { service.SetMeetingState(OpenedMeeting.Id, MeetingStatus.Editing); });
+                Extensions.Service<ICoCoSService>.Use(service => { service.SetMeetingState(OpenedMeeting.Id, MeetingStatus.Editing); });
 
                 // Loading counts as saved, so only later edits mark the meeting unsaved.
                 OpenedMeeting.HasBeenSaved = true;
@@ -289,7 +289,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 // stay suppressed.
                 IsMeetingLoading = true;
 
-                Extensions.Service<ISolnoRiaService>.Use(service =>
+                Extensions.Service<ICoCoSService>.Use(service =>
                 {
                     OpenedMeeting = GetMeeting(meetingId);
 

@@ -35,7 +35,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         try
         {
           ViewModelBase.logger.Trace("=== RemoveAllAgendaItems ===");
-          Service<ISolnoRiaService>.Use((Action<ISolnoRiaService>) (service => service.RemoveAllAgendaItems(this.OpenedMeeting.Id)));
+          Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.RemoveAllAgendaItems(this.OpenedMeeting.Id)));
         }
         catch (Exception ex)
         {
@@ -86,7 +86,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
     public async Task<int> AddAgendaItem(AgendaItem item, int relatedItemId, bool isChild, int OpenedMeetingId)
     {
-      return await Service<ISolnoRiaService>.UseAsync<int>((Func<ISolnoRiaService, Task<int>>) (async service => await service.SaveAddedAgendaItemAsync(item, relatedItemId, isChild, OpenedMeetingId)));
+      return await Service<ICoCoSService>.UseAsync<int>((Func<ICoCoSService, Task<int>>) (async service => await service.SaveAddedAgendaItemAsync(item, relatedItemId, isChild, OpenedMeetingId)));
     }
 
     public void AutoAdaptVotingOptionFromTemplate(VotingAgendaItem votingItem)
@@ -478,7 +478,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         else if (this.OpenedMeeting.Agenda.ActiveVotingAgendaItem == null)
         {
           // With no running vote the service is called straight away on the caller's thread.
-          Service<ISolnoRiaService>.Use((Action<ISolnoRiaService>) (service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id)));
+          Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id)));
         }
         else
         {
@@ -497,7 +497,7 @@ namespace SolnoRia.ClientFramework.ViewModel
               {
                 Thread.Sleep(200);
               }
-              Service<ISolnoRiaService>.Use((Action<ISolnoRiaService>) (service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id)));
+              Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id)));
             }
             catch (Exception ex)
             {
@@ -527,7 +527,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         }
         else if (this.OpenedMeeting.Agenda.ActiveVotingAgendaItem == null)
         {
-          Service<ISolnoRiaService>.Use((Action<ISolnoRiaService>) (service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id)));
+          Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id)));
         }
         else
         {
@@ -543,7 +543,7 @@ namespace SolnoRia.ClientFramework.ViewModel
               {
                 Thread.Sleep(200);
               }
-              Service<ISolnoRiaService>.Use((Action<ISolnoRiaService>) (service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id)));
+              Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id)));
             }
             catch (Exception ex)
             {
@@ -594,7 +594,7 @@ namespace SolnoRia.ClientFramework.ViewModel
               {
                 Thread.Sleep(200);
               }
-              Service<ISolnoRiaService>.Use((Action<ISolnoRiaService>) (service => service.ActivateSelectedItem(activateItem.Id)));
+              Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.ActivateSelectedItem(activateItem.Id)));
             }
             catch (Exception ex)
             {

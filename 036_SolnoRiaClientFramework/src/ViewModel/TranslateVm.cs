@@ -81,7 +81,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     ObservableCollection<Language> languages = new ObservableCollection<Language>();
                     try
                     {
-                        languages = Service<ISolnoRiaService>.Use(service => service.GetAllLanguages());
+                        languages = Service<ICoCoSService>.Use(service => service.GetAllLanguages());
                     }
                     catch (Exception ex)
                     {
@@ -123,7 +123,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             ObservableCollection<Language> languages = new ObservableCollection<Language>();
             try
             {
-                languages = await Service<ISolnoRiaService>.UseAsync(async service => await service.GetAllLanguagesAsync());
+                languages = await Service<ICoCoSService>.UseAsync(async service => await service.GetAllLanguagesAsync());
             }
             catch (Exception ex)
             {

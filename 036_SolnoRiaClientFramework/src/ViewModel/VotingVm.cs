@@ -14,7 +14,7 @@ using SolnoRia.ClientFramework.Model.Voting;
 using SolnoRia.ClientFramework.Service;
 using NLog;
 using WPFLocalizeExtension.Extensions;
-using static SolnoRia.ClientFramework.Extensions.Service<SolnoRia.ClientFramework.Service.ISolnoRiaService>;
+using static SolnoRia.ClientFramework.Extensions.Service<SolnoRia.ClientFramework.Service.ICoCoSService>;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
