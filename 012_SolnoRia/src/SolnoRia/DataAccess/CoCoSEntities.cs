@@ -9,8 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
-using SolnoRia.DataAccess.Model;
-using Helpers;
 using NLog;
 
 
@@ -1251,7 +1249,7 @@ namespace SolnoRia.DataAccess
         /// Sets the state of the entity for saving the context
         /// </summary>
         /// <param name="entity">Entity to change the state</param>
-        public void UpdateEntityState(Common.ICoCoSEntityState entity)
+        public void UpdateEntityState(ICoCoSEntityState entity)
         {
             // This uses the edit state that the entity carries itself.
             this.UpdateEntityState(entity, entity.CoCoSEditState);
@@ -1261,7 +1259,7 @@ namespace SolnoRia.DataAccess
         /// Sets the state of the entity for saving the context
         /// </summary>
         /// <param name="entity">Entity to change the state</param>
-        public void UpdateEntityState(Common.ICoCoSEntityState entity, ObjectState state)
+        public void UpdateEntityState(ICoCoSEntityState entity, ObjectState state)
         {
             // A null entity is ignored. The entity must already be tracked, or ChangeObjectState
             // throws.
@@ -1284,7 +1282,7 @@ namespace SolnoRia.DataAccess
                 // Every element must implement ICoCoSEntityState, or this cast throws
                 // InvalidCastException partway through. Elements processed before the failure keep
                 // their new state.
-                Common.ICoCoSEntityState entity = (Common.ICoCoSEntityState)entityObject;
+                ICoCoSEntityState entity = (ICoCoSEntityState)entityObject;
                 this.UpdateEntityState(entity);
             }
         }
@@ -1301,7 +1299,7 @@ namespace SolnoRia.DataAccess
             foreach(T entityObject in entities)
             {
                 // The same cast rule as above applies: a non-ICoCoSEntityState element throws.
-                Common.ICoCoSEntityState entity = (Common.ICoCoSEntityState)entityObject;
+                ICoCoSEntityState entity = (ICoCoSEntityState)entityObject;
                 this.UpdateEntityState(entity, state);
             }
         }

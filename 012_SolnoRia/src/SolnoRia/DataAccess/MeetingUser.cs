@@ -441,6 +441,28 @@ namespace SolnoRia.DataAccess
         /// </summary>
         [XmlIgnore()]
         [SoapIgnore()]
+        [DataMemberAttribute(Order = 17)]
+        [EdmRelationshipNavigationProperty("CoCoS.DataAccess", "MeetingUserGroup", "Group")]
+        public EntityCollection<SolnoRia.DataAccess.Group> Groups
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<SolnoRia.DataAccess.Group>("CoCoS.DataAccess.MeetingUserGroup", "Group");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<SolnoRia.DataAccess.Group>("CoCoS.DataAccess.MeetingUserGroup", "Group", value);
+                }
+            }
+        }
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [XmlIgnore()]
+        [SoapIgnore()]
         [DataMemberAttribute(Order = 15)]
         [EdmRelationshipNavigationProperty("CoCoS.DataAccess", "VotingDetailMeetingUser", "VotingDetail")]
         public EntityCollection<SolnoRia.DataAccess.VotingDetail> VotingDetail

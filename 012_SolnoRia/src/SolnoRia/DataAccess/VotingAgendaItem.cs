@@ -13,7 +13,7 @@ namespace SolnoRia.DataAccess
     /// Framework before and after storing the value, so the object context can track edits.
     /// DataMember orders 1 to 45 fix the serialized member order.
     /// </summary>
-    [EdmEntityTypeAttribute(NamespaceName="SolnoRia.DataAccess", Name="VotingAgendaItem")]
+    [EdmEntityTypeAttribute(NamespaceName="CoCoS.DataAccess", Name="VotingAgendaItem")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public class VotingAgendaItem : AgendaItem, INotifyPropertyChanged
@@ -764,19 +764,19 @@ namespace SolnoRia.DataAccess
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute(Order=40)]
-        [EdmRelationshipNavigationPropertyAttribute("SolnoRia.DataAccess", "VotingOptionVotingAgendaItem", "VotingOption")]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "VotingOptionVotingAgendaItem", "VotingOption")]
         public EntityCollection<VotingOption> VotingOptions
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VotingOption>("SolnoRia.DataAccess.VotingOptionVotingAgendaItem", "VotingOption");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VotingOption>("CoCoS.DataAccess.VotingOptionVotingAgendaItem", "VotingOption");
             }
             set
             {
                 // Assigning null is ignored, so the existing related collection stays in place.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VotingOption>("SolnoRia.DataAccess.VotingOptionVotingAgendaItem", "VotingOption", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VotingOption>("CoCoS.DataAccess.VotingOptionVotingAgendaItem", "VotingOption", value);
                 }
             }
         }
@@ -784,17 +784,17 @@ namespace SolnoRia.DataAccess
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute(Order=41)]
-        [EdmRelationshipNavigationPropertyAttribute("SolnoRia.DataAccess", "VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting")]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting")]
         public VotingAgendaTimeSettings VotingAgendaTimeSetting
         {
             get
             {
                 // Returns null when no related time setting is attached or loaded.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaTimeSettings>("SolnoRia.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting").Value;
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaTimeSettings>("CoCoS.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting").Value;
             }
             set
             {
-                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaTimeSettings>("SolnoRia.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting").Value = value;
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaTimeSettings>("CoCoS.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting").Value = value;
             }
         }
         [BrowsableAttribute(false)]
@@ -802,14 +802,14 @@ namespace SolnoRia.DataAccess
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaTimeSettings>("SolnoRia.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaTimeSettings>("CoCoS.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting");
             }
             set
             {
                 // A null reference object is ignored rather than initialized.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<VotingAgendaTimeSettings>("SolnoRia.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<VotingAgendaTimeSettings>("CoCoS.DataAccess.VotingAgendaTimeSettingVotingAgendaItem", "VotingAgendaTimeSetting", value);
                 }
             }
         }
@@ -817,17 +817,17 @@ namespace SolnoRia.DataAccess
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute(Order=42)]
-        [EdmRelationshipNavigationPropertyAttribute("SolnoRia.DataAccess", "VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult")]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult")]
         public VotingAgendaItemResult VotingAgendaItemResult
         {
             get
             {
                 // Returns null until a result is attached or loaded.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaItemResult>("SolnoRia.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult").Value;
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaItemResult>("CoCoS.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult").Value;
             }
             set
             {
-                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaItemResult>("SolnoRia.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult").Value = value;
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaItemResult>("CoCoS.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult").Value = value;
             }
         }
         [BrowsableAttribute(false)]
@@ -835,13 +835,13 @@ namespace SolnoRia.DataAccess
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaItemResult>("SolnoRia.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<VotingAgendaItemResult>("CoCoS.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<VotingAgendaItemResult>("SolnoRia.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<VotingAgendaItemResult>("CoCoS.DataAccess.VotingAgendaItemVotingAgendaItemResult", "VotingAgendaItemResult", value);
                 }
             }
         }
@@ -849,18 +849,18 @@ namespace SolnoRia.DataAccess
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute(Order=43)]
-        [EdmRelationshipNavigationPropertyAttribute("SolnoRia.DataAccess", "VotingDetailVotingAgendaItem", "VotingDetail")]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "VotingDetailVotingAgendaItem", "VotingDetail")]
         public EntityCollection<VotingDetail> VotingDetails
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VotingDetail>("SolnoRia.DataAccess.VotingDetailVotingAgendaItem", "VotingDetail");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VotingDetail>("CoCoS.DataAccess.VotingDetailVotingAgendaItem", "VotingDetail");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VotingDetail>("SolnoRia.DataAccess.VotingDetailVotingAgendaItem", "VotingDetail", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VotingDetail>("CoCoS.DataAccess.VotingDetailVotingAgendaItem", "VotingDetail", value);
                 }
             }
         }
@@ -868,18 +868,18 @@ namespace SolnoRia.DataAccess
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute(Order=44)]
-        [EdmRelationshipNavigationPropertyAttribute("SolnoRia.DataAccess", "VotingAgendaItemVoteParticipant", "VoteParticipant")]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "VotingAgendaItemVoteParticipant", "VoteParticipant")]
         public EntityCollection<VoteParticipant> VoteParticipants
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VoteParticipant>("SolnoRia.DataAccess.VotingAgendaItemVoteParticipant", "VoteParticipant");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VoteParticipant>("CoCoS.DataAccess.VotingAgendaItemVoteParticipant", "VoteParticipant");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VoteParticipant>("SolnoRia.DataAccess.VotingAgendaItemVoteParticipant", "VoteParticipant", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VoteParticipant>("CoCoS.DataAccess.VotingAgendaItemVoteParticipant", "VoteParticipant", value);
                 }
             }
         }
@@ -887,17 +887,17 @@ namespace SolnoRia.DataAccess
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute(Order=45)]
-        [EdmRelationshipNavigationPropertyAttribute("SolnoRia.DataAccess", "VotingAgendaItemQuorumResult", "QuorumResult")]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "VotingAgendaItemQuorumResult", "QuorumResult")]
         public QuorumResult QuorumResult
         {
             // Returns null until a quorum result is attached or loaded.
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<QuorumResult>("SolnoRia.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult").Value;
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<QuorumResult>("CoCoS.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult").Value;
             }
             set
             {
-                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<QuorumResult>("SolnoRia.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult").Value = value;
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<QuorumResult>("CoCoS.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult").Value = value;
             }
         }
         [BrowsableAttribute(false)]
@@ -905,13 +905,13 @@ namespace SolnoRia.DataAccess
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<QuorumResult>("SolnoRia.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<QuorumResult>("CoCoS.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<QuorumResult>("SolnoRia.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<QuorumResult>("CoCoS.DataAccess.VotingAgendaItemQuorumResult", "QuorumResult", value);
                 }
             }
         }
@@ -1046,7 +1046,7 @@ namespace SolnoRia.DataAccess
 
             // Marks the item as Added, so a later save inserts it as a new row instead of updating
             // an existing one.
-            SolnoRiaEditState = ObjectState.Added;
+            CoCoSEditState = ObjectState.Added;
 
             // A fresh collection replaces the current options. Each template option is copied into
             // a new VotingOption, so the template's own option entities are never attached to this
@@ -1185,7 +1185,7 @@ namespace SolnoRia.DataAccess
             IsReLoginBeforeVote = template.IsReLoginBeforeVote;
 
             // As in the full copy, the item is marked for insertion.
-            SolnoRiaEditState = ObjectState.Added;
+            CoCoSEditState = ObjectState.Added;
 
             // The existing options are discarded and rebuilt as new entities from the template.
             VotingOptions = new EntityCollection<VotingOption>();

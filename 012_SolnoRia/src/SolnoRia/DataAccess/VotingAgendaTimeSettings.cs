@@ -6,7 +6,6 @@ namespace SolnoRia.DataAccess
 	using System.Xml.Serialization;
 	using System.ComponentModel;
     using ServerShared;
-    using MessMsgWarn = ServerShared.MessageType;
 	
 	/// <summary>
 	/// No Metadata Documentation available.
