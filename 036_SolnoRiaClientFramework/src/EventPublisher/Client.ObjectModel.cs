@@ -1,4 +1,5 @@
 namespace SolnoRia.ClientFramework.EventPublisher {
+    using SolnoRia.DataAccess;
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -15,7 +16,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private int MicRequestNumField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -75,10 +76,10 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private SolnoRia.ClientFramework.EventPublisher.AgendaItemSpeechTimeSettings AgendaItemSpeechTimeSettingsField;
 
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Document> DocumentsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Document> DocumentsField;
                 
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.EventPublisher.AdvancedSpeechTimerTemplate AdvancedSpeechTimerTemplateField;
+        private SolnoRia.DataAccess.AdvancedSpeechTimerTemplate AdvancedSpeechTimerTemplateField;
 
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.AgendaDelegateSpeechTimer> DelegateSpeechTimersField;
@@ -116,7 +117,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
-        public SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }
@@ -376,7 +377,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=22)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Document> Documents {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Document> Documents {
             get {
                 return this.DocumentsField;
             }
@@ -389,7 +390,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=23)]
-        public SolnoRia.ClientFramework.EventPublisher.AdvancedSpeechTimerTemplate AdvancedSpeechTimerTemplate {
+        public SolnoRia.DataAccess.AdvancedSpeechTimerTemplate AdvancedSpeechTimerTemplate {
             get {
                 return this.AdvancedSpeechTimerTemplateField;
             }
@@ -454,7 +455,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class SpeechTimeSettings : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -499,7 +500,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private bool IsDifferentField;
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }
@@ -710,7 +711,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Meeting> MeetingsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingUser> MeetingUsersField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingUser> MeetingUsersField;
 
         [System.Runtime.Serialization.DataMemberAttribute()]
         public bool IsGlobal {
@@ -752,7 +753,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingUser> MeetingUsers {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingUser> MeetingUsers {
             get {
                 return this.MeetingUsersField;
             }

@@ -11,7 +11,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     [System.SerializableAttribute()]
     public class CustomLabel : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.EventPublisher.ObjectState SolnoRiaEditStateField;
+        private SolnoRia.DataAccess.ObjectState SolnoRiaEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -29,7 +29,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private int IndexField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.EventPublisher.ObjectState SolnoRiaEditState {
+        public SolnoRia.DataAccess.ObjectState SolnoRiaEditState {
             get {
                 return this.SolnoRiaEditStateField;
             }

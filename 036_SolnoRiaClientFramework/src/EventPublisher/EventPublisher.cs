@@ -1,4 +1,5 @@
 namespace SolnoRia.ClientFramework.EventPublisher {
+    using SolnoRia.DataAccess;
     using System.Runtime.Serialization;
     using System;
     

@@ -1,3 +1,7 @@
+using ServerShared;
+using ServerShared.Dto;
+using ServerShared.MicStateSharedNs;
+using SolnoRia.DataAccess;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class Meeting : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -118,16 +118,16 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private SolnoRia.ClientFramework.EventPublisher.Agenda AgendaField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingUser> MeetingUsersField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingUser> MeetingUsersField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingRoom> MeetingRoomsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingRoom> MeetingRoomsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.EventPublisher.ConferenceSettings ConferenceSettingsField;
+        private SolnoRia.DataAccess.ConferenceSettings ConferenceSettingsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingGroup> MeetingGroupsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingGroup> MeetingGroupsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private SolnoRia.ClientFramework.EventPublisher.IndividualSpeechTimeSettings IndividualSpeechTimeSettingsField;
@@ -136,7 +136,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private SolnoRia.ClientFramework.EventPublisher.MeetingSpeechTimeSettings MeetingSpeechTimeSettingsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.EventPublisher.GroupSpeechTimeSettings GroupSpeechTimeSettingsField;
+        private SolnoRia.DataAccess.GroupSpeechTimeSettings GroupSpeechTimeSettingsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private SolnoRia.ClientFramework.EventPublisher.AgendaItemSpeechTimeSettings AgendaItemSpeechTimeSettingsField;
@@ -148,34 +148,34 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private SolnoRia.ClientFramework.EventPublisher.VotingAgendaTimeSettings VotingAgendaTimeSettingsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Authority> AuthorityBadgeField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Authority> AuthorityBadgeField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.ConferenceService> ServicesField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.ConferenceService> ServicesField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Document> DocumentsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Document> DocumentsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.TimeStamp> PausedTimeStampsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.TimeStamp> PausedTimeStampsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingSeatDetail> MeetingSeatDetailsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingSeatDetail> MeetingSeatDetailsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.DelegateLoginBehavior> DelegateLoginBehaviorsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.DelegateLoginBehavior> DelegateLoginBehaviorsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.DelegateLogoutBehavior> DelegateLogoutBehaviorsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.DelegateLogoutBehavior> DelegateLogoutBehaviorsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MicrophoneRequest> RequestsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MicrophoneRequest> RequestsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MicrophoneSpeakBehavior> SpeakBehaviorsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MicrophoneSpeakBehavior> SpeakBehaviorsField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }
@@ -643,7 +643,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=36)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingUser> MeetingUsers {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingUser> MeetingUsers {
             get {
                 return this.MeetingUsersField;
             }
@@ -656,7 +656,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=37)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingRoom> MeetingRooms {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingRoom> MeetingRooms {
             get {
                 return this.MeetingRoomsField;
             }
@@ -669,7 +669,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=38)]
-        public SolnoRia.ClientFramework.EventPublisher.ConferenceSettings ConferenceSettings {
+        public SolnoRia.DataAccess.ConferenceSettings ConferenceSettings {
             get {
                 return this.ConferenceSettingsField;
             }
@@ -682,7 +682,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=39)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingGroup> MeetingGroups {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingGroup> MeetingGroups {
             get {
                 return this.MeetingGroupsField;
             }
@@ -721,7 +721,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=42)]
-        public SolnoRia.ClientFramework.EventPublisher.GroupSpeechTimeSettings GroupSpeechTimeSettings {
+        public SolnoRia.DataAccess.GroupSpeechTimeSettings GroupSpeechTimeSettings {
             get {
                 return this.GroupSpeechTimeSettingsField;
             }
@@ -773,7 +773,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=46)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Authority> AuthorityBadge {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Authority> AuthorityBadge {
             get {
                 return this.AuthorityBadgeField;
             }
@@ -786,7 +786,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=47)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.ConferenceService> Services {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.ConferenceService> Services {
             get {
                 return this.ServicesField;
             }
@@ -799,7 +799,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=48)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Document> Documents {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Document> Documents {
             get {
                 return this.DocumentsField;
             }
@@ -812,7 +812,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=49)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.TimeStamp> PausedTimeStamps {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.TimeStamp> PausedTimeStamps {
             get {
                 return this.PausedTimeStampsField;
             }
@@ -825,7 +825,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=50)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingSeatDetail> MeetingSeatDetails {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingSeatDetail> MeetingSeatDetails {
             get {
                 return this.MeetingSeatDetailsField;
             }
@@ -838,7 +838,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=51)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.DelegateLoginBehavior> DelegateLoginBehaviors {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.DelegateLoginBehavior> DelegateLoginBehaviors {
             get {
                 return this.DelegateLoginBehaviorsField;
             }
@@ -851,7 +851,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=52)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.DelegateLogoutBehavior> DelegateLogoutBehaviors {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.DelegateLogoutBehavior> DelegateLogoutBehaviors {
             get {
                 return this.DelegateLogoutBehaviorsField;
             }
@@ -864,7 +864,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=53)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MicrophoneRequest> Requests {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MicrophoneRequest> Requests {
             get {
                 return this.RequestsField;
             }
@@ -877,7 +877,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=54)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MicrophoneSpeakBehavior> SpeakBehaviors {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MicrophoneSpeakBehavior> SpeakBehaviors {
             get {
                 return this.SpeakBehaviorsField;
             }
@@ -897,7 +897,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class Agenda : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -927,7 +927,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.AgendaItem> AgendaItemsField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.EventPublisher.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }

@@ -6,7 +6,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="Seat", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
-    public class Seat : SolnoRia.ClientFramework.EventPublisher.RoomNode {
+    public class Seat : SolnoRia.DataAccess.RoomNode {
         [System.Runtime.Serialization.OptionalField()]
         private SolnoRia.UnitLoginState SeatLoginStateField;
         
@@ -20,10 +20,10 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private int SensitivityOffsetField;
         
         [System.Runtime.Serialization.OptionalField()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Unit> UnitsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Unit> UnitsField;
         
         [System.Runtime.Serialization.OptionalField()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingUser> MeetingUsersField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingUser> MeetingUsersField;
         
         [System.Runtime.Serialization.OptionalField()]
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.SeatSpeechTimeSettings> SeatSpeechTimeSettingsField;
@@ -81,7 +81,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=4)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.Unit> Units {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Unit> Units {
             get {
                 return this.UnitsField;
             }
@@ -94,7 +94,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=5)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.EventPublisher.MeetingUser> MeetingUsers {
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.MeetingUser> MeetingUsers {
             get {
                 return this.MeetingUsersField;
             }

@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     [System.SerializableAttribute()]
     public class VotingDetail : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.EventPublisher.ObjectState SolnoRiaEditStateField;
+        private SolnoRia.DataAccess.ObjectState SolnoRiaEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -35,10 +35,10 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private SolnoRia.ClientFramework.EventPublisher.VotingOption VotedOptionField;
         
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.EventPublisher.MeetingUser VoteUserField;
+        private SolnoRia.DataAccess.MeetingUser VoteUserField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.EventPublisher.ObjectState SolnoRiaEditState {
+        public SolnoRia.DataAccess.ObjectState SolnoRiaEditState {
             get {
                 return this.SolnoRiaEditStateField;
             }
@@ -155,7 +155,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=9)]
-        public SolnoRia.ClientFramework.EventPublisher.MeetingUser VoteUser {
+        public SolnoRia.DataAccess.MeetingUser VoteUser {
             get {
                 return this.VoteUserField;
             }

@@ -15,7 +15,7 @@ namespace SolnoRia.ClientFramework.Service
     public class BinaryData : EntityObject
     {
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.Service.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
 
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -53,7 +53,7 @@ namespace SolnoRia.ClientFramework.Service
         /// Represents the changed state of the binary data
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.ObjectState CoCoSEditState
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState
         {
             get
             {

@@ -13,12 +13,12 @@ namespace SolnoRia.ClientFramework.Service {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.SeatSpeechTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.VotingAgendaTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.AgendaItemSpeechTimeSettings))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.MeetingSpeechTimeSettings))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.MeetingSpeechTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.IndividualSpeechTimeSettings))]
     public class SpeechTimeSettings : SolnoRia.ClientFramework.Service.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.Service.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -85,7 +85,7 @@ namespace SolnoRia.ClientFramework.Service {
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }
@@ -377,21 +377,21 @@ namespace SolnoRia.ClientFramework.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="Unit", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.IDeskUnit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.MicrophoneUnit))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.MicrophoneUnit))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.VoteUnit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.ChannelSelectorUnit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.ScreenUnit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.VideoInBoxUnit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.CentreUnit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.VideoOutBoxUnit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.NetworkExtensionUnit))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.ChannelSelectorUnit))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.ScreenUnit))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.VideoInBoxUnit))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.CentreUnit))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.VideoOutBoxUnit))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.NetworkExtensionUnit))]
     public class Unit : SolnoRia.ClientFramework.Service.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
         private SolnoRia.UnitState StateField;
         
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.ClientFramework.Service.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private System.Guid IdField;
@@ -508,7 +508,7 @@ namespace SolnoRia.ClientFramework.Service {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
-        public SolnoRia.ClientFramework.Service.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }

@@ -1,5 +1,6 @@
 namespace SolnoRia.ClientFramework.Service
 {
+    using SolnoRia.DataAccess;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.ObjectModel;

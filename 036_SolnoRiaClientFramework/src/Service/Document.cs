@@ -30,7 +30,7 @@ namespace SolnoRia.ClientFramework.Service
         #endregion Private members
 
         [OptionalField()]
-        private SolnoRia.ClientFramework.Service.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
 
         [OptionalField()]
         private int IdField;
@@ -285,7 +285,7 @@ namespace SolnoRia.ClientFramework.Service
         /// Represents the changed state of the document.
         /// </summary>
         [DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.ObjectState CoCoSEditState
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState
         {
             get
             {

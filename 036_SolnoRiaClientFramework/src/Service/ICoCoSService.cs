@@ -1,5 +1,12 @@
 namespace SolnoRia.ClientFramework.Service
 {
+    using ServerShared;
+    using ServerShared.Configuration.Dto;
+    using ServerShared.Dto;
+    using SolnoRia.DataAccess;
+    using SolnoRia.DataAccess.Dto.Meeting;
+    using SolnoRia.DataAccess.Dto.Unicos;
+    using SolnoRia.DataAccess.ErsRoomService;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -13,7 +13,7 @@ namespace SolnoRia.ClientFramework.Service {
         private bool _IsMeetingDefaultLanguage;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.Service.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -111,7 +111,7 @@ namespace SolnoRia.ClientFramework.Service {
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }

@@ -1,3 +1,5 @@
+using ServerShared;
+using SolnoRia.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,3 +1,4 @@
+using SolnoRia.DataAccess;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
 using System;

@@ -1,4 +1,5 @@
 namespace SolnoRia.ClientFramework.Service {
+    using SolnoRia.DataAccess;
     using System.Runtime.Serialization;
     using SolnoRia.ClientFramework.Extensions;
     
@@ -31,7 +32,7 @@ namespace SolnoRia.ClientFramework.Service {
 
         private string _authorityExpired;
 
-        private SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer _advancedSpeechTimer;
+        private SolnoRia.DataAccess.AgendaDelegateSpeechTimer _advancedSpeechTimer;
 
         private bool _isSelectAsContact;
 
@@ -54,7 +55,7 @@ namespace SolnoRia.ClientFramework.Service {
         private int MicRequestNumField;
 
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.Service.ObjectState CoCoSEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
 
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -542,7 +543,7 @@ namespace SolnoRia.ClientFramework.Service {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=6)]
-        public SolnoRia.ClientFramework.Service.ObjectState CoCoSEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
                 return this.CoCoSEditStateField;
             }

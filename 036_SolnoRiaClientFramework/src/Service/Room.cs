@@ -1,3 +1,4 @@
+using SolnoRia.DataAccess;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.ObjectModel;

@@ -86,7 +86,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of UnicosInterfaceLanguage
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.UnicosInterfaceLanguage> GetUnicosInterfaceLanguages()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Dto.Unicos.UnicosInterfaceLanguage> GetUnicosInterfaceLanguages()
         {
             return base.Channel.GetUnicosInterfaceLanguages();
         }
@@ -97,7 +97,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of UnicosInterfaceLanguage
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.UnicosInterfaceLanguage>> GetUnicosInterfaceLanguagesAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Dto.Unicos.UnicosInterfaceLanguage>> GetUnicosInterfaceLanguagesAsync()
         {
             return base.Channel.GetUnicosInterfaceLanguagesAsync();
         }
@@ -106,7 +106,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get current selected UnicosInterface language
         /// </summary>
         /// <returns>Current selected language</returns>
-        public SolnoRia.ClientFramework.Service.UnicosInterfaceLanguage GetUnicosInterfaceLanguage()
+        public SolnoRia.DataAccess.Dto.Unicos.UnicosInterfaceLanguage GetUnicosInterfaceLanguage()
         {
             return base.Channel.GetUnicosInterfaceLanguage();
         }
@@ -115,7 +115,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get current selected UnicosInterface language
         /// </summary>
         /// <returns>Current selected language</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.UnicosInterfaceLanguage> GetUnicosInterfaceLanguageAsync()
+        public System.Threading.Tasks.Task<SolnoRia.DataAccess.Dto.Unicos.UnicosInterfaceLanguage> GetUnicosInterfaceLanguageAsync()
         {
             return base.Channel.GetUnicosInterfaceLanguageAsync();
         }
@@ -323,7 +323,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// return Observable collections of AdvancedSpeechTimerTemplate
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplates(int roomId)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplates(int roomId)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplates(roomId);
         }
@@ -335,7 +335,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// return Observable collections of AdvancedSpeechTimerTemplate
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate>> GetAdvancedSpeechTimerTemplatesAsync(int roomId)
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AdvancedSpeechTimerTemplate>> GetAdvancedSpeechTimerTemplatesAsync(int roomId)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplatesAsync(roomId);
         }
@@ -345,7 +345,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="id">Id of AdvancedSpeechTimerTemplate</param>
         /// <returns>AdvancedSpeechTimerTemplate</returns>
-        public SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate GetAdvancedSpeechTimerTemplate(System.Guid id)
+        public SolnoRia.DataAccess.AdvancedSpeechTimerTemplate GetAdvancedSpeechTimerTemplate(System.Guid id)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplate(id);
         }
@@ -355,7 +355,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="id">Id of AdvancedSpeechTimerTemplate</param>
         /// <returns>AdvancedSpeechTimerTemplate</returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplateAsync(System.Guid id)
+        public System.Threading.Tasks.Task<SolnoRia.DataAccess.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplateAsync(System.Guid id)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplateAsync(id);
         }
@@ -365,7 +365,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of insert operation</returns>
-        public bool AddAdvancedSpeechTimerTemplate(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
+        public bool AddAdvancedSpeechTimerTemplate(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.AddAdvancedSpeechTimerTemplate(template);
         }
@@ -375,7 +375,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of insert operation</returns>
-        public System.Threading.Tasks.Task<bool> AddAdvancedSpeechTimerTemplateAsync(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
+        public System.Threading.Tasks.Task<bool> AddAdvancedSpeechTimerTemplateAsync(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.AddAdvancedSpeechTimerTemplateAsync(template);
         }
@@ -385,7 +385,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of update operation</returns>
-        public bool UpdateAdvancedSpeechTimerTemplate(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
+        public bool UpdateAdvancedSpeechTimerTemplate(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.UpdateAdvancedSpeechTimerTemplate(template);
         }
@@ -395,7 +395,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of update operation</returns>
-        public System.Threading.Tasks.Task<bool> UpdateAdvancedSpeechTimerTemplateAsync(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
+        public System.Threading.Tasks.Task<bool> UpdateAdvancedSpeechTimerTemplateAsync(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.UpdateAdvancedSpeechTimerTemplateAsync(template);
         }
@@ -555,7 +555,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaDelegateSpeechTimer
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer> GetDelegateAdvancedSpeechTimers(int agendaId)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer> GetDelegateAdvancedSpeechTimers(int agendaId)
         {
             return base.Channel.GetDelegateAdvancedSpeechTimers(agendaId);
         }
@@ -567,7 +567,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaDelegateSpeechTimer
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer>> GetDelegateAdvancedSpeechTimersAsync(int agendaId)
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer>> GetDelegateAdvancedSpeechTimersAsync(int agendaId)
         {
             return base.Channel.GetDelegateAdvancedSpeechTimersAsync(agendaId);
         }
@@ -579,7 +579,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaGroupSpeechTimer
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer> GetGroupAdvancedSpeechTimers(int agendaId)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer> GetGroupAdvancedSpeechTimers(int agendaId)
         {
             return base.Channel.GetGroupAdvancedSpeechTimers(agendaId);
         }
@@ -591,7 +591,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaGroupSpeechTimer
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer>> GetGroupAdvancedSpeechTimersAsync(int agendaId)
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer>> GetGroupAdvancedSpeechTimersAsync(int agendaId)
         {
             return base.Channel.GetGroupAdvancedSpeechTimersAsync(agendaId);
         }
@@ -603,7 +603,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public bool UpdateAdvancedDelegateSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer> timers)
+        public bool UpdateAdvancedDelegateSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedDelegateSpeechTimers(timers);
         }
@@ -615,7 +615,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public System.Threading.Tasks.Task<bool> UpdateAdvancedDelegateSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer> timers)
+        public System.Threading.Tasks.Task<bool> UpdateAdvancedDelegateSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedDelegateSpeechTimersAsync(timers);
         }
@@ -627,7 +627,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public bool UpdateAdvancedGroupSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer> timers)
+        public bool UpdateAdvancedGroupSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedGroupSpeechTimers(timers);
         }
@@ -639,7 +639,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public System.Threading.Tasks.Task<bool> UpdateAdvancedGroupSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer> timers)
+        public System.Threading.Tasks.Task<bool> UpdateAdvancedGroupSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedGroupSpeechTimersAsync(timers);
         }
@@ -1264,7 +1264,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns user badge behaviors
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.UserBadgeBehavior> GetUserBadgeBehaviors(int meetingId)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.UserBadgeBehavior> GetUserBadgeBehaviors(int meetingId)
         {
             return base.Channel.GetUserBadgeBehaviors(meetingId);
         }
@@ -1276,7 +1276,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns user badge behaviors
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.UserBadgeBehavior>> GetUserBadgeBehaviorsAsync(int meetingId)
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.UserBadgeBehavior>> GetUserBadgeBehaviorsAsync(int meetingId)
         {
             return base.Channel.GetUserBadgeBehaviorsAsync(meetingId);
         }
@@ -1620,7 +1620,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <para>------Active[i]</para>
         /// <para>(given that i is the seat channel number)</para>
         /// </returns>
-        public SolnoRia.ClientFramework.Service.RoomServiceState GetRoomServiceState()
+        public SolnoRia.DataAccess.ErsRoomService.RoomServiceState GetRoomServiceState()
         {
             return base.Channel.GetRoomServiceState();
         }
@@ -1636,7 +1636,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <para>------Active[i]</para>
         /// <para>(given that i is the seat channel number)</para>
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.RoomServiceState> GetRoomServiceStateAsync()
+        public System.Threading.Tasks.Task<SolnoRia.DataAccess.ErsRoomService.RoomServiceState> GetRoomServiceStateAsync()
         {
             return base.Channel.GetRoomServiceStateAsync();
         }
@@ -1665,7 +1665,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of MeetingUsersOnSeat
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.MeetingUserOnSeat> GetMeetingUsersOnSeat()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Dto.Meeting.MeetingUserOnSeat> GetMeetingUsersOnSeat()
         {
             return base.Channel.GetMeetingUsersOnSeat();
         }
@@ -1676,7 +1676,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of MeetingUsersOnSeat
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.MeetingUserOnSeat>> GetMeetingUsersOnSeatAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Dto.Meeting.MeetingUserOnSeat>> GetMeetingUsersOnSeatAsync()
         {
             return base.Channel.GetMeetingUsersOnSeatAsync();
         }
@@ -2466,7 +2466,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns time settings for meeting
         /// </returns>
-        public SolnoRia.ClientFramework.Service.MeetingSpeechTimeSettings GetMeetingSpeechTimeSettings(int meetingId)
+        public SolnoRia.DataAccess.MeetingSpeechTimeSettings GetMeetingSpeechTimeSettings(int meetingId)
         {
             return base.Channel.GetMeetingSpeechTimeSettings(meetingId);
         }
@@ -2478,7 +2478,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns time settings for meeting
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.MeetingSpeechTimeSettings> GetMeetingSpeechTimeSettingsAsync(int meetingId)
+        public System.Threading.Tasks.Task<SolnoRia.DataAccess.MeetingSpeechTimeSettings> GetMeetingSpeechTimeSettingsAsync(int meetingId)
         {
             return base.Channel.GetMeetingSpeechTimeSettingsAsync(meetingId);
         }
@@ -2839,12 +2839,12 @@ namespace SolnoRia.ClientFramework.Service
             return base.Channel.CanEditDelegatesAsync();
         }
         
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group> GetAllGroups()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group> GetAllGroups()
         {
             return base.Channel.GetAllGroups();
         }
         
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group>> GetAllGroupsAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group>> GetAllGroupsAsync()
         {
             return base.Channel.GetAllGroupsAsync();
         }
@@ -2852,7 +2852,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Get group data along with DelegateTable data of all delegates included
         /// </summary>
-        public SolnoRia.ClientFramework.Service.Group GetGroup(int id)
+        public SolnoRia.DataAccess.Group GetGroup(int id)
         {
             return base.Channel.GetGroup(id);
         }
@@ -2860,7 +2860,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Get group data along with DelegateTable data of all delegates included
         /// </summary>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.Group> GetGroupAsync(int id)
+        public System.Threading.Tasks.Task<SolnoRia.DataAccess.Group> GetGroupAsync(int id)
         {
             return base.Channel.GetGroupAsync(id);
         }
@@ -2872,7 +2872,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns Group data inserted to the database
         /// </returns>
-        public SolnoRia.ClientFramework.Service.Group AddGroup(SolnoRia.ClientFramework.Service.Group group)
+        public SolnoRia.DataAccess.Group AddGroup(SolnoRia.DataAccess.Group group)
         {
             return base.Channel.AddGroup(group);
         }
@@ -2884,7 +2884,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns Group data inserted to the database
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.Group> AddGroupAsync(SolnoRia.ClientFramework.Service.Group group)
+        public System.Threading.Tasks.Task<SolnoRia.DataAccess.Group> AddGroupAsync(SolnoRia.DataAccess.Group group)
         {
             return base.Channel.AddGroupAsync(group);
         }
@@ -2896,7 +2896,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns bool depending on the edit status
         /// </returns>
-        public bool EditGroup(SolnoRia.ClientFramework.Service.Group group)
+        public bool EditGroup(SolnoRia.DataAccess.Group group)
         {
             return base.Channel.EditGroup(group);
         }
@@ -2908,7 +2908,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns bool depending on the edit status
         /// </returns>
-        public System.Threading.Tasks.Task<bool> EditGroupAsync(SolnoRia.ClientFramework.Service.Group group)
+        public System.Threading.Tasks.Task<bool> EditGroupAsync(SolnoRia.DataAccess.Group group)
         {
             return base.Channel.EditGroupAsync(group);
         }
@@ -4883,7 +4883,7 @@ namespace SolnoRia.ClientFramework.Service
         ///</summary>
         /// <returns>DatabaseInfo: Database connection information</returns>
         /// <remarks>Code Rev 2.7.2.0</remarks>
-        public SolnoRia.ClientFramework.Service.DatabaseInfo GetDatabaseInfo()
+        public SolnoRia.DataAccess.DatabaseInfo GetDatabaseInfo()
         {
             return base.Channel.GetDatabaseInfo();
         }
@@ -4893,7 +4893,7 @@ namespace SolnoRia.ClientFramework.Service
         ///</summary>
         /// <returns>DatabaseInfo: Database connection information</returns>
         /// <remarks>Code Rev 2.7.2.0</remarks>
-        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.DatabaseInfo> GetDatabaseInfoAsync()
+        public System.Threading.Tasks.Task<SolnoRia.DataAccess.DatabaseInfo> GetDatabaseInfoAsync()
         {
             return base.Channel.GetDatabaseInfoAsync();
         }
@@ -5210,7 +5210,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingId">Id of a meeting</param>
         /// <param name="speechTimeSettings">new MeetingSpeechTimeSettings</param>
-        public void UpdateMeetingSpeechTimer(int meetingId, SolnoRia.ClientFramework.Service.MeetingSpeechTimeSettings speechTimeSettings)
+        public void UpdateMeetingSpeechTimer(int meetingId, SolnoRia.DataAccess.MeetingSpeechTimeSettings speechTimeSettings)
         {
             base.Channel.UpdateMeetingSpeechTimer(meetingId, speechTimeSettings);
         }
@@ -5220,7 +5220,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingId">Id of a meeting</param>
         /// <param name="speechTimeSettings">new MeetingSpeechTimeSettings</param>
-        public System.Threading.Tasks.Task UpdateMeetingSpeechTimerAsync(int meetingId, SolnoRia.ClientFramework.Service.MeetingSpeechTimeSettings speechTimeSettings)
+        public System.Threading.Tasks.Task UpdateMeetingSpeechTimerAsync(int meetingId, SolnoRia.DataAccess.MeetingSpeechTimeSettings speechTimeSettings)
         {
             return base.Channel.UpdateMeetingSpeechTimerAsync(meetingId, speechTimeSettings);
         }

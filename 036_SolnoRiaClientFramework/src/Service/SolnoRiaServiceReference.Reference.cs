@@ -1,5 +1,6 @@
 namespace SolnoRia.ClientFramework.Service
 {
+    using SolnoRia.DataAccess;
     using System.Runtime.Serialization;
     using System;
     using System.Linq;
@@ -31,7 +32,7 @@ namespace SolnoRia.ClientFramework.Service
         private System.Windows.Documents.FlowDocument _BiographyDocument;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.ClientFramework.Service.ObjectState SolnoRiaEditStateField;
+        private SolnoRia.DataAccess.ObjectState SolnoRiaEditStateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -148,19 +149,19 @@ namespace SolnoRia.ClientFramework.Service
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.MeetingUser> MeetingUsersField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group> GroupsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group> GroupsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private SolnoRia.ClientFramework.Service.BinaryData PictureDataField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.CustomUserField> CustomUserFieldField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.CustomUserField> CustomUserFieldField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Authority> AuthorityGivensField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Authority> AuthorityGivensField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Authority> AuthorityReceivesField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Authority> AuthorityReceivesField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.OptionalField> OptionalFieldsField;
@@ -680,7 +681,7 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.ClientFramework.Service.ObjectState SolnoRiaEditState
+        public SolnoRia.DataAccess.ObjectState SolnoRiaEditState
         {
             get
             {
@@ -1343,7 +1344,7 @@ namespace SolnoRia.ClientFramework.Service
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=39)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group> Groups
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group> Groups
         {
             get
             {
@@ -1377,7 +1378,7 @@ namespace SolnoRia.ClientFramework.Service
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=41)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.CustomUserField> CustomUserField
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.CustomUserField> CustomUserField
         {
             get
             {
@@ -1394,7 +1395,7 @@ namespace SolnoRia.ClientFramework.Service
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=42)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Authority> AuthorityGivens
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Authority> AuthorityGivens
         {
             get
             {
@@ -1411,7 +1412,7 @@ namespace SolnoRia.ClientFramework.Service
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=43)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Authority> AuthorityReceives
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Authority> AuthorityReceives
         {
             get
             {

@@ -1,3 +1,4 @@
+using SolnoRia.DataAccess;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

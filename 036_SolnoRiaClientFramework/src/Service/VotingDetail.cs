@@ -1,3 +1,4 @@
+using SolnoRia.DataAccess;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,3 +1,4 @@
+using SolnoRia.DataAccess;
 using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;

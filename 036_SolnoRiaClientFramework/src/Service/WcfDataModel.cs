@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace SolnoRia.ClientFramework.Service {
+    using SolnoRia.DataAccess;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
