@@ -4,7 +4,6 @@ using CoCon.Framework.Legacy;
 using CoCon.Recording.Models;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
-using CoCon.Framework.ErsOld;
 
 namespace CoCon.Recording
 {

@@ -95,10 +95,12 @@ namespace ErsCentralUnit
         }
 
         /// <summary>
-        /// Sends {module, name, data} to every client subscribed to the module.
+        /// Sends {module, name, data} to every client subscribed to the module; the unit keeps it as
+        /// its value of name.
         /// </summary>
         public void Push(string module, string name, object data, Client except = null)
         {
+            _state[module + "/" + name] = data == null ? JValue.CreateNull() : JToken.FromObject(data);
             foreach (var client in _clients.Keys.Where(c => c != except && c.Modules.Contains(module)))
                 Send(client, module, name, data);
         }
