@@ -1,8 +1,9 @@
 // Stand-in for the central unit's ERS interface: JSON messages {module, name, data} over a
 // WebSocket on port 6111. It answers the connection handshake (get_api_versions,
 // subscribe_modules -> client_connect) and the life check (lfc -> lfcok), keeps one value per
-// module and name (set_x stores x, get_x returns it, an unset value is null), and pushes
-// notifications to the clients subscribed to a module.
+// module and name (set_x stores x, get_x returns it, an unset value is null; the standby screen
+// keeps a logo per device and reads all its settings back at once), and pushes notifications to
+// the clients subscribed to a module.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -19,6 +20,7 @@ namespace ErsCentralUnit
     public class ErsServer : IDisposable
     {
         private const string ConnectionModule = "connection";
+        private const string StandbyScreenModule = "standbyscreen";
 
         private readonly TcpListener _listener;
         private readonly ConcurrentDictionary<Client, bool> _clients = new ConcurrentDictionary<Client, bool>();
@@ -173,6 +175,9 @@ namespace ErsCentralUnit
                 }
             }
 
+            if (module == StandbyScreenModule && HandleStandbyScreen(client, name, data))
+                return;
+
             string reply;
             if (ReplyNames.TryGetValue(module + "/" + name, out reply))
             {
@@ -196,6 +201,32 @@ namespace ErsCentralUnit
                 // A command with no reply: its data is kept under its name.
                 _state[module + "/" + name] = data;
             }
+        }
+
+        /// <summary>
+        /// The standby screen keeps one logo per device type (set_logo) and reports all its
+        /// settings in one reply to get_all_settings, under the names they are read back with.
+        /// </summary>
+        private bool HandleStandbyScreen(Client client, string name, JToken data)
+        {
+            if (name == "set_logo")
+            {
+                var logos = GetValue(StandbyScreenModule, "logos") as JObject ?? new JObject();
+                logos[(string)data["type"]] = new JObject
+                {
+                    ["data"] = data["logo"], ["scale"] = data["scale"], ["h_align"] = data["halign"], ["v_align"] = data["valign"]
+                };
+                _state[StandbyScreenModule + "/logos"] = logos;
+                return true;
+            }
+            if (name != "get_all_settings")
+                return false;
+
+            var settings = new JObject();
+            foreach (var setting in new[] { "colors", "video", "dattim", "logos", "show_during_meeting" })
+                settings[setting] = GetValue(StandbyScreenModule, setting);
+            Send(client, StandbyScreenModule, "all_settings", settings);
+            return true;
         }
 
         private void Send(Client client, string module, string name, object data)

@@ -6,12 +6,11 @@ namespace CoCon.StandbyScreen.Data
 	public class StandbyScreenLogos
 	{
 		/// <summary>
-		/// These members are private, so callers can deserialize them but cannot read them from
-		/// outside the class.
+		/// One logo per device type; 055 reads them back.
 		/// </summary>
-		[DataMember] private StandbyScreenLogo Confidea { get; set; }
-		[DataMember] private StandbyScreenLogo Unicos7inch { get; set; }
-		[DataMember] private StandbyScreenLogo Unicos10inch { get; set; }
-		[DataMember] private StandbyScreenLogo Unibox { get; set; }
+		[DataMember] public StandbyScreenLogo Confidea { get; set; }
+		[DataMember] public StandbyScreenLogo Unicos7inch { get; set; }
+		[DataMember] public StandbyScreenLogo Unicos10inch { get; set; }
+		[DataMember] public StandbyScreenLogo Unibox { get; set; }
 	}
 }
