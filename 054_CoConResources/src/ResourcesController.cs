@@ -25,9 +25,9 @@ namespace CoCon.Resources
     [SwaggerResponse(HttpStatusCode.BadRequest, Description = "An invalid or missing input parameter will result in a bad request")]
     public class ResourcesController : ApiController
     {
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
 
-        public ResourcesController(LiteStorage storage)
+        public ResourcesController(ILiteStorage<string> storage)
         {
             _storage = storage;
         }

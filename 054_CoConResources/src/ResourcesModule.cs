@@ -12,7 +12,7 @@ namespace CoCon.Resources
         {
             // Each resolve opens a new repository over the configured database file and exposes
             // only its file storage.
-            builder.Register(context => new LiteRepository(context.Resolve<IConfigurationProvider>().GetDatabaseFilePath("Resources.Repository")).FileStorage);
+            builder.Register(context => new LiteRepository(new ConnectionString(context.Resolve<IConfigurationProvider>().GetDatabaseFilePath("Resources.Repository")) { Connection = ConnectionType.Shared }).Database.FileStorage);
 
             builder.RegisterType<ResourcesController>();
         }

@@ -10,10 +10,10 @@ namespace CoCon.Resources
     /// </summary>
     public class TemporaryFileResponseMessage : HttpResponseMessage
     {
-        private readonly LiteStorage _storage;
-        private readonly LiteFileInfo _fileInfo;
+        private readonly ILiteStorage<string> _storage;
+        private readonly LiteFileInfo<string> _fileInfo;
 
-        public TemporaryFileResponseMessage(LiteStorage storage, LiteFileInfo fileInfo) : base(HttpStatusCode.OK)
+        public TemporaryFileResponseMessage(ILiteStorage<string> storage, LiteFileInfo<string> fileInfo) : base(HttpStatusCode.OK)
         {
             _storage = storage;
             _fileInfo = fileInfo;
