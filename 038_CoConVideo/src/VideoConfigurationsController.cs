@@ -1,6 +1,6 @@
 using System.Web.Http;
 using CoCon.Video.Models;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Microsoft.Web.Http;
 using Swashbuckle.Swagger.Annotations;
 using CoCon.Framework.Extensions;

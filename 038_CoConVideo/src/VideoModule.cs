@@ -1,3 +1,4 @@
+using AutoMapper;
 using Autofac;
 using CoCon.Framework;
 
@@ -9,6 +10,11 @@ namespace CoCon.Video {
 		/// </summary>
 		protected override void Load(ContainerBuilder builder) {
 			builder.RegisterType<VideoErsModule>();
+			builder.RegisterType<VideoConfigurationsController>();
+		}
+
+		public override void ConfigureMappings(IMapperConfigurationExpression cfg) {
+			cfg.AddProfile<VideoMappingProfile>();
 		}
 	}
 }

@@ -2,8 +2,8 @@
 // WebSocket on port 6111. It answers the connection handshake (get_api_versions,
 // subscribe_modules -> client_connect) and the life check (lfc -> lfcok), keeps one value per
 // module and name (set_x stores x, get_x returns it, an unset value is null; the standby screen
-// keeps a logo per device and reads all its settings back at once), and pushes notifications to
-// the clients subscribed to a module.
+// keeps a logo per device and reads all its settings back at once; video configurations are kept
+// in a list by id), and pushes notifications to the clients subscribed to a module.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -48,10 +48,15 @@ namespace ErsCentralUnit
             { "audio_routing/get_config", "aud_config" },
             { "audio_routing/add_config", "configs" },
             { "audio_routing/save_curr_config", "configs" },
-            { "audio_routing/del_config", "configs" },
-            { "video/save_config", "configs" },
-            { "video/del_config", "configs" }
+            { "audio_routing/del_config", "configs" }
         };
+
+        /// <summary>
+        /// Modules that keep their configurations in a list by id: save_config adds or replaces
+        /// one, del_config removes the one with the id given and get_config returns it; saving and
+        /// deleting answer with the list, which get_configs returns too.
+        /// </summary>
+        public List<string> ConfigLists { get; } = new List<string> { "video" };
 
         /// <summary>
         /// Where every message in and out is written, if set.
@@ -177,6 +182,8 @@ namespace ErsCentralUnit
 
             if (module == StandbyScreenModule && HandleStandbyScreen(client, name, data))
                 return;
+            if (ConfigLists.Contains(module) && HandleConfigList(client, module, name, data))
+                return;
 
             string reply;
             if (ReplyNames.TryGetValue(module + "/" + name, out reply))
@@ -226,6 +233,28 @@ namespace ErsCentralUnit
             foreach (var setting in new[] { "colors", "video", "dattim", "logos", "show_during_meeting" })
                 settings[setting] = GetValue(StandbyScreenModule, setting);
             Send(client, StandbyScreenModule, "all_settings", settings);
+            return true;
+        }
+
+        private bool HandleConfigList(Client client, string module, string name, JToken data)
+        {
+            if (name != "save_config" && name != "del_config" && name != "get_config")
+                return false;
+
+            var configs = GetValue(module, "configs") as JArray ?? new JArray();
+            var id = name == "save_config" ? data["id"] : data;
+            var stored = configs.FirstOrDefault(c => JToken.DeepEquals(c["id"], id));
+            if (name == "get_config")
+            {
+                Send(client, module, "config", stored ?? JValue.CreateNull());
+                return true;
+            }
+
+            stored?.Remove();
+            if (name == "save_config")
+                configs.Add(data);
+            _state[module + "/configs"] = configs;
+            Send(client, module, "configs", configs);
             return true;
         }
 

@@ -1,0 +1,64 @@
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using CoCon.Tests;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace CoCon.Video.Tests
+{
+    /// <summary>
+    /// The video configurations REST API over HTTP, kept by the ERS stand-in's video module.
+    /// </summary>
+    public class VideoTests
+    {
+        private const string Configuration = "api/v2/videoconfigurations/1/5";
+
+        private static async Task Send(RoomServiceHost host, string method, string json)
+        {
+            var request = new HttpRequestMessage(new HttpMethod(method), Configuration)
+            {
+                Content = new StringContent(json, Encoding.UTF8, "application/json")
+            };
+            Assert.Equal(HttpStatusCode.NoContent, (await host.Http.SendAsync(request)).StatusCode);
+        }
+
+        private static Task Put(RoomServiceHost host) => Send(host, "PUT",
+            "{ name: 'Hall', description: 'main', inputGroups: [ { id: 1, name: 'Cameras', inputs: [ { seatNumber: 3 }, { seatNumber: 4 } ] } ]," +
+            " videoStreams: [ { id: 2, name: 'Stream', inputGroup: 1, selectorGroups: [ 7 ], isEnabled: true } ] }");
+
+        [Fact]
+        public async Task PutConfiguration_IsStoredByTheUnitAndReadBack()
+        {
+            using (var host = new RoomServiceHost(new VideoModule()))
+            {
+                await Put(host);
+
+                var stored = (JObject)Assert.Single(host.Ers.GetValue("video", "configs"));
+                Assert.Equal(5, stored.Value<int>("id"));
+                Assert.Equal(new[] { 3, 4 }, stored["inputGroups"][0]["inputs"].ToObject<int[]>());
+                var read = JObject.Parse(await host.Http.GetStringAsync(Configuration));
+                Assert.Equal("5", read.Value<string>("id"));
+                Assert.Equal(4, read["inputGroups"][0]["inputs"][1].Value<int>("seatNumber"));
+                Assert.Equal(7, read["videoStreams"][0]["selectorGroups"][0].Value<int>());
+            }
+        }
+
+        [Fact]
+        public async Task PatchConfiguration_ChangesOnlyTheNamedPath()
+        {
+            using (var host = new RoomServiceHost(new VideoModule()))
+            {
+                await Put(host);
+
+                await Send(host, "PATCH", "[ { op: 'replace', path: '/name', value: 'Hall B' } ]");
+
+                var read = JObject.Parse(await host.Http.GetStringAsync(Configuration));
+                Assert.Equal("Hall B", read.Value<string>("name"));
+                Assert.Equal("main", read.Value<string>("description"));
+                Assert.Equal(3, read["inputGroups"][0]["inputs"][0].Value<int>("seatNumber"));
+            }
+        }
+    }
+}
