@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -58,6 +59,20 @@ namespace CoCon.Video.Tests
                 Assert.Equal("Hall B", read.Value<string>("name"));
                 Assert.Equal("main", read.Value<string>("description"));
                 Assert.Equal(3, read["inputGroups"][0]["inputs"][0].Value<int>("seatNumber"));
+            }
+        }
+
+        [Fact]
+        public async Task RemoveConfiguration_AnswersTheConfigurationsLeft()
+        {
+            using (var host = new RoomServiceHost(new VideoModule()))
+            {
+                var module = host.Resolve<VideoErsModule>();
+                await module.SaveConfiguration(new Data.VideoConfiguration { id = 1, name = "A" });
+                await module.SaveConfiguration(new Data.VideoConfiguration { id = 2, name = "B" });
+
+                Assert.Equal("B", Assert.Single(await module.RemoveConfiguration(1)).name);
+                Assert.Equal(new[] { 2 }, (await module.GetAllConfigurations()).Select(c => c.Id));
             }
         }
     }
