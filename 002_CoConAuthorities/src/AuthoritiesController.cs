@@ -2,13 +2,11 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using CoCon.Framework.Attributes;
 using CoCon.Framework.Extensions;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Swashbuckle.Swagger.Annotations;
 using Microsoft.Web.Http;
 using CoCon.Authorities.BLL;
-using CoCon.Framework.Exceptions;
 
 namespace CoCon.Authorities
 {

@@ -134,7 +134,7 @@ namespace CoCon.Authorities.BLL
             return false;
         }
 
-        public async Task<bool> PatchAuthority(string id, Marvin.JsonPatch.JsonPatchDocument<AuthorityData> patchData)
+        public async Task<bool> PatchAuthority(string id, Microsoft.AspNetCore.JsonPatch.JsonPatchDocument<AuthorityData> patchData)
         {
             int authorityId;
             if (patchData == null || !int.TryParse(id, out authorityId))
