@@ -1,8 +1,9 @@
 // Stand-in for the central unit's ERS interface: JSON messages {module, name, data} over a
 // WebSocket on port 6111. It answers the connection handshake (get_api_versions,
 // subscribe_modules -> client_connect) and the life check (lfc -> lfcok), keeps one value per
-// module and name (set_x stores x, get_x returns it, an unset value is null), and pushes
-// notifications to the clients subscribed to a module.
+// module and name (set_x stores x, get_x returns it, an unset value is null; the standby screen
+// keeps a logo per device and reads all its settings back at once; video configurations are kept
+// in a list by id), and pushes notifications to the clients subscribed to a module.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -19,6 +20,7 @@ namespace ErsCentralUnit
     public class ErsServer : IDisposable
     {
         private const string ConnectionModule = "connection";
+        private const string StandbyScreenModule = "standbyscreen";
 
         private readonly TcpListener _listener;
         private readonly ConcurrentDictionary<Client, bool> _clients = new ConcurrentDictionary<Client, bool>();
@@ -46,10 +48,15 @@ namespace ErsCentralUnit
             { "audio_routing/get_config", "aud_config" },
             { "audio_routing/add_config", "configs" },
             { "audio_routing/save_curr_config", "configs" },
-            { "audio_routing/del_config", "configs" },
-            { "video/save_config", "configs" },
-            { "video/del_config", "configs" }
+            { "audio_routing/del_config", "configs" }
         };
+
+        /// <summary>
+        /// Modules that keep their configurations in a list by id: save_config adds or replaces
+        /// one, del_config removes the one with the id given and get_config returns it; saving and
+        /// deleting answer with the list, which get_configs returns too.
+        /// </summary>
+        public List<string> ConfigLists { get; } = new List<string> { "video" };
 
         /// <summary>
         /// Where every message in and out is written, if set.
@@ -95,10 +102,12 @@ namespace ErsCentralUnit
         }
 
         /// <summary>
-        /// Sends {module, name, data} to every client subscribed to the module.
+        /// Sends {module, name, data} to every client subscribed to the module; the unit keeps it as
+        /// its value of name.
         /// </summary>
         public void Push(string module, string name, object data, Client except = null)
         {
+            _state[module + "/" + name] = data == null ? JValue.CreateNull() : JToken.FromObject(data);
             foreach (var client in _clients.Keys.Where(c => c != except && c.Modules.Contains(module)))
                 Send(client, module, name, data);
         }
@@ -171,6 +180,11 @@ namespace ErsCentralUnit
                 }
             }
 
+            if (module == StandbyScreenModule && HandleStandbyScreen(client, name, data))
+                return;
+            if (ConfigLists.Contains(module) && HandleConfigList(client, module, name, data))
+                return;
+
             string reply;
             if (ReplyNames.TryGetValue(module + "/" + name, out reply))
             {
@@ -194,6 +208,54 @@ namespace ErsCentralUnit
                 // A command with no reply: its data is kept under its name.
                 _state[module + "/" + name] = data;
             }
+        }
+
+        /// <summary>
+        /// The standby screen keeps one logo per device type (set_logo) and reports all its
+        /// settings in one reply to get_all_settings, under the names they are read back with.
+        /// </summary>
+        private bool HandleStandbyScreen(Client client, string name, JToken data)
+        {
+            if (name == "set_logo")
+            {
+                var logos = GetValue(StandbyScreenModule, "logos") as JObject ?? new JObject();
+                logos[(string)data["type"]] = new JObject
+                {
+                    ["data"] = data["logo"], ["scale"] = data["scale"], ["h_align"] = data["halign"], ["v_align"] = data["valign"]
+                };
+                _state[StandbyScreenModule + "/logos"] = logos;
+                return true;
+            }
+            if (name != "get_all_settings")
+                return false;
+
+            var settings = new JObject();
+            foreach (var setting in new[] { "colors", "video", "dattim", "logos", "show_during_meeting" })
+                settings[setting] = GetValue(StandbyScreenModule, setting);
+            Send(client, StandbyScreenModule, "all_settings", settings);
+            return true;
+        }
+
+        private bool HandleConfigList(Client client, string module, string name, JToken data)
+        {
+            if (name != "save_config" && name != "del_config" && name != "get_config")
+                return false;
+
+            var configs = GetValue(module, "configs") as JArray ?? new JArray();
+            var id = name == "save_config" ? data["id"] : data;
+            var stored = configs.FirstOrDefault(c => JToken.DeepEquals(c["id"], id));
+            if (name == "get_config")
+            {
+                Send(client, module, "config", stored ?? JValue.CreateNull());
+                return true;
+            }
+
+            stored?.Remove();
+            if (name == "save_config")
+                configs.Add(data);
+            _state[module + "/configs"] = configs;
+            Send(client, module, "configs", configs);
+            return true;
         }
 
         private void Send(Client client, string module, string name, object data)
