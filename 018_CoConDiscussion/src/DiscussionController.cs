@@ -1,6 +1,6 @@
 using CoCon.Discussion.Data;
 using CoCon.Discussion.Models;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using System.Threading.Tasks;
 using System.Web.Http;
 using Microsoft.Web.Http;
@@ -58,7 +58,7 @@ namespace CoCon.Discussion
             if(state != null)
             {
                 // Any state other than ON, not only OFF, becomes ON.
-                state.MicrophoneState = state.MicrophoneState == MicrophoneState.ON ? MicrophoneState.OFF : MicrophoneState.ON;
+                state.MicrophoneState = state.MicrophoneState == MicrophoneState.On ? MicrophoneState.Off : MicrophoneState.On;
                 await _service.ChangeSeatMicrophoneState(state);
             }
         }

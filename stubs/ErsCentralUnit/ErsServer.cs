@@ -1,8 +1,9 @@
 // Stand-in for the central unit's ERS interface: JSON messages {module, name, data} over a
 // WebSocket on port 6111. It answers the connection handshake (get_api_versions,
 // subscribe_modules -> client_connect) and the life check (lfc -> lfcok), keeps one value per
-// module and name (set_x stores x, get_x returns it, an unset value is null), and pushes
-// notifications to the clients subscribed to a module.
+// module and name (set_x stores x, get_x returns it, an unset value is null), keeps the lists
+// that requests add to, remove from or read (ListRequests), and pushes notifications to the
+// clients subscribed to a module; a pushed value is kept as the unit's value.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -49,6 +50,25 @@ namespace ErsCentralUnit
             { "audio_routing/del_config", "configs" },
             { "video/save_config", "configs" },
             { "video/del_config", "configs" }
+        };
+
+        /// <summary>
+        /// Requests on the lists the unit keeps ("module/name" -> list): Put adds the item, or
+        /// replaces the one with its key (a key of -1 takes the next free one); Remove takes out
+        /// the item whose key is the data; Find answers with it; Replace sets the whole list. Put,
+        /// Remove and Replace then answer as other requests do.
+        /// </summary>
+        public Dictionary<string, ListRequest> ListRequests { get; } = new Dictionary<string, ListRequest>
+        {
+            { "discussion/set_audio_input_state", new ListRequest("all_audio_input_states", "seat_id", ListOperation.Put) },
+            { "discussion/set_seat_priority", new ListRequest("seat_priorities", "seat_id", ListOperation.Put) },
+            { "audio_routing/add_config", new ListRequest("configs", "id", ListOperation.Put) },
+            { "audio_routing/del_config", new ListRequest("configs", "id", ListOperation.Remove) },
+            { "audio_routing/get_config", new ListRequest("configs", "id", ListOperation.Find) },
+            { "interpretation/save_config", new ListRequest("configs", "id", ListOperation.Put) },
+            { "interpretation/del_config", new ListRequest("configs", "id", ListOperation.Remove) },
+            { "interpretation/get_config", new ListRequest("configs", "id", ListOperation.Find) },
+            { "interpretation/save_language_list", new ListRequest("language_list", null, ListOperation.Replace) }
         };
 
         /// <summary>
@@ -99,6 +119,7 @@ namespace ErsCentralUnit
         /// </summary>
         public void Push(string module, string name, object data, Client except = null)
         {
+            _state[module + "/" + name] = JToken.FromObject(data ?? JValue.CreateNull());
             foreach (var client in _clients.Keys.Where(c => c != except && c.Modules.Contains(module)))
                 Send(client, module, name, data);
         }
@@ -171,7 +192,37 @@ namespace ErsCentralUnit
                 }
             }
 
+            ListRequest list;
             string reply;
+            if (ListRequests.TryGetValue(module + "/" + name, out list))
+            {
+                lock (_state)
+                {
+                    var items = GetValue(module, list.Name) as JArray ?? new JArray();
+                    var key = data.Type == JTokenType.Object ? data[list.Key] : data;
+                    var item = list.Key == null ? null : items.FirstOrDefault(i => JToken.DeepEquals(i[list.Key], key));
+                    switch (list.Operation)
+                    {
+                        case ListOperation.Find:
+                            Send(client, module, ReplyNames.TryGetValue(module + "/" + name, out reply) ? reply : name.Substring(4), item);
+                            return;
+                        case ListOperation.Put:
+                            if ((int)data[list.Key] == -1)
+                                data[list.Key] = items.Select(i => (int)i[list.Key]).DefaultIfEmpty(0).Max() + 1;
+                            item?.Remove();
+                            items.Add(data);
+                            break;
+                        case ListOperation.Remove:
+                            item?.Remove();
+                            break;
+                        case ListOperation.Replace:
+                            items = (JArray)data;
+                            break;
+                    }
+                    _state[module + "/" + list.Name] = items;
+                }
+            }
+
             if (ReplyNames.TryGetValue(module + "/" + name, out reply))
             {
                 _state[module + "/" + name] = data;
@@ -208,6 +259,28 @@ namespace ErsCentralUnit
             {
                 Log?.WriteLine("send failed: " + ex.Message);
             }
+        }
+
+        public enum ListOperation
+        {
+            Put,
+            Remove,
+            Find,
+            Replace
+        }
+
+        public class ListRequest
+        {
+            public ListRequest(string name, string key, ListOperation operation)
+            {
+                Name = name;
+                Key = key;
+                Operation = operation;
+            }
+
+            public string Name { get; }
+            public string Key { get; }
+            public ListOperation Operation { get; }
         }
 
         public class Client

@@ -24,6 +24,11 @@ namespace CoCon.Framework.Connection
         protected abstract string Name { get; }
 
         /// <summary>
+        /// The room the central unit serves (setting RoomId(DB)), which the modules' events carry.
+        /// </summary>
+        public string RoomId => SettingsProvider.GetSetting("RoomId(DB)");
+
+        /// <summary>
         /// How long a reply is awaited before the call throws a TimeoutException.
         /// </summary>
         protected virtual TimeSpan Timeout => TimeSpan.FromSeconds(5);

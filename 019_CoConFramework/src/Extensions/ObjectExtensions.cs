@@ -1,0 +1,27 @@
+using System;
+using AutoMapper;
+
+namespace CoCon.Framework.Extensions
+{
+    public static class ObjectExtensions
+    {
+        /// <summary>
+        /// Maps the value to T through the modules' AutoMapper profiles.
+        /// </summary>
+        public static T Translate<T>(this object value)
+        {
+            return Mapper.Map<T>(value);
+        }
+
+        /// <summary>
+        /// Parses a value of the central unit ("direct_access", "chairman") into T, ignoring case;
+        /// a value T does not hold throws InvalidCastException.
+        /// </summary>
+        public static T CastEnumerationValue<T>(this string value) where T : struct
+        {
+            if (!Enum.TryParse(value, true, out T result))
+                throw new InvalidCastException("Unable to parse enum value " + value + " to enum of type " + typeof(T).FullName);
+            return result;
+        }
+    }
+}
