@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using CoCon.AudioRouting.Models;
 using CoCon.Framework.Extensions;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Microsoft.Web.Http;
 using Swashbuckle.Swagger.Annotations;
 
