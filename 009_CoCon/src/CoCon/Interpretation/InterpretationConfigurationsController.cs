@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Threading.Tasks;
 using System.Web.Http;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Microsoft.Web.Http;
 using CoCon.Framework.Extensions;
 using CoCon.Interpretation.Models;

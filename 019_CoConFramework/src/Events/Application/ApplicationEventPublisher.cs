@@ -13,7 +13,7 @@ namespace CoCon.Framework.Events.Application
         /// <summary>
         /// Hands the event to every subscriber and handler of its type or of a base type, in turn.
         /// </summary>
-        Task Publish<TEvent>(TEvent applicationEvent) where TEvent : IApplicationEvent;
+        Task Publish<TEvent>(TEvent applicationEvent, CancellationToken cancellationToken = default(CancellationToken)) where TEvent : IApplicationEvent;
 
         /// <summary>
         /// The handler gets every event published from now on that is a TEvent.
@@ -43,7 +43,7 @@ namespace CoCon.Framework.Events.Application
                     typeof(TEvent), (e, token) => handler((TEvent)e, token)));
         }
 
-        public async Task Publish<TEvent>(TEvent applicationEvent) where TEvent : IApplicationEvent
+        public async Task Publish<TEvent>(TEvent applicationEvent, CancellationToken cancellationToken = default(CancellationToken)) where TEvent : IApplicationEvent
         {
             var eventType = applicationEvent.GetType();
             List<Tuple<Type, Func<IApplicationEvent, CancellationToken, Task>>> subscriptions;
@@ -51,7 +51,7 @@ namespace CoCon.Framework.Events.Application
                 subscriptions = _subscriptions.Where(s => s.Item1.IsAssignableFrom(eventType)).ToList();
 
             foreach (var subscription in subscriptions)
-                await subscription.Item2(applicationEvent, CancellationToken.None);
+                await subscription.Item2(applicationEvent, cancellationToken);
 
             foreach (var registration in _scope.ComponentRegistry.Registrations)
                 foreach (var handlerType in registration.Activator.LimitType.GetInterfaces()

@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using BelroVik.Interpretation.Data;
-using BelroVik.Interpretation.Events;
-using BelroVik.Interpretation.Models;
-using BelroVik.Framework.Events.Application;
-using ChannelQuality = BelroVik.Interpretation.Data.ChannelQuality;
-using InterpretationConfiguration = BelroVik.Interpretation.Models.InterpretationConfiguration;
-using InterpretationConfigurationDescription = BelroVik.Interpretation.Models.InterpretationConfigurationDescription;
-using Language = BelroVik.Interpretation.Models.Language;
-namespace BelroVik.Interpretation
+using CoCon.Interpretation.Data;
+using CoCon.Interpretation.Events;
+using CoCon.Interpretation.Models;
+using CoCon.Framework.Events.Application;
+using ChannelQuality = CoCon.Interpretation.Data.ChannelQuality;
+using InterpretationConfiguration = CoCon.Interpretation.Models.InterpretationConfiguration;
+using InterpretationConfigurationDescription = CoCon.Interpretation.Models.InterpretationConfigurationDescription;
+using Language = CoCon.Interpretation.Models.Language;
+namespace CoCon.Interpretation
 {
     /// <summary>
     /// WCF service facade over the interpretation hardware module: it translates between wire
@@ -161,7 +161,7 @@ namespace BelroVik.Interpretation
         /// </summary>
         private void ModuleOnChannelQualityChanged(object sender, ChannelQuality channelQuality)
         {
-            Publisher.Publish(new BelroVik.Interpretation.Events.ChannelQualityChanged
+            Publisher.Publish(new CoCon.Interpretation.Events.ChannelQualityChanged
             {
                 RoomId = Module.RoomId,
                 Channel = channelQuality.Order,
@@ -271,9 +271,9 @@ namespace BelroVik.Interpretation
             return (await Module.GetAllDeskStates()).Select(d => Translator.CreateDeskState(d)).ToList();
         }
 
-        public async Task<ICollection<BelroVik.Interpretation.Models.ChannelQuality>> GetChannelQualities()
+        public async Task<ICollection<CoCon.Interpretation.Models.ChannelQuality>> GetChannelQualities()
         {
-            var res = (await Module.GetChannelQualities()).Select(q => new BelroVik.Interpretation.Models.ChannelQuality
+            var res = (await Module.GetChannelQualities()).Select(q => new CoCon.Interpretation.Models.ChannelQuality
             {
                 Channel = q.Order,
                 Quality = q.Quality
@@ -293,7 +293,7 @@ namespace BelroVik.Interpretation
         public async Task SaveLanguages(IEnumerable<Language> languages)
         {
             await Module.SaveLanguageList(languages.Select(l =>
-                new BelroVik.Interpretation.Data.Language() { Name = l.Name, Iso = l.Iso }));
+                new CoCon.Interpretation.Data.Language() { Name = l.Name, Iso = l.Iso }));
         }
 
         public async Task<ICollection<ChannelListeners>> GetChannelListeners()
@@ -319,7 +319,7 @@ namespace BelroVik.Interpretation
                 .Select(d => d.Seat_id).ToList();
 
             if (seats.Any())
-                Messaging.SendMessage(new BelroVik.Interpretation.Data.Message
+                Messaging.SendMessage(new CoCon.Interpretation.Data.Message
                     {
                         Text = message, Beep = beep, Seats = seats
                     }

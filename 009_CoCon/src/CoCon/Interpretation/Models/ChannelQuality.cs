@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace BelroVik.Interpretation.Models
+namespace CoCon.Interpretation.Models
 {
     /// <summary>
     /// Channel quality reported per channel order.

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using AutoMapper;
 
-namespace BelroVik.Interpretation.Models
+namespace CoCon.Interpretation.Models
 {
     /// <summary>
     /// Members carry DataMember, but the class has no DataContract.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-namespace BelroVik.Interpretation.Models
+namespace CoCon.Interpretation.Models
 {
     /// <summary>
     /// Snapshot of one booth desk, built by the translator from the module's desk state.

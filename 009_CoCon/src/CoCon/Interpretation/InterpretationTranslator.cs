@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BelroVik.Framework.Json;
-using BelroVik.Interpretation.Data;
-using BelroVik.Interpretation.Events;
-using BelroVik.Interpretation.Models;
-using InterpretationConfiguration = BelroVik.Interpretation.Models.InterpretationConfiguration;
+using CoCon.Framework.Json;
+using CoCon.Interpretation.Data;
+using CoCon.Interpretation.Events;
+using CoCon.Interpretation.Models;
+using InterpretationConfiguration = CoCon.Interpretation.Models.InterpretationConfiguration;
 
-namespace BelroVik.Interpretation
+namespace CoCon.Interpretation
 {
 
     /// <summary>
@@ -20,7 +20,7 @@ namespace BelroVik.Interpretation
         /// Channels are sorted by Order so that the output order does not depend on the module. Any
         /// enum string that does not parse throws InvalidCastException.
         /// </summary>
-        public InterpretationConfiguration CreateInterpretationConfigurationDto(BelroVik.Interpretation.Data.InterpretationConfiguration c)
+        public InterpretationConfiguration CreateInterpretationConfigurationDto(CoCon.Interpretation.Data.InterpretationConfiguration c)
         {
             return new InterpretationConfiguration
             {
@@ -30,7 +30,7 @@ namespace BelroVik.Interpretation
                 IsLocked = c.Locked,
                 IsAudienceIndicationEnabled = c.Audience_indication,
                 AudienceIndicationUpdateInterval = c.Audience_indication_upd_interval,
-                IntraBoothConfiguration = new BelroVik.Interpretation.Models.IntraBoothConfiguration
+                IntraBoothConfiguration = new CoCon.Interpretation.Models.IntraBoothConfiguration
                 {
                     InterpretationMode = CastEnumerationValue<Models.IntraBoothInterpretationMode>(c.In_booth_mode),
                     IsMultipleChannelActivationAllowed = c.Multi_channel_activation
@@ -48,7 +48,7 @@ namespace BelroVik.Interpretation
                         AutoFloor = ch.Autofloor,
                         IsRecorded = ch.Recording
                     }).ToList(),
-                DeskConfigurations = c.Unit_config.Select(d => new BelroVik.Interpretation.Models.InterpretationDeskConfiguration
+                DeskConfigurations = c.Unit_config.Select(d => new CoCon.Interpretation.Models.InterpretationDeskConfiguration
                 {
                     Booth = d.Desk.Booth,
                     Desk = d.Desk.Desk,
@@ -64,21 +64,21 @@ namespace BelroVik.Interpretation
         /// AllowedOutputChannels becomes an empty list. Null preset lists are not guarded and
         /// throw.
         /// </summary>
-        public BelroVik.Interpretation.Data.InterpretationConfiguration CreateInterpretationConfigurationDao(InterpretationConfiguration c)
+        public CoCon.Interpretation.Data.InterpretationConfiguration CreateInterpretationConfigurationDao(InterpretationConfiguration c)
         {
-            return new BelroVik.Interpretation.Data.InterpretationConfiguration
+            return new CoCon.Interpretation.Data.InterpretationConfiguration
             {
                 Id = c.Id,
                 Name = c.Name,
                 Description = c.Description,
                 Inter_booth_mode = Enum.GetName(typeof(InterBoothInterpretationMode), c.InterBoothInterpretationMode).ToLower(),
-                In_booth_mode = Enum.GetName(typeof(BelroVik.Interpretation.Models.IntraBoothInterpretationMode), c.IntraBoothConfiguration.InterpretationMode).ToLower(),
+                In_booth_mode = Enum.GetName(typeof(CoCon.Interpretation.Models.IntraBoothInterpretationMode), c.IntraBoothConfiguration.InterpretationMode).ToLower(),
                 Multi_channel_activation = c.IntraBoothConfiguration.IsMultipleChannelActivationAllowed,
                 Locked = c.IsLocked,
                 Audience_indication = c.IsAudienceIndicationEnabled,
                 Audience_indication_upd_interval = c.AudienceIndicationUpdateInterval,
                 Slowdown = c.IsSlowdownEnabled,
-                Channels = c.Channels.Select(ch => new BelroVik.Interpretation.Data.Channel
+                Channels = c.Channels.Select(ch => new CoCon.Interpretation.Data.Channel
                 {
                     Order = ch.Order,
                     Language = ch.Language,
@@ -88,7 +88,7 @@ namespace BelroVik.Interpretation
                     Autofloor = ch.AutoFloor,
                     Recording = ch.IsRecorded
                 }).ToList(),
-                Unit_config = c.DeskConfigurations.Select(d => new BelroVik.Interpretation.Data.InterpretationDeskConfig()
+                Unit_config = c.DeskConfigurations.Select(d => new CoCon.Interpretation.Data.InterpretationDeskConfig()
                 {
                     Desk = new InterpretationDeskSpecifier
                     {
@@ -121,7 +121,7 @@ namespace BelroVik.Interpretation
                 ActiveRelay = dto.Active_relay,
                 CurrentRelayChannelPresets = dto.Relay_presets,
                 MicrophoneState = CreateMicrophoneState(dto.Mic)
-            }.Cast<BelroVik.Interpretation.Models.DeskState>();
+            }.Cast<CoCon.Interpretation.Models.DeskState>();
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace BelroVik.Interpretation.Models
+namespace CoCon.Interpretation.Models
 {
     /// <summary>
     /// Without DataContract on the class, its DataMember attributes have no effect under WCF

@@ -1,9 +1,9 @@
-using BelroVik.Framework.Connection;
-using BelroVik.Framework.Legacy;
-using BelroVik.Interpretation.Data;
+using CoCon.Framework.Connection;
+using CoCon.Framework.Legacy;
+using CoCon.Interpretation.Data;
 using Newtonsoft.Json;
 
-namespace BelroVik.Interpretation
+namespace CoCon.Interpretation
 {
     /// <summary>
     /// Module client for the "messaging" endpoint. Commands go through the base Execute.
