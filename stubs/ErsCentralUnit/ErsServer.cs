@@ -199,8 +199,8 @@ namespace ErsCentralUnit
                 lock (_state)
                 {
                     var items = GetValue(module, list.Name) as JArray ?? new JArray();
-                    var key = data.Type == JTokenType.Object ? data[list.Key] : data;
-                    var item = list.Key == null ? null : items.FirstOrDefault(i => JToken.DeepEquals(i[list.Key], key));
+                    var key = data.Type == JTokenType.Object && list.Key != null ? data[list.Key] : data;
+                    var item = list.Key == null ? null : items.FirstOrDefault(i => i is JObject && JToken.DeepEquals(i[list.Key], key));
                     switch (list.Operation)
                     {
                         case ListOperation.Find:

@@ -1,12 +1,11 @@
 using System;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using CoCon.AudioRouting.Events;
 using CoCon.AudioRouting.Models;
-using CoCon.Framework.Events.Application;
 using CoCon.Tests;
+using static CoCon.Tests.TestRoomService;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -35,8 +34,6 @@ namespace CoCon.AudioRouting.Tests
             _http.Dispose();
             _room.Dispose();
         }
-
-        private static StringContent Json(JToken body) => new StringContent(body.ToString(), Encoding.UTF8, "application/json");
 
         [Fact]
         public async Task Configuration_CreatedReadAndDeletedOverRest()
@@ -92,7 +89,7 @@ namespace CoCon.AudioRouting.Tests
             var service = _room.Resolve<IAudioRoutingService>();
 
             await service.SetDelegateSeatsWithDisabledDynamics(new DelegateSeatsWithDisabledDynamicsModel { Seats = new[] { 4, 7 } });
-            Assert.True(TestRoomService.WaitFor(() => _room.Unit.GetValue("audio_routing", "delegate_seats_with_disabled_dynamics").HasValues));
+            Assert.True(WaitFor(() => _room.Unit.GetValue("audio_routing", "delegate_seats_with_disabled_dynamics").HasValues));
 
             Assert.Equal(new[] { 4, 7 }, (await service.GetDelegateSeatsWithDisabledDynamics()).Seats);
         }
@@ -100,15 +97,14 @@ namespace CoCon.AudioRouting.Tests
         [Fact]
         public async Task EntryLevelFromTheUnit_IsPublishedAsAnOutputLevelOfTheRoom()
         {
-            var published = new TaskCompletionSource<AudioOutputEntryLevelChanged>();
-            _room.Resolve<IApplicationEventPublisher>().Subscribe<AudioOutputEntryLevelChanged>((e, token) => { published.TrySetResult(e); return Task.CompletedTask; });
+            var published = _room.Published<AudioOutputEntryLevelChanged>();
 
             _room.Unit.Push("audio_routing", "audio_entry_level", new { entry = "auxout2", level = 125 });
 
-            Assert.Same(published.Task, await Task.WhenAny(published.Task, Task.Delay(5000)));
-            Assert.Equal("1", published.Task.Result.RoomId);
-            Assert.Equal(2, published.Task.Result.AuxOutputNumber);
-            Assert.Equal(12, published.Task.Result.Level);
+            var changed = await Within(published);
+            Assert.Equal("1", changed.RoomId);
+            Assert.Equal(2, changed.AuxOutputNumber);
+            Assert.Equal(12, changed.Level);
         }
     }
 }

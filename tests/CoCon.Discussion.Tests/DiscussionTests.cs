@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using CoCon.Discussion.Data;
 using CoCon.Discussion.Events;
 using CoCon.Discussion.Models;
-using CoCon.Framework.Events.Application;
 using CoCon.Tests;
+using static CoCon.Tests.TestRoomService;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -27,24 +26,9 @@ namespace CoCon.Discussion.Tests
             _room.Dispose();
         }
 
-        private static StringContent Json(JToken body) => new StringContent(body.ToString(), Encoding.UTF8, "application/json");
-
-        private Task<T> Published<T>() where T : ApplicationEvent
-        {
-            var published = new TaskCompletionSource<T>();
-            _room.Resolve<IApplicationEventPublisher>().Subscribe<T>((e, token) => { published.TrySetResult(e); return Task.CompletedTask; });
-            return published.Task;
-        }
-
-        private static async Task<T> Within<T>(Task<T> task)
-        {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
-            return await task;
-        }
-
         private JToken UnitValue(string module, string name)
         {
-            Assert.True(TestRoomService.WaitFor(() => _room.Unit.GetValue(module, name).Type != JTokenType.Null));
+            Assert.True(WaitFor(() => _room.Unit.GetValue(module, name).Type != JTokenType.Null));
             return _room.Unit.GetValue(module, name);
         }
 
@@ -82,7 +66,7 @@ namespace CoCon.Discussion.Tests
         [Fact]
         public async Task SeatPriority_ChangedThroughTheService_IsPublishedAndReadBack()
         {
-            var published = Published<SeatPriorityTemporaryChanged>();
+            var published = _room.Published<SeatPriorityTemporaryChanged>();
             var service = _room.Resolve<IDiscussionService>();
 
             service.ChangeSeatPriority(new SeatPriorityState { SeatId = 4, Role = SeatRoleType.Vip });
@@ -96,7 +80,7 @@ namespace CoCon.Discussion.Tests
         [Fact]
         public async Task MicrophoneStateFromTheUnit_IsPublishedForTheRoom()
         {
-            var published = Published<SeatMicrophoneStateChanged>();
+            var published = _room.Published<SeatMicrophoneStateChanged>();
 
             _room.Unit.Push("discussion", "audio_input_state", new { seat_id = 5, state = "ReplyRequest" });
 

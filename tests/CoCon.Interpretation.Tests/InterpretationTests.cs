@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
-using CoCon.Framework.Events.Application;
 using CoCon.Interpretation.Events;
 using CoCon.Interpretation.Models;
 using CoCon.Tests;
+using static CoCon.Tests.TestRoomService;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -31,21 +30,6 @@ namespace CoCon.Interpretation.Tests
         {
             _http.Dispose();
             _room.Dispose();
-        }
-
-        private static StringContent Json(JToken body) => new StringContent(body.ToString(), Encoding.UTF8, "application/json");
-
-        private Task<T> Published<T>() where T : ApplicationEvent
-        {
-            var published = new TaskCompletionSource<T>();
-            _room.Resolve<IApplicationEventPublisher>().Subscribe<T>((e, token) => { published.TrySetResult(e); return Task.CompletedTask; });
-            return published.Task;
-        }
-
-        private static async Task<T> Within<T>(Task<T> task)
-        {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
-            return await task;
         }
 
         [Fact]
@@ -98,7 +82,7 @@ namespace CoCon.Interpretation.Tests
 
             (await _http.PostAsync("interpretation/1/messages", Json(JObject.Parse("{ message: 'Slower', beep: true, booths: [ 1 ] }")))).EnsureSuccessStatusCode();
 
-            Assert.True(TestRoomService.WaitFor(() => _room.Unit.GetValue("messaging", "send_message").HasValues));
+            Assert.True(WaitFor(() => _room.Unit.GetValue("messaging", "send_message").HasValues));
             var sent = _room.Unit.GetValue("messaging", "send_message");
             Assert.Equal("Slower", (string)sent["text"]);
             Assert.Equal(new[] { 11, 12 }, sent["seats"].Select(s => (int)s));
@@ -121,8 +105,8 @@ namespace CoCon.Interpretation.Tests
         [Fact]
         public async Task DeskAndInteractioEventsFromTheUnit_ArePublished()
         {
-            var microphone = Published<DeskMicrophoneStateChanged>();
-            var interactio = Published<InteractioConnectionStatusChanged>();
+            var microphone = _room.Published<DeskMicrophoneStateChanged>();
+            var interactio = _room.Published<InteractioConnectionStatusChanged>();
 
             _room.Unit.Push("interpretation", "mic_state", JObject.Parse("{ desk: { booth: 2, desk: 1 }, state: 'on' }"));
             _room.Unit.Push("interactio", "connection_status", JObject.Parse("{ status: true }"));

@@ -1,18 +1,23 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Autofac;
 using CoCon.Framework;
 using CoCon.Framework.Configuration;
 using CoCon.Framework.Connection;
 using CoCon.Framework.Events;
+using CoCon.Framework.Events.Application;
 using CoCon.Framework.Legacy;
 using CoCon.Framework.Logging;
 using CoCon.Framework.Scheduling;
 using CoCon.Framework.SystemRequirement;
 using CoCon.Framework.Web;
 using ErsCentralUnit;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 // Application sets AutoMapper's static configuration: one test at a time.
@@ -44,6 +49,24 @@ namespace CoCon.Tests
         }
 
         public T Resolve<T>() => App.Container.Resolve<T>();
+
+        /// <summary>
+        /// The first event of type T published from now on.
+        /// </summary>
+        public Task<T> Published<T>() where T : ApplicationEvent
+        {
+            var published = new TaskCompletionSource<T>();
+            Resolve<IApplicationEventPublisher>().Subscribe<T>((e, token) => { published.TrySetResult(e); return Task.CompletedTask; });
+            return published.Task;
+        }
+
+        public static async Task<T> Within<T>(Task<T> task)
+        {
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
+            return await task;
+        }
+
+        public static StringContent Json(JToken body) => new StringContent(body.ToString(), Encoding.UTF8, "application/json");
 
         public void Dispose()
         {
