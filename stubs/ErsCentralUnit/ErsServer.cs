@@ -2,8 +2,9 @@
 // WebSocket on port 6111. It answers the connection handshake (get_api_versions,
 // subscribe_modules -> client_connect) and the life check (lfc -> lfcok), keeps one value per
 // module and name (set_x stores x, get_x returns it, an unset value is null; the standby screen
-// keeps a logo per device and reads all its settings back at once; video configurations are kept
-// in a list by id), and pushes notifications to the clients subscribed to a module.
+// keeps a logo per device and reads all its settings back at once), keeps the lists that requests
+// add to, remove from or read (ListRequests), and pushes notifications to the clients subscribed
+// to a module; a pushed value is kept as the unit's value.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -48,15 +49,32 @@ namespace ErsCentralUnit
             { "audio_routing/get_config", "aud_config" },
             { "audio_routing/add_config", "configs" },
             { "audio_routing/save_curr_config", "configs" },
-            { "audio_routing/del_config", "configs" }
+            { "audio_routing/del_config", "configs" },
+            { "video/save_config", "configs" },
+            { "video/del_config", "configs" }
         };
 
         /// <summary>
-        /// Modules that keep their configurations in a list by id: save_config adds or replaces
-        /// one, del_config removes the one with the id given and get_config returns it; saving and
-        /// deleting answer with the list, which get_configs returns too.
+        /// Requests on the lists the unit keeps ("module/name" -> list): Put adds the item, or
+        /// replaces the one with its key (a key of -1 takes the next free one); Remove takes out
+        /// the item whose key is the data; Find answers with it; Replace sets the whole list. Put,
+        /// Remove and Replace then answer as other requests do.
         /// </summary>
-        public List<string> ConfigLists { get; } = new List<string> { "video" };
+        public Dictionary<string, ListRequest> ListRequests { get; } = new Dictionary<string, ListRequest>
+        {
+            { "discussion/set_audio_input_state", new ListRequest("all_audio_input_states", "seat_id", ListOperation.Put) },
+            { "discussion/set_seat_priority", new ListRequest("seat_priorities", "seat_id", ListOperation.Put) },
+            { "audio_routing/add_config", new ListRequest("configs", "id", ListOperation.Put) },
+            { "audio_routing/del_config", new ListRequest("configs", "id", ListOperation.Remove) },
+            { "audio_routing/get_config", new ListRequest("configs", "id", ListOperation.Find) },
+            { "interpretation/save_config", new ListRequest("configs", "id", ListOperation.Put) },
+            { "interpretation/del_config", new ListRequest("configs", "id", ListOperation.Remove) },
+            { "interpretation/get_config", new ListRequest("configs", "id", ListOperation.Find) },
+            { "interpretation/save_language_list", new ListRequest("language_list", null, ListOperation.Replace) },
+            { "video/save_config", new ListRequest("configs", "id", ListOperation.Put) },
+            { "video/del_config", new ListRequest("configs", "id", ListOperation.Remove) },
+            { "video/get_config", new ListRequest("configs", "id", ListOperation.Find) }
+        };
 
         /// <summary>
         /// Where every message in and out is written, if set.
@@ -182,10 +200,38 @@ namespace ErsCentralUnit
 
             if (module == StandbyScreenModule && HandleStandbyScreen(client, name, data))
                 return;
-            if (ConfigLists.Contains(module) && HandleConfigList(client, module, name, data))
-                return;
 
+            ListRequest list;
             string reply;
+            if (ListRequests.TryGetValue(module + "/" + name, out list))
+            {
+                lock (_state)
+                {
+                    var items = GetValue(module, list.Name) as JArray ?? new JArray();
+                    var key = data.Type == JTokenType.Object && list.Key != null ? data[list.Key] : data;
+                    var item = list.Key == null ? null : items.FirstOrDefault(i => i is JObject && JToken.DeepEquals(i[list.Key], key));
+                    switch (list.Operation)
+                    {
+                        case ListOperation.Find:
+                            Send(client, module, ReplyNames.TryGetValue(module + "/" + name, out reply) ? reply : name.Substring(4), item);
+                            return;
+                        case ListOperation.Put:
+                            if ((int)data[list.Key] == -1)
+                                data[list.Key] = items.Select(i => (int)i[list.Key]).DefaultIfEmpty(0).Max() + 1;
+                            item?.Remove();
+                            items.Add(data);
+                            break;
+                        case ListOperation.Remove:
+                            item?.Remove();
+                            break;
+                        case ListOperation.Replace:
+                            items = (JArray)data;
+                            break;
+                    }
+                    _state[module + "/" + list.Name] = items;
+                }
+            }
+
             if (ReplyNames.TryGetValue(module + "/" + name, out reply))
             {
                 _state[module + "/" + name] = data;
@@ -236,28 +282,6 @@ namespace ErsCentralUnit
             return true;
         }
 
-        private bool HandleConfigList(Client client, string module, string name, JToken data)
-        {
-            if (name != "save_config" && name != "del_config" && name != "get_config")
-                return false;
-
-            var configs = GetValue(module, "configs") as JArray ?? new JArray();
-            var id = name == "save_config" ? data["id"] : data;
-            var stored = configs.FirstOrDefault(c => JToken.DeepEquals(c["id"], id));
-            if (name == "get_config")
-            {
-                Send(client, module, "config", stored ?? JValue.CreateNull());
-                return true;
-            }
-
-            stored?.Remove();
-            if (name == "save_config")
-                configs.Add(data);
-            _state[module + "/configs"] = configs;
-            Send(client, module, "configs", configs);
-            return true;
-        }
-
         private void Send(Client client, string module, string name, object data)
         {
             var text = JsonConvert.SerializeObject(new { module, name, data });
@@ -270,6 +294,28 @@ namespace ErsCentralUnit
             {
                 Log?.WriteLine("send failed: " + ex.Message);
             }
+        }
+
+        public enum ListOperation
+        {
+            Put,
+            Remove,
+            Find,
+            Replace
+        }
+
+        public class ListRequest
+        {
+            public ListRequest(string name, string key, ListOperation operation)
+            {
+                Name = name;
+                Key = key;
+                Operation = operation;
+            }
+
+            public string Name { get; }
+            public string Key { get; }
+            public ListOperation Operation { get; }
         }
 
         public class Client
