@@ -1,18 +1,9 @@
 using System;
-using AutoMapper;
 
 namespace CoCon.Framework.Extensions
 {
-    public static class ObjectExtensions
+    public static class EnumExtensions
     {
-        /// <summary>
-        /// Maps the value to T through the modules' AutoMapper profiles.
-        /// </summary>
-        public static T Translate<T>(this object value)
-        {
-            return Mapper.Map<T>(value);
-        }
-
         /// <summary>
         /// Parses a value of the central unit ("direct_access", "chairman") into T, ignoring case;
         /// a value T does not hold throws InvalidCastException.
