@@ -1,6 +1,5 @@
 using AutoMapper;
 using SolnoRia.ClientFramework.EventPublisher;
-using SolnoRia.ClientFramework.Service.Extensions;
 using System.Linq;
 using System.Collections.ObjectModel;
 
@@ -140,7 +139,7 @@ namespace SolnoRia.ClientFramework.Mapping
         private void CreateMeetingMapper()
         {
            
-            CreateMap<TimeStamp, Service.TimeStamp>().ConvertUsing(source =>
+            CreateMap<TimeStamp, SolnoRia.DataAccess.TimeStamp>().ConvertUsing(source =>
             {
                 return TranslateTimeStamp(source);
             });
@@ -215,7 +214,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Copies every user field one to one. Returns null for a null source, so callers can pass
         /// optional users straight through.
         /// </summary>
-        private Service.User TranslateUser(User source)
+        private Service.User TranslateUser(SolnoRia.DataAccess.User source)
         {
             if (source == null)
                 return null;
@@ -328,7 +327,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Expects a non-null group, because source.Id is read before anything else. MeetingUsers
         /// starts empty so the delegate map can add back-links.
         /// </summary>
-        private Service.MeetingGroup TranslateMeetingGroup(MeetingGroup source)
+        private Service.MeetingGroup TranslateMeetingGroup(SolnoRia.DataAccess.MeetingGroup source)
         {
             var group = new Service.MeetingGroup
             {
@@ -350,7 +349,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Null in, null out. Unlike the meeting-level copy, this one carries IsGlobal together
         /// with CountForEverySpeaker.
         /// </summary>
-        private Service.GroupSpeechTimeSettings TranslateGroupSpeechTimeSettings(GroupSpeechTimeSettings source)
+        private Service.GroupSpeechTimeSettings TranslateGroupSpeechTimeSettings(SolnoRia.DataAccess.GroupSpeechTimeSettings source)
         {
             if (source == null)
                 return null;
@@ -378,12 +377,12 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Null in, null out. The times and state are copied without conversion.
         /// </summary>
-        private Service.TimeStamp TranslateTimeStamp(EventPublisher.TimeStamp source)
+        private SolnoRia.DataAccess.TimeStamp TranslateTimeStamp(SolnoRia.DataAccess.TimeStamp source)
         {
             if (source == null)
                 return null;
 
-            return new Service.TimeStamp
+            return new SolnoRia.DataAccess.TimeStamp
             {
                 Id = source.Id,
                 StartTime = source.StartTime,
@@ -417,7 +416,7 @@ namespace SolnoRia.ClientFramework.Mapping
                 AdvancedSpeechTimerTemplateId = source.AdvancedSpeechTimerTemplateId,
                 AdvancedSpeechTimerTemplateName = source.AdvancedSpeechTimerTemplateName,
                 UseParentAdvancedSpeechTimer = source.UseParentAdvancedSpeechTimer,
-                Sessions = new ObservableCollection<Service.AgendaItemSession>(
+                Sessions = new ObservableCollection<SolnoRia.DataAccess.AgendaItemSession>(
                     source.Sessions.Select(o => TranslateAgendaItemSession(o)))
             };
         }
@@ -426,11 +425,11 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Null in, null out. A null entry in the feed's session list becomes a null entry in the
         /// translated collection.
         /// </summary>
-        private Service.AgendaItemSession TranslateAgendaItemSession(AgendaItemSession source)
+        private SolnoRia.DataAccess.AgendaItemSession TranslateAgendaItemSession(AgendaItemSession source)
         {
             if (source == null)
                 return null;
-            return new Service.AgendaItemSession
+            return new SolnoRia.DataAccess.AgendaItemSession
             {
                 Id = source.Id,
                 StartTime = source.StartTime,
@@ -444,9 +443,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only from the screen-control dispatch, after an `is` test, so the source is never
         /// null here.
         /// </summary>
-        Service.DiscussionControl TranslateDiscussionControl(DiscussionControl source)
+        SolnoRia.DiscussionControl TranslateDiscussionControl(DiscussionControl source)
         {
-            return new Service.DiscussionControl
+            return new SolnoRia.DiscussionControl
             {
                 video = source.video,
                 videoStream = source.videoStream,
@@ -457,9 +456,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only after an `is` test in the screen-control dispatch, so the source is never
         /// null here.
         /// </summary>
-        Service.AgendaControl TranslateAgendaControl(AgendaControl source)
+        SolnoRia.AgendaControl TranslateAgendaControl(AgendaControl source)
         {
-            return new Service.AgendaControl
+            return new SolnoRia.AgendaControl
             {
                 select = source.select
             };
@@ -469,9 +468,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only after an `is` test in the screen-control dispatch, so the source is never
         /// null here.
         /// </summary>
-        Service.VotingControl TranslateVotingControl(VotingControl source)
+        SolnoRia.VotingControl TranslateVotingControl(VotingControl source)
         {
-            return new Service.VotingControl
+            return new SolnoRia.VotingControl
             {
                 res = source.res,
                 graph = source.graph  
@@ -525,9 +524,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Reached only through the speech-time dispatch. Carries CountForEverySpeaker but not
         /// IsGlobal.
         /// </summary>
-        Service.MeetingSpeechTimeSettings TranslateMeetingSpeechTimeSettings(MeetingSpeechTimeSettings source)
+        SolnoRia.DataAccess.MeetingSpeechTimeSettings TranslateMeetingSpeechTimeSettings(MeetingSpeechTimeSettings source)
         {
-            return new Service.MeetingSpeechTimeSettings
+            return new SolnoRia.DataAccess.MeetingSpeechTimeSettings
             {
                 Id=source.Id,
                 IsEnabled = source.IsEnabled,

@@ -16,14 +16,14 @@ namespace SolnoRia.ClientFramework.Mapping
         {
             // Users go through TranslateUser instead of name matching so that nested collections
             // are rebuilt with the hand-written translators below.
-            CreateMap<EventPublisher.User, Service.User>().ConvertUsing(
-                (EventPublisher.User source) =>
+            CreateMap<SolnoRia.DataAccess.User, Service.User>().ConvertUsing(
+                (SolnoRia.DataAccess.User source) =>
                 {
                     return TranslateUser(source);
                 }
             );
-            CreateMap<EventPublisher.Group, Service.Group>();
-            CreateMap<EventPublisher.Authority, Service.Authority>();
+            CreateMap<SolnoRia.DataAccess.Group, SolnoRia.DataAccess.Group>();
+            CreateMap<SolnoRia.DataAccess.Authority, Service.Authority>();
             CreateMap<EventPublisher.VotingTemplate, Service.VotingTemplate>();
             CreateMap<EventPublisher.Language, Service.Language>();
             CreateMap<EventPublisher.Document, Service.Document>();
@@ -76,14 +76,14 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Returns null for a null group, so a null entry in a source list stays null in the
         /// translated list.
         /// </summary>
-        public static Service.Group TranslateGroup(EventPublisher.Group source)
+        public static SolnoRia.DataAccess.Group TranslateGroup(SolnoRia.DataAccess.Group source)
         {
             if (source == null)
             {
                 return null;
             }
 
-            return new Service.Group
+            return new SolnoRia.DataAccess.Group
             {
                 Id = source.Id,
                 Color = source.Color,
@@ -95,14 +95,14 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        public static Service.FingerprintData TranslateFingerPrintData(EventPublisher.FingerprintData source)
+        public static SolnoRia.DataAccess.FingerprintData TranslateFingerPrintData(SolnoRia.DataAccess.FingerprintData source)
         {
             if (source == null)
             {
                 return null;
             }
 
-            return new Service.FingerprintData
+            return new SolnoRia.DataAccess.FingerprintData
             {
                 Id = source.Id,
                 Data = source.Data,
@@ -117,7 +117,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// source collection is enumerated directly, so a null collection throws instead of
         /// yielding an empty list.
         /// </summary>
-        public Service.User TranslateUser(EventPublisher.User source)
+        public Service.User TranslateUser(SolnoRia.DataAccess.User source)
         {
             if (source == null)
             {
@@ -142,7 +142,7 @@ namespace SolnoRia.ClientFramework.Mapping
             return conversionResult;
         }
 
-        private BinaryData TranslateBinaryData(EventPublisher.BinaryData source)
+        private BinaryData TranslateBinaryData(SolnoRia.DataAccess.BinaryData source)
         {
             if (source == null)
             {
@@ -157,7 +157,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private OptionalField TranslateOptionalField(EventPublisher.OptionalField source)
+        private OptionalField TranslateOptionalField(SolnoRia.DataAccess.OptionalField source)
         {
             if (source == null)
             {
@@ -179,7 +179,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// so nested users carry no authorities of their own and translation cannot recurse back
         /// into this method.
         /// </summary>
-        private Authority TranslateAuthority(EventPublisher.Authority source)
+        private SolnoRia.DataAccess.Authority TranslateAuthority(SolnoRia.DataAccess.Authority source)
         {
             if (source == null)
             {
@@ -200,7 +200,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private CustomUserField TranslateCustomUserField(EventPublisher.CustomUserField source)
+        private SolnoRia.DataAccess.CustomUserField TranslateCustomUserField(SolnoRia.DataAccess.CustomUserField source)
         {
             if (source == null)
             {
@@ -219,7 +219,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Copies only the scalar fields and dereferences source without a null check; callers must
         /// pass a non-null user.
         /// </summary>
-        private Service.User TranslateUserInfo(EventPublisher.User source)
+        private Service.User TranslateUserInfo(SolnoRia.DataAccess.User source)
         {
             return new Service.User
             {

@@ -5,9 +5,9 @@ using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.Services.RoomConfiguration;
 using SolnoRia.ClientFramework.Service;
 using System.Linq;
-using FaultType = SolnoRia.ClientFramework.EventPublisher.FaultType;
+using FaultType = SolnoRia.FaultType;
 using Seat = SolnoRia.ClientFramework.EventPublisher.Seat;
-using UnitState = SolnoRia.ClientFramework.EventPublisher.UnitState;
+using UnitState = SolnoRia.UnitState;
 using UnitType = SolnoRia.ClientFramework.EventPublisher.UnitType;
 
 namespace SolnoRia.ClientFramework.Mapping
@@ -45,45 +45,45 @@ namespace SolnoRia.ClientFramework.Mapping
                 {
                     // The checks run in order and the first match wins, so a fault type that
                     // derives from another listed type has to be tested before its base.
-                    if (source is EventPublisher.LinguaUnitFault)
+                    if (source is SolnoRia.LinguaUnitFault)
                     {
-                        return CreateLinguaUnitFault((EventPublisher.LinguaUnitFault)source);
+                        return CreateLinguaUnitFault((SolnoRia.LinguaUnitFault)source);
                     }
-                    else if (source is EventPublisher.MicUnitFault)
+                    else if (source is SolnoRia.MicUnitFault)
                     {
-                        return CreateMicUnitFault((EventPublisher.MicUnitFault)source);
+                        return CreateMicUnitFault((SolnoRia.MicUnitFault)source);
                     }
-                    else if (source is EventPublisher.ChannelSelectorUnitFault)
+                    else if (source is SolnoRia.ChannelSelectorUnitFault)
                     {
-                        return CreateChannelSelectorUnitFault((EventPublisher.ChannelSelectorUnitFault)source);
+                        return CreateChannelSelectorUnitFault((SolnoRia.ChannelSelectorUnitFault)source);
                     }
-                    else if (source is EventPublisher.VideoInBoxUnitFault)
+                    else if (source is SolnoRia.VideoInBoxUnitFault)
                     {
-                        return CreateVideoInBoxUnitFault((EventPublisher.VideoInBoxUnitFault)source);
+                        return CreateVideoInBoxUnitFault((SolnoRia.VideoInBoxUnitFault)source);
                     }
-                    else if (source is EventPublisher.VideoOutBoxUnitFault)
+                    else if (source is SolnoRia.VideoOutBoxUnitFault)
                     {
-                        return CreateVideoOutBoxUnitFault((EventPublisher.VideoOutBoxUnitFault)source);
+                        return CreateVideoOutBoxUnitFault((SolnoRia.VideoOutBoxUnitFault)source);
                     }
-                    else if (source is EventPublisher.NetworkExtensionUnitFault)
+                    else if (source is SolnoRia.NetworkExtensionUnitFault)
                     {
-                        return CreateNetworkExtensionUnitFault((EventPublisher.NetworkExtensionUnitFault)source);
+                        return CreateNetworkExtensionUnitFault((SolnoRia.NetworkExtensionUnitFault)source);
                     }
-                    else if (source is EventPublisher.ConferenceUnitFault)
+                    else if (source is SolnoRia.ConferenceUnitFault)
                     {
-                        return CreateConferenceUnitFault((EventPublisher.ConferenceUnitFault)source);
+                        return CreateConferenceUnitFault((SolnoRia.ConferenceUnitFault)source);
                     }
-                    else if (source is EventPublisher.ConferenceSystemConnectionFault)
+                    else if (source is SolnoRia.ConferenceSystemConnectionFault)
                     {
-                        return CreateConferenceSystemConnectionFault((EventPublisher.ConferenceSystemConnectionFault)source);
+                        return CreateConferenceSystemConnectionFault((SolnoRia.ConferenceSystemConnectionFault)source);
                     }
-                    else if (source is EventPublisher.DatabaseConnectionFault)
+                    else if (source is SolnoRia.DatabaseConnectionFault)
                     {
-                        return CreateDatabaseConnectionFault((EventPublisher.DatabaseConnectionFault)source);
+                        return CreateDatabaseConnectionFault((SolnoRia.DatabaseConnectionFault)source);
                     }
-                    else if (source is EventPublisher.ServerConnectionFault)
+                    else if (source is SolnoRia.ServerConnectionFault)
                     {
-                        return CreteServerConnectionFault((EventPublisher.ServerConnectionFault)source);
+                        return CreteServerConnectionFault((SolnoRia.ServerConnectionFault)source);
                     }
                     else
                     {
@@ -106,7 +106,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Each Create method repeats the common Fault fields, then adds the fields specific to its
         /// subtype. A new common field has to be added to every one of them.
         /// </summary>
-        private Service.LinguaUnitFault CreateLinguaUnitFault(EventPublisher.LinguaUnitFault fault)
+        private Service.LinguaUnitFault CreateLinguaUnitFault(SolnoRia.LinguaUnitFault fault)
         {
             return new Service.LinguaUnitFault
             {
@@ -125,7 +125,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.MicUnitFault CreateMicUnitFault(EventPublisher.MicUnitFault fault)
+        private Service.MicUnitFault CreateMicUnitFault(SolnoRia.MicUnitFault fault)
         {
             return new Service.MicUnitFault
             {
@@ -144,7 +144,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.ChannelSelectorUnitFault CreateChannelSelectorUnitFault(EventPublisher.ChannelSelectorUnitFault fault)
+        private Service.ChannelSelectorUnitFault CreateChannelSelectorUnitFault(SolnoRia.ChannelSelectorUnitFault fault)
         {
             return new Service.ChannelSelectorUnitFault
             {
@@ -161,7 +161,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.VideoInBoxUnitFault CreateVideoInBoxUnitFault(EventPublisher.VideoInBoxUnitFault fault)
+        private Service.VideoInBoxUnitFault CreateVideoInBoxUnitFault(SolnoRia.VideoInBoxUnitFault fault)
         {
             return new Service.VideoInBoxUnitFault
             {
@@ -178,7 +178,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.VideoOutBoxUnitFault CreateVideoOutBoxUnitFault(EventPublisher.VideoOutBoxUnitFault fault)
+        private Service.VideoOutBoxUnitFault CreateVideoOutBoxUnitFault(SolnoRia.VideoOutBoxUnitFault fault)
         {
             return new Service.VideoOutBoxUnitFault
             {
@@ -195,7 +195,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.NetworkExtensionUnitFault CreateNetworkExtensionUnitFault(EventPublisher.NetworkExtensionUnitFault fault)
+        private Service.NetworkExtensionUnitFault CreateNetworkExtensionUnitFault(SolnoRia.NetworkExtensionUnitFault fault)
         {
             return new Service.NetworkExtensionUnitFault
             {
@@ -215,7 +215,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Unlike the other unit faults, this one copies no SerialNumber.
         /// </summary>
-        private Service.ConferenceUnitFault CreateConferenceUnitFault(EventPublisher.ConferenceUnitFault fault)
+        private Service.ConferenceUnitFault CreateConferenceUnitFault(SolnoRia.ConferenceUnitFault fault)
         {
             return new Service.ConferenceUnitFault
             {
@@ -234,9 +234,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Connection faults carry no unit data, so only the common fields are copied.
         /// </summary>
-        private Service.ConferenceSystemConnectionFault CreateConferenceSystemConnectionFault(EventPublisher.ConferenceSystemConnectionFault fault)
+        private SolnoRia.ConferenceSystemConnectionFault CreateConferenceSystemConnectionFault(SolnoRia.ConferenceSystemConnectionFault fault)
         {
-            return new Service.ConferenceSystemConnectionFault
+            return new SolnoRia.ConferenceSystemConnectionFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
@@ -247,9 +247,9 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.DatabaseConnectionFault CreateDatabaseConnectionFault(EventPublisher.DatabaseConnectionFault fault)
+        private SolnoRia.DatabaseConnectionFault CreateDatabaseConnectionFault(SolnoRia.DatabaseConnectionFault fault)
         {
-            return new Service.DatabaseConnectionFault
+            return new SolnoRia.DatabaseConnectionFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
@@ -260,9 +260,9 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.ServerConnectionFault CreteServerConnectionFault(EventPublisher.ServerConnectionFault fault)
+        private SolnoRia.ServerConnectionFault CreteServerConnectionFault(SolnoRia.ServerConnectionFault fault)
         {
-            return new Service.ServerConnectionFault
+            return new SolnoRia.ServerConnectionFault
             {
                 Id = fault.Id,
 

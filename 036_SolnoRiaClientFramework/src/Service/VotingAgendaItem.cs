@@ -1,6 +1,7 @@
 namespace SolnoRia.ClientFramework.Service
 {
     using SolnoRia.ClientFramework.Model;
+    using SolnoRia.ClientFramework.Model.Voting;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;

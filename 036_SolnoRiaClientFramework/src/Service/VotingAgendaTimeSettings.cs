@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 
+using SolnoRia.ClientFramework.Model.Voting;
 namespace SolnoRia.ClientFramework.Service
 {
     [Serializable]

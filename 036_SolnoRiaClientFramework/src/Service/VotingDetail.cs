@@ -1,6 +1,7 @@
 using SolnoRia.DataAccess;
 using System;
 using System.Runtime.Serialization;
+using SolnoRia.ClientFramework.Model.Voting;
 
 namespace SolnoRia.ClientFramework.Service
 {

@@ -1,3 +1,4 @@
+using SolnoRia.ClientFramework.Model.Voting;
 using SolnoRia.DataAccess;
 using System;
 using System.Collections.ObjectModel;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.CodeDom.Compiler;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
+using SolnoRia.ClientFramework.Model.Voting;
 
 
 namespace SolnoRia.ClientFramework.Service
