@@ -114,7 +114,7 @@ namespace SolnoRia.App.MeetingTool
                         if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.IsTemplateMeeting)
                         {
                             ViewModel.MeetingData.OpenedMeeting.Id = 0;
-                            ViewModel.MeetingData.OpenedMeeting.SolnoRiaEditState = ObjectState.Added;
+                            ViewModel.MeetingData.OpenedMeeting.CoCoSEditState = ObjectState.Added;
                         }
                     }));
                 }, true, true);

@@ -78,7 +78,7 @@ namespace SolnoRia.App.MeetingTool
 							Reference = "",
 							Agenda = ViewModel.MeetingData.OpenedMeeting.Agenda,
 							Children = new ObservableCollection<AgendaItem>(),
-							SolnoRiaEditState = ObjectState.Add,
+							CoCoSEditState = ObjectState.Add,
 						};
 						newAgendaItem.PropertyChanged += ViewModel.MeetingData.AgendaItemPropertyChanged;
 						break;
@@ -94,7 +94,7 @@ namespace SolnoRia.App.MeetingTool
 							Reference = "",
 							Agenda = ViewModel.MeetingData.OpenedMeeting.Agenda,
 							Children = new ObservableCollection<AgendaItem>(),
-							SolnoRiaEditState = ObjectState.Add,
+							CoCoSEditState = ObjectState.Add,
 						};
 						newAgendaItem.PropertyChanged += ViewModel.MeetingData.AgendaItemPropertyChanged;
 
@@ -125,7 +125,7 @@ namespace SolnoRia.App.MeetingTool
 							Reference = "",
 							Agenda = ViewModel.MeetingData.OpenedMeeting.Agenda,
 							Children = new ObservableCollection<AgendaItem>(),
-							SolnoRiaEditState = ObjectState.Add,
+							CoCoSEditState = ObjectState.Add,
 						};
 
 						var votingAgendaItem = newAgendaItem as VotingAgendaItem;
@@ -180,7 +180,7 @@ namespace SolnoRia.App.MeetingTool
 					};
 				}
 
-				newAgendaItem.SolnoRiaEditState = ObjectState.Add;
+				newAgendaItem.CoCoSEditState = ObjectState.Add;
 
 				// Picks the lowest Id from 1 upward that GetAgendaItem does not find. For example,
 				// with Ids 1, 2 and 4 taken, the new item gets 3. With an empty or missing agenda

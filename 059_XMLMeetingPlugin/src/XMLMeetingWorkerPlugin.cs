@@ -125,7 +125,7 @@ namespace XMLMeetingPlugin
             // Id 0 with the Added state makes the meeting be inserted as a new record instead of
             // overwriting the one it was exported from.
             OpenedMeeting.Id = 0;
-            OpenedMeeting.SolnoRiaEditState = ObjectState.Added;
+            OpenedMeeting.CoCoSEditState = ObjectState.Added;
             OpenedMeeting.State = "New";
             OpenedMeeting.PausedTimeStamps = new System.Collections.ObjectModel.ObservableCollection<TimeStamp>();
             OpenedMeeting.MeetingRooms = new System.Collections.ObjectModel.ObservableCollection<MeetingRoom>();

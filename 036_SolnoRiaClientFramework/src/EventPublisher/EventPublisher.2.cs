@@ -12,7 +12,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class VotingOptionVoteDetail : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -28,14 +28,14 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ObjectState SolnoRiaEditState {
+        public ObjectState CoCoSEditState {
             get {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true)) {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                if ((this.CoCoSEditStateField.Equals(value) != true)) {
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class AuthorityAssigned : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -124,14 +124,14 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ObjectState SolnoRiaEditState {
+        public ObjectState CoCoSEditState {
             get {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true)) {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                if ((this.CoCoSEditStateField.Equals(value) != true)) {
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
@@ -215,7 +215,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class VoteParticipant : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -240,14 +240,14 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ObjectState SolnoRiaEditState {
+        public ObjectState CoCoSEditState {
             get {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true)) {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                if ((this.CoCoSEditStateField.Equals(value) != true)) {
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
@@ -359,7 +359,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class QuorumResult : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -375,14 +375,14 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ObjectState SolnoRiaEditState {
+        public ObjectState CoCoSEditState {
             get {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true)) {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                if ((this.CoCoSEditStateField.Equals(value) != true)) {
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
@@ -589,7 +589,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class AgendaSpeechTimer : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private System.Guid IdField;
@@ -623,14 +623,14 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ObjectState SolnoRiaEditState {
+        public ObjectState CoCoSEditState {
             get {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true)) {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                if ((this.CoCoSEditStateField.Equals(value) != true)) {
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
@@ -919,7 +919,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     public class AgendaItemSession : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         
         [System.Runtime.Serialization.OptionalField()]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -935,14 +935,14 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ObjectState SolnoRiaEditState {
+        public ObjectState CoCoSEditState {
             get {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true)) {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                if ((this.CoCoSEditStateField.Equals(value) != true)) {
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

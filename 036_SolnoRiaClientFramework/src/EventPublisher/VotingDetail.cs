@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     [System.SerializableAttribute()]
     public class VotingDetail : SolnoRia.ClientFramework.EventPublisher.EntityObject {
         [System.Runtime.Serialization.OptionalField()]
-        private SolnoRia.DataAccess.ObjectState SolnoRiaEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
@@ -38,14 +38,14 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         private SolnoRia.DataAccess.MeetingUser VoteUserField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.DataAccess.ObjectState SolnoRiaEditState {
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState {
             get {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true)) {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                if ((this.CoCoSEditStateField.Equals(value) != true)) {
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

@@ -13,7 +13,7 @@ namespace SolnoRia.ClientFramework.EventPublisher
     [DataContract(Name = "VotingOption", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     public class VotingOption : EntityObject
     {
-        [OptionalField] private ObjectState SolnoRiaEditStateField;
+        [OptionalField] private ObjectState CoCoSEditStateField;
         [OptionalField] private int IdField;
         [OptionalField] private string NameField;
         [OptionalField] private string DescriptionField;
@@ -29,15 +29,15 @@ namespace SolnoRia.ClientFramework.EventPublisher
         [OptionalField] private VotingOptionVoteDetail VotingOptionVoteDetailField;
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (!SolnoRiaEditStateField.Equals(value))
+                if (!CoCoSEditStateField.Equals(value))
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

@@ -29,5 +29,14 @@ namespace SolnoRia.ClientFramework.Extensions
 			// HH is the 24-hour clock, so 14:05:09 stays 14:05:09 rather than becoming 2:05:09.
 			return time.ToString("HH:mm:ss");
 		}
+
+		/// <summary>
+		/// Retrieve a time span (a speech time) in the same HH:mm:ss format, with a minus sign when it is negative
+		/// </summary>
+		public static string ToDalvatorString(this TimeSpan time)
+		{
+			var duration = time.Duration();
+			return (time < TimeSpan.Zero ? "-" : "") + ((int)duration.TotalHours).ToString("00") + duration.ToString(@"\:mm\:ss");
+		}
 	}
 }

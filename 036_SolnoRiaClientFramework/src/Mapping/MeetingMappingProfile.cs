@@ -1,5 +1,6 @@
 using AutoMapper;
 using SolnoRia.ClientFramework.EventPublisher;
+using SolnoRia.ClientFramework.Service.Extensions;
 using System.Linq;
 using System.Collections.ObjectModel;
 
@@ -139,7 +140,7 @@ namespace SolnoRia.ClientFramework.Mapping
         private void CreateMeetingMapper()
         {
            
-            CreateMap<TimeStamp, SolnoRia.DataAccess.TimeStamp>().ConvertUsing(source =>
+            CreateMap<TimeStamp, Service.TimeStamp>().ConvertUsing(source =>
             {
                 return TranslateTimeStamp(source);
             });
@@ -214,7 +215,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Copies every user field one to one. Returns null for a null source, so callers can pass
         /// optional users straight through.
         /// </summary>
-        private Service.User TranslateUser(SolnoRia.DataAccess.User source)
+        private Service.User TranslateUser(User source)
         {
             if (source == null)
                 return null;
@@ -327,7 +328,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Expects a non-null group, because source.Id is read before anything else. MeetingUsers
         /// starts empty so the delegate map can add back-links.
         /// </summary>
-        private Service.MeetingGroup TranslateMeetingGroup(SolnoRia.DataAccess.MeetingGroup source)
+        private Service.MeetingGroup TranslateMeetingGroup(MeetingGroup source)
         {
             var group = new Service.MeetingGroup
             {
@@ -349,7 +350,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Null in, null out. Unlike the meeting-level copy, this one carries IsGlobal together
         /// with CountForEverySpeaker.
         /// </summary>
-        private Service.GroupSpeechTimeSettings TranslateGroupSpeechTimeSettings(SolnoRia.DataAccess.GroupSpeechTimeSettings source)
+        private Service.GroupSpeechTimeSettings TranslateGroupSpeechTimeSettings(GroupSpeechTimeSettings source)
         {
             if (source == null)
                 return null;
@@ -377,12 +378,12 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Null in, null out. The times and state are copied without conversion.
         /// </summary>
-        private SolnoRia.DataAccess.TimeStamp TranslateTimeStamp(SolnoRia.DataAccess.TimeStamp source)
+        private Service.TimeStamp TranslateTimeStamp(EventPublisher.TimeStamp source)
         {
             if (source == null)
                 return null;
 
-            return new SolnoRia.DataAccess.TimeStamp
+            return new Service.TimeStamp
             {
                 Id = source.Id,
                 StartTime = source.StartTime,
@@ -416,7 +417,7 @@ namespace SolnoRia.ClientFramework.Mapping
                 AdvancedSpeechTimerTemplateId = source.AdvancedSpeechTimerTemplateId,
                 AdvancedSpeechTimerTemplateName = source.AdvancedSpeechTimerTemplateName,
                 UseParentAdvancedSpeechTimer = source.UseParentAdvancedSpeechTimer,
-                Sessions = new ObservableCollection<SolnoRia.DataAccess.AgendaItemSession>(
+                Sessions = new ObservableCollection<Service.AgendaItemSession>(
                     source.Sessions.Select(o => TranslateAgendaItemSession(o)))
             };
         }
@@ -425,11 +426,11 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Null in, null out. A null entry in the feed's session list becomes a null entry in the
         /// translated collection.
         /// </summary>
-        private SolnoRia.DataAccess.AgendaItemSession TranslateAgendaItemSession(AgendaItemSession source)
+        private Service.AgendaItemSession TranslateAgendaItemSession(AgendaItemSession source)
         {
             if (source == null)
                 return null;
-            return new SolnoRia.DataAccess.AgendaItemSession
+            return new Service.AgendaItemSession
             {
                 Id = source.Id,
                 StartTime = source.StartTime,
@@ -443,9 +444,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only from the screen-control dispatch, after an `is` test, so the source is never
         /// null here.
         /// </summary>
-        SolnoRia.DiscussionControl TranslateDiscussionControl(DiscussionControl source)
+        Service.DiscussionControl TranslateDiscussionControl(DiscussionControl source)
         {
-            return new SolnoRia.DiscussionControl
+            return new Service.DiscussionControl
             {
                 video = source.video,
                 videoStream = source.videoStream,
@@ -456,9 +457,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only after an `is` test in the screen-control dispatch, so the source is never
         /// null here.
         /// </summary>
-        SolnoRia.AgendaControl TranslateAgendaControl(AgendaControl source)
+        Service.AgendaControl TranslateAgendaControl(AgendaControl source)
         {
-            return new SolnoRia.AgendaControl
+            return new Service.AgendaControl
             {
                 select = source.select
             };
@@ -468,9 +469,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only after an `is` test in the screen-control dispatch, so the source is never
         /// null here.
         /// </summary>
-        SolnoRia.VotingControl TranslateVotingControl(VotingControl source)
+        Service.VotingControl TranslateVotingControl(VotingControl source)
         {
-            return new SolnoRia.VotingControl
+            return new Service.VotingControl
             {
                 res = source.res,
                 graph = source.graph  
@@ -524,9 +525,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Reached only through the speech-time dispatch. Carries CountForEverySpeaker but not
         /// IsGlobal.
         /// </summary>
-        SolnoRia.DataAccess.MeetingSpeechTimeSettings TranslateMeetingSpeechTimeSettings(MeetingSpeechTimeSettings source)
+        Service.MeetingSpeechTimeSettings TranslateMeetingSpeechTimeSettings(MeetingSpeechTimeSettings source)
         {
-            return new SolnoRia.DataAccess.MeetingSpeechTimeSettings
+            return new Service.MeetingSpeechTimeSettings
             {
                 Id=source.Id,
                 IsEnabled = source.IsEnabled,

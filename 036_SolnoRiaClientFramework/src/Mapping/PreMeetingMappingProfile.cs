@@ -16,14 +16,14 @@ namespace SolnoRia.ClientFramework.Mapping
         {
             // Users go through TranslateUser instead of name matching so that nested collections
             // are rebuilt with the hand-written translators below.
-            CreateMap<SolnoRia.DataAccess.User, Service.User>().ConvertUsing(
-                (SolnoRia.DataAccess.User source) =>
+            CreateMap<EventPublisher.User, Service.User>().ConvertUsing(
+                (EventPublisher.User source) =>
                 {
                     return TranslateUser(source);
                 }
             );
-            CreateMap<SolnoRia.DataAccess.Group, SolnoRia.DataAccess.Group>();
-            CreateMap<SolnoRia.DataAccess.Authority, Service.Authority>();
+            CreateMap<EventPublisher.Group, Service.Group>();
+            CreateMap<EventPublisher.Authority, Service.Authority>();
             CreateMap<EventPublisher.VotingTemplate, Service.VotingTemplate>();
             CreateMap<EventPublisher.Language, Service.Language>();
             CreateMap<EventPublisher.Document, Service.Document>();
@@ -76,14 +76,14 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Returns null for a null group, so a null entry in a source list stays null in the
         /// translated list.
         /// </summary>
-        public static SolnoRia.DataAccess.Group TranslateGroup(SolnoRia.DataAccess.Group source)
+        public static Service.Group TranslateGroup(EventPublisher.Group source)
         {
             if (source == null)
             {
                 return null;
             }
 
-            return new SolnoRia.DataAccess.Group
+            return new Service.Group
             {
                 Id = source.Id,
                 Color = source.Color,
@@ -95,14 +95,14 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        public static SolnoRia.DataAccess.FingerprintData TranslateFingerPrintData(SolnoRia.DataAccess.FingerprintData source)
+        public static Service.FingerprintData TranslateFingerPrintData(EventPublisher.FingerprintData source)
         {
             if (source == null)
             {
                 return null;
             }
 
-            return new SolnoRia.DataAccess.FingerprintData
+            return new Service.FingerprintData
             {
                 Id = source.Id,
                 Data = source.Data,
@@ -117,7 +117,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// source collection is enumerated directly, so a null collection throws instead of
         /// yielding an empty list.
         /// </summary>
-        public Service.User TranslateUser(SolnoRia.DataAccess.User source)
+        public Service.User TranslateUser(EventPublisher.User source)
         {
             if (source == null)
             {
@@ -142,7 +142,7 @@ namespace SolnoRia.ClientFramework.Mapping
             return conversionResult;
         }
 
-        private BinaryData TranslateBinaryData(SolnoRia.DataAccess.BinaryData source)
+        private BinaryData TranslateBinaryData(EventPublisher.BinaryData source)
         {
             if (source == null)
             {
@@ -157,7 +157,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private OptionalField TranslateOptionalField(SolnoRia.DataAccess.OptionalField source)
+        private OptionalField TranslateOptionalField(EventPublisher.OptionalField source)
         {
             if (source == null)
             {
@@ -179,7 +179,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// so nested users carry no authorities of their own and translation cannot recurse back
         /// into this method.
         /// </summary>
-        private SolnoRia.DataAccess.Authority TranslateAuthority(SolnoRia.DataAccess.Authority source)
+        private Authority TranslateAuthority(EventPublisher.Authority source)
         {
             if (source == null)
             {
@@ -200,7 +200,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private SolnoRia.DataAccess.CustomUserField TranslateCustomUserField(SolnoRia.DataAccess.CustomUserField source)
+        private CustomUserField TranslateCustomUserField(EventPublisher.CustomUserField source)
         {
             if (source == null)
             {
@@ -219,7 +219,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Copies only the scalar fields and dereferences source without a null check; callers must
         /// pass a non-null user.
         /// </summary>
-        private Service.User TranslateUserInfo(SolnoRia.DataAccess.User source)
+        private Service.User TranslateUserInfo(EventPublisher.User source)
         {
             return new Service.User
             {

@@ -23,7 +23,7 @@ namespace SolnoRia.ClientFramework.Mapping
             // type.
             CreateMap<Services.RoomConfiguration.SeatPriority, Services.Discussion.SeatRoleType>();
             CreateMap<Services.EventPublisher.SeatPriority, Services.Discussion.SeatRoleType>();
-            CreateMap<UnitState, Service.UnitState>();
+            CreateMap<UnitState, SolnoRia.UnitState>();
             CreateMap<Seat, Service.Seat>();
             CreateFaultMapper();
         }
@@ -35,13 +35,13 @@ namespace SolnoRia.ClientFramework.Mapping
         private void CreateFaultMapper()
         {
             //Type maps
-            CreateMap<FaultType, Service.FaultType>();
-            CreateMap<EventPublisher.FaultState, Service.FaultState>();
+            CreateMap<FaultType, SolnoRia.FaultType>();
+            CreateMap<SolnoRia.FaultState, SolnoRia.FaultState>();
             CreateMap<UnitType, Service.UnitType>();
 
             //Property maps
-            CreateMap<EventPublisher.Fault, Service.Fault>().ConvertUsing(
-                (EventPublisher.Fault source) =>
+            CreateMap<SolnoRia.Fault, Service.Fault>().ConvertUsing(
+                (SolnoRia.Fault source, Service.Fault destination) =>
                 {
                     // The checks run in order and the first match wins, so a fault type that
                     // derives from another listed type has to be tested before its base.
@@ -93,10 +93,10 @@ namespace SolnoRia.ClientFramework.Mapping
                         {
                             Id = source.Id,
                             Description = source.Description,
-                            Type = source.Type.Translate<Service.FaultType>(),
+                            Type = source.Type.Translate<SolnoRia.FaultType>(),
                             DateTimeOccurred = source.DateTimeOccurred,
                             DateTimeResolved = source.DateTimeResolved,
-                            State = source.State.Translate<Service.FaultState>()
+                            State = source.State.Translate<SolnoRia.FaultState>()
                         };
                     }
                 });
@@ -112,10 +112,10 @@ namespace SolnoRia.ClientFramework.Mapping
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -131,10 +131,10 @@ namespace SolnoRia.ClientFramework.Mapping
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -150,10 +150,10 @@ namespace SolnoRia.ClientFramework.Mapping
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -167,10 +167,10 @@ namespace SolnoRia.ClientFramework.Mapping
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -184,10 +184,10 @@ namespace SolnoRia.ClientFramework.Mapping
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -201,10 +201,10 @@ namespace SolnoRia.ClientFramework.Mapping
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -221,10 +221,10 @@ namespace SolnoRia.ClientFramework.Mapping
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>()
@@ -234,43 +234,43 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Connection faults carry no unit data, so only the common fields are copied.
         /// </summary>
-        private SolnoRia.ConferenceSystemConnectionFault CreateConferenceSystemConnectionFault(SolnoRia.ConferenceSystemConnectionFault fault)
+        private Service.ConferenceSystemConnectionFault CreateConferenceSystemConnectionFault(SolnoRia.ConferenceSystemConnectionFault fault)
         {
-            return new SolnoRia.ConferenceSystemConnectionFault
+            return new Service.ConferenceSystemConnectionFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
             };
         }
 
-        private SolnoRia.DatabaseConnectionFault CreateDatabaseConnectionFault(SolnoRia.DatabaseConnectionFault fault)
+        private Service.DatabaseConnectionFault CreateDatabaseConnectionFault(SolnoRia.DatabaseConnectionFault fault)
         {
-            return new SolnoRia.DatabaseConnectionFault
+            return new Service.DatabaseConnectionFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
             };
         }
 
-        private SolnoRia.ServerConnectionFault CreteServerConnectionFault(SolnoRia.ServerConnectionFault fault)
+        private Service.ServerConnectionFault CreteServerConnectionFault(SolnoRia.ServerConnectionFault fault)
         {
-            return new SolnoRia.ServerConnectionFault
+            return new Service.ServerConnectionFault
             {
                 Id = fault.Id,
 
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
             };
         }
     }

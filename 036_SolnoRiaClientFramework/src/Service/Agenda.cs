@@ -24,7 +24,7 @@ namespace SolnoRia.ClientFramework.Service
         #region Agenda SolnoRia Entity Properties
         #region Field Agenda
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         [OptionalField]
         private int IdField;
         [OptionalField]
@@ -45,17 +45,17 @@ namespace SolnoRia.ClientFramework.Service
         private ObservableCollection<AgendaItem> AgendaItemsField;
         #endregion
         /// <summary>
-        /// SolnoRiaEditState - Property for Agenda
+        /// CoCoSEditState - Property for Agenda
         /// </summary>
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set { 
-                if (!SolnoRiaEditStateField.Equals(value)) 
+                if (!CoCoSEditStateField.Equals(value)) 
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace SolnoRia.ClientFramework.Service
             AgendaId = item.AgendaId;
             IsExpanded = item.IsExpanded;
             Sequence = item.Sequence;
-            SolnoRiaEditState = item.SolnoRiaEditState;
+            CoCoSEditState = item.CoCoSEditState;
             AdvancedSpeechTimerTemplateId = item.AdvancedSpeechTimerTemplateId;
             UseParentAdvancedSpeechTimer = item.UseParentAdvancedSpeechTimer;
             ParentId = item.ParentId;
@@ -396,7 +396,7 @@ namespace SolnoRia.ClientFramework.Service
         private int MicRequestNumField;
 
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
 
         [OptionalField]
         private int IdField;
@@ -499,15 +499,15 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [DataMember(Order = 2)]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (!SolnoRiaEditStateField.Equals(value))
+                if (!CoCoSEditStateField.Equals(value))
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

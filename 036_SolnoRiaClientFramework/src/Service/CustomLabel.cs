@@ -13,7 +13,7 @@ namespace SolnoRia.ClientFramework.Service
     public class CustomLabel : EntityObject
     {
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
 
         [OptionalField]
         private int IdField;
@@ -31,14 +31,14 @@ namespace SolnoRia.ClientFramework.Service
         private int IndexField;
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (SolnoRiaEditStateField.Equals(value)) return;
-                SolnoRiaEditStateField = value;
-                RaisePropertyChanged("SolnoRiaEditState");
+                if (CoCoSEditStateField.Equals(value)) return;
+                CoCoSEditStateField = value;
+                RaisePropertyChanged("CoCoSEditState");
             }
         }
 

@@ -1,3 +1,4 @@
+using ServerShared.Extensions;
 using System;
 using System.Runtime.Serialization;
 using SolnoRia.ClientFramework.Extensions;

@@ -29,7 +29,7 @@ namespace SolnoRia.ClientFramework.Service
         private bool _isDetailExpanded;
 
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         [OptionalField]
         private int IdField;
         [OptionalField]
@@ -580,15 +580,15 @@ namespace SolnoRia.ClientFramework.Service
         #region Data Members
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (SolnoRiaEditStateField.Equals(value)) return;
+                if (CoCoSEditStateField.Equals(value)) return;
 
-                SolnoRiaEditStateField = value;
-                RaisePropertyChanged("SolnoRiaEditState");
+                CoCoSEditStateField = value;
+                RaisePropertyChanged("CoCoSEditState");
             }
         }
 

@@ -1,3 +1,4 @@
+using ServerShared.Extensions;
 using SolnoRia.DataAccess;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;

@@ -1,4 +1,5 @@
 namespace SolnoRia.ClientFramework.Service {
+    using ServerShared.Extensions;
     using SolnoRia.DataAccess;
     using System.Runtime.Serialization;
     using SolnoRia.ClientFramework.Extensions;
@@ -32,7 +33,7 @@ namespace SolnoRia.ClientFramework.Service {
 
         private string _authorityExpired;
 
-        private SolnoRia.DataAccess.AgendaDelegateSpeechTimer _advancedSpeechTimer;
+        private SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer _advancedSpeechTimer;
 
         private bool _isSelectAsContact;
 

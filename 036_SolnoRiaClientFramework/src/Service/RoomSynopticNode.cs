@@ -21,7 +21,7 @@ namespace SolnoRia.ClientFramework.Service
         private int _SensitivityOffset;
 
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         [OptionalField]
         private Guid IdField;
         [OptionalField]
@@ -200,15 +200,15 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get => SolnoRiaEditStateField;
+            get => CoCoSEditStateField;
             set
             {
-                if (!SolnoRiaEditStateField.Equals(value))
+                if (!CoCoSEditStateField.Equals(value))
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

@@ -323,7 +323,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// return Observable collections of AdvancedSpeechTimerTemplate
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplates(int roomId)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplates(int roomId)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplates(roomId);
         }
@@ -335,7 +335,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// return Observable collections of AdvancedSpeechTimerTemplate
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AdvancedSpeechTimerTemplate>> GetAdvancedSpeechTimerTemplatesAsync(int roomId)
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate>> GetAdvancedSpeechTimerTemplatesAsync(int roomId)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplatesAsync(roomId);
         }
@@ -345,7 +345,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="id">Id of AdvancedSpeechTimerTemplate</param>
         /// <returns>AdvancedSpeechTimerTemplate</returns>
-        public SolnoRia.DataAccess.AdvancedSpeechTimerTemplate GetAdvancedSpeechTimerTemplate(System.Guid id)
+        public SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate GetAdvancedSpeechTimerTemplate(System.Guid id)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplate(id);
         }
@@ -355,7 +355,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="id">Id of AdvancedSpeechTimerTemplate</param>
         /// <returns>AdvancedSpeechTimerTemplate</returns>
-        public System.Threading.Tasks.Task<SolnoRia.DataAccess.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplateAsync(System.Guid id)
+        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate> GetAdvancedSpeechTimerTemplateAsync(System.Guid id)
         {
             return base.Channel.GetAdvancedSpeechTimerTemplateAsync(id);
         }
@@ -365,7 +365,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of insert operation</returns>
-        public bool AddAdvancedSpeechTimerTemplate(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
+        public bool AddAdvancedSpeechTimerTemplate(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.AddAdvancedSpeechTimerTemplate(template);
         }
@@ -375,7 +375,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of insert operation</returns>
-        public System.Threading.Tasks.Task<bool> AddAdvancedSpeechTimerTemplateAsync(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
+        public System.Threading.Tasks.Task<bool> AddAdvancedSpeechTimerTemplateAsync(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.AddAdvancedSpeechTimerTemplateAsync(template);
         }
@@ -385,7 +385,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of update operation</returns>
-        public bool UpdateAdvancedSpeechTimerTemplate(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
+        public bool UpdateAdvancedSpeechTimerTemplate(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.UpdateAdvancedSpeechTimerTemplate(template);
         }
@@ -395,7 +395,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="template">AdvancedSpeechTimerTemplate</param>
         /// <returns>bool, indicates success of failure of update operation</returns>
-        public System.Threading.Tasks.Task<bool> UpdateAdvancedSpeechTimerTemplateAsync(SolnoRia.DataAccess.AdvancedSpeechTimerTemplate template)
+        public System.Threading.Tasks.Task<bool> UpdateAdvancedSpeechTimerTemplateAsync(SolnoRia.ClientFramework.Service.AdvancedSpeechTimerTemplate template)
         {
             return base.Channel.UpdateAdvancedSpeechTimerTemplateAsync(template);
         }
@@ -555,7 +555,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaDelegateSpeechTimer
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer> GetDelegateAdvancedSpeechTimers(int agendaId)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer> GetDelegateAdvancedSpeechTimers(int agendaId)
         {
             return base.Channel.GetDelegateAdvancedSpeechTimers(agendaId);
         }
@@ -567,7 +567,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaDelegateSpeechTimer
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer>> GetDelegateAdvancedSpeechTimersAsync(int agendaId)
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer>> GetDelegateAdvancedSpeechTimersAsync(int agendaId)
         {
             return base.Channel.GetDelegateAdvancedSpeechTimersAsync(agendaId);
         }
@@ -579,7 +579,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaGroupSpeechTimer
         /// </returns>
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer> GetGroupAdvancedSpeechTimers(int agendaId)
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer> GetGroupAdvancedSpeechTimers(int agendaId)
         {
             return base.Channel.GetGroupAdvancedSpeechTimers(agendaId);
         }
@@ -591,7 +591,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Observable collections of AgendaGroupSpeechTimer
         /// </returns>
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer>> GetGroupAdvancedSpeechTimersAsync(int agendaId)
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer>> GetGroupAdvancedSpeechTimersAsync(int agendaId)
         {
             return base.Channel.GetGroupAdvancedSpeechTimersAsync(agendaId);
         }
@@ -603,7 +603,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public bool UpdateAdvancedDelegateSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer> timers)
+        public bool UpdateAdvancedDelegateSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedDelegateSpeechTimers(timers);
         }
@@ -615,7 +615,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public System.Threading.Tasks.Task<bool> UpdateAdvancedDelegateSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaDelegateSpeechTimer> timers)
+        public System.Threading.Tasks.Task<bool> UpdateAdvancedDelegateSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaDelegateSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedDelegateSpeechTimersAsync(timers);
         }
@@ -627,7 +627,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public bool UpdateAdvancedGroupSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer> timers)
+        public bool UpdateAdvancedGroupSpeechTimers(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedGroupSpeechTimers(timers);
         }
@@ -639,7 +639,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Error if error occured
         /// </returns>
-        public System.Threading.Tasks.Task<bool> UpdateAdvancedGroupSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.AgendaGroupSpeechTimer> timers)
+        public System.Threading.Tasks.Task<bool> UpdateAdvancedGroupSpeechTimersAsync(System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.AgendaGroupSpeechTimer> timers)
         {
             return base.Channel.UpdateAdvancedGroupSpeechTimersAsync(timers);
         }
@@ -2839,12 +2839,12 @@ namespace SolnoRia.ClientFramework.Service
             return base.Channel.CanEditDelegatesAsync();
         }
         
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group> GetAllGroups()
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group> GetAllGroups()
         {
             return base.Channel.GetAllGroups();
         }
         
-        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group>> GetAllGroupsAsync()
+        public System.Threading.Tasks.Task<System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group>> GetAllGroupsAsync()
         {
             return base.Channel.GetAllGroupsAsync();
         }
@@ -2852,7 +2852,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Get group data along with DelegateTable data of all delegates included
         /// </summary>
-        public SolnoRia.DataAccess.Group GetGroup(int id)
+        public SolnoRia.ClientFramework.Service.Group GetGroup(int id)
         {
             return base.Channel.GetGroup(id);
         }
@@ -2860,7 +2860,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <summary>
         ///Get group data along with DelegateTable data of all delegates included
         /// </summary>
-        public System.Threading.Tasks.Task<SolnoRia.DataAccess.Group> GetGroupAsync(int id)
+        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.Group> GetGroupAsync(int id)
         {
             return base.Channel.GetGroupAsync(id);
         }
@@ -2872,7 +2872,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns Group data inserted to the database
         /// </returns>
-        public SolnoRia.DataAccess.Group AddGroup(SolnoRia.DataAccess.Group group)
+        public SolnoRia.ClientFramework.Service.Group AddGroup(SolnoRia.ClientFramework.Service.Group group)
         {
             return base.Channel.AddGroup(group);
         }
@@ -2884,7 +2884,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns Group data inserted to the database
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.DataAccess.Group> AddGroupAsync(SolnoRia.DataAccess.Group group)
+        public System.Threading.Tasks.Task<SolnoRia.ClientFramework.Service.Group> AddGroupAsync(SolnoRia.ClientFramework.Service.Group group)
         {
             return base.Channel.AddGroupAsync(group);
         }
@@ -2896,7 +2896,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns bool depending on the edit status
         /// </returns>
-        public bool EditGroup(SolnoRia.DataAccess.Group group)
+        public bool EditGroup(SolnoRia.ClientFramework.Service.Group group)
         {
             return base.Channel.EditGroup(group);
         }
@@ -2908,7 +2908,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// returns bool depending on the edit status
         /// </returns>
-        public System.Threading.Tasks.Task<bool> EditGroupAsync(SolnoRia.DataAccess.Group group)
+        public System.Threading.Tasks.Task<bool> EditGroupAsync(SolnoRia.ClientFramework.Service.Group group)
         {
             return base.Channel.EditGroupAsync(group);
         }

@@ -32,7 +32,7 @@ namespace SolnoRia.ClientFramework.Service
         private System.Windows.Documents.FlowDocument _BiographyDocument;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private SolnoRia.DataAccess.ObjectState SolnoRiaEditStateField;
+        private SolnoRia.DataAccess.ObjectState CoCoSEditStateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
@@ -149,7 +149,7 @@ namespace SolnoRia.ClientFramework.Service
         private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.MeetingUser> MeetingUsersField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group> GroupsField;
+        private System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group> GroupsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private SolnoRia.ClientFramework.Service.BinaryData PictureDataField;
@@ -681,18 +681,18 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SolnoRia.DataAccess.ObjectState SolnoRiaEditState
+        public SolnoRia.DataAccess.ObjectState CoCoSEditState
         {
             get
             {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set
             {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true))
+                if ((this.CoCoSEditStateField.Equals(value) != true))
                 {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
@@ -1344,7 +1344,7 @@ namespace SolnoRia.ClientFramework.Service
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=39)]
-        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.DataAccess.Group> Groups
+        public System.Collections.ObjectModel.ObservableCollection<SolnoRia.ClientFramework.Service.Group> Groups
         {
             get
             {

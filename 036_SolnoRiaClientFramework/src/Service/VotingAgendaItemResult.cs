@@ -14,7 +14,7 @@ namespace SolnoRia.ClientFramework.Service
     public class VotingAgendaItemResult : EntityObject
     {
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
 
         [OptionalField]
         private int IdField;
@@ -47,14 +47,14 @@ namespace SolnoRia.ClientFramework.Service
         private AuthorityAssigned AuthorityAssignedField;
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (SolnoRiaEditStateField.Equals(value)) return;
-                SolnoRiaEditStateField = value;
-                RaisePropertyChanged("SolnoRiaEditState");
+                if (CoCoSEditStateField.Equals(value)) return;
+                CoCoSEditStateField = value;
+                RaisePropertyChanged("CoCoSEditState");
             }
         }
 

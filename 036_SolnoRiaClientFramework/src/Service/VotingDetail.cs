@@ -14,7 +14,7 @@ namespace SolnoRia.ClientFramework.Service
         private int? _seatNumber;
 
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
 
         [OptionalField]
         private int IdField;
@@ -58,15 +58,15 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (!SolnoRiaEditStateField.Equals(value))
+                if (!CoCoSEditStateField.Equals(value))
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

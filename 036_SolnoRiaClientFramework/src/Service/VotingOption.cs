@@ -23,7 +23,7 @@ namespace SolnoRia.ClientFramework.Service
         private VotingChoiceDesc _votingChoiceDesc;
 
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
 
         [OptionalField]
         private int IdField;
@@ -150,15 +150,15 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (!SolnoRiaEditStateField.Equals(value))
+                if (!CoCoSEditStateField.Equals(value))
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

@@ -495,7 +495,7 @@ namespace SolnoRia.ClientFramework.Service
     }
 
         [System.Runtime.Serialization.OptionalField()]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
         [System.Runtime.Serialization.OptionalField()]
         private int IdField;
         [System.Runtime.Serialization.OptionalField()]
@@ -581,18 +581,18 @@ namespace SolnoRia.ClientFramework.Service
 
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
             get
             {
-                return this.SolnoRiaEditStateField;
+                return this.CoCoSEditStateField;
             }
             set
             {
-                if ((this.SolnoRiaEditStateField.Equals(value) != true))
+                if ((this.CoCoSEditStateField.Equals(value) != true))
                 {
-                    this.SolnoRiaEditStateField = value;
-                    this.RaisePropertyChanged("SolnoRiaEditState");
+                    this.CoCoSEditStateField = value;
+                    this.RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
