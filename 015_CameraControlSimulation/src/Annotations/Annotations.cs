@@ -111,4 +111,12 @@ namespace CameraControlSimulation.Annotations
 
         public Type[] BaseTypes { get; private set; }
     }
+
+    /// <summary>
+    /// Marks a member that is used without a visible reference, such as through reflection.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All, Inherited = true, AllowMultiple = false)]
+    public sealed class UsedImplicitlyAttribute : Attribute
+    {
+    }
 }

@@ -1,0 +1,41 @@
+// Stand-in for Fluent.Ribbon: its input controls as the plain WPF ones with a Header. Buttons and radio
+// buttons show their header as their content.
+namespace Fluent
+{
+    public enum RibbonControlSize
+    {
+        Small,
+        Middle,
+        Large
+    }
+
+    public class Button : System.Windows.Controls.Button
+    {
+        public object Header
+        {
+            get { return Content; }
+            set { Content = value; }
+        }
+
+        public RibbonControlSize Size { get; set; }
+    }
+
+    public class RadioButton : System.Windows.Controls.RadioButton
+    {
+        public object Header
+        {
+            get { return Content; }
+            set { Content = value; }
+        }
+    }
+
+    public class TextBox : System.Windows.Controls.TextBox
+    {
+        public object Header { get; set; }
+    }
+
+    public class ComboBox : System.Windows.Controls.ComboBox
+    {
+        public object Header { get; set; }
+    }
+}
