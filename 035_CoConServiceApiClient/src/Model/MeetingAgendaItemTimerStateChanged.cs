@@ -1,0 +1,30 @@
+using System;
+
+namespace CoConServiceApiClient.Model
+{
+    /// <summary>
+    /// The room service's MeetingAgendaItemTimerStateChanged (016_CoConMeeting).
+    /// </summary>
+    public class MeetingAgendaItemTimerStateChanged
+    {
+        public DateTime? TimeStamp { get; set; }
+
+        public string MeetingId { get; set; }
+
+        public string SequenceNumber { get; set; }
+
+        public bool? IsRunning { get; set; }
+
+        public int? ElapsedTimeInSeconds { get; set; }
+
+        public bool? IsEnabled { get; set; }
+
+        public int? TotalTime { get; set; }
+
+        public bool? CountDown { get; set; }
+
+        public bool? CanExceed { get; set; }
+
+        public int? WarningTime { get; set; }
+    }
+}
