@@ -12,24 +12,24 @@ using Caliburn.Micro;
 using Caliburn.Micro.Autofac;
 using Caliburn.Micro.Logging.NLog;
 using Telerik.Windows.Controls;
-using BelroVik.Client.Framework.Caliburn.Shell;
-using BelroVik.Client.Framework.Mapping;
-using BelroVik.Client.Framework.Properties;
-using BelroVik.Client.Framework.Services.AudioRouting;
-using BelroVik.Client.Framework.Services.Connection;
-using BelroVik.Client.Framework.Services.Discussion;
-using BelroVik.Client.Framework.Services.EventPublisher;
-using BelroVik.Client.Framework.Services.Interpretation;
-using BelroVik.Client.Framework.Services.License;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomInitialization;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
-using BelroVik.Client.Framework.Services.StandbyScreen;
-using BelroVik.Client.Framework.Services.SystemHealth;
-using BelroVik.Client.Framework.Shortcuts;
+using CoCon.Client.Framework.Caliburn.Shell;
+using CoCon.Client.Framework.Mapping;
+using CoCon.Client.Framework.Properties;
+using CoCon.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.Connection;
+using CoCon.Client.Framework.Services.Discussion;
+using CoCon.Client.Framework.Services.EventPublisher;
+using CoCon.Client.Framework.Services.Interpretation;
+using CoCon.Client.Framework.Services.License;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
+using CoCon.Client.Framework.Services.StandbyScreen;
+using CoCon.Client.Framework.Services.SystemHealth;
+using CoCon.Client.Framework.Shortcuts;
 using WcfClientProxyGenerator;
 
-namespace BelroVik.Client.Framework.Caliburn
+namespace CoCon.Client.Framework.Caliburn
 {
     public abstract class AppBootstrapper<T> : AutofacBootstrapper<T>
     {
@@ -146,6 +146,7 @@ namespace BelroVik.Client.Framework.Caliburn
         protected override void OnStartup(object sender, StartupEventArgs e)
         {
             SetApplicationTheme();
+            IoC.Get<ShortcutEventPublisher>();
 
             dynamic settings = new ExpandoObject();
             settings.SizeToContent = false;

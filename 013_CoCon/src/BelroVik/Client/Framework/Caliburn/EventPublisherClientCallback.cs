@@ -1,7 +1,7 @@
 using Caliburn.Micro;
-using BelroVik.Client.Framework.Services.EventPublisher;
+using CoCon.Client.Framework.Services.EventPublisher;
 
-namespace BelroVik.Client.Framework.Caliburn
+namespace CoCon.Client.Framework.Caliburn
 {
     [System.ServiceModel.CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = System.ServiceModel.ConcurrencyMode.Reentrant)]
     public class EventPublisherClientCallback : IEventPublisherServiceCallback

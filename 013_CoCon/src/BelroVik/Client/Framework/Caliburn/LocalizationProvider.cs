@@ -1,7 +1,7 @@
 using System.Reflection;
 using WPFLocalizeExtension.Extensions;
 
-namespace BelroVik.Client.Framework.Caliburn
+namespace CoCon.Client.Framework.Caliburn
 {
     public static class LocalizationProvider
     {

@@ -8,7 +8,7 @@ using System.Windows.Data;
 using Telerik.Windows.Controls;
 using Caliburn.Micro;
 
-namespace BelroVik.Client.Framework.Caliburn
+namespace CoCon.Client.Framework.Caliburn
 {
     public static class TelerikConventions
     {

@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace BelroVik.Client.Framework.Caliburn.Shell
+namespace CoCon.Client.Framework.Caliburn.Shell
 {
     public partial class LoginView
     {

@@ -5,12 +5,12 @@ using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml.Linq;
-using BelroVik.Client.Framework.Services.Connection;
+using CoCon.Client.Framework.Services.Connection;
 using Caliburn.Micro;
 using System.ServiceModel;
 using System.ServiceModel.Discovery;
 
-namespace BelroVik.Client.Framework.Caliburn.Shell
+namespace CoCon.Client.Framework.Caliburn.Shell
 {
     public class RoomServerViewModel
     {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using Caliburn.Micro;
 
-namespace BelroVik.Client.Framework.Caliburn.Shell
+namespace CoCon.Client.Framework.Caliburn.Shell
 {
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace BelroVik.Client.Framework.Caliburn.Shell
+namespace CoCon.Client.Framework.Caliburn.Shell
 {
     public partial class SystemHealthView : UserControl
     {

@@ -6,6 +6,7 @@ using AutoMapper;
 using Caliburn.Micro;
 using CoCon.Client.Framework.Services.EventPublisher;
 using CoCon.Client.Framework.Services.SystemHealth;
+using HealthIssue = CoCon.Client.Framework.Services.SystemHealth.HealthIssue;
 using Newtonsoft.Json;
 
 namespace CoCon.Client.Framework.Caliburn.Shell

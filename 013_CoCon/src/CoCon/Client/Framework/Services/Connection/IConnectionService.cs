@@ -22,4 +22,18 @@ namespace CoCon.Client.Framework.Services.Connection
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IConnectionService/GetRoomName", ReplyAction = "http://tempuri.org/IConnectionService/GetRoomNameResponse")]
         System.Threading.Tasks.Task<string> GetRoomNameAsync();
     }
+
+    [System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    public partial class ConnectionServiceClient : ClientBase<IConnectionService>, IConnectionService
+    {
+        public ConnectionServiceClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress) { }
+
+        public SystemStatus GetSystemStatus() => Channel.GetSystemStatus();
+
+        public Task<SystemStatus> GetSystemStatusAsync() => Channel.GetSystemStatusAsync();
+
+        public string GetRoomName() => Channel.GetRoomName();
+
+        public Task<string> GetRoomNameAsync() => Channel.GetRoomNameAsync();
+    }
 }

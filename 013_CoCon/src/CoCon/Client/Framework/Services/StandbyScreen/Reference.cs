@@ -4,40 +4,40 @@ namespace CoCon.Client.Framework.Services.StandbyScreen {
     public interface IStandbyScreenService
     {
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenColors", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenColorsResponse")]
-		void SetStandbyScreenColors(CoCon.StandbyScreen.Data.StandbyScreenColors colors);
+		void SetStandbyScreenColors(StandbyScreenColors colors);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenColors", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenColorsResponse")]
-		System.Threading.Tasks.Task SetStandbyScreenColorsAsync(CoCon.StandbyScreen.Data.StandbyScreenColors colors);
+		System.Threading.Tasks.Task SetStandbyScreenColorsAsync(StandbyScreenColors colors);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenVideo", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenVideoResponse")]
-		void SetStandbyScreenVideo(CoCon.StandbyScreen.Data.StandbyScreenVideo video);
+		void SetStandbyScreenVideo(StandbyScreenVideo video);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenVideo", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenVideoResponse")]
-		System.Threading.Tasks.Task SetStandbyScreenVideoAsync(CoCon.StandbyScreen.Data.StandbyScreenVideo video);
+		System.Threading.Tasks.Task SetStandbyScreenVideoAsync(StandbyScreenVideo video);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenDataTime", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenDataTimeResponse")]
-		void SetStandbyScreenDataTime(CoCon.StandbyScreen.Data.StandbyScreenDateTime dataTime);
+		void SetStandbyScreenDataTime(StandbyScreenDateTime dataTime);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenDataTime", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenDataTimeResponse")]
-		System.Threading.Tasks.Task SetStandbyScreenDataTimeAsync(CoCon.StandbyScreen.Data.StandbyScreenDateTime dataTime);
+		System.Threading.Tasks.Task SetStandbyScreenDataTimeAsync(StandbyScreenDateTime dataTime);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenLogo", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenLogoResponse")]
-		void SetStandbyScreenLogo(CoCon.StandbyScreen.Data.StandbyScreenLogoData logo);
+		void SetStandbyScreenLogo(StandbyScreenLogoData logo);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenLogo", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenLogoResponse")]
-		System.Threading.Tasks.Task SetStandbyScreenLogoAsync(CoCon.StandbyScreen.Data.StandbyScreenLogoData logo);
+		System.Threading.Tasks.Task SetStandbyScreenLogoAsync(StandbyScreenLogoData logo);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenShowDuringMeeting", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenShowDuringMeetingResponse")]
-		void SetStandbyScreenShowDuringMeeting(CoCon.StandbyScreen.Data.StandbyScreenShowDuringMeeting standbyScreenShowDuringMeeting);
+		void SetStandbyScreenShowDuringMeeting(StandbyScreenShowDuringMeeting standbyScreenShowDuringMeeting);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenShowDuringMeeting", ReplyAction = "http://tempuri.org/IStandbyScreenService/SetStandbyScreenShowDuringMeetingResponse")]
-		System.Threading.Tasks.Task SetStandbyScreenShowDuringMeetingAsync(CoCon.StandbyScreen.Data.StandbyScreenShowDuringMeeting standbyScreenShowDuringMeeting);
+		System.Threading.Tasks.Task SetStandbyScreenShowDuringMeetingAsync(StandbyScreenShowDuringMeeting standbyScreenShowDuringMeeting);
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/GetStandbyScreenSettings", ReplyAction = "http://tempuri.org/IStandbyScreenService/GetStandbyScreenSettingsResponse")]
-		CoCon.StandbyScreen.Data.StandbyScreenSettings GetStandbyScreenSettings();
+		StandbyScreenSettings GetStandbyScreenSettings();
 
 		[System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IStandbyScreenService/GetStandbyScreenSettings", ReplyAction = "http://tempuri.org/IStandbyScreenService/GetStandbyScreenSettingsResponse")]
-		System.Threading.Tasks.Task<CoCon.StandbyScreen.Data.StandbyScreenSettings> GetStandbyScreenSettingsAsync();
+		System.Threading.Tasks.Task<StandbyScreenSettings> GetStandbyScreenSettingsAsync();
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

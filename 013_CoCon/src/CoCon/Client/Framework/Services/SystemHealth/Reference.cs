@@ -4,10 +4,10 @@ namespace CoCon.Client.Framework.Services.SystemHealth {
     public interface ISystemHealthService
     {
 		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISystemHealthService/GetHealthIssues", ReplyAction="http://tempuri.org/ISystemHealthService/GetHealthIssuesResponse")]
-		CoCon.Debug.Models.HealthIssue[] GetHealthIssues();
+		HealthIssue[] GetHealthIssues();
 
 		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISystemHealthService/GetHealthIssues", ReplyAction="http://tempuri.org/ISystemHealthService/GetHealthIssuesResponse")]
-		System.Threading.Tasks.Task<CoCon.Debug.Models.HealthIssue[]> GetHealthIssuesAsync();
+		System.Threading.Tasks.Task<HealthIssue[]> GetHealthIssuesAsync();
 
 		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISystemHealthService/Clear", ReplyAction="http://tempuri.org/ISystemHealthService/ClearResponse")]
 		void Clear(bool resolvedOnly);

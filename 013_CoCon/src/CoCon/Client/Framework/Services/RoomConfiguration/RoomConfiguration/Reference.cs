@@ -115,10 +115,10 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization
     public interface IRoomInitializationService
     {
 		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomInitializationService/GetUnits", ReplyAction="http://tempuri.org/IRoomInitializationService/GetUnitsResponse")]
-		CoCon.ClientCommunication.Models.Unit[] GetUnits();
+		Unit[] GetUnits();
 
 		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomInitializationService/GetUnits", ReplyAction="http://tempuri.org/IRoomInitializationService/GetUnitsResponse")]
-		System.Threading.Tasks.Task<CoCon.ClientCommunication.Models.Unit[]> GetUnitsAsync();
+		System.Threading.Tasks.Task<Unit[]> GetUnitsAsync();
 
 		[System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomInitializationService/GetLoudSpeakerVolume", ReplyAction="http://tempuri.org/IRoomInitializationService/GetLoudSpeakerVolumeResponse")]
 		int GetLoudSpeakerVolume();

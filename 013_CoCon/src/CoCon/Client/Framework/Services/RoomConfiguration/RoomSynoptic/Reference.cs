@@ -6,28 +6,28 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic {
     public interface IRoomSynopticService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/GetAllRoomSynoptics", ReplyAction="http://tempuri.org/IRoomSynopticService/GetAllRoomSynopticsResponse")]
-        CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic[] GetAllRoomSynoptics();
+        RoomSynoptic[] GetAllRoomSynoptics();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/GetAllRoomSynoptics", ReplyAction="http://tempuri.org/IRoomSynopticService/GetAllRoomSynopticsResponse")]
-        System.Threading.Tasks.Task<CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic[]> GetAllRoomSynopticsAsync();
+        System.Threading.Tasks.Task<RoomSynoptic[]> GetAllRoomSynopticsAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/CreateRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/CreateRoomSynopticResponse")]
-        CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic CreateRoomSynoptic(string name);
+        RoomSynoptic CreateRoomSynoptic(string name);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/CreateRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/CreateRoomSynopticResponse")]
-        System.Threading.Tasks.Task<CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic> CreateRoomSynopticAsync(string name);
+        System.Threading.Tasks.Task<RoomSynoptic> CreateRoomSynopticAsync(string name);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/RenameRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/RenameRoomSynopticResponse")]
-        CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic RenameRoomSynoptic(int id, string name);
+        RoomSynoptic RenameRoomSynoptic(int id, string name);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/RenameRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/RenameRoomSynopticResponse")]
-        System.Threading.Tasks.Task<CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic> RenameRoomSynopticAsync(int id, string name);
+        System.Threading.Tasks.Task<RoomSynoptic> RenameRoomSynopticAsync(int id, string name);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/SaveRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/SaveRoomSynopticResponse")]
-        CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic SaveRoomSynoptic(CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic synoptic);
+        RoomSynoptic SaveRoomSynoptic(RoomSynoptic synoptic);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/SaveRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/SaveRoomSynopticResponse")]
-        System.Threading.Tasks.Task<CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic> SaveRoomSynopticAsync(CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic synoptic);
+        System.Threading.Tasks.Task<RoomSynoptic> SaveRoomSynopticAsync(RoomSynoptic synoptic);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/RemoveRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/RemoveRoomSynopticResponse")]
         void RemoveRoomSynoptic(int id);
@@ -36,10 +36,10 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic {
         System.Threading.Tasks.Task RemoveRoomSynopticAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/GetRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/GetRoomSynopticResponse")]
-        CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic GetRoomSynoptic(int id);
+        RoomSynoptic GetRoomSynoptic(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/GetRoomSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/GetRoomSynopticResponse")]
-        System.Threading.Tasks.Task<CoCon.RoomConfiguration.Models.Synoptics.RoomSynoptic> GetRoomSynopticAsync(int id);
+        System.Threading.Tasks.Task<RoomSynoptic> GetRoomSynopticAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRoomSynopticService/UpdateMasterSynoptic", ReplyAction="http://tempuri.org/IRoomSynopticService/UpdateMasterSynopticResponse")]
         void UpdateMasterSynoptic();
@@ -49,7 +49,7 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SynopticNodeLabelLocation", Namespace="http://schemas.datacontract.org/2004/07/CoCon.Synoptic.Models")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SynopticNodeLabelLocation", Namespace="http://schemas.datacontract.org/2004/07/BelroVik.Synoptic.Models")]
     public enum SynopticNodeLabelLocation : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]

@@ -1,0 +1,343 @@
+// Stand-in for Telerik UI for WPF: the controls the code and XAML use, as plain WPF subclasses with the properties
+// they set; themes and palettes are kept but change nothing.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Markup;
+using System.Windows.Media;
+
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls.GridView")]
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Data")]
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.DragDrop")]
+
+namespace Telerik.Windows.Controls
+{
+    /// <summary>A window whose Header is its title.</summary>
+    public class RadWindow : Window
+    {
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register(
+            "Header", typeof(object), typeof(RadWindow), new PropertyMetadata(null, (d, e) => ((Window)d).Title = e.NewValue?.ToString()));
+
+        public object Header
+        {
+            get { return GetValue(HeaderProperty); }
+            set { SetValue(HeaderProperty, value); }
+        }
+    }
+
+    public class RadButton : Button { }
+
+    public class RadRibbonButton : Button
+    {
+        public string Text
+        {
+            get { return Content as string; }
+            set { Content = value; }
+        }
+    }
+
+    public class RadRibbonToggleButton : ToggleButton
+    {
+        public string Text
+        {
+            get { return Content as string; }
+            set { Content = value; }
+        }
+    }
+
+    public class RadSlider : Slider { }
+
+    public class RadListBox : ListBox { }
+
+    public class RadTabControl : TabControl { }
+
+    public class RadMenuItem : MenuItem { }
+
+    public class RadPropertyGrid : ContentControl
+    {
+        public object Item
+        {
+            get { return Content; }
+            set { Content = value; }
+        }
+    }
+
+    public class RadBusyIndicator : ContentControl
+    {
+        public static readonly DependencyProperty IsBusyProperty = DependencyProperty.Register(
+            "IsBusy", typeof(bool), typeof(RadBusyIndicator), new PropertyMetadata(false, (d, e) => ((UIElement)d).IsEnabled = !(bool)e.NewValue));
+
+        public bool IsBusy
+        {
+            get { return (bool)GetValue(IsBusyProperty); }
+            set { SetValue(IsBusyProperty, value); }
+        }
+    }
+
+    /// <summary>A text box whose Value is its text.</summary>
+    public class RadMaskedInputBase : TextBox
+    {
+        public static readonly DependencyProperty ValueProperty = TextBox.TextProperty;
+
+        public event EventHandler<RoutedEventArgs> ValueChanged;
+
+        protected override void OnTextChanged(TextChangedEventArgs e)
+        {
+            base.OnTextChanged(e);
+            ValueChanged?.Invoke(this, e);
+        }
+
+        public string Value
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+    }
+
+    public class RadMaskedTextInput : RadMaskedInputBase { }
+    public class RadMaskedCurrencyInput : RadMaskedInputBase { }
+    public class RadMaskedDateTimeInput : RadMaskedInputBase { }
+    public class RadMaskedNumericInput : RadMaskedInputBase { }
+
+    public class RadDateTimePicker : DatePicker
+    {
+        public static readonly DependencyProperty SelectedValueProperty = DatePicker.SelectedDateProperty;
+
+        public DateTime? SelectedValue
+        {
+            get { return SelectedDate; }
+            set { SelectedDate = value; }
+        }
+    }
+
+    /// <summary>A combo box that suggests its items while typing.</summary>
+    public class RadAutoCompleteBox : ComboBox
+    {
+        public RadAutoCompleteBox() { IsEditable = true; }
+    }
+
+    /// <summary>Base of the data grids: its items source and selected item are the grid's.</summary>
+    public class DataControl : DataGrid
+    {
+        public new static readonly DependencyProperty ItemsSourceProperty = ItemsControl.ItemsSourceProperty;
+        public new static readonly DependencyProperty SelectedItemProperty = Selector.SelectedItemProperty;
+    }
+
+    public class RadGridView : DataControl
+    {
+        public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(RadGridView));
+        public static readonly DependencyProperty RowIndicatorVisibilityProperty = DependencyProperty.Register("RowIndicatorVisibility", typeof(Visibility), typeof(RadGridView),
+            new PropertyMetadata(Visibility.Visible, (d, e) => ((DataGrid)d).HeadersVisibility = (Visibility)e.NewValue == Visibility.Visible ? DataGridHeadersVisibility.All : DataGridHeadersVisibility.Column));
+
+        public bool ShowGroupPanel
+        {
+            get { return (bool)GetValue(ShowGroupPanelProperty); }
+            set { SetValue(ShowGroupPanelProperty, value); }
+        }
+
+        public Visibility RowIndicatorVisibility
+        {
+            get { return (Visibility)GetValue(RowIndicatorVisibilityProperty); }
+            set { SetValue(RowIndicatorVisibilityProperty, value); }
+        }
+
+        /// <summary>Commands queued for ExecutePendingCommand.</summary>
+        public IList<System.Windows.Input.ICommand> PendingCommands { get; } = new List<System.Windows.Input.ICommand>();
+
+        public void ExecutePendingCommand()
+        {
+            foreach (var command in PendingCommands.ToList())
+            {
+                if (command is System.Windows.Input.RoutedCommand routed) routed.Execute(null, this);
+                else command.Execute(null);
+            }
+            PendingCommands.Clear();
+        }
+
+        public event EventHandler<GridView.GridViewCellValidatingEventArgs> CellValidating;
+        public event EventHandler<GridView.GridViewCellEditEndedEventArgs> CellEditEnded;
+
+        protected override void OnCellEditEnding(DataGridCellEditEndingEventArgs e)
+        {
+            base.OnCellEditEnding(e);
+            if (e.EditAction != DataGridEditAction.Commit || !(e.EditingElement is TextBox box)) return;
+            var oldValue = (e.Column as DataGridBoundColumn)?.Binding is System.Windows.Data.Binding binding && e.Row.Item != null
+                ? e.Row.Item.GetType().GetProperty(binding.Path.Path)?.GetValue(e.Row.Item, null) : null;
+            var validating = new GridView.GridViewCellValidatingEventArgs { Cell = new GridView.GridViewCell { Column = new GridView.GridViewColumn { Column = e.Column } }, NewValue = box.Text, OldValue = oldValue };
+            CellValidating?.Invoke(this, validating);
+            if (!validating.IsValid)
+            {
+                e.Cancel = true;
+                return;
+            }
+            Dispatcher.BeginInvoke((Action)(() => CellEditEnded?.Invoke(this, new GridView.GridViewCellEditEndedEventArgs { NewData = box.Text, OldData = oldValue })));
+        }
+    }
+
+    public class GridViewDataColumn : DataGridTextColumn
+    {
+        public System.Windows.Data.BindingBase DataMemberBinding
+        {
+            get { return Binding; }
+            set { Binding = value; }
+        }
+
+        public string UniqueName => (Binding as System.Windows.Data.Binding)?.Path?.Path;
+    }
+
+    public class GridViewCheckBoxColumn : DataGridCheckBoxColumn
+    {
+        public System.Windows.Data.BindingBase DataMemberBinding
+        {
+            get { return Binding; }
+            set { Binding = value; }
+        }
+    }
+
+    public class GridViewComboBoxColumn : DataGridComboBoxColumn
+    {
+        public System.Windows.Data.BindingBase DataMemberBinding
+        {
+            get { return SelectedItemBinding; }
+            set { SelectedItemBinding = value; }
+        }
+    }
+
+    public static class RadGridViewCommands
+    {
+        public static readonly System.Windows.Input.RoutedUICommand MoveFirst = new System.Windows.Input.RoutedUICommand("MoveFirst", "MoveFirst", typeof(RadGridViewCommands));
+        public static readonly System.Windows.Input.RoutedUICommand BeginInsert = new System.Windows.Input.RoutedUICommand("BeginInsert", "BeginInsert", typeof(RadGridViewCommands));
+
+        static RadGridViewCommands()
+        {
+            System.Windows.Input.CommandManager.RegisterClassCommandBinding(typeof(RadGridView), new System.Windows.Input.CommandBinding(MoveFirst, (s, e) =>
+            {
+                var grid = (RadGridView)s;
+                if (grid.Items.Count > 0) grid.SelectedIndex = 0;
+            }));
+            System.Windows.Input.CommandManager.RegisterClassCommandBinding(typeof(RadGridView), new System.Windows.Input.CommandBinding(BeginInsert, (s, e) =>
+            {
+                var grid = (RadGridView)s;
+                if (grid.CanUserAddRows && grid.Items.Count > 0)
+                {
+                    grid.CurrentCell = new DataGridCellInfo(System.Windows.Data.CollectionView.NewItemPlaceholder, grid.Columns.FirstOrDefault());
+                    grid.BeginEdit();
+                }
+            }));
+        }
+    }
+
+    public static class ParentOfTypeExtensions
+    {
+        public static T ParentOfType<T>(this DependencyObject element) where T : DependencyObject
+        {
+            for (var current = element == null ? null : VisualTreeHelper.GetParent(element) ?? LogicalTreeHelper.GetParent(element);
+                 current != null;
+                 current = VisualTreeHelper.GetParent(current) ?? LogicalTreeHelper.GetParent(current))
+                if (current is T found) return found;
+            return null;
+        }
+    }
+
+    public class Windows8Palette
+    {
+        public static Windows8Palette Palette { get; } = new Windows8Palette();
+        public Color AccentColor { get; set; }
+        public Color MainColor { get; set; }
+        public Color BasicColor { get; set; }
+        public Color StrongColor { get; set; }
+        public Color MarkerColor { get; set; }
+    }
+
+    public class Theme { }
+    public class Windows8Theme : Theme { }
+
+    public static class StyleManager
+    {
+        public static Theme ApplicationTheme { get; set; }
+    }
+
+    public enum AlertScreenPosition { TopLeft, TopCentre, TopRight, BottomLeft, BottomCenter, BottomRight }
+
+    public class DesktopAlertParameters
+    {
+        public object Header { get; set; }
+        public object Content { get; set; }
+        public object Icon { get; set; }
+        public Thickness IconMargin { get; set; }
+    }
+
+    /// <summary>Shows alerts as small windows in a corner of the work area for a few seconds.</summary>
+    public class RadDesktopAlertManager
+    {
+        private readonly AlertScreenPosition _position;
+        private readonly double _offset;
+
+        public RadDesktopAlertManager(AlertScreenPosition position, double offset)
+        {
+            _position = position;
+            _offset = offset;
+        }
+
+        public void ShowAlert(DesktopAlertParameters parameters)
+        {
+            Application.Current?.Dispatcher.BeginInvoke((Action)(() =>
+            {
+                var icon = parameters.Icon as UIElement;
+                if (icon is FrameworkElement element) element.Margin = parameters.IconMargin;
+                var panel = new DockPanel { Margin = new Thickness(5) };
+                if (icon != null) panel.Children.Add(icon);
+                panel.Children.Add(new TextBlock { Text = parameters.Content?.ToString(), VerticalAlignment = VerticalAlignment.Center, TextWrapping = TextWrapping.Wrap });
+                var window = new Window
+                {
+                    Title = parameters.Header?.ToString(), Content = panel, Width = 300, Height = 100,
+                    ShowActivated = false, Topmost = true, ShowInTaskbar = false, ResizeMode = ResizeMode.NoResize,
+                };
+                var area = SystemParameters.WorkArea;
+                window.Left = _position.ToString().EndsWith("Left") ? area.Left + _offset : area.Right - window.Width - _offset;
+                window.Top = _position.ToString().StartsWith("Top") ? area.Top + _offset : area.Bottom - window.Height - _offset;
+                var timer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromSeconds(5) };
+                timer.Tick += (s, e) => { timer.Stop(); window.Close(); };
+                window.Show();
+                timer.Start();
+            }));
+        }
+    }
+}
+
+namespace Telerik.Windows.Controls.GridView
+{
+    public class GridViewRow : DataGridRow { }
+
+    public class GridViewCell
+    {
+        public GridViewColumn Column { get; set; }
+    }
+
+    /// <summary>The column of a cell, named by its binding's path.</summary>
+    public class GridViewColumn
+    {
+        public DataGridColumn Column { get; set; }
+        public string UniqueName => ((Column as DataGridBoundColumn)?.Binding as System.Windows.Data.Binding)?.Path?.Path ?? Column?.Header?.ToString();
+    }
+
+    public class GridViewCellValidatingEventArgs : EventArgs
+    {
+        public GridViewCell Cell { get; set; }
+        public object NewValue { get; set; }
+        public object OldValue { get; set; }
+        public bool IsValid { get; set; } = true;
+        public string ErrorMessage { get; set; }
+    }
+
+    public class GridViewCellEditEndedEventArgs : EventArgs
+    {
+        public object NewData { get; set; }
+        public object OldData { get; set; }
+        public bool Handled { get; set; }
+    }
+}
