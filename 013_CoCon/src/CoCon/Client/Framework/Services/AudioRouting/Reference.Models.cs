@@ -1,31 +1,31 @@
-// Data contracts of the room service, with the names and namespaces of its types (CoCon.AudioRouting.Data, CoCon.AudioRouting.Models, CoCon.Interpretation.Data, CoCon.RoomManagement.Models).
+// Data contracts of the room service, with the names and namespaces of its types (CoCon.AudioRouting.Models, CoCon.RoomManagement.Models).
 namespace CoCon.Client.Framework.Services.AudioRouting
 {
     using System;
     using System.Runtime.Serialization;
 
-    [DataContract(Name = "AudioRoutingDescription", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
+    [DataContract(Name = "AudioRoutingDescription", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
     public partial class AudioRoutingDescription
     {
         [DataMember] public int Id { get; set; }
         [DataMember] public string Name { get; set; }
         [DataMember] public string Description { get; set; }
-        [DataMember] public bool Predefined { get; set; }
+        [DataMember] public bool IsPredefined { get; set; }
     }
 
-    [DataContract(Name = "AudioRoutingConfiguration", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
+    [DataContract(Name = "AudioRoutingConfiguration", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
     public partial class AudioRoutingConfiguration
     {
         [DataMember] public int Id { get; set; }
         [DataMember] public string Name { get; set; }
         [DataMember] public string Description { get; set; }
-        [DataMember] public bool Predefined { get; set; }
-        [DataMember] public bool Locked { get; set; }
-        [DataMember] public bool Multiple_floors { get; set; }
-        [DataMember] public bool Interpreter_floor { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioRoutingInputGroup> Inp_grps { get; set; }
+        [DataMember] public System.Collections.Generic.List<AudioInputGroup> InputGroups { get; set; }
         [DataMember] public System.Collections.Generic.List<Channel> Channels { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioRoutingOutputGroup> Out_grps { get; set; }
+        [DataMember] public System.Collections.Generic.List<AudioOutputGroup> OutputGroups { get; set; }
+        [DataMember] public bool IsPredefined { get; set; }
+        [DataMember] public bool IsLocked { get; set; }
+        [DataMember] public bool IsMultipleFloor { get; set; }
+        [DataMember] public bool IsInterpreterFloor { get; set; }
     }
 
     [DataContract(Name = "AudioInput", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
@@ -45,13 +45,13 @@ namespace CoCon.Client.Framework.Services.AudioRouting
         [DataMember] public int OutputNumber { get; set; }
     }
 
-    [DataContract(Name = "AudioRoutingNode", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
+    [DataContract(Name = "AudioRoutingNode", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
     public partial class AudioRoutingNode
     {
-        [DataMember] public string State { get; set; }
-        [DataMember] public bool Lock { get; set; }
-        [DataMember] public int Gain { get; set; }
-        [DataMember] public string Grp { get; set; }
+        [DataMember] public string AudioInputGroupName { get; set; }
+        [DataMember] public AudioRoutingNodeState State { get; set; }
+        [DataMember] public int MixValue { get; set; }
+        [DataMember] public bool IsLocked { get; set; }
     }
 
     [DataContract(Name = "DelegateSeatsWithDisabledDynamicsModel", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
@@ -70,32 +70,28 @@ namespace CoCon.Client.Framework.Services.AudioRouting
         [DataMember] public System.Collections.Generic.List<NodeCapability> Capabilities { get; set; }
     }
 
-    [DataContract(Name = "AudioRoutingInputGroup", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
-    public partial class AudioRoutingInputGroup
+    [DataContract(Name = "AudioInputGroup", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
+    public partial class AudioInputGroup
     {
         [DataMember] public string Name { get; set; }
-        [DataMember] public string Type { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioRoutingInput> Inputs { get; set; }
+        [DataMember] public AudioInputGroupType Type { get; set; }
+        [DataMember] public System.Collections.Generic.List<AudioInput> Inputs { get; set; }
     }
 
-    [DataContract(Name = "Channel", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Data")]
+    [DataContract(Name = "Channel", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
     public partial class Channel
     {
-        [DataMember] public string Language { get; set; }
-        [DataMember] public string Disp_txt { get; set; }
-        [DataMember] public int Order { get; set; }
-        [DataMember] public int[] Booths { get; set; }
-        [DataMember] public bool Autofloor { get; set; }
-        [DataMember] public string Routing { get; set; }
-        [DataMember] public bool Recording { get; set; }
+        [DataMember] public string Name { get; set; }
+        [DataMember] public System.Collections.Generic.List<AudioRoutingNode> InputNodes { get; set; }
+        [DataMember] public System.Collections.Generic.List<string> OutputGroups { get; set; }
     }
 
-    [DataContract(Name = "AudioRoutingOutputGroup", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
-    public partial class AudioRoutingOutputGroup
+    [DataContract(Name = "AudioOutputGroup", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
+    public partial class AudioOutputGroup
     {
         [DataMember] public string Name { get; set; }
-        [DataMember] public string Type { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioRoutingOutput> Outputs { get; set; }
+        [DataMember] public AudioOutputGroupType Type { get; set; }
+        [DataMember] public System.Collections.Generic.List<AudioOutput> Outputs { get; set; }
     }
 
     [DataContract(Name = "UnitInfo", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -117,24 +113,6 @@ namespace CoCon.Client.Framework.Services.AudioRouting
     public partial class Seat : Node
     {
         [DataMember] public SeatPriority Priority { get; set; }
-    }
-
-    [DataContract(Name = "AudioRoutingInput", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
-    public partial class AudioRoutingInput
-    {
-        [DataMember] public int Seat_id { get; set; }
-        [DataMember] public string Type { get; set; }
-        [DataMember] public int Offset { get; set; }
-        [DataMember] public int Gain { get; set; }
-    }
-
-    [DataContract(Name = "AudioRoutingOutput", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
-    public partial class AudioRoutingOutput
-    {
-        [DataMember] public int Seat_id { get; set; }
-        [DataMember] public string Type { get; set; }
-        [DataMember] public int Offset { get; set; }
-        [DataMember] public int Gain { get; set; }
     }
 
     [DataContract(Name = "Capability", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]

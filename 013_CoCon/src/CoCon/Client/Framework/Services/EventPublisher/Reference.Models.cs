@@ -1,4 +1,4 @@
-// Data contracts of the room service, with the names and namespaces of its types (BelroVik.Interpretation.Models, CoCon.AudioRouting.Data, CoCon.AudioRouting.Events, CoCon.AudioRouting.Models, CoCon.Diagnostics.Events, CoCon.Diagnostics.Models, CoCon.Discussion.Data, CoCon.Discussion.Events, CoCon.Discussion.Models, CoCon.Framework.Events.Application, CoCon.Interpretation.Events, CoCon.Interpretation.Models, CoCon.RoomManagement.Events, CoCon.RoomManagement.Models).
+// Data contracts of the room service, with the names and namespaces of its types (BelroVik.Interpretation.Models, CoCon.AudioRouting.Events, CoCon.AudioRouting.Models, CoCon.Diagnostics.Events, CoCon.Diagnostics.Models, CoCon.Discussion.Data, CoCon.Discussion.Events, CoCon.Discussion.Models, CoCon.Framework.Events.Application, CoCon.Interpretation.Events, CoCon.Interpretation.Models, CoCon.RoomManagement.Events, CoCon.RoomManagement.Models).
 namespace CoCon.Client.Framework.Services.EventPublisher
 {
     using System;
@@ -387,13 +387,13 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public int Listeners { get; set; }
     }
 
-    [DataContract(Name = "AudioRoutingNode", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Data")]
+    [DataContract(Name = "AudioRoutingNode", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
     public partial class AudioRoutingNode
     {
-        [DataMember] public string State { get; set; }
-        [DataMember] public bool Lock { get; set; }
-        [DataMember] public int Gain { get; set; }
-        [DataMember] public string Grp { get; set; }
+        [DataMember] public string AudioInputGroupName { get; set; }
+        [DataMember] public AudioRoutingNodeState State { get; set; }
+        [DataMember] public int MixValue { get; set; }
+        [DataMember] public bool IsLocked { get; set; }
     }
 
     [DataContract(Name = "DeskActiveChannelChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]

@@ -4,38 +4,35 @@ namespace CoCon.Client.Framework.Services.Interpretation
     using System;
     using System.Runtime.Serialization;
 
-    [DataContract(Name = "Language", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Data")]
+    [DataContract(Name = "Language", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class Language
     {
         [DataMember] public string Name { get; set; }
         [DataMember] public string Iso { get; set; }
     }
 
-    [DataContract(Name = "InterpretationConfigurationDescription", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Data")]
+    [DataContract(Name = "InterpretationConfigurationDescription", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class InterpretationConfigurationDescription
     {
         [DataMember] public int Id { get; set; }
         [DataMember] public string Name { get; set; }
         [DataMember] public string Description { get; set; }
-        [DataMember] public string Mic_mode { get; set; }
-        [DataMember] public string Booth_mode { get; set; }
     }
 
-    [DataContract(Name = "InterpretationConfiguration", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Data")]
+    [DataContract(Name = "InterpretationConfiguration", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class InterpretationConfiguration
     {
-        [DataMember] public string Name { get; set; }
         [DataMember] public int Id { get; set; }
+        [DataMember] public string Name { get; set; }
         [DataMember] public string Description { get; set; }
-        [DataMember] public bool Multi_channel_activation { get; set; }
-        [DataMember] public bool Locked { get; set; }
-        [DataMember] public bool Audience_indication { get; set; }
-        [DataMember] public int Audience_indication_upd_interval { get; set; }
-        [DataMember] public string Inter_booth_mode { get; set; }
-        [DataMember] public string In_booth_mode { get; set; }
-        [DataMember] public bool Slowdown { get; set; }
-        [DataMember] public System.Collections.Generic.List<InterpretationDeskConfig> Unit_config { get; set; }
-        [DataMember] public System.Collections.Generic.List<Channel> Channels { get; set; }
+        [DataMember] public bool IsLocked { get; set; }
+        [DataMember] public bool IsAudienceIndicationEnabled { get; set; }
+        [DataMember] public int AudienceIndicationUpdateInterval { get; set; }
+        [DataMember] public IntraBoothConfiguration IntraBoothConfiguration { get; set; }
+        [DataMember] public InterBoothInterpretationMode InterBoothInterpretationMode { get; set; }
+        [DataMember] public bool IsSlowdownEnabled { get; set; }
+        [DataMember] public System.Collections.Generic.List<LanguageChannel> Channels { get; set; }
+        [DataMember] public System.Collections.Generic.List<InterpretationDeskConfiguration> DeskConfigurations { get; set; }
     }
 
     [DataContract(Name = "DeskState", Namespace = "http://schemas.datacontract.org/2004/07/BelroVik.Interpretation.Models")]
@@ -131,34 +128,6 @@ namespace CoCon.Client.Framework.Services.Interpretation
         [EnumMember] On = 0,
         [EnumMember] Off = 1,
         [EnumMember] Mute = 2,
-    }
-
-    [DataContract(Name = "InterpretationDeskConfig", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Data")]
-    public partial class InterpretationDeskConfig
-    {
-        [DataMember] public InterpretationDeskSpecifier Desk { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> Relay_presets { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> Out_valid { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> Out_presets { get; set; }
-    }
-
-    [DataContract(Name = "Channel", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Data")]
-    public partial class Channel
-    {
-        [DataMember] public string Language { get; set; }
-        [DataMember] public string Disp_txt { get; set; }
-        [DataMember] public int Order { get; set; }
-        [DataMember] public int[] Booths { get; set; }
-        [DataMember] public bool Autofloor { get; set; }
-        [DataMember] public string Routing { get; set; }
-        [DataMember] public bool Recording { get; set; }
-    }
-
-    [DataContract(Name = "InterpretationDeskSpecifier", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Data")]
-    public partial class InterpretationDeskSpecifier
-    {
-        [DataMember] public int Booth { get; set; }
-        [DataMember] public int Desk { get; set; }
     }
 
 }
