@@ -19,9 +19,9 @@ namespace CoCon.Client.Framework.Services.AudioRouting
         [DataMember] public int Id { get; set; }
         [DataMember] public string Name { get; set; }
         [DataMember] public string Description { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioInputGroup> InputGroups { get; set; }
-        [DataMember] public System.Collections.Generic.List<Channel> Channels { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioOutputGroup> OutputGroups { get; set; }
+        [DataMember] public AudioInputGroup[] InputGroups { get; set; }
+        [DataMember] public Channel[] Channels { get; set; }
+        [DataMember] public AudioOutputGroup[] OutputGroups { get; set; }
         [DataMember] public bool IsPredefined { get; set; }
         [DataMember] public bool IsLocked { get; set; }
         [DataMember] public bool IsMultipleFloor { get; set; }
@@ -66,8 +66,8 @@ namespace CoCon.Client.Framework.Services.AudioRouting
     public partial class Node
     {
         [DataMember] public int Id { get; set; }
-        [DataMember] public System.Collections.Generic.List<UnitInfo> Units { get; set; }
-        [DataMember] public System.Collections.Generic.List<NodeCapability> Capabilities { get; set; }
+        [DataMember] public UnitInfo[] Units { get; set; }
+        [DataMember] public NodeCapability[] Capabilities { get; set; }
     }
 
     [DataContract(Name = "AudioInputGroup", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
@@ -75,15 +75,15 @@ namespace CoCon.Client.Framework.Services.AudioRouting
     {
         [DataMember] public string Name { get; set; }
         [DataMember] public AudioInputGroupType Type { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioInput> Inputs { get; set; }
+        [DataMember] public AudioInput[] Inputs { get; set; }
     }
 
     [DataContract(Name = "Channel", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
     public partial class Channel
     {
         [DataMember] public string Name { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioRoutingNode> InputNodes { get; set; }
-        [DataMember] public System.Collections.Generic.List<string> OutputGroups { get; set; }
+        [DataMember] public AudioRoutingNode[] InputNodes { get; set; }
+        [DataMember] public string[] OutputGroups { get; set; }
     }
 
     [DataContract(Name = "AudioOutputGroup", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
@@ -91,7 +91,7 @@ namespace CoCon.Client.Framework.Services.AudioRouting
     {
         [DataMember] public string Name { get; set; }
         [DataMember] public AudioOutputGroupType Type { get; set; }
-        [DataMember] public System.Collections.Generic.List<AudioOutput> Outputs { get; set; }
+        [DataMember] public AudioOutput[] Outputs { get; set; }
     }
 
     [DataContract(Name = "UnitInfo", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -131,8 +131,8 @@ namespace CoCon.Client.Framework.Services.AudioRouting
     [DataContract(Name = "NodeCapabilityProperty", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
     public partial class NodeCapabilityProperty
     {
-        [DataMember] public System.Collections.Generic.List<CapabilityInput> Inputs { get; set; }
-        [DataMember] public System.Collections.Generic.List<CapabilityOutput> Outputs { get; set; }
+        [DataMember] public CapabilityInput[] Inputs { get; set; }
+        [DataMember] public CapabilityOutput[] Outputs { get; set; }
     }
 
     [DataContract(Name = "SeatPriority", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]

@@ -140,7 +140,7 @@ namespace CoCon.Client.Framework.Services.EventPublisher
     public partial class ChannelListenersUpdated : ApplicationEvent
     {
         [DataMember] public string RoomId { get; set; }
-        [DataMember] public System.Collections.Generic.List<ChannelListeners> Listeners { get; set; }
+        [DataMember] public ChannelListeners[] Listeners { get; set; }
     }
 
     [DataContract(Name = "BoothUpdated", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Events")]
@@ -148,7 +148,7 @@ namespace CoCon.Client.Framework.Services.EventPublisher
     {
         [DataMember] public string RoomId { get; set; }
         [DataMember] public int Booth { get; set; }
-        [DataMember] public System.Collections.Generic.List<Desk> Desks { get; set; }
+        [DataMember] public Desk[] Desks { get; set; }
     }
 
     [DataContract(Name = "BoothDeleted", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Events")]
@@ -163,7 +163,7 @@ namespace CoCon.Client.Framework.Services.EventPublisher
     {
         [DataMember] public string RoomId { get; set; }
         [DataMember] public int Booth { get; set; }
-        [DataMember] public System.Collections.Generic.List<Desk> Desks { get; set; }
+        [DataMember] public Desk[] Desks { get; set; }
     }
 
     [DataContract(Name = "AutoFloorStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
@@ -255,8 +255,8 @@ namespace CoCon.Client.Framework.Services.EventPublisher
     public partial class Node
     {
         [DataMember] public int Id { get; set; }
-        [DataMember] public System.Collections.Generic.List<UnitInfo> Units { get; set; }
-        [DataMember] public System.Collections.Generic.List<NodeCapability> Capabilities { get; set; }
+        [DataMember] public UnitInfo[] Units { get; set; }
+        [DataMember] public NodeCapability[] Capabilities { get; set; }
     }
 
     [DataContract(Name = "NodeCapability", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -270,8 +270,8 @@ namespace CoCon.Client.Framework.Services.EventPublisher
     [DataContract(Name = "NodeCapabilityProperty", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
     public partial class NodeCapabilityProperty
     {
-        [DataMember] public System.Collections.Generic.List<CapabilityInput> Inputs { get; set; }
-        [DataMember] public System.Collections.Generic.List<CapabilityOutput> Outputs { get; set; }
+        [DataMember] public CapabilityInput[] Inputs { get; set; }
+        [DataMember] public CapabilityOutput[] Outputs { get; set; }
     }
 
     [DataContract(Name = "CapabilityInput", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -301,7 +301,7 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public int Id { get; set; }
         [DataMember] public string Type { get; set; }
         [DataMember] public string Serial { get; set; }
-        [DataMember] public System.Collections.Generic.List<UnitCapability> Capabilities { get; set; }
+        [DataMember] public UnitCapability[] Capabilities { get; set; }
         [DataMember] public ConnectionStatus ConnectionStatus { get; set; }
     }
 

@@ -31,8 +31,8 @@ namespace CoCon.Client.Framework.Services.Interpretation
         [DataMember] public IntraBoothConfiguration IntraBoothConfiguration { get; set; }
         [DataMember] public InterBoothInterpretationMode InterBoothInterpretationMode { get; set; }
         [DataMember] public bool IsSlowdownEnabled { get; set; }
-        [DataMember] public System.Collections.Generic.List<LanguageChannel> Channels { get; set; }
-        [DataMember] public System.Collections.Generic.List<InterpretationDeskConfiguration> DeskConfigurations { get; set; }
+        [DataMember] public LanguageChannel[] Channels { get; set; }
+        [DataMember] public InterpretationDeskConfiguration[] DeskConfigurations { get; set; }
     }
 
     [DataContract(Name = "DeskState", Namespace = "http://schemas.datacontract.org/2004/07/BelroVik.Interpretation.Models")]
@@ -42,8 +42,8 @@ namespace CoCon.Client.Framework.Services.Interpretation
         [DataMember] public int Desk { get; set; }
         [DataMember] public int ActiveRelay { get; set; }
         [DataMember] public int ActiveOutput { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> CurrentRelayChannelPresets { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> CurrentOutputChannelPresets { get; set; }
+        [DataMember] public int[] CurrentRelayChannelPresets { get; set; }
+        [DataMember] public int[] CurrentOutputChannelPresets { get; set; }
         [DataMember] public DeskMicrophoneState MicrophoneState { get; set; }
         [DataMember] public bool IsSlowdownActive { get; set; }
     }
@@ -87,9 +87,9 @@ namespace CoCon.Client.Framework.Services.Interpretation
     {
         [DataMember] public int Booth { get; set; }
         [DataMember] public int Desk { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> AllowedOutputChannels { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> RelayChannelPresets { get; set; }
-        [DataMember] public System.Collections.Generic.List<int> OutputChannelPresets { get; set; }
+        [DataMember] public int[] AllowedOutputChannels { get; set; }
+        [DataMember] public int[] RelayChannelPresets { get; set; }
+        [DataMember] public int[] OutputChannelPresets { get; set; }
     }
 
     [DataContract(Name = "LanguageChannelAudioRoutingMode", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]

@@ -51,7 +51,7 @@ namespace CoCon.Client.Framework.Services.SystemHealth
         [DataMember] public int Id { get; set; }
         [DataMember] public string Type { get; set; }
         [DataMember] public string Serial { get; set; }
-        [DataMember] public System.Collections.Generic.List<UnitCapability> Capabilities { get; set; }
+        [DataMember] public UnitCapability[] Capabilities { get; set; }
         [DataMember] public ConnectionStatus ConnectionStatus { get; set; }
     }
 

@@ -8,8 +8,8 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration
     public partial class Room
     {
         [DataMember] public string Name { get; set; }
-        [DataMember] public System.Collections.Generic.List<Node> Nodes { get; set; }
-        [DataMember] public System.Collections.Generic.List<Booth> Booths { get; set; }
+        [DataMember] public Node[] Nodes { get; set; }
+        [DataMember] public Booth[] Booths { get; set; }
     }
 
     [DataContract(Name = "RoomConfiguration", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -34,8 +34,8 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration
     public partial class Node
     {
         [DataMember] public int Id { get; set; }
-        [DataMember] public System.Collections.Generic.List<UnitInfo> Units { get; set; }
-        [DataMember] public System.Collections.Generic.List<NodeCapability> Capabilities { get; set; }
+        [DataMember] public UnitInfo[] Units { get; set; }
+        [DataMember] public NodeCapability[] Capabilities { get; set; }
     }
 
     [DataContract(Name = "Desk", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -49,7 +49,7 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration
     public partial class Booth
     {
         [DataMember] public int Number { get; set; }
-        [DataMember] public System.Collections.Generic.List<Desk> Desks { get; set; }
+        [DataMember] public Desk[] Desks { get; set; }
     }
 
     [DataContract(Name = "SeatPriority", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -92,8 +92,8 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration
     [DataContract(Name = "NodeCapabilityProperty", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
     public partial class NodeCapabilityProperty
     {
-        [DataMember] public System.Collections.Generic.List<CapabilityInput> Inputs { get; set; }
-        [DataMember] public System.Collections.Generic.List<CapabilityOutput> Outputs { get; set; }
+        [DataMember] public CapabilityInput[] Inputs { get; set; }
+        [DataMember] public CapabilityOutput[] Outputs { get; set; }
     }
 
     [DataContract(Name = "CapabilityInput", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]

@@ -13,7 +13,7 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic
         [DataMember] public int Width { get; set; }
         [DataMember] public int Height { get; set; }
         [DataMember] public string BackgroundColor { get; set; }
-        [DataMember] public System.Collections.Generic.List<RoomSynopticNode> Nodes { get; set; }
+        [DataMember] public RoomSynopticNode[] Nodes { get; set; }
         [DataMember] public BackgroundImage BackgroundImage { get; set; }
     }
 
