@@ -1,9 +1,5 @@
 using Caliburn.Micro;
 using Autofac;
-using CoCon.Client.Framework.Caliburn.Shell;
-using CoCon.Client.Framework.Caliburn.Wcf;
-using CoCon.Client.Framework.Runtime;
-using CoCon.Client.Framework.Wcf;
 using CoCon.AudioApplication.Shell;
 using CoCon.AudioApplication.Configuration;
 using CoCon.AudioApplication.Configuration.Advanced;

@@ -1,10 +1,10 @@
-using BelroVik.Client.Framework.Caliburn;
-using BelroVik.Client.Framework.Services.AudioRouting;
-using BelroVik.Client.Framework.Services.EventPublisher;
+using CoCon.Client.Framework.Caliburn;
+using CoCon.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.EventPublisher;
 using System;
 using Caliburn.Micro;
 
-namespace BelroVik.AudioApplication.Configurations
+namespace CoCon.AudioApplication.Configurations
 {
     /// <summary>
     /// Page view model for three auxiliary input and three output levels; it also follows level

@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 
-namespace BelroVik.AudioApplication.Configurations
+namespace CoCon.AudioApplication.Configurations
 {
     /// <summary>
     /// Interaktionslogik für ConfigurationsView.xaml

@@ -1,5 +1,4 @@
 using CoCon.Client.Framework.Caliburn;
-using CoCon.Client.Framework.Wcf;
 using System.Windows.Controls;
 
 namespace CoCon.AudioApplication.Configuration

@@ -2,7 +2,6 @@ using System;
 using Caliburn.Micro;
 using CoCon.AudioApplication.Configurations;
 using CoCon.Client.Framework.Caliburn;
-using CoCon.Client.Framework.Caliburn.Wcf;
 using CoCon.Client.Framework.Components;
 using CoCon.Client.Framework.Services.AudioRouting;
 using CoCon.Client.Framework.Services.Interpretation;

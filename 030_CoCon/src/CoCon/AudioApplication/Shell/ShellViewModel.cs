@@ -1,5 +1,4 @@
 using CoCon.Client.Framework.Services.License;
-using CoCon.Client.Framework.Caliburn.Wcf;
 
 namespace CoCon.AudioApplication.Shell
 {

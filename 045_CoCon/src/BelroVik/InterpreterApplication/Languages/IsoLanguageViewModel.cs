@@ -1,6 +1,6 @@
 using Caliburn.Micro;
 
-namespace BelroVik.InterpreterApplication.Languages
+namespace CoCon.InterpreterApplication.Languages
 {
     /// <summary>
     /// One entry from the ISO lists; a language with both codes appears twice, once per Norm.

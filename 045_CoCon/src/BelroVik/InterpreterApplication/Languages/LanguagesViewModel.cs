@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Caliburn.Micro;
-using BelroVik.Client.Framework.Caliburn.Shell;
-using BelroVik.Client.Framework.Resources.Localization;
-using BelroVik.Client.Framework.Services.Interpretation;
-using BelroVik.Client.Framework.Shortcuts;
-using BelroVik.InterpreterApplication.Properties;
+using CoCon.Client.Framework.Caliburn.Shell;
+using CoCon.Client.Framework.Resources.Localization;
+using CoCon.Client.Framework.Services.Interpretation;
+using Language = CoCon.Client.Framework.Services.Interpretation.Language;
+using CoCon.Client.Framework.Shortcuts;
+using CoCon.InterpreterApplication.Properties;
 using Newtonsoft.Json;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using Telerik.Windows.Controls.GridView.Cells;
 
-namespace BelroVik.InterpreterApplication.Languages
+namespace CoCon.InterpreterApplication.Languages
 {
     public class LanguagesViewModel : Screen, IMainScreen, IHandle<LanguageChanged>, IHandle<CTRL_N>
     {

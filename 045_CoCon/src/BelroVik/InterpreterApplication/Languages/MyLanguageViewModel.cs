@@ -1,7 +1,7 @@
 using System;
 using Caliburn.Micro;
 
-namespace BelroVik.InterpreterApplication.Languages
+namespace CoCon.InterpreterApplication.Languages
 {
     /// <summary>
     /// One row of the user's own language list; Name and DisplayText reject null or empty, so every

@@ -227,7 +227,7 @@ namespace CoCon.InterpreterApplication.Configuration
             IsBusy = false;
         }
 
-        private async Task<InterpretationConfigurationViewModel> CreateConfigurationViewmodel(InterpretationConfiguration config)
+        private async Task<InterpretationConfigurationViewModel> CreateConfigurationViewmodel(Client.Framework.Services.Interpretation.InterpretationConfiguration config)
         {
             // The view model is built from the configuration returned by the server, not from the
             // input, so it carries the id the server assigned. _room must already be loaded by
@@ -235,7 +235,7 @@ namespace CoCon.InterpreterApplication.Configuration
             return new InterpretationConfigurationViewModel(CreateConfigurationDescription(await _interpretationService.CreateInterpretationConfigurationAsync(config)), _interpretationService, _audioRoutingService, _room.Booths);
         }
 
-        private static InterpretationConfigurationDescription CreateConfigurationDescription(InterpretationConfiguration config)
+        private static InterpretationConfigurationDescription CreateConfigurationDescription(Client.Framework.Services.Interpretation.InterpretationConfiguration config)
         {
             return new InterpretationConfigurationDescription()
             {

@@ -12,9 +12,9 @@ namespace CoCon.InterpreterApplication.Configuration
     using Client.Framework.Extensions;
     using Client.Framework.Services;
     using Client.Framework.Services.AudioRouting;
-    using Client.Framework.Services.Console;
     using Client.Framework.Services.Interpretation;
     using Client.Framework.Services.RoomConfiguration;
+    using Telerik.Windows.Controls.GridView;
     using InterpretationConfiguration;
     using Newtonsoft.Json;
     using Telerik.Windows.Controls;
@@ -24,7 +24,7 @@ namespace CoCon.InterpreterApplication.Configuration
         string _original;
         private string _configurationName;
         private bool _intraBoothIsMultiple;
-        private readonly IList<RoomConfiguration.Booth> _booths;
+        private readonly IList<Client.Framework.Services.RoomConfiguration.RoomConfiguration.Booth> _booths;
         private List<Language> _languages;
         private readonly IInterpretationService _interpretationService;
         private readonly IAudioRoutingService _audioRoutingService;
@@ -101,7 +101,7 @@ namespace CoCon.InterpreterApplication.Configuration
             }
         }
 
-        public IList<RoomConfiguration.Booth> SelectableBooths
+        public IList<Client.Framework.Services.RoomConfiguration.RoomConfiguration.Booth> SelectableBooths
         {
             get
             {
@@ -191,7 +191,7 @@ namespace CoCon.InterpreterApplication.Configuration
             InterpretationConfigurationDescription configuration,
             IInterpretationService interpretationService,
             IAudioRoutingService audioRoutingService,
-            IList<RoomConfiguration.Booth> booths)
+            IList<Client.Framework.Services.RoomConfiguration.RoomConfiguration.Booth> booths)
         {
             _interpretationService = interpretationService;
             _audioRoutingService = audioRoutingService;

@@ -4,7 +4,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Caliburn.Micro;
 using CoCon.Client.Framework.Resources.Localization;
-using CoCon.Client.Framework.Services.Languages;
 using Newtonsoft.Json;
 using Application = System.Windows.Application;
 

@@ -1,4 +1,4 @@
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
     using System.Windows.Controls;
 

@@ -1,9 +1,9 @@
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
     using System.Linq;
-    using BelroVik.Client.Framework.Caliburn;
-    using BelroVik.Client.Framework.Caliburn.Shell;
-    using BelroVik.Client.Framework.Resources.Localization;
+    using CoCon.Client.Framework.Caliburn;
+    using CoCon.Client.Framework.Caliburn.Shell;
+    using CoCon.Client.Framework.Resources.Localization;
     using Caliburn.Micro;
 
     /// <summary>

@@ -1,12 +1,12 @@
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
     using System.ComponentModel;
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.Windows.Media.Imaging;
-    using BelroVik.Client.Framework.Caliburn;
-    using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-    using BelroVik.Client.Framework.Utility;
+    using CoCon.Client.Framework.Caliburn;
+    using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+    using CoCon.Client.Framework.Utility;
     using Caliburn.Micro;
     using Microsoft.Win32;
 

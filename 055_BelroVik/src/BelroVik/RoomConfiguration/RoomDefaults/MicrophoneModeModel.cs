@@ -1,6 +1,6 @@
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
-    using BelroVik.Client.Framework.Services.Discussion;
+    using CoCon.Client.Framework.Services.Discussion;
     using Caliburn.Micro;
 
     /// <summary>

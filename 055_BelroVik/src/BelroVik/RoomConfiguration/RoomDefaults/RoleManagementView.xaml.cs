@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
     /// <summary>
     /// Interaction logic for RoleManagementView.xaml

@@ -1,7 +1,7 @@
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
-    using BelroVik.Client.Framework.Caliburn;
-    using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+    using CoCon.Client.Framework.Caliburn;
+    using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
     using Caliburn.Micro;
 
     /// <summary>

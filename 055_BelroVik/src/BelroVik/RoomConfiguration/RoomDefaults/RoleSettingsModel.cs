@@ -1,11 +1,11 @@
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
     using System;
     using System.Linq.Expressions;
-    using BelroVik.Client.Framework.CentralUnit.CentralUnit;
-    using BelroVik.Client.Framework.CommandLine;
-    using BelroVik.Client.Framework.Messages.Custom;
-    using BelroVik.Client.Framework.Messages.Exchange;
+    using CoCon.Client.Framework.CentralUnit.CentralUnit;
+    using CoCon.Client.Framework.CommandLine;
+    using CoCon.Client.Framework.Messages.Custom;
+    using CoCon.Client.Framework.Messages.Exchange;
     using Caliburn.Micro;
 
     /// <summary>

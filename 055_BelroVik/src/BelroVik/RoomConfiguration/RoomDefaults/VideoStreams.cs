@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace BelroVik.RoomConfiguration.RoomDefaults
+namespace CoCon.RoomConfiguration.RoomDefaults
 {
     /// <summary>
     /// Description holds the number shown for each stream; declaration order gives FirstStream the

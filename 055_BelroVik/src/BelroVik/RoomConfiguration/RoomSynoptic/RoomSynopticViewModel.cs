@@ -14,19 +14,19 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
-using BelroVik.Client.Framework.Caliburn;
-using BelroVik.Client.Framework.Components;
-using BelroVik.Client.Framework.Extensions;
-using BelroVik.Client.Framework.Mapping;
-using BelroVik.Client.Framework.Services.Discussion;
-using BelroVik.Client.Framework.Services.EventPublisher;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomInitialization;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
-using BelroVik.RoomConfiguration.RoomSynoptic.Events;
-using BelroVik.RoomConfiguration.RoomSynoptic.RoomSynoptic;
+using CoCon.Client.Framework.Caliburn;
+using CoCon.Client.Framework.Components;
+using CoCon.Client.Framework.Extensions;
+using CoCon.Client.Framework.Mapping;
+using CoCon.Client.Framework.Services.Discussion;
+using CoCon.Client.Framework.Services.EventPublisher;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
+using CoCon.RoomConfiguration.RoomSynoptic.Events;
+using CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic;
 
-namespace BelroVik.RoomConfiguration.RoomSynoptic
+namespace CoCon.RoomConfiguration.RoomSynoptic
 {
     public class RoomSynopticViewModel : Screen,
                                                  IHandle<SeatPriorityChanged>,
@@ -57,7 +57,7 @@ namespace BelroVik.RoomConfiguration.RoomSynoptic
         private SynopticPropertiesViewModel _synopticProperties;
         private Tuple<int, Point, Point> _zoomBoxChangeZooming;
 
-        public RoomSynopticViewModel(BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic.RoomSynoptic synoptic,
+        public RoomSynopticViewModel(CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic.RoomSynoptic synoptic,
                                      IEnumerable<Node> nodes,
                                      IEnumerable<Unit> units)
         {
@@ -285,9 +285,9 @@ namespace BelroVik.RoomConfiguration.RoomSynoptic
             }
         }
 
-        public BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic.RoomSynoptic GetRoomSynoptic()
+        public CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic.RoomSynoptic GetRoomSynoptic()
         {
-            var roomSynoptic = new BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic.RoomSynoptic
+            var roomSynoptic = new CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic.RoomSynoptic
             {
                 Id = Info.Id,
                 Name = Info.Name,

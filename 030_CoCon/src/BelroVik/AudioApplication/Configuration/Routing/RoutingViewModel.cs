@@ -8,18 +8,19 @@ using System.Windows.Controls;
 using Autofac;
 using Caliburn.Micro;
 using Telerik.Windows.Controls;
-using BelroVik.Client.Framework.Services.AudioRouting;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using BelroVik.Client.Framework.Services.Interpretation;
-using BelroVik.Client.Framework.Services.EventPublisher;
-using BelroVik.Client.Framework.Caliburn;
-using BelroVik.Client.Framework.Mapping;
-using BelroVik.AudioApplication.Configuration.Routing.RoutingNodeStates;
-using BelroVik.AudioApplication.Configuration.Routing.AddOrEditGroup;
-using BelroVik.AudioApplication.Configuration.Routing.AddOrEditGroup.Events;
-using BelroVik.AudioApplication.Configuration.Routing.Events;
+using CoCon.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.Client.Framework.Services.Interpretation;
+using CoCon.Client.Framework.Services.EventPublisher;
+using AudioRoutingNodeState = CoCon.Client.Framework.Services.AudioRouting.AudioRoutingNodeState;
+using CoCon.Client.Framework.Caliburn;
+using CoCon.Client.Framework.Mapping;
+using CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates;
+using CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup;
+using CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup.Events;
+using CoCon.AudioApplication.Configuration.Routing.Events;
 
-namespace BelroVik.AudioApplication.Configuration.Routing
+namespace CoCon.AudioApplication.Configuration.Routing
 {
     public class RoutingViewModel : PropertyChangedBase, IHandle<ActivatedConfigChangesConfirmed>, IHandle<AudioRoutingNodesStateChanged>
     {

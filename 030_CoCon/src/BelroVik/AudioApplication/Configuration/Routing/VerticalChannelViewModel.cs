@@ -1,10 +1,10 @@
 using Caliburn.Micro;
-using BelroVik.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.AudioRouting;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace BelroVik.AudioApplication.Configuration.Routing
+namespace CoCon.AudioApplication.Configuration.Routing
 {
     /// <summary>
     /// One column of the routing grid: one node per input group, in the same order as the input

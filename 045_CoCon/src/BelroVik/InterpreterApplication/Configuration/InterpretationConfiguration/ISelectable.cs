@@ -1,4 +1,4 @@
-namespace BelroVik.InterpreterApplication.Configuration.InterpretationConfiguration
+namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
 {
     /// <summary>
     /// An item that can be ticked in a list. Data is what the item's check box shows.

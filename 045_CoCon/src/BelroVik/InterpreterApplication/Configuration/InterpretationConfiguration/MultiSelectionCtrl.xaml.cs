@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace BelroVik.InterpreterApplication.Configuration.InterpretationConfiguration
+namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
 {
     public partial class MultiSelectionCtrl : UserControl
     {

@@ -1,6 +1,6 @@
 using Caliburn.Micro;
 
-namespace BelroVik.InterpreterApplication.Configuration.InterpretationConfiguration
+namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
 {
     /// <summary>
     /// A booth that can be picked. Two booths count as equal when their numbers match.

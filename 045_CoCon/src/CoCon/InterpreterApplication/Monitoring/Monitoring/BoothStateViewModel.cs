@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CoCon.Client.Framework.Services.EventPublisher;
 using CoCon.Client.Framework.Services.Interpretation;
+using DeskMicrophoneState = CoCon.Client.Framework.Services.Interpretation.DeskMicrophoneState;
 
 using Caliburn.Micro;
 

@@ -1,11 +1,11 @@
 using System.Windows;
-using BelroVik.RoomConfiguration.EditBooth.Behaviors.Data;
+using CoCon.RoomConfiguration.EditBooth.Behaviors.Data;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.DragDrop;
 using Telerik.Windows.DragDrop.Behaviors;
 
-namespace BelroVik.RoomConfiguration.EditBooth.Behaviors
+namespace CoCon.RoomConfiguration.EditBooth.Behaviors
 {
     /// <summary>
     /// Reads the two entries that the drag behaviors place in the payload. The key strings must

@@ -2,14 +2,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using BelroVik.RoomConfiguration.EditBooth.BoothConfiguration;
-using BelroVik.RoomConfiguration.EditBooth.Behaviors.Data;
+using CoCon.RoomConfiguration.EditBooth.BoothConfiguration;
+using CoCon.RoomConfiguration.EditBooth.Behaviors.Data;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.DragDrop;
 using Telerik.Windows.DragDrop.Behaviors;
 
-namespace BelroVik.RoomConfiguration.EditBooth.Behaviors
+namespace CoCon.RoomConfiguration.EditBooth.Behaviors
 {
     /// <summary>
     /// Attached property that makes a RadGridView of LinguaNodeViewModel rows a drag source. The

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace BelroVik.RoomConfiguration.EditBooth.BoothConfiguration
+namespace CoCon.RoomConfiguration.EditBooth.BoothConfiguration
 {
     /// <summary>
     ///     Interaction logic for BoothsView.xaml

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using BelroVik.Client.Framework.Resources.Localization;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using BelroVik.RoomConfiguration.EditBooth.Behaviors;
-using BelroVik.RoomConfiguration.EditBooth.Behaviors.Data;
+using CoCon.Client.Framework.Resources.Localization;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.RoomConfiguration.EditBooth.Behaviors;
+using CoCon.RoomConfiguration.EditBooth.Behaviors.Data;
 using Telerik.Windows.Controls.GridView;
 using Caliburn.Micro;
 
-namespace BelroVik.RoomConfiguration.EditBooth.BoothConfiguration
+namespace CoCon.RoomConfiguration.EditBooth.BoothConfiguration
 {
     /// <summary>
     /// Holds one BoothViewModel per booth and turns drops into calls on the room service. Booth

@@ -1,7 +1,7 @@
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
 using Caliburn.Micro;
 
-namespace BelroVik.RoomConfiguration.EditBooth.BoothConfiguration
+namespace CoCon.RoomConfiguration.EditBooth.BoothConfiguration
 {
     /// <summary>
     /// One desk in a booth: the desk number and the node sitting on it. Both raise change notices

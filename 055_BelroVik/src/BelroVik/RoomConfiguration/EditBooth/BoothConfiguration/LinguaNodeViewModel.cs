@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
 using Caliburn.Micro;
 
-namespace BelroVik.RoomConfiguration.EditBooth.BoothConfiguration
+namespace CoCon.RoomConfiguration.EditBooth.BoothConfiguration
 {
     /// <summary>
     /// One unassigned node with its capability types. The types are read once in the constructor

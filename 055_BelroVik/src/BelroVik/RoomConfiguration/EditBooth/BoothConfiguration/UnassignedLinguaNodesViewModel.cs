@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using BelroVik.Client.Framework.Resources.Localization;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using BelroVik.RoomConfiguration.EditBooth.Behaviors;
+using CoCon.Client.Framework.Resources.Localization;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.RoomConfiguration.EditBooth.Behaviors;
 using Caliburn.Micro;
 
-namespace BelroVik.RoomConfiguration.EditBooth.BoothConfiguration
+namespace CoCon.RoomConfiguration.EditBooth.BoothConfiguration
 {
     /// <summary>
     /// Lists the interpreter units that are in no booth, and releases units dropped back onto this

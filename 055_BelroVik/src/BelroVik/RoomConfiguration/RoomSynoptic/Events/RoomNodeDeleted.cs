@@ -1,6 +1,6 @@
-namespace BelroVik.RoomConfiguration.RoomSynoptic.Events
+namespace CoCon.RoomConfiguration.RoomSynoptic.Events
 {
-    using BelroVik.Client.Framework.Services.RoomManagement.RoomManagement.Model;
+    using CoCon.Client.Framework.Services.RoomManagement.RoomManagement.Model;
 
     /// <summary>
     /// Carries no data; the event type alone is the message.

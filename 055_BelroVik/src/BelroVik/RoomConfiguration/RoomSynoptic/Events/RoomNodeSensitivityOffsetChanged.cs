@@ -1,4 +1,4 @@
-namespace BelroVik.RoomConfiguration.RoomSynoptic.Events
+namespace CoCon.RoomConfiguration.RoomSynoptic.Events
 {
     using RoomSynoptic;
     public class RoomNodeSensitivityOffsetChanged

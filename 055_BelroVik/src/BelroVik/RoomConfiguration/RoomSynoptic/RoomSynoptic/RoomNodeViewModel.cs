@@ -1,12 +1,12 @@
 using Caliburn.Micro;
-using BelroVik.Client.Framework.Services.Discussion;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomInitialization;
+using CoCon.Client.Framework.Services.Discussion;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace BelroVik.RoomConfiguration.RoomSynoptic.RoomSynoptic
+namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
 {
   /// <summary>
   /// Row for one seat: microphone state, priority, sensitivity, unit connection state and an

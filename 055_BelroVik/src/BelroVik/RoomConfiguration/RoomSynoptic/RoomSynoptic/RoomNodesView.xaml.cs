@@ -2,9 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Telerik.Windows.Controls;
-using BelroVik.RoomConfiguration.Properties;
+using CoCon.RoomConfiguration.Properties;
 
-namespace BelroVik.RoomConfiguration.RoomSynoptic.RoomSynoptic
+namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
 {
   public partial class RoomNodesView : UserControl
   {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-namespace BelroVik.RoomConfiguration.RoomSynoptic.RoomSynoptic
+namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
 {
   public partial class SynopticNodeView : UserControl
   {

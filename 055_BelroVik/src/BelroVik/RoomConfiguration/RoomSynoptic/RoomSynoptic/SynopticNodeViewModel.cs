@@ -1,14 +1,14 @@
-namespace BelroVik.RoomConfiguration.RoomSynoptic.RoomSynoptic
+namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
 {
     using System;
     using System.Linq;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
-    using BelroVik.Client.Framework.Caliburn.Shell;
-    using BelroVik.Client.Framework.Extensions;
-    using BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
+    using CoCon.Client.Framework.Caliburn.Shell;
+    using CoCon.Client.Framework.Extensions;
+    using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
     using Caliburn.Micro;
-    using BelroVik.RoomConfiguration.RoomSynoptic.Events;
+    using CoCon.RoomConfiguration.RoomSynoptic.Events;
 
     /// <summary>
     /// View model for one node on the floor plan; drag handling moves every selected node together.

@@ -1,6 +1,6 @@
 using Caliburn.Micro;
-using BelroVik.Client.Framework.Caliburn.Shell;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
+using CoCon.Client.Framework.Caliburn.Shell;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
 using System;
 using System.Linq;
 
@@ -8,12 +8,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Media.Animation;
-using BelroVik.Client.Framework.Components;
+using CoCon.Client.Framework.Components;
 using System.IO;
-using BelroVik.RoomConfiguration.Properties;
+using CoCon.RoomConfiguration.Properties;
 using System.Windows.Media;
 
-namespace BelroVik.RoomConfiguration.RoomSynoptic.RoomSynoptic
+namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
 {
   /// <summary>
   /// View model for the synoptic's design size, background colour, background image geometry and

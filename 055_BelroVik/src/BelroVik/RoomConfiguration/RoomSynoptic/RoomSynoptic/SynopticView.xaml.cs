@@ -4,20 +4,20 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 using Telerik.Windows.Controls;
-using BelroVik.Client.Framework.Services.Discussion;
+using CoCon.Client.Framework.Services.Discussion;
 using Caliburn.Micro;
 using System.Windows.Controls.Primitives;
-using BelroVik.RoomConfiguration.RoomConfiguration.RoomEditor;
-using BelroVik.RoomConfiguration.Properties;
-using BelroVik.Client.Framework.Caliburn.Shell;
-using BelroVik.Client.Framework.EAL;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomInitialization;
+using CoCon.RoomConfiguration.RoomConfiguration.RoomEditor;
+using CoCon.RoomConfiguration.Properties;
+using CoCon.Client.Framework.Caliburn.Shell;
+using CoCon.Client.Framework.EAL;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
 using Autofac;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using BelroVik.Client.Framework.Services.ConfigApi;
-using BelroVik.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
+using CoCon.Client.Framework.Services.ConfigApi;
+using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
 
-namespace BelroVik.RoomConfiguration.RoomSynoptic.RoomSynoptic
+namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
 {
   public partial class SynopticView : UserControl
   {

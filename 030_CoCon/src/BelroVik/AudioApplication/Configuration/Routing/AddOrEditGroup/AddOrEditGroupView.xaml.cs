@@ -1,7 +1,7 @@
 using System.Windows;
 using Telerik.Windows.Controls;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.AddOrEditGroup
+namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 {
     /// <summary>
     /// Interaktionslogik für AddOrEditGroupView.xaml

@@ -1,6 +1,6 @@
-using BelroVik.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.AudioRouting;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.AddOrEditGroup
+namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 {
     public class AudioInputViewModel<T> : AudioPutViewModel<T>
     {

@@ -1,7 +1,7 @@
-using BelroVik.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.AudioRouting;
 using System.Collections.Generic;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.AddOrEditGroup
+namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 {
     /// <summary>
     /// Two puts are equal when their TypeName is equal, e.g. balanced and unbalanced auxiliary

@@ -1,10 +1,10 @@
 using Caliburn.Micro;
-using BelroVik.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.AudioRouting;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.AddOrEditGroup
+namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 {
     /// <summary>
     /// List of inputs or outputs shown under one type heading in the group dialog.

@@ -1,4 +1,4 @@
-namespace BelroVik.AudioApplication.Configuration.Routing.Events
+namespace CoCon.AudioApplication.Configuration.Routing.Events
 {
     /// <summary>
     /// Message type with no data; only its type carries meaning.

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.Routing
+namespace CoCon.AudioApplication.Configuration.Routing.Routing
 {
     /// <summary>
     /// Interaktionslogik für RibbonForNodeEditingView.xaml

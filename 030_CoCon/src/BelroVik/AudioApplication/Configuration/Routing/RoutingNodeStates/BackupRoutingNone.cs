@@ -1,7 +1,7 @@
-using BelroVik.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.AudioRouting;
 using System.Windows.Input;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.RoutingNodeStates
+namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
 {
     /// <summary>
     /// State for a node that is currently a backup. With AutoBackup on, neither enable nor disable

@@ -1,6 +1,6 @@
-using BelroVik.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.AudioRouting;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.RoutingNodeStates
+namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
 {
     /// <summary>
     /// One subclass per node state. Each decides which transitions are allowed and forwards the

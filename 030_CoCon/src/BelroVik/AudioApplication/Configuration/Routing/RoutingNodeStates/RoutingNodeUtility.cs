@@ -1,6 +1,6 @@
-using BelroVik.Client.Framework.Services.AudioRouting;
+using CoCon.Client.Framework.Services.AudioRouting;
 
-namespace BelroVik.AudioApplication.Configuration.Routing.RoutingNodeStates
+namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
 {
     /// <summary>
     /// Builds a fresh state object from the node's current State on every call, so nothing goes

@@ -1,8 +1,8 @@
-using BelroVik.Client.Framework;
-using BelroVik.Client.Framework.Services.Interpretation;
+using CoCon.Client.Framework;
+using CoCon.Client.Framework.Services.Interpretation;
 using Caliburn.Micro;
 
-namespace BelroVik.InterpreterApplication.Configuration.InterpretationConfiguration.DeskConfiguration
+namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration.DeskConfiguration
 {
     /// <summary>
     /// Row of the allowed-output-channels grid. It wraps one language channel and holds whether the

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
-using BelroVik.Client.Framework.DragDrop;
 
-namespace BelroVik.InterpreterApplication.Configuration.InterpretationConfiguration.DeskConfiguration
+namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration.DeskConfiguration
 {
     /// <summary>
     /// Interaction logic for AllowedOutputChannelsView.xaml

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
-using BelroVik.Client.Framework.Resources.Localization;
+using CoCon.Client.Framework.Resources.Localization;
 
-namespace BelroVik.RoomConfiguration.EditBooth.Behaviors.Data
+namespace CoCon.RoomConfiguration.EditBooth.Behaviors.Data
 {
     /// <summary>
     /// Drag payload holding the ids of the dragged nodes. The drop handlers use the list order to

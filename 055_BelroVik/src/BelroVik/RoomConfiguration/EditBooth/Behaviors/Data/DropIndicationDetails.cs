@@ -1,6 +1,6 @@
 using Caliburn.Micro;
 
-namespace BelroVik.RoomConfiguration.EditBooth.Behaviors.Data
+namespace CoCon.RoomConfiguration.EditBooth.Behaviors.Data
 {
     /// <summary>
     /// Raises change notifications only when a value actually changes, so bindings watching drag
