@@ -54,6 +54,9 @@ namespace Caliburn.Micro
                 _subscribers.RemoveAll(s => s.Target == subscriber);
         }
 
+        /// <summary>Publishes on the caller's thread (Caliburn.Micro 1.x's Publish(message)).</summary>
+        public void Publish(object message) => Publish(message, action => action());
+
         public void Publish(object message, Action<Action> marshal)
         {
             if (message == null) throw new ArgumentNullException(nameof(message));

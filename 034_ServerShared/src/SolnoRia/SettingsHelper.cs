@@ -98,6 +98,24 @@ namespace SolnoRia
             }
         }
 
+        /// <summary>
+        /// Removes the setting, where the file holds it.
+        /// </summary>
+        public void RemoveSetting(string name)
+        {
+            lock (_lock)
+            {
+                if (!File.Exists(ConfigFile))
+                    return;
+                var xml = Load();
+                var setting = FindSetting(xml, name);
+                if (setting == null)
+                    return;
+                setting.ParentNode.RemoveChild(setting);
+                xml.Save(ConfigFile);
+            }
+        }
+
         private XmlDocument Load()
         {
             var xml = new XmlDocument();

@@ -15,16 +15,16 @@ namespace SolnoRia.ClientFramework.Mapping
       // The request flags are checked before the microphone state, so a seat that is requesting
       // maps to Request or ReplyRequest even when its microphone is On. Speak wins over reply when
       // both flags are set.
-      CreateMap<Services.EventPublisher.SeatMicrophoneState, EventPublisher.MicrophoneState>().ConvertUsing(value =>
+      CreateMap<SolnoRia.ClientFramework.Services.Discussion.SeatMicrophoneState, EventPublisher.MicrophoneState>().ConvertUsing((value, _) =>
       {
         if (value.IsRequestingToSpeak) return EventPublisher.MicrophoneState.Request;
         if (value.IsRequestingToReply) return EventPublisher.MicrophoneState.ReplyRequest;
 
         switch (value.MicrophoneState)
         {
-          case Services.EventPublisher.MicrophoneState.On:
+          case SolnoRia.ClientFramework.Services.Discussion.MicrophoneState.On:
             return EventPublisher.MicrophoneState.On;
-          case Services.EventPublisher.MicrophoneState.Off:
+          case SolnoRia.ClientFramework.Services.Discussion.MicrophoneState.Off:
           default:
             return EventPublisher.MicrophoneState.Off;
         }
@@ -32,7 +32,7 @@ namespace SolnoRia.ClientFramework.Mapping
 
       // ReplyOn collapses to plain On, and OnMuted, Off and unknown values all become Off with no
       // request flags. Mapping back therefore cannot restore ReplyOn or OnMuted.
-      CreateMap<EventPublisher.MicrophoneState, Services.Discussion.SeatMicrophoneState>().ConvertUsing(value =>
+      CreateMap<EventPublisher.MicrophoneState, Services.Discussion.SeatMicrophoneState>().ConvertUsing((value, _) =>
       {
         switch (value)
         {
@@ -56,7 +56,7 @@ namespace SolnoRia.ClientFramework.Mapping
 
       // Same precedence as the publisher-side seat state: a requesting flag overrides the
       // microphone state.
-      CreateMap<Services.Discussion.SeatMicrophoneState, EventPublisher.MicrophoneState>().ConvertUsing(value =>
+      CreateMap<Services.Discussion.SeatMicrophoneState, EventPublisher.MicrophoneState>().ConvertUsing((value, _) =>
       {
         if (value.IsRequestingToSpeak) return EventPublisher.MicrophoneState.Request;
         if (value.IsRequestingToReply) return EventPublisher.MicrophoneState.ReplyRequest;
@@ -73,7 +73,7 @@ namespace SolnoRia.ClientFramework.Mapping
 
       // Both the request limit and the delegate request permission are fixed here rather than
       // taken from the room settings.
-      CreateMap<RoomConferenceSettings, MicrophoneGlobalSettings>().ConvertUsing(value =>
+      CreateMap<RoomConferenceSettings, MicrophoneGlobalSettings>().ConvertUsing((value, _) =>
       {
         var conferenceMode = new OperationMode
         {
@@ -147,7 +147,7 @@ namespace SolnoRia.ClientFramework.Mapping
         EnableRequestSession = value.ConferenceMode.EnableRequestSession
       });
 
-      CreateMap<EventPublisher.MicrophoneGlobalSettings, MicrophoneGlobalSettings>();
+      CreateMap<SolnoRia.MicrophoneGlobalSettings, MicrophoneGlobalSettings>();
       CreateMap<EventPublisher.SpeechTimeType, SpeechTimeType>();
       CreateMap<EventPublisher.SpeechTimeSettings, SpeechTimeSettings>();
     }

@@ -1,8 +1,14 @@
 using AutoMapper;
 using SolnoRia.ClientFramework.EventPublisher;
-using SolnoRia.ClientFramework.Service.Extensions;
 using System.Linq;
 using System.Collections.ObjectModel;
+using User = SolnoRia.DataAccess.User;
+using MeetingGroup = SolnoRia.DataAccess.MeetingGroup;
+using GroupSpeechTimeSettings = SolnoRia.DataAccess.GroupSpeechTimeSettings;
+using CoConTimer = ServerShared.CoConTimer;
+using DocumentSyncOption = ServerShared.DocumentSyncOption;
+using TimeStamp = SolnoRia.DataAccess.TimeStamp;
+using MeetingUser = SolnoRia.DataAccess.MeetingUser;
 
 namespace SolnoRia.ClientFramework.Mapping
 {
@@ -20,27 +26,27 @@ namespace SolnoRia.ClientFramework.Mapping
             CreateMap<UserInfo, Service.UserInfo>();
             CreateMap<CoConServiceState, Service.CoConServiceState>();
             CreateMap<Message, Service.Message>();
-            CreateMap<DocumentSyncOption, Service.DocumentSyncOption>();
+            CreateMap<DocumentSyncOption, ServerShared.DocumentSyncOption>();
             CreateMap<CoConScreen, Service.CoConScreen>();
             CreateMap<DelegateOnSeatStatus, Service.DelegateOnSeatStatus>();
             CreateMap<VotingStatus, Service.VotingStatus>();
             CreateMap<AgendaItem, Service.AgendaItem>();
 
-            CreateMap<SeatLoginState, Service.SeatLoginState>();
+            CreateMap<SeatLoginState, SolnoRia.SeatLoginState>();
             CreateMap<AgendaDelegateSpeechTimer, Service.AgendaDelegateSpeechTimer>();
             CreateMap<AgendaGroupSpeechTimer, Service.AgendaGroupSpeechTimer>();
 
             // Registered on the base type, so the runtime type of the source picks the branch. The
             // first matching `is` test wins. If one listed settings type ever derives from
             // another, the more specific one must be tested first.
-            CreateMap<SpeechTimeSettings, Service.SpeechTimeSettings>().ConvertUsing(source =>
+            CreateMap<SpeechTimeSettings, Service.SpeechTimeSettings>().ConvertUsing((source, _) =>
             {
                 // Each Translate call below gets a non-null argument, because `is` is false for
                 // null. That is why those helpers skip the null check.
                 if (source is IndividualSpeechTimeSettings)
                     return TranslateIndividualSpeechTimeSettings(source as IndividualSpeechTimeSettings);
                 if (source is GroupSpeechTimeSettings)
-                    return TranslateGroupSpeechTimeSettings(source as GroupSpeechTimeSettings);
+                    return TranslateGroupSpeechTimeSettings((object)source as GroupSpeechTimeSettings);
                 if (source is AgendaItemSpeechTimeSettings)
                     return TranslateAgendaItemSpeechTimeSettings(source as AgendaItemSpeechTimeSettings);
                 if (source is MeetingSpeechTimeSettings)
@@ -73,7 +79,7 @@ namespace SolnoRia.ClientFramework.Mapping
 
             // Same runtime-type dispatch as for speech time settings. The first matching `is` test
             // decides which control type is produced.
-            CreateMap<ScreenControlOptions, Service.ScreenControlOptions>().ConvertUsing(source =>
+            CreateMap<ScreenControlOptions, SolnoRia.ScreenControlOptions>().ConvertUsing((source, _) =>
             {
                 if (source is DiscussionControl)
                     return TranslateDiscussionControl(source as DiscussionControl);
@@ -85,7 +91,7 @@ namespace SolnoRia.ClientFramework.Mapping
                     return TranslateDocumentsControl(source as DocumentsControl);
                     // Unlisted control types map to an empty base options object instead of null,
                     // so callers always receive an instance.
-                    return new Service.ScreenControlOptions();
+                    return new SolnoRia.ScreenControlOptions();
             });
 
             CreateMap<VotingOption, Service.VotingOption>().ConvertUsing(source => new Service.VotingOption
@@ -102,7 +108,7 @@ namespace SolnoRia.ClientFramework.Mapping
             CreateMap<VotingDetail, Service.VotingDetail>();
             CreateMap<VotingAgendaItemResult, Service.VotingAgendaItemResult>();
 
-            CreateMap<CoConTimer, Service.CoConTimer>().ConvertUsing(source => new Service.CoConTimer
+            CreateMap<CoConTimer, ServerShared.CoConTimer>().ConvertUsing(source => new ServerShared.CoConTimer
             {
                 Context = source.Context,
                 CountDown = source.CountDown,
@@ -118,7 +124,7 @@ namespace SolnoRia.ClientFramework.Mapping
             });
             // Second stage from the service timer to the client model. SecondsBetweenEvents is not
             // copied here, so the client timer never receives that value from this map.
-            CreateMap<Service.CoConTimer, Model.CoConClientTimer>().ConvertUsing(source => new Model.CoConClientTimer
+            CreateMap<ServerShared.CoConTimer, Model.CoConClientTimer>().ConvertUsing(source => new Model.CoConClientTimer
             {
                 Context = source.Context,
                 CountDown = source.CountDown,
@@ -140,19 +146,19 @@ namespace SolnoRia.ClientFramework.Mapping
         private void CreateMeetingMapper()
         {
            
-            CreateMap<TimeStamp, Service.TimeStamp>().ConvertUsing(source =>
+            CreateMap<TimeStamp, SolnoRia.DataAccess.TimeStamp>().ConvertUsing((source, _) =>
             {
                 return TranslateTimeStamp(source);
             });
 
-            CreateMap<Meeting, Service.Meeting>().ConvertUsing(source => 
+            CreateMap<Meeting, Service.Meeting>().ConvertUsing((source, _) => 
             {
                 return TranslateMeeting(source);
             });
 
             // Builds a delegate together with its groups and links each group back to this
             // delegate.
-            CreateMap<MeetingUser, Service.MeetingUser>().ConvertUsing(source =>
+            CreateMap<MeetingUser, Service.MeetingUser>().ConvertUsing((source, _) =>
             {
                 var meetingUser = new Service.MeetingUser
                 {
@@ -195,16 +201,16 @@ namespace SolnoRia.ClientFramework.Mapping
 
             // A group mapped on its own has an empty MeetingUsers list. Members are only filled in
             // when groups are reached through a delegate map.
-            CreateMap<MeetingGroup, Service.MeetingGroup>().ConvertUsing(source =>
+            CreateMap<MeetingGroup, Service.MeetingGroup>().ConvertUsing((source, _) =>
             {
                 return TranslateMeetingGroup(source);
             }
             );
 
-            CreateMap<EventPublisher.ConferenceStatus, Service.ConferenceStatus>();
+            CreateMap<SolnoRia.ConferenceStatus, SolnoRia.ConferenceStatus>();
 
 
-            CreateMap<GroupSpeechTimeSettings, Service.GroupSpeechTimeSettings>().ConvertUsing(source => 
+            CreateMap<GroupSpeechTimeSettings, Service.GroupSpeechTimeSettings>().ConvertUsing((source, _) => 
             {
                 return TranslateGroupSpeechTimeSettings(source);
             });
@@ -325,6 +331,53 @@ namespace SolnoRia.ClientFramework.Mapping
         }
 
         /// <summary>
+        /// The delegates and groups the server pushes are its data layer's entities: their meeting and settings too.
+        /// </summary>
+        private Service.Meeting TranslateMeeting(SolnoRia.DataAccess.Meeting source)
+        {
+            if (source == null)
+                return null;
+
+            return new Service.Meeting
+            {
+                Id = source.Id,
+                Title = source.Title,
+                Description = source.Description,
+                Start = source.Start,
+                End = source.End,
+                State = source.State,
+                IsTemporary = source.IsTemporary,
+                IsTemplateMeeting = source.IsTemplateMeeting,
+                DefaultLanguageId = source.DefaultLanguageId,
+                MeetingTime = source.MeetingTime,
+                WantedMeetingTime = source.WantedMeetingTime,
+            };
+        }
+
+        private Service.IndividualSpeechTimeSettings TranslateIndividualSpeechTimeSettings(SolnoRia.DataAccess.IndividualSpeechTimeSettings source)
+        {
+            if (source == null)
+                return null;
+
+            return new Service.IndividualSpeechTimeSettings
+            {
+                AutoSwitchOff = source.AutoSwitchOff,
+                CanGoNegative = source.CanGoNegative,
+                IncludeChairman = source.IncludeChairman,
+                IsDifferent = source.IsDifferent,
+                IsEnabled = source.IsEnabled,
+                IsRunning = source.IsRunning,
+                ResetAfterTurnOff = source.ResetAfterTurnOff,
+                SpeechTime = source.SpeechTime,
+                WarningTime = source.WarningTime,
+                CountDown = source.CountDown,
+                SpeechTimeUsed = source.SpeechTimeUsed,
+                TotalSpeechTimeUsed = source.TotalSpeechTimeUsed,
+                HasBeenDisabled = source.HasBeenDisabled,
+            };
+        }
+
+        /// <summary>
         /// Expects a non-null group, because source.Id is read before anything else. MeetingUsers
         /// starts empty so the delegate map can add back-links.
         /// </summary>
@@ -378,12 +431,12 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Null in, null out. The times and state are copied without conversion.
         /// </summary>
-        private Service.TimeStamp TranslateTimeStamp(EventPublisher.TimeStamp source)
+        private SolnoRia.DataAccess.TimeStamp TranslateTimeStamp(SolnoRia.DataAccess.TimeStamp source)
         {
             if (source == null)
                 return null;
 
-            return new Service.TimeStamp
+            return new SolnoRia.DataAccess.TimeStamp
             {
                 Id = source.Id,
                 StartTime = source.StartTime,
@@ -417,7 +470,7 @@ namespace SolnoRia.ClientFramework.Mapping
                 AdvancedSpeechTimerTemplateId = source.AdvancedSpeechTimerTemplateId,
                 AdvancedSpeechTimerTemplateName = source.AdvancedSpeechTimerTemplateName,
                 UseParentAdvancedSpeechTimer = source.UseParentAdvancedSpeechTimer,
-                Sessions = new ObservableCollection<Service.AgendaItemSession>(
+                Sessions = new ObservableCollection<SolnoRia.DataAccess.AgendaItemSession>(
                     source.Sessions.Select(o => TranslateAgendaItemSession(o)))
             };
         }
@@ -426,11 +479,11 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Null in, null out. A null entry in the feed's session list becomes a null entry in the
         /// translated collection.
         /// </summary>
-        private Service.AgendaItemSession TranslateAgendaItemSession(AgendaItemSession source)
+        private SolnoRia.DataAccess.AgendaItemSession TranslateAgendaItemSession(AgendaItemSession source)
         {
             if (source == null)
                 return null;
-            return new Service.AgendaItemSession
+            return new SolnoRia.DataAccess.AgendaItemSession
             {
                 Id = source.Id,
                 StartTime = source.StartTime,
@@ -444,9 +497,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only from the screen-control dispatch, after an `is` test, so the source is never
         /// null here.
         /// </summary>
-        Service.DiscussionControl TranslateDiscussionControl(DiscussionControl source)
+        SolnoRia.DiscussionControl TranslateDiscussionControl(DiscussionControl source)
         {
-            return new Service.DiscussionControl
+            return new SolnoRia.DiscussionControl
             {
                 video = source.video,
                 videoStream = source.videoStream,
@@ -457,9 +510,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only after an `is` test in the screen-control dispatch, so the source is never
         /// null here.
         /// </summary>
-        Service.AgendaControl TranslateAgendaControl(AgendaControl source)
+        SolnoRia.AgendaControl TranslateAgendaControl(AgendaControl source)
         {
-            return new Service.AgendaControl
+            return new SolnoRia.AgendaControl
             {
                 select = source.select
             };
@@ -469,9 +522,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only after an `is` test in the screen-control dispatch, so the source is never
         /// null here.
         /// </summary>
-        Service.VotingControl TranslateVotingControl(VotingControl source)
+        SolnoRia.VotingControl TranslateVotingControl(VotingControl source)
         {
-            return new Service.VotingControl
+            return new SolnoRia.VotingControl
             {
                 res = source.res,
                 graph = source.graph  
@@ -482,9 +535,9 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Called only after an `is` test in the screen-control dispatch, so the source is never
         /// null here.
         /// </summary>
-        Service.DocumentsControl TranslateDocumentsControl(DocumentsControl source)
+        SolnoRia.DocumentsControl TranslateDocumentsControl(DocumentsControl source)
         {
-            return new Service.DocumentsControl
+            return new SolnoRia.DocumentsControl
             {
                 doc = source.doc,
                 lck = source.lck,
@@ -522,12 +575,12 @@ namespace SolnoRia.ClientFramework.Mapping
         }
 
         /// <summary>
-        /// Reached only through the speech-time dispatch. Carries CountForEverySpeaker but not
-        /// IsGlobal.
+        /// Reached only through the speech-time dispatch. The service reference has no settings type of the meeting
+        /// (the meeting's own are the data layer's), so the base fields are carried.
         /// </summary>
-        Service.MeetingSpeechTimeSettings TranslateMeetingSpeechTimeSettings(MeetingSpeechTimeSettings source)
+        Service.SpeechTimeSettings TranslateMeetingSpeechTimeSettings(MeetingSpeechTimeSettings source)
         {
-            return new Service.MeetingSpeechTimeSettings
+            return new Service.SpeechTimeSettings
             {
                 Id=source.Id,
                 IsEnabled = source.IsEnabled,
@@ -543,7 +596,6 @@ namespace SolnoRia.ClientFramework.Mapping
                 TotalSpeechTimeUsed = source.TotalSpeechTimeUsed,
                 HasBeenDisabled = source.HasBeenDisabled,
                 IsDifferent = source.IsDifferent,
-                CountForEverySpeaker = source.CountForEverySpeaker
             };
         }
 

@@ -3,9 +3,13 @@ using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Service;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Authority = SolnoRia.DataAccess.Authority;
+using CustomUserField = SolnoRia.DataAccess.CustomUserField;
+using FingerprintData = SolnoRia.DataAccess.FingerprintData;
 
 namespace SolnoRia.ClientFramework.Mapping
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Registers the conversions from event-feed records to the client's service models; plain
     /// CreateMap lines rely on AutoMapper matching members by name.
@@ -16,17 +20,17 @@ namespace SolnoRia.ClientFramework.Mapping
         {
             // Users go through TranslateUser instead of name matching so that nested collections
             // are rebuilt with the hand-written translators below.
-            CreateMap<EventPublisher.User, Service.User>().ConvertUsing(
-                (EventPublisher.User source) =>
+            CreateMap<SolnoRia.DataAccess.User, Service.User>().ConvertUsing(
+                (SolnoRia.DataAccess.User source, Service.User _) =>
                 {
                     return TranslateUser(source);
                 }
             );
-            CreateMap<EventPublisher.Group, Service.Group>();
-            CreateMap<EventPublisher.Authority, Service.Authority>();
+            CreateMap<SolnoRia.DataAccess.Group, Service.Group>();
+            CreateMap<SolnoRia.DataAccess.Authority, SolnoRia.DataAccess.Authority>();
             CreateMap<EventPublisher.VotingTemplate, Service.VotingTemplate>();
             CreateMap<EventPublisher.Language, Service.Language>();
-            CreateMap<EventPublisher.Document, Service.Document>();
+            CreateMap<SolnoRia.DataAccess.Document, Service.Document>();
 
             //Create map for AuthorityInfo and AuthorityData
             CreateMap<Services.EventPublisher.AuthorityInfo, CoConServiceApiClient.Model.AuthorityInfo>();
@@ -36,8 +40,8 @@ namespace SolnoRia.ClientFramework.Mapping
 
             // Id arrives as a string and is parsed with int.Parse, so a null or non-numeric Id
             // throws here instead of producing a default.
-            CreateMap<Services.EventPublisher.AuthorityInfo, Service.Authority>().ConvertUsing(
-                (Services.EventPublisher.AuthorityInfo source) =>
+            CreateMap<Services.EventPublisher.AuthorityInfo, SolnoRia.DataAccess.Authority>().ConvertUsing(
+                (Services.EventPublisher.AuthorityInfo source, SolnoRia.DataAccess.Authority _) =>
                 {
                     // A record arriving as AuthorityInfo is always treated as not expired; only
                     // AuthorityData carries an IsExpired value.
@@ -56,8 +60,8 @@ namespace SolnoRia.ClientFramework.Mapping
 
             // AuthorityData has no Id to copy, so the resulting Authority keeps the default Id of
             // its type.
-            CreateMap<Services.EventPublisher.AuthorityData, Service.Authority>().ConvertUsing(
-                (Services.EventPublisher.AuthorityData source) =>
+            CreateMap<Services.EventPublisher.AuthorityData, SolnoRia.DataAccess.Authority>().ConvertUsing(
+                (Services.EventPublisher.AuthorityData source, SolnoRia.DataAccess.Authority _) =>
                 {
                     return new Authority
                     {
@@ -76,7 +80,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Returns null for a null group, so a null entry in a source list stays null in the
         /// translated list.
         /// </summary>
-        public static Service.Group TranslateGroup(EventPublisher.Group source)
+        public static Service.Group TranslateGroup(SolnoRia.DataAccess.Group source)
         {
             if (source == null)
             {
@@ -95,19 +99,18 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        public static Service.FingerprintData TranslateFingerPrintData(EventPublisher.FingerprintData source)
+        public static SolnoRia.DataAccess.FingerprintData TranslateFingerPrintData(SolnoRia.DataAccess.FingerprintData source)
         {
             if (source == null)
             {
                 return null;
             }
 
-            return new Service.FingerprintData
+            return new SolnoRia.DataAccess.FingerprintData
             {
                 Id = source.Id,
                 Data = source.Data,
                 Index = source.Index,
-                ExtensionData = source.ExtensionData,
                 UserId = source.UserId
             };
         }
@@ -117,7 +120,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// source collection is enumerated directly, so a null collection throws instead of
         /// yielding an empty list.
         /// </summary>
-        public Service.User TranslateUser(EventPublisher.User source)
+        public Service.User TranslateUser(SolnoRia.DataAccess.User source)
         {
             if (source == null)
             {
@@ -129,7 +132,7 @@ namespace SolnoRia.ClientFramework.Mapping
             var conversionResult = TranslateUserInfo(source);
             conversionResult.PictureData = TranslateBinaryData(source.PictureData);
             conversionResult.OptionalFields =
-                new ObservableCollection<OptionalField>(source.OptionalFields.Select(TranslateOptionalField));
+                new ObservableCollection<OptionalField>(source.OptionalFields.OrderBy(x => x.Index).Select(TranslateOptionalField));
             conversionResult.AuthorityGivens =
                 new ObservableCollection<Authority>(source.AuthorityGivens.Select(TranslateAuthority));
             conversionResult.AuthorityReceives =
@@ -142,7 +145,7 @@ namespace SolnoRia.ClientFramework.Mapping
             return conversionResult;
         }
 
-        private BinaryData TranslateBinaryData(EventPublisher.BinaryData source)
+        private BinaryData TranslateBinaryData(SolnoRia.DataAccess.BinaryData source)
         {
             if (source == null)
             {
@@ -157,7 +160,7 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private OptionalField TranslateOptionalField(EventPublisher.OptionalField source)
+        private OptionalField TranslateOptionalField(SolnoRia.DataAccess.OptionalField source)
         {
             if (source == null)
             {
@@ -179,7 +182,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// so nested users carry no authorities of their own and translation cannot recurse back
         /// into this method.
         /// </summary>
-        private Authority TranslateAuthority(EventPublisher.Authority source)
+        private Authority TranslateAuthority(SolnoRia.DataAccess.Authority source)
         {
             if (source == null)
             {
@@ -195,12 +198,12 @@ namespace SolnoRia.ClientFramework.Mapping
                 IsTimePeriod = source.IsTimePeriod,
                 MeetingId = source.MeetingId,
                 IsExpired = source.IsExpired,
-                UserFrom = TranslateUserInfo(source.UserFrom),
-                UserTo = TranslateUserInfo(source.UserTo)
+                UserFrom = source.UserFrom,
+                UserTo = source.UserTo
             };
         }
 
-        private CustomUserField TranslateCustomUserField(EventPublisher.CustomUserField source)
+        private CustomUserField TranslateCustomUserField(SolnoRia.DataAccess.CustomUserField source)
         {
             if (source == null)
             {
@@ -219,7 +222,7 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Copies only the scalar fields and dereferences source without a null check; callers must
         /// pass a non-null user.
         /// </summary>
-        private Service.User TranslateUserInfo(EventPublisher.User source)
+        private Service.User TranslateUserInfo(SolnoRia.DataAccess.User source)
         {
             return new Service.User
             {

@@ -6,8 +6,13 @@ using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 using Microsoft.Win32;
+using MicrophoneSpeakBehavior = SolnoRia.DataAccess.MicrophoneSpeakBehavior;
+using TimeStamp = SolnoRia.DataAccess.TimeStamp;
+using MicrophoneRequest = SolnoRia.DataAccess.MicrophoneRequest;
+using AgendaItemSession = SolnoRia.DataAccess.AgendaItemSession;
 
 namespace SolnoRia.ClientFramework.Model {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Counts microphone requests and activations per agenda item by matching each event's time
     /// against the item's last session.
@@ -116,7 +121,7 @@ namespace SolnoRia.ClientFramework.Model {
             ViewModel.StatisticsVm.UIDispatcher.BeginInvoke( (Action)( () => {
                 // Builds a new collection rather than changing the old one, so bindings see one
                 // ItemSource change.
-                ItemSource = new ObservableCollection<AgendaItem>( ViewModel.MeetingData.GetAllAgendaItems( null ) );
+                ItemSource = new ObservableCollection<AgendaItem>( ViewModel.MeetingData.GetAllAgendaItems( (Meeting)null ) );
             } ) );
         }
     }

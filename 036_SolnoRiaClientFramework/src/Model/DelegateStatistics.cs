@@ -7,9 +7,12 @@ using SolnoRia.ClientFramework.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MicrophoneSpeakBehavior = SolnoRia.DataAccess.MicrophoneSpeakBehavior;
+using MicrophoneRequest = SolnoRia.DataAccess.MicrophoneRequest;
 
 namespace SolnoRia.ClientFramework.Model
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Keeps per-delegate login, microphone and voting authority statistics on the opened meeting's
     /// users.

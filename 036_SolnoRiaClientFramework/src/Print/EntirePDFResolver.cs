@@ -10,9 +10,12 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using AgendaItemSession = SolnoRia.DataAccess.AgendaItemSession;
+using VotingAgendaItem = SolnoRia.ClientFramework.Service.VotingAgendaItem;
 
 namespace SolnoRia.ClientFramework.Print
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Builds the full meeting PDF into one PDFGenerator, writing sections top to bottom in call
     /// order. The generator is owned here and released in Dispose, so an instance serves a single
@@ -100,7 +103,7 @@ namespace SolnoRia.ClientFramework.Print
         public Tuple<RowModel, List<RowModel>> GetAuthorities()
         {
             var currentMeeting = _ViewModel.MeetingData.OpenedMeeting;
-            var meetingAuthority = _ViewModel.Authority.GetMeetingAuthorities(id: currentMeeting.Id);
+            var meetingAuthority = _ViewModel.Authority.GetMeetingAuthorities(currentMeeting.Id);
             var relatedAuthority = _ViewModel.Authority.GetRelatedAuthorities();
             var expiredAuthority = _ViewModel.Authority.GetExpiredAuthorities();
 
@@ -169,7 +172,7 @@ namespace SolnoRia.ClientFramework.Print
 
             // Both overview tables are inset by X_FirstColumn and narrowed by 10 so they line up
             // with the label/value rows.
-            var headerRow1 = new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, overRideRowHeight: 50, new[]
+            var headerRow1 = new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, firstColumnWidth: 50, new[]
             {
                 new CellModel(LocalTextHelper.GetLocText("SequenceString"), isBold: true, isUnderline: false, 10),
                 new CellModel(LocalTextHelper.GetLocText("Type")          , isBold: true, isUnderline: false, 10),
@@ -178,7 +181,7 @@ namespace SolnoRia.ClientFramework.Print
                 new CellModel(LocalTextHelper.GetLocText("Sessions")      , isBold: true, isUnderline: false, 10)
             });
 
-            var headerRow2 = new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, overRideRowHeight: 50, new[]
+            var headerRow2 = new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, firstColumnWidth: 50, new[]
             {
                 new CellModel(LocalTextHelper.GetLocText("SequenceString"), isBold: true, isUnderline: false, 10),
                 new CellModel(LocalTextHelper.GetLocText("Type")          , isBold: true, isUnderline: false, 10),
@@ -201,7 +204,7 @@ namespace SolnoRia.ClientFramework.Print
                 else
                     type = discussLabel;
 
-                tableRows1.Add(new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, overRideRowHeight: 50, new[]
+                tableRows1.Add(new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, firstColumnWidth: 50, new[]
                 {
                     new CellModel(item.SequenceString.ToString()            , isBold: false , isUnderline: false, 10),
                     new CellModel(type                                      , isBold: false , isUnderline: false, 10),
@@ -210,7 +213,7 @@ namespace SolnoRia.ClientFramework.Print
                     new CellModel(string.Join(Environment.NewLine, item.Sessions.Select(ConvertAgendaItemSession)), isBold: false , isUnderline: false, 10)
                 }));
 
-                tableRows2.Add(new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, overRideRowHeight: 50, new[]
+                tableRows2.Add(new RowModel(_PdfGenerator.AvailableWidth - 10, _PdfLayoutConfig.LeftMargin + X_FirstColumn, firstColumnWidth: 50, new[]
                 {
                     new CellModel( item.SequenceString.ToString()                                       ,isBold: false , isUnderline: false, 10),
                     new CellModel(type                                                                  , isBold: false , isUnderline: false, 10),
@@ -783,8 +786,8 @@ namespace SolnoRia.ClientFramework.Print
             if (votingAgendaItem.SeeIndividualVoteResultOption.GetValueOrDefault() == 1)
             {
                 var individualResultLabel = LocalTextHelper.GetLocText("IndividualResultLevel");
-                var value = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle1");
-                sb.Append(individualResultLabel + " " + value);
+                var value2 = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle1");
+                sb.Append(individualResultLabel + " " + value2);
                 if (votingAgendaItem.IsOperatorIndicate.GetValueOrDefault())
                 {
                     var operatorResult = LocalTextHelper.GetLocText("OperatorIndication");
@@ -801,8 +804,8 @@ namespace SolnoRia.ClientFramework.Print
             if (votingAgendaItem.SeeIndividualVoteResultOption.GetValueOrDefault() == 2)
             {
                 var individualResultLabel = LocalTextHelper.GetLocText("IndividualResultLevel");
-                var value = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle2");
-                sb.Append(individualResultLabel + " " + value);
+                var value2 = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle2");
+                sb.Append(individualResultLabel + " " + value2);
                 if (votingAgendaItem.IsOperatorIndicate.GetValueOrDefault())
                 {
                     var operatorResult = LocalTextHelper.GetLocText("OperatorIndication");
@@ -818,8 +821,8 @@ namespace SolnoRia.ClientFramework.Print
             if (votingAgendaItem.SeeIndividualVoteResultOption.GetValueOrDefault() == 3)
             {
                 var individualResultLabel = LocalTextHelper.GetLocText("IndividualResultLevel");
-                var value = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle3");
-                sb.Append(individualResultLabel + " " + value);
+                var value2 = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle3");
+                sb.Append(individualResultLabel + " " + value2);
                 if (votingAgendaItem.IsOperatorIndicate.GetValueOrDefault())
                 {
                     var operatorResult = LocalTextHelper.GetLocText("OperatorIndication");
@@ -837,8 +840,8 @@ namespace SolnoRia.ClientFramework.Print
             if (votingAgendaItem.SeeIndividualVoteResultOption.GetValueOrDefault() == 4)
             {
                 var individualResultLabel = LocalTextHelper.GetLocText("IndividualResultLevel");
-                var value = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle4");
-                sb.Append(individualResultLabel + " " + value);
+                var value2 = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle4");
+                sb.Append(individualResultLabel + " " + value2);
                 if (votingAgendaItem.IsSignageIndicate.GetValueOrDefault())
                 {
                     var signageResult = LocalTextHelper.GetLocText("SignageIndication");
@@ -849,8 +852,8 @@ namespace SolnoRia.ClientFramework.Print
             if (votingAgendaItem.SeeIndividualVoteResultOption.GetValueOrDefault() == 5)
             {
                 var individualResultLabel = LocalTextHelper.GetLocText("IndividualResultLevel");
-                var value = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle5");
-                sb.AppendLine(individualResultLabel + " " + value);
+                var value2 = LocalTextHelper.GetLocText("IndividualVotingResultSettingTitle5");
+                sb.AppendLine(individualResultLabel + " " + value2);
             }
 
             return sb.ToString();

@@ -5,6 +5,7 @@ using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientFramework.Print
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Builds the list of delegates present at the opened meeting as a PDF.
     /// </summary>
@@ -36,7 +37,7 @@ namespace SolnoRia.ClientFramework.Print
                 // points.
                 var header = new RowModel(
                     availableWidth: (_PdfGenerator.AvailableWidth) - 10,
-                    lowerBoundary: (_PdfLayoutConfig.LeftMargin + 20),
+                    leftMargin: (_PdfLayoutConfig.LeftMargin + 20),
                     cells: new CellModel[]
                     {
                         new CellModel(LocalTextHelper.GetLocText("SeatNumber"), true, false, 10),
@@ -57,7 +58,7 @@ namespace SolnoRia.ClientFramework.Print
                         {
                             rows.Add(new RowModel(
                                 availableWidth: (_PdfGenerator.AvailableWidth) - 10,
-                                lowerBoundary: (_PdfLayoutConfig.LeftMargin + 20),
+                                leftMargin: (_PdfLayoutConfig.LeftMargin + 20),
                                 cells: new CellModel[]
                                 {
                                         new CellModel(mu.Seat.Number.ToString(), false, false, 10),
@@ -87,7 +88,7 @@ namespace SolnoRia.ClientFramework.Print
         {
             return new RowModel(
                 availableWidth: _PdfGenerator.AvailableWidth,
-                lowerBoundary: (_PdfLayoutConfig.LeftMargin + 10),
+                leftMargin: (_PdfLayoutConfig.LeftMargin + 10),
                 cells: new CellModel[] { new CellModel(content, isBold, isUnderline, size) }
             );
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing.Printing;
 using System.IO;
-using SolnoRia.ClientFramework.Print.Pdf;
+using PdfiumViewer;
 namespace SolnoRia.ClientFramework.Print
 {
     /// <summary>

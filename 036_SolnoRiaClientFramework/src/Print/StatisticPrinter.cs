@@ -1,4 +1,5 @@
 using SolnoRia.ClientFramework.Extensions;
+using ServerShared.Extensions;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Print.Models;
 using SolnoRia.ClientFramework.Service;
@@ -11,6 +12,7 @@ using System.Threading.Tasks;
 
 namespace SolnoRia.ClientFramework.Print
 {
+    using SolnoRia.ClientFramework.Service;
     public class StatisticPrinter : IPrint
     {
         private readonly ClientViewModel _ViewModel;

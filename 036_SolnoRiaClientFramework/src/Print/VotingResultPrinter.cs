@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 
 namespace SolnoRia.ClientFramework.Print
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Prints the result of one voting agenda item to a PDF. Create one instance per report,
     /// because each instance owns a PDFGenerator that Dispose releases.

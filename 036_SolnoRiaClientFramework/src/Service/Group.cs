@@ -39,5 +39,14 @@ namespace SolnoRia.ClientFramework.Service
 
         [DataMember]
         public ObservableCollection<User> Users { get; set; } = new ObservableCollection<User>();
+
+        /// <summary>The group's colour as a brush, for the seats; SetColorBrush makes it from Color.</summary>
+        public System.Windows.Media.Brush ColorBrush { get; private set; }
+
+        public void SetColorBrush()
+        {
+            ColorBrush = CoCoSImageHelper.ConvertStringToBrush(Color);
+            RaisePropertyChanged(nameof(ColorBrush));
+        }
     }
 }

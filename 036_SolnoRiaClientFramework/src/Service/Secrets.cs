@@ -361,5 +361,10 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         VotingStopped = 32,
+
+        /// <summary>The names the view models use for some of the states (no part of the data contract).</summary>
+        VotingNotStarted = VotingIdle,
+        Offline = VotingIdle,
+        VotingAwaiting = VotingRetrieved,
     }
 }

@@ -9,6 +9,7 @@ using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public class AdvancedSpeechTimerVm : ViewModelBase
     {
         private readonly ClientViewModel _viewModel;

@@ -4,13 +4,14 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Threading;
-using SolnoRia.ClientFramework.Helper;
 using SolnoRia.ClientFramework.Service;
 using CoConServiceApiClient.Model;
 using NLog;
+using Authority = SolnoRia.DataAccess.Authority;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public class AuthorityVm : ViewModelBase
     {
         private static readonly Logger _logger = LogManager.GetCurrentClassLogger();

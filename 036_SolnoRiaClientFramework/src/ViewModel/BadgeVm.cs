@@ -6,12 +6,18 @@ using System.Windows;
 using System.Windows.Threading;
 using SolnoRia.ClientFramework.EventPublisher;
 using SolnoRia.ClientFramework.Extensions;
+using SolnoRia.ClientFramework.Mapping;
 using SolnoRia.ClientFramework.Service;
 using Microsoft.Win32;
 using WPFLocalizeExtension.Extensions;
+using UserBadgeBehavior = SolnoRia.DataAccess.UserBadgeBehavior;
+using MessageHandler = SolnoRia.ClientFramework.ViewModel.MeetingDataVm.MessageHandler;
+using Seat = SolnoRia.ClientFramework.Service.Seat;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using WriteBadgeResult = SolnoRia.ClientFramework.EventPublisher.WriteBadgeResult;
+    using SolnoRia.ClientFramework.Service;
     public class BadgeVm : ViewModelBase
     {
         #region Fields
@@ -404,7 +410,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void ResponseWriteBadgeResult(WriteBadgeResult result)
         {
-            if (result == WriteBadgeResult.Successful)
+            if (result == WriteBadgeResult.Success)
             {
                 // The success handlers run before the selected unit is marked enabled, so
                 // subscribers still see the previous BadgeStatus.
@@ -451,7 +457,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     {
                         // Each entry is replayed through the same path as a live notification, so
                         // the same mode and meeting checks apply.
-                        DelegateOnSeatStatusChanged(item.SeatNumber, item.MeetingDelegateId, item.Status);
+                        DelegateOnSeatStatusChanged(item.SeatNumber, item.MeetingDelegateId, item.Status.Translate<DelegateOnSeatStatus>());
                     }
                 }
             }

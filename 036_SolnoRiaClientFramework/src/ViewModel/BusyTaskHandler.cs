@@ -5,6 +5,7 @@ using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public class BusyTaskHandler
     {
         public EventHandler<EventArgs> PreviewBusyTask;

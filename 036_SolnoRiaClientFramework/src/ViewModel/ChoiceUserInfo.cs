@@ -5,6 +5,7 @@ using System.ComponentModel;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// One voting choice with its colour, symbol and the users who picked it.
     /// </summary>

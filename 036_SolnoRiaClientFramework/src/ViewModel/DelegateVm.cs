@@ -14,9 +14,14 @@ using SolnoRia.ClientFramework.Services.EventPublisher;
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Mapping;
 using Action = System.Action;
+using FingerprintData = SolnoRia.DataAccess.FingerprintData;
+using Authority = SolnoRia.DataAccess.Authority;
+using MessageHandler = SolnoRia.ClientFramework.ViewModel.MeetingDataVm.MessageHandler;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Keeps the client-side lists of delegates and groups in step with the server, and updates
     /// proxy authorities when authority events arrive on the event aggregator. Most server calls
@@ -1419,7 +1424,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // A reduced copy holding only the identity and name fields is stored, which avoids
                 // a reference back to the full delegate. Pictures and collections are not copied.
-                authority.UserFrom = new User()
+                authority.UserFrom = new SolnoRia.DataAccess.User()
                 {
                     Id = delegateFrom.Id,
                     UserId = delegateFrom.UserId,
@@ -1445,7 +1450,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             if (delegateTo != null)
             {
-                authority.UserTo = new User()
+                authority.UserTo = new SolnoRia.DataAccess.User()
                 {
                     Id = delegateTo.Id,
                     UserId = delegateTo.UserId,

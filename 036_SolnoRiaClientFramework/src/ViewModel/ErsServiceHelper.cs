@@ -4,6 +4,7 @@ namespace SolnoRia.ClientFramework.ViewModel
     using Caliburn.Micro;
     using Event;
     using NLog;
+    using LogManager = NLog.LogManager;
     using System;
     using System.ServiceModel;
     using System.ServiceModel.Channels;

@@ -3,10 +3,10 @@ using System.Windows.Threading;
 using SolnoRia.ClientFramework.Model;
 using System.IO;
 using SolnoRia.ClientFramework.Service;
-using Helpers;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// This class is used for the statistics Export settings.
     /// </summary>

@@ -8,7 +8,6 @@ namespace SolnoRia.ClientFramework.ViewModel
     using System.Windows.Threading;
     using Adapter;
     using Model;
-    using ClientFramework.Client;
     using Service;
 
     /// <summary>

@@ -5,6 +5,7 @@ using System.ComponentModel;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// A voting group with its members and the users who voted, for display.
     /// </summary>

@@ -1,44 +1,27 @@
 using Caliburn.Micro;
-using SolnoRia.Constants;
-using SolnoRia.ClientFramework.Event.Badge;
 using SolnoRia.ClientFramework.Event.Meeting;
-using SolnoRia.ClientFramework.Event.MeetingGroups;
-using SolnoRia.ClientFramework.Event.MeetingHead;
-using SolnoRia.ClientFramework.Event.MeetingSpeakList;
-using SolnoRia.ClientFramework.Event.Navigation;
-using SolnoRia.ClientFramework.Event.Seat;
-using SolnoRia.ClientFramework.Event.Voting;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Factories;
 using SolnoRia.ClientFramework.Helpers;
-using SolnoRia.ClientFramework.Language;
-using SolnoRia.ClientFramework.PermissionValidator;
-using SolnoRia.ClientFramework.PermissionValidator.GroupPermissions;
-using SolnoRia.ClientFramework.PermissionValidator.MeetingPermissions;
-using SolnoRia.ClientFramework.PermissionValidator.RoomPermissions;
 using SolnoRia.ClientFramework.Services;
-using SolnoRia.ClientFramework.Utilities.Meeting;
-using SolnoRia.ClientFramework.Utilities.Threading;
-using SolnoRia.ClientFramework.Views.Dialogs;
-using SolnoRia.Rest.Client.Controller;
 using NLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using SolnoRia.ClientFramework.Views;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.ClientFramework.Authentication;
 using System.Xml.Linq;
-using Helpers;
 using SolnoRia.ClientFramework.Services.Meeting;
-using SolnoRia.ClientFramework.PermissionValidator.UserPermissions;
 using System.Threading.Tasks;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Services.EventPublisher;
+using UserBadgeBehavior = SolnoRia.DataAccess.UserBadgeBehavior;
+using MicrophoneRequest = SolnoRia.DataAccess.MicrophoneRequest;
+using MicrophoneSpeakBehavior = SolnoRia.DataAccess.MicrophoneSpeakBehavior;
+using TimeStamp = SolnoRia.DataAccess.TimeStamp;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm: ViewModelBase,
 
         IHandle<SeatPriorityTemporaryChanged>,
@@ -82,33 +65,13 @@ namespace SolnoRia.ClientFramework.ViewModel
       
        
 
-        public delegate void AgendaItemChangeBeginHandler();
-        public delegate void AgendaItemChangeEndHandler();
         public delegate void AgendaItemLevelDownReturnHandler(int id);
         public delegate void AgendaItemLevelUpReturnHandler(int id);
         public delegate void AgendaItemMoveDownReturnHandler(int id);
         public delegate void AgendaItemMoveUpReturnHandler(int id);
         public delegate void AgendaItemMovedReturnHandler(int Id, int relatedItemId);
-        public delegate void AssginDelegateByClickHandler();
-        public delegate void AssginDelegateByDragHandler();
-        public delegate void ConferenceInRoomStateChangedHandler(ConferenceStatus ConferenceInRoomState);
-        public delegate void DocumentNotExistEventHandler(List<string> fileNames);
-        public delegate void GroupEditedHandler(Group group);
         public delegate void HideAgendaTypeHandler(string mode);
-        public delegate void HideAllDetailsHandler(object sender, System.Windows.RoutedEventArgs e);
-        public delegate void MeetingFinishedHandler();
-        public delegate void MeetingMicrophoneRequestHandler(int meetingId, MicrophoneRequest request);
-        public delegate void MeetingMicrophoneSpeakBehaviorHandler(int meetingId, MicrophoneSpeakBehavior behavior);
-        public delegate void MeetingPausedTimeUpdateHandle(int mId, TimeStamp pausedTime);
-        public delegate void MeetingStartedHandler();
-        public delegate void MeetingUserLoginBehaviorHandler(int meetingUserId, DateTime timeStamp);
-        public delegate void OpenedMeetingStateChangedHandler(MeetingStatus status);
-        public delegate void OpenedMeetingStoppedHandler(Meeting openedMeeting);
         public delegate void OverallSpeechTimeChangedHandler();
-        public delegate void ShowAgendaItemDetailHandler(AgendaItem agendaItem);
-        public delegate void ShowAgendaTypeHandler(string mode);
-        public delegate void ShowAllDetailsHandler(object Sender, System.Windows.RoutedEventArgs e);
-        public delegate void UsersInMeetingUpdatedHandler();
 
 
 

@@ -1,7 +1,5 @@
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Helper;
-using SolnoRia.ClientFramework.Manager;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Model.Voting;
 using SolnoRia.ClientFramework.Partial_extensions;
@@ -16,9 +14,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
+using VotingAgendaItem = SolnoRia.ClientFramework.Service.VotingAgendaItem;
+using SeatPriorityChanged = SolnoRia.ClientFramework.Services.EventPublisher.SeatPriorityChanged;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Contain
     /// 1. Meeting 

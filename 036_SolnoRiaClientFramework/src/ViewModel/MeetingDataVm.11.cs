@@ -11,12 +11,13 @@ using System.ServiceModel;
 using NLog;
 using System.ServiceModel.Channels;
 using Caliburn.Micro;
-using SolnoRia.ClientFramework.Services.Helpers;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// The view model is primar responsible for handling the distributed data
     /// </summary>
@@ -328,7 +329,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         // reassigned, so its subscription stays attached.
                         ai.AgendaItemSpeechTimeSettings.Copy(authetic.AgendaItemSpeechTimeSettings);
                         ai.SequenceString = authetic.SequenceString;
-                        ai.UpdateSelectedAdvancedSpeechTimerTemplate(authetic.AdvancedSpeechTimerTemplateId ?? 0);
+                        ai.UpdateSelectedAdvancedSpeechTimerTemplate(authetic.AdvancedSpeechTimerTemplateId ?? Guid.Empty);
 
                         if (authetic is VotingAgendaItem)
                         {

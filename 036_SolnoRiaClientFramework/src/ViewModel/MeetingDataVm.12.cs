@@ -7,8 +7,6 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Xml.Linq;
 using Caliburn.Micro;
-using SolnoRia.ClientFramework.Conductor;
-using SolnoRia.ClientFramework.Conferences;
 using SolnoRia.ClientFramework.Event;
 using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.EventPublisher;
@@ -20,9 +18,14 @@ using SolnoRia.ClientFramework.Services.Discussion;
 using SeatPriorityTemporaryChanged = SolnoRia.ClientFramework.Services.EventPublisher.SeatPriorityTemporaryChanged;
 using SeatMicrophoneStateChanged = SolnoRia.ClientFramework.Services.EventPublisher.SeatMicrophoneStateChanged;
 using SeatPriorityChanged = SolnoRia.ClientFramework.Services.EventPublisher.SeatPriorityChanged;
+using IndividualSpeechTimeSettings = SolnoRia.ClientFramework.Service.IndividualSpeechTimeSettings;
+using Meeting = SolnoRia.ClientFramework.Service.Meeting;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SeatRoleType = SolnoRia.ClientFramework.Services.Discussion.SeatRoleType;
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase,
         IHandle<SeatPriorityTemporaryChanged>,
         IHandle<SeatMicrophoneStateChanged>,
@@ -79,16 +82,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                             // do not add duplicates.
                             if (OpenedMeeting.MeetingUsers.Any(x => x.Id == meetingUser.Id)) continue;
 
-                            // Group ids are cleared before the user is added.
-                            ClearMeetingGroupsIds(meetingUser);
                             OpenedMeeting.MeetingUsers.Add(meetingUser);
-
-                            // A user with the LectureSpeaker role is also taken out of the lecture
-                            // delegates.
-                            if (meetingUser.MeetingSessionRoleType == MeetingSessionRole.LectureSpeaker)
-                            {
-                                RemoveDelegateFromLecture(meetingUser);
-                            }
 
                         }
 
@@ -169,7 +163,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 {
                     foreach (var meetingUserOnSeat in meetingUsers)
                     {
-                        await AllocateMeetingUserOnSeat(meetingUserOnSeat.MeetingUser, meetingUserOnSeat.SeatNumber);
+                        await AllocateMeetingUserOnSeat(meetingUserOnSeat.MeetingUser.Translate<MeetingUser>(), meetingUserOnSeat.SeatNumber);
                     }
                 }));
             }
@@ -602,26 +596,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void MeetingInstantSpeechTimerChanged(int meetingId, bool isInstant)
         {
-            UIDispatcher.BeginInvoke(new Action(() =>
-            {
-                // Changes for a meeting that is not open are ignored.
-                if (this.OpenedMeeting != null && this.OpenedMeeting.Id == meetingId)
-                {
-                    var meeting = this.OpenedMeeting;
-                    // A new settings object replaces the old one. All six time values are copied
-                    // and only InstantMode takes the new value.
-                    meeting.IndividualSpeechTimeSettings = new IndividualSpeechTimeSettings()
-                    {
-                        Speech_TotalTime = meeting.IndividualSpeechTimeSettings.Speech_TotalTime,
-                        Speech_AdvanceWarningTime = meeting.IndividualSpeechTimeSettings.Speech_AdvanceWarningTime,
-                        Question_TotalTime = meeting.IndividualSpeechTimeSettings.Question_TotalTime,
-                        Question_AdvanceWarningTime = meeting.IndividualSpeechTimeSettings.Question_AdvanceWarningTime,
-                        Interpolate_TotalTime = meeting.IndividualSpeechTimeSettings.Interpolate_TotalTime,
-                        Interpolate_AdvanceWarningTime = meeting.IndividualSpeechTimeSettings.Interpolate_AdvanceWarningTime,
-                        InstantMode = isInstant
-                    };
-                }
-            }));
+            UIDispatcher.BeginInvoke(new Action(async () => await UpdateInstantAdvancedSpeechTimerAsync(meetingId, isInstant)));
         }
 
         #endregion

@@ -4,28 +4,23 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Threading;
-using CoCoS.Completion.Contract.DataAccess.Entity;
 using SolnoRia.ClientFramework.Service;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using System.Windows;
 using System.Windows.Input;
-using PDFtoImage;
 using SolnoRia.ClientFramework.Service;
 using ServiceAgendaItem = SolnoRia.ClientFramework.Service.AgendaItem;
 using Caliburn.Micro;
-using SolnoRia.ClientFramework.UI.ViewModels;
-using SolnoRia.ClientFramework.UI.Views;
 using System.Windows.Controls;
-using SolnoRia.ClientFramework.SignageService;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Services;
 using System.Collections.Specialized;
-using CoCoS.MasterDataManagement.Contract.MasterData;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase, IHandle<SeatPriorityTemporaryChanged>, IHandle<SeatMicrophoneStateChanged>, IHandle<SeatPriorityChanged>
     {
         #region Properties - Private
@@ -53,7 +48,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         /// With no handler attached, Cancel is returned. Callers that only act on Yes therefore do
         /// nothing when no dialog is wired up.
         /// </summary>
-        public MessageBoxResult OnMessageBox(string message, string caption, MessageBoxButton buttons, MessageBoxImage icon = MessageBoxImage.None)
+        public MessageBoxResult OnMessageBox(string message, string caption = "", MessageBoxButton buttons = MessageBoxButton.YesNo, MessageBoxImage icon = MessageBoxImage.None)
         {
             if (MessageBoxHandler != null)
             {
@@ -178,7 +173,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         var allAdvancedSpeechtimerTemplates = ViewModel.AdvancedSpeechTimer.GetTemplatesSync();
                         // The null argument is passed straight to GetAllAgendaItems; the loop
                         // below covers every item that call returns.
-                        var allAgendaItems = GetAllAgendaItems(null);
+                        var allAgendaItems = GetAllAgendaItems((Meeting)null);
 
                         foreach (var ai in allAgendaItems)
                         {

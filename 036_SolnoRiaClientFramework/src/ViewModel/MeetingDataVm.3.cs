@@ -1,7 +1,5 @@
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.MicrophoneService;
-using SolnoRia.ClientFramework.Printing;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using NLog;
@@ -14,6 +12,7 @@ using System.Windows;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase
         , IHandle<SeatPriorityTemporaryChanged>
         , IHandle<SeatMicrophoneStateChanged>

@@ -8,27 +8,18 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
-using SolnoRia.ClientFramework.Controls.AgendaManager;
-using SolnoRia.ClientFramework.Controls.MeetingManager;
-using SolnoRia.ClientFramework.Controls.Modal.ApplyToAllModalWindow;
-using SolnoRia.ClientFramework.Controls.Modal.ConferenceOverlayModalWindow;
-using SolnoRia.ClientFramework.Controls.Modal.ConferenceOverlayModalWindow.Model;
-using SolnoRia.ClientFramework.Controls.Settings.SystemSettings;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.ClientFramework.Service.SolnoRiaHearingDevice;
 using SolnoRia.ClientFramework.Services;
-using SolnoRia.ClientFramework.Services.ConferenceOverlay;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.View.Common;
-using SolnoRia.ClientFramework.ViewModel.Voting;
 using CoConServiceApiClient.Api;
 using CoConServiceApiClient.Model;
-using NLog.Internal;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
+using SeatPriorityChanged = SolnoRia.ClientFramework.Services.EventPublisher.SeatPriorityChanged;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase        
     , IHandle<SeatPriorityTemporaryChanged>
         , IHandle<SeatMicrophoneStateChanged>

@@ -11,15 +11,13 @@ using System.Collections.ObjectModel;
 using AutoMapper;
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.View.UserControls;
 using Microsoft.Win32;
 using WPFLocalizeExtension.Extensions;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.SynopticDesigner.ViewModel;
-using SolnoRia.ClientFramework.Utilities;
-using SolnoRia.ClientFramework.View.Controls;
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase, IHandle<SeatPriorityTemporaryChanged>, IHandle<SeatMicrophoneStateChanged>, IHandle<SeatPriorityChanged>
     {
         private void FilterSeatSpeechTimes(RoomSynoptic defaultSynoptic)

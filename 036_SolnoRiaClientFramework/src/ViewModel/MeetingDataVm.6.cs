@@ -14,6 +14,8 @@ using SolnoRia.ClientFramework.Extensions;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm: ViewModelBase, IHandle<SeatPriorityTemporaryChanged>, IHandle<SeatMicrophoneStateChanged>, IHandle<SeatPriorityChanged>
     {
         #region 会议室arena 的预留座位
@@ -46,7 +48,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                     // Statuses other than NotActive, Requested and Confirmed fall through the
                     // switch and change nothing.
-                    switch (request.Status)
+                    switch ((CoConServiceState)request.Status)
                     {
                         case CoConServiceState.NotActive:
 
@@ -65,12 +67,12 @@ namespace SolnoRia.ClientFramework.ViewModel
                             // entry instead of adding a duplicate.
                             if (seatService != null)
                             {
-                                seatService.ServiceState = request.Status;
+                                seatService.ServiceState = (CoConServiceState)request.Status;
                                 continue;
                             }
 
                             // Set the seat service for this interpreter.
-                            seat.SeatServicer.Add(new SeatService(request.SystemUnitId, service, request.Status));
+                            seat.SeatServicer.Add(new SeatService(request.SystemUnitId, service, (CoConServiceState)request.Status));
 
                             break;
 
@@ -83,7 +85,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                             if (seatService != null)
                             {
                                 if (seat.SeatServicer.Count == 1)
-                                    seatService.ServiceState = request.Status;
+                                    seatService.ServiceState = (CoConServiceState)request.Status;
                                 else
                                 {
                                     seat.SeatServicer.Remove(seatService);
@@ -92,7 +94,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                             else
                             {
                                 if (!seat.SeatServicer.Any())
-                                    seat.SeatServicer.Add(new SeatService(request.SystemUnitId, service, request.Status));
+                                    seat.SeatServicer.Add(new SeatService(request.SystemUnitId, service, (CoConServiceState)request.Status));
                             }
 
                             break;
@@ -185,7 +187,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                                     // skipped, so the server never gets a second delegate on a
                                     // seat it still thinks is taken.
                                     var info = service.RemoveMeetingUserFromSeat(OpenedMeeting.Id, (int)seat.Number);
-                                    if (info.State != StateInfo.StateOk)
+                                    if (info.State != ProcessorState.Ok)
                                         return;
                                 }
                             }

@@ -1,17 +1,8 @@
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Model.AutoMap;
-using SolnoRia.ClientFramework.Model.Biometrics;
-using SolnoRia.ClientFramework.Model.Message;
-using SolnoRia.ClientFramework.Model.MessageService;
-using SolnoRia.ClientFramework.Model.Service;
 using SolnoRia.ClientFramework.Model.Voting;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.ClientFramework.Services.DelegateMethod;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using FMConfiguration;
-using FMConfiguration.Constant;
-using FMConfiguration.Controller;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -23,6 +14,7 @@ using System.Windows;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
   public partial class MeetingDataVm : ViewModelBase, IHandle<SeatPriorityTemporaryChanged>, IHandle, IHandle<SeatMicrophoneStateChanged>, IHandle<SeatPriorityChanged>
   {
     public void RemoveAllAgendaItemInOpp()
@@ -319,7 +311,7 @@ namespace SolnoRia.ClientFramework.ViewModel
       int noOfOptions,
       VotingAgendaItem item)
     {
-      List<string> availableOptionDescs = VotingOptionFactory.GetAvailableOptionDescs(noOfOptions);
+      List<string> availableOptionDescs = VotingOptionFactory.GetAvailableOptionDescs(noOfOptions).Select(o => o.OptionDesc).ToList();
       ObservableCollection<VotingOption> observableCollection = new ObservableCollection<VotingOption>();
       if (noOfOptions > 0)
       {

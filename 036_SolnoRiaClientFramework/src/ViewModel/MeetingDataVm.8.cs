@@ -1,17 +1,9 @@
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Model.Dto;
 using Caliburn.Micro;
-using SolnoRia.ClientFramework.Clients;
-using SolnoRia.ClientFramework.Enums;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.ClientFramework.Service.VRSettings;
 using SolnoRia.ClientFramework.Services;
-using SolnoRia.ClientFramework.Services.Config;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.Services.Repository;
-using PropertyChanged;
-using Refit;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -24,14 +16,15 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows;
 using System.Windows.Threading;
+using TimeStamp = SolnoRia.DataAccess.TimeStamp;
 using static SolnoRia.ClientFramework.Service.ICoCoSService;
-using WPFLocalizeExtension.Engine;
-using MainViewModels;
-using SolnoRia.ClientFramework.ViewModel.NomachineViewModels;
 
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using ObjectState = SolnoRia.DataAccess.ObjectState;
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase, IHandle<SeatPriorityTemporaryChanged>, IHandle<SeatMicrophoneStateChanged>, IHandle<SeatPriorityChanged>
     {
         public ProcessorResult SaveOpenedMeeting()
@@ -262,7 +255,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             try
             {
-                if (result == null || result.State == ProcessorState.Succeed)
+                if (result == null || result.State == ProcessorState.Ok)
                 {
 
                     if (m.Agenda != null && m.Agenda.AgendaItems != null)
@@ -298,7 +291,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             }
 
 
-            if (result != null && result.State == ProcessorState.Succeed && result.Id != 0)
+            if (result != null && result.State == ProcessorState.Ok && result.Id != 0)
             {
                 LoadMeetingById(result.Id);
             }
@@ -609,7 +602,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     var result = Service<ICoCoSService>.Use(service => service.GetMeeting(OpenedMeeting.Id, MeetingOptions.AllOptions));
                     var pr = SaveOperatorMeeting(result, s);
 
-                    if (pr.State != ProcessorState.Succeed)
+                    if (pr.State != ProcessorState.Ok)
                     {
                         LocalTextHelper.AlertError("MeetingSaveError", "Error");
                     }

@@ -1,13 +1,7 @@
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Notifications;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.View;
-using SolnoRia.ClientFramework.View.RoomNode;
-using SolnoRia.ClientFramework.View.VideoPlayer;
-using SolnoRia.ClientFramework.ViewModel.EditorVm;
-using Helpers;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -21,9 +15,13 @@ using System.Web;
 using System.Windows;
 using System.Windows.Controls;
 using CoCoService = SolnoRia.ClientFramework.Extensions.Service<SolnoRia.ClientFramework.Service.ICoCoSService>;
+using MeetingSpeechTimeSettings = SolnoRia.DataAccess.MeetingSpeechTimeSettings;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using ObjectState = SolnoRia.DataAccess.ObjectState;
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase,
         IHandle<SeatPriorityTemporaryChanged>,
         IHandle<SeatMicrophoneStateChanged>,
@@ -289,9 +287,9 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                     if (mg != null)
                     {
-                        if (mg.GroupSpeechTimer != null)
+                        if (mg.SpeechTimer != null)
                         {
-                            mg.GroupSpeechTimer.Stop();
+                            mg.SpeechTimer.CleanUp();
                         }
 
                         if (mg.MeetingUsers != null)
@@ -513,7 +511,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             UIDispatcher.BeginInvoke(new Action(async () =>
             {
-                MeetingUser newMeetingUser = CoCoService.Use(service => service.MeetingDelegateSeated(meetingId, meetingUserId, seatNumber));
+                MeetingUser newMeetingUser = CoCoService.Use(service => service.GetMeetingUser(meetingId, meetingUserId));
 
                 await AllocateMeetingUserOnSeat(newMeetingUser, seatNumber);
             }));

@@ -11,9 +11,15 @@ using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services;
 using SolnoRia.ClientFramework.Services.EventPublisher;
+using TimeStamp = SolnoRia.DataAccess.TimeStamp;
+using MicrophoneRequest = SolnoRia.DataAccess.MicrophoneRequest;
+using MicrophoneSpeakBehavior = SolnoRia.DataAccess.MicrophoneSpeakBehavior;
+using Meeting = SolnoRia.ClientFramework.Service.Meeting;
+using AgendaItem = SolnoRia.ClientFramework.Service.AgendaItem;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingDataVm : ViewModelBase, Caliburn.Micro.IHandle<SeatPriorityTemporaryChanged>, Caliburn.Micro.IHandle<SeatMicrophoneStateChanged>, Caliburn.Micro.IHandle<SeatPriorityChanged>
     {
         private bool showSeatName = false;

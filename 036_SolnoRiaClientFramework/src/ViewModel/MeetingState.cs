@@ -1,4 +1,3 @@
-using MeetingManagement.Contracts;
 
 namespace SolnoRia.ClientFramework.ViewModel {
     /// <summary>

@@ -10,9 +10,12 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using SolnoRia.ClientFramework.Service;
 using NLog;
+using MessageHandler = SolnoRia.ClientFramework.ViewModel.MeetingDataVm.MessageHandler;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using MessageTargetType = SolnoRia.MessageTargetType;
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// View model for the operator messaging panel: holds the inbox, the sent list, the message
     /// being viewed or composed, and the contact lists used to pick recipients.
@@ -735,8 +738,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 // comparison here is case-sensitive, unlike the one used to find Localhost.
                 _clientOpts.Where(s => s.ClientName.ToString()!= myName).ToList().ForEach(s =>
                 {
-                    s.IsSelectAsContact = selectedAsContact.Any(t => t == s.ContactID);
-                    AvailableOperators.Add(s);
+                    AvailableOperators.Add(new OperatorContact(s) { IsSelectAsContact = selectedAsContact.Any(t => t == s.Id) });
                 });
             }));
         }

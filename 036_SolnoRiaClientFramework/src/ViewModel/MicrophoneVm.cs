@@ -1,14 +1,12 @@
+using SolnoRia.ClientFramework.ErsViewModel;
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.EventPublisher;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Extensions.ScreenMngt;
 using SolnoRia.ClientFramework.Mapping;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Model.Microphone;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.Discussion;
-using SolnoRia.ClientFramework.ErsViewModel;
-using IO.Swagger.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -18,9 +16,25 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using Environment = System.Environment;
+using CoConTimer = ServerShared.CoConTimer;
+using CoConGroupTimer = ServerShared.CoConGroupTimer;
+using SeatMicStateDto = ServerShared.MicStateSharedNs.SeatMicStateDto;
+using MessageHandler = SolnoRia.ClientFramework.ViewModel.MeetingDataVm.MessageHandler;
+using Seat = SolnoRia.ClientFramework.Service.Seat;
+using IndividualSpeechTimeSettings = SolnoRia.ClientFramework.Service.IndividualSpeechTimeSettings;
+using SeatSpeechTimeSettings = SolnoRia.ClientFramework.Service.SeatSpeechTimeSettings;
+using SpeechTimeSettings = SolnoRia.ClientFramework.Service.SpeechTimeSettings;
+using Conversation = SolnoRia.ClientFramework.Services.EventPublisher.Conversation;
+using ConversationAccepted = SolnoRia.ClientFramework.Services.EventPublisher.ConversationAccepted;
+using ConversationEnded = SolnoRia.ClientFramework.Services.EventPublisher.ConversationEnded;
+using MicrophoneUnit = SolnoRia.DataAccess.MicrophoneUnit;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using MicMode = SolnoRia.MicMode;
+    using SeatRoleType = SolnoRia.ClientFramework.Services.Discussion.SeatRoleType;
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// View model for the microphone panel: mirrors the server's speaker, request and reply lists,
     /// forwards microphone and list commands to the server, and applies server timer events to
@@ -1324,7 +1338,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             try
             {
                 var processorResult = Extensions.Service<ICoCoSService>.Use(service => service.GetDefaultVolume());
-                if (processorResult.State == ProcessorResultState.SUCCESS)
+                if (processorResult.State == ProcessorState.Ok)
                 {
                     DefaultVolume = processorResult.Item;
                 }

@@ -9,6 +9,8 @@ using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using ProcessorState = SolnoRia.ProcessorState;
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// View model for the room shown by the client. It holds the loaded room, the synoptic (seating
     /// plan) being displayed, the plan chosen by the user, and the seats and units of that plan. It
@@ -896,7 +898,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 var processResult = Service<ICoCoSService>.Use(service => service.GetAllSeatLoginState());
 
                 // Unsuccessful results are ignored, and seat states keep their previous values.
-                if (processResult.State != ProcessingState.Successful) return;
+                if (processResult.State != ProcessorState.Ok) return;
 
                 SeatLoginStateUpdated(processResult.Item.ToList());
             }

@@ -7,6 +7,21 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using MeetingUser = SolnoRia.DataAccess.MeetingUser;
+using MeetingGroup = SolnoRia.DataAccess.MeetingGroup;
+using DelegateLoginBehavior = SolnoRia.DataAccess.DelegateLoginBehavior;
+using DelegateLogoutBehavior = SolnoRia.DataAccess.DelegateLogoutBehavior;
+using MicrophoneRequest = SolnoRia.DataAccess.MicrophoneRequest;
+using MicrophoneSpeakBehavior = SolnoRia.DataAccess.MicrophoneSpeakBehavior;
+using User = SolnoRia.DataAccess.User;
+using Group = SolnoRia.DataAccess.Group;
+using TimeStamp = SolnoRia.DataAccess.TimeStamp;
+using CoConTimer = ServerShared.CoConTimer;
+using CoConGroupTimer = ServerShared.CoConGroupTimer;
+using DocumentSyncOption = ServerShared.DocumentSyncOption;
+using MeetingProgress = ServerShared.Dto.MeetingProgress;
+using SeatMicStateDto = ServerShared.MicStateSharedNs.SeatMicStateDto;
+using OptionalField = SolnoRia.DataAccess.OptionalField;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
@@ -86,7 +101,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                                 // A null payload is ignored, so the current settings are kept.
                                 if (settings == null) return;
 
-                                clientCore.Microphone.Settings = settings.Translate<Service.MicrophoneGlobalSettings>();
+                                clientCore.Microphone.Settings = settings.Translate<SolnoRia.MicrophoneGlobalSettings>();
                             }
                             catch (Exception ex)
                             {
@@ -133,7 +148,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         }
 
         public void SpeechTimeTimeRemainingEvent(
-            SpeechTimeType type,
+            EventPublisher.SpeechTimeType type,
             string id,
             CoConTimer timer)
         {
@@ -142,7 +157,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             // the other bare BeginInvoke handlers below.
             clientCore.MeetingData.UIDispatcher.BeginInvoke(new Action(() =>
                 {
-                    clientCore.Microphone.HandleSpeechTimeTimeRemaining(type.Translate<Service.SpeechTimeType>(), id, timer.Translate<Service.CoConTimer>());
+                    clientCore.Microphone.HandleSpeechTimeTimeRemaining(type.Translate<Service.SpeechTimeType>(), id, timer.Translate<ServerShared.CoConTimer>());
                 }), null);
         }
 
@@ -154,7 +169,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // Group timers carry no type of their own. They are fed into the same handler as
                 // individual timers, tagged as SpeechTimeType.Group.
-                clientCore.Microphone.HandleSpeechTimeTimeRemaining(SpeechTimeType.Group.Translate<Service.SpeechTimeType>(), id, timer.Translate<Service.CoConTimer>());
+                clientCore.Microphone.HandleSpeechTimeTimeRemaining(SpeechTimeType.Group.Translate<Service.SpeechTimeType>(), id, timer.Translate<ServerShared.CoConTimer>());
             }), null);
         }
 
@@ -213,7 +228,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // Published through the shared Caliburn.Micro event aggregator rather than a view
                 // model, so any subscriber can react to the state change.
-                Caliburn.Micro.EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged() { MeetingId = meetingId, State = state.Translate<Service.ConferenceStatus>() });
+                Caliburn.Micro.EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged() { MeetingId = meetingId, State = state.Translate<SolnoRia.ConferenceStatus>() });
             }
             catch (Exception ex)
             {
@@ -225,7 +240,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                clientCore.RoomData.UnitStateChanged(systemUnitId, state.Translate<Service.UnitState>());
+                clientCore.RoomData.UnitStateChanged(systemUnitId, state.Translate<SolnoRia.UnitState>());
             }
             catch (Exception ex)
             {
@@ -239,7 +254,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 // Only unitId is forwarded. boothId and deskId are not used, so the unit is
                 // updated exactly as for a regular unit state change.
-                clientCore.RoomData.UnitStateChanged(unitId, state.Translate<Service.UnitState>());
+                clientCore.RoomData.UnitStateChanged(unitId, state.Translate<SolnoRia.UnitState>());
             }
             catch (Exception ex)
             {
@@ -318,11 +333,11 @@ namespace SolnoRia.ClientFramework.ViewModel
             }), null);
         }
 
-        public void SpeechTimePauseResumed(SpeechTimeType type, string id, bool paused, CoConTimer timer)
+        public void SpeechTimePauseResumed(EventPublisher.SpeechTimeType type, string id, bool paused, CoConTimer timer)
         {
             clientCore.MeetingData.UIDispatcher.BeginInvoke(new Action(() =>
             {
-                clientCore.Microphone.HandleSpeechTimePauseResumed(type.Translate<Service.SpeechTimeType>(), id, paused, timer.Translate<Service.CoConTimer>());
+                clientCore.Microphone.HandleSpeechTimePauseResumed(type.Translate<Service.SpeechTimeType>(), id, paused, timer.Translate<ServerShared.CoConTimer>());
             }), null);
         }
 
@@ -330,11 +345,11 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             clientCore.MeetingData.UIDispatcher.BeginInvoke(new Action(() =>
             {
-                clientCore.Microphone.HandleSpeechTimePauseResumed(SpeechTimeType.Group.Translate<Service.SpeechTimeType>(), id, paused, timer.Translate<Service.CoConTimer>());
+                clientCore.Microphone.HandleSpeechTimePauseResumed(SpeechTimeType.Group.Translate<Service.SpeechTimeType>(), id, paused, timer.Translate<ServerShared.CoConTimer>());
             }), null);
         }
 
-        public void SpeechTimeEnabledDisabled(System.Collections.Generic.Dictionary<SpeechTimeType, ObservableCollection<string>> speechTimeTypeAndIdsDic, bool enabled)
+        public void SpeechTimeEnabledDisabled(System.Collections.Generic.Dictionary<EventPublisher.SpeechTimeType, ObservableCollection<string>> speechTimeTypeAndIdsDic, bool enabled)
         {
             clientCore.MeetingData.UIDispatcher.BeginInvoke(new Action(() =>
             {
@@ -349,7 +364,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             }), null);
         }
 
-        public void SpeechTimeUpdate(SpeechTimeType speechTimeType, string seatid, int hostId, bool paused, System.TimeSpan speechTime, System.TimeSpan speechTimeUsed, SpeechTimeSettings speechtimesettings)
+        public void SpeechTimeUpdate(EventPublisher.SpeechTimeType speechTimeType, string seatid, int hostId, bool paused, System.TimeSpan speechTime, System.TimeSpan speechTimeUsed, SpeechTimeSettings speechtimesettings)
         {
             // Called directly on the WCF thread, with no dispatcher hop.
             clientCore.Microphone.HandleSpeechTimeUpdate(speechTimeType.Translate<Service.SpeechTimeType>(), seatid, hostId, paused, speechTime, speechTimeUsed, speechtimesettings.Translate<Service.SpeechTimeSettings>());
@@ -380,8 +395,8 @@ namespace SolnoRia.ClientFramework.ViewModel
                         // This mutates the incoming DTO: optional fields are reordered by Index
                         // and the groups are attached before translation. A null OptionalFields
                         // throws, and the catch only logs it.
-                        user.OptionalFields = new ObservableCollection<OptionalField>(user.OptionalFields.OrderBy(x => x.Index));
-                        user.Groups = groups;
+                        foreach (var group in groups)
+                            user.Groups.Add(group);
                         // The edit is dropped when the delegate list has not been loaded yet.
                         if (clientCore.Delegate.AllDelegates == null)
                         {
@@ -576,7 +591,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             clientCore.Voting.HandleVotingResultDeleted(votingAgendaItemId);
         }
 
-        public void ReponseWriteBadgeResult(WriteBadgeResult result)
+        public void ReponseWriteBadgeResult(EventPublisher.WriteBadgeResult result)
         {
             clientCore.Badge.ResponseWriteBadgeResult(result);
         }
@@ -659,7 +674,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         }
                         else
                         {
-                            item.Sessions.Add(session.Translate<Service.AgendaItemSession>());
+                            item.Sessions.Add(session.Translate<SolnoRia.DataAccess.AgendaItemSession>());
                         }
                         item.SetDuration();
                     }
@@ -729,14 +744,14 @@ namespace SolnoRia.ClientFramework.ViewModel
         public void MeetingPuausedTimeUpdated(int meetingId, TimeStamp timeStamp)
         {
             clientCore.MeetingData.UIDispatcher.BeginInvoke(
-                new Action(() => clientCore.MeetingData.OnMeetingPauseTimeUpdated(meetingId, timeStamp.Translate<Service.TimeStamp>())),
+                new Action(() => clientCore.MeetingData.OnMeetingPauseTimeUpdated(meetingId, timeStamp.Translate<SolnoRia.DataAccess.TimeStamp>())),
                 null);
         }
 
-        public void MicUnitEvent(int systemId, MicrophoneState state)
+        public void MicUnitEvent(int systemId, EventPublisher.MicrophoneState state)
         {
             clientCore.MeetingData.UIDispatcher.BeginInvoke(
-                new Action(() => clientCore.Microphone.HandleMicUnitEvent(systemId, state)), null);
+                new Action(() => clientCore.Microphone.HandleMicUnitEvent(systemId, state.Translate<SolnoRia.MicrophoneState>())), null);
         }
 
         public void HungVotingOptionChanged(int newOption)
@@ -764,7 +779,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             clientCore.CoConService.HandleSeatServiceSeted(unitId, coConServiceID, serviceState.Translate<Service.CoConServiceState>());
         }
 
-        public void DocumentAdded(EventPublisher.Document document)
+        public void DocumentAdded(SolnoRia.DataAccess.Document document)
         {
             clientCore.Document.HandleDocumentAdded(document.Translate<Service.Document>());
         }
@@ -784,7 +799,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             clientCore.Document.HandleRemoveFromAgenda(documentIDs, agendaItemId);
         }
 
-        public void DocumentEdited(EventPublisher.Document document)
+        public void DocumentEdited(SolnoRia.DataAccess.Document document)
         {
             clientCore.Document.HandleDocumentEdited(document.Translate<Service.Document>());
         }
@@ -801,7 +816,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void SignageSynchronised(DocumentSyncOption option)
         {
-            clientCore.Document.OnSyncedSignageDocument(option.Translate<Service.DocumentSyncOption>());
+            clientCore.Document.OnSyncedSignageDocument(option.Translate<ServerShared.DocumentSyncOption>());
         }
 
         public void SignageUnSynchronised()
@@ -816,7 +831,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void DelegateScreenSet(bool isLocked, bool isGoto, bool isShow, CoConScreen screen, ScreenControlOptions options)
         {
-            clientCore.ScreenControl.HandleScreenChanged(isLocked, isGoto, isShow, screen.Translate<Service.CoConScreen>(), options.Translate<Service.ScreenControlOptions>());
+            clientCore.ScreenControl.HandleScreenChanged(isLocked, isGoto, isShow, screen.Translate<Service.CoConScreen>(), options.Translate<SolnoRia.ScreenControlOptions>());
         }
 
         public void ScreenLockRemoved()
@@ -885,7 +900,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     }), null);
         }
 
-        public void VotingStatusChanged(VotingStatus votingStatus)
+        public void VotingStatusChanged(EventPublisher.VotingStatus votingStatus)
         {
             clientCore.Delegate.UIDispatcher.BeginInvoke(
                 new Action(() =>
@@ -904,7 +919,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                                 // When voting starts, local unsaved edits to the active voting
                                 // item are rolled back so that the seats and status reflect the
                                 // server's version.
-                                if (votingStatus == VotingStatus.VotingStarted
+                                if (votingStatus == EventPublisher.VotingStatus.VotingStarted
                                     && clientCore.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem != null
                                     && clientCore.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.HasChanged)
                                 {
@@ -1246,7 +1261,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void SeatLoginStateUpdated(ObservableCollection<SeatLoginState> seatLoginStates)
         {
-            clientCore.RoomData.SeatLoginStateUpdated(new System.Collections.Generic.List<Service.SeatLoginState>(seatLoginStates.Select(o => o.Translate<Service.SeatLoginState>())));
+            clientCore.RoomData.SeatLoginStateUpdated(new System.Collections.Generic.List<SolnoRia.SeatLoginState>(seatLoginStates.Select(o => o.Translate<SolnoRia.SeatLoginState>())));
         }
 
         public void TimerOnMeetingUsersUpdated(ObservableCollection<MeetingUser> meetingUsers)
@@ -1330,8 +1345,8 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             if (clientCore.MeetingData.OpenedMeeting?.Id == behavior.MeetingId)
             {
-                clientCore.MeetingData.OpenedMeeting.DelegateLoginBehaviors.Add(behavior.Translate<Service.DelegateLoginBehavior>());
-                clientCore.MeetingData.OnMeetingUserLoginBehaviorAdded(behavior.MeetingId, behavior.MeetingUserId, behavior.TimeStamp);
+                clientCore.MeetingData.OpenedMeeting.DelegateLoginBehaviors.Add(behavior.Translate<SolnoRia.DataAccess.DelegateLoginBehavior>());
+                clientCore.MeetingData.OnMeetingUserLoginBehaviorAdded(behavior.MeetingId, behavior.MeetingUserId.GetValueOrDefault(), behavior.TimeStamp);
             }
         }
 
@@ -1341,7 +1356,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             if (clientCore.MeetingData.OpenedMeeting?.Id == behavior.MeetingId)
             {
-                clientCore.MeetingData.OpenedMeeting.DelegateLogoutBehaviors.Add(behavior.Translate<Service.DelegateLogoutBehavior>());
+                clientCore.MeetingData.OpenedMeeting.DelegateLogoutBehaviors.Add(behavior.Translate<SolnoRia.DataAccess.DelegateLogoutBehavior>());
             }
         }
 
@@ -1351,7 +1366,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             if (clientCore.MeetingData.OpenedMeeting?.Id == meetingId)
             {
-                var requestOnServer = data.Translate<Service.MicrophoneRequest>();
+                var requestOnServer = data.Translate<SolnoRia.DataAccess.MicrophoneRequest>();
                 clientCore.MeetingData.OpenedMeeting.Requests.Add(requestOnServer);
                 clientCore.MeetingData.OnMeetingMicrophoneRequestAdded(meetingId, requestOnServer);
             }
@@ -1363,7 +1378,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             if (clientCore.MeetingData.OpenedMeeting?.Id == meetingId)
             {
-                var behavior = data.Translate<Service.MicrophoneSpeakBehavior>();
+                var behavior = data.Translate<SolnoRia.DataAccess.MicrophoneSpeakBehavior>();
                 // SingleOrDefault throws on duplicate ids. An existing behaviour is updated in
                 // place without raising the added notification.
                 var behaviorFromInstance = clientCore.MeetingData.OpenedMeeting.SpeakBehaviors.SingleOrDefault(x => x.Id == behavior.Id);

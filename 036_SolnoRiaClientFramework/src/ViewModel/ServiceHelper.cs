@@ -15,11 +15,11 @@ using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Service;
 using NLog;
-using NLog.Fluent;
-using ApplicationStateType = SolnoRia.ClientFramework.Service.ApplicationStateType;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
+    using CommunicationState = System.ServiceModel.CommunicationState;
     public class ServiceHelper
     {
         public delegate void ServiceConnectionStateChangedHandler(bool ServiceConnectionState);
@@ -30,7 +30,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         private const int MaxNumberOfKeepAliveAttempts = 3;
 
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
-        private readonly ISolnoRiaEventPublisherServiceCallback _serviceCallback;
+        private readonly ICoCoSEventPublisherServiceCallback _serviceCallback;
         private int _numberOfFailedKeepAliveAttempts;
         private volatile bool _busyTryingToConnect;
         private EndpointAddress _cachedAddr;
@@ -143,7 +143,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 if (_mDiscoveryClient == null)
                 {
                     //Create a find criteria object to set the search parameters
-                    _mCriteria = new FindCriteria(typeof(ISolnoRiaEventPublisherService));
+                    _mCriteria = new FindCriteria(typeof(ICoCoSEventPublisherService));
                     //Set the duration to wait for a find response
                     _mCriteria.Duration = TimeSpan.FromMilliseconds(2000);
 
@@ -463,7 +463,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                 HostIPAdress = ip;
 
-                Service<ICoCoSService>.ChannelFactory = new ChannelFactory<ICoCoSService>("TCPSolnoRia", new EndpointAddress($"net.tcp://{HostIPAdress}:8889/SolnoRia"));
+                Service<ICoCoSService>.ChannelFactory = new ChannelFactory<ICoCoSService>("TCPSolnoRia", new EndpointAddress($"net.tcp://{HostIPAdress}:8889/CoCoS"));
 
                 Service<Services.Connection.IConnectionService>.ChannelFactory = new ChannelFactory<Services.Connection.IConnectionService>(CreateCoconServiceNetTcpBinding, CreateCoconServiceEndpoint("Connection"));
                 Service<Services.Discussion.IDiscussionService>.ChannelFactory = new ChannelFactory<Services.Discussion.IDiscussionService>(CreateCoconServiceNetTcpBinding, CreateCoconServiceEndpoint("Discussion"));

@@ -9,9 +9,11 @@ using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Service;
 using NLog;
 using ServiceState = SolnoRia.ClientFramework.Service.CoConServiceState;
+using MessageHandler = SolnoRia.ClientFramework.ViewModel.MeetingDataVm.MessageHandler;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Holds the conference services the operator can manage and mirrors each seat's service
     /// request state on the room map. Server calls only run when the service feature is licensed.

@@ -5,6 +5,7 @@ using Plugin = SolnoRia.ClientFramework.Service.Plugin;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     ///  Mapping for System server plug in property
     /// </summary>

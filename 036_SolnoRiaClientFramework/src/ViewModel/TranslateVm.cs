@@ -1,5 +1,4 @@
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Helper;
 using SolnoRia.ClientFramework.Service;
 using System;
 using System.Collections.ObjectModel;
@@ -10,6 +9,7 @@ using System.Windows.Threading;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Holds the translation languages loaded from the server, the single selected language and the
     /// chosen target languages.

@@ -18,11 +18,14 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         #endregion
 
+        /// <summary>Asks the application to show a message box; the view models that ask declare it again.</summary>
+        public virtual event MeetingDataVm.MessageHandler MessageBoxHandler;
+
         /// <summary>
         /// Copies the handler first so a subscriber removed on another thread cannot leave a null
         /// delegate to be called.
         /// </summary>
-        protected void RaisePropertyChanged(string propertyName)
+        protected void RaisePropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChangedEventHandler eh = PropertyChanged;
             if (eh != null)

@@ -14,10 +14,12 @@ using SolnoRia.ClientFramework.Model.Voting;
 using SolnoRia.ClientFramework.Service;
 using NLog;
 using WPFLocalizeExtension.Extensions;
+using MessageHandler = SolnoRia.ClientFramework.ViewModel.MeetingDataVm.MessageHandler;
 using static SolnoRia.ClientFramework.Extensions.Service<SolnoRia.ClientFramework.Service.ICoCoSService>;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
+    using SolnoRia.ClientFramework.Service;
     public class VotingVm : ViewModelBase
     {
         #region Member Fields

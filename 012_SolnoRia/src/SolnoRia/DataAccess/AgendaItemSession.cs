@@ -143,5 +143,10 @@ namespace SolnoRia.DataAccess {
             // rows must set the edit state explicitly or the change is treated as a no-op.
             CoCoSEditState = ObjectState.Unchanged;
         }
+    
+        /// <summary>The session's start and end as times of day, for the statistics; an open session has no end.</summary>
+        public string StartTimeDisplay => StartTime.ToString("HH:mm:ss");
+
+        public string EndTimeDisplay => EndTime?.ToString("HH:mm:ss") ?? string.Empty;
     }
 }

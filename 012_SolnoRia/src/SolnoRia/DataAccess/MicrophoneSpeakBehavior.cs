@@ -206,5 +206,8 @@ namespace SolnoRia.DataAccess
 
         #endregion
     
+    
+        /// <summary>How long the microphone was on, for the statistics; empty while it is still on.</summary>
+        public string DurationDisplay => EndTime.HasValue ? (EndTime.Value - StartTime).ToString(@"hh\:mm\:ss") : string.Empty;
     }
 }

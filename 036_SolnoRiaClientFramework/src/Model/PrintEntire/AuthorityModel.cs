@@ -3,6 +3,7 @@ using System;
 
 namespace SolnoRia.ClientFramework.Model.PrintEntire
 {
+    using SolnoRia.ClientFramework.Service;
   /// <summary>
   /// A delegation of speaking authority from one delegate to another. Either time may be null.
   /// </summary>

@@ -19,6 +19,7 @@ namespace SolnoRia.ClientFramework.Model.Statistic
         DelegateLoginNumExport,
         DelegateLastLoginExport,
         AuthorityDelegateExport,
-        OptionalFieldExport
+        OptionalFieldExport,
+        None = PleaseSelect
     }
 }

@@ -11,6 +11,7 @@ namespace SolnoRia.ClientFramework.Model.Statistic
         MeetingDateExport,
         MeetingStartTimeExport,
         MeetingStopTimeExport,
-        MeetingDurationExport
+        MeetingDurationExport,
+        MeetingTotalDurationExport = MeetingDurationExport
     }
 }

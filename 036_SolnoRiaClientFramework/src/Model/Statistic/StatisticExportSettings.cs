@@ -4,6 +4,7 @@ using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientFramework.Model.Statistic
 {
+    using SolnoRia.ClientFramework.Service;
 	public class StatisticExportSettings
 	{
 		public MeetingStatisticExportInformation GetMeetingExport(MeetingStatisticExp type)

@@ -1,16 +1,15 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using SolnoRia.ClientFramework.Helper;
-using SolnoRia.ClientFramework.Model.UserAssignmentManagement;
-using SolnoRia.ClientFramework.Model.ViaVoiceClient.Resources;
 using SolnoRia.ClientFramework.Service;
 using WPFLocalizeExtension.Extensions;
 using SolnoRia.ClientFramework.Extensions;
+using ServerShared.Extensions;
 using System.Windows.Threading;
 
 namespace SolnoRia.ClientFramework.Model.Statistic
 {
+    using SolnoRia.ClientFramework.Service;
   /// <summary>
   /// Export choice for one meeting statistic item; only the export flag is persisted, under
   /// "&lt;enum name&gt;_IsExported".

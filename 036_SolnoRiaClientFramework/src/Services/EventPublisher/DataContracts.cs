@@ -6,6 +6,9 @@ using System.Runtime.Serialization;
 namespace SolnoRia.ClientFramework.Services.EventPublisher
 {
     [DataContract(Name = "ApplicationEvent", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Framework.Events.Application")]
+    [KnownType(typeof(AuthorityRegistered)), KnownType(typeof(AuthorityUpdated)), KnownType(typeof(AuthorityDeleted)), KnownType(typeof(AuthoritiesDeleted))]
+    [KnownType(typeof(SeatPriorityChanged)), KnownType(typeof(SeatPriorityTemporaryChanged)), KnownType(typeof(SeatMicrophoneStateChanged))]
+    [KnownType(typeof(Conversation)), KnownType(typeof(ConversationAccepted)), KnownType(typeof(ConversationEnded))]
     public class ApplicationEvent
     {
         [DataMember]
@@ -20,5 +23,151 @@ namespace SolnoRia.ClientFramework.Services.EventPublisher
         Vip,
         [EnumMember]
         Chairman
+    }
+
+    [DataContract(Name = "SeatPriorityChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Events")]
+    public class SeatPriorityChanged : ApplicationEvent
+    {
+        [DataMember]
+        public string RoomId { get; set; }
+        [DataMember]
+        public int SeatId { get; set; }
+        [DataMember]
+        public SeatPriority Priority { get; set; }
+    }
+
+    [DataContract(Name = "SeatPriorityTemporaryChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Events")]
+    public class SeatPriorityTemporaryChanged : ApplicationEvent
+    {
+        [DataMember]
+        public string RoomId { get; set; }
+        [DataMember]
+        public int SeatId { get; set; }
+        [DataMember]
+        public Discussion.SeatRoleType Role { get; set; }
+    }
+
+    [DataContract(Name = "SeatMicrophoneStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Events")]
+    public class SeatMicrophoneStateChanged : ApplicationEvent
+    {
+        [DataMember]
+        public string RoomId { get; set; }
+        [DataMember]
+        public Discussion.SeatMicrophoneState MicrophoneState { get; set; }
+    }
+
+    [DataContract(Name = "AuthorityRegisterationType", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Authorities")]
+    public enum AuthorityRegisterationType
+    {
+        [EnumMember]
+        VoteDuplication,
+        [EnumMember]
+        PreRegistration,
+        [EnumMember]
+        PreRegistrationWithBadge
+    }
+
+    [DataContract(Name = "AuthorityInfo", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Authorities")]
+    public class AuthorityInfo
+    {
+        [DataMember]
+        public string Id { get; set; }
+        [DataMember]
+        public DateTime? StartTime { get; set; }
+        [DataMember]
+        public DateTime? EndTime { get; set; }
+        [DataMember]
+        public string BadgeNumber { get; set; }
+        [DataMember]
+        public bool IsTimePeriod { get; set; }
+        [DataMember]
+        public string MeetingId { get; set; }
+        [DataMember]
+        public string DelegateFromId { get; set; }
+        [DataMember]
+        public string DelegateToId { get; set; }
+        [DataMember]
+        public AuthorityRegisterationType Type { get; set; }
+    }
+
+    [DataContract(Name = "AuthorityData", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Authorities")]
+    public class AuthorityData
+    {
+        [DataMember]
+        public DateTime? StartTime { get; set; }
+        [DataMember]
+        public DateTime? EndTime { get; set; }
+        [DataMember]
+        public string BadgeNumber { get; set; }
+        [DataMember]
+        public bool IsTimePeriod { get; set; }
+        [DataMember]
+        public string MeetingId { get; set; }
+        [DataMember]
+        public string DelegateFromId { get; set; }
+        [DataMember]
+        public string DelegateToId { get; set; }
+        [DataMember]
+        public AuthorityRegisterationType Type { get; set; }
+        [DataMember]
+        public bool IsExpired { get; set; }
+    }
+
+    [DataContract(Name = "AuthorityRegistered", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Authorities.Events")]
+    public class AuthorityRegistered : ApplicationEvent
+    {
+        [DataMember]
+        public AuthorityInfo RegisteredContent { get; set; }
+    }
+
+    [DataContract(Name = "AuthorityUpdated", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Authorities.Events")]
+    public class AuthorityUpdated : ApplicationEvent
+    {
+        [DataMember]
+        public string Id { get; set; }
+        [DataMember]
+        public AuthorityData UpdatedAuthority { get; set; }
+    }
+
+    [DataContract(Name = "AuthorityDeleted", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Authorities.Events")]
+    public class AuthorityDeleted : ApplicationEvent
+    {
+        [DataMember]
+        public string Id { get; set; }
+    }
+
+    [DataContract(Name = "AuthoritiesDeleted", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Authorities.Events")]
+    public class AuthoritiesDeleted : ApplicationEvent
+    {
+        [DataMember]
+        public List<string> DeletedIds { get; set; }
+    }
+
+    // The intercom conversations between two seats; no module of the room service in this repository publishes them.
+    [DataContract(Name = "Conversation", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Intercom.Events")]
+    public class Conversation : ApplicationEvent
+    {
+        [DataMember]
+        public int FromSeat { get; set; }
+        [DataMember]
+        public int ToSeat { get; set; }
+    }
+
+    [DataContract(Name = "ConversationAccepted", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Intercom.Events")]
+    public class ConversationAccepted : ApplicationEvent
+    {
+        [DataMember]
+        public int FromSeat { get; set; }
+        [DataMember]
+        public int ToSeat { get; set; }
+    }
+
+    [DataContract(Name = "ConversationEnded", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Intercom.Events")]
+    public class ConversationEnded : ApplicationEvent
+    {
+        [DataMember]
+        public int FromSeat { get; set; }
+        [DataMember]
+        public int ToSeat { get; set; }
     }
 }
