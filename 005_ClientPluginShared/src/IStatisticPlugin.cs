@@ -5,7 +5,8 @@ using System.Threading.Tasks;
 
 namespace ClientPluginShared
 {
-    public enum ExportType { Word, Xml, PDF, ReadableXml }
+    /// <summary>The format a statistic plug-in exports; the other names are the ones the plug-ins give their format.</summary>
+    public enum ExportType { Word, Xml, PDF, ReadableXml, WORD = Word, Statistic = Xml, ImportExportXml = ReadableXml }
 
     /// <summary>
     /// ExportStatistic is asynchronous; GenerateFileName builds a target name from the given path.

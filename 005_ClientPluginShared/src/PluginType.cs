@@ -13,5 +13,8 @@ namespace ClientPluginShared
         Word,
         [Description("XML-file")]
         Xml,
+        /// <summary>The names the meeting plug-ins give their format.</summary>
+        ImportExportMeeting = Xml,
+        ImportExport = ReadableXml,
     }
 }
