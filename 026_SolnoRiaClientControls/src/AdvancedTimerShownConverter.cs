@@ -1,12 +1,13 @@
+using SolnoRia.ClientFramework.Extensions;
 using System;
 using System.Windows;
 using System.Windows.Data;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.Discussion;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public class AdvancedTimerShownConverter : IMultiValueConverter
     {
         /// <summary>

@@ -1,9 +1,10 @@
-using SolnoRia.ClientFramework.Service;
+using SolnoRia.ClientFramework;
 using System;
 using System.Windows;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for ChangeTemplateName.xaml
     /// </summary>
@@ -32,7 +33,7 @@ namespace SolnoRia.ClientControls
             // An empty name keeps the window open and asks for input.
             if (String.IsNullOrEmpty(NewTitleName.Text))
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("InputName"), "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("InputName"), "");
                 return;
             }
             NewName = NewTitleName.Text;

@@ -1,10 +1,6 @@
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Enum;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Helper;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
-using SolnoRia.Shared;
 using System;
 using System.ServiceModel;
 using System.Windows;
@@ -13,6 +9,7 @@ using System.Windows.Data;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for CoConActivateAgenda.xaml
     /// </summary>

@@ -1,4 +1,3 @@
-using SolnoRia.ClientFramework.Service;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -10,6 +9,7 @@ using System.Windows.Data;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for CoConServiceView.xaml
     /// </summary>

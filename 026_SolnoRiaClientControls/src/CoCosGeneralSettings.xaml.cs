@@ -2,11 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using SolnoRia.ClientFramework;
-using CoCoS.ClientPlugin.Shared;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for CoCosGeneralSettings.xaml
     /// </summary>

@@ -6,9 +6,9 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls {
+    using SolnoRia.ClientFramework.Service;
     public class SeatServiceConverter : IValueConverter {
  
 

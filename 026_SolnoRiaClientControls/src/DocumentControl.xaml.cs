@@ -5,12 +5,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using SolnoRia.ClientFramework.Service;
 using System.Threading;
 using SolnoRia.ClientFramework;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for DocumentControl.xaml
     /// </summary>

@@ -4,11 +4,11 @@ using System.Windows.Input;
 using System.Timers;
 using NLog;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.EventPublisher;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for DocumentSyncStateControl.xaml
     /// </summary>
@@ -50,31 +50,31 @@ namespace SolnoRia.ClientControls
                 // left it.
                 switch (qUC.SyncState)
                 {
-                    case DocumentSyncState.Proceeding:
+                    case DocumentSyncState.Proceed:
                     {
-                        // Proceeding shows the banner with its text but hides the resend button,
+                        // Proceed shows the banner with its text but hides the resend button,
                         // so a sync cannot be resent while one is running.
                         qUC.Border.Visibility = Visibility.Visible;
                         qUC.BtnSendDoc.Visibility = Visibility.Hidden;
                         qUC.TxtDocSync.Text = LocalTextHelper.GetLocText("SyncDocumentProceed");
                         break;
                     }
-                    case DocumentSyncState.Success:
+                    case DocumentSyncState.Succeed:
                     {
                         qUC.Border.Visibility = Visibility.Hidden;
                         qUC.BtnSendDoc.Visibility = Visibility.Hidden;
                         qUC.TxtDocSync.Text = "";
                         break;
                     }
-                    case DocumentSyncState.Fail:
+                    case DocumentSyncState.Failure:
                     {
-                        // Fail is the only state that shows the resend button.
+                        // Failure is the only state that shows the resend button.
                         qUC.Border.Visibility = Visibility.Visible;
                         qUC.BtnSendDoc.Visibility = Visibility.Visible;
                         qUC.TxtDocSync.Text = LocalTextHelper.GetLocText("SyncDocumentFailed");
                         break;
                     }
-                    case DocumentSyncState.Unknown:
+                    case DocumentSyncState.None:
                     {
                         qUC.Border.Visibility = Visibility.Hidden;
                         qUC.BtnSendDoc.Visibility = Visibility.Hidden;

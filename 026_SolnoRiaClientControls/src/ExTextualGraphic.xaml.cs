@@ -1,12 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using System.Timers;
 using NLog;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class ExTextualGraphic
     {
         /// <summary>

@@ -1,12 +1,13 @@
+using ServerShared.Extensions;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 using System;
 using System.Windows.Data;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Builds the text for a group speech timer; values[0] must be the group timer and values[1]
     /// the client timer, the reverse of the individual converters.

@@ -2,12 +2,12 @@ using System;
 using System.Windows;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 using System.Windows.Data;
 using System.Windows.Media;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Builds a horizontal bar brush: coloured up to the filled fraction, transparent after it,
     /// turning to the warning colour near the limit.

@@ -1,12 +1,13 @@
+using ServerShared.Extensions;
 using System;
 using System.Windows;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 using System.Windows.Data;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public class GroupSpeechTimeTextConverter : IMultiValueConverter
     {
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)

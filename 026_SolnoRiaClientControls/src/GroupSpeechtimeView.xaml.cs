@@ -7,13 +7,12 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using System.Threading;
-using CoCoS.Helpers;
 using SolnoRia.ClientFramework.ViewModel;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for GroupSpeechtimeView.xaml
     /// </summary>

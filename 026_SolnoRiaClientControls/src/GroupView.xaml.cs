@@ -1,5 +1,4 @@
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 using System;
 using System.Collections.ObjectModel;
@@ -13,6 +12,7 @@ using System.Windows.Input;
 using System.Linq;
 
 namespace SolnoRia.ClientControls {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for GroupView.xaml
     /// </summary>

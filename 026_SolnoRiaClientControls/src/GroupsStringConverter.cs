@@ -4,10 +4,10 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public class GroupsStringConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

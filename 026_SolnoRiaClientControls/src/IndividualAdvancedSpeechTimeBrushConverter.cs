@@ -1,12 +1,12 @@
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 using System;
 using System.Windows.Data;
 using System.Windows.Media;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
 
     /// <summary>
     /// Turns an individual speech timer into a horizontal bar brush, filled from the left and

@@ -1,12 +1,13 @@
+using ServerShared.Extensions;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 using System;
 using System.Windows.Data;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Builds the text for an individual speaker's timer; values[0] is the client timer and
     /// values[1] the delegate timer.

@@ -3,10 +3,10 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Multi-binding layout: [0] speech settings, [1] timer, [2] individual settings (these win
     /// over [0]), [3] and [4] normal and warning colours. A parsable "True" at [14] hides the bar

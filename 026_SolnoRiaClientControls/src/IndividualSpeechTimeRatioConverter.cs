@@ -2,10 +2,10 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Uses the same value layout as the brush converter; [2] wins over [0]. Returns the bar's fill
     /// fraction between 0 and 1.

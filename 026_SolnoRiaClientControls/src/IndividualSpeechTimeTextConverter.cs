@@ -1,12 +1,13 @@
+using ServerShared.Extensions;
 using System;
 using System.Globalization;
 using System.Windows.Data;
 using SolnoRia.ClientFramework.Extensions;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Formats the time to show, using [2] over [0], as in the other speech-time converters.
     /// </summary>

@@ -1,9 +1,9 @@
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using System.ComponentModel;
 using System.Windows;
 
 namespace SolnoRia.ClientControls {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for IntroduceBadgeNotice.xaml
     /// </summary>

@@ -3,10 +3,10 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Visible only for a non-empty ObservableCollection of AgendaItem; null is collapsed.
     /// </summary>

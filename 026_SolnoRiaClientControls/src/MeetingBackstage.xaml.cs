@@ -13,15 +13,14 @@ using System.Windows.Data;
 using System.Windows.Input;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.ErsViewModel;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRia.Pluginsystem;
 using ClientPluginShared;
 using NLog;
 using WPFLocalizeExtension.Extensions;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for MeetingBackstage.xaml
     /// </summary>
@@ -272,7 +271,7 @@ namespace SolnoRia.ClientControls
                     videoApp.StartInstanceCmd.Execute(null);
                     return;
                 }
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("NotInstallApp"), MessageButtonOption.OK, MessageType.Warning, "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("NotInstallApp"), MessageButtonOption.OK, MessageType.Warning, "");
             }
         }
 
@@ -324,7 +323,7 @@ namespace SolnoRia.ClientControls
                 // false result covers a missing executable, no matching plugin, and any exception
                 // logged above.
                 if (!result.Result)
-                    SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("NotInstallApp"), MessageButtonOption.OK, MessageType.Warning, "");
+                    CoCosMessageBox.Show(LocalTextHelper.GetLocText("NotInstallApp"), MessageButtonOption.OK, MessageType.Warning, "");
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
@@ -368,7 +367,7 @@ namespace SolnoRia.ClientControls
             }).ContinueWith(result =>
             {
                 if (!result.Result)
-                    SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("NotInstallApp"), MessageButtonOption.OK, MessageType.Warning, "");
+                    CoCosMessageBox.Show(LocalTextHelper.GetLocText("NotInstallApp"), MessageButtonOption.OK, MessageType.Warning, "");
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
@@ -545,7 +544,7 @@ namespace SolnoRia.ClientControls
                 string msg, log;
                 new LocTextExtension("Localization:Clients:MeetingTitleShouldNotBeEmpty").ResolveLocalizedValue(out log);
                 new LocTextExtension("Localization:Clients:InputRequired").ResolveLocalizedValue(out msg);
-                SolnoRiaMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
                 return;
             }
             // Only the date is compared, so a start earlier today is still accepted. After the
@@ -555,7 +554,7 @@ namespace SolnoRia.ClientControls
                 string msg, log;
                 new LocTextExtension("Localization:Clients:MeetingStartDateBeforeToday").ResolveLocalizedValue(out log);
                 new LocTextExtension("Localization:Clients:InvalidInput").ResolveLocalizedValue(out msg);
-                SolnoRiaMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
                 InitNewMeetingTab();
                 return;
             }
@@ -570,7 +569,7 @@ namespace SolnoRia.ClientControls
                 string msg, log;
                 new LocTextExtension("Localization:Clients:MeetingEndBeforeStart").ResolveLocalizedValue(out log);
                 new LocTextExtension("Localization:Clients:InvalidInput").ResolveLocalizedValue(out msg);
-                SolnoRiaMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
                 InitNewMeetingTab();
                 return;
             }
@@ -622,7 +621,7 @@ namespace SolnoRia.ClientControls
                     string msg, log;
                     new LocTextExtension("Localization:Clients:NoTemplateMeetingSelected").ResolveLocalizedValue(out log);
                     new LocTextExtension("Localization:Clients:InvalidInput").ResolveLocalizedValue(out msg);
-                    SolnoRiaMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
+                    CoCosMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
                     return;
                 }
                 // A template-based meeting carries the template's Id in Id and in the templateId
@@ -684,7 +683,7 @@ namespace SolnoRia.ClientControls
             string msg, log;
             new LocTextExtension("Localization:Clients:NoMeetingSelected").ResolveLocalizedValue(out log);
             new LocTextExtension("Localization:Clients:InvalidInput").ResolveLocalizedValue(out msg);
-            SolnoRiaMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
+            CoCosMessageBox.Show(log, msg, MessageButtonOption.OK, MessageType.Info, "");
         }
 
         /// <summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Data;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public class MeetingGroupCountConverter : IMultiValueConverter
     {
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)

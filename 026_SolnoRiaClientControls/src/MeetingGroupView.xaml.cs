@@ -1,5 +1,4 @@
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 using System;
 using System.Linq;
@@ -17,6 +16,7 @@ using UserControl = System.Windows.Controls.UserControl;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingGroupView : UserControl, INotifyPropertyChanged
     {
         #region public Dependency Properties

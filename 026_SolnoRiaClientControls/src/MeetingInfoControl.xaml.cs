@@ -5,9 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Button = System.Windows.Controls.Button;
 using UserControl = System.Windows.Controls.UserControl;
-using SolnoRia.Pluginsystem;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRia.ClientFramework.Service;
 using NLog;
 using System.Windows.Data;
 using WPFLocalizeExtension.Extensions;
@@ -16,6 +14,7 @@ using SolnoRia.ClientFramework;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingInfoControl : UserControl
     {
         #region Dependency Properties
@@ -186,11 +185,11 @@ namespace SolnoRia.ClientControls
         }
 
         /// <summary>
-        /// Reloads prepared meetings once the room's conference state goes back to notset.
+        /// Reloads prepared meetings once the room's conference state goes back to no meeting active.
         /// </summary>
         private void ConferenceInRoomStateChanged(ConferenceStatus status)
         {
-            if (ViewModel.MeetingData.ConferenceInRoomState == ConferenceStatus.notset)
+            if (ViewModel.MeetingData.ConferenceInRoomState == ConferenceStatus.NoMeetingActive)
                 getPreparedMeetings();
         }
         #endregion

@@ -3,10 +3,10 @@ using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class MeetingStatus : UserControl, INotifyPropertyChanged
     {
         #region Dependency Properties

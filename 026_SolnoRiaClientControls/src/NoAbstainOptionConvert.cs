@@ -1,4 +1,3 @@
-using SolnoRia.ClientFramework.Service;
 using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
@@ -6,6 +5,7 @@ using System.Windows.Data;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Filters a ballot option list for binding; always returns a new collection, so the bound list
     /// never aliases the source and empty or wrong input yields an empty list rather than null.

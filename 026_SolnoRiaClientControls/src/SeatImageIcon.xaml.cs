@@ -11,13 +11,13 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.ClientFramework.ViewModel;
 using System.Windows.Media;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
 	/// <summary>
 	/// SeatImageIcon.xaml 的互動邏輯
 	/// </summary>

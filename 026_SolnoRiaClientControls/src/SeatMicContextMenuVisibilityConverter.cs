@@ -5,11 +5,11 @@ using System.Windows;
 using System.Windows.Data;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.EventPublisher;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.Discussion;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     public class SeatMicContextMenuVisibilityConverter : IMultiValueConverter
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)

@@ -606,7 +606,7 @@ namespace SolnoRia.ClientControls
                 string warning;
                 new LocTextExtension("Localization:Clients:NoRoomSelectedMessage").ResolveLocalizedValue(out warning);
 
-                SolnoRiaMessageBox.Show(warningInfo, warning, MessageButtonOption.OK, MessageType.Warning);
+                CoCosMessageBox.Show(warningInfo, warning, MessageButtonOption.OK, MessageType.Warning);
                 return;
             }
             else if(this.ManualSettings.IsChecked == true)
@@ -615,7 +615,7 @@ namespace SolnoRia.ClientControls
                 {
                     string warningInfo = string.Empty;
                     new LocTextExtension("Localization:Clients:PleaseInputIPOrHostName").ResolveLocalizedValue(out warningInfo);
-                    SolnoRiaMessageBox.Show(warningInfo, warningInfo, MessageButtonOption.OK, MessageType.Warning);
+                    CoCosMessageBox.Show(warningInfo, warningInfo, MessageButtonOption.OK, MessageType.Warning);
                     return;
                 }            
             }

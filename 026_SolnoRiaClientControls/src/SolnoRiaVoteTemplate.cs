@@ -1,10 +1,10 @@
+using ServerShared.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Extensions;
@@ -12,11 +12,11 @@ using WPFLocalizeExtension.Extensions;
 using System.Windows.Media;
 using System.Windows.Input;
 using System.Linq.Expressions;
-using AmCharts.Xml;
 using Telerik.Windows.Data;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for SolnoRiaVoteTemplate.xaml
     /// </summary>
@@ -217,7 +217,7 @@ namespace SolnoRia.ClientControls
         {
             if (string.IsNullOrWhiteSpace(combox1.Text))
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("EmptyWaring"), "", MessageButtonOption.OK, MessageType.Warning);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("EmptyWaring"), "", MessageButtonOption.OK, MessageType.Warning);
                 return;
             }
 
@@ -226,7 +226,7 @@ namespace SolnoRia.ClientControls
             // combox1.Text, read further down.
             if (ViewModel.Voting.VotingTemplateTitles.Any(y => y.EqualsIgnoreCase(ViewModel.Voting.AgendaItemTemplate.Title)))
             {
-                MessageBoxResult mResult = SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("SameNameWaring"), "", MessageButtonOption.YesNo, MessageType.Warning);
+                MessageBoxResult mResult = CoCosMessageBox.Show(LocalTextHelper.GetLocText("SameNameWaring"), "", MessageButtonOption.YesNo, MessageType.Warning);
                 if (mResult == MessageBoxResult.No)
                 {
                     return;
@@ -235,7 +235,7 @@ namespace SolnoRia.ClientControls
 
             if (ViewModel.Voting.AgendaItemTemplate.AllocateAbstainOption == 3 && ViewModel.Voting.AgendaItemTemplate.SelectedVotingOption == null)
             {
-                MessageBoxResult result = SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("InsertIndexError"), "", MessageButtonOption.YesNo, MessageType.Warning);
+                MessageBoxResult result = CoCosMessageBox.Show(LocalTextHelper.GetLocText("InsertIndexError"), "", MessageButtonOption.YesNo, MessageType.Warning);
 
                 if (result == MessageBoxResult.No)
                 {
@@ -255,7 +255,7 @@ namespace SolnoRia.ClientControls
                     {
                         string message;
                         new LocTextExtension("Localization:Clients:VotingOptionChoiceNull").ResolveLocalizedValue(out message);
-                        SolnoRiaMessageBox.Show(message, "", MessageButtonOption.OK, MessageType.Warning);
+                        CoCosMessageBox.Show(message, "", MessageButtonOption.OK, MessageType.Warning);
                         return;
                     }
 
@@ -284,7 +284,7 @@ namespace SolnoRia.ClientControls
             }
             else
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("SaveTemplateFail"), "", MessageButtonOption.OK, MessageType.Warning);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("SaveTemplateFail"), "", MessageButtonOption.OK, MessageType.Warning);
             }
             IsBusy = false;
 
@@ -314,7 +314,7 @@ namespace SolnoRia.ClientControls
         {
             try
             {
-                MessageBoxResult result = SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("DeleteVotingTemplate"), "", MessageButtonOption.YesNo, MessageType.Question);
+                MessageBoxResult result = CoCosMessageBox.Show(LocalTextHelper.GetLocText("DeleteVotingTemplate"), "", MessageButtonOption.YesNo, MessageType.Question);
                 if (result == MessageBoxResult.Yes)
                 {
                     // Deleting is queued on the dispatcher so the confirmation dialog closes
@@ -380,7 +380,7 @@ namespace SolnoRia.ClientControls
             {
                 string info = "";
                 new LocTextExtension("Localization:Clients:ClearAllVotingTemplates").ResolveLocalizedValue(out info);
-                MessageBoxResult result = SolnoRiaMessageBox.Show(info, "", MessageButtonOption.YesNo, MessageType.Question);
+                MessageBoxResult result = CoCosMessageBox.Show(info, "", MessageButtonOption.YesNo, MessageType.Question);
                 if (result == MessageBoxResult.Yes)
                 {
                     // As with the single delete, the work is queued so the confirmation closes

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Orders documents by ascending Id for the list view.
     /// </summary>

@@ -1,3 +1,4 @@
+using ServerShared.Extensions;
 using System;
 using System.Globalization;
 using System.Windows;

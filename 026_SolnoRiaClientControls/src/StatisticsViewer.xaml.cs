@@ -9,11 +9,11 @@ using System.Windows.Data;
 using System.Windows.Input;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for StatisticsViewer.xaml
     /// </summary>
@@ -76,7 +76,7 @@ namespace SolnoRia.ClientControls
             {
                 viewer.Dispatcher.Invoke(() =>
                 {
-                    if (!a.PropertyName.Equals(nameof(MeetingData.OpenedMeeting))) return;
+                    if (!a.PropertyName.Equals(nameof(MeetingDataVm.OpenedMeeting))) return;
 
                     var meeting = viewModel.MeetingData.OpenedMeeting;
                     // Closing a meeting leaves the group and delegate lists as they were; only a
@@ -221,7 +221,7 @@ namespace SolnoRia.ClientControls
 
         /// <summary>
         /// Times and durations are matched against their default string form, case-sensitively. A
-        /// missing start or end time matches as DateTime.MinValue.
+        /// missing end time matches as DateTime.MinValue.
         /// </summary>
         private bool MeetingFieldFilter(CoConDuration duration)
         {
@@ -229,7 +229,7 @@ namespace SolnoRia.ClientControls
 
             if (duration == null) return false;
 
-            if (duration.StartTime.GetValueOrDefault().ToString().Contains(SearchText) || duration.EndTime.GetValueOrDefault().ToString().Contains(SearchText) ||
+            if (duration.StartTime.ToString().Contains(SearchText) || duration.EndTime.GetValueOrDefault().ToString().Contains(SearchText) ||
                     duration.Duration.ToString().Contains(SearchText)) return true;
             return false;
         }

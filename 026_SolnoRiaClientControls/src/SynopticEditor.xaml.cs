@@ -8,6 +8,7 @@ using SolnoRia.ClientFramework.ViewModel;
 using NLog;
 using System.ComponentModel;
 using System.Windows.Data;
+using NodeEditType = SolnoRia.ClientFramework.Service.NodeEditType;
 
 namespace SolnoRia.ClientControls
 {

@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Media;
 using SolnoRia.ClientFramework;
+using NodeEditType = SolnoRia.ClientFramework.Service.NodeEditType;
 
 namespace SolnoRia.ClientControls
 {

@@ -5,10 +5,10 @@ using System.Windows.Data;
 using System.Windows.Media;
 
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Colour counterpart of the voting text converter: uses the same option, mode and status
     /// decisions and returns the result colour, the default colour, or transparent.

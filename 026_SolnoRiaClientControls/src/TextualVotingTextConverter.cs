@@ -4,10 +4,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Picks the voting result text for an agenda item from its result display option, the
     /// application mode and the voting status; an empty string hides the result.

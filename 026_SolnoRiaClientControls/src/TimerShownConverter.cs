@@ -1,3 +1,4 @@
+using SolnoRia.ClientFramework.Extensions;
 using System;
 using System.Windows;
 using System.Windows.Data;

@@ -8,15 +8,16 @@ using System.Collections.ObjectModel;
 using System.Windows.Media;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Service;
 using NLog;
 using QuasaVo.Biometrics;
 using QuasaVo.Devices;
 using QuasaVo.System;
 using System.Threading.Tasks;
+using FingerprintData = SolnoRia.DataAccess.FingerprintData;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for VerificationLeftIndexFIngerPrint.xaml
     /// </summary>
@@ -240,26 +241,26 @@ namespace SolnoRia.ClientControls
                     // A timeout of -1 leaves the scan waiting until it completes or CancelScan is
                     // called from Cancel_Click or Save_Click.
                     NBBiometricsCreateEnrollTemplateResult createEnrollTemplateResult = context.CreateEnrollTemplate
-                    (NBBiometricsTemplateType.VerificationPreferred, 
+                    (NBBiometricsTemplateType.Iso, 
                     fingerprintindex,
                     nBDeviceScanFormatInfo,
-                    timeout: -1, 
-                    previewHandler: new NBBiometricsScanPreviewEventHandler((object o, NBBiometricsScanPreviewEventArgs args) =>
+                    scanTimeout: -1, 
+                    previewEvent: new NBBiometricsScanPreviewEventHandler((object o, NBBiometricsScanPreviewEventArgs args) =>
                     {
                         // The preview handler runs on the SDK's thread. It only sets a bound
                         // string, and message boxes are sent to the dispatcher.
                         switch (args.ScanStatus)
                         {
-                            case NBDeviceScanStatus.SelfTest:
+                            case NBDeviceScanStatus.WaitForSensorInitialization:
                                 NBbiometricsStatus = LocalTextHelper.GetLocText("Pleasecleanthemirror");
                                 break;
-                            case NBDeviceScanStatus.Present:
+                            case NBDeviceScanStatus.PutFingerOnSensor:
                                 NBbiometricsStatus = LocalTextHelper.GetLocText("Placefingeronsensor");
                                 break;
-                            case NBDeviceScanStatus.Scanning:
+                            case NBDeviceScanStatus.KeepFingerOnSensor:
                                 NBbiometricsStatus = LocalTextHelper.GetLocText("Keepfingeronsensor");
                                 break;
-                            case NBDeviceScanStatus.Processing:
+                            case NBDeviceScanStatus.WaitForDataProcessing:
                                 NBbiometricsStatus = LocalTextHelper.GetLocText("Processing");
                                 break;
                         }
@@ -268,7 +269,7 @@ namespace SolnoRia.ClientControls
                         {
                             Dispatcher.BeginInvoke(new Action(() =>
                             {
-                                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("Fingerprint_NeedMoreSamples"), MessageButtonOption.OK, MessageType.Info);
+                                CoCosMessageBox.Show(LocalTextHelper.GetLocText("Fingerprint_NeedMoreSamples"), MessageButtonOption.OK, MessageType.Info);
                             }));
 
                         }
@@ -293,7 +294,7 @@ namespace SolnoRia.ClientControls
                         NBDevice.CancelScan();
                         Dispatcher.BeginInvoke(new Action(() =>
                         {
-                            SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("WarningFingerprintTryagain"), MessageButtonOption.OK, MessageType.Warning);
+                            CoCosMessageBox.Show(LocalTextHelper.GetLocText("WarningFingerprintTryagain"), MessageButtonOption.OK, MessageType.Warning);
                             Close();
                         }));
 
@@ -320,10 +321,10 @@ namespace SolnoRia.ClientControls
                                     // Stored prints are the same hex form this dialog emits,
                                     // converted back to bytes before loading.
                                     byte[] fingerByet = StringToByteArray(finger.Data);
-                                    NBBiometricsTemplate template2 = context.LoadTemplate(NBBiometricsTemplateType.VerificationPreferred, fingerByet);
+                                    NBBiometricsTemplate template2 = context.LoadTemplate(NBBiometricsTemplateType.Iso, fingerByet);
                                     // A match at Standard security marks the new print as
                                     // belonging to another participant.
-                                    if (context.Verify(createEnrollTemplateResult.Template, template2, NBBiometricsSecurityLevel.Standard).Status == NBBiometricsStatus.Success)
+                                    if (context.Verify(createEnrollTemplateResult.Template, template2, NBBiometricsSecurityLevel.Normal).Status == NBBiometricsStatus.Ok)
                                     {
                                         b = true;
                                         // GetDefaultQuality asks the server for the threshold on
@@ -411,16 +412,16 @@ namespace SolnoRia.ClientControls
                         // Quality values not listed here leave FingerPrintQuality unchanged.
                         switch (createEnrollTemplateResult.Template.GetQualityEnum())
                         {
-                            case NBBiometricsTemplateQuality.NFIQ1:
+                            case NBBiometricsTemplateQuality.ExcellentQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ1");
                                 break;
-                            case NBBiometricsTemplateQuality.NFIQ2:
+                            case NBBiometricsTemplateQuality.VeryGoodQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ2");
                                 break;
-                            case NBBiometricsTemplateQuality.NFIQ3:
+                            case NBBiometricsTemplateQuality.GoodQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ3");
                                 break;
-                            case NBBiometricsTemplateQuality.NFIQ5:
+                            case NBBiometricsTemplateQuality.BadQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ5");
                                 break;
                             default:
@@ -481,7 +482,7 @@ namespace SolnoRia.ClientControls
             DeviceCapabilities deviceCapabilities = device.GetCapabilities();
 
             // An open session is closed first so it can be reopened with the keys below.
-            if (deviceCapabilities.eSecurityModel != NBDeviceSecurityModel.None)
+            if (deviceCapabilities.eSecurityModel != NBDeviceSecurityModel.ModelNone)
             {
                 if (device.IsSessionOpen())
                 {
@@ -490,11 +491,11 @@ namespace SolnoRia.ClientControls
             }
             switch (deviceCapabilities.eSecurityModel)
             {
-                case NBDeviceSecurityModel.CAK:
+                case NBDeviceSecurityModel.Model65100:
                     device.OpenSession(NBDEVICE_65100_AUTH1_ID, defaultAuthKey1);
                     break;
 
-                case NBDeviceSecurityModel.PAK:
+                case NBDeviceSecurityModel.Model65200CakOnly:
                     device.OpenSession(g_DefaultCAKIdentifier, g_DefaultCAK);
                     break;
 
@@ -503,7 +504,7 @@ namespace SolnoRia.ClientControls
                 default:
                     throw new InvalidEnumArgumentException();
 
-                case NBDeviceSecurityModel.None:
+                case NBDeviceSecurityModel.ModelNone:
                     break;
             }
 
@@ -530,12 +531,12 @@ namespace SolnoRia.ClientControls
             {
                 // The file errors are reported to the user. Scanning then continues without
                 // calibration data.
-                SolnoRiaMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                CoCosMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
 
             }
             catch (FileNotFoundException)
             {
-                SolnoRiaMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                CoCosMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
             }
             catch (Exception ex)
             {

@@ -1,5 +1,4 @@
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using QuasaVo;
 using QuasaVo.Biometrics;
 using QuasaVo.Devices;
@@ -15,8 +14,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Fluent;
-using SolnoRia.ClientFramework.ClientAccess.Services;
-using SolnoRia.ClientFramework.Filter;
 using System.Windows.Threading;
 using System.Threading;
 using System.Threading.Tasks;
@@ -24,6 +21,7 @@ using SolnoRia.ClientFramework.Extensions;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for VerificationRightFingerPrint.xaml
     /// </summary>
@@ -289,7 +287,7 @@ namespace SolnoRia.ClientControls
 
 
                     NBBiometricsCreateEnrollTemplateResult nBBiometricsCreateEnrollTemplateResult = nBBiometricsContext.CreateEnrollTemplate(
-                        NBBiometricsTemplateType.ISO,
+                        NBBiometricsTemplateType.Iso,
                         fingerprintindex,
                         nBDeviceScanFormatInfo,
                         -1,
@@ -300,30 +298,30 @@ namespace SolnoRia.ClientControls
                             // notices to the UI thread.
                             switch (args.ScanStatus)
                             {
-                                case NBDeviceScanStatus.Cleaning:
+                                case NBDeviceScanStatus.WaitForSensorInitialization:
                                     NBbiometricsStatus = LocalTextHelper.GetLocText("Pleasecleanthemirror");
                                     break;
 
-                                case NBDeviceScanStatus.PlaceFinger:
+                                case NBDeviceScanStatus.PutFingerOnSensor:
                                     NBbiometricsStatus = LocalTextHelper.GetLocText("Placefingeronsensor");
                                     break;
 
-                                case NBDeviceScanStatus.Scanning:
+                                case NBDeviceScanStatus.KeepFingerOnSensor:
                                     NBbiometricsStatus = LocalTextHelper.GetLocText("Keepfingeronsensor");
                                     break;
 
-                                case NBDeviceScanStatus.Processing:
+                                case NBDeviceScanStatus.WaitForDataProcessing:
                                     NBbiometricsStatus = LocalTextHelper.GetLocText("Processing");
                                     break;
                             }
 
                             // The message box is queued on the UI thread with BeginInvoke, so the
                             // scan callback goes on without waiting for the user.
-                            if (args.BiometricsStatus == NBBiometricsStatus.MoreSamples)
+                            if (args.BiometricsStatus == NBBiometricsStatus.NeedMoreSamples)
                             {
                                 Dispatcher.BeginInvoke(new Action(() =>
                                 {
-                                    SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("Fingerprint_NeedMoreSamples"), MessageButtonOption.OK, MessageType.Info);
+                                    CoCosMessageBox.Show(LocalTextHelper.GetLocText("Fingerprint_NeedMoreSamples"), MessageButtonOption.OK, MessageType.Info);
                                 }));
                             }
                         });
@@ -353,7 +351,7 @@ namespace SolnoRia.ClientControls
 
                             Dispatcher.BeginInvoke(new Action(() =>
                             {
-                                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("WarningFingerprintTryagain"), MessageButtonOption.OK, MessageType.Warning);
+                                CoCosMessageBox.Show(LocalTextHelper.GetLocText("WarningFingerprintTryagain"), MessageButtonOption.OK, MessageType.Warning);
                                 this.Close();
                             }));
 
@@ -395,7 +393,7 @@ namespace SolnoRia.ClientControls
                                     // Stored prints are kept as hex text, the same format produced
                                     // at line 509.
                                     byte[] templateBytes = StringToByteArray(fg.Data);
-                                    NBBiometricsTemplate templateToMatch = nBBiometricsContext.LoadTemplate(NBBiometricsTemplateType.ISO, templateBytes);
+                                    NBBiometricsTemplate templateToMatch = nBBiometricsContext.LoadTemplate(NBBiometricsTemplateType.Iso, templateBytes);
                                     NBBiometricsVerifyResult result = nBBiometricsContext.Verify(nBBiometricsCreateEnrollTemplateResult.Template, templateToMatch, NBBiometricsSecurityLevel.Normal);
 
                                     // Every matching print of a delegate sets the error state. The
@@ -493,17 +491,17 @@ namespace SolnoRia.ClientControls
                         // quality label as it was.
                         switch (nBBiometricsCreateEnrollTemplateResult.Template.GetQualityEnum())
                         {
-                            case NBBiometricsTemplateQuality.Ring1:
+                            case NBBiometricsTemplateQuality.ExcellentQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ1");
                                 break;
 
-                            case NBBiometricsTemplateQuality.Ring2:
+                            case NBBiometricsTemplateQuality.VeryGoodQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ2");
                                 break;
-                            case NBBiometricsTemplateQuality.Ring3:
+                            case NBBiometricsTemplateQuality.GoodQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ3");
                                 break;
-                            case NBBiometricsTemplateQuality.Ring5:
+                            case NBBiometricsTemplateQuality.BadQuality:
                                 FingerPrintQuality = LocalTextHelper.GetLocText("NFIQ5");
                                 break;
                         }
@@ -562,20 +560,20 @@ namespace SolnoRia.ClientControls
                 DeviceCapabilities capabilities = device.GetCapabilities();
 
                 //Configure the device to use default authentication keys based on the device security model.
-                if (capabilities.eSecurityModel != NBDeviceSecurityModel.SecurityModel_None && device.IsSessionOpen())
+                if (capabilities.eSecurityModel != NBDeviceSecurityModel.ModelNone && device.IsSessionOpen())
                 {
                     device.CloseSession();
                 }
 
                 switch (capabilities.eSecurityModel)
                 {
-                    case NBDeviceSecurityModel.SecurityModel_65100_Auth1:
+                    case NBDeviceSecurityModel.Model65100:
                         device.OpenSession(NBDEVICE_65100_AUTH1_ID, defaultAuthKey1);
                         break;
-                    case NBDeviceSecurityModel.SecurityModel_CAK1:
+                    case NBDeviceSecurityModel.Model65200CakOnly:
                         device.OpenSession(g_DefaultCAKIdentifier, g_DefaultCAK);
                         break;
-                    case NBDeviceSecurityModel.SecurityModel_None:
+                    case NBDeviceSecurityModel.ModelNone:
                         //No security.  No need to open session or set authentication/encryption keys
                         break;
                     default:
@@ -609,11 +607,11 @@ namespace SolnoRia.ClientControls
             }
             catch (DirectoryNotFoundException)
             {
-                SolnoRiaMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                CoCosMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
             }
             catch (FileNotFoundException)
             {
-                SolnoRiaMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                CoCosMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
             }
             catch (Exception ex)
             {

@@ -1,12 +1,11 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using SolnoRia.ClientFramework.Service;
-using ClientControls.Localization;
 using WPFLocalizeExtension.Extensions;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Enables vote controls. Uses the same index layout as VoteMasterConverter, but here [4] must
     /// be a true bool, and no VotingStatus is checked.

@@ -1,12 +1,11 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using SolnoRia.ClientFramework.Service;
-using ClientControls.Localization;
 using WPFLocalizeExtension.Extensions;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Enables a voting command button from a multi-binding: [0] HasMaster, [1] MasterHost, [2]
     /// current Meeting, [4] VotingStatus, [5] CanAssignMasterVote, [6] a flag that disables the

@@ -2,13 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Data;
 using SolnoRia.ClientFramework.Model.Voting;
-using SolnoRia.ClientFramework.Service;
-using CoCoS.Localization;
-using ClientControls.Localization;
 using WPFLocalizeExtension.Extensions;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Lists each voting option as "[label]  description", one per line. Each label is looked up by
     /// OptionChoice in the descriptions for NrOfVotingOption.

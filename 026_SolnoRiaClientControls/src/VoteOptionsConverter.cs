@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Data;
 using SolnoRia.ClientFramework.Model.Voting;
-using SolnoRia.ClientFramework.Service;
-using CoCoS.Localization;
-using ClientControls.Localization;
 using WPFLocalizeExtension.Extensions;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Maps the number of voting options to a localized title. Counts other than 2 to 5 give an
     /// empty string.

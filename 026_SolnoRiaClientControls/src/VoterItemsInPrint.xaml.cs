@@ -3,10 +3,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for VoterItemsInPrint.xaml
     /// </summary>

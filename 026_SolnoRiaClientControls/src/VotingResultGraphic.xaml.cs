@@ -8,7 +8,6 @@ using AmCharts.Windows.Primitives;
 using System.Windows;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Model.Voting;
-using SolnoRia.ClientFramework.Service;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
@@ -18,6 +17,7 @@ using System.Threading;
 
 namespace SolnoRia.ClientControls
 {
+    using SolnoRia.ClientFramework.Service;
     #region View
 
     /// <summary>

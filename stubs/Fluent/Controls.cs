@@ -38,4 +38,25 @@ namespace Fluent
     {
         public object Header { get; set; }
     }
+
+    public class ToggleButton : System.Windows.Controls.Primitives.ToggleButton
+    {
+        public object Header
+        {
+            get { return Content; }
+            set { Content = value; }
+        }
+    }
+
+    /// <summary>A number between Minimum and Maximum, changed by Increment; ValueChanged reports each change.</summary>
+    public class Spinner : System.Windows.Controls.Primitives.RangeBase
+    {
+        public object Header { get; set; }
+
+        public double Increment
+        {
+            get { return SmallChange; }
+            set { SmallChange = value; }
+        }
+    }
 }

@@ -125,6 +125,14 @@ namespace Telerik.Windows.Controls
     {
         public new static readonly DependencyProperty ItemsSourceProperty = ItemsControl.ItemsSourceProperty;
         public new static readonly DependencyProperty SelectedItemProperty = Selector.SelectedItemProperty;
+
+        public DataControl()
+        {
+            FilterDescriptors.CollectionChanged += (s, e) => Items.Filter = FilterDescriptors.Count == 0 ? null : (Predicate<object>)FilterDescriptors.SatisfiesFilter;
+        }
+
+        /// <summary>The filters of the rows shown: a row is shown when the filters hold, joined by their logical operator.</summary>
+        public Telerik.Windows.Data.FilterDescriptorCollection FilterDescriptors { get; } = new Telerik.Windows.Data.FilterDescriptorCollection();
     }
 
     public class RadGridView : DataControl
@@ -132,6 +140,15 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(RadGridView));
         public static readonly DependencyProperty RowIndicatorVisibilityProperty = DependencyProperty.Register("RowIndicatorVisibility", typeof(Visibility), typeof(RadGridView),
             new PropertyMetadata(Visibility.Visible, (d, e) => ((DataGrid)d).HeadersVisibility = (Visibility)e.NewValue == Visibility.Visible ? DataGridHeadersVisibility.All : DataGridHeadersVisibility.Column));
+
+        public bool CanUserInsertRows
+        {
+            get { return CanUserAddRows; }
+            set { CanUserAddRows = value; }
+        }
+
+        /// <summary>Raised where a filter UI offers its operators; the plain grid has none.</summary>
+        public event EventHandler<GridView.FilterOperatorsLoadingEventArgs> FilterOperatorsLoading;
 
         public bool ShowGroupPanel
         {
@@ -187,6 +204,17 @@ namespace Telerik.Windows.Controls
         }
 
         public string UniqueName => (Binding as System.Windows.Data.Binding)?.Path?.Path;
+
+        public bool IsFilterable { get; set; } = true;
+
+        /// <summary>The template of the cells; without one the cell shows the bound text.</summary>
+        public DataTemplate CellTemplate { get; set; }
+
+        /// <summary>How a distinct value shows in the column's filter list; null shows the value itself.</summary>
+        protected virtual Func<object, object> FilteringDisplayFunc => null;
+
+        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem) =>
+            CellTemplate == null ? base.GenerateElement(cell, dataItem) : new ContentPresenter { ContentTemplate = CellTemplate, Content = dataItem };
     }
 
     public class GridViewCheckBoxColumn : DataGridCheckBoxColumn
@@ -228,6 +256,27 @@ namespace Telerik.Windows.Controls
                     grid.BeginEdit();
                 }
             }));
+        }
+    }
+
+    public static class ChildrenOfTypeExtensions
+    {
+        /// <summary>The first descendant of type T in the visual tree, breadth first; null when there is none.</summary>
+        public static T FindChildByType<T>(this DependencyObject element) where T : DependencyObject
+        {
+            var queue = new Queue<DependencyObject>();
+            queue.Enqueue(element);
+            while (queue.Count > 0)
+            {
+                var current = queue.Dequeue();
+                for (int i = 0; i < VisualTreeHelper.GetChildrenCount(current); i++)
+                {
+                    var child = VisualTreeHelper.GetChild(current, i);
+                    if (child is T found) return found;
+                    queue.Enqueue(child);
+                }
+            }
+            return null;
         }
     }
 
@@ -311,11 +360,15 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.GridView
 {
-    public class GridViewRow : DataGridRow { }
+    public class GridViewRow : DataGridRow
+    {
+        public System.Collections.Generic.List<GridViewCell> Cells { get; } = new System.Collections.Generic.List<GridViewCell>();
+    }
 
-    public class GridViewCell
+    public class GridViewCell : ContentControl
     {
         public GridViewColumn Column { get; set; }
+        public GridViewRow ParentRow { get; set; }
     }
 
     /// <summary>The column of a cell, named by its binding's path.</summary>
@@ -323,6 +376,28 @@ namespace Telerik.Windows.Controls.GridView
     {
         public DataGridColumn Column { get; set; }
         public string UniqueName => ((Column as DataGridBoundColumn)?.Binding as System.Windows.Data.Binding)?.Path?.Path ?? Column?.Header?.ToString();
+    }
+
+    /// <summary>A bound column as a filter sees it: its binding and its grid.</summary>
+    public class GridViewBoundColumnBase : GridViewColumn
+    {
+        public System.Windows.Data.Binding DataMemberBinding { get; set; }
+        public DataControl DataControl { get; set; }
+    }
+
+    public class FilterOperatorsLoadingEventArgs : EventArgs
+    {
+        public System.Collections.Generic.ICollection<Telerik.Windows.Data.FilterOperator> AvailableOperators { get; } =
+            new System.Collections.Generic.List<Telerik.Windows.Data.FilterOperator>((Telerik.Windows.Data.FilterOperator[])Enum.GetValues(typeof(Telerik.Windows.Data.FilterOperator)));
+        public Telerik.Windows.Data.FilterOperator DefaultOperator1 { get; set; }
+        public Telerik.Windows.Data.FilterOperator DefaultOperator2 { get; set; }
+    }
+
+    /// <summary>A control that filters a column of the grid.</summary>
+    public interface IFilteringControl
+    {
+        void Prepare(GridViewColumn column);
+        bool IsActive { get; set; }
     }
 
     public class GridViewCellValidatingEventArgs : EventArgs

@@ -1,11 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using Fluent;
+using Authority = SolnoRia.DataAccess.Authority;
 
 namespace SolnoRia.ClientControls.AuthorityControl
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for AuthorityDetail.xaml
     /// </summary>

@@ -2,11 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using Fluent;
 
 namespace SolnoRia.ClientControls.AuthorityControl
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for AuthorityViewer.xaml
     /// </summary>

@@ -6,10 +6,8 @@ using SolnoRia.ClientControls.AuthorityOverview.Rules;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Logging;
 using SolnoRia.ClientFramework.Mapping;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.Services.EventPublisher.CCC;
 using CoConServiceApiClient.Model;
 using NLog;
 using System;
@@ -25,8 +23,10 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using Telerik.Windows.Controls.Windows8Palette;
+using static Telerik.Windows.Controls.Windows8Palette;
 using Telerik.Windows.Data;
+using AuthorityInfo = CoConServiceApiClient.Model.AuthorityInfo;
+using AuthorityData = CoConServiceApiClient.Model.AuthorityData;
 
 namespace SolnoRia.ClientControls.AuthorityOverview
 {
@@ -316,12 +316,12 @@ namespace SolnoRia.ClientControls.AuthorityOverview
         }
 
         /// <summary>
-        /// Ignored is shown as Scheduled; any status not listed here, including Ended, maps to
+        /// New and None (no state) are shown as Scheduled; any status not listed here, including Ended, maps to
         /// Ended.
         /// </summary>
         private MeetingState CreateMeetingState(SolnoRia.ClientFramework.Service.MeetingStatus status)
         {
-            if (status == SolnoRia.ClientFramework.Service.MeetingStatus.Scheduled || status == SolnoRia.ClientFramework.Service.MeetingStatus.Ignored)
+            if (status == SolnoRia.ClientFramework.Service.MeetingStatus.New || status == SolnoRia.ClientFramework.Service.MeetingStatus.None)
             {
                 return MeetingState.Scheduled;
             }
@@ -712,32 +712,32 @@ namespace SolnoRia.ClientControls.AuthorityOverview
             else if (result == AuthorityRuleResult.TimePeriodFromLargerTo)
             {
                 authority.ShowWarningIndication = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("FromDateLargerThanTillDate"), "", MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("FromDateLargerThanTillDate"), "", MessageButtonOption.OK, MessageType.Info, "");
             }
             else if (result == AuthorityRuleResult.DelegateRestrictedToMeeting)
             {
                 authority.ShowWarningIndication = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("MeetingTimeOverlapOthers"), "", MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("MeetingTimeOverlapOthers"), "", MessageButtonOption.OK, MessageType.Info, "");
             }
             else if (result == AuthorityRuleResult.DelegateRestrictedToTimePeriod)
             {
                 authority.ShowWarningIndication = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("SelectedTimeOverlapOthers"), "", MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("SelectedTimeOverlapOthers"), "", MessageButtonOption.OK, MessageType.Info, "");
             }
             else if (result == AuthorityRuleResult.AuthorityBadgeNumberOccupiedByDelegate)
             {
                 authority.ShowWarningIndication = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("BadgeAlreadyUsedInDelegate"), "", MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("BadgeAlreadyUsedInDelegate"), "", MessageButtonOption.OK, MessageType.Info, "");
             }
             else if (result == AuthorityRuleResult.AuthorityBadgeNumberOccupiedByOtherAuthority)
             {
                 authority.ShowWarningIndication = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("AuthorityBadgeUsedInMeeting"), "", MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("AuthorityBadgeUsedInMeeting"), "", MessageButtonOption.OK, MessageType.Info, "");
             }
             else if (result == AuthorityRuleResult.AuthorityCascading)
             {
                 authority.ShowWarningIndication = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("AuthorityCascadingWarning"), "", MessageButtonOption.OK, MessageType.Info, "");
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("AuthorityCascadingWarning"), "", MessageButtonOption.OK, MessageType.Info, "");
             }
         }
 

@@ -6,7 +6,6 @@ using SolnoRia.ClientControls.AuthorityOverview.Model;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Mapping;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using Fluent;
 using System.Collections.Generic;
@@ -21,9 +20,13 @@ using Telerik.Windows.Data;
 using CoConServiceApiClient.Model;
 using MeetingStatus = SolnoRia.ClientFramework.Service.MeetingStatus;
 using Duration = SolnoRia.ClientControls.AuthorityOverview.Model.Duration;
+using AuthorityInfo = CoConServiceApiClient.Model.AuthorityInfo;
+using AuthorityData = CoConServiceApiClient.Model.AuthorityData;
 
 namespace SolnoRia.ClientControls.AuthorityOverview
 {
+    using AuthorityRegistrationType = SolnoRia.ClientControls.AuthorityOverview.Model.AuthorityRegistrationType;
+    using SolnoRia.ClientFramework.Service;
     public partial class ExpiredAuthorityOverviewControl : RibbonWindow, INotifyPropertyChanged, IHandle<AuthorityUpdated>, IHandle<MeetingsUpdated>
     {
         public event PropertyChangedEventHandler PropertyChanged;
@@ -133,9 +136,9 @@ namespace SolnoRia.ClientControls.AuthorityOverview
 
         private MeetingState CreateMeetingState(MeetingStatus status)
         {
-            // Cancelled meetings are shown as Scheduled. Any status not tested here falls through
+            // New meetings and those without a state are shown as Scheduled. Any status not tested here falls through
             // to Ended.
-            if (status == MeetingStatus.Scheduled || status == MeetingStatus.Cancelled)
+            if (status == MeetingStatus.New || status == MeetingStatus.None)
             {
                 return MeetingState.Scheduled;
             }

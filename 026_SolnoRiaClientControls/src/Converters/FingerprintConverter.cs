@@ -1,4 +1,3 @@
-using SolnoRia.ClientFramework.Service;
 using QuasaVo.Biometrics;
 using QuasaVo.Devices;
 using System;
@@ -7,9 +6,11 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 using System.Windows.Media;
+using FingerprintData = SolnoRia.DataAccess.FingerprintData;
 
 namespace SolnoRia.ClientControls.Converters
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Multi-binding converter that picks a brush from the quality of one enrolled finger's stored
     /// template. Expects values as device, fingerprint list and finger index, in that order.
@@ -48,7 +49,7 @@ namespace SolnoRia.ClientControls.Converters
                 // The stored data is a hex string; two characters give one byte, so "0AFF" becomes
                 // two bytes.
                 byte[] tempTemplate = StringToByteArray(fp.Data);
-                NBBiometricsTemplate template = bioContext.LoadTemplate(NBBiometricsTemplateType.Extracted, tempTemplate);
+                NBBiometricsTemplate template = bioContext.LoadTemplate(NBBiometricsTemplateType.Iso, tempTemplate);
                 return GetQuality(template);
             }
             else

@@ -1,9 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
-using SolnoRia.ClientFramework.Service;
+using Authority = SolnoRia.DataAccess.Authority;
 
 namespace SolnoRia.ClientControls.PrintPages
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// Interaction logic for AuthorityItem.xaml
     /// </summary>

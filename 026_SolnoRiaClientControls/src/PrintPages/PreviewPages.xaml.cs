@@ -15,13 +15,13 @@ using SolnoRia.ClientControls.PrintPages.Print;
 using SolnoRia.ClientControls.PrintPages.PrintEntire;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Print;
-using SolnoRia.ClientFramework.Service;
 using Fluent;
 using Microsoft.Win32;
 using NLog;
 
 namespace SolnoRia.ClientControls.PrintPages
 {
+    using SolnoRia.ClientFramework.Service;
   /// <summary>
   /// Interaction logic for PreviewPages.xaml
   /// </summary>

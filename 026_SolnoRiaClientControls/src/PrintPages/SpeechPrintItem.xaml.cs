@@ -1,10 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls.PrintPages
 {
+    using SolnoRia.ClientFramework.Service;
   /// <summary>
   /// Interaction logic for SpeechPrintItem.xaml
   /// </summary>

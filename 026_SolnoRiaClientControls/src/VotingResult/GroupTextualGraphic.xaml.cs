@@ -1,5 +1,4 @@
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 using System;
 using System.CodeDom;
@@ -14,6 +13,7 @@ using Timer = System.Timers.Timer;
 
 namespace SolnoRia.ClientControls.VotingResult
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class GroupTextualGraphic : UserControl
     {
         public static readonly DependencyProperty ViewModelProperty = DependencyProperty.Register("ViewModel", typeof(ClientViewModel), typeof(GroupTextualGraphic), new PropertyMetadata(null));

@@ -1,8 +1,6 @@
 using System.CodeDom;
 using System.Collections.ObjectModel;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Service;
-using Helpers;
 using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework.Model;
@@ -10,6 +8,7 @@ using System.Timers;
 
 namespace SolnoRia.ClientControls.VotingResult
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class OveralVotingResult : UserControl
     {
         /// <summary>

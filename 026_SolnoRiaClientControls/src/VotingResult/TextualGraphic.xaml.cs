@@ -9,11 +9,11 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using SolnoRia.ClientFramework.ViewModel;
 using System.ComponentModel;
-using SolnoRia.ClientFramework.Service;
 using Timer = System.Timers.Timer;
 
 namespace SolnoRia.ClientControls.VotingResult
 {
+    using SolnoRia.ClientFramework.Service;
     public partial class TextualGraphic : UserControl
     {
         //提供ActiveFontSize的依赖属性

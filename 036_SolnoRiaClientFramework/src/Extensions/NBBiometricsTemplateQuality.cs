@@ -30,4 +30,20 @@ namespace SolnoRia.ClientFramework.Extensions
         /// </summary>
         ExcellentQuality = 4
     }
+
+    public static class NBBiometricsTemplateExtensions
+    {
+        /// <summary>
+        /// The template's quality (0 to 100) in the bands the fingerprint views colour: below 40 bad,
+        /// then good, very good from 60 and excellent from 80; 0 is no quality at all.
+        /// </summary>
+        public static NBBiometricsTemplateQuality GetQualityEnum(this QuasaVo.Biometrics.NBBiometricsTemplate template)
+        {
+            var quality = template.Quality;
+            if (quality <= 0) return NBBiometricsTemplateQuality.None;
+            if (quality < 40) return NBBiometricsTemplateQuality.BadQuality;
+            if (quality < 60) return NBBiometricsTemplateQuality.GoodQuality;
+            return quality < 80 ? NBBiometricsTemplateQuality.VeryGoodQuality : NBBiometricsTemplateQuality.ExcellentQuality;
+        }
+    }
 }

@@ -1,3 +1,4 @@
+using SolnoRia.ClientFramework.Extensions;
 using System;
 using System.Globalization;
 using System.Windows.Data;

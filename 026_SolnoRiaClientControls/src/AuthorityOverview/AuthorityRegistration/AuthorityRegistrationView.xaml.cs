@@ -226,7 +226,7 @@ namespace SolnoRia.ClientControls.AuthorityOverview.AuthorityRegistration
       if (Registration.RegistrationType == AuthorityRegistrationType.PreRegistrationViaAuthorityBadge
         && string.IsNullOrEmpty(Registration.AuthorityBadgeNumber))
       {
-        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("PutCardOnReader"), "", MessageButtonOption.OK, MessageType.Info, "");
+        CoCosMessageBox.Show(LocalTextHelper.GetLocText("PutCardOnReader"), "", MessageButtonOption.OK, MessageType.Info, "");
 
         return;
       }
@@ -243,7 +243,7 @@ namespace SolnoRia.ClientControls.AuthorityOverview.AuthorityRegistration
       if (Registration.RegistrationType == AuthorityRegistrationType.PreRegistrationViaAuthorityBadge
         && string.IsNullOrEmpty(Registration.AuthorityBadgeNumber))
       {
-        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("PutCardOnReader"), "", MessageButtonOption.OK, MessageType.Info, "");
+        CoCosMessageBox.Show(LocalTextHelper.GetLocText("PutCardOnReader"), "", MessageButtonOption.OK, MessageType.Info, "");
 
         return;
       }

@@ -1,3 +1,4 @@
+using SolnoRia.ClientFramework;
 using System;
 using SolnoRia.ClientControls.AuthorityOverview.Model;
 using Telerik.Windows.Controls;

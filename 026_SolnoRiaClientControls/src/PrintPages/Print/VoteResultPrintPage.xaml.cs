@@ -5,12 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Model.Voting;
-using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 using NLog;
 
 namespace SolnoRia.ClientControls.PrintPages.Print
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// VoteResultPrintPage.xaml 的交互逻辑
     /// </summary>

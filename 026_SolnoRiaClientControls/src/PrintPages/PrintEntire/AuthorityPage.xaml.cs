@@ -1,8 +1,8 @@
 using System;
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls.PrintPages.PrintEntire
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// StartTime and EndTime are nullable so that a proxy can be printed without a time range.
     /// </summary>

@@ -1,7 +1,7 @@
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls.AuthorityControl.Handlers.HasAuthorityBadge
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// None means the badge passed every check in the chain.
     /// </summary>

@@ -1,7 +1,7 @@
-using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.ClientControls.AuthorityControl.Handlers.NoAuthorityBadge
 {
+    using SolnoRia.ClientFramework.Service;
     /// <summary>
     /// None means the transfer passed every check in the chain; every other value names the first
     /// failed check.
