@@ -81,6 +81,16 @@ namespace SolnoRia.DataAccess
 
         #region Constructors
         /// <summary>
+        /// Mono's System.Data.Entity ships without its resources (EDM schemas, messages); this assembly
+        /// embeds them under their own names (see the project file) and hands them out when asked.
+        /// </summary>
+        static CoCoSEntities()
+        {
+            AppDomain.CurrentDomain.ResourceResolve += (sender, args) =>
+                typeof(CoCoSEntities).Assembly.GetManifestResourceInfo(args.Name) != null ? typeof(CoCoSEntities).Assembly : null;
+        }
+
+        /// <summary>
         /// Initialize a new CoCoSEntities object.
         /// </summary>
         public CoCoSEntities()
