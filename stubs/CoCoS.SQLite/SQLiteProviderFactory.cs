@@ -1,9 +1,11 @@
 // Stand-in for SQL Server: the CoCoS database in a SQLite file. EF4 (System.Data.Entity) reaches SQLite through
 // System.Data.SQLite.Linq, whose provider has no store type for Edm.Time; this provider (invariant name
-// CoCoS.SQLite, named by CoCoSModel.SQLite.ssdl) adds the store type "time", keeps TimeSpan values as ticks
-// (the schema's bigint columns) and hands back each result column as the CLR type that EF expects.
+// CoCoS.SQLite, named by CoCoSModel.SQLite.ssdl) adds the store type "time", an integer of ticks (the schema's
+// bigint columns) that the model sees as Edm.Time, sends TimeSpan values as ticks and hands back each result
+// column as the CLR type that EF expects.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.Common.CommandTrees;
@@ -41,9 +43,15 @@ namespace CoCoS.SQLite
         private readonly DbProviderServices _inner =
             (DbProviderServices)((IServiceProvider)Linq.SQLiteProviderFactory.Instance).GetService(typeof(DbProviderServices));
 
+        /// <summary>
+        /// Queries are System.Data.SQLite.Linq's; inserts, updates and deletes are written here, since its
+        /// writer takes no Edm.Time values.
+        /// </summary>
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
-            var inner = _inner.CreateCommandDefinition(((ProviderManifest)providerManifest).Inner, commandTree);
+            var inner = commandTree is DbModificationCommandTree modification
+                ? CreateCommandDefinition(ModificationSql.Command(modification))
+                : _inner.CreateCommandDefinition(((ProviderManifest)providerManifest).Inner, commandTree);
             return new CommandDefinition(inner, ResultTypes(commandTree));
         }
 
@@ -67,12 +75,94 @@ namespace CoCoS.SQLite
             var row = result?.EdmType as RowType;
             if (row == null)
                 return new Type[0];
-            return row.Properties.Select(p => (p.TypeUsage.EdmType as PrimitiveType)?.ClrEquivalentType).ToArray();
+            return row.Properties.Select(p => p.TypeUsage.EdmType.Name == "time" ? typeof(TimeSpan) : (p.TypeUsage.EdmType as PrimitiveType)?.ClrEquivalentType).ToArray();
         }
     }
 
     /// <summary>
-    /// SQLite's store types from System.Data.SQLite.Linq, and "time" for Edm.Time.
+    /// SQLite SQL for EF's insert, update and delete trees, their values as parameters. An insert that
+    /// returns values (the generated key) reads them back from the row it made.
+    /// </summary>
+    internal static class ModificationSql
+    {
+        public static DbCommand Command(DbModificationCommandTree tree)
+        {
+            var command = Linq.SQLiteProviderFactory.Instance.CreateCommand();
+            var table = "[" + ((DbScanExpression)tree.Target.Expression).Target.Name + "]";
+            string sql;
+            if (tree is DbInsertCommandTree insert)
+            {
+                var clauses = insert.SetClauses.Cast<DbSetClause>().ToList();
+                sql = clauses.Count == 0
+                    ? "INSERT INTO " + table + " DEFAULT VALUES"
+                    : "INSERT INTO " + table + " (" + string.Join(", ", clauses.Select(c => Sql(c.Property, command))) +
+                      ") VALUES (" + string.Join(", ", clauses.Select(c => Sql(c.Value, command))) + ")";
+                if (insert.Returning != null)
+                    sql += "; SELECT " + Sql(insert.Returning, command) + " FROM " + table + " WHERE rowid = last_insert_rowid()";
+            }
+            else if (tree is DbUpdateCommandTree update)
+            {
+                var clauses = update.SetClauses.Cast<DbSetClause>().ToList();
+                var where = Sql(update.Predicate, command);
+                var set = clauses.Count == 0
+                    ? where.Substring(1, where.IndexOf(']')) + " = " + where.Substring(1, where.IndexOf(']'))
+                    : string.Join(", ", clauses.Select(c => Sql(c.Property, command) + " = " + Sql(c.Value, command)));
+                sql = "UPDATE " + table + " SET " + set + " WHERE " + where;
+                if (update.Returning != null)
+                    sql += "; SELECT " + Sql(update.Returning, command) + " FROM " + table + " WHERE " + where;
+            }
+            else
+            {
+                sql = "DELETE FROM " + table + " WHERE " + Sql(((DbDeleteCommandTree)tree).Predicate, command);
+            }
+            command.CommandText = sql;
+            return command;
+        }
+
+        private static string Sql(DbExpression e, DbCommand command)
+        {
+            switch (e)
+            {
+                case DbPropertyExpression property:
+                    return "[" + property.Property.Name + "]";
+                case DbConstantExpression constant:
+                    var parameter = command.CreateParameter();
+                    parameter.ParameterName = "@p" + command.Parameters.Count;
+                    parameter.DbType = DbTypes[((PrimitiveType)constant.ResultType.EdmType).PrimitiveTypeKind];
+                    parameter.Value = constant.Value is TimeSpan time ? time.Ticks : constant.Value;
+                    command.Parameters.Add(parameter);
+                    return parameter.ParameterName;
+                case DbNullExpression _:
+                    return "NULL";
+                case DbIsNullExpression isNull:
+                    return "(" + Sql(isNull.Argument, command) + " IS NULL)";
+                case DbNotExpression not:
+                    return "(NOT " + Sql(not.Argument, command) + ")";
+                case DbAndExpression and:
+                    return "(" + Sql(and.Left, command) + " AND " + Sql(and.Right, command) + ")";
+                case DbOrExpression or:
+                    return "(" + Sql(or.Left, command) + " OR " + Sql(or.Right, command) + ")";
+                case DbComparisonExpression comparison when comparison.ExpressionKind == DbExpressionKind.Equals:
+                    return "(" + Sql(comparison.Left, command) + " = " + Sql(comparison.Right, command) + ")";
+                case DbNewInstanceExpression row:
+                    return string.Join(", ", row.Arguments.Select(a => Sql(a, command)));
+                default:
+                    throw new NotSupportedException("Expression " + e.ExpressionKind + " in an insert, update or delete");
+            }
+        }
+
+        private static readonly Dictionary<PrimitiveTypeKind, DbType> DbTypes = new Dictionary<PrimitiveTypeKind, DbType>
+        {
+            { PrimitiveTypeKind.Binary, DbType.Binary }, { PrimitiveTypeKind.Boolean, DbType.Boolean }, { PrimitiveTypeKind.Byte, DbType.Byte },
+            { PrimitiveTypeKind.DateTime, DbType.DateTime }, { PrimitiveTypeKind.Decimal, DbType.Decimal }, { PrimitiveTypeKind.Double, DbType.Double },
+            { PrimitiveTypeKind.Guid, DbType.Guid }, { PrimitiveTypeKind.Single, DbType.Single }, { PrimitiveTypeKind.Int16, DbType.Int16 },
+            { PrimitiveTypeKind.Int32, DbType.Int32 }, { PrimitiveTypeKind.Int64, DbType.Int64 }, { PrimitiveTypeKind.String, DbType.String },
+            { PrimitiveTypeKind.Time, DbType.Int64 },
+        };
+    }
+
+    /// <summary>
+    /// SQLite's store types from System.Data.SQLite.Linq, and "time" (ticks) for Edm.Time.
     /// </summary>
     internal sealed class ProviderManifest : DbXmlEnabledProviderManifest
     {
@@ -90,16 +180,14 @@ namespace CoCoS.SQLite
             using (var stream = assembly.GetManifestResourceStream("System.Data.SQLite.SQLiteProviderServices.ProviderManifest.xml"))
                 manifest = XDocument.Load(stream);
             var types = manifest.Root.Elements().First(e => e.Name.LocalName == "Types");
-            var ns = types.Name.Namespace;
-            types.Add(new XElement(ns + "Type", new XAttribute("Name", "time"), new XAttribute("PrimitiveTypeKind", "Time"),
-                new XElement(ns + "FacetDescriptions", new XElement(ns + "Precision", new XAttribute("DefaultValue", "7"), new XAttribute("Constant", "true")))));
+            types.Add(new XElement(types.Name.Namespace + "Type", new XAttribute("Name", "time"), new XAttribute("PrimitiveTypeKind", "Int64")));
             return manifest.CreateReader();
         }
 
         public override TypeUsage GetEdmType(TypeUsage storeType)
         {
             if (storeType.EdmType.Name == "time")
-                return TypeUsage.CreateTimeTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.Time), 7);
+                return TypeUsage.CreateTimeTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.Time), null);
             return Inner.GetEdmType(storeType);
         }
 
@@ -172,6 +260,9 @@ namespace CoCoS.SQLite
             return new DataReader(_inner.ExecuteReader(behavior), _resultTypes);
         }
 
+        /// <summary>
+        /// TimeSpan values go as ticks, and Guids as Guids (stored as blobs), as the inserts and updates store them.
+        /// </summary>
         private void TicksForTimeSpans()
         {
             foreach (DbParameter parameter in _inner.Parameters)
@@ -180,6 +271,10 @@ namespace CoCoS.SQLite
                 {
                     parameter.DbType = DbType.Int64;
                     parameter.Value = time.Ticks;
+                }
+                else if (parameter.Value is Guid)
+                {
+                    parameter.DbType = DbType.Guid;
                 }
             }
         }
@@ -194,7 +289,7 @@ namespace CoCoS.SQLite
 
     /// <summary>
     /// SQLite's reader, giving each column as the CLR type of the command's result row: ticks become
-    /// TimeSpan, and integers the width EF expects.
+    /// TimeSpan, blobs Guids where SQLite no longer knows the column (in a union), integers the width EF expects.
     /// </summary>
     internal sealed class DataReader : DbDataReader
     {
@@ -215,6 +310,8 @@ namespace CoCoS.SQLite
                 return value;
             if (type == typeof(TimeSpan))
                 return TimeSpan.FromTicks(Convert.ToInt64(value));
+            if (type == typeof(Guid) && value is byte[] bytes)
+                return new Guid(bytes);
             return Convert.ChangeType(value, type);
         }
 

@@ -358,20 +358,21 @@ namespace SolnoRia.DataAccess
 
         /// <summary>
         /// GenerateOptions takes colour i-1 for option i, so this array caps the option count at
-        /// 10. A larger count throws an IndexOutOfRangeException.
+        /// 10. A larger count throws an IndexOutOfRangeException. The colours are written as WPF's
+        /// Color.ToString() gives them, so the data layer needs no WPF (which Mono lacks).
         /// </summary>
-        public static readonly global::System.Windows.Media.Color[] DefaultColors =
+        public static readonly string[] DefaultColors =
         {
-            global::System.Windows.Media.Colors.Green,
-            global::System.Windows.Media.Colors.Yellow,
-            global::System.Windows.Media.Colors.Red,
-            global::System.Windows.Media.Colors.YellowGreen,
-            global::System.Windows.Media.Colors.DarkRed,
-            global::System.Windows.Media.Colors.LightBlue,
-            global::System.Windows.Media.Colors.LightCoral,
-            global::System.Windows.Media.Colors.MediumOrchid,
-            global::System.Windows.Media.Colors.MediumPurple,
-            global::System.Windows.Media.Colors.MediumPurple
+            "#FF008000", // Green
+            "#FFFFFF00", // Yellow
+            "#FFFF0000", // Red
+            "#FF9ACD32", // YellowGreen
+            "#FF8B0000", // DarkRed
+            "#FFADD8E6", // LightBlue
+            "#FFF08080", // LightCoral
+            "#FFBA55D3", // MediumOrchid
+            "#FF9370DB", // MediumPurple
+            "#FF9370DB"  // MediumPurple
         };
 
         public VotingOption() 
