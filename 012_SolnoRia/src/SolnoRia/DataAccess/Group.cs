@@ -218,6 +218,28 @@ namespace SolnoRia.DataAccess
             }
         }
 
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute(Order = 10)]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "MeetingGroupGroup", "MeetingGroup")]
+        public EntityCollection<MeetingGroup> MeetingGroups
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<MeetingGroup>("CoCoS.DataAccess.MeetingGroupGroup", "MeetingGroup");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<MeetingGroup>("CoCoS.DataAccess.MeetingGroupGroup", "MeetingGroup", value);
+                }
+            }
+        }
+
         #endregion
 
         [DataMember(Order = 1)]

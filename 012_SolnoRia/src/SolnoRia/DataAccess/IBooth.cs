@@ -92,5 +92,18 @@ namespace SolnoRia.DataAccess
         }
 
         #endregion
+
+        /// <summary>
+        /// Copies only identity and descriptive fields, as Seat.CopyInstance does; the desk units stay.
+        /// </summary>
+        public void CopyInstance(IBooth source)
+        {
+            Id = source.Id;
+            Name = source.Name;
+            Description = source.Description;
+            Type = source.Type;
+            IsIntercom = source.IsIntercom;
+            Order = source.Order;
+        }
     }
 }

@@ -1428,5 +1428,18 @@ namespace SolnoRia.DataAccess
         }
 
         #endregion
+
+        /// <summary>
+        /// State as a MeetingStatus; NONE when State names none.
+        /// </summary>
+        public MeetingStatus MeetingState
+        {
+            get
+            {
+                MeetingStatus status;
+                return Enum.TryParse(State, true, out status) ? status : MeetingStatus.NONE;
+            }
+            set { State = value.ToString(); }
+        }
     }
 }

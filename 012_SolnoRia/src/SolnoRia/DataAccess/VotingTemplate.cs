@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
@@ -938,6 +939,79 @@ namespace SolnoRia.DataAccess
         public VotingTemplate()
         {
             CoCoSEditState = ObjectState.Unchanged;
+        }
+
+        /// <summary>
+        /// A new template with nrOfOptions options in the default colours (descriptions taken from
+        /// descriptions when it has one per option) and the defaults of a voting agenda item.
+        /// </summary>
+        public static VotingTemplate CreateNewDefault(string title, int nrOfOptions, List<string> descriptions)
+        {
+            var template = new VotingTemplate
+            {
+                Title = title,
+                NrOfVotingOption = nrOfOptions,
+                QuorumValue = 0.0m,
+                MajorityValue = 0.0m,
+                IsIncludingVotingWeight = true
+            };
+            foreach (var option in VotingOption.GenerateOptions(nrOfOptions, descriptions))
+                template.VotingOptions.Add(option);
+            template.UpdateIsChoiceNumber();
+            return template;
+        }
+
+        /// <summary>
+        /// With 6 or more options the choices are shown as numbers, as VotingAgendaItem does.
+        /// </summary>
+        public void UpdateIsChoiceNumber()
+        {
+            IsVotingChoiceNumber = NrOfVotingOption > 5;
+        }
+
+        /// <summary>
+        /// Takes over the settings and copies of the options of source; Id and IsDefault stay.
+        /// </summary>
+        public void Update(VotingTemplate source)
+        {
+            NrOfVotingOption = source.NrOfVotingOption;
+            IsCorrection = source.IsCorrection;
+            IsOutcomeEnable = source.IsOutcomeEnable;
+            WithBadge = source.WithBadge;
+            IsQuorumEnable = source.IsQuorumEnable;
+            IsQuorumAbsolute = source.IsQuorumAbsolute;
+            QuorumValue = source.QuorumValue;
+            QuorumDeterminedBy = source.QuorumDeterminedBy;
+            IsMajorityEnable = source.IsMajorityEnable;
+            IsMajorityAbsolute = source.IsMajorityAbsolute;
+            MajorityValue = source.MajorityValue;
+            HungVoteSetting = source.HungVoteSetting;
+            Title = source.Title;
+            BadgeOption = source.BadgeOption;
+            SeeIndividualVoteResultOption = source.SeeIndividualVoteResultOption;
+            SeeOverallVoteResultOption = source.SeeOverallVoteResultOption;
+            IsOperatorIndicate = source.IsOperatorIndicate;
+            IsSignageIndicate = source.IsSignageIndicate;
+            VotePanelIndicateChoice = source.VotePanelIndicateChoice;
+            AllocateAbstainOption = source.AllocateAbstainOption;
+            AllocateAbstainVoteIndex = source.AllocateAbstainVoteIndex;
+            IsVotingChoiceNumber = source.IsVotingChoiceNumber;
+            PassMsg = source.PassMsg;
+            HungMsg = source.HungMsg;
+            FailMsg = source.FailMsg;
+            IsPrint = source.IsPrint;
+            IsEnableQuorumMsg = source.IsEnableQuorumMsg;
+            QuorumFailedMsg = source.QuorumFailedMsg;
+            MajorityOption = source.MajorityOption;
+            IsVotingWithPin = source.IsVotingWithPin;
+            IsMajorityAchievedDetailsEnabled = source.IsMajorityAchievedDetailsEnabled;
+            IsIncludingVotingWeight = source.IsIncludingVotingWeight;
+            IsUnanimous = source.IsUnanimous;
+            IsMultipleSelectionEnabled = source.IsMultipleSelectionEnabled;
+            MultipleSelectionNumber = source.MultipleSelectionNumber;
+            IsReLoginBeforeVote = source.IsReLoginBeforeVote;
+            foreach (var option in source.VotingOptions)
+                VotingOptions.Add(option.CopyNewInstance());
         }
     }
 }
