@@ -1,0 +1,110 @@
+using ServerShared.Configuration.Dto;
+using ServerShared;
+using SolnoRia.DataAccess.Dto.Meeting;
+using SolnoRia.DataAccess.ErsRoomService;
+using SolnoRia.DataAccess;
+using SolnoRia.Processor.ClientsToProcessor;
+using SolnoRia;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+using System;
+
+namespace SolnoRia.Processor
+{
+    /// <summary>
+    /// Client routers to processor: EventsFromClientRouter (020) implements it; EventsFromClientPlugin (041) and the client plug-ins call it.
+    /// </summary>
+    public interface IClientsToProcessor : IMicrophoneSet, IDataSet, IRoomSet, IMeetingSet, IVotingSet, IBadgeSet, ICameraSet, ITranslateSet, ICoConServiceSet, ICuIpSet, IDocumnetSet, IScreenControlSet, IMessage, IControlRoomSet, IChairmanServiceSet, ITimerSet, ISetInteractive, IVotingTemplateSet, ICateringSet, IUnicosInterfaceLanguageSet
+    {
+        void ActivateSelectedItem(int agendaItemId);
+        User AddDelegate(User user);
+        bool AddDelegates(IEnumerable<User> users);
+        Group AddGroup(Group group);
+        RoomSynoptic AddSynoptic();
+        bool AddUsersToGroup(List<User> users, int groupId);
+        bool AnyGroupInActiveMeeting(List<int> groupIds);
+        bool AnyUserInActiveMeeting(List<int> userIds);
+        void ApplyDelegatesToSystem();
+        bool CanEditDelegates();
+        int ClearAllDelegatesAndGroups();
+        int ClearAllMeetingAndDelegateData(Boolean isIncludeService);
+        void ClearMeetingsInEditState();
+        void ClientConnectionsChanged(ObservableCollection<ClientConnection> connections);
+        List<int> DelegatesNotInDBMeeting(List<int> ids);
+        ProcessorResult DeleteMeeting(int meetingId);
+        ProcessorResult DeleteMeetings(List<int> meetingIds);
+        ProcessorResult EditDelegate(User user);
+        bool EditGroup(Group group);
+        int GetActiveAgendaItem();
+        VotingAgendaItem GetActiveVotingAgendaItem();
+        bool GetAgendaItemTimersState();
+        List<User> GetAllDelegates();
+        List<User> GetAllDelegatesIgnoreActiveUntil();
+        List<Group> GetAllGroups();
+        List<MeetingGroup> GetAllMeetingGroupsInMeeting(int meetingId);
+        List<User> GetAllShortDelegates();
+        bool GetAllTimersState();
+        VotingAgendaItemResult GetAmountOfVotes();
+        ConnectionStates GetConnectionStates();
+        MicrophoneGlobalSettings GetCurrentMicrophoneGlobalSettings();
+        DatabaseServer[] GetDatabaseServers();
+        DatabaseSettings GetDatabaseSettings();
+        int GetDefaultNFIQValue();
+        User GetDelegateDetail(int id);
+        BinaryData GetDelegatePicture(int delegateId);
+        byte[] GetFile(string fileName);
+        Group GetGroup(int id);
+        bool GetGroupTimersState();
+        bool GetInitializaionListSyncState();
+        ServerShared.LicenseInfo GetLicense();
+        ProcessorResult<LicenseModule> GetLicenseModule(string moduelName);
+        MeetingGroup GetMeetingGroup(int meetingId, int groupId);
+        bool GetMeetingTimersState();
+        MeetingUser GetMeetingUser(int meetingId, int delegateId);
+        List<MeetingUser> GetMeetingUsers(int meetingId);
+        ICollection<MeetingUserOnSeat> GetMeetingUsersOnSeat();
+        PdfConfigurations GetPdfConfigurations();
+        List<Seat> GetPresentMeetingUsersOnSeat();
+        RoomServiceState GetRoomServiceState();
+        Task<Seat> GetSeat(int seatNumber);
+        List<Seat> GetSeatsInCurrentRoom();
+        int GetServerRoom();
+        string GetServerSetting(string settingName);
+        User GetShortDelegateDetail(int id);
+        MeetingUser GetShortMeetingUser(int meetingId, int delegateId);
+        SystemRouterPluginParameters GetSystemPluginParameters();
+        List<Plugin> GetSystemPlugins();
+        List<User> GetUnassignedDelegates(int groupId);
+        List<Unit> GetUnitsFromCu();
+        Task<ICollection<VoteParticipant>> GetVoteParticipants(int meetingId, int voteAgendaItemId);
+        bool GetndividualTimersState();
+        void GoToNextAgendaItem(int agendaId);
+        void GoToPreviousAgendaItem(int agendaId);
+        List<User> ImportDelegatesFromFile(string filePath);
+        bool IsDelegateExist(int delegateId);
+        bool IsHungVote();
+        PluginResult LoadSystemPlugin();
+        void MeetingSpeechTimePauseResume(bool pause);
+        void MeetingSpeechTimeTimeLeft(TimeSpan timeLeft);
+        void NotifyDelegateNumberWithVotingRight();
+        bool RebootSystem();
+        bool RemoveDelegates(List<int> ids);
+        bool RemoveGroups(List<int> ids);
+        bool RemoveUsersFromGroup(List<int> users, int groupId);
+        void SendFingerprints(int meetingId);
+        void SetDatabaseSettings(DatabaseSettings settings);
+        bool SetNextButtonLedStatus(int chairmanUnitId, string status);
+        bool SetPriorButtonLedStatus(int chairmanUnitId, string status);
+        ProcessorResult SetTemplateMeetingAsAutostart(int meetingId, bool enable);
+        bool ShowVotingResultIn3Column();
+        void SpeechTimeEnableDisable(Dictionary<SpeechTimeType, string> speechTimeTypeAndIdDic, bool enable);
+        void SpeechTimePauseResume(SpeechTimeType speechTimeType, string id, bool pause);
+        void SpeechTimeRestart(SpeechTimeType speechTimeType, string id);
+        void StartUpdate(string relativePath, string checkSum);
+        PluginResult UnloadSystemPlugin();
+        bool UpdateMeetingTitle(int meetingId, string title);
+        void UpdateRoomCache();
+        Dictionary<string, string> getLicenseParameters(string moduleName, out bool valid);
+    }
+}

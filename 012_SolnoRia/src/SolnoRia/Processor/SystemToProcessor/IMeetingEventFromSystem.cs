@@ -1,0 +1,10 @@
+namespace SolnoRia.Processor.SystemToProcessor
+{
+    /// <summary>
+    /// System router to processor: EventsFromSystemRouter (020) implements it; EventsFromSystemPlugin (040) calls it.
+    /// </summary>
+    public interface IMeetingEventFromSystem
+    {
+        void ChangeMeetingStatusRequest(int meetingId, MultiCosMeetingState requestStatus);
+    }
+}
