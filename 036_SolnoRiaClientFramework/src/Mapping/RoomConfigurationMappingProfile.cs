@@ -5,9 +5,9 @@ using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.Services.RoomConfiguration;
 using SolnoRia.ClientFramework.Service;
 using System.Linq;
-using FaultType = SolnoRia.ClientFramework.EventPublisher.FaultType;
+using FaultType = SolnoRia.FaultType;
 using Seat = SolnoRia.ClientFramework.EventPublisher.Seat;
-using UnitState = SolnoRia.ClientFramework.EventPublisher.UnitState;
+using UnitState = SolnoRia.UnitState;
 using UnitType = SolnoRia.ClientFramework.EventPublisher.UnitType;
 
 namespace SolnoRia.ClientFramework.Mapping
@@ -23,7 +23,7 @@ namespace SolnoRia.ClientFramework.Mapping
             // type.
             CreateMap<Services.RoomConfiguration.SeatPriority, Services.Discussion.SeatRoleType>();
             CreateMap<Services.EventPublisher.SeatPriority, Services.Discussion.SeatRoleType>();
-            CreateMap<UnitState, Service.UnitState>();
+            CreateMap<UnitState, SolnoRia.UnitState>();
             CreateMap<Seat, Service.Seat>();
             CreateFaultMapper();
         }
@@ -35,55 +35,55 @@ namespace SolnoRia.ClientFramework.Mapping
         private void CreateFaultMapper()
         {
             //Type maps
-            CreateMap<FaultType, Service.FaultType>();
-            CreateMap<EventPublisher.FaultState, Service.FaultState>();
+            CreateMap<FaultType, SolnoRia.FaultType>();
+            CreateMap<SolnoRia.FaultState, SolnoRia.FaultState>();
             CreateMap<UnitType, Service.UnitType>();
 
             //Property maps
-            CreateMap<EventPublisher.Fault, Service.Fault>().ConvertUsing(
-                (EventPublisher.Fault source) =>
+            CreateMap<SolnoRia.Fault, Service.Fault>().ConvertUsing(
+                (SolnoRia.Fault source, Service.Fault destination) =>
                 {
                     // The checks run in order and the first match wins, so a fault type that
                     // derives from another listed type has to be tested before its base.
-                    if (source is EventPublisher.LinguaUnitFault)
+                    if (source is SolnoRia.LinguaUnitFault)
                     {
-                        return CreateLinguaUnitFault((EventPublisher.LinguaUnitFault)source);
+                        return CreateLinguaUnitFault((SolnoRia.LinguaUnitFault)source);
                     }
-                    else if (source is EventPublisher.MicUnitFault)
+                    else if (source is SolnoRia.MicUnitFault)
                     {
-                        return CreateMicUnitFault((EventPublisher.MicUnitFault)source);
+                        return CreateMicUnitFault((SolnoRia.MicUnitFault)source);
                     }
-                    else if (source is EventPublisher.ChannelSelectorUnitFault)
+                    else if (source is SolnoRia.ChannelSelectorUnitFault)
                     {
-                        return CreateChannelSelectorUnitFault((EventPublisher.ChannelSelectorUnitFault)source);
+                        return CreateChannelSelectorUnitFault((SolnoRia.ChannelSelectorUnitFault)source);
                     }
-                    else if (source is EventPublisher.VideoInBoxUnitFault)
+                    else if (source is SolnoRia.VideoInBoxUnitFault)
                     {
-                        return CreateVideoInBoxUnitFault((EventPublisher.VideoInBoxUnitFault)source);
+                        return CreateVideoInBoxUnitFault((SolnoRia.VideoInBoxUnitFault)source);
                     }
-                    else if (source is EventPublisher.VideoOutBoxUnitFault)
+                    else if (source is SolnoRia.VideoOutBoxUnitFault)
                     {
-                        return CreateVideoOutBoxUnitFault((EventPublisher.VideoOutBoxUnitFault)source);
+                        return CreateVideoOutBoxUnitFault((SolnoRia.VideoOutBoxUnitFault)source);
                     }
-                    else if (source is EventPublisher.NetworkExtensionUnitFault)
+                    else if (source is SolnoRia.NetworkExtensionUnitFault)
                     {
-                        return CreateNetworkExtensionUnitFault((EventPublisher.NetworkExtensionUnitFault)source);
+                        return CreateNetworkExtensionUnitFault((SolnoRia.NetworkExtensionUnitFault)source);
                     }
-                    else if (source is EventPublisher.ConferenceUnitFault)
+                    else if (source is SolnoRia.ConferenceUnitFault)
                     {
-                        return CreateConferenceUnitFault((EventPublisher.ConferenceUnitFault)source);
+                        return CreateConferenceUnitFault((SolnoRia.ConferenceUnitFault)source);
                     }
-                    else if (source is EventPublisher.ConferenceSystemConnectionFault)
+                    else if (source is SolnoRia.ConferenceSystemConnectionFault)
                     {
-                        return CreateConferenceSystemConnectionFault((EventPublisher.ConferenceSystemConnectionFault)source);
+                        return CreateConferenceSystemConnectionFault((SolnoRia.ConferenceSystemConnectionFault)source);
                     }
-                    else if (source is EventPublisher.DatabaseConnectionFault)
+                    else if (source is SolnoRia.DatabaseConnectionFault)
                     {
-                        return CreateDatabaseConnectionFault((EventPublisher.DatabaseConnectionFault)source);
+                        return CreateDatabaseConnectionFault((SolnoRia.DatabaseConnectionFault)source);
                     }
-                    else if (source is EventPublisher.ServerConnectionFault)
+                    else if (source is SolnoRia.ServerConnectionFault)
                     {
-                        return CreteServerConnectionFault((EventPublisher.ServerConnectionFault)source);
+                        return CreteServerConnectionFault((SolnoRia.ServerConnectionFault)source);
                     }
                     else
                     {
@@ -93,10 +93,10 @@ namespace SolnoRia.ClientFramework.Mapping
                         {
                             Id = source.Id,
                             Description = source.Description,
-                            Type = source.Type.Translate<Service.FaultType>(),
+                            Type = source.Type.Translate<SolnoRia.FaultType>(),
                             DateTimeOccurred = source.DateTimeOccurred,
                             DateTimeResolved = source.DateTimeResolved,
-                            State = source.State.Translate<Service.FaultState>()
+                            State = source.State.Translate<SolnoRia.FaultState>()
                         };
                     }
                 });
@@ -106,16 +106,16 @@ namespace SolnoRia.ClientFramework.Mapping
         /// Each Create method repeats the common Fault fields, then adds the fields specific to its
         /// subtype. A new common field has to be added to every one of them.
         /// </summary>
-        private Service.LinguaUnitFault CreateLinguaUnitFault(EventPublisher.LinguaUnitFault fault)
+        private Service.LinguaUnitFault CreateLinguaUnitFault(SolnoRia.LinguaUnitFault fault)
         {
             return new Service.LinguaUnitFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -125,16 +125,16 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.MicUnitFault CreateMicUnitFault(EventPublisher.MicUnitFault fault)
+        private Service.MicUnitFault CreateMicUnitFault(SolnoRia.MicUnitFault fault)
         {
             return new Service.MicUnitFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -144,16 +144,16 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.ChannelSelectorUnitFault CreateChannelSelectorUnitFault(EventPublisher.ChannelSelectorUnitFault fault)
+        private Service.ChannelSelectorUnitFault CreateChannelSelectorUnitFault(SolnoRia.ChannelSelectorUnitFault fault)
         {
             return new Service.ChannelSelectorUnitFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -161,16 +161,16 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.VideoInBoxUnitFault CreateVideoInBoxUnitFault(EventPublisher.VideoInBoxUnitFault fault)
+        private Service.VideoInBoxUnitFault CreateVideoInBoxUnitFault(SolnoRia.VideoInBoxUnitFault fault)
         {
             return new Service.VideoInBoxUnitFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -178,16 +178,16 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.VideoOutBoxUnitFault CreateVideoOutBoxUnitFault(EventPublisher.VideoOutBoxUnitFault fault)
+        private Service.VideoOutBoxUnitFault CreateVideoOutBoxUnitFault(SolnoRia.VideoOutBoxUnitFault fault)
         {
             return new Service.VideoOutBoxUnitFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -195,16 +195,16 @@ namespace SolnoRia.ClientFramework.Mapping
             };
         }
 
-        private Service.NetworkExtensionUnitFault CreateNetworkExtensionUnitFault(EventPublisher.NetworkExtensionUnitFault fault)
+        private Service.NetworkExtensionUnitFault CreateNetworkExtensionUnitFault(SolnoRia.NetworkExtensionUnitFault fault)
         {
             return new Service.NetworkExtensionUnitFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>(),
@@ -215,16 +215,16 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Unlike the other unit faults, this one copies no SerialNumber.
         /// </summary>
-        private Service.ConferenceUnitFault CreateConferenceUnitFault(EventPublisher.ConferenceUnitFault fault)
+        private Service.ConferenceUnitFault CreateConferenceUnitFault(SolnoRia.ConferenceUnitFault fault)
         {
             return new Service.ConferenceUnitFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
                 UnitId = fault.UnitId,
                 SystemUnitId = fault.SystemUnitId,
                 unitType = fault.unitType.Translate<Service.UnitType>()
@@ -234,43 +234,43 @@ namespace SolnoRia.ClientFramework.Mapping
         /// <summary>
         /// Connection faults carry no unit data, so only the common fields are copied.
         /// </summary>
-        private Service.ConferenceSystemConnectionFault CreateConferenceSystemConnectionFault(EventPublisher.ConferenceSystemConnectionFault fault)
+        private Service.ConferenceSystemConnectionFault CreateConferenceSystemConnectionFault(SolnoRia.ConferenceSystemConnectionFault fault)
         {
             return new Service.ConferenceSystemConnectionFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
             };
         }
 
-        private Service.DatabaseConnectionFault CreateDatabaseConnectionFault(EventPublisher.DatabaseConnectionFault fault)
+        private Service.DatabaseConnectionFault CreateDatabaseConnectionFault(SolnoRia.DatabaseConnectionFault fault)
         {
             return new Service.DatabaseConnectionFault
             {
                 Id = fault.Id,
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
             };
         }
 
-        private Service.ServerConnectionFault CreteServerConnectionFault(EventPublisher.ServerConnectionFault fault)
+        private Service.ServerConnectionFault CreteServerConnectionFault(SolnoRia.ServerConnectionFault fault)
         {
             return new Service.ServerConnectionFault
             {
                 Id = fault.Id,
 
                 Description = fault.Description,
-                Type = fault.Type.Translate<Service.FaultType>(),
+                Type = fault.Type.Translate<SolnoRia.FaultType>(),
                 DateTimeOccurred = fault.DateTimeOccurred,
                 DateTimeResolved = fault.DateTimeResolved,
-                State = fault.State.Translate<Service.FaultState>(),
+                State = fault.State.Translate<SolnoRia.FaultState>(),
             };
         }
     }

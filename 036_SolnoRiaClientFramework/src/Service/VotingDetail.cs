@@ -1,6 +1,7 @@
 using SolnoRia.DataAccess;
 using System;
 using System.Runtime.Serialization;
+using SolnoRia.ClientFramework.Model.Voting;
 
 namespace SolnoRia.ClientFramework.Service
 {
@@ -13,7 +14,7 @@ namespace SolnoRia.ClientFramework.Service
         private int? _seatNumber;
 
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
 
         [OptionalField]
         private int IdField;
@@ -57,15 +58,15 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (!SolnoRiaEditStateField.Equals(value))
+                if (!CoCoSEditStateField.Equals(value))
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }

@@ -1,3 +1,4 @@
+using SolnoRia.ClientFramework.Model.Voting;
 using SolnoRia.DataAccess;
 using System;
 using System.Collections.ObjectModel;
@@ -22,7 +23,7 @@ namespace SolnoRia.ClientFramework.Service
         private VotingChoiceDesc _votingChoiceDesc;
 
         [OptionalField]
-        private ObjectState SolnoRiaEditStateField;
+        private ObjectState CoCoSEditStateField;
 
         [OptionalField]
         private int IdField;
@@ -149,15 +150,15 @@ namespace SolnoRia.ClientFramework.Service
         }
 
         [DataMember]
-        public ObjectState SolnoRiaEditState
+        public ObjectState CoCoSEditState
         {
-            get { return SolnoRiaEditStateField; }
+            get { return CoCoSEditStateField; }
             set
             {
-                if (!SolnoRiaEditStateField.Equals(value))
+                if (!CoCoSEditStateField.Equals(value))
                 {
-                    SolnoRiaEditStateField = value;
-                    RaisePropertyChanged("SolnoRiaEditState");
+                    CoCoSEditStateField = value;
+                    RaisePropertyChanged("CoCoSEditState");
                 }
             }
         }
