@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.InternalEventShared.VotingEvents;
-using SolnoRia.Processor.Voting;
 
 namespace SolnoRia.Processor
 {

@@ -11,7 +11,6 @@ using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.DataModels;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Meetings;
-using SolnoRia.Processor.Utilities;
 using CodeProject.Data.Entity;
 using NLog;
 using ServerShared;
@@ -743,8 +742,7 @@ namespace SolnoRia.Processor
                     // Speech time settings are copied only when the incoming item has them. A null
                     // keeps the stored settings.
                     if (item.AgendaItemSpeechTimeSettings != null)
-                        agendaItemInDb.AgendaItemSpeechTimeSettings.Copy(item.AgendaItemSpeechTimeSettings,
-                            replaceSpecial: true);
+                        agendaItemInDb.AgendaItemSpeechTimeSettings.Copy(item.AgendaItemSpeechTimeSettings);
 
                     agendaItemInDb.Title = item.Title;
                     agendaItemInDb.Description = item.Description;
@@ -910,13 +908,13 @@ namespace SolnoRia.Processor
                                 .SingleOrDefault(y => y.Id == votingInDatabase.VotingAgendaTimeSettingReference.Value.Id);
                             if (votingAgenda != null)
                             {
-                                votingAgenda.Copy(((VotingAgendaItem)item1).VotingAgendaTimeSetting, replaceSpecial: true);
+                                votingAgenda.Copy(((VotingAgendaItem)item1).VotingAgendaTimeSetting);
                             }
                         }
                         else if (votingInDatabase.VotingAgendaTimeSettingReference == null)
                         {
                             votingInDatabase.VotingAgendaTimeSetting = new VotingAgendaTimeSettings();
-                            votingInDatabase.VotingAgendaTimeSetting.Copy(((VotingAgendaItem)item).VotingAgendaTimeSetting, replaceSpecial: true);
+                            votingInDatabase.VotingAgendaTimeSetting.Copy(((VotingAgendaItem)item).VotingAgendaTimeSetting);
                         }
                     }
                     efUnitOfWork.Commit();

@@ -26,11 +26,10 @@ using SolnoRia.DataAccess.Infrastructure;
 using SolnoRia.DataAccess.Repository.DatabaseOptions;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.Services.AudioRouting;
-using SolnoRia.Processor.Services.Connection;
-using SolnoRia.Processor.Services.Discussion;
+using SolnoRia.ClientFramework.Services.Connection;
+using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.Processor.Services.RoomConfiguration;
 using SolnoRia.Processor.Services.SystemHealth;
-using Licensing;
 using Microsoft.Win32;
 using NLog;
 

@@ -10,11 +10,9 @@ namespace SolnoRia.Processor
     using NLog;
     using SolnoRia.DataAccess.Repository.Meetings;
     using SolnoRia.Processor.Meetings.Specifications;
-    using SolnoRia.Processor.DelegateManagements.Specifications;
     using CodeProject.Data.Entity;
     using System.Data.Objects;
     using System.Data.Objects.DataClasses;
-    using SolnoRia.DataAccess.Model;
     using System.Text;
     using System.IO;
     using SolnoRia.DataAccess.Infrastructure;
@@ -23,7 +21,6 @@ namespace SolnoRia.Processor
     using SolnoRia.Processor.InternalEventShared.MeetingEvents;
     using SolnoRia.Processor.Processors.Events;
     using SolnoRia.Processor.Meetings;
-    using SolnoRia.Processor.Meetings.Const;
     using System.Threading.Tasks;
 
     public class DelegateManagement
@@ -539,7 +536,7 @@ namespace SolnoRia.Processor
                     }
                     else
                     {
-                        databaseOpt = new DatabaseOptions
+                        databaseOpt = new SolnoRia.DataAccess.DatabaseOptions
                         {
                             MaxBadgeNumber = badgeNum
                         };

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SolnoRia.Meetings;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications;
 using SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Model;

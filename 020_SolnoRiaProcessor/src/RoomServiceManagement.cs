@@ -1,6 +1,6 @@
 using SolnoRia.DataAccess.ErsRoomService;
 using SolnoRia.Processor.Extensions;
-using SolnoRia.Processor.Services.Connection;
+using SolnoRia.ClientFramework.Services.Connection;
 using SolnoRia.Processor.Services.SystemHealth;
 using NLog;
 using System;

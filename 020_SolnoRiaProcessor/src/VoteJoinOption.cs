@@ -5,6 +5,7 @@ namespace SolnoRia.Processor
     /// </summary>
     public enum VoteJoinOption
     {
+        Ignore = 0,
         WithBadge = 1,
         AllocatedSeat = 2,
         WithBadgeAndAllocatedSeat = 3,

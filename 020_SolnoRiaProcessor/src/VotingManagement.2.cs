@@ -7,7 +7,6 @@ using System.Data.Objects;
 using System.Linq;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
-using SolnoRia.Processor.Meetings.Manager;
 using SolnoRia.Processor.VotingProcessor.Cache;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
 using NLog;

@@ -2,19 +2,12 @@ using Caliburn.Micro;
 using SolnoRia;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum;
 using SolnoRia.DataAccess;
-using SolnoRia.InternalEventShared;
-using SolnoRia.Processor.InternalEventShared.DataManagementEvents;
 using SolnoRia.Processor.InternalEventShared.DelegateEvents;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.InternalEventShared.VotingEvents;
-using SolnoRia.Processor.Meetings.Data;
 using SolnoRia.Processor.Meetings.Domain;
-using SolnoRia.Processor.Model.UnicosMSC;
 using SolnoRia.Processor.VotingProcessor.Model;
-using SolnoRia.Processor.Voting.Model.ErrorModel;
-using SolnoRia.Processor.VotingProcessor.Utitlity;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
-using SolnoRia.Processor.VotingProcessor.VoteProcessorNs;
 using NLog;
 using System;
 using System.Collections.Generic;
@@ -23,7 +16,6 @@ using System.Data.Objects.DataClasses;
 using System.Linq;
 using ServerShared;
 using ServerShared.UniCosPlugin.VotingControl;
-using ServerShared.Voting;
 
 namespace SolnoRia.Processor
 {
@@ -162,7 +154,7 @@ namespace SolnoRia.Processor
         /// Initial AllJoinVotingUnits and userWithVotingRight
         /// Initial VotingDetails
         /// </summary>
-        private void InitAllJoinVotingUserInfo(bool onlyChairman)
+        private void InitAllJoinVotingUserInfo(bool onlyChairman = false)
         {
             if (AllJoinVotingUserInfo == null)
             {
@@ -403,6 +395,7 @@ namespace SolnoRia.Processor
                         Type = AuthorityRegistrationType.Assigned,
                         Name = x.OnSeatMeetingUser.User.AuthorityFullName,
                         SystemUnitId = x.MulticosUnitId,
+                        SeatId = x.Id,
                         VotingRight = x.OnSeatMeetingUser.User.HaveVotingRight.GetValueOrDefault(),
                         Weight = x.OnSeatMeetingUser.User.VotingWeight.GetValueOrDefault(1),
                         AuthorizedUserId = null,
@@ -484,6 +477,7 @@ namespace SolnoRia.Processor
                         Type = AuthorityRegistrationType.None,
                         Name = seat.OnSeatMeetingUser.User.FullName,
                         SystemUnitId = seat.MulticosUnitId,
+                        SeatId = seat.Id,
                         VotingRight = seat.OnSeatMeetingUser.User.HaveVotingRight.GetValueOrDefault(),
                         Weight = seat.OnSeatMeetingUser.User.VotingWeight.GetValueOrDefault(1),
                     }

@@ -8,17 +8,15 @@ using SolnoRia;
 using System.Timers;
 using System.Collections.Concurrent;
 
-using DataProcessor.DeviceManager.DeviceManagement.Sensor;
 using SolnoRia.DataAccess;
 using NLog;
-using SolnoRia.Processor.InternalEventShared.InternalNotificationEvents;
 using CodeProject.Data.Entity;
 using SolnoRia.DataAccess.Infrastructure;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum;
+using QuorumResult = SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumResult;
 using Caliburn.Micro;
 using SolnoRia.Processor;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
-using MulticosBaseObject;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.VotingProcessor;
 using SolnoRia.Processor.Caliburn.Micro;
@@ -54,9 +52,10 @@ namespace SolnoRia.Processor
                 ID = s.OnSeatMeetingUser.UserId,
                 MeetingDelegateId = s.OnSeatMeetingUser.Id,
                 IsAuthorityVote = false,
-                Type = AuthorityRegistrationType.None,
+                Type = ServerShared.AuthorityRegistrationType.None,
                 Name = s.OnSeatMeetingUser.User.FullName,
                 SystemUnitId = s.MulticosUnitId,
+                SeatId = s.Id,
                 VotingRight = s.OnSeatMeetingUser.User.HaveVotingRight ?? false,
                 Weight = s.OnSeatMeetingUser.User.VotingWeight ?? 1,
             }).ToList();
@@ -224,7 +223,7 @@ namespace SolnoRia.Processor
 
         public void GetVotingResultSummary(int agendaId)
         {
-            using (var db = new SolnoRiaEntities())
+            using (var db = new CoCoSEntities())
             {
                 db.ContextOptions.LazyLoadingEnabled = false;
 
@@ -333,7 +332,7 @@ namespace SolnoRia.Processor
         {
             try
             {
-                using (var db = new SolnoRiaEntities())
+                using (var db = new CoCoSEntities())
                 {
                     db.ContextOptions.LazyLoadingEnabled = false;
                     db.ContextOptions.ProxyCreationEnabled = false;
@@ -553,7 +552,7 @@ namespace SolnoRia.Processor
         /// </summary>
         private void SaveQuorumResult(QuorumResult result)
         {
-            using (var mdb = new SolnoRiaEntities())
+            using (var mdb = new CoCoSEntities())
             {
                 mdb.ContextOptions.LazyLoadingEnabled = false;
                 var agendaItem = mdb.AgendaItemSet.OfType<VotingAgendaItem>().Include(i => i.QuorumResult).SingleOrDefault(_ => _.Id == CurrentVotingAgendaItem.Id);
@@ -603,7 +602,7 @@ namespace SolnoRia.Processor
 
         public void HandleVoteEventToClient()
         {
-            Task.Factory.StartNew(HandleVoteQueue);
+            Task.Factory.StartNew(HandleVoteEvents);
         }
 
         public void StartVotingResultUpdateThrottle()

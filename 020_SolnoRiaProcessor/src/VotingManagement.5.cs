@@ -1,8 +1,6 @@
 using Caliburn.Micro;
-using com.companyname.BusinessLogic;
 using SolnoRia;
 using SolnoRia.DataAccess;
-using SolnoRia.DataAccess.Enums;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.VotingProcessor;
 using SolnoRia.Processor.VotingProcessor.Cache;
@@ -11,14 +9,13 @@ using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum;
 using NLog;
 using ServerShared;
-using ServerShared.UniCosPlugin.CoCoSCommon;
 using ServerShared.UniCosPlugin.VotingControl;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using UserInfo = CoCoS.UserInfo;
+using UserInfo = SolnoRia.UserInfo;
 
 namespace SolnoRia.Processor
 {
@@ -103,7 +100,7 @@ namespace SolnoRia.Processor
 
                 _votePanelManagement.ControlUnit(SetVotingStatus.VotingResume);
 
-                Dealer.ScreenManagement.SetScreen(forceUpdateScreen: false, isVotingRelated: true, isVotingAgendaItemUpdate: true,
+                Dealer.ScreenManagement.SetScreen(false, true, true,
                     CoConScreen.Voting, new VotingControl());
 
                 logger.Info("Resume voting......");
@@ -326,7 +323,7 @@ namespace SolnoRia.Processor
                 // Units are switched to voting only after a 100 ms pause, once all state is in
                 // place.
                 _votePanelManagement.ControlUnit(SetVotingStatus.VotingStart);
-                Dealer.ScreenManagement.SetScreen(forceUpdateScreen: false, isVotingRelated: true, isVotingAgendaItemUpdate: true,
+                Dealer.ScreenManagement.SetScreen(false, true, true,
                     CoConScreen.Voting, new VotingControl());
                 SetVotingTimerStatus(SetVotingStatus.VotingRestart);
 
@@ -395,7 +392,7 @@ namespace SolnoRia.Processor
                 ClearVotingDetails();
                 InitVotingSummaryCache();
                 Dealer.AuthorityManager.FindEffectiveAuthorities(Dealer.Data.ActiveMeetingId);
-                InitAllJoinVotingUserInfo(isForcedRestart: true);
+                InitAllJoinVotingUserInfo(true);
                 Dealer.NotifyToSystem.ClearVotingIndicationsForAllSeatsAndDelegates();
                 SetVotingRights();
                 SetVotingIndications(true);
@@ -408,7 +405,7 @@ namespace SolnoRia.Processor
                 StopVotingResultUpdateThrottle();
                 StartVotingResultUpdateThrottle();
                 _votePanelManagement.ControlUnit(SetVotingStatus.VotingStart);
-                Dealer.ScreenManagement.SetScreen(forceUpdateScreen: false, isVotingRelated: true, isVotingAgendaItemUpdate: true,
+                Dealer.ScreenManagement.SetScreen(false, true, true,
                     CoConScreen.Voting, new VotingControl());
 
             }

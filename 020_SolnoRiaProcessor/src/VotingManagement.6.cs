@@ -58,7 +58,7 @@ namespace SolnoRia.Processor
                 }
 
                 //Reset the Leds and buttons ( 4001-4008)                   
-                _votePanelManagement.ResetUnitVotePanel(unitId);
+                _votePanelManagement.ResetUnitVotePanel(unitId, VoteButtonState.Idle, LedBlink.StopBlink, LedBlink.StopBlink, false);
 
                 //Remove the vote user from the joined unit list
                 var joinedUnit = AllJoinVotingUnits.FirstOrDefault(x => x.SystemUnitId == unitId);
@@ -315,7 +315,7 @@ namespace SolnoRia.Processor
         /// <param name="buttonNum"></param>
         /// <param name="delegateId"></param>
         /// <param name="voteForDelegateId"></param>
-        public void VoteButtonPushDown(int systemUnitId, int buttonNum, int? delegateId, int? voteForDelegateId)
+        public void VoteButtonPushDown(int systemUnitId, int buttonNum, int? delegateId = null, int? voteForDelegateId = null)
         {
             logger.Trace(String.Format("Vote button push down with buttonNum {0} on unit {1}", buttonNum, systemUnitId));
             // The status check and the enqueue share _voteQueueLock, so a press is either rejected
@@ -597,7 +597,7 @@ namespace SolnoRia.Processor
                         IsAuthorityVote = userInfo.IsAuthorityVote,
                         Type = userInfo.Type,
                         AuthorizedUserId = userInfo.AuthorizedUserId
-                    }, votingOptionId + 1);
+                    }, new[] { votingOptionId + 1 });
                 }
                 // CurrentVotingAgendaItem must be set and must have SeeIndividualVoteResultOption,
                 // or the cast throws and Failed is returned.

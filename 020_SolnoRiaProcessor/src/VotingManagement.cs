@@ -3,7 +3,6 @@ using SolnoRia.DataAccess;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.InternalEventShared.VotingEvents;
-using SolnoRia.Processor.Model;
 using SolnoRia.Processor.VotingProcessor;
 using SolnoRia.Processor.VotingProcessor.Cache;
 using SolnoRia.Processor.VotingProcessor.Model;
@@ -11,7 +10,6 @@ using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelControl;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.DelegateVotePanelControl;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum;
-using SolnoRia.Processor.VotingProcessor.VotingUtility;
 using NLog;
 using ServerShared;
 using System;
@@ -65,7 +63,6 @@ namespace SolnoRia.Processor
 
         private VoteButtonLedOption targetButtonLeds;
 
-        public delegate void VotingChoiceHandler(VoteButtonLedOption targetButtonLeds);
         public event VotingChoiceHandler VotingChoiceEvent;
 
         private bool alreadyGetVotingResult = false;

@@ -1,23 +1,18 @@
 using CodeProject.Data;
 using CodeProject.Data.Entity;
 using SolnoRia.Communication;
-using SolnoRia.Communication.Messages;
-using SolnoRia.Communication.TcpReflectMessages;
 using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Infrastructure;
 using SolnoRia.DataAccess.Repository.Rooms;
 using SolnoRia.Processor.Rooms.Specifications;
-using SolnoRia.Processor.Server.DataModels;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using SolnoRia.Processor;
 using SolnoRia.Processor.Extensions;
-using SolnoRia.Processor.Services.Discussion;
+using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.Processor.Mapping;
-using SolnoRia.Processor.Server.Shared;
-using SolnoRia.Processor.Server.Shared.AutoMapper;
 using NLog;
 using ServerShared.Room;
 using SeatCapability = ServerShared.Room.SeatCapability;
@@ -147,9 +142,9 @@ namespace SolnoRia.Processor.DataModels
             {
                 // Only a synoptic marked Added is inserted. Any other edit state falls through and
                 // returns InvalidRequest.
-                if (roomSynoptic.SolnoRiaEditState == ObjectState.Added)
+                if (roomSynoptic.CoCoSEditState == ObjectState.Added)
                 {
-                    using (var ctx = new SolnoRiaEntities())
+                    using (var ctx = new CoCoSEntities())
                     {
                         var roomSystem = new RoomSynoptic();
                         SaveRoomSynoptic(ctx, roomSystem, roomSynoptic);
@@ -171,7 +166,7 @@ namespace SolnoRia.Processor.DataModels
 
         #region private
 
-        private void SaveRoomSynoptic(SolnoRiaEntities ctx, RoomSynoptic destination, RoomSynoptic source)
+        private void SaveRoomSynoptic(CoCoSEntities ctx, RoomSynoptic destination, RoomSynoptic source)
         {
             destination.CopyInstance(source);
             if (source.BackgroundImageData is not null)
@@ -209,7 +204,7 @@ namespace SolnoRia.Processor.DataModels
             return pResult;
         }
 
-        private void SaveRoomSynopticNode(SolnoRiaEntities ctx, RoomSynopticNode synopticNodeFromClient, bool isMasterSynoptic)
+        private void SaveRoomSynopticNode(CoCoSEntities ctx, RoomSynopticNode synopticNodeFromClient, bool isMasterSynoptic)
         {
             #region assign systemInfoId
 
@@ -298,7 +293,7 @@ namespace SolnoRia.Processor.DataModels
         /// Only the ids of the client's units are used. Each is swapped for the tracked database
         /// unit, and an id that does not exist in the room is skipped without error.
         /// </summary>
-        private void AddUnitToSeat(SolnoRiaEntities ctx, Seat seatToSave, List<Unit> unitsFromClient, List<Unit> unitsInDb)
+        private void AddUnitToSeat(CoCoSEntities ctx, Seat seatToSave, List<Unit> unitsFromClient, List<Unit> unitsInDb)
         {
             foreach (var unit in unitsFromClient)
             {
@@ -555,7 +550,7 @@ namespace SolnoRia.Processor.DataModels
         {
             try
             {
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     // Lazy loading is off, so each seat's Units are loaded explicitly before
                     // Clear. Only the seat-to-unit links are removed, not the units.
@@ -586,7 +581,7 @@ namespace SolnoRia.Processor.DataModels
         {
             try
             {
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     ctx.ContextOptions.LazyLoadingEnabled = false;
                     // Lazy loading is off and the context is disposed on return, so RoomSynoptics
@@ -606,7 +601,7 @@ namespace SolnoRia.Processor.DataModels
             var result = new List<RoomSynoptic>();
             try
             {
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     // On failure the empty list is returned, so callers cannot tell an error from
                     // a room without synoptics.
@@ -630,7 +625,7 @@ namespace SolnoRia.Processor.DataModels
 
             try
             {
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     ctx.ContextOptions.LazyLoadingEnabled = false;
                     roomSynoptic = ctx.RoomSynopticSet.Include(nameof(RoomSynoptic.RoomNodes) + "." + nameof(RoomSynopticNode.RoomNode)).Where(s => s.RoomId == roomId && s.Id == synopticId)
@@ -692,7 +687,7 @@ namespace SolnoRia.Processor.DataModels
             var seatsInRoom = new List<Seat>();
             try
             {
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     var synopticInRoom = ctx.RoomSynopticSet
                                             .Include(nameof(RoomSynoptic.RoomNodes) + "." + nameof(RoomSynopticNode.RoomNode))
@@ -720,7 +715,7 @@ namespace SolnoRia.Processor.DataModels
 
         public void SetSeatSensitivityOffSet(int roomId, int seatNumber, int sensitivityOffset)
         {
-            using (var ctx = new SolnoRiaEntities())
+            using (var ctx = new CoCoSEntities())
             {
                 // Lazy loading is on here so that RoomNodes and RoomNode load through navigation
                 // inside this context.
@@ -747,7 +742,7 @@ namespace SolnoRia.Processor.DataModels
         {
             try
             {
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     var synopticInRoom = ctx.RoomSynopticSet.Include(nameof(RoomSynoptic.RoomNodes) + "." + nameof(RoomSynopticNode.RoomNode))
                                                 .FirstOrDefault(o => o.RoomId == ActiveRoom && o.IsMasterSynoptic);
@@ -785,7 +780,7 @@ namespace SolnoRia.Processor.DataModels
                 // here.
                 lock (SyncObject) //Prevent multithread
                 {
-                    using (var ctx = new SolnoRiaEntities())
+                    using (var ctx = new CoCoSEntities())
                     {
                         ctx.ContextOptions.LazyLoadingEnabled = false;
                         if (ActiveRoom != 0)
@@ -868,7 +863,7 @@ namespace SolnoRia.Processor.DataModels
         {
             try
             {
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     var room = GetRoom(ActiveRoom);
                     if (room is not null)
@@ -895,7 +890,7 @@ namespace SolnoRia.Processor.DataModels
                         syop.BackgroundColor = "White";
                         syop.SynopticSizeX = 800;
                         syop.SynopticSizeY = 600;
-                        syop.SolnoRiaEditState = ObjectState.Added;
+                        syop.CoCoSEditState = ObjectState.Added;
                         syop.RoomNodes = new System.Data.Objects.DataClasses.EntityCollection<RoomSynopticNode>();
 
                         // The Added state set above is what makes SaveRoomSynopticForApi insert
@@ -938,13 +933,22 @@ namespace SolnoRia.Processor.DataModels
             return null;
         }
 
+        /// <summary>
+        /// The stored seat of the current room with that number (the cached seat's row).
+        /// </summary>
+        private Seat GetSeatFromDbByNumber(CoCoSEntities ctx, int seatNumber)
+        {
+            var seatId = GetSeatBySeatNumber(seatNumber)?.Id;
+            return seatId == null ? null : ctx.RoomNodeSet.OfType<Seat>().FirstOrDefault(s => s.Id == seatId);
+        }
+
         public void SeatPropertyChanged(int seatNumber, bool isChairman)
         {
             try
             {
 
 
-                using (var ctx = new SolnoRiaEntities())
+                using (var ctx = new CoCoSEntities())
                 {
                     var seat = GetSeatFromDbByNumber(ctx, seatNumber);
                     if (seat is not null)
@@ -989,9 +993,9 @@ namespace SolnoRia.Processor.DataModels
 
                     if (priorityState is not null)
                     {
-                        // Role User maps to priority 1, and every other role maps to 10. The role
+                        // The delegate role maps to priority 1, and every other role maps to 10. The role
                         // name is parsed into SeatRoleType ignoring case.
-                        seat.SpeakPriority = priorityState.Role == Services.Discussion.Role.User ? 1 : 10;
+                        seat.SpeakPriority = priorityState.Role == SolnoRia.ClientFramework.Services.Discussion.SeatRoleType.Delegate ? 1 : 10;
                         seat.SeatRole = (SeatRoleType)Enum.Parse(typeof(SeatRoleType), priorityState.Role.ToString(), true);
                     }
                 }

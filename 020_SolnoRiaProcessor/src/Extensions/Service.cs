@@ -4,6 +4,8 @@ using System.Threading.Tasks;
 
 namespace SolnoRia.Processor.Extensions
 {
+    using CommunicationState = System.ServiceModel.CommunicationState;
+
     /// <summary>
     /// Each TChannel gets its own static factory, shared by every call for that contract.
     /// </summary>

@@ -1,9 +1,9 @@
 using AutoMapper;
-using SolnoRia.Processor.Services.Discussion;
-using ActivationTypeModel = CoCoS.ActivatedType;
-using MicrophoneConferenceModeModel = CoCoS.OperationMode;
-using MicrophoneGlobalSettingsModel = CoCoS.MicrophoneGlobalSettings;
-using MicrophoneModeModel = CoCoS.MicMode;
+using SolnoRia.ClientFramework.Services.Discussion;
+using ActivationTypeModel = SolnoRia.ActivatedType;
+using MicrophoneConferenceModeModel = SolnoRia.OperationMode;
+using MicrophoneGlobalSettingsModel = SolnoRia.MicrophoneGlobalSettings;
+using MicrophoneModeModel = SolnoRia.MicMode;
 
 namespace SolnoRia.Processor.Mapping
 {
@@ -16,7 +16,7 @@ namespace SolnoRia.Processor.Mapping
         public DiscussionProfile()
         {
             CreateMap<RoomConferenceSettings, MicrophoneGlobalSettingsModel>()
-                .ConvertUsing(value =>
+                .ConvertUsing((value, _) =>
                 {
                     var conferenceMode = new MicrophoneConferenceModeModel
                     {

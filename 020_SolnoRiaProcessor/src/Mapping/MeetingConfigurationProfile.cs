@@ -1,11 +1,8 @@
 using AutoMapper;
 using SolnoRia.DataAccess;
-using SolnoRia.Processor.Helpers;
-using SolnoRia.Processor.Services.Audio;
 using CoConServiceApiClient.Model;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
-using ServerShared.WebAPI;
 using System;
 using System.Linq;
 using AuthorityData = CoConServiceApiClient.Model.AuthorityData;
@@ -18,7 +15,7 @@ namespace SolnoRia.Processor.Mapping
         {
             // Any state not listed, including values added later, maps to Close.
             CreateMap<MultiCosMeetingState, MeetingStatus>()
-                .ConvertUsing(value =>
+                .ConvertUsing((value, _) =>
                 {
                     switch (value)
                     {
@@ -33,7 +30,7 @@ namespace SolnoRia.Processor.Mapping
                     }
                 });
             CreateMap<AudioInputState, MicrophoneState>()
-                .ConvertUsing(value =>
+                .ConvertUsing((value, _) =>
                 {
                     switch (value)
                     {
@@ -54,7 +51,7 @@ namespace SolnoRia.Processor.Mapping
                 });
 
             CreateMap<DelegateOnSeatStatus, SeatStatus>()
-                .ConvertUsing(value =>
+                .ConvertUsing((value, _) =>
                 {
                     switch (value)
                     {
@@ -95,7 +92,7 @@ namespace SolnoRia.Processor.Mapping
                     MeetingId = (string.IsNullOrEmpty(value.MeetingId) ? (int?)null : int.Parse(value.MeetingId)),
                     FromDelegateId = int.Parse(value.DelegateFromId),
                     ToDelegateId = int.Parse(value.DelegateToId),
-                    Type = value.Type.Value
+                    Type = (AuthorityRegistrationType)value.Type.Value
                 });
 
             CreateMap<AuthorityModel, AuthorityData>()
@@ -106,7 +103,7 @@ namespace SolnoRia.Processor.Mapping
                     BadgeNumber = value.AuthorityBadgeNumber,
                     IsTimePeriod = value.IsTimePeriod,
                     MeetingId = value.MeetingId.HasValue ? value.MeetingId.ToString() : string.Empty,
-                    Type = value.Type,
+                    Type = (AuthorityData.TypeEnum)value.Type,
                     StartTime = value.From,
                     EndTime = value.To,
                 });

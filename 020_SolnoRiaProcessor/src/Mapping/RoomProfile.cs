@@ -16,7 +16,7 @@ namespace SolnoRia.Processor.Mapping
         public RoomProfile()
         {
             this.CreateMap<RoomConfigurationModel.Capability, SeatCapability>()
-                .ConvertUsing(value =>
+                .ConvertUsing((value, _) =>
                 {
                     switch (value)
                     {

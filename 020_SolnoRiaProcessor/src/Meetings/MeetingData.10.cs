@@ -5,26 +5,15 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Timers;
-using CoCoS.CatererServices;
 using SolnoRia.DataAccess.Infrastructure;
-using SolnoRia.DataAccess.Repository.Conferences;
 using SolnoRia.DataAccess.Repository.Meetings;
-using SolnoRia.DataAccess.Repository.ParticipationRequests;
-using SolnoRia.DataAccess.Repository.Requests;
-using SolnoRia.DataAccess.Repository.Users;
-using SolnoRia.DataAccess.Repository.Visitors;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.Meetings.Specifications;
-using CoCoS.ProtocolModule.Shared;
-using CoCoS.MeetingMasterBase;
 
 using NLog;
 
-using Helpers.Logging;
-using Helpers.Options;
 
 using CodeProject.Data.Entity;
-using SolnoRia.Processor.Meetings.Contract;
 
 namespace SolnoRia.Processor.Meetings
 {
@@ -546,7 +535,6 @@ namespace SolnoRia.Processor.Meetings
         }
         #endregion public Methods
 
-        public delegate void ActiveAgendaItemChangedHandler(AgendaItem item);
 
         
         private enum AgendaStatusDB

@@ -6,7 +6,6 @@ using System.Data.Objects.DataClasses;
 using System.Linq;
 using CodeProject.Data.Entity;
 using SolnoRia.DataAccess;
-using SolnoRia.Processor.Agenda;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using NLog;

@@ -4,13 +4,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.Caliburn.Micro;
-using SolnoRia.Processor.EventsToMaster;
-using SolnoRia.Processor.InternalEventShared.ControlRoom;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
-using SolnoRia.Processor.InternalEventShared.TimerEvents;
 using SolnoRia.Processor.Meetings;
 using CodeProject.Data.Entity;
-using Helpers;
 using NLog;
 
 

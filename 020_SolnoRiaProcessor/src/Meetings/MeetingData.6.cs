@@ -4,8 +4,6 @@ using SolnoRia.DataAccess.Repository.Meetings;
 using SolnoRia.DataAccess.Repository.PreMeetings;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
-using SolnoRia.Processor.Meetings.Ballots.BallotQualifications;
-using SolnoRia.Processor.Meetings.GetVoteResults;
 using SolnoRia.Processor.Meetings.NotifyMeetingState;
 using SolnoRia.Processor.Meetings.NotifyMeetingState.Fingerprints;
 using SolnoRia.Processor.Meetings.Specifications;
@@ -435,7 +433,7 @@ namespace SolnoRia.Processor.Meetings
             {
                 // This path uses its own context and takes no lock on the active meeting's user
                 // list.
-                using (var context = new SolnoRiaEntities())
+                using (var context = new CoCoSEntities())
                 {
                     List<int> addedUsersIds = new List<int>();
 

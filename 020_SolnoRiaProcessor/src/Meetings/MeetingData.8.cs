@@ -513,7 +513,7 @@ namespace SolnoRia.Processor.Meetings
                     DateCreated = DateTime.Now,
                     DateLastModified = DateTime.Now,
                     State = this.GetAgendaStateDBString(MeetingData.AgendaStatusDB.None),
-                    CoCoSEditState = ObjectState.New
+                    CoCoSEditState = ObjectState.Added
                 };
             }
             else
@@ -530,7 +530,7 @@ namespace SolnoRia.Processor.Meetings
                     RoomId = Data.ActiveRoom,
                     DefaultSynopticId = new int?(Data.Rooms.GetRoom(Data.ActiveRoom).RoomSynoptics.FirstOrDefault<RoomSynoptic>().Id),
                     IsMasterRoom = true,
-                    CoCoSEditState = ObjectState.New
+                    CoCoSEditState = ObjectState.Added
                 });
         }
 

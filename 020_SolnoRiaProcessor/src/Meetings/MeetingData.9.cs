@@ -5,14 +5,10 @@ using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.Extensions;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Meetings.Domain;
-using SolnoRia.Processor.Shared.StationProtocol;
-using CoCoS.VotingChoiceFactory;
 using NLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SolnoRia.Processor.Accounts;
-using SolnoRia.Processor.Shared.NodeProtocol.Messages;
 
 namespace SolnoRia.Processor.Meetings
 {

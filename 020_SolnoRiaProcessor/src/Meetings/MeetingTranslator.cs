@@ -3,20 +3,19 @@ using System.Linq;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.Meetings.Domain;
 using ServerShared.UniCosPlugin;
-using SolnoRia.DataAccess.SelectedQueryExtension;
 
 namespace SolnoRia.Processor.Meetings
 {
     /// <summary>
     /// Maps meeting records to the plugin data types; each call returns a new object.
     /// </summary>
-    public class MeetingTranslator
+    public static class MeetingTranslator
     {
         /// <summary>
         /// Uses every meeting user of the group as its delegate list; the overload below takes an
         /// explicit list instead.
         /// </summary>
-        public static UnicosGroupData TranslateMeetingGroupToUnicosGroupData(MeetingGroup meetingGroup)
+        public static UnicosGroupData TranslateMeetingGroupToUnicosGroupData(this MeetingGroup meetingGroup)
         {
             int[] meetingDelegates = meetingGroup.MeetingUsers.Select(x => x.Id).ToArray();
             return TranslateMeetingGroupToUnicosGroupData(meetingGroup, meetingDelegates);
@@ -57,7 +56,7 @@ namespace SolnoRia.Processor.Meetings
         /// <summary>
         /// Status starts as Absent and SystemUnitId stays unset unless a seat is given.
         /// </summary>
-        public static UnicosDelegateData TranslateMeetingDelegateToUnicosDelegateData(MeetingUser meetingDelegate, MeetingSeat seat, bool isFixedSeating) 
+        public static UnicosDelegateData TranslateMeetingDelegateToUnicosDelegateData(this MeetingUser meetingDelegate, MeetingSeat seat, bool isFixedSeating) 
         {
             UnicosDelegateData unicosDelegate = new UnicosDelegateData
             {

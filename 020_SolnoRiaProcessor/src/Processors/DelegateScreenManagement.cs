@@ -237,7 +237,7 @@ namespace SolnoRia.Processor.Processors
             // IsHide and Option on them. Screens already removed from AllScreenOnLicensed are not
             // added back, because the constructor is the only place that fills it.
             _allScreenParameters = new List<ScreenControl>(_allScreens);
-            var license = License.License.GetInstance(LicenseMode.Client);
+            var license = License.GetInstance(LicenseMode.Client);
             foreach (var screen in _allScreenParameters)
             {
                 switch (screen.Screen)
@@ -348,7 +348,7 @@ namespace SolnoRia.Processor.Processors
                 new CoConTabConfiguration(CoConScreen.Configuration,bool.Parse(_settingsHelper.GetSetting(CoConScreen.Configuration.ToString()))),
                 new CoConTabConfiguration(CoConScreen.Video,ScreenConfiguration.VideoSetting)
             };
-            var license = License.License.GetInstance(LicenseMode.Client);
+            var license = License.GetInstance(LicenseMode.Client);
             if (license.IsVotingLicensed)
                 value.Add(new CoConTabConfiguration(CoConScreen.Voting,bool.Parse(_settingsHelper.GetSetting(CoConScreen.Voting.ToString()))));
             if (license.IsDocumentLicensed)
@@ -386,7 +386,7 @@ namespace SolnoRia.Processor.Processors
 
         public void ApplyDefaultTabConfigurationsFromLicense()
         {
-            var license = License.License.GetInstance(LicenseMode.Client);
+            var license = License.GetInstance(LicenseMode.Client);
             // Message is not written here, because its visibility lives in ScreenConfiguration
             // rather than in the settings file.
             UpdateTabConfigurationToConfigFile(CoConScreen.Home.ToString(), true);

@@ -439,7 +439,7 @@ namespace SolnoRia.Processor.Processors
         public void NotifyDocuments(ICollection<Document> docs)
         {
             // Without a document license nothing is sent to the system.
-            if (!License.License.GetInstance().IsDocumentLicensed)
+            if (!License.GetInstance().IsDocumentLicensed)
             {
                 logger.Info("there is no document license");
                 return;
@@ -517,7 +517,7 @@ namespace SolnoRia.Processor.Processors
 
         public void NotifyFilesToNFS(int meetingId)
         {
-            if (!License.License.GetInstance().IsDocumentLicensed)
+            if (!License.GetInstance().IsDocumentLicensed)
             {
                 logger.Info("there is no document license");
                 return;

@@ -19,7 +19,7 @@ namespace SolnoRia.Processor.Processors
     using SolnoRia.Processor.DataModels.Microphone;
     using SolnoRia.Processor.InternalEventShared.MeetingEvents;
     using SolnoRia.Processor.Meetings.Specifications;
-    using SolnoRia.Processor.Services.Discussion;
+    using SolnoRia.ClientFramework.Services.Discussion;
 
     using NLog;
 

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 
 using SolnoRia.Processor.Extensions;
-using SolnoRia.Processor.Services.Discussion;
+using SolnoRia.ClientFramework.Services.Discussion;
 
 using Microphone = SolnoRia.Processor.DataModels.Microphone;
 
@@ -408,7 +408,7 @@ namespace SolnoRia.Processor.Processors
                 var entity = repo.Query(new DatabaseOptions.DatabaseOptionsNonCriteriaSpec());
                 if (entity != null)
                 {
-                    return entity.IsRequestSession ?? false;
+                    return entity.IsRequestSession;
                 }
             }
             return false;

@@ -22,13 +22,13 @@ namespace SolnoRia.Processor.Processors
             // instead of failing in int.Parse.
             if (_settingsHelper.GetSetting("CD_CHANGE_INTERFACE_LANGUAGE") == null)
             {
-                _settingsHelper.ChangeSetting<int>("CD_CHANGE_INTERFACE_LANGUAGE", 0);
+                _settingsHelper.ChangeSetting("CD_CHANGE_INTERFACE_LANGUAGE", 0);
             }
 
             // Throws if the stored text is not an integer; nothing here catches that.
             return int.Parse(_settingsHelper.GetSetting("CD_CHANGE_INTERFACE_LANGUAGE"));
         } 
-            set { _settingsHelper.ChangeSetting<int>("CD_CHANGE_INTERFACE_LANGUAGE", value); } }
+            set { _settingsHelper.ChangeSetting("CD_CHANGE_INTERFACE_LANGUAGE", value); } }
 
 
         private readonly SettingsHelper _settingsHelper = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER);

@@ -2,6 +2,7 @@ using NLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SolnoRia.DataAccess;
 using Caliburn.Micro;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared;
@@ -82,7 +83,7 @@ namespace SolnoRia.Processor.Processors
                 }
                 // Nothing changes unless the meeting itself asks for unit login, even when the
                 // feature is switched on.
-                if ((meeting == null) || meeting.MeetingAuthenticationMod != MeetingAuthenticationMods.UnitLoginRequired)
+                if ((meeting == null) || meeting.MeetingAuthenticationMod != (int)MeetingAuthenticationMods.UnitLoginRequired)
                 {
                     return;
                 }
@@ -162,7 +163,7 @@ namespace SolnoRia.Processor.Processors
                 }
 
                 var meeting = _dealer.Data.Meetings.GetBasicMeeting(_dealer.Data.ActiveMeetingId);
-                if ((meeting == null) || meeting.MeetingAuthenticationMod != MeetingAuthenticationMods.UnitLoginRequired)
+                if ((meeting == null) || meeting.MeetingAuthenticationMod != (int)MeetingAuthenticationMods.UnitLoginRequired)
                 {
                     return result;
                 }

@@ -6,7 +6,6 @@ using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.Meetings;
-using SolnoRia.Processor.Rest;
 using NLog;
 using ServerShared.MicStateSharedNs;
 

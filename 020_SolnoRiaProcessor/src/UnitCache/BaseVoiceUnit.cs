@@ -1,7 +1,6 @@
 using System;
 using SolnoRia;
 using System.Linq;
-using Helpers;
 using NLog;
 
 namespace SolnoRia.Processor.UnitCache

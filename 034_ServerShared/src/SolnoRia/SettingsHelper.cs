@@ -98,6 +98,54 @@ namespace SolnoRia
             }
         }
 
+        /// <summary>
+        /// The badge card layout: one CardBlockFormat element per field, under Settings.
+        /// </summary>
+        public List<CardBlockFormat> GetSetting()
+        {
+            lock (_lock)
+            {
+                var formats = new List<CardBlockFormat>();
+                if (!File.Exists(ConfigFile))
+                    return formats;
+                foreach (XmlElement node in Load().DocumentElement.SelectNodes("Settings/CardBlockFormat"))
+                {
+                    formats.Add(new CardBlockFormat
+                    {
+                        PropertyName = node.GetAttribute("PropertyName"),
+                        PropertyType = node.GetAttribute("PropertyType"),
+                        StartAddr = node.GetAttribute("StartAddr"),
+                        EndAddr = node.GetAttribute("EndAddr")
+                    });
+                }
+                return formats;
+            }
+        }
+
+        /// <summary>
+        /// Stores one field of the badge card layout, replacing the field of the same PropertyName.
+        /// </summary>
+        public void ChangeSetting(CardBlockFormat format)
+        {
+            lock (_lock)
+            {
+                var xml = File.Exists(ConfigFile) ? Load() : Create();
+                var settings = xml.DocumentElement["Settings"];
+                foreach (XmlElement node in settings.SelectNodes("CardBlockFormat"))
+                {
+                    if (node.GetAttribute("PropertyName") == format.PropertyName)
+                        settings.RemoveChild(node);
+                }
+                var element = xml.CreateElement("CardBlockFormat");
+                element.SetAttribute("PropertyName", format.PropertyName);
+                element.SetAttribute("PropertyType", format.PropertyType);
+                element.SetAttribute("StartAddr", format.StartAddr);
+                element.SetAttribute("EndAddr", format.EndAddr);
+                settings.AppendChild(element);
+                xml.Save(ConfigFile);
+            }
+        }
+
         private XmlDocument Load()
         {
             var xml = new XmlDocument();

@@ -82,5 +82,10 @@ namespace SolnoRia
         [DataMember]
         public int? AuthorizedMeetingDelegateId { get; set; }
 
+        /// <summary>
+        /// The seat the vote comes from, on the server only.
+        /// </summary>
+        public Guid SeatId { get; set; }
+
     }
 }

@@ -329,6 +329,7 @@ namespace SolnoRia
 		DirectSpeak,
 		Request,
 		Vox,
+		vox = Vox,
 		OnlyRequest,
 		DirectAccess,
 		DiscussionAndVoting,
@@ -336,6 +337,7 @@ namespace SolnoRia
 		Group,
 		Other,
 		Unknown,
+		Off,
 	}
 
 	public enum MicActionHints

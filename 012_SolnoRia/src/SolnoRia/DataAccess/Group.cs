@@ -227,5 +227,19 @@ namespace SolnoRia.DataAccess
         {
             CoCoSEditState = ObjectState.Unchanged;
         }
+
+        /// <summary>
+        /// The meetings' copies of this group (the other end of MeetingGroup.Group).
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "MeetingGroupGroup", "MeetingGroup")]
+        public EntityCollection<MeetingGroup> MeetingGroups
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<MeetingGroup>("CoCoS.DataAccess.MeetingGroupGroup", "MeetingGroup");
+            }
+        }
     }
 }

@@ -92,5 +92,17 @@ namespace SolnoRia.DataAccess
         }
 
         #endregion
+
+        /// <summary>
+        /// Copies identity and descriptive fields, as Seat.CopyInstance does; desk units stay as they were.
+        /// </summary>
+        public void CopyInstance(IBooth source)
+        {
+            Id = source.Id;
+            Name = source.Name;
+            Description = source.Description;
+            Type = source.Type;
+            Order = source.Order;
+        }
     }
 }

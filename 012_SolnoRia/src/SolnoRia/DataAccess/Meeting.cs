@@ -1428,5 +1428,14 @@ namespace SolnoRia.DataAccess
         }
 
         #endregion
+
+        /// <summary>
+        /// State as a MeetingStatus: State holds the status's name.
+        /// </summary>
+        public MeetingStatus MeetingState
+        {
+            get { return Enum.TryParse(State, true, out MeetingStatus status) ? status : MeetingStatus.None; }
+            set { State = value.ToString(); }
+        }
     }
 }

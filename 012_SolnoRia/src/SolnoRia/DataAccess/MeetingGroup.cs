@@ -261,5 +261,20 @@ namespace SolnoRia.DataAccess
         {
             CoCoSEditState = ObjectState.Unchanged;
         }
+
+        public bool CanTimerExceeded
+        { get { return GroupSpeechTimeSettings != null && GroupSpeechTimeSettings.CanGoNegative; } }
+
+        public void EnableSpeechTimeSetting()
+        {
+            if (GroupSpeechTimeSettings != null)
+                GroupSpeechTimeSettings.IsEnabled = true;
+        }
+
+        public void DisableSpeechTimeSetting()
+        {
+            if (GroupSpeechTimeSettings != null)
+                GroupSpeechTimeSettings.IsEnabled = false;
+        }
     }
 }

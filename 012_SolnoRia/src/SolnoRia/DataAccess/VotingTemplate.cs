@@ -939,5 +939,57 @@ namespace SolnoRia.DataAccess
         {
             CoCoSEditState = ObjectState.Unchanged;
         }
+
+        /// <summary>
+        /// A new template with nrOfOptions options, numbered from 1, titled from answerTitles where given.
+        /// </summary>
+        public static VotingTemplate CreateNewDefault(string title, int nrOfOptions, System.Collections.Generic.List<string> answerTitles)
+        {
+            var template = new VotingTemplate { Title = title, NrOfVotingOption = nrOfOptions, MultipleSelectionNumber = 1 };
+            for (var index = 1; index <= nrOfOptions; index++)
+            {
+                template.VotingOptions.Add(new VotingOption
+                {
+                    Index = index,
+                    OptionChoice = index,
+                    Description = answerTitles != null && answerTitles.Count >= index ? answerTitles[index - 1] : ""
+                });
+            }
+            template.UpdateIsChoiceNumber();
+            return template;
+        }
+
+        /// <summary>
+        /// With 6 or more options the choices are shown as numbers, as VotingAgendaItem.UpdateIsChoiceNumber does.
+        /// </summary>
+        public void UpdateIsChoiceNumber()
+        {
+            IsVotingChoiceNumber = NrOfVotingOption > 5;
+        }
+
+        /// <summary>
+        /// Takes the settings and copies of the options of source; the id stays.
+        /// </summary>
+        public void Update(VotingTemplate source)
+        {
+            foreach (var property in typeof(VotingTemplate).GetProperties())
+            {
+                if (property.CanWrite && property.Name != nameof(Id) && property.GetCustomAttributes(typeof(EdmScalarPropertyAttribute), false).Length > 0)
+                    property.SetValue(this, property.GetValue(source));
+            }
+            foreach (var option in source.VotingOptions)
+            {
+                VotingOptions.Add(new VotingOption
+                {
+                    Index = option.Index,
+                    Description = option.Description,
+                    Name = option.Name,
+                    OptionChoice = option.OptionChoice,
+                    LedColor = option.LedColor,
+                    IsAbstain = option.IsAbstain,
+                    MajorityAchievedDetail = option.MajorityAchievedDetail
+                });
+            }
+        }
     }
 }

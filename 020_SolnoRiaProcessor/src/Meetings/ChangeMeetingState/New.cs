@@ -6,12 +6,10 @@ using SolnoRia.Processor.Extensions;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.Services.AudioRouting;
-using SolnoRia.Processor.Services.Discussion;
-using Helpers;
+using SolnoRia.ClientFramework.Services.Discussion;
 using NLog;
 using ServerShared;
 using System;
-using System.Data.Entity.Core;
 using System.Linq;
 
 namespace SolnoRia.Processor.Meetings.ChangeMeetingState

@@ -7,14 +7,12 @@ using SolnoRia.Processor.InternalEventShared;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.Services.AudioRouting;
-using SolnoRia.Processor.Services.Discussion;
-using Helpers;
+using SolnoRia.ClientFramework.Services.Discussion;
 using NLog;
 using Quartz.Util;
 using ServerShared;
 using System;
 using System.Data;
-using System.Data.Entity.Core;
 using System.Linq;
 using System.Threading.Tasks;
 

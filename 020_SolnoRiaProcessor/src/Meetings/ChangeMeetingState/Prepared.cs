@@ -8,10 +8,8 @@ using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Infrastructure;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.Extensions;
-using SolnoRia.Processor.InternalEventShared.EventObjectMessages;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using ServerShared.Dto;
-using ServerShared.internalEventArgs;
 
 namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 {

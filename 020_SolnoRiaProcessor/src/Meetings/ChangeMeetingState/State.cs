@@ -1,5 +1,4 @@
 using SolnoRia.DataAccess;
-using SolnoRia.DataAccess.SynopticTemplate;
 using NLog;
 
 namespace SolnoRia.Processor.Meetings.ChangeMeetingState

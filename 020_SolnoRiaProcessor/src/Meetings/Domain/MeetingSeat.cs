@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CoCoS.Entities;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Mapping;
 using ServerShared.Room;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.Extensions;
-using SolnoRia.Processor.Services.Discussion;
+using SolnoRia.ClientFramework.Services.Discussion;
 using RoomConfiguration = SolnoRia.Processor.Services.RoomConfiguration;
 
 namespace SolnoRia.Processor.Meetings.Domain
@@ -144,7 +143,7 @@ namespace SolnoRia.Processor.Meetings.Domain
                 // Force update the OnSeatStatus when wrong credential is trigger twice
                 notifyToSystem.NotifyDelegateOnSeatStatusToCd(
                     MulticosUnitId, OnSeatStatus.Translate<SeatStatus>(), AuthenticationType,
-                    additionalData: null, badgeId: null);
+                    0, null);
 
                 notifyToClient.Invoke();
                 return;

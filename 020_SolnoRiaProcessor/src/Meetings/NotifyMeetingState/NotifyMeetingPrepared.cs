@@ -5,7 +5,7 @@ using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Meetings.NotifyMeetingState.Fingerprints;
 using SolnoRia.Processor.Meetings.NotifyMeetingState.ParticipantMandatory;
 using SolnoRia.Processor.Extensions;
-using SolnoRia.Processor.Services.Discussion;
+using SolnoRia.ClientFramework.Services.Discussion;
 using ServerShared.UniCosPlugin;
 
 namespace SolnoRia.Processor.Meetings.NotifyMeetingState

@@ -1,6 +1,3 @@
-using SolnoRia.Communication.Meetings;
-using SolnoRia.Processor.Meetings.Todo;
-using SolnoRia.Processor.Plugin;
 
 namespace SolnoRia.Processor.Meetings.Timers
 {

@@ -616,7 +616,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                         {
                             mtGroup.GroupSpeechTimeSettings = CurrentGroupSpeechTimeSettings.CopyThisInstance();
                         }
-                        mtGroup.GroupSpeechTimeSettings.Copy(settings, skipPrimaryKey: true);
+                        mtGroup.GroupSpeechTimeSettings.Copy(settings);
 
                         if (mtGroup.GroupSpeechTimeSettings.IsEnabled)
                         {
@@ -946,7 +946,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     {
                         settings.IsRunning = false;
                     }
-                    sts.Copy(settings, skipPrimaryKey: true);
+                    sts.Copy(settings);
                     context.SaveChanges();
 
                 }
@@ -1464,7 +1464,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     }
                     else
                     {
-                        meetingSettingToUpdate.MeetingSpeechTimeSettings.Copy(speechTimeSettings, skipPrimaryKey: true);
+                        meetingSettingToUpdate.MeetingSpeechTimeSettings.Copy(speechTimeSettings);
                     }
 
                     meetingSettingToUpdate.MeetingSpeechTimeSettings.CountForEverySpeaker = speechTimeSettings.CountForEverySpeaker;
@@ -1499,7 +1499,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     }
                     else
                     {
-                        meeting.AgendaItemSpeechTimeSettings.Copy(speechTimeSettings, skipPrimaryKey: true);
+                        meeting.AgendaItemSpeechTimeSettings.Copy(speechTimeSettings);
                     }
 
                     context.SaveChanges();
@@ -1530,7 +1530,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     }
                     else
                     {
-                        meeting.GroupSpeechTimeSettings.Copy(speechTimeSettings, skipPrimaryKey: true);
+                        meeting.GroupSpeechTimeSettings.Copy(speechTimeSettings);
                     }
 
                     context.SaveChanges();

@@ -75,7 +75,7 @@ namespace SolnoRia.Processor.Meetings.XmlImport
             // Id 0 together with the Added state makes the meeting save as a new row instead of
             // overwriting the exported one.
             meeting.Id = 0;
-            meeting.SolnoRiaEditState = ObjectState.Added;
+            meeting.CoCoSEditState = ObjectState.Added;
             meeting.State = "New";
             if (meeting.PausedTimeStamps == null)
             {

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using SolnoRia.DataAccess;
 using NLog;
 using System.Collections.Generic;
-using SolnoRia.Processor.Services.Discussion;
+using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.Processor;
 using SolnoRia.Processor.Extensions;
 using SolnoRia.Processor.Mapping;
@@ -646,7 +646,7 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                         IsShowReference = false,
                         Reference = "",
                         Type = AgendaItem_LectureType + "r",
-                        SolnoRiaEditState = ObjectState.ADDED,
+                        CoCoSEditState = ObjectState.Added,
                     };
                     break;
                 case AgendaItem_VotingType:
@@ -671,7 +671,7 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                             IsShowReference = false,
                             Reference = "",
                             Type = type,
-                            SolnoRiaEditState = ObjectState.ADDED,
+                            CoCoSEditState = ObjectState.Added,
                         };
                         tmpVotingAgenda.PartCopyFromVotingTemplate(selectedTemplate);
                         // The badge option copied from the template is recomputed for the
@@ -693,7 +693,7 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                             IsShowReference = false,
                             Reference = "",
                             Type = type,
-                            SolnoRiaEditState = ObjectState.ADDED,
+                            CoCoSEditState = ObjectState.Added,
                             BadgeOption = (int)VoteJoinOption.Ignore
                         };
                     }
@@ -710,7 +710,7 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                         IsShowReference = false,
                         Reference = "",
                         Type = type,
-                        SolnoRiaEditState = ObjectState.ADDED,
+                        CoCoSEditState = ObjectState.Added,
                     };
                     break;
                 default:
@@ -737,7 +737,7 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                     State = "",
                     AgendaItems = new EntityCollection<AgendaItem>()
                 },
-                SolnoRiaEditState = ObjectState.ADDED,
+                CoCoSEditState = ObjectState.Added,
                 Services = new EntityCollection<ConferenceService>(),
                 MeetingUsers = new EntityCollection<MeetingUser>(),
                 MeetingGroups = new EntityCollection<MeetingGroup>(),

@@ -1,4 +1,3 @@
-using CoCoS.PluginAPI.DataLayer;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using SolnoRia;
 using SolnoRia.DataAccess;
-using SolnoRia.Processor.Plugin;
 using System.Collections.Generic;
 
 namespace SolnoRia.Processor.Meetings.XmlImport

@@ -2,17 +2,11 @@ using System;
 using System.Threading;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.Caliburn.Micro;
-using SolnoRia.Processor.Devices;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
-using SolnoRia.Processor.Queues;
-using SolnoRia.Processor.Rest;
 using CodeProject.Data.Entity;
-using LangResources;
 using NLog;
 using ServerShared;
-using ServerShared.ConferenceUnit;
 using ServerShared.MicStateSharedNs;
-using REST.Client;
 using ServerShared.VotePanelSharedNs;
 
 namespace SolnoRia.Processor.Processors.LoginProcessor

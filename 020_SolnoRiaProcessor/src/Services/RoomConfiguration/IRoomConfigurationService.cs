@@ -1,4 +1,5 @@
 namespace SolnoRia.Processor.Services.RoomConfiguration {
+    using SolnoRia.ClientFramework.Services.RoomConfiguration;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="Services.RoomConfiguration.IRoomConfigurationService")]
     public interface IRoomConfigurationService {

@@ -1,4 +1,3 @@
-using SolnoRia.Devicing;
 using ServerShared;
 
 namespace SolnoRia.Processor.VotingProcessor.Model

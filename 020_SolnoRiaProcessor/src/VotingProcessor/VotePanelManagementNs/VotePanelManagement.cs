@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using NLog;
 
-using SolnoRia.UserInfoManage;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.VotingProcessor.Cache;
 using SolnoRia.Processor.VotingProcessor.Model;

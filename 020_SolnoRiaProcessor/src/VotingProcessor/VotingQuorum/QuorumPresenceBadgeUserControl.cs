@@ -4,7 +4,6 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
   using System.Linq;
   using SolnoRia.DataAccess;
   using SolnoRia.DataAccess.Infrastructure;
-  using SolnoRia.DataAccess.Models;
   using SolnoRia.Processor.Meetings.Domain;
   using CodeProject.Data.Entity;
   /// <summary>
@@ -51,7 +50,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
     {
       // Agenda id is read before base.StopQuorumProcess, which may change the current voting item,
       // so later rows go to the item the presence was taken for.
-      MeetingSeats seats = this.dealer.LoginData.SeatsInActiveMeeting;
+      var seats = this.dealer.LoginData.SeatsInActiveMeeting;
       int agendaId = this.dealer.VotingManager.CurrentVotingAgendaItem.Id;
       base.StopQuorumProcess();
       this.dealer.VotingManager.VotingChoiceEvent -= this.VotingManager_VotingChoiceEvent;

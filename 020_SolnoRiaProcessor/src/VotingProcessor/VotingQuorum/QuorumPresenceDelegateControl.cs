@@ -5,7 +5,6 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
   using System.Linq;
   using SolnoRia.DataAccess;
   using SolnoRia.DataAccess.Infrastructure;
-  using SolnoRia.DataAccess.Models;
   using SolnoRia.Processor.Meetings.Domain;
 
   /// <summary>

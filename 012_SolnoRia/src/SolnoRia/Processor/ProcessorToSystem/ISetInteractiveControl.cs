@@ -1,3 +1,5 @@
+using SolnoRia;
+
 namespace SolnoRia.Processor.ProcessorToSystem
 {
     /// <summary>
@@ -6,5 +8,11 @@ namespace SolnoRia.Processor.ProcessorToSystem
     public interface ISetInteractiveControl
     {
         void DisableDelegateScreen(bool isDisabled);
+        bool SetCustomButtonOnRoom(UnicosCustomButton customButton);
+        bool SetCustomButtonOnUnit(int unitId, UnicosCustomButton customButton);
+        bool SetCustomLabelOnRoom(UnicosCustomLabel customLabel);
+        bool SetCustomLabelOnUnit(int unitId, UnicosCustomLabel customLabel);
+        bool SetCustomScreenOnRoom(CustomScreen customScreen);
+        bool SetCustomScreenOnUnit(int unitId, CustomScreen customScreen);
     }
 }

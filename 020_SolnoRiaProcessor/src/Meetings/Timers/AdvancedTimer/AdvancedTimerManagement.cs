@@ -4,7 +4,6 @@ using SolnoRia.DataAccess.Repository.Meetings;
 using SolnoRia.Processor.Caliburn.Micro;
 using SolnoRia.Processor.InternalEventShared;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
-using Helpers;
 using NLog;
 using System;
 

@@ -8,7 +8,6 @@ using SolnoRia.DataAccess.Repository.Meetings;
 using SolnoRia.Processor.DataModels.Microphone;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.Meetings.Specifications;
-using SolnoRia.Processor.Meetings.Timers.TimerManager;
 using NLog;
 using Quartz.Util;
 using ServerShared;
@@ -96,7 +95,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                 CoConTimer timer = this.DelegateTimers.TryGetAndReturn<int, CoConTimer>(meetingUser.Id);
                 // A speaker already past the warning time on resume gets the blinking microphone
                 // back right away, if the setting allows it.
-                if (timer != null && this.IsWarningTimeExceed(timer) && meetingUser.CanAdvancedTimerIndicateWarningOnMicrophone((AgendaSpeechTimer) speechTimer))
+                if (timer != null && this.IsWarningTimeExceed(timer) && meetingUser.CanAdvancedTimerIndicateWarningOnMicrophone(speechTimer))
                   this.Dealer.LoginData.SeatsInActiveMeeting.SingleOrDefault<MeetingSeat>((Func<MeetingSeat, bool>) (seat => seat.Id == speakerSeat))?.SetMicrophoneBlinking(true);
                 this.ResumeMicrophoneState(speakerSeat, meetingUser.Id, speechTimer);
               }

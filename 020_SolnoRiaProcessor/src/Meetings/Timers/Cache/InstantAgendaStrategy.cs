@@ -1,5 +1,6 @@
 using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Infrastructure;
+using ServerShared;
 using SolnoRia.DataAccess.Repository.Meetings;
 using SolnoRia.DataAccess.Repository.Rooms;
 using SolnoRia.Processor.Meetings.Specifications;

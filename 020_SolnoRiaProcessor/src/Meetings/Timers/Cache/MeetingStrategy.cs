@@ -13,8 +13,6 @@ using SolnoRia.Processor.Extensions;
 using ServerShared;
 using ServerShared.Configuration;
 using ServerShared.MicStateSharedNs;
-using ServerShared.nSpeechTime;
-using SolnoRia.Processor.Meetings.Chart;
 using SolnoRia.Processor.Meetings.Specifications;
 
 
@@ -111,7 +109,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                     // The blink is turned on again only if the warning had already passed before
                     // the pause.
                     if (delegateTimer != null && IsWarningTimeExceed(delegateTimer) && mt.CanIndicateWarningOnMicrophone)
-                        Dealer.LoginData.SeatsInActiveMeeting.SingleOrDefault(seat => seat.Id == seatId)?.SetMicrophoneBlinking(on: true);
+                        Dealer.LoginData.SeatsInActiveMeeting.SingleOrDefault(seat => seat.Id == seatId)?.SetMicrophoneBlinking(true);
 
                     ResumeMicrophoneState(seatId);
 
@@ -456,15 +454,15 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                     }
                     //Blink mic's LED
                     if (meetingUser.CanIndicateWarningOnMicrophone) {
-                        if (!meetingSeat.IsMulticosUnitLedBlinking) meetingSeat.SetMicrophoneBlinking(on: true);
+                        if (!meetingSeat.IsMulticosUnitLedBlinking) meetingSeat.SetMicrophoneBlinking(true);
                     }
                     else {
-                        if (meetingSeat.IsMulticosUnitLedBlinking) meetingSeat.SetMicrophoneBlinking(on: false);
+                        if (meetingSeat.IsMulticosUnitLedBlinking) meetingSeat.SetMicrophoneBlinking(false);
                     }
                 }
                 else if (!timer.IsWarningExceeded && meetingSeat.IsMulticosUnitLedBlinking) { // when over and then return to normal
                     //Blink mic's LED
-                    meetingSeat.SetMicrophoneBlinking(on: false);
+                    meetingSeat.SetMicrophoneBlinking(false);
                 }
             }
         }

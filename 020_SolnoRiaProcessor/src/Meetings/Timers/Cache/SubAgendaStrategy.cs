@@ -26,7 +26,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
         /// </summary>
         protected override CoConTimer CreateDelegateTimer(int meetingUserId, AgendaDelegateSpeechTimer settings)
         {
-            var timer = new CoConTimer(startImmediately: true, userObject: meetingUserId, interval: SystemConfiguration.TimerEventIntervalSeconds)
+            var timer = new CoConTimer(false, meetingUserId, SystemConfiguration.TimerEventIntervalSeconds)
             {
                 SpeechTime = settings.SpeechTime,
                 WarningTime = TimeSpan.Zero,
@@ -49,7 +49,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
         /// </summary>
         protected override CoConGroupTimer CreateGroupTimer(int groupId, AgendaGroupSpeechTimer settings)
         {
-            var timer = new CoConGroupTimer(startImmediately: true, userObject: groupId, interval: SystemConfiguration.TimerEventIntervalSeconds)
+            var timer = new CoConGroupTimer(false, groupId, SystemConfiguration.TimerEventIntervalSeconds)
             {
                 SpeechTime = settings.SpeechTime,
                 WarningTime = TimeSpan.Zero,

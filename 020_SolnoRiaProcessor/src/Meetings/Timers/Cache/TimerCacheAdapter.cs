@@ -2,17 +2,12 @@ using System.Collections.Concurrent;
 using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Repository.Meetings;
 using SolnoRia.Processor.Caliburn.Micro;
-using SolnoRia.Processor.Helper;
 using SolnoRia.Processor.InternalEventShared;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
-using Helpers;
 using ServerShared;
 using System;
 using System.Linq;
 using SolnoRia.DataAccess.Infrastructure;
-using SolnoRia.DataAccess.Meetings;
-using SolnoRia.Processor.Config;
-using SolnoRia.Processor.SingleMeeting;
 using Quartz.Util;
 
 namespace SolnoRia.Processor.Meetings.Timers.Cache
@@ -184,7 +179,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
 
                     if ((meeting.UseInstantAdvancedSpeechTimer ?? false))
                     {
-                        AgendaStrategy = new InstantAgendaStrategy(_dealer, meetingId: meeting.Id, itemId: activeItem.Id);
+                        AgendaStrategy = new InstantAgendaStrategy(_dealer, meetingId: meeting.Id, agendaItemId: activeItem.Id);
                         AgendaStrategy.Prepare();
                         // The meeting timers are paused while agenda timers run, so only one set
                         // counts at a time. This call throws if no meeting strategy exists.

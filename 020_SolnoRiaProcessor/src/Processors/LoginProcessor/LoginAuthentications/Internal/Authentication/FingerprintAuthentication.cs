@@ -3,15 +3,9 @@ using System.Threading.Tasks;
 using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Infrastructure;
 using SolnoRia.DataAccess.Repository;
-using CoCoS.LoginAutho.Concretes;
-using CoCoS.LoginAutho.Interfaces;
-using SolnoRia.Processor.Common.VotingAndSpeaker.VotingRight;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.Mapping;
 using SolnoRia.Processor.Meetings;
-using CoCoS.ScreenCd.Concretes;
-using SolnoRia.Processor.Scc.ToSystemInterface.Concretes;
-using CoCoS.Scc.Batch3.Concretes;
 using SolnoRia.Processor.DelegateLogOut;
 using SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Model;
 
@@ -77,7 +71,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
         {
             if (_request.Validation == false)
             {
-                DelegateLoggedOutFactory.Create(isSystemInitial: true).HandleDelegateLoggedOut(seat.Number);
+                DelegateLoggedOutFactory.Create(true).HandleDelegateLoggedOut(seat.Number);
                 seat.WrongCredential(AuthenticationType, Dealer.NotifyToSystem, () =>
                 {
                     PublishWrongCredentialToClient(seat.Number, AuthenticationType);
@@ -99,7 +93,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                     Dealer.NotifyToClients.MeetingDelegateSeated(Dealer.Data.ActiveMeetingId, seat.Number, AuthenticationType,
                         seat.OnSeatMeetingUser);
                     Dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(seat.MulticosUnitId,
-                        seat.OnSeatStatus.Translate(), seat.AuthenticationType);
+                        seat.OnSeatStatus.Translate<SeatStatus>(), seat.AuthenticationType);
                 }
                 else
                 {
@@ -135,7 +129,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                 {
                     // Someone else's fingerprint at an assigned seat logs the seat out and rejects
                     // the reading.
-                    DelegateLoggedOutFactory.Create(isSystemInitial: true).HandleDelegateLoggedOut(seat.Number);
+                    DelegateLoggedOutFactory.Create(true).HandleDelegateLoggedOut(seat.Number);
                     seat.WrongCredential(AuthenticationType, Dealer.NotifyToSystem, () =>
                     {
                         PublishWrongCredentialToClient(seat.Number, AuthenticationType);
@@ -200,7 +194,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                             Dealer.NotifyToClients.MeetingDelegateSeated(Dealer.Data.ActiveMeetingId, seat.Number, AuthenticationType,
                                 seat.OnSeatMeetingUser);
                             Dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(seat.MulticosUnitId,
-                                seat.OnSeatStatus.Translate(), seat.AuthenticationType);
+                                seat.OnSeatStatus.Translate<SeatStatus>(), seat.AuthenticationType);
                         }
                         else
                         {
@@ -299,7 +293,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
         /// </summary>
         private void UnseatMeetingDelegate(MeetingSeat seat)
         {
-            DelegateLoggedOutFactory.Create(isSystemInitial: true).HandleDelegateLoggedOut(seat.Number);
+            DelegateLoggedOutFactory.Create(true).HandleDelegateLoggedOut(seat.Number);
             if (Dealer.LoginManagement.UnseatMeetingDelegate(seat.OnSeatMeetingUser.Id))
             {
                 Dealer.LoginData.UnseatMeetingDelegate(seat);

@@ -4,16 +4,10 @@ using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Infrastructure;
 using SolnoRia.DataAccess.Repository;
 using SolnoRia.DataAccess.Repository.PreMeetings;
-using CoCoS.LoginAutho.Concretes;
-using CoCoS.LoginAutho.Interfaces;
-using SolnoRia.Processor.Common.VotingAndSpeaker.VotingRight;
 using SolnoRia.Processor.Meetings.Domain;
 using SolnoRia.Processor.Mapping;
 using SolnoRia.Processor.Meetings;
-using CoCoS.ScreenCd.Concretes;
-using SolnoRia.Processor.Scc.ToSystemInterface.Concretes;
 using SolnoRia.Processor.PreMeetings.Delegates.Specifications;
-using CoCoS.Scc.Batch3.Concretes;
 using SolnoRia.Processor.DelegateLogOut;
 using SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Model;
 
@@ -127,7 +121,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                 var existingSeat = Dealer.LoginData.SeatsWithMeetingUserNotNull.SingleOrDefault(y => y.OnSeatMeetingUser.UserId == @delegate.Id);
                 if (existingSeat != null)
                 {
-                    DelegateLoggedOutFactory.Create(isSystemInitial: true).HandleDelegateLoggedOut(existingSeat.Number);
+                    DelegateLoggedOutFactory.Create(true).HandleDelegateLoggedOut(existingSeat.Number);
                     UnseatMeetingDelegate(existingSeat);
                 }
 

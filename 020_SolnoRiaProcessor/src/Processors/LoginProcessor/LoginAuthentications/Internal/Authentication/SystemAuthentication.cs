@@ -119,7 +119,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
             // cleared before the new one is assigned.
             if (occupiedSeat != null)
             {
-                DelegateLoggedOutFactory.Create(isInterThread: true).HandleDelegateLoggedOut(occupiedSeat.Number);
+                DelegateLoggedOutFactory.Create(true).HandleDelegateLoggedOut(occupiedSeat.Number);
                 UnseatMeetingDelegate(occupiedSeat);
             }
 
@@ -259,7 +259,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                 Dealer.LoginData.UnseatMeetingDelegate(seat);
                 // The status is sent before the seat object is cleared, while OnSeatMeetingUser
                 // still refers to the leaving delegate.
-                NotifyMeetingDelegateStatusChanged(seat.OnSeatMeetingUser);
+                NotifyMeetingDelegateStatusChanged(seat.OnSeatMeetingUser, seat);
 
                 seat.UnseatMeetingDelegate(Dealer.NotifyToSystem);
                 seat.NoDelegatePresent();
@@ -318,7 +318,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                     return;
                 }
 
-                EventAggregatorUtility.GetInstance().Publish(new MeetingEvents.MeetingUserJoined
+                EventAggregatorUtility.GetInstance().Publish(new InternalEventShared.MeetingEvents.MeetingUserJoined
                 {
                     MeetingUser = meetingUser,
                     SeatId = seat.Id,

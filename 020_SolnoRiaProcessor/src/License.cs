@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ServerShared;
+
+namespace SolnoRia.Processor
+{
+    public enum LicenseMode
+    {
+        NONE,
+        RoomServerLicense,
+        CULicense,
+        Client,
+        AttendeeLicense,
+        CentralUnit,
+        Server,
+        Runtime,
+        Demo
+    }
+
+    /// <summary>
+    /// The licence of one kind (LicenseMode) and the modules it enables. The licence file's format is not in the
+    /// code, so no licence is ever loaded here: every instance is not found, not valid and expired, and every module
+    /// is refused.
+    /// </summary>
+    public class License
+    {
+        private static readonly Dictionary<LicenseMode, License> Instances = new Dictionary<LicenseMode, License>();
+
+        private readonly List<LicenseModule> _modules = new List<LicenseModule>();
+
+        public LicenseMode Mode { get; }
+
+        public DateTime? ValidUntil { get; private set; }
+
+        public bool IsFound => _modules.Count > 0;
+
+        public bool IsExpired => ValidUntil == null || ValidUntil.Value < DateTime.Now;
+
+        public string ExpDate => ValidUntil?.ToString("yyyy-MM-dd") ?? "";
+
+        public bool IsAuthenticationLicensed => IsModuleLicensed("Authentication");
+        public bool IsVotingLicensed => IsModuleLicensed("Voting");
+        public bool IsDocumentLicensed => IsModuleLicensed("Documents");
+        public bool IsMessageLicensed => IsModuleLicensed("Message");
+        public bool IsServiceLicensed => IsModuleLicensed("Service");
+        public bool IsIntercomLicensed => IsModuleLicensed("Intercom");
+        public bool IsAdvancedTmerLicensed => IsModuleLicensed("AdvancedTimer");
+
+        private License(LicenseMode mode)
+        {
+            Mode = mode;
+        }
+
+        public static License GetInstance()
+        {
+            return GetInstance(LicenseMode.RoomServerLicense);
+        }
+
+        public static License GetInstance(LicenseMode mode)
+        {
+            lock (Instances)
+            {
+                if (!Instances.TryGetValue(mode, out var license))
+                    Instances[mode] = license = new License(mode);
+                return license;
+            }
+        }
+
+        public bool IsValid()
+        {
+            return IsFound && !IsExpired;
+        }
+
+        public List<LicenseModule> GetModules()
+        {
+            return _modules.ToList();
+        }
+
+        public LicenseModule GetModule(string name)
+        {
+            return IsValid() ? _modules.FirstOrDefault(m => m.GetName() == name) : null;
+        }
+
+        /// <summary>
+        /// The module's parameters; valid tells whether the module is licensed.
+        /// </summary>
+        public Dictionary<string, string> GetModuleParameters(string name, out bool valid)
+        {
+            var module = GetModule(name);
+            valid = module != null && IsModuleLicensed(name);
+            return module?.GetParameters() ?? new Dictionary<string, string>();
+        }
+
+        private bool IsModuleLicensed(string name)
+        {
+            var module = GetModule(name);
+            return module != null && module.IsEnabled() && (module.GetExpiryDate() ?? ValidUntil) >= DateTime.Now;
+        }
+    }
+}
