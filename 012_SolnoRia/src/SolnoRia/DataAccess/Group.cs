@@ -218,6 +218,28 @@ namespace SolnoRia.DataAccess
             }
         }
 
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute(Order = 10)]
+        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "MeetingGroupGroup", "MeetingGroup")]
+        public EntityCollection<MeetingGroup> MeetingGroups
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<MeetingGroup>("CoCoS.DataAccess.MeetingGroupGroup", "MeetingGroup");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<MeetingGroup>("CoCoS.DataAccess.MeetingGroupGroup", "MeetingGroup", value);
+                }
+            }
+        }
+
         #endregion
 
         [DataMember(Order = 1)]
@@ -226,20 +248,6 @@ namespace SolnoRia.DataAccess
         public Group()
         {
             CoCoSEditState = ObjectState.Unchanged;
-        }
-
-        /// <summary>
-        /// The meetings' copies of this group (the other end of MeetingGroup.Group).
-        /// </summary>
-        [XmlIgnoreAttribute()]
-        [SoapIgnoreAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("CoCoS.DataAccess", "MeetingGroupGroup", "MeetingGroup")]
-        public EntityCollection<MeetingGroup> MeetingGroups
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<MeetingGroup>("CoCoS.DataAccess.MeetingGroupGroup", "MeetingGroup");
-            }
         }
     }
 }

@@ -94,7 +94,7 @@ namespace SolnoRia.DataAccess
         #endregion
 
         /// <summary>
-        /// Copies identity and descriptive fields, as Seat.CopyInstance does; desk units stay as they were.
+        /// Copies only identity and descriptive fields, as Seat.CopyInstance does; the desk units stay.
         /// </summary>
         public void CopyInstance(IBooth source)
         {
@@ -102,6 +102,7 @@ namespace SolnoRia.DataAccess
             Name = source.Name;
             Description = source.Description;
             Type = source.Type;
+            IsIntercom = source.IsIntercom;
             Order = source.Order;
         }
     }

@@ -1430,11 +1430,15 @@ namespace SolnoRia.DataAccess
         #endregion
 
         /// <summary>
-        /// State as a MeetingStatus: State holds the status's name.
+        /// State as a MeetingStatus; NONE when State names none.
         /// </summary>
         public MeetingStatus MeetingState
         {
-            get { return Enum.TryParse(State, true, out MeetingStatus status) ? status : MeetingStatus.None; }
+            get
+            {
+                MeetingStatus status;
+                return Enum.TryParse(State, true, out status) ? status : MeetingStatus.NONE;
+            }
             set { State = value.ToString(); }
         }
     }

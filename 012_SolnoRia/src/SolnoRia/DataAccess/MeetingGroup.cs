@@ -263,7 +263,9 @@ namespace SolnoRia.DataAccess
         }
 
         public bool CanTimerExceeded
-        { get { return GroupSpeechTimeSettings != null && GroupSpeechTimeSettings.CanGoNegative; } }
+        {
+            get { return GroupSpeechTimeSettings != null && GroupSpeechTimeSettings.CanGoNegative; }
+        }
 
         public void EnableSpeechTimeSetting()
         {

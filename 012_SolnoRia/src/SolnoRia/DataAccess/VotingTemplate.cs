@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
@@ -941,26 +942,27 @@ namespace SolnoRia.DataAccess
         }
 
         /// <summary>
-        /// A new template with nrOfOptions options, numbered from 1, titled from answerTitles where given.
+        /// A new template with nrOfOptions options in the default colours (descriptions taken from
+        /// descriptions when it has one per option) and the defaults of a voting agenda item.
         /// </summary>
-        public static VotingTemplate CreateNewDefault(string title, int nrOfOptions, System.Collections.Generic.List<string> answerTitles)
+        public static VotingTemplate CreateNewDefault(string title, int nrOfOptions, List<string> descriptions)
         {
-            var template = new VotingTemplate { Title = title, NrOfVotingOption = nrOfOptions, MultipleSelectionNumber = 1 };
-            for (var index = 1; index <= nrOfOptions; index++)
+            var template = new VotingTemplate
             {
-                template.VotingOptions.Add(new VotingOption
-                {
-                    Index = index,
-                    OptionChoice = index,
-                    Description = answerTitles != null && answerTitles.Count >= index ? answerTitles[index - 1] : ""
-                });
-            }
+                Title = title,
+                NrOfVotingOption = nrOfOptions,
+                QuorumValue = 0.0m,
+                MajorityValue = 0.0m,
+                IsIncludingVotingWeight = true
+            };
+            foreach (var option in VotingOption.GenerateOptions(nrOfOptions, descriptions))
+                template.VotingOptions.Add(option);
             template.UpdateIsChoiceNumber();
             return template;
         }
 
         /// <summary>
-        /// With 6 or more options the choices are shown as numbers, as VotingAgendaItem.UpdateIsChoiceNumber does.
+        /// With 6 or more options the choices are shown as numbers, as VotingAgendaItem does.
         /// </summary>
         public void UpdateIsChoiceNumber()
         {
@@ -968,28 +970,48 @@ namespace SolnoRia.DataAccess
         }
 
         /// <summary>
-        /// Takes the settings and copies of the options of source; the id stays.
+        /// Takes over the settings and copies of the options of source; Id and IsDefault stay.
         /// </summary>
         public void Update(VotingTemplate source)
         {
-            foreach (var property in typeof(VotingTemplate).GetProperties())
-            {
-                if (property.CanWrite && property.Name != nameof(Id) && property.GetCustomAttributes(typeof(EdmScalarPropertyAttribute), false).Length > 0)
-                    property.SetValue(this, property.GetValue(source));
-            }
+            NrOfVotingOption = source.NrOfVotingOption;
+            IsCorrection = source.IsCorrection;
+            IsOutcomeEnable = source.IsOutcomeEnable;
+            WithBadge = source.WithBadge;
+            IsQuorumEnable = source.IsQuorumEnable;
+            IsQuorumAbsolute = source.IsQuorumAbsolute;
+            QuorumValue = source.QuorumValue;
+            QuorumDeterminedBy = source.QuorumDeterminedBy;
+            IsMajorityEnable = source.IsMajorityEnable;
+            IsMajorityAbsolute = source.IsMajorityAbsolute;
+            MajorityValue = source.MajorityValue;
+            HungVoteSetting = source.HungVoteSetting;
+            Title = source.Title;
+            BadgeOption = source.BadgeOption;
+            SeeIndividualVoteResultOption = source.SeeIndividualVoteResultOption;
+            SeeOverallVoteResultOption = source.SeeOverallVoteResultOption;
+            IsOperatorIndicate = source.IsOperatorIndicate;
+            IsSignageIndicate = source.IsSignageIndicate;
+            VotePanelIndicateChoice = source.VotePanelIndicateChoice;
+            AllocateAbstainOption = source.AllocateAbstainOption;
+            AllocateAbstainVoteIndex = source.AllocateAbstainVoteIndex;
+            IsVotingChoiceNumber = source.IsVotingChoiceNumber;
+            PassMsg = source.PassMsg;
+            HungMsg = source.HungMsg;
+            FailMsg = source.FailMsg;
+            IsPrint = source.IsPrint;
+            IsEnableQuorumMsg = source.IsEnableQuorumMsg;
+            QuorumFailedMsg = source.QuorumFailedMsg;
+            MajorityOption = source.MajorityOption;
+            IsVotingWithPin = source.IsVotingWithPin;
+            IsMajorityAchievedDetailsEnabled = source.IsMajorityAchievedDetailsEnabled;
+            IsIncludingVotingWeight = source.IsIncludingVotingWeight;
+            IsUnanimous = source.IsUnanimous;
+            IsMultipleSelectionEnabled = source.IsMultipleSelectionEnabled;
+            MultipleSelectionNumber = source.MultipleSelectionNumber;
+            IsReLoginBeforeVote = source.IsReLoginBeforeVote;
             foreach (var option in source.VotingOptions)
-            {
-                VotingOptions.Add(new VotingOption
-                {
-                    Index = option.Index,
-                    Description = option.Description,
-                    Name = option.Name,
-                    OptionChoice = option.OptionChoice,
-                    LedColor = option.LedColor,
-                    IsAbstain = option.IsAbstain,
-                    MajorityAchievedDetail = option.MajorityAchievedDetail
-                });
-            }
+                VotingOptions.Add(option.CopyNewInstance());
         }
     }
 }
