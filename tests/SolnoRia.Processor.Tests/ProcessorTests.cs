@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Linq;
+using Moq;
+using ServerShared;
+using SolnoRia.DataAccess;
+using SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumCaculate;
+using Xunit;
+
+namespace SolnoRia.Processor.Tests
+{
+    /// <summary>
+    /// The processor as the server starts it: its database (SQLite, beside the server settings of these tests), a
+    /// room with the server's GUID, and the routers' ends as mocks.
+    /// </summary>
+    public class ServerFixture
+    {
+        public readonly Guid ServerGuid = Guid.NewGuid();
+        public readonly DataDealer Dealer;
+        public readonly Mock<INotifyToClients> Clients = new Mock<INotifyToClients>();
+        public readonly Mock<INotifyToSystem> System = new Mock<INotifyToSystem>();
+        public readonly bool Associated;
+
+        public ServerFixture()
+        {
+            File.Delete(Path.Combine(SettingsHelper.CONFIGFILEFOLDER, "Dalvator_CoCoS.db"));
+            var helper = new CoCoSEntitiesHelper();
+            helper.CopyDefaultConnectionStringToSettings();
+            helper.CreateNewDatabase();
+            using (var context = new CoCoSEntities())
+            {
+                context.RoomSet.AddObject(new Room { Name = "Room", ServerGUID = ServerGuid });
+                context.SaveChanges();
+            }
+            Dealer = new DataDealer();
+            Dealer.RegisterNotifyToClientsObject(Clients.Object);
+            Dealer.RegisterNotifyToSystemObject(System.Object);
+            Associated = Dealer.AssociateRoom(ServerGuid);
+        }
+    }
+
+    public class ProcessorTests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture _server;
+        private IClientsToProcessor Client => _server.Dealer.GetClientsToProcessor();
+
+        public ProcessorTests(ServerFixture server)
+        {
+            _server = server;
+        }
+
+        [Fact]
+        public void TheServerFindsItsRoomByItsGuid()
+        {
+            Assert.True(_server.Associated);
+            Assert.False(_server.Dealer.AssociateRoom(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void MovingAnAgendaItemDownSwapsItWithTheNextOne()
+        {
+            int first, second;
+            using (var context = new CoCoSEntities())
+            {
+                var meeting = new Meeting { Title = "M", State = "New", DefaultLanguage = new Language { Name = "English" } };
+                var agenda = new Agenda { Title = "A", State = "New", Meeting = meeting };
+                var a = new AgendaItem { Title = "a", Description = "", State = "New", Agenda = agenda, Sequence = 1, SequenceString = "1" };
+                var b = new AgendaItem { Title = "b", Description = "", State = "New", Agenda = agenda, Sequence = 2, SequenceString = "2" };
+                context.AgendaItemSet.AddObject(a);
+                context.AgendaItemSet.AddObject(b);
+                context.SaveChanges();
+                first = a.Id;
+                second = b.Id;
+            }
+
+            Assert.True(Client.MoveAgendaItemDown(first));
+            _server.Clients.Verify(c => c.AgendaItemMoveDownReturn(first));
+            // The last item stays last.
+            Assert.True(Client.MoveAgendaItemDown(first));
+
+            using (var context = new CoCoSEntities())
+            {
+                Assert.Equal(2, context.AgendaItemSet.Single(i => i.Id == first).Sequence);
+                Assert.Equal(1, context.AgendaItemSet.Single(i => i.Id == second).Sequence);
+            }
+        }
+    
+        [Fact]
+        public void NoLicenceIsLoadedSoEveryModuleIsRefused()
+        {
+            Assert.Null(Client.GetLicense());
+            Assert.Equal(ProcessorState.Error, Client.GetLicenseModule("Voting").State);
+            Client.getLicenseParameters("Documents", out var valid);
+            Assert.False(valid);
+        }
+
+        [Theory]
+        [InlineData(true, 10, 6, 5, false)]
+        [InlineData(false, 10, 50, 5, true)]
+        [InlineData(false, 0, 50, 0, true)]
+        public void QuorumIsACountWhenAbsoluteAndAPercentageOtherwise(bool absolute, int total, int quorum, int present, bool passed)
+        {
+            var calculator = QuorumCaclulatorFactory.CreateQuorumCaculator(new VotingAgendaItem { IsQuorumAbsolute = absolute });
+            Assert.Equal(passed, calculator.Calculate(total, quorum, present).IsPassed);
+        }
+    }
+}
