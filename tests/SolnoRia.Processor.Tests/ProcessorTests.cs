@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using Moq;
 using ServerShared;
+using ServerShared.MicStateSharedNs;
 using SolnoRia.DataAccess;
+using SolnoRia.Processor.SystemToProcessor;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumCaculate;
 using Xunit;
 
@@ -35,6 +37,16 @@ namespace SolnoRia.Processor.Tests
             Dealer = new DataDealer();
             Dealer.RegisterNotifyToClientsObject(Clients.Object);
             Dealer.RegisterNotifyToSystemObject(System.Object);
+            using (var context = new CoCoSEntities())
+            {
+                var synoptic = new RoomSynoptic { Room = context.RoomSet.Single(r => r.ServerGUID == ServerGuid), IsMasterSynoptic = true, Name = "S" };
+                var seat = Seat.CreateSeat(Guid.NewGuid(), 1, 0);
+                seat.Number = 1;
+                seat.Name = "1";
+                synoptic.RoomNodes.Add(new RoomSynopticNode { Id = Guid.NewGuid(), RoomNode = seat, Label = "1" });
+                context.RoomSynopticSet.AddObject(synoptic);
+                context.SaveChanges();
+            }
             Associated = Dealer.AssociateRoom(ServerGuid);
         }
     }
@@ -85,6 +97,22 @@ namespace SolnoRia.Processor.Tests
             }
         }
     
+        [Fact]
+        public void TheCentralUnitsMicrophoneStatesMoveASeatBetweenRequestsAndSpeakers()
+        {
+            var microphones = (IMicrophoneControlChanged)_server.Dealer.GetSystemToProcessor();
+            var seat = _server.Dealer.Data.Rooms.GetSeatBySeatNumber(1);
+
+            microphones.MicStateChanged(1, AudioInputState.Request);
+            Assert.True(_server.Dealer.MicrophoneManager.GetRequests().Contains(seat));
+            microphones.MicStateChanged(1, AudioInputState.On);
+            Assert.False(_server.Dealer.MicrophoneManager.GetRequests().Contains(seat));
+            Assert.Equal(new[] { seat.Id }, _server.Dealer.MicrophoneManager.GetSpeakers().GetSeatIds());
+            _server.Clients.Verify(c => c.MicEvent(It.Is<Guid[][]>(lists => lists[0].SequenceEqual(new[] { seat.Id })), It.IsAny<int[][]>()));
+            microphones.MicStateChanged(1, AudioInputState.Off);
+            Assert.Empty(_server.Dealer.MicrophoneManager.GetSpeakers().GetSeatIds());
+        }
+
         [Fact]
         public void NoLicenceIsLoadedSoEveryModuleIsRefused()
         {
