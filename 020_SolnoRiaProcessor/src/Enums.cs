@@ -1,7 +1,8 @@
 namespace SolnoRia.Processor
 {
-    // Values of the meeting, agenda, voting and seat columns that the processor names. Where the code shows no number
-    // (all but SeatUnitSpeakPriority, whose 1 and 10 RoomData writes), the numbers here are only distinct.
+    // Values of the meeting, agenda, voting and seat columns that the processor names. The code shows the numbers of
+    // SeatUnitSpeakPriority (RoomData writes 1 and 10) and of AllocateAbstainOptionType.Remove (VotingControl reads 2);
+    // the other numbers here are only distinct.
 
     public enum EditOption
     {
