@@ -122,6 +122,13 @@ namespace SolnoRia.Processor.Tests
             Assert.False(valid);
         }
 
+        [Fact]
+        public void TheProcessorHubHandsItselfToTheTcastProcessor()
+        {
+            var hub = new SolnoRia.Processor.Implementations.GlobleProcessor();
+            Assert.Same(hub, hub.TcastProcessor.Globle);
+        }
+
         [Theory]
         [InlineData(true, 10, 6, 5, false)]
         [InlineData(false, 10, 50, 5, true)]
