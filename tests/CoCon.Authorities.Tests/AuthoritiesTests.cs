@@ -18,9 +18,9 @@ namespace CoCon.Authorities.Tests
     /// </summary>
     public class AuthoritiesTests
     {
-        private static RoomServiceHost Start() => new RoomServiceHost(new DomainModule(), new AuthorityModule());
+        private static TestRoomService Start() => new TestRoomService(new DomainModule(), new AuthorityModule());
 
-        private static async Task<HttpResponseMessage> Send(RoomServiceHost host, string method, string uri, string json = null)
+        private static async Task<HttpResponseMessage> Send(TestRoomService host, string method, string uri, string json = null)
         {
             var request = new HttpRequestMessage(new HttpMethod(method), uri);
             if (json != null)

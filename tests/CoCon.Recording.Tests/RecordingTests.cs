@@ -11,9 +11,9 @@ namespace CoCon.Recording.Tests
         [Fact]
         public async Task GetRecording_AnswersTheUnitsCurrentState()
         {
-            using (var host = new RoomServiceHost(new RecordingModule()))
+            using (var host = new TestRoomService(new RecordingModule()))
             {
-                host.Ers.Push("recording", "current_state", "recording");
+                host.Unit.Push("recording", "current_state", "recording");
 
                 Assert.Equal("\"recording\"", await host.Http.GetStringAsync("api/v2/Recording"));
             }
@@ -22,7 +22,7 @@ namespace CoCon.Recording.Tests
         [Fact]
         public async Task StatePushedByTheUnit_IsPublishedAsRecordingStateChanged()
         {
-            using (var host = new RoomServiceHost(new RecordingModule()))
+            using (var host = new TestRoomService(new RecordingModule()))
             {
                 var changed = new TaskCompletionSource<RecordingStateChanged>();
                 host.Resolve<IApplicationEventPublisher>().Subscribe<RecordingStateChanged>((e, token) =>
@@ -31,7 +31,7 @@ namespace CoCon.Recording.Tests
                     return Task.CompletedTask;
                 });
 
-                host.Ers.Push("recording", "current_state", "paused");
+                host.Unit.Push("recording", "current_state", "paused");
 
                 Assert.Same(changed.Task, await Task.WhenAny(changed.Task, Task.Delay(5000)));
                 Assert.Equal("paused", (await changed.Task).State);

@@ -24,7 +24,7 @@ namespace CoCon.Resources.Tests
         [Fact]
         public async Task UploadedFile_IsListedDownloadedAndDeleted()
         {
-            using (var host = new RoomServiceHost(new ResourcesModule()))
+            using (var host = new TestRoomService(new ResourcesModule()))
             {
                 var id = await Upload(host.Http, "logo.txt", "standby logo");
 
@@ -44,7 +44,7 @@ namespace CoCon.Resources.Tests
         [Fact]
         public async Task TemporaryFile_IsDeletedOnceSent()
         {
-            using (var host = new RoomServiceHost(new ResourcesModule()))
+            using (var host = new TestRoomService(new ResourcesModule()))
             {
                 var id = await Upload(host.Http, "temp_capture.txt", "frame");
 
@@ -56,7 +56,7 @@ namespace CoCon.Resources.Tests
         [Fact]
         public async Task Fonts_ListsTheInstalledFamilies()
         {
-            using (var host = new RoomServiceHost(new ResourcesModule()))
+            using (var host = new TestRoomService(new ResourcesModule()))
             {
                 Assert.NotEmpty(JArray.Parse(await host.Http.GetStringAsync("api/v2/resources/fonts")));
             }

@@ -13,7 +13,7 @@ namespace CoCon.StandbyScreen.Tests
         [Fact]
         public async Task SettingsSetThroughTheService_AreReadBackFromTheUnit()
         {
-            using (var host = new RoomServiceHost(new StandbyScreenModule()))
+            using (var host = new TestRoomService(new StandbyScreenModule()))
             {
                 var service = host.Resolve<IStandbyScreenService>();
                 service.SetStandbyScreenColors(new StandbyScreenColors { Text = "#ffffff", Background = "#000000" });

@@ -16,7 +16,7 @@ namespace CoCon.Video.Tests
     {
         private const string Configuration = "api/v2/videoconfigurations/1/5";
 
-        private static async Task Send(RoomServiceHost host, string method, string json)
+        private static async Task Send(TestRoomService host, string method, string json)
         {
             var request = new HttpRequestMessage(new HttpMethod(method), Configuration)
             {
@@ -25,18 +25,18 @@ namespace CoCon.Video.Tests
             Assert.Equal(HttpStatusCode.NoContent, (await host.Http.SendAsync(request)).StatusCode);
         }
 
-        private static Task Put(RoomServiceHost host) => Send(host, "PUT",
+        private static Task Put(TestRoomService host) => Send(host, "PUT",
             "{ name: 'Hall', description: 'main', inputGroups: [ { id: 1, name: 'Cameras', inputs: [ { seatNumber: 3 }, { seatNumber: 4 } ] } ]," +
             " videoStreams: [ { id: 2, name: 'Stream', inputGroup: 1, selectorGroups: [ 7 ], isEnabled: true } ] }");
 
         [Fact]
         public async Task PutConfiguration_IsStoredByTheUnitAndReadBack()
         {
-            using (var host = new RoomServiceHost(new VideoModule()))
+            using (var host = new TestRoomService(new VideoModule()))
             {
                 await Put(host);
 
-                var stored = (JObject)Assert.Single(host.Ers.GetValue("video", "configs"));
+                var stored = (JObject)Assert.Single(host.Unit.GetValue("video", "configs"));
                 Assert.Equal(5, stored.Value<int>("id"));
                 Assert.Equal(new[] { 3, 4 }, stored["inputGroups"][0]["inputs"].ToObject<int[]>());
                 var read = JObject.Parse(await host.Http.GetStringAsync(Configuration));
@@ -49,7 +49,7 @@ namespace CoCon.Video.Tests
         [Fact]
         public async Task PatchConfiguration_ChangesOnlyTheNamedPath()
         {
-            using (var host = new RoomServiceHost(new VideoModule()))
+            using (var host = new TestRoomService(new VideoModule()))
             {
                 await Put(host);
 
@@ -65,7 +65,7 @@ namespace CoCon.Video.Tests
         [Fact]
         public async Task RemoveConfiguration_AnswersTheConfigurationsLeft()
         {
-            using (var host = new RoomServiceHost(new VideoModule()))
+            using (var host = new TestRoomService(new VideoModule()))
             {
                 var module = host.Resolve<VideoErsModule>();
                 await module.SaveConfiguration(new Data.VideoConfiguration { id = 1, name = "A" });

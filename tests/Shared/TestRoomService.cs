@@ -46,7 +46,10 @@ namespace CoCon.Tests
             }.Concat(modules).ToArray());
             App.Start();
             Assert.True(WaitFor(() => App.Container.Resolve<ConnectionErsModule>().IsConnected));
+            Http = new HttpClient { BaseAddress = new Uri(App.Config.GetAppSetting("Web.Url").Value) };
         }
+
+        public HttpClient Http { get; }
 
         public T Resolve<T>() => App.Container.Resolve<T>();
 
@@ -70,8 +73,10 @@ namespace CoCon.Tests
 
         public void Dispose()
         {
+            Http.Dispose();
             App.Stop();
             Unit.Stop();
+            Array.ForEach(System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "test-*.db"), System.IO.File.Delete);
         }
 
         public static bool WaitFor(Func<bool> condition)

@@ -17,6 +17,8 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http.Formatting;
 using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
 using System.Web.Http.Description;
 
 namespace CoCon.Framework.Web
@@ -59,6 +61,9 @@ namespace CoCon.Framework.Web
             appBuilder.UseAutofacMiddleware(context.Container);
 
             _configuration.DependencyResolver = new AutofacWebApiDependencyResolver(context.Container);
+            // Web API looks for controllers in every loaded assembly; under Mono the legacy proxy's data contracts,
+            // whose fields are WPF types, cannot load there, and such a type is no controller.
+            _configuration.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(IsControllerType));
             _configuration.Filters.Add(new ValidateModelAttribute());
             ConfigureApiVersioning();
             ConfigureJsonFormatting();
@@ -68,6 +73,19 @@ namespace CoCon.Framework.Web
 
             ConfigureSignalR(appBuilder, context);
             ConfigureNancy(appBuilder, context);
+        }
+
+        private static bool IsControllerType(Type type)
+        {
+            try
+            {
+                return type.IsClass && type.IsVisible && !type.IsAbstract && typeof(IHttpController).IsAssignableFrom(type)
+                    && type.Name.EndsWith("Controller", StringComparison.OrdinalIgnoreCase);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         private static void ConfigureSignalR(IAppBuilder appBuilder, IApplicationContext context)
