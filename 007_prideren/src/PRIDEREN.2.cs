@@ -171,6 +171,9 @@ namespace prideren
         UNSPECIFIED,
         XML,
         JSON,
-        XML_ALIKE // XML like syntax like explorer inner text
+        XML_ALIKE, // XML like syntax like explorer inner text
+        // the names the central-unit plug-in uses for the JSON bodies of its two channels
+        CoCon = JSON,
+        BODY_TEXT = JSON
     }
 }

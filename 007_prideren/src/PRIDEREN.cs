@@ -223,7 +223,7 @@ namespace prideren
         /// <param name="b_synchronuousReceive">
         ///   This flag decides how received data are processed.
         /// </param>
-        public void Start(bool b_setupConnection, bool b_synchronuousReceive)
+        public void Start(bool b_setupConnection, bool b_synchronuousReceive = false)
         {
             try
             {
@@ -517,25 +517,25 @@ namespace prideren
                                     if (hdr.TxProperty != 9)
                                     {
                                         //分片消息
-                                        if (m_packetSessionDic.ContainsKey(hdr.ID))
+                                        if (m_packetSessionDic.ContainsKey(hdr.TxSession))
                                         {
-                                            m_packetSessionDic[hdr.ID] += body;
+                                            m_packetSessionDic[hdr.TxSession] += body;
                                         }
                                         else
                                         {
-                                            m_packetSessionDic.TryAdd(hdr.ID, body);
+                                            m_packetSessionDic.TryAdd(hdr.TxSession, body);
                                         }
                                         return true;
                                     }
                                     else
                                     {
                                         //终止片消息
-                                        if (m_packetSessionDic.ContainsKey(hdr.ID))
+                                        if (m_packetSessionDic.ContainsKey(hdr.TxSession))
                                         {
-                                            m_packetSessionDic[hdr.ID] += body;
-                                            param = m_packetSessionDic[hdr.ID];
+                                            m_packetSessionDic[hdr.TxSession] += body;
+                                            param = m_packetSessionDic[hdr.TxSession];
                                             string tempparam = string.Empty;
-                                            m_packetSessionDic.TryRemove(hdr.ID, out tempparam);
+                                            m_packetSessionDic.TryRemove(hdr.TxSession, out tempparam);
                                         }
 
                                     }
@@ -745,26 +745,26 @@ namespace prideren
                                 if (hdr.TxProperty != 9)
                                 {
                                     //分片消息
-                                    if (m_packetSessionDic.ContainsKey(hdr.ID))
+                                    if (m_packetSessionDic.ContainsKey(hdr.TxSession))
                                     {
-                                        m_packetSessionDic[hdr.ID] += body;
+                                        m_packetSessionDic[hdr.TxSession] += body;
                                     }
                                     else
                                     {
-                                        m_packetSessionDic.TryAdd(hdr.ID, body);
+                                        m_packetSessionDic.TryAdd(hdr.TxSession, body);
                                     }
                                     return true;
                                 }
                                 else
                                 {
                                     //终止片消息
-                                    if (m_packetSessionDic.ContainsKey(hdr.ID))
+                                    if (m_packetSessionDic.ContainsKey(hdr.TxSession))
                                     {
-                                        m_packetSessionDic[hdr.ID] += body;
-                                        param = m_packetSessionDic[hdr.ID];
+                                        m_packetSessionDic[hdr.TxSession] += body;
+                                        param = m_packetSessionDic[hdr.TxSession];
 
                                         string tempparam = string.Empty;
-                                        m_packetSessionDic.TryRemove(hdr.ID, out tempparam);
+                                        m_packetSessionDic.TryRemove(hdr.TxSession, out tempparam);
                                     }
 
                                 }

@@ -140,7 +140,7 @@ namespace prideren
         /// <param name="name">The name to search for the parameter.</param>
         /// <param name="def">The default return value if name not found.</param>
         /// <returns>Returns a string representation of the attribute's value.</returns>
-        public string GetAttributeValue(string name, string def)
+        public string GetAttributeValue(string name, string def = null)
 		{
 			try
 			{
@@ -164,7 +164,7 @@ namespace prideren
         /// <param name="name">The name to search for the parameter.</param>
         /// <param name="def">The default return value if name not found.</param>
         /// <returns>Returns a string representation of the element's value.</returns>
-        public string GetElementValue(string name, string def)
+        public string GetElementValue(string name, string def = null)
 		{
 			try
 			{
@@ -186,7 +186,7 @@ namespace prideren
         /// <param name="name">The name to search for the parameter.</param>
         /// <param name="def">The default return value if name not found.</param>
         /// <returns>Returns a string representation of the parameter's value.</returns>
-        public string GetParameterValue(string name, string def)
+        public string GetParameterValue(string name, string def = null)
 		{
 			try
 			{

@@ -757,6 +757,13 @@ namespace ftpclient {
     }    
 
     /// <summary>
+    /// Sends data on the control socket, with no encrypted form for the log
+    /// </summary>
+    public FTP_ERR Command (string cmd) {
+      return Command (cmd, null);
+    }
+
+    /// <summary>
     /// Sends data on the control socket (no synchronization)
     /// </summary>
     /// <param name="cmd">Command to be sent</param>

@@ -14,7 +14,7 @@ namespace rs232
         bool DataIn(RS232 rs232, DataBuffer buffer, string data, string dataHex);
     }
 
-    public enum RS232_PROTOCOL_TYPE { NONE = 0, TELEVIC, TELEVIC_POS_CRC, TERMINATOR, ECHO };
+    public enum RS232_PROTOCOL_TYPE { NONE = 0, TELEVIC, TELEVIC_POS_CRC, TERMINATOR, ECHO, SLIP = TELEVIC /* prideren's name: STX,ETX framing */ };
 
     public class RS232Protocol
     {

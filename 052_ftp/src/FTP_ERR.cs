@@ -25,4 +25,6 @@ public enum FTP_ERR
 	ACCEPT_TIMEOUT				= TIMEOUT,
 	NO_CONFIRMATION				= NO_SERVER_CONFIRMATION,
 	FILE						= FILEOPEN,
+	// the name prideren uses
+	FTP_OK						= OK,
 }

@@ -17,4 +17,8 @@ public enum FTP_EVENT_TYPE
 	DEBUG_INFO				= MESSAGE,
 	SND_COMMAND				= SEND,
 	LISTED					= LIST,
+	// the names prideren uses
+	FTP_LOG					= ERROR,
+	FTP_DISCONNECTED		= MESSAGE,
+	FTP_RECV_DATA			= RECEIVE,
 }

@@ -9,4 +9,7 @@ public enum FTP_STATE_CTRL
 	DISCONNECTED			= 0,
 	CONNECTED				= 1,
 	LOGGED_IN				= 2,
+	// the names prideren uses
+	FTP_DISCONNECTED		= DISCONNECTED,
+	FTP_CONNECTED			= CONNECTED,
 }

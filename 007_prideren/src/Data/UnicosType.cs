@@ -7,13 +7,10 @@ using System.Drawing.Imaging;
 using System.Web.Script.Serialization;
 using System.IO;
 using HTMLConverter;
-using prideren.Properties;
 using prideren.Data.UniCosData;
 using SolnoRia;
 using SolnoRia.DataAccess;
 using ServerShared.UniCosPlugin;
-using ServerShared.UniCos;
-using ServerShared.Actor_Models.ConnectionManagement;
 using ServerShared;
 using ServerShared.Configuration;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using prideren.Data.UniCosData;
 using ServerShared.UniCosPlugin;
-using ServerShared.Actor_Models.UniCos;
 
 namespace prideren.src.Data {
     public class UnitExtension_MultiCosData {
