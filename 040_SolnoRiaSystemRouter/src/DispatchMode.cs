@@ -1,10 +1,5 @@
 using System.Collections.Concurrent;
-using CUnetwork;
-using CommonUtility;
-using CUcommShared;
-using DataProcShared;
 using System.ComponentModel.Composition;
-using SolnoRiaEntities;
 
 namespace SolnoRia.SystemRouter
 {
