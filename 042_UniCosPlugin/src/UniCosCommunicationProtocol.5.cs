@@ -1,13 +1,7 @@
 using SolnoRia;
-using CoCoS.Base;
-using CoCoS.Entities;
-using CoCoS.Licensing;
 using SolnoRia.SystemRouter;
 using SolnoRia.SystemRouter.ProcessorToPlugin;
 using ServerShared;
-using ServerShared.Communication;
-using ServerShared.Entities;
-using ServerShared.Enums;
 using ServerShared.Extensions;
 using System;
 using System.Collections.Generic;
@@ -15,11 +9,11 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Web.Script.Serialization;
 using prideren;
+using prideren.src.Common;
 using prideren.Data.UniCosData;
 using UniCosPlugin.Helper;
-using static ServerShared.UniCosPlugin.VotingControl;
+using ServerShared.UniCosPlugin.VotingControl;
 using static UniCosPlugin.Helper.UnicosConverter;
-using CoCoSLocalizedStrings = UniCosPlugin.Properties.Localization.LocalizationStrings;
 
 namespace UniCosPlugin
 {

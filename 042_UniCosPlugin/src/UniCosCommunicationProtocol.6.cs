@@ -7,6 +7,7 @@ using SolnoRia;
 using SolnoRia.SystemRouter;
 using NLog;
 using prideren;
+using prideren.src.Data.UniCosData.EnumDefine;
 
 namespace UniCosPlugin
 {

@@ -1,14 +1,9 @@
 using SolnoRia;
 using SolnoRia.SystemRouter;
 using SolnoRia.SystemRouter.ProcessorToPlugin;
-using CoCoSEntities.Document;
-using Helpers;
-using Helpers.logger;
 using NLog;
 using ServerShared;
-using ServerShared.SystemRouter;
 using ServerShared.UniCosPlugin;
-using ServerShared.UniCosPlugin.PanelContainer;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;

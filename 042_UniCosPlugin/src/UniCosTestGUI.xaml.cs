@@ -442,7 +442,7 @@ namespace UniCosPlugin
                     imageUri = new Uri(System.IO.Path.GetFullPath("C:\\work\\CoCos Dev\\data\\user01.jpg"));
                 }
                 // The stored path and the image bytes are both derived from the same URI.
-                user.PicturePath = CoCoSImageHelper.BuildImagePath(CoCoSImageHelper.ImageDataType.meetinguser, imageUri); 
+                user.PicturePath = CoCoSImageHelper.BuildImagePath(CoCoSImageHelper.ImageDataType.meetinguser, imageUri.ToString()); 
                 byte[] pictureData = null;
                 string pictureType = null;
                 CoCoSImageHelper.BuildImageData(ref pictureData, ref pictureType, imageUri);

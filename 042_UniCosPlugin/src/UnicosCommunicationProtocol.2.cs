@@ -23,14 +23,10 @@ using UniCosPlugin.Helper;
 using SolnoRia;
 using SolnoRia.DataAccess;
 using SolnoRia.SystemRouter.PluginToProcessor;
-using CoCoS.Models.UnicosPlugin;
 using prideren;
 using SolnoRia.SystemRouter.ProcessorToPlugin;
 using ServerShared.UniCosPlugin;
-using UnicosEventTransmission;
 using ServerShared;
-using ServerShared.Interface;
-using ServerShared.Utilities;
 using ServerShared.Configuration;
 
 namespace UniCosPlugin
@@ -492,14 +488,14 @@ namespace UniCosPlugin
 			{
 				switch (state)
 				{
-					case PRIDEREN_STATE.Disconnected:
+					case PRIDEREN_STATE.DISCONNECTED:
 						PriderenState = CommunicationState.Failure;
 						break;
-					case PRIDEREN_STATE.Error:
+					case PRIDEREN_STATE.TRYING2CONNECT:
 						PriderenState = CommunicationState.Failure;
 						break;
-					case PRIDEREN_STATE.Connected:
-					case PRIDEREN_STATE.Reconnected:
+					case PRIDEREN_STATE.CONNECTED:
+					case PRIDEREN_STATE.ALIVE:
 						PriderenState = CommunicationState.Success;
 						break;
 					default:

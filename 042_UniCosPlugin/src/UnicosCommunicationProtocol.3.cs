@@ -4,7 +4,6 @@ using SolnoRia.SystemRouter;
 using SolnoRia.SystemRouter.ProcessorToPlugin;
 using ServerShared;
 using ServerShared.Extensions;
-using ServerShared.PluginData;
 using ServerShared.UniCosPlugin;
 using System;
 using System.Collections.Generic;

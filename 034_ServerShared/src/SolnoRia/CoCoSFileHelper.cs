@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using PdfSharp.Pdf.IO;
 
@@ -24,6 +25,15 @@ namespace SolnoRia
             {
                 return document.PageCount;
             }
+        }
+
+        /// <summary>
+        /// Whether the room service, the program that holds the connection to the central unit's ERS, is installed
+        /// beside this program.
+        /// </summary>
+        public static bool IsErsInstalled()
+        {
+            return File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RoomService.exe"));
         }
     }
 }

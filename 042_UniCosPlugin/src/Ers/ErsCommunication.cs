@@ -13,6 +13,8 @@ using UniCosPlugin.AudioHelper;
 using UniCosPlugin.Data;
 using UniCosPlugin.Data.Room;
 using UniCosPlugin.Ers.Data;
+using CoCon.Framework.Connection;
+using CoCon.Framework.Connection.Data;
 using UniCosPlugin.Helper;
 
 namespace UniCosPlugin.Ers
@@ -103,14 +105,14 @@ namespace UniCosPlugin.Ers
                 // subscription is not confirmed.
                 SubscribeModules(results);
                 logger.Info("Embedded Room Server Connected...");
-                OnConnectionStateChanged(CommunicationState.Normal);
+                OnConnectionStateChanged(CommunicationState.Success);
             });
         }
 
         public void Disconnected(object sender, EventArgs e)
         {
             logger.Info("Embedded Room Server Disconnected.");
-            OnConnectionStateChanged(CommunicationState.NotEstablished);
+            OnConnectionStateChanged(CommunicationState.Failure);
             // Only CloseClient clears this flag, so any other close triggers a reconnect after a
             // one second pause on the event thread.
             if (_shouldReconnect)
@@ -128,14 +130,14 @@ namespace UniCosPlugin.Ers
             try
             {
                 var serializer = new JavaScriptSerializer();
-                var result = serializer.Deserialize<Communication>(message);
+                var result = serializer.Deserialize<Payload>(message);
                 if (result != null)
                 {
-                    switch (result.Name)
+                    switch (result.name)
                     {
                         case ERS2CO_API_VERSIONS:
                         {
-                            var version = serializer.ConvertToType<List<ApiModuleInfo>>(result.Data);
+                            var version = serializer.ConvertToType<List<ApiModuleInfo>>(result.data);
                             // Only a pending GetApiVersions call has this key, so an unsolicited
                             // version list is ignored.
                             var micKey = _micPackDic.Keys.OfType<string>().FirstOrDefault(o => o == ERS2CO_API_VERSIONS);
@@ -149,7 +151,7 @@ namespace UniCosPlugin.Ers
 
                         case ERS2CO_UPDATE_AUDIO_INPUT_STATE:
                         {
-                            var unit = serializer.ConvertToType<Unit>(result.Data);
+                            var unit = serializer.ConvertToType<Unit>(result.data);
                             if (unit == null)
                             {
                                 return;
@@ -168,7 +170,7 @@ namespace UniCosPlugin.Ers
 
                         case ERS2CO_DISCUSSION_SETTINGS:
                         {
-                            var discSetting = serializer.ConvertToType<ErsDiscussionSettings>(result.Data);
+                            var discSetting = serializer.ConvertToType<ErsDiscussionSettings>(result.data);
                             if (discSetting == null)
                             {
                                 return;
@@ -180,7 +182,7 @@ namespace UniCosPlugin.Ers
 
                         case ERS2CO_SEAT_PROPERTY:
                         {
-                            var property = serializer.ConvertToType<UnicosSeatPropertyInfo>(result.Data);
+                            var property = serializer.ConvertToType<UnicosSeatPropertyInfo>(result.data);
                             if (property == null)
                             {
                                 return;
@@ -197,7 +199,7 @@ namespace UniCosPlugin.Ers
                         // subscribe_modules; other client ids are ignored.
                         case ERS2CO_CLIENT_CONNECTED:
                         {
-                            var client = serializer.ConvertToType<string>(result.Data);
+                            var client = serializer.ConvertToType<string>(result.data);
                             if (!string.IsNullOrEmpty(client) && client.Equals(CoConClientId))
                             {
                                 var micKey = _micPackDic.Keys.OfType<string>().FirstOrDefault(o => o == CO2ERS_SUBSCRIBE_MODULES);
@@ -239,7 +241,7 @@ namespace UniCosPlugin.Ers
             var manualResetObject = new ManualResetObject();
             try
             {
-                var communication = new Communication(ConnectionModule, CO2ERS_GET_API_VERSIONS, "");
+                var communication = new Payload(ConnectionModule, CO2ERS_GET_API_VERSIONS, "");
                 // The slot is registered before sending so a fast reply cannot arrive before
                 // anyone is waiting for it.
                 AddObjectToMicPackDic(ERS2CO_API_VERSIONS, manualResetObject);
@@ -274,7 +276,7 @@ namespace UniCosPlugin.Ers
             try
             {
                 var manualResetObject = new ManualResetObject();
-                var communication = new Communication(ConnectionModule, CO2ERS_SUBSCRIBE_MODULES, new SubscriptionInfo
+                var communication = new Payload(ConnectionModule, CO2ERS_SUBSCRIBE_MODULES, new SubscriptionInfo
                 {
                     Client_Id = CoConClientId,
                     Modules = modules
