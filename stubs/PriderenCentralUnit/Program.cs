@@ -1,5 +1,5 @@
 // Stand-in for the central unit's PRIDEREN interface, as a console program:
-//   mono PriderenCentralUnit.exe [port [configPort [units]]]   (5011, 5012 and 4 units unless given; 127.0.0.1)
+//   mono PriderenCentralUnit.exe [port [configPort [seats]]]   (5011, 5012 and 4 seats unless given; all local addresses)
 // Each line typed as "name json" is sent to the connected clients as that event,
 // e.g. mcbe {"uid":2,"evt":"down","src":"mic"} (the microphone button of seat 2 pressed).
 using System;
@@ -20,14 +20,16 @@ namespace PriderenCentralUnit
                 Console.WriteLine("Cannot listen on " + port + " and " + configPort);
                 return;
             }
-            Console.WriteLine("PRIDEREN stand-in listening on 127.0.0.1:" + port + " and :" + configPort);
+            Console.WriteLine("PRIDEREN stand-in listening on ports " + port + " and " + configPort);
 
             string line;
             while ((line = Console.ReadLine()) != null)
             {
                 var parts = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
-                if (parts.Length == 2)
-                    unit.Push(parts[0], (Dictionary<string, object>)new JavaScriptSerializer().DeserializeObject(parts[1]));
+                if (parts.Length == 2 && new JavaScriptSerializer().DeserializeObject(parts[1]) is Dictionary<string, object> values)
+                    unit.Push(parts[0], values);
+                else
+                    Console.WriteLine("A line is: name {json object}");
             }
 
             // Without a console (input closed), it keeps serving until the process is ended.
