@@ -16,6 +16,14 @@ namespace ftpserver
         private readonly List<FtpConnection> m_connections = new List<FtpConnection>();
 
         /// <summary>
+        /// Each connection keeps one receive pending, which also sees the peer close it.
+        /// </summary>
+        public FtpServer()
+        {
+            ASyncReceive = true;
+        }
+
+        /// <summary>
         /// Listens on all local addresses at the given port; a backlog of 0 takes the system's maximum.
         /// </summary>
         public FTP_ERR Listen(int backlog, int port)
