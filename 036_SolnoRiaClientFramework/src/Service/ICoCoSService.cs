@@ -1069,9 +1069,9 @@ namespace SolnoRia.ClientFramework.Service
         [OperationContract]
         Task<bool> CommonLicenseModelStateAsync(string modelName);
         [OperationContract]
-        ProcessorResult<ServerShared.LicenseModule> GetLicenseModule(string moduelName);
+        ProcessorResult<LicenseModule> GetLicenseModule(string moduelName);
         [OperationContract]
-        Task<ProcessorResult<ServerShared.LicenseModule>> GetLicenseModuleAsync(string moduelName);
+        Task<ProcessorResult<LicenseModule>> GetLicenseModuleAsync(string moduelName);
         [OperationContract]
         LicenseInfo GetLicense();
         [OperationContract]

@@ -3388,7 +3388,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <return>returns true if valid</return>
         /// <param name="moduelName">module name</param>
-        public SolnoRia.ProcessorResult<ServerShared.LicenseModule> GetLicenseModule(string moduelName)
+        public SolnoRia.ProcessorResult<LicenseModule> GetLicenseModule(string moduelName)
         {
             return base.Channel.GetLicenseModule(moduelName);
         }
@@ -3398,7 +3398,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <return>returns true if valid</return>
         /// <param name="moduelName">module name</param>
-        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult<ServerShared.LicenseModule>> GetLicenseModuleAsync(string moduelName)
+        public System.Threading.Tasks.Task<SolnoRia.ProcessorResult<LicenseModule>> GetLicenseModuleAsync(string moduelName)
         {
             return base.Channel.GetLicenseModuleAsync(moduelName);
         }
@@ -3407,7 +3407,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get full license info
         /// </summary>
         /// <return>returns valid license, otherwise null</return>
-        public ServerShared.LicenseInfo GetLicense()
+        public LicenseInfo GetLicense()
         {
             return base.Channel.GetLicense();
         }
@@ -3416,7 +3416,7 @@ namespace SolnoRia.ClientFramework.Service
         ///Get full license info
         /// </summary>
         /// <return>returns valid license, otherwise null</return>
-        public System.Threading.Tasks.Task<ServerShared.LicenseInfo> GetLicenseAsync()
+        public System.Threading.Tasks.Task<LicenseInfo> GetLicenseAsync()
         {
             return base.Channel.GetLicenseAsync();
         }
