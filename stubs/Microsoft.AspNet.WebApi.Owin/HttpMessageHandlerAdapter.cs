@@ -26,6 +26,7 @@ namespace System.Web.Http.Owin
         {
             var owinRequest = context.Request;
             var request = new HttpRequestMessage(new HttpMethod(owinRequest.Method), owinRequest.Uri);
+            request.Properties[OwinHttpRequestMessageExtensions.OwinContextKey] = context;
             if (owinRequest.HasBody)
                 request.Content = new StreamContent(owinRequest.Body);
             foreach (string name in owinRequest.Headers)
@@ -35,33 +36,54 @@ namespace System.Web.Http.Owin
                     request.Content?.Headers.TryAddWithoutValidation(name, values);
             }
 
-            using (var response = await _invoker.SendAsync(request, CancellationToken.None))
+            try
             {
-                if (response.RequestMessage != null && response.RequestMessage.Properties.ContainsKey(HttpPropertyKeys.NoRouteMatched))
+                using (var response = await _invoker.SendAsync(request, CancellationToken.None))
                 {
-                    await Next.Invoke(context);
-                    return;
-                }
+                    if (response.RequestMessage != null && response.RequestMessage.Properties.ContainsKey(HttpPropertyKeys.NoRouteMatched))
+                    {
+                        await Next.Invoke(context);
+                        return;
+                    }
 
-                var owinResponse = context.Response;
-                owinResponse.StatusCode = (int)response.StatusCode;
-                owinResponse.ReasonPhrase = response.ReasonPhrase;
-                var headers = response.Headers.AsEnumerable();
-                if (response.Content != null)
-                    headers = headers.Concat(response.Content.Headers);
-                foreach (var header in headers.Where(h => !HeadersSetByListener.Contains(h.Key, StringComparer.OrdinalIgnoreCase)))
-                    owinResponse.Headers[header.Key] = string.Join(", ", header.Value);
-                if (response.Content == null)
-                {
-                    owinResponse.ContentLength = 0;
-                    return;
+                    var owinResponse = context.Response;
+                    owinResponse.StatusCode = (int)response.StatusCode;
+                    owinResponse.ReasonPhrase = response.ReasonPhrase;
+                    var headers = response.Headers.AsEnumerable();
+                    if (response.Content != null)
+                        headers = headers.Concat(response.Content.Headers);
+                    foreach (var header in headers.Where(h => !HeadersSetByListener.Contains(h.Key, StringComparer.OrdinalIgnoreCase)))
+                        owinResponse.Headers[header.Key] = string.Join(", ", header.Value);
+                    if (response.Content == null)
+                    {
+                        owinResponse.ContentLength = 0;
+                        return;
+                    }
+                    owinResponse.ContentType = response.Content.Headers.ContentType?.ToString();
+                    var body = await response.Content.ReadAsByteArrayAsync();
+                    owinResponse.ContentLength = body.Length;
+                    await owinResponse.WriteAsync(body);
                 }
-                owinResponse.ContentType = response.Content.Headers.ContentType?.ToString();
-                var body = await response.Content.ReadAsByteArrayAsync();
-                owinResponse.ContentLength = body.Length;
-                await owinResponse.WriteAsync(body);
+            }
+            finally
+            {
+                // What the request's handling registered for disposal: the dependency scope and what it made.
+                request.DisposeRequestResources();
+                request.Dispose();
             }
         }
+    }
+}
+
+namespace System.Net.Http
+{
+    public static class OwinHttpRequestMessageExtensions
+    {
+        internal const string OwinContextKey = "MS_OwinContext";
+
+        /// <summary>The OWIN context the request came in through (null for a request UseWebApi did not hand on).</summary>
+        public static IOwinContext GetOwinContext(this HttpRequestMessage request) =>
+            request.Properties.TryGetValue(OwinContextKey, out var context) ? (IOwinContext)context : null;
     }
 }
 

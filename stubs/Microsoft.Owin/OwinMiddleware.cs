@@ -43,6 +43,7 @@ namespace Microsoft.Owin
         NameValueCollection Headers { get; }
         Stream Body { get; }
         bool HasBody { get; }
+        string RemoteIpAddress { get; }
     }
 
     public interface IOwinResponse
@@ -101,6 +102,7 @@ namespace Microsoft.Owin
         public NameValueCollection Headers => _request.Headers;
         public Stream Body => _request.InputStream;
         public bool HasBody => _request.HasEntityBody;
+        public string RemoteIpAddress => _request.RemoteEndPoint?.Address.ToString();
     }
 
     public class OwinResponse : IOwinResponse

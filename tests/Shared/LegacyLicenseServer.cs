@@ -1,6 +1,6 @@
 // Test helper linked into the licence-gated module tests: the legacy server's licence operations (048's contract names)
 // on a ServiceHost at 127.0.0.1, answering from the modules the test licenses, and the module that points the room
-// service's ICoCoSService at it as 031 registers it.
+// service's ICoCoSService at it as 031 registers it (with the container, which 031 registers too).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using Autofac;
+using Autofac.Integration.Wcf;
 using CoCon.Framework;
 using ServerShared;
 using SolnoRia;
@@ -26,6 +27,9 @@ namespace CoCon.Tests
 
         [OperationContract]
         LicenseInfo GetLicense();
+
+        [OperationContract]
+        DocumentSyncOption GetSignageSyncOption(out bool isSynced);
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
@@ -53,13 +57,21 @@ namespace CoCon.Tests
         public void License(string name, bool enabled, string parameter = null, string value = null) =>
             Modules.Add(new LicenseModule(name, enabled, null, parameter == null ? new Dictionary<string, string>() : new Dictionary<string, string> { [parameter] = value }));
 
+        /// <summary>
+        /// The document the operator synchronized with the signage screens, if any.
+        /// </summary>
+        public DocumentSyncOption SyncOption { get; set; }
+
         public void Close() => _host.Abort();
 
         protected override void Load(ContainerBuilder builder)
         {
             var binding = new NetTcpBinding(SecurityMode.None, false) { SendTimeout = TimeSpan.FromSeconds(3) };
             builder.Register(c => new ChannelFactory<ICoCoSService>(binding, new EndpointAddress(_address))).SingleInstance();
-            builder.Register(c => c.Resolve<ChannelFactory<ICoCoSService>>().CreateChannel()).As<ICoCoSService>();
+            // Opened as it is created: Mono's ServiceHost serves no other client while a channel is connected but unopened.
+            builder.Register(c => c.Resolve<ChannelFactory<ICoCoSService>>().CreateChannel()).As<ICoCoSService>()
+                .OnActivated(e => ((ICommunicationObject)e.Instance).Open()).UseWcfSafeRelease();
+            builder.Register(c => Context.Container).As<IContainer>().SingleInstance();
         }
 
         public bool CommonLicenseModelState(string modelName) => Modules.Any(m => m.GetName() == modelName && m.IsEnabled());
@@ -68,6 +80,12 @@ namespace CoCon.Tests
         {
             var module = Modules.FirstOrDefault(m => m.GetName() == moduelName);
             return new ProcessorResult<LicenseModule>(module == null ? ProcessorState.Error : ProcessorState.Ok, module);
+        }
+
+        public DocumentSyncOption GetSignageSyncOption(out bool isSynced)
+        {
+            isSynced = SyncOption != null;
+            return SyncOption;
         }
 
         public LicenseInfo GetLicense() => Modules.Any() ? new LicenseInfo { ExpDate = "2031-12-31", Modules = Modules } : null;

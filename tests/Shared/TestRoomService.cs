@@ -87,7 +87,7 @@ namespace CoCon.Tests
         }
 
         /// <summary>
-        /// The settings 031 supplies: the central unit's address and the room id.
+        /// The settings 031 supplies: the central unit's address, the room id and the room's GUID.
         /// </summary>
         private class UnitModule : ModuleBase, ISettingsProvider
         {
@@ -103,7 +103,7 @@ namespace CoCon.Tests
 
             // ErsClient appends ":6111/"; "/?" turns it into a query after the stand-in's own port.
             public string GetSetting(string name) =>
-                name == "UniCos_IP" ? "127.0.0.1:" + _port + "/?" : name == "RoomId(DB)" ? "1" : null;
+                name == "UniCos_IP" ? "127.0.0.1:" + _port + "/?" : name == "RoomId(DB)" ? "1" : name == "GUID" ? "3f2504e0-4f89-11d3-9a0c-0305e82c3301" : null;
 
             public void SetSetting(string name, string value)
             {

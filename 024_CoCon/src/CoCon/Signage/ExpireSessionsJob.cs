@@ -3,6 +3,7 @@ namespace CoCon.Signage
     #region Imports
 
     using System;
+    using System.Linq;
     using System.Threading.Tasks;
 
     using Common.Logging;
@@ -28,7 +29,7 @@ namespace CoCon.Signage
         /// <summary>
         /// The injected signage screen repository.
         /// </summary>
-        private readonly LiteCollection<SignageScreen> _signageScreenRepository;
+        private readonly ILiteCollection<SignageScreen> _signageScreenRepository;
 
         /// <summary>
         /// The log service.
@@ -56,7 +57,7 @@ namespace CoCon.Signage
         /// <param name="eventPublisher">
         /// The event Publisher.
         /// </param>
-        public ExpireSessionsJob(LiteCollection<SignageScreen> signageScreenRepository, ILog log, IApplicationEventPublisher eventPublisher)
+        public ExpireSessionsJob(ILiteCollection<SignageScreen> signageScreenRepository, ILog log, IApplicationEventPublisher eventPublisher)
         {
             this._signageScreenRepository = signageScreenRepository;
             this._log = log;
@@ -77,7 +78,7 @@ namespace CoCon.Signage
         {
             // Each screen is written back on its own, so one failing update does not stop the rest
             // of the pass from expiring their sessions.
-            foreach (var screen in this._signageScreenRepository.FindAll())
+            foreach (var screen in this._signageScreenRepository.FindAll().ToList())
             {
                 if (screen.Session != null && screen.Session.State != ScreenSessionState.Ended)
                 {

@@ -24,7 +24,7 @@ namespace CoCon.Signage
         /// <summary>
         /// The injected LiteDB resource storage repository.
         /// </summary>
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
 
         #endregion
 
@@ -36,7 +36,7 @@ namespace CoCon.Signage
         /// <param name="storage">
         /// The LiteDB resource storage repository.
         /// </param>
-        public SignageComponentFactory(LiteStorage storage)
+        public SignageComponentFactory(ILiteStorage<string> storage)
         {
             this._storage = storage;
         }

@@ -21,11 +21,11 @@ namespace CoCon.Signage
     [SwaggerResponse(HttpStatusCode.MethodNotAllowed, Description = "Invalid license")]
     public class SignageComponentsController : ApiController
     {
-        private readonly LiteCollection<SignageComponent> _signageComponentRepository;
+        private readonly ILiteCollection<SignageComponent> _signageComponentRepository;
         private readonly SignageComponentFactory _signageComponentFactory;
 
         public SignageComponentsController(
-            LiteCollection<SignageComponent> signageComponentRepository,
+            ILiteCollection<SignageComponent> signageComponentRepository,
             SignageComponentFactory signageComponentFactory)
         {
             _signageComponentRepository = signageComponentRepository;

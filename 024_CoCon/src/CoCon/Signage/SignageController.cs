@@ -40,7 +40,7 @@ namespace CoCon.Signage
         /// <summary>
         /// The injected signage room repository.
         /// </summary>
-        private readonly LiteCollection<SignageRoom> _signageRoomRepository;
+        private readonly ILiteCollection<SignageRoom> _signageRoomRepository;
 
         /// <summary>
         /// The injected setting provider.
@@ -77,7 +77,7 @@ namespace CoCon.Signage
         /// The inject cocos service.
         /// </param>
         public SignageController(
-            LiteCollection<SignageRoom> signageRoomRepository,
+            ILiteCollection<SignageRoom> signageRoomRepository,
             ISettingsProvider settingsProvider,
             IApplicationEventPublisher eventPublisher,
             ICoCoSService coCosService)
@@ -240,7 +240,7 @@ namespace CoCon.Signage
                            };
                 // The collection is emptied before the insert, so it holds at most the one current
                 // room. This also removes rooms left over from an earlier GUID setting.
-                this._signageRoomRepository.Delete(Query.All());
+                this._signageRoomRepository.DeleteAll();
                 this._signageRoomRepository.Insert(room);
             }
 

@@ -54,7 +54,7 @@ namespace CoCon.Signage
         /// <summary>
         /// The injected signage room repository.
         /// </summary>
-        private readonly LiteCollection<SignageRoom> _signageRoomRepository;
+        private readonly ILiteCollection<SignageRoom> _signageRoomRepository;
 
         /// <summary>
         /// The application event publisher.
@@ -74,7 +74,7 @@ namespace CoCon.Signage
         /// <summary>
         /// The injected LiteDB resource storage repository.
         /// </summary>
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
 
         /// <summary>
         /// The log service.
@@ -109,7 +109,7 @@ namespace CoCon.Signage
         /// <param name="log">
         /// The log service.
         /// </param>
-        public SignageEventHandler(SignageController signageController, ISettingsProvider settingsProvider, LiteCollection<SignageRoom> signageRoomRepository, IApplicationEventPublisher eventPublisher, IContainer container, LiteStorage storage, ILog log)
+        public SignageEventHandler(SignageController signageController, ISettingsProvider settingsProvider, ILiteCollection<SignageRoom> signageRoomRepository, IApplicationEventPublisher eventPublisher, IContainer container, ILiteStorage<string> storage, ILog log)
         {
             this._signageController = signageController;
             this._signageRoomRepository = signageRoomRepository;

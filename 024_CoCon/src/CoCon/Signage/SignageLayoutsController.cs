@@ -15,7 +15,7 @@ using System.Drawing.Imaging;
 using CoCon.Framework;
 using Microsoft.Web.Http;
 using AutoMapper;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using System.Net.Http;
 
 namespace CoCon.Signage
@@ -26,12 +26,12 @@ namespace CoCon.Signage
     [SwaggerResponse(HttpStatusCode.MethodNotAllowed, Description = "Invalid license")]
     public class SignageLayoutsController : ApiController
     {
-        private readonly LiteCollection<SignageLayoutDetails> _signageLayoutRepository;
+        private readonly ILiteCollection<SignageLayoutDetails> _signageLayoutRepository;
 
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
         private readonly ILog _log;
 
-        public SignageLayoutsController(LiteCollection<SignageLayoutDetails> signageLayoutRepository, ILog log, LiteStorage storage)
+        public SignageLayoutsController(ILiteCollection<SignageLayoutDetails> signageLayoutRepository, ILog log, ILiteStorage<string> storage)
         {
             _signageLayoutRepository = signageLayoutRepository;
             _log = log;

@@ -1,5 +1,6 @@
 using System;
 using Autofac;
+using AutoMapper;
 using Autofac.Integration.WebApi;
 using CoCon.Framework;
 using CoCon.Framework.Configuration;
@@ -26,10 +27,10 @@ namespace CoCon.Signage
         {
             // Each collection registration opens its own LiteDatabase on the same file named by
             // SignageRepositoryName, so all four collections live in one database file.
-            builder.Register(context => new LiteDatabase(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)).GetCollection<SignageComponent>("signagecomponents"));
-            builder.Register(context => new LiteDatabase(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)).GetCollection<SignageLayoutDetails>("signagelayouts"));
-            builder.Register(context => new LiteDatabase(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)).GetCollection<SignageScreen>("signagescreens"));
-            builder.Register(context => new LiteDatabase(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)).GetCollection<SignageRoom>("signagerooms"));
+            builder.Register(context => new LiteDatabase(new ConnectionString(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)) { Connection = ConnectionType.Shared }).GetCollection<SignageComponent>("signagecomponents"));
+            builder.Register(context => new LiteDatabase(new ConnectionString(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)) { Connection = ConnectionType.Shared }).GetCollection<SignageLayoutDetails>("signagelayouts"));
+            builder.Register(context => new LiteDatabase(new ConnectionString(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)) { Connection = ConnectionType.Shared }).GetCollection<SignageScreen>("signagescreens"));
+            builder.Register(context => new LiteDatabase(new ConnectionString(context.Resolve<Configuration.IConfigurationProvider>().GetDatabaseFilePath(SignageRepositoryName)) { Connection = ConnectionType.Shared }).GetCollection<SignageRoom>("signagerooms"));
 
             // Every signage controller gets the same licence check under SignageLicenseName; a new
             // signage controller needs its own line here or it is served without the check.
@@ -56,6 +57,11 @@ namespace CoCon.Signage
             builder.RegisterType<UpdateLiteDB104>().As<IUpdateLiteDB>().WithParameter("repositoryName", SignageRepositoryName);
             builder.RegisterType<UpdateLiteDB105>().As<IUpdateLiteDB>().WithParameter("repositoryName", SignageRepositoryName);
             builder.RegisterType<UpdateLiteDB106>().As<IUpdateLiteDB>().WithParameter("repositoryName", SignageRepositoryName);
+        }
+
+        public override void ConfigureMappings(IMapperConfigurationExpression cfg)
+        {
+            cfg.CreateMap<SignageLayoutDetails, SignageLayoutData>();
         }
 
         /// <summary>

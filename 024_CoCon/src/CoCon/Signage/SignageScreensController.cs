@@ -24,14 +24,14 @@ namespace CoCon.Signage
     [SwaggerResponse(HttpStatusCode.MethodNotAllowed, Description = "Invalid license")]
     public class SignageScreensController : ApiController
     {
-        private readonly LiteCollection<SignageScreen> _signageScreenRepository;
+        private readonly ILiteCollection<SignageScreen> _signageScreenRepository;
         private readonly SignageController _signageController;
         private readonly ISettingsProvider _settingsProvider;
         private readonly ICoCoSService _coCoSService;
         private readonly IApplicationEventPublisher _eventPublisher;
 
         public SignageScreensController(
-            LiteCollection<SignageScreen> signageScreenRepository,
+            ILiteCollection<SignageScreen> signageScreenRepository,
             SignageController signageController,
             ISettingsProvider settingsProvider,
             ICoCoSService coCoSService,
@@ -295,7 +295,7 @@ namespace CoCon.Signage
             // example, with 0 allowed and 0 open, 0 >= 0 fails.
             var numberOfAllowedSessions = 0;
             var result = _coCoSService.GetLicenseModule("SignageApplication");
-            if (result.State == ProcessorState.Successful)
+            if (result.State == SolnoRia.ProcessorState.Ok)
             {
                 try
                 {
@@ -328,7 +328,7 @@ namespace CoCon.Signage
 
             // get the alternative timer controls: Estimate time or discussion time.
             // If the module has an issue, return false to the timer control. So, Clock time is used.
-            var isEnabled = result.State == ProcessorState.Successful &&
+            var isEnabled = result.State == SolnoRia.ProcessorState.Ok &&
                     result.Item.enabled;
             return isEnabled;
         }

@@ -12,14 +12,14 @@ namespace CoCon.Signage.UpdateLiteDB
     /// </summary>
     public class UpdateLiteDB100 : IUpdateLiteDB
     {
-        private readonly LiteStorage _storage;
-        private readonly LiteCollection<SignageLayoutDetails> signageLayoutRepository;
-        private readonly LiteCollection<SignageComponent> signageComponentRepository;
+        private readonly ILiteStorage<string> _storage;
+        private readonly ILiteCollection<SignageLayoutDetails> signageLayoutRepository;
+        private readonly ILiteCollection<SignageComponent> signageComponentRepository;
 
         public string Name { get; }
         public System.Version Version => new System.Version("1.0.0");
 
-        public UpdateLiteDB100(string repositoryName, LiteCollection<SignageLayoutDetails> signageLayoutRepository, LiteCollection<SignageComponent> signageComponentRepository, LiteStorage storage)
+        public UpdateLiteDB100(string repositoryName, ILiteCollection<SignageLayoutDetails> signageLayoutRepository, ILiteCollection<SignageComponent> signageComponentRepository, ILiteStorage<string> storage)
         {
             Name = repositoryName;
             this.signageLayoutRepository = signageLayoutRepository;

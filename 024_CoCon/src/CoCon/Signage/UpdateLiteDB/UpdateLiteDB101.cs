@@ -13,12 +13,12 @@ namespace CoCon.Signage.UpdateLiteDB
     /// </summary>
     public class UpdateLiteDB101 : IUpdateLiteDB
     {
-        private readonly LiteCollection<SignageLayoutDetails> _signageLayoutRepository;
+        private readonly ILiteCollection<SignageLayoutDetails> _signageLayoutRepository;
 
         public string Name { get; }
         public System.Version Version => new System.Version("1.0.1");
 
-        public UpdateLiteDB101(string repositoryName, LiteCollection<SignageLayoutDetails> signageLayoutRepository)
+        public UpdateLiteDB101(string repositoryName, ILiteCollection<SignageLayoutDetails> signageLayoutRepository)
         {
             Name = repositoryName;
             _signageLayoutRepository = signageLayoutRepository;
@@ -26,7 +26,7 @@ namespace CoCon.Signage.UpdateLiteDB
 
         public void UpdateLiteDB()
         {
-            var defaultLayouts = _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom);
+            var defaultLayouts = _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom).ToList();
 
             foreach (var layout in defaultLayouts)
             {

@@ -13,12 +13,12 @@ namespace CoCon.Signage.UpdateLiteDB
     /// </summary>
     public class UpdateLiteDB103 : IUpdateLiteDB
     {
-        private readonly LiteCollection<SignageLayoutDetails> _signageLayoutRepository;
+        private readonly ILiteCollection<SignageLayoutDetails> _signageLayoutRepository;
 
         public string Name { get; }
         public Version Version => new Version("1.0.3");
 
-        public UpdateLiteDB103(string repositoryName, LiteCollection<SignageLayoutDetails> signageLayoutRepository)
+        public UpdateLiteDB103(string repositoryName, ILiteCollection<SignageLayoutDetails> signageLayoutRepository)
         {
             Name = repositoryName;
             _signageLayoutRepository = signageLayoutRepository;
@@ -26,7 +26,7 @@ namespace CoCon.Signage.UpdateLiteDB
 
         public void UpdateLiteDB()
         {
-            var customLayouts = _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom);
+            var customLayouts = _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom).ToList();
 
             foreach (var layout in customLayouts)
             {

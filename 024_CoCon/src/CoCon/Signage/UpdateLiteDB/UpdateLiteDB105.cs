@@ -13,12 +13,12 @@ namespace CoCon.Signage.UpdateLiteDB
     public class UpdateLiteDB105 : IUpdateLiteDB
     {
         
-        private readonly LiteCollection<SignageLayoutDetails> _signageLayoutRepository;
+        private readonly ILiteCollection<SignageLayoutDetails> _signageLayoutRepository;
         public string Name { get; }
 
         public Version Version { get => new Version("1.0.5"); }
 
-        public UpdateLiteDB105(string repositoryName, LiteCollection<SignageLayoutDetails> signageLayoutRepository)
+        public UpdateLiteDB105(string repositoryName, ILiteCollection<SignageLayoutDetails> signageLayoutRepository)
         {
             Name = repositoryName;
             _signageLayoutRepository = signageLayoutRepository;
@@ -26,7 +26,7 @@ namespace CoCon.Signage.UpdateLiteDB
         public void UpdateLiteDB()
         {
             // Only custom layouts are touched; predefined ones are left as stored.
-            foreach (SignageLayoutDetails signageLayoutDetails in _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom))
+            foreach (SignageLayoutDetails signageLayoutDetails in _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom).ToList())
             {
                 foreach (var page in signageLayoutDetails.Pages)
                 {                    

@@ -13,19 +13,19 @@ namespace CoCon.Signage.UpdateLiteDB
     public class UpdateLiteDB106 : IUpdateLiteDB
     {
 
-        private readonly LiteCollection<SignageLayoutDetails> _signageLayoutRepository;
+        private readonly ILiteCollection<SignageLayoutDetails> _signageLayoutRepository;
         public string Name { get; }
 
         public Version Version { get => new Version("1.0.6"); }
 
-        public UpdateLiteDB106(string repositoryName, LiteCollection<SignageLayoutDetails> signageLayoutRepository)
+        public UpdateLiteDB106(string repositoryName, ILiteCollection<SignageLayoutDetails> signageLayoutRepository)
         {
             Name = repositoryName;
             _signageLayoutRepository = signageLayoutRepository;
         }
         public void UpdateLiteDB()
         {
-            foreach (SignageLayoutDetails signageLayoutDetails in _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom))
+            foreach (SignageLayoutDetails signageLayoutDetails in _signageLayoutRepository.Find(x => x.Type == SignageLayoutType.Custom).ToList())
             {
                 foreach (var page in signageLayoutDetails.Pages)
                 {

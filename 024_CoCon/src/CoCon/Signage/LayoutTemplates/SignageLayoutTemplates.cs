@@ -1,6 +1,6 @@
-using BelroVik.Signage.Models;
+using CoCon.Signage.Models;
 
-namespace BelroVik.Signage.LayoutTemplates
+namespace CoCon.Signage.LayoutTemplates
 {
     /// <summary>
     /// Landscape template on a 4 x 3 grid. Full-width 15 percent bands at top and bottom surround a

@@ -1,7 +1,7 @@
-using BelroVik.Signage.Models;
+using CoCon.Signage.Models;
 using System.Collections.Generic;
 
-namespace BelroVik.Signage.LayoutTemplates
+namespace CoCon.Signage.LayoutTemplates
 {
     /// <summary>
     /// Landscape template on a 3x3 grid with rows 20+60+20 and columns 20+60+20, each adding up to

@@ -1,7 +1,7 @@
-using BelroVik.Signage.Models;
+using CoCon.Signage.Models;
 using System.Collections.Generic;
 
-namespace BelroVik.Signage.LayoutTemplates
+namespace CoCon.Signage.LayoutTemplates
 {
     /// <summary>
     /// Portrait template with a single full-width column of 100 and three rows of 15+70+15, so the

@@ -1,7 +1,7 @@
-using BelroVik.Signage.Models;
+using CoCon.Signage.Models;
 using System.Collections.Generic;
 
-namespace BelroVik.Signage.LayoutTemplates
+namespace CoCon.Signage.LayoutTemplates
 {
     /// <summary>
     /// Source of the default settings every template slot starts with. All values are strings,

@@ -1,7 +1,7 @@
-using BelroVik.Signage.Models;
+using CoCon.Signage.Models;
 using System.Collections.Generic;
 
-namespace BelroVik.Signage.LayoutTemplates
+namespace CoCon.Signage.LayoutTemplates
 {
     /// <summary>
     /// Portrait template with a 20 high title row above an 80 high content row in one full-width

@@ -1,31 +1,32 @@
-using BelroVik.Signage.Models;
+using CoCon.Signage.Models;
 using System.Collections.Generic;
 
-namespace BelroVik.Signage.LayoutTemplates
+namespace CoCon.Signage.LayoutTemplates
 {
     /// <summary>
-    /// Same grid as MeetingData6, rows 10+25+30+25+10 and columns 25+25+15+35, both adding up to
-    /// 100. The one difference is the middle row, which holds two slots of two columns each instead
-    /// of one slot across all four.
+    /// Portrait template with five rows whose heights add up to 100 (10+25+30+25+10) and four
+    /// columns whose widths add up to 100 (25+25+15+35), so the numbers read as percentages of the
+    /// screen.
     /// </summary>
-    public class MeetingData7LayoutTemplatePortrait : SignageLayoutDetails
+    public class MeetingData6LayoutTemplatePortrait : SignageLayoutDetails
     {
-        public MeetingData7LayoutTemplatePortrait()
+        public MeetingData6LayoutTemplatePortrait()
         {
-            // The Id keeps the orientation suffix and Name leaves it off, so a landscape variant
-            // can use the same Name without an Id clash.
-            Id = "MeetingData7Portrait";
-            Name = "MeetingData7";
+            // The Id carries the orientation suffix while Name does not, which lets a portrait and
+            // a landscape template share one Name and still be told apart.
+            Id = "MeetingData6Portrait";
+            Name = "MeetingData6";
             Type = SignageLayoutType.Template;
             TargetScreenOrientation = ScreenOrientation.Portrait;
-            // Ten slots in total, each with its own freshly built property list, so editing one
-            // slot does not change another.
+            // Each slot gets its own list from CreateAllPageComponentsCommonProperties, so
+            // changing one slot's settings leaves the other slots unchanged.
             Pages = new List<SignagePage>()
             {
                 new SignagePage()
                 {
-                    // Has to stay equal to DefaultPageId further down.
-                    Id = "MeetingData7",
+                    // The page Id must match DefaultPageId below, because that is how the default
+                    // page is chosen.
+                    Id = "MeetingData6",
                     BackgroundColor = "#FFFFFF",
                     ShowGridLines = true,
                     Rows = new List<SignagePageRow>()
@@ -49,8 +50,7 @@ namespace BelroVik.Signage.LayoutTemplates
                         new SignagePageComponent() { ComponentName = "Empty", Row = 0, Column = 3, RowSpan = 0, ColumnSpan = 0, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
                         new SignagePageComponent() { ComponentName = "Empty", Row = 1, Column = 0, RowSpan = 0, ColumnSpan = 2, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
                         new SignagePageComponent() { ComponentName = "Empty", Row = 1, Column = 2, RowSpan = 0, ColumnSpan = 2, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
-                        new SignagePageComponent() { ComponentName = "Empty", Row = 2, Column = 0, RowSpan = 0, ColumnSpan = 2, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
-                        new SignagePageComponent() { ComponentName = "Empty", Row = 2, Column = 2, RowSpan = 0, ColumnSpan = 2, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
+                        new SignagePageComponent() { ComponentName = "Empty", Row = 2, Column = 0, RowSpan = 0, ColumnSpan = 4, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
                         new SignagePageComponent() { ComponentName = "Empty", Row = 3, Column = 0, RowSpan = 0, ColumnSpan = 2, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
                         new SignagePageComponent() { ComponentName = "Empty", Row = 3, Column = 2, RowSpan = 0, ColumnSpan = 2, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
                         new SignagePageComponent() { ComponentName = "Empty", Row = 4, Column = 0, RowSpan = 0, ColumnSpan = 3, PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties() },
@@ -58,9 +58,8 @@ namespace BelroVik.Signage.LayoutTemplates
                     }
                 }
             };
-            // Points at the single page defined above. Renaming one Id without the other leaves no
-            // default page that matches.
-            DefaultPageId = "MeetingData7";
+            // Must equal the Id of a page in Pages, here the only page.
+            DefaultPageId = "MeetingData6";
         }
     }
 }

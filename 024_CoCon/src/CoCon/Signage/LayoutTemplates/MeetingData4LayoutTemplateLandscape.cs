@@ -1,7 +1,7 @@
-using BelroVik.Signage.Models;
+using CoCon.Signage.Models;
 using System.Collections.Generic;
 
-namespace BelroVik.Signage.LayoutTemplates
+namespace CoCon.Signage.LayoutTemplates
 {
     /// <summary>
     /// Landscape template with rows of 15+35+15+35 and columns of 20+60+20, each adding up to 100.
