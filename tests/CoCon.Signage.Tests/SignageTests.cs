@@ -38,7 +38,6 @@ namespace CoCon.Signage.Tests
             _http.Dispose();
             _room?.Dispose();
             _server.Close();
-            Array.ForEach(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "test-*.db"), File.Delete);
         }
 
         private async Task<JToken> Send(HttpMethod method, string uri, JToken body = null)
