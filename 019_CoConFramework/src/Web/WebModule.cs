@@ -79,8 +79,9 @@ namespace CoCon.Framework.Web
         {
             try
             {
-                return type.IsClass && type.IsVisible && !type.IsAbstract && typeof(IHttpController).IsAssignableFrom(type)
-                    && type.Name.EndsWith("Controller", StringComparison.OrdinalIgnoreCase);
+                // The name first: under Mono a type that failed to load once can't be used by the proxy either.
+                return type.Name.EndsWith("Controller", StringComparison.OrdinalIgnoreCase)
+                    && type.IsClass && type.IsVisible && !type.IsAbstract && typeof(IHttpController).IsAssignableFrom(type);
             }
             catch (TypeLoadException)
             {
