@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Threading;
 
@@ -87,8 +88,18 @@ namespace WPFLocalizeExtension.Extensions
         public static T GetLocalizedValue<T>(string key)
         {
             var parts = key.Split(':');
+            if (parts.Length != 3)
+                return default(T);
             var assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == parts[0]);
-            var resource = assembly?.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith("." + parts[1] + ".resources"));
+            try
+            {
+                assembly = assembly ?? Assembly.Load(parts[0]);
+            }
+            catch (System.IO.IOException)
+            {
+                return default(T);
+            }
+            var resource = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith("." + parts[1] + ".resources"));
             if (resource == null)
                 return default(T);
             var manager = new ResourceManager(resource.Substring(0, resource.Length - ".resources".Length), assembly);
