@@ -1,7 +1,6 @@
 using SolnoRia.DataAccess;
 using SolnoRia.Processor;
 using SolnoRia.Processor.ClientsToProcessor;
-using Helpers;
 using ServerShared;
 using System;
 using System.Collections.Generic;

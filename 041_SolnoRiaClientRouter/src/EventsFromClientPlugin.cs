@@ -1,6 +1,5 @@
 using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Dto.Meeting;
-using SolnoRia.DataAccess.Dto.Room;
 using SolnoRia.DataAccess.Dto.Unicos;
 using SolnoRia.DataAccess.ErsRoomService;
 using SolnoRia.Processor;
