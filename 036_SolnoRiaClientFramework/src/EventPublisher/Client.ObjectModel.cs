@@ -3,7 +3,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="AgendaItem", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AgendaItem", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(LecturerAgendaItem))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(VotingAgendaItem))]
@@ -444,7 +444,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(IndividualSpeechTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(GroupSpeechTimeSettings))]
@@ -697,7 +697,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="IndividualSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="IndividualSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     public class IndividualSpeechTimeSettings : SolnoRia.ClientFramework.EventPublisher.SpeechTimeSettings {
         

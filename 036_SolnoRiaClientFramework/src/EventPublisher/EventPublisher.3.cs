@@ -3,7 +3,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="LoginState", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="LoginState", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum LoginState : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -23,7 +23,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="MessageTargetType", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MessageTargetType", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum MessageTargetType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -40,7 +40,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="MicMode", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MicMode", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum MicMode : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -60,7 +60,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="MicrophoneState", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MicrophoneState", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum MicrophoneState : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -113,7 +113,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeMode", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeMode", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     [System.FlagsAttribute()]
     public enum SpeechTimeMode : int {
         
@@ -134,7 +134,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeType", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeType", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum SpeechTimeType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -163,7 +163,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="UnitType", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnitType", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum UnitType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -192,7 +192,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="VotingStatus", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="VotingStatus", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     [System.FlagsAttribute()]
     public enum VotingStatus : int {
         
@@ -219,7 +219,7 @@ namespace SolnoRia.ClientFramework.EventPublisher {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="WriteBadgeResult", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="WriteBadgeResult", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     [System.FlagsAttribute()]
     public enum WriteBadgeResult : int {
         

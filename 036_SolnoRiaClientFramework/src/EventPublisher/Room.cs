@@ -7,7 +7,7 @@ using System.Runtime.Serialization;
 namespace SolnoRia.ClientFramework.EventPublisher
 {
 	[System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-	[System.Runtime.Serialization.DataContractAttribute(Name="Room", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+	[System.Runtime.Serialization.DataContractAttribute(Name="Room", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[Serializable()]
 	public class Room : EntityObject

@@ -12,7 +12,7 @@ namespace SolnoRia.ClientFramework.EventPublisher
   /// Entity class VotingAgendaTimeSettings.
   /// </summary>
   [System.Diagnostics.DebuggerStepThrough()]
-  [System.Runtime.Serialization.DataContractAttribute(Name = "VotingAgendaTimeSettings", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+  [System.Runtime.Serialization.DataContractAttribute(Name = "VotingAgendaTimeSettings", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
   [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
   [System.SerializableAttribute()]
   public class VotingAgendaTimeSettings : SpeechTimeSettings

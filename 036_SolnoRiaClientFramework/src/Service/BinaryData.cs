@@ -10,7 +10,7 @@ namespace SolnoRia.ClientFramework.Service
     /// </summary>
     [DebuggerStepThrough()]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="BinaryData", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BinaryData", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     [Serializable()]
     public class BinaryData : EntityObject
     {

@@ -2,7 +2,7 @@ namespace SolnoRia.ClientFramework.Service {
     using System.Runtime.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name = "ActivatedType", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name = "ActivatedType", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum ActivatedType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -42,7 +42,7 @@ namespace SolnoRia.ClientFramework.Service {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="BadgeState", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BadgeState", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum BadgeState : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -62,7 +62,7 @@ namespace SolnoRia.ClientFramework.Service {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CoConScreen", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CoConScreen", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum CoConScreen : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -106,7 +106,7 @@ namespace SolnoRia.ClientFramework.Service {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CoConServiceState", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CoConServiceState", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum CoConServiceState : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -123,7 +123,7 @@ namespace SolnoRia.ClientFramework.Service {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DelegateOnSeatStatus", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DelegateOnSeatStatus", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     public enum DelegateOnSeatStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]

@@ -18,7 +18,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "SystemRouterPluginParameters", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "SystemRouterPluginParameters", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class SystemRouterPluginParameters : IExtensibleDataObject, INotifyPropertyChanged
     {
         [NonSerialized]
@@ -350,7 +350,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "SystemRouterPluginGenericParameter", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "SystemRouterPluginGenericParameter", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class SystemRouterPluginGenericParameter : IExtensibleDataObject, INotifyPropertyChanged
     {
         [NonSerialized]
@@ -442,7 +442,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "Plugin", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "Plugin", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class Plugin : IExtensibleDataObject, INotifyPropertyChanged
     {
         [NonSerialized]
@@ -550,7 +550,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "DatabaseSettings", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "DatabaseSettings", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class DatabaseSettings : IExtensibleDataObject, INotifyPropertyChanged
     {
         [NonSerialized]
@@ -658,7 +658,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "ConnectionStates", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "ConnectionStates", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public struct ConnectionStates : IExtensibleDataObject, INotifyPropertyChanged
     {
         [NonSerialized]
@@ -733,7 +733,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "LinguaUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "LinguaUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class LinguaUnitFault : ConferenceUnitFault
     {
         [OptionalField]
@@ -789,7 +789,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "ConferenceUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "ConferenceUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     [KnownType(typeof(LinguaUnitFault))]
     [KnownType(typeof(MicUnitFault))]
     [KnownType(typeof(ChannelSelectorUnitFault))]
@@ -851,7 +851,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "MicUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "MicUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class MicUnitFault : ConferenceUnitFault
     {
         [OptionalField]
@@ -907,7 +907,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "ChannelSelectorUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "ChannelSelectorUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class ChannelSelectorUnitFault : ConferenceUnitFault
     {
         [OptionalField]
@@ -931,7 +931,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "VideoInBoxUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "VideoInBoxUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class VideoInBoxUnitFault : ConferenceUnitFault
     {
         [OptionalField]
@@ -955,7 +955,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "VideoOutBoxUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "VideoOutBoxUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class VideoOutBoxUnitFault : ConferenceUnitFault
     {
         [OptionalField]
@@ -979,7 +979,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "NetworkExtensionUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "NetworkExtensionUnitFault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class NetworkExtensionUnitFault : ConferenceUnitFault
     {
         [OptionalField]

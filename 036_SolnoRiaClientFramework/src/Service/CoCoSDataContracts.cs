@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.GroupSpeechTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.SeatSpeechTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.VotingAgendaTimeSettings))]
@@ -286,7 +286,7 @@ namespace SolnoRia.ClientFramework.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SeatSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SeatSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess")]
     public class SeatSpeechTimeSettings : SolnoRia.ClientFramework.Service.SpeechTimeSettings {
         
         [System.Runtime.Serialization.OptionalField()]
@@ -375,7 +375,7 @@ namespace SolnoRia.ClientFramework.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="Unit", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Unit", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.IDeskUnit))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.MicrophoneUnit))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.VoteUnit))]

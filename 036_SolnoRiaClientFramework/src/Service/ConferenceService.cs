@@ -13,7 +13,7 @@ namespace SolnoRia.ClientFramework.Service
     /// </summary>
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "ConferenceService", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [DataContract(Name = "ConferenceService", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     [Serializable]
     public class ConferenceService : EntityObject
     {

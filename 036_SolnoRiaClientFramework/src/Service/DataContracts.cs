@@ -11,7 +11,7 @@ namespace SolnoRia.ClientFramework.Service
     /// </summary>
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "NameplateBitmap", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [DataContract(Name = "NameplateBitmap", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     [Serializable]
     public class NameplateBitmap : EntityObject
     {
@@ -223,7 +223,7 @@ namespace SolnoRia.ClientFramework.Service
     /// </summary>
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "OptionalField", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [DataContract(Name = "OptionalField", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     [Serializable]
     public class OptionalField : EntityObject
     {

@@ -11,7 +11,7 @@ namespace SolnoRia.ClientFramework.Service
     /// </summary>
     [DebuggerStepThrough()]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DocumentsControl", Namespace="http://schemas.datacontract.org/2004/07/CoCoS")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DocumentsControl", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia")]
     [Serializable()]
     public class DocumentsControl : ScreenControlOptions
     {

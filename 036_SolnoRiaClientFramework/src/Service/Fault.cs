@@ -9,7 +9,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "Fault", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "Fault", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     [KnownType(typeof(ConferenceUnitFault))]
     [KnownType(typeof(LinguaUnitFault))]
     [KnownType(typeof(MicUnitFault))]

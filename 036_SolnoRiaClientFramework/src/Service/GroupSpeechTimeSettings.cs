@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name="GroupSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess")]
+    [DataContract(Name="GroupSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess")]
     public class GroupSpeechTimeSettings : SpeechTimeSettings
     {
         [OptionalField]

@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="IndividualSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="IndividualSpeechTimeSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     public class IndividualSpeechTimeSettings : SpeechTimeSettings
     {
         [OptionalField]

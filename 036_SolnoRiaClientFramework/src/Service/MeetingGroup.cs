@@ -10,7 +10,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "MeetingGroup", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [DataContract(Name = "MeetingGroup", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     public class MeetingGroup : EntityObject, IMessageContact, System.ComponentModel.INotifyPropertyChanged
     {
         [OptionalField]

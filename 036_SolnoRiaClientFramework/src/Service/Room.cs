@@ -12,7 +12,7 @@ namespace SolnoRia.ClientFramework.Service
   [Serializable]
   [DebuggerStepThrough]
   [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-  [DataContract(Name = "Room", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+  [DataContract(Name = "Room", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
   public class Room : EntityObject
   {
     private bool _HasBeenSaved;

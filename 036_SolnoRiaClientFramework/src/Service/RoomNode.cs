@@ -11,7 +11,7 @@ namespace SolnoRia.ClientFramework.Service
   [Serializable]
   [DebuggerStepThrough]
   [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-  [DataContract(Name = "RoomNode", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+  [DataContract(Name = "RoomNode", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
   [KnownType(typeof(IBooth))]
   [KnownType(typeof(Seat))]
   public class RoomNode : EntityObject

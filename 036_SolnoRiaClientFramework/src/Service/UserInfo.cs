@@ -9,7 +9,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "UserInfo", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS")]
+    [DataContract(Name = "UserInfo", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia")]
     public class UserInfo : IExtensibleDataObject, INotifyPropertyChanged
     {
         private int _VotingOptionId;

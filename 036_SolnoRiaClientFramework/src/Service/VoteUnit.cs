@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.Service
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "VoteUnit", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [DataContract(Name = "VoteUnit", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     public class VoteUnit : Unit
     {
         private VoteState _VoteState;

@@ -11,7 +11,7 @@ namespace SolnoRia.ClientFramework.Service
     using System.Linq;
     using System.Runtime.Serialization;
 
-    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true), Serializable, DebuggerStepThrough, GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true), Serializable, DebuggerStepThrough, GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
     public class VotingAgendaItem : AgendaItem
     {
         private bool _canShowVotingTimer;

@@ -17,7 +17,7 @@ namespace SolnoRia.ClientFramework.Service {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="RoomSynoptic", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RoomSynoptic", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     public class RoomSynoptic : EntityObject
     {
@@ -501,7 +501,7 @@ namespace SolnoRia.ClientFramework.Service {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="IDeskUnit", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="IDeskUnit", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     public class IDeskUnit : Unit
     {
@@ -560,7 +560,7 @@ namespace SolnoRia.ClientFramework.Service {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="IBooth", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="IBooth", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     public class IBooth : RoomNode
     {
@@ -603,7 +603,7 @@ namespace SolnoRia.ClientFramework.Service {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="MeetingRoom", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MeetingRoom", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     public class MeetingRoom : EntityObject
     {
@@ -774,7 +774,7 @@ namespace SolnoRia.ClientFramework.Service {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="AdvancedSpeechTimerSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AdvancedSpeechTimerSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.AdvancedGroupSpeechTimerSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.AdvancedDelegateSpeechTimerSettings))]
     [System.SerializableAttribute()]
@@ -968,7 +968,7 @@ namespace SolnoRia.ClientFramework.Service {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="AdvancedGroupSpeechTimerSettings", Namespace="http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference=true)]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AdvancedGroupSpeechTimerSettings", Namespace="http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference=true)]
     [System.SerializableAttribute()]
     public class AdvancedGroupSpeechTimerSettings : AdvancedSpeechTimerSettings
     {

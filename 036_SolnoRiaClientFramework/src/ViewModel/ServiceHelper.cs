@@ -463,7 +463,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                 HostIPAdress = ip;
 
-                Service<ICoCoSService>.ChannelFactory = new ChannelFactory<ICoCoSService>("TCPSolnoRia", new EndpointAddress($"net.tcp://{HostIPAdress}:8889/SolnoRia"));
+                Service<ICoCoSService>.ChannelFactory = new ChannelFactory<ICoCoSService>("TCPSolnoRia", new EndpointAddress($"net.tcp://{HostIPAdress}:8889/CoCoS"));
 
                 Service<Services.Connection.IConnectionService>.ChannelFactory = new ChannelFactory<Services.Connection.IConnectionService>(CreateCoconServiceNetTcpBinding, CreateCoconServiceEndpoint("Connection"));
                 Service<Services.Discussion.IDiscussionService>.ChannelFactory = new ChannelFactory<Services.Discussion.IDiscussionService>(CreateCoconServiceNetTcpBinding, CreateCoconServiceEndpoint("Discussion"));
