@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
 using ServerShared;
+using SolnoRia.SystemRouter;
 
 namespace SolnoRia.Processor
 {
@@ -21,7 +24,7 @@ namespace SolnoRia.Processor
     /// <summary>
     /// The licence of one kind (LicenseMode) and the modules it enables. The licence file's format is not in the
     /// code, so no licence is ever loaded here: every instance is not found, not valid and expired, and every module
-    /// is refused.
+    /// is refused. Nor is the central unit's licence transfer: no licence file is retrieved from it.
     /// </summary>
     public class License
     {
@@ -31,13 +34,13 @@ namespace SolnoRia.Processor
 
         public LicenseMode Mode { get; }
 
-        public DateTime? ValidUntil { get; private set; }
+        public DateTime ValidUntil { get; private set; }
 
         public bool IsFound => _modules.Count > 0;
 
-        public bool IsExpired => ValidUntil == null || ValidUntil.Value < DateTime.Now;
+        public bool IsExpired => ValidUntil < DateTime.Now;
 
-        public string ExpDate => ValidUntil?.ToString("yyyy-MM-dd") ?? "";
+        public string ExpDate => IsFound ? ValidUntil.ToString("yyyy-MM-dd") : "";
 
         public bool IsAuthenticationLicensed => IsModuleLicensed("Authentication");
         public bool IsVotingLicensed => IsModuleLicensed("Voting");
@@ -46,6 +49,11 @@ namespace SolnoRia.Processor
         public bool IsServiceLicensed => IsModuleLicensed("Service");
         public bool IsIntercomLicensed => IsModuleLicensed("Intercom");
         public bool IsAdvancedTmerLicensed => IsModuleLicensed("AdvancedTimer");
+
+        /// <summary>
+        /// The MAC address of the central unit last asked for its licence.
+        /// </summary>
+        public static string MacAddress { get; private set; }
 
         private License(LicenseMode mode)
         {
@@ -65,6 +73,51 @@ namespace SolnoRia.Processor
                     Instances[mode] = license = new License(mode);
                 return license;
             }
+        }
+
+        /// <summary>
+        /// Forgets every licence, so that the next GetInstance reads it again.
+        /// </summary>
+        public static void ClearInstance()
+        {
+            lock (Instances)
+                Instances.Clear();
+        }
+
+        /// <summary>
+        /// Takes the licence file at licensePath as the licence of that kind; its format is not in the code, so the new
+        /// licence holds no module.
+        /// </summary>
+        public static void SetNewInstance(string licensePath, LicenseMode mode)
+        {
+            lock (Instances)
+                Instances[mode] = new License(mode);
+        }
+
+        /// <summary>
+        /// The status of one ping to the address ("Success" when it answers), or the error's message.
+        /// </summary>
+        public static string PingResult(string address)
+        {
+            try
+            {
+                using (var ping = new Ping())
+                    return ping.Send(address, 2000).Status.ToString();
+            }
+            catch (Exception e)
+            {
+                return e.Message;
+            }
+        }
+
+        /// <summary>
+        /// The path of the licence file fetched from the central unit at address, or null: the unit's MAC address
+        /// is read through its plug-in, and no licence file is retrieved.
+        /// </summary>
+        public static string RetrieveLicenseFromCU(IPAddress address, ICommPlugin plugin)
+        {
+            MacAddress = plugin.GetMACAddress();
+            return null;
         }
 
         public bool IsValid()

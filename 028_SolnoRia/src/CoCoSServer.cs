@@ -7,7 +7,6 @@ using CoCoS.Pluginsystem;
 using SolnoRia.Processor;
 using SolnoRia.Processor.Jobs;
 using SolnoRia.SystemRouter;
-using Fluent;
 using NLog;
 using NLog.Config;
 using Quartz;
@@ -24,9 +23,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Linq;
-using CoCoS.Core.Core.Helper;
-using CoCoS.Core.Core;
-using Helper;
 using License = SolnoRia.Processor.License;
 
 namespace SolnoRia

@@ -5,7 +5,6 @@ using SolnoRia.FirstTimeConfiguration;
 using SolnoRia.Processor;
 using SolnoRia.SystemRouter;
 using CodeProject.Data.Entity;
-using Helpers;
 using NLog;
 using ServerShared;
 using ServerShared.Configuration;
@@ -1043,7 +1042,7 @@ namespace SolnoRia
                                 var dbOptions = this.CoCoSServer.Processor.DatabaseOptionsRepository(uow).Query(new Processor.DatabaseOptions.DatabaseOptionsNonCriteriaSpec());
                                 if (dbOptions != null)
                                 {
-                                    this.RequestSessionMode.IsChecked = dbOptions.IsRequestSession.GetValueOrDefault();
+                                    this.RequestSessionMode.IsChecked = dbOptions.IsRequestSession;
 
                                 }
                                 else

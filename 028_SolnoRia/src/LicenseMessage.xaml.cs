@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using License = SolnoRia.Processor.License;
 
 namespace SolnoRia
 {

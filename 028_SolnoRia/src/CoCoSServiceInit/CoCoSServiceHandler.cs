@@ -1,7 +1,6 @@
 using System.ServiceModel;
 using System.ServiceProcess;
 using SolnoRia.ClientRouter;
-using Processor;
 
 namespace SolnoRia.CoCoSServiceInit
 {

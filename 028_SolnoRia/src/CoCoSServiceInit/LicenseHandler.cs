@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using NLog;
-using Processor;
 
 namespace SolnoRia.CoCoSServiceInit
 {

@@ -1,5 +1,4 @@
 using System.Threading;
-using Processor;
 
 namespace SolnoRia.CoCoSServiceInit
 {

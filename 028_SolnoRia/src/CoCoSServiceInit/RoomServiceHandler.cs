@@ -1,7 +1,6 @@
 using System;
 using System.ServiceProcess;
 using System.Threading;
-using Processor;
 
 namespace SolnoRia.CoCoSServiceInit
 {

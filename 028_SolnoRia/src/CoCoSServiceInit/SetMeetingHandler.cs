@@ -1,5 +1,4 @@
 using System;
-using Processor;
 
 namespace SolnoRia.CoCoSServiceInit
 {

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Threading;
 using SolnoRia.ClientRouter;
 using SolnoRia.Processor.Services.SystemHealth;
-using Processor;
 
 namespace SolnoRia.CoCoSServiceInit
 {

@@ -4,8 +4,6 @@ using System.Threading;
 using System.Windows;
 using SolnoRia.SystemRouter;
 using SolnoRia.SystemRouter.PluginToProcessor;
-using DataAccess;
-using Processor;
 using ServerShared;
 
 namespace SolnoRia.FirstTimeConfiguration
@@ -335,7 +333,7 @@ namespace SolnoRia.FirstTimeConfiguration
 		    return MicActionHints.Ok;
 		}
 
-		public void MicStateChanged(int seatId, MicStateSharedNs.AudioInputState states)
+		public void MicStateChanged(int seatId, ServerShared.MicStateSharedNs.AudioInputState states)
         {
         }
 
