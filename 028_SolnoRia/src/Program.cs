@@ -4,7 +4,7 @@ namespace SolnoRia
 {
     /// <summary>
     /// The room server's start, without windows: it composes the server from the parts beside it and, when the server
-    /// can start, starts it and runs until the end of the input.
+    /// can start (else the room configuration wizard would open), starts it and runs until the end of the input.
     /// </summary>
     public static class Program
     {
@@ -12,11 +12,10 @@ namespace SolnoRia
         public static void Main()
         {
             var server = new CoCoSServer();
-            if (server.CanStart())
-            {
-                server.Start();
-                Console.ReadLine();
-            }
+            if (!server.CanStart())
+                return;
+            server.Start();
+            Console.ReadLine();
             server.ShutDown();
         }
     }
