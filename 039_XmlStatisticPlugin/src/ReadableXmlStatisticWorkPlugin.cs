@@ -15,7 +15,8 @@ using NLog;
 using AgendaItem = SolnoRia.ClientFramework.Service.AgendaItem;
 using VotingAgendaItem = SolnoRia.ClientFramework.Service.VotingAgendaItem;
 using System.Xml.Linq;
-using SolnoRia.ClientFramework.ViewModel.PageViewModel;
+using SolnoRia.ClientFramework.ViewModel;
+using ServerShared.Extensions;
 
 namespace XmlStatisticPlugin
 {
@@ -186,12 +187,12 @@ namespace XmlStatisticPlugin
             {
                 XElement root = new XElement(MeetingInfo_Tag);
                 
-                if (exportSettings.CanMeetingExported(MeetingStatisticExp.Title))
+                if (exportSettings.CanMeetingExported(MeetingStatisticExp.MeetingTitleExport))
                 {
                     root.Add(new XElement(MeetingTitle_Tag, _meeting.Title));
                 }
 
-                if (exportSettings.CanMeetingExported(MeetingStatisticExp.Description))
+                if (exportSettings.CanMeetingExported(MeetingStatisticExp.MeetingDescriptionExport))
                 {
                     root.Add(new XElement(MeetingDescription_Tag, _meeting.Description));
                 }
@@ -202,7 +203,7 @@ namespace XmlStatisticPlugin
                 {
                     if (_meeting.Start != null)
                     {
-                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.MeetingDate))
+                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.MeetingDateExport))
                         {
                             // Only the calendar date is written here, formatted as yyyy-MM-dd, for
                             // example "2021-07-05". The start element below holds the full
@@ -210,19 +211,19 @@ namespace XmlStatisticPlugin
                             root.Add(new XElement(MeetingDate_Tag, ((DateTime)_meeting.Start).Date.ToString("yyyy-MM-dd")));
                         }
 
-                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.StartTime))
+                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.MeetingStartTimeExport))
                         {
                             root.Add(new XElement(MeetingStartTime_Tag, _meeting.Start));
                         }
 
                         // Pause and resume times come from the statistics view model, not from the
                         // Meeting object. They are skipped when that item source is null.
-                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.PauseAndResumeTime) && viewModel.StatisticsVm.Meeting.ItemSource != null)
+                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.MeetingDurationExport) && viewModel.StatisticsVm.Meeting.ItemSource != null)
                         {
-                            AddMeetingStatisticsIntoXml(root, viewModel.StatisticsVm.Meeting.ItemSource.ToList());
+                            AddMeetingStatisticsIntoXml(root, viewModel.StatisticsVm.Meeting.ItemSource.Cast<CoConDuration>().Select(d => new MeetingStatisticsDuration(d.StartTime, d.EndTime)).ToList());
                         }
 
-                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.EndTime))
+                        if (exportSettings.CanMeetingExported(MeetingStatisticExp.MeetingStopTimeExport))
                         {
                             // The end time is written only once the State string equals the name
                             // of MeetingState.Ended. A meeting that is still running or paused
@@ -348,27 +349,27 @@ namespace XmlStatisticPlugin
                         // no matter which fields are selected.
                         XElement elemAgendaItem = new XElement(AgendaItem_Tag, new XElement(AgendaReference_Tag, agendaItem.Reference));
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.SequenceNumber))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.SequenceNumberExp))
                         {
                             elemAgendaItem.Add(new XElement(AgendaItemSequenceString_Tag, agendaItem.SequenceString));
                         }
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.Title))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemExport))
                         {
                             elemAgendaItem.Add(new XElement(AgendaItemTitle_Tag, agendaItem.Title));
                         }
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.Description))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemDescriptionExport))
                         {
                             elemAgendaItem.Add(new XElement(AgendaItemDescription_Tag, agendaItem.Description));
                         }
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.Type))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaTypeExport))
                         {
                             elemAgendaItem.Add(new XElement(AgendaItemType_Tag, agendaItem.Type));
                         }
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.StartAndEndTime))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemStartStopTimeExport))
                         {
                             // Start and end come only from the item's last session. Earlier
                             // sessions show up only in the Session elements below.
@@ -383,8 +384,8 @@ namespace XmlStatisticPlugin
                         // Session elements are built when either the session or the login setting
                         // is on. Each setting controls only its own child elements inside the
                         // session.
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.Session) ||
-                            exportSettings.CanAgendaExported(AgendaStatisticExp.Login))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemRequestTurnAndSpeakingDurationExport) ||
+                            exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemPresenceAndAbsenceExport))
                         {
                             foreach (var session in agendaItem.Sessions)
                             {
@@ -405,7 +406,7 @@ namespace XmlStatisticPlugin
                                     XElement elemDels = new XElement(Delegate_Tag,
                                         new XElement(AgendaSessionDelegateName_Tag, meetingDelegate.FullName));
                                     
-                                    if (exportSettings.CanAgendaExported(AgendaStatisticExp.Session))
+                                    if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemRequestTurnAndSpeakingDurationExport))
                                     {
                                         // Requests and speeches are matched by meeting user id and
                                         // by a timestamp between the session start and end. They
@@ -432,7 +433,7 @@ namespace XmlStatisticPlugin
                                         }
                                     }
                                     //zeit login logout auf den elemDels.
-                                    if (exportSettings.CanAgendaExported(AgendaStatisticExp.Login))
+                                    if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemPresenceAndAbsenceExport))
                                     {
                                         // Logins and logouts are tagged with a flag, merged and
                                         // then sorted together by time. This makes the LoggedIn
@@ -479,12 +480,12 @@ namespace XmlStatisticPlugin
 
                             elemAgendaItem.Add(new XElement(VotingTemplate_Tag, voteAgendaItem.VotingTemplateTitle));
 
-                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.Unanimous))
+                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.UnanimousExport))
                             {
                                 elemAgendaItem.Add(new XElement(Unanimous_Tag, voteAgendaItem.IsUnanimous));
                             }
 
-                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.MultipleVotingSelection))
+                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.MultipleVotingSelectionExport))
                             {
                                 elemAgendaItem.Add(new XElement(IsMultipleVotingSelection_Tag, voteAgendaItem.IsMultipleSelectionEnabled));
                                 if (voteAgendaItem.IsMultipleSelectionEnabled)
@@ -495,12 +496,12 @@ namespace XmlStatisticPlugin
 
                             }
 
-                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.LoginBeforeVote))
+                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.ReLoginBeforeVoteExport))
                             {
                                 elemAgendaItem.Add(new XElement(ReLoginBeforeVote_Tag, voteAgendaItem.IsReLoginBeforeVote));
                             }                            
 
-                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.Quorum))
+                            if (exportSettings.CanAgendaExported(AgendaStatisticExp.QuorumExport))
                             {
                                 // Quorum details are written only when quorum is turned on and a
                                 // quorum result exists.
@@ -557,7 +558,7 @@ namespace XmlStatisticPlugin
                             // results all require VotingAgendaItemResult to be non-null.
                             if (voteAgendaItem.VotingAgendaItemResult != null)
                             {
-                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.VotingResult))
+                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.VotingResultExport))
                                 {
                                     if (voteAgendaItem.VotingAgendaItemResult.VotingResultOption != null)
                                     {
@@ -573,19 +574,19 @@ namespace XmlStatisticPlugin
                                     }
                                 }
 
-                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.VotingOvercome))
+                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.VotingOutComeExport))
                                 {
                                     elemAgendaItem.Add(new XElement(AgendaVotingOvercome_Tag,
                                         voteAgendaItem.VotingAgendaItemResult.Message));
                                 }
 
-                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.OverallVotingResult))
+                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.OverallVotingResultExport))
                                 {
                                     elemAgendaItem.Add(new XElement(AgendaOverallVotingResult_Tag,
                                         GenerateOverallVotingResult(voteAgendaItem)));
                                 }
 
-                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.VotingAuthority))
+                                if (exportSettings.CanAgendaExported(AgendaStatisticExp.VotingAuthorityExport))
                                 {
                                     if (voteAgendaItem.VotingAgendaItemResult.AuthorityAssigned != null)
                                     {
@@ -622,7 +623,7 @@ namespace XmlStatisticPlugin
                                         XElement elemVotingResult = new XElement(AgendaIndividualResult_Tag);
 
                                         if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp
-                                            .SeatNumber))
+                                            .SeatNumberExport))
                                         {
                                             elemVotingResult.Add(new XElement(DelegateSeatNumber_Tag, vote.SeatNumber));
                                         }
@@ -634,22 +635,22 @@ namespace XmlStatisticPlugin
                                             elemVotingResult.Add(new XElement(DelegateID_Tag, vote.DelegateId));
                                         }
 
-                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.DelegateName))
+                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.IndividualResultName))
                                         {
                                             elemVotingResult.Add(new XElement(DelegateName_Tag, vote.DelegateName));
                                         }
 
-                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.DelegateFirstName))
+                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.IndividualResultFirstName))
                                         {
                                             elemVotingResult.Add(new XElement(DelegateFirstName_Tag, vote.FirstName));
                                         }
 
-                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.Affliction))
+                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.IndividualResultGroup))
                                         {
                                             elemVotingResult.Add(new XElement(DelegateGroup_Tag, string.Join(",", vote.Groups)));
                                         }
 
-                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.Voting))
+                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.IndividualResultVoteResult))
                                         {
                                             elemVotingResult.Add(new XElement(DelegateVotingResult_Tag, vote.Result));
                                         }
@@ -659,7 +660,7 @@ namespace XmlStatisticPlugin
                                         // FirstName. It is skipped when the authorising delegate
                                         // is not found in AllDelegates. SingleOrDefault throws if
                                         // two delegates share that id.
-                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.Voting))
+                                        if (exportSettings.CanIndividualVotingResultExported(IndividualResultExp.IndividualResultVoteResult))
                                         {
                                             if (vote.AuthorityByDelegateId != null)
                                             {
@@ -678,7 +679,7 @@ namespace XmlStatisticPlugin
                                         // AgendaIndividualResults wrapper is added in any case
                                         // whenever vote details exist, so with the setting off it
                                         // stays empty.
-                                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.IndividualVotingResult))
+                                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.IndividualResultExport))
                                         {
                                             elemVotings.Add(elemVotingResult);
                                         }
@@ -688,17 +689,17 @@ namespace XmlStatisticPlugin
                             }
                         }
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.ActivationNumber))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.NumberOfActivationExport))
                         {
                             elemAgendaItem.Add(new XElement(AgendaNrMicActivation_Tag, agendaItem.NrMicActivation));
                         }
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.MicRequestNumber))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.NumberOfRequestionExport))
                         {
                             elemAgendaItem.Add(new XElement(AgendaNrMicRequest_Tag, agendaItem.NrMicRequest));
                         }
 
-                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.SpeechTimer))
+                        if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaAdvancedTimerExport))
                         {
                             // For an ended meeting the template name stored on the item is
                             // written. Otherwise the name is looked up live: the parent-timer
@@ -920,41 +921,41 @@ namespace XmlStatisticPlugin
                 {
                     XElement elemDelegate = new XElement(Delegate_Tag);
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateName))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateNameExport))
                     {
                         elemDelegate.Add(new XElement(DelegateName_Tag, meetingDelegate.User.Name));
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateFirstName))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateFirstNameExport))
                     {
                         elemDelegate.Add(new XElement(DelegateFirstName_Tag, meetingDelegate.User.FirstName));
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.Right))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateVotingRightExport))
                     {
                         // Comparing with true writes false for both false and null voting rights.
                         elemDelegate.Add(new XElement(DelegateVotingRight_Tag, meetingDelegate.User.HaveVotingRight == true));
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.AvailableSpeakingTime))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateSpeechTimeAvailableExport))
                     {
                         elemDelegate.Add(new XElement(DelegateSpeechTimeAvailable_Tag,
                             (meetingDelegate.IndividualSpeechTimeSettings.AvailableTime).ToDalvatorString()));
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.UsedSpeakingTime))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateSpeechTimeUsedExport))
                     {
                         elemDelegate.Add(new XElement(DelegateSpeechTimeUsed_Tag,
                             meetingDelegate.IndividualSpeechTimeSettings.SpeechTimeUsed.Round().ToDalvatorString()));
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.TotalUsedSpeakingTime))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateTotalSpeechTimeUsedExport))
                     {
                         elemDelegate.Add(new XElement(DelegateTotalSpeechTimeUsed_Tag,
                             (meetingDelegate.IndividualSpeechTimeSettings.TotalSpeechTimeUsed).ToDalvatorString()));
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.ActivationNumber))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateMicActivationNumExport))
                     {
                         elemDelegate.Add(new XElement(DelegateNrMicActivation_Tag, meetingDelegate.NrMicActivation));
                     }
@@ -962,7 +963,7 @@ namespace XmlStatisticPlugin
                     // For the last activation, last request and last login times, an empty element
                     // is written when the value is null. The tag is therefore present whenever its
                     // setting is on.
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.LastActivationTime))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateLastActivationTimeStampExport))
                     {
                         if (meetingDelegate.LastMicActiveTime != null)
                         {
@@ -975,12 +976,12 @@ namespace XmlStatisticPlugin
                         }
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.RequestNumber))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateMicRequestNumExport))
                     {
                         elemDelegate.Add(new XElement(DelegateNrMicRequest_Tag, meetingDelegate.NrMicRequest));
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.LastRequestTime))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateLastRequestTimeStampExport))
                     {
                         if (meetingDelegate.LastMicRequestTime != null)
                         {
@@ -992,7 +993,7 @@ namespace XmlStatisticPlugin
                         }
                     }
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.LastLoginTime))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateLastLoginExport))
                     {
                         if (meetingDelegate.LastLoginTime != null)
                         {
@@ -1005,14 +1006,14 @@ namespace XmlStatisticPlugin
                     }
 
 
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.LoginNumber))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.DelegateLoginNumExport))
                     {
                         elemDelegate.Add(new XElement(DelegateNrLogin_Tag, meetingDelegate.NrLogin));
                     }
 
                     // The authority name is written as FirstName then Name. Without an authority,
                     // both the authority and the expired elements are written empty.
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.AuthorityDelegate))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.AuthorityDelegateExport))
                     {
                         if (meetingDelegate.AuthorityDelegate != null)
                         {
@@ -1031,7 +1032,7 @@ namespace XmlStatisticPlugin
 
                     // When the setting is on, an empty CustomFields element is written if the user
                     // has no optional fields, so the wrapper always appears.
-                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.OptionalFields))
+                    if (exportSettings.CanDelegateExported(DelegateStatisticExp.OptionalFieldExport))
                     {
                         if (meetingDelegate.User.OptionalFields != null &&
                             meetingDelegate.User.OptionalFields.Any())
@@ -1077,12 +1078,12 @@ namespace XmlStatisticPlugin
                 {
                     XElement element = new XElement(DelegateGroup_Tag);
 
-                    if (exportSettings.CanGroupExported(GroupStatisticExp.GroupName))
+                    if (exportSettings.CanGroupExported(GroupStatisticExp.GroupNameExport))
                     {
                         element.Add(new XElement(DelegateGroupName_Tag, meetingGroup.FullName));
                     }
 
-                    if (exportSettings.CanGroupExported(GroupStatisticExp.NumberOfMembers))
+                    if (exportSettings.CanGroupExported(GroupStatisticExp.NoOfMembersExport))
                     {
                         // A null member collection is reported as 0 members.
                         if (meetingGroup.MeetingUsers != null)
@@ -1095,12 +1096,12 @@ namespace XmlStatisticPlugin
                         }
                     }
 
-                    if (exportSettings.CanGroupExported(GroupStatisticExp.AvailableSpeakingTime))
+                    if (exportSettings.CanGroupExported(GroupStatisticExp.GroupSpeechTimeExport))
                     {
                         element.Add(new XElement(GroupSpeechTimeAvailable_Tag, (meetingGroup.GroupSpeechTimeSettings.AvailableTime).ToDalvatorString()));
                     }
 
-                    if (exportSettings.CanGroupExported(GroupStatisticExp.UsedSpeakingTime))
+                    if (exportSettings.CanGroupExported(GroupStatisticExp.GroupSpeechTimeUsedExport))
                     {
                         element.Add(new XElement(GroupSpeechTimeUsed_Tag,
                             meetingGroup.GroupSpeechTimeSettings.SpeechTimeUsed.Round().ToDalvatorString()));
@@ -1132,40 +1133,40 @@ namespace XmlStatisticPlugin
                 {
                     switch (delegateExport.SelectedDelegateStatisticInformation.Type)
                     {
-                        case DelegateStatisticExp.AuthorityDelegate:
+                        case DelegateStatisticExp.AuthorityDelegateExport:
                             // Null authorities and null users sort as an empty string, and null
                             // speech settings as zero. Null timestamps sort before every value in
                             // ascending order and after every value in descending order.
                             return meetingUsers.OrderBy(y => y.AuthorityDelegate.IfNotNull(d => d.Name, string.Empty)).ToList();
-                        case DelegateStatisticExp.DelegateFirstName:
+                        case DelegateStatisticExp.DelegateFirstNameExport:
                             return meetingUsers.OrderBy(y => y.User.IfNotNull(user => user.FirstName, string.Empty)).ToList();
-                        case DelegateStatisticExp.LastActivationTime:
+                        case DelegateStatisticExp.DelegateLastActivationTimeStampExport:
                             return meetingUsers.OrderBy(y => y.LastMicActiveTime).ToList();
-                        case DelegateStatisticExp.LastLoginTime:
+                        case DelegateStatisticExp.DelegateLastLoginExport:
                             return meetingUsers.OrderBy(y => y.LastLoginTime).ToList();
-                        case DelegateStatisticExp.LastRequestTime:
+                        case DelegateStatisticExp.DelegateLastRequestTimeStampExport:
                             return meetingUsers.OrderBy(y => y.LastMicRequestTime).ToList();
-                        case DelegateStatisticExp.LoginNumber:
+                        case DelegateStatisticExp.DelegateLoginNumExport:
                             return meetingUsers.OrderBy(y => y.NrLogin).ToList();
-                        case DelegateStatisticExp.ActivationNumber:
+                        case DelegateStatisticExp.DelegateMicActivationNumExport:
                             return meetingUsers.OrderBy(y => y.NrMicActivation).ToList();
-                        case DelegateStatisticExp.RequestNumber:
+                        case DelegateStatisticExp.DelegateMicRequestNumExport:
                             return meetingUsers.OrderBy(y => y.NrMicRequest).ToList();
-                        case DelegateStatisticExp.DelegateName:
+                        case DelegateStatisticExp.DelegateNameExport:
                             return meetingUsers.OrderBy(y => y.User.IfNotNull(user => user.Name, string.Empty)).ToList();
-                        case DelegateStatisticExp.AvailableSpeakingTime:
+                        case DelegateStatisticExp.DelegateSpeechTimeAvailableExport:
                             // Available time is sorted by SpeechTime minus SpeechTimeUsed. For
                             // example, 10 minutes minus 4 minutes used sorts as 6 minutes. The
                             // exported value is AvailableTime.
                             return meetingUsers.OrderBy(y => (y.IndividualSpeechTimeSettings.IfNotNull(
                                 isp => isp.SpeechTime - isp.SpeechTimeUsed, TimeSpan.Zero))).ToList();
-                        case DelegateStatisticExp.UsedSpeakingTime:
+                        case DelegateStatisticExp.DelegateSpeechTimeUsedExport:
                             return meetingUsers.OrderBy(y => (y.IndividualSpeechTimeSettings.IfNotNull(
                                 isp => isp.SpeechTimeUsed, TimeSpan.Zero))).ToList();
-                        case DelegateStatisticExp.TotalUsedSpeakingTime:
+                        case DelegateStatisticExp.DelegateTotalSpeechTimeUsedExport:
                             return meetingUsers.OrderBy(y => (y.IndividualSpeechTimeSettings.IfNotNull(
                                 isp => isp.TotalSpeechTimeUsed, TimeSpan.Zero))).ToList();
-                        case DelegateStatisticExp.Right:
+                        case DelegateStatisticExp.DelegateVotingRightExport:
                             // With false before true, delegates without voting rights come first
                             // in ascending order.
                             return meetingUsers.OrderBy(y =>
@@ -1175,34 +1176,34 @@ namespace XmlStatisticPlugin
 
                 switch (delegateExport.SelectedDelegateStatisticInformation.Type)
                 {
-                    case DelegateStatisticExp.AuthorityDelegate:
+                    case DelegateStatisticExp.AuthorityDelegateExport:
                         return meetingUsers.OrderByDescending(y => y.AuthorityDelegate.IfNotNull(d => d.Name, string.Empty)).ToList();
-                    case DelegateStatisticExp.DelegateFirstName:
+                    case DelegateStatisticExp.DelegateFirstNameExport:
                         return meetingUsers.OrderByDescending(y => y.User.IfNotNull(user => user.FirstName, string.Empty)).ToList();
-                    case DelegateStatisticExp.LastActivationTime:
+                    case DelegateStatisticExp.DelegateLastActivationTimeStampExport:
                         return meetingUsers.OrderByDescending(y => y.LastMicActiveTime).ToList();
-                    case DelegateStatisticExp.LastLoginTime:
+                    case DelegateStatisticExp.DelegateLastLoginExport:
                         return meetingUsers.OrderByDescending(y => y.LastLoginTime).ToList();
-                    case DelegateStatisticExp.LastRequestTime:
+                    case DelegateStatisticExp.DelegateLastRequestTimeStampExport:
                         return meetingUsers.OrderByDescending(y => y.LastMicRequestTime).ToList();
-                    case DelegateStatisticExp.LoginNumber:
+                    case DelegateStatisticExp.DelegateLoginNumExport:
                         return meetingUsers.OrderByDescending(y => y.NrLogin).ToList();
-                    case DelegateStatisticExp.ActivationNumber:
+                    case DelegateStatisticExp.DelegateMicActivationNumExport:
                         return meetingUsers.OrderByDescending(y => y.NrMicActivation).ToList();
-                    case DelegateStatisticExp.RequestNumber:
+                    case DelegateStatisticExp.DelegateMicRequestNumExport:
                         return meetingUsers.OrderByDescending(y => y.NrMicRequest).ToList();
-                    case DelegateStatisticExp.DelegateName:
+                    case DelegateStatisticExp.DelegateNameExport:
                         return meetingUsers.OrderByDescending(y => y.User.IfNotNull(user => user.Name, string.Empty)).ToList();
-                    case DelegateStatisticExp.AvailableSpeakingTime:
+                    case DelegateStatisticExp.DelegateSpeechTimeAvailableExport:
                         return meetingUsers.OrderByDescending(y => (y.IndividualSpeechTimeSettings.IfNotNull(
                             isp => isp.SpeechTime - isp.SpeechTimeUsed, TimeSpan.Zero))).ToList();
-                    case DelegateStatisticExp.UsedSpeakingTime:
+                    case DelegateStatisticExp.DelegateSpeechTimeUsedExport:
                         return meetingUsers.OrderByDescending(y => (y.IndividualSpeechTimeSettings.IfNotNull(
                             isp => isp.SpeechTimeUsed, TimeSpan.Zero))).ToList();
-                    case DelegateStatisticExp.TotalUsedSpeakingTime:
+                    case DelegateStatisticExp.DelegateTotalSpeechTimeUsedExport:
                         return meetingUsers.OrderByDescending(y => (y.IndividualSpeechTimeSettings.IfNotNull(
                             isp => isp.TotalSpeechTimeUsed, TimeSpan.Zero))).ToList();
-                    case DelegateStatisticExp.Right:
+                    case DelegateStatisticExp.DelegateVotingRightExport:
                         return meetingUsers.OrderByDescending(y =>
                             y.User.IfNotNull(user => user.HaveVotingRight, false)).ToList();
                 }

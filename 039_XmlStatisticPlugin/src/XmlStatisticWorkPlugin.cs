@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Xml;
-using Helpers;
 using System.Threading.Tasks;
 using ClientPluginShared;
 using System.ComponentModel.Composition;

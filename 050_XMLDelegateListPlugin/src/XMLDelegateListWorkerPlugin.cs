@@ -1,4 +1,5 @@
 using SolnoRia.ClientFramework.Service;
+using Authority = SolnoRia.DataAccess.Authority;
 
 using System;
 using System.Collections.Generic;

@@ -8,6 +8,8 @@ using System.Xml;
 using ClientPluginShared;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Service;
+using ObjectState = SolnoRia.DataAccess.ObjectState;
+using TimeStamp = SolnoRia.DataAccess.TimeStamp;
 using NLog;
 
 namespace XMLMeetingPlugin

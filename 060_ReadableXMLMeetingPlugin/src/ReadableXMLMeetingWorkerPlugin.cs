@@ -14,6 +14,11 @@ using ClientPluginShared;
 using System.Xml.Linq;
 using NLog;
 using SolnoRia;
+using ServerShared.Extensions;
+using ActivatedType = SolnoRia.ClientFramework.Service.ActivatedType;
+using MicMode = SolnoRia.ClientFramework.Service.MicMode;
+using ConferenceSettings = SolnoRia.DataAccess.ConferenceSettings;
+using ObjectState = SolnoRia.DataAccess.ObjectState;
 
 namespace ReadableXMLMeetingPlugin
 {
@@ -938,7 +943,7 @@ namespace ReadableXMLMeetingPlugin
 								Sequence = sequenceInt,
 								IsShowReference = false,
 								Reference = reference,
-								CoCoSEditState = ObjectState.Existing,
+								CoCoSEditState = ObjectState.Added,
 								Children = new ObservableCollection<AgendaItem>()
 							};
 							//if meeting is other than digital badge, curren no badge
@@ -960,7 +965,7 @@ namespace ReadableXMLMeetingPlugin
 								Sequence = sequenceInt,
 								IsShowReference = false,
 								Reference = "",
-								CoCoSEditState = ObjectState.Existing,
+								CoCoSEditState = ObjectState.Added,
 								Children = new ObservableCollection<AgendaItem>(),
 								BadgeOption = 4
 							};
@@ -980,7 +985,7 @@ namespace ReadableXMLMeetingPlugin
 							Sequence = sequenceInt,
 							IsShowReference = false,
 							Reference = reference,
-							CoCoSEditState = ObjectState.Existing,
+							CoCoSEditState = ObjectState.Added,
 							Children = new ObservableCollection<AgendaItem>()
 						};
 						break;
@@ -998,7 +1003,7 @@ namespace ReadableXMLMeetingPlugin
 							Sequence = sequenceInt,
 							IsShowReference = false,
 							Reference = reference,
-							CoCoSEditState = ObjectState.Existing,
+							CoCoSEditState = ObjectState.Added,
 							Children = new ObservableCollection<AgendaItem>()
 						};
 						break;

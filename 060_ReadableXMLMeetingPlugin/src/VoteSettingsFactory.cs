@@ -1,4 +1,5 @@
 using SolnoRia.ClientFramework.Service;
+using SolnoRia;
 using System.Collections.Generic;
 
 namespace ReadableXMLMeetingPlugin
@@ -28,7 +29,7 @@ namespace ReadableXMLMeetingPlugin
         private static readonly Dictionary<MeetingAuthenticationMode, ICollection<VoteJoinOption>> VoteSettings = new Dictionary<MeetingAuthenticationMode, ICollection<VoteJoinOption>>()
         {
             {
-                MeetingAuthenticationMode.SilentBuddyAndSeat,
+                MeetingAuthenticationMode.BadgeCode,
                 new List<VoteJoinOption>
                 {
                     VoteJoinOption.WithBadge,
@@ -38,7 +39,7 @@ namespace ReadableXMLMeetingPlugin
                 }
             },
             {
-                MeetingAuthenticationMode.SilentBuddySeat,
+                MeetingAuthenticationMode.CameraClick,
                 new List<VoteJoinOption>
                 {
                     VoteJoinOption.AllocatedSeat,
@@ -46,7 +47,7 @@ namespace ReadableXMLMeetingPlugin
                 }
             },
             {
-                MeetingAuthenticationMode.SilentBuddy,
+                MeetingAuthenticationMode.Manual,
                 new List<VoteJoinOption>
                 {
                     VoteJoinOption.WithBadge,

@@ -1,0 +1,30 @@
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using ReadableXMLMeetingPlugin;
+using SolnoRia.ClientFramework.Service;
+using Xunit;
+
+public class ReadableXmlMeetingTests
+{
+    [Fact]
+    public void The_meeting_and_its_agenda_tree_are_written_as_readable_xml()
+    {
+        var vote = new VotingAgendaItem { SequenceString = "1.1", Title = "Budget vote", VotingTemplateTitle = "Yes/No", Children = new ObservableCollection<AgendaItem>() };
+        var item = new AgendaItem { SequenceString = "1", Title = "Budget", Children = new ObservableCollection<AgendaItem> { vote } };
+        var meeting = new Meeting { Title = "Council", Description = "May", Agenda = new Agenda { AgendaItems = new ObservableCollection<AgendaItem> { item } } };
+        var file = Path.GetTempFileName();
+
+        new ReadableXMLMeetingWorkerPlugin().SaveMeeting(meeting, file);
+
+        var root = XElement.Load(file);
+        Assert.Equal("MeetingInformation", root.Name.LocalName);
+        Assert.Equal("Council", (string)root.Element("MeetingTitle"));
+        var first = root.Element("Agenda").Element("AgendaItem");
+        Assert.Equal(new[] { "Budget", "Discussion" }, new[] { (string)first.Element("Title"), (string)first.Element("Type") });
+        var child = first.Element("AgendaItem");
+        Assert.Equal(new[] { "1.1", "Voting", "Yes/No" }, new[] { (string)child.Element("Number"), (string)child.Element("Type"), (string)child.Element("VotingTemplate") });
+        File.Delete(file);
+    }
+}
