@@ -1,6 +1,6 @@
 using SolnoRia;
 using ClientPluginShared;
-using ClientPluginShared.Model;
+using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Service;
 using System;

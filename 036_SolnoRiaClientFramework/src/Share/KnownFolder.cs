@@ -11,6 +11,7 @@ namespace SolnoRia.ClientFramework.Share
         Favorites,
         Links,
         SavedGames,
-        SavedSearches
+        SavedSearches,
+        Documents
     }
 }
