@@ -16,5 +16,14 @@ namespace ClientPluginShared
         /// <summary>The names the meeting plug-ins give their format.</summary>
         ImportExportMeeting = Xml,
         ImportExport = ReadableXml,
+        /// <summary>The formats of the configurable import and export, offered with its licence only.</summary>
+        [Description("External file")]
+        External,
+        [Description("Internal file")]
+        Int,
+        [Description("CoCon configuration file")]
+        CoconConfig,
+        [Description("CoCon file")]
+        Cocon,
     }
 }

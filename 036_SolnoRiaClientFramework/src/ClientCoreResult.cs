@@ -10,7 +10,18 @@ namespace SolnoRia.ClientFramework
             ValidationFailed,
             ExecutionError,
             wrongPassword,
-            failedFromServer
+            failedFromServer,
+            NotAllowed,
+            VersionNotCompatible,
+            // The names the tools read.
+            OK = Ok,
+            LoginCancelled = Ok,
+            AUTH_FAILED = wrongPassword,
+            LoginFailed = wrongPassword,
+            VALIDATION_FAILED = ValidationFailed,
+            ConnectionFailed = ValidationFailed,
+            NOT_ALLOWED = NotAllowed,
+            WRONG_VERSION = VersionNotCompatible
         }
 
         public Result result;

@@ -276,7 +276,9 @@ namespace SolnoRia.ClientFramework
                 if (login.State != EventPublisher.LoginState.Ok)
                 {
                     _serviceHelper.Disconnect();
-                    return new ClientCoreResult(login.State == EventPublisher.LoginState.LoginFail ? ClientCoreResult.Result.wrongPassword : ClientCoreResult.Result.failedFromServer,
+                    return new ClientCoreResult(login.State == EventPublisher.LoginState.LoginFail ? ClientCoreResult.Result.wrongPassword
+                        : login.State == EventPublisher.LoginState.LoginNotAllowed ? ClientCoreResult.Result.NotAllowed
+                        : login.State == EventPublisher.LoginState.WrongVersion ? ClientCoreResult.Result.VersionNotCompatible : ClientCoreResult.Result.failedFromServer,
                         login.State + " " + login.Info);
                 }
                 _serviceHelper.ServiceClient.Subscribe(ClientId);
@@ -313,6 +315,47 @@ namespace SolnoRia.ClientFramework
                     AddFault(fault);
             });
             Microphone.RefreshData();
+        }
+
+        /// <summary>The messages of the view models are shown through handler.</summary>
+        public void InitMessageBox(MeetingDataVm.MessageHandler handler)
+        {
+            MeetingData.MessageBoxHandler += handler;
+            Voting.MessageBoxHandler += handler;
+            Microphone.MessageBoxHandler += handler;
+            Delegate.MessageBoxHandler += handler;
+            CoConService.MessageBoxHandler += handler;
+            Badge.MessageBoxHandler += handler;
+            Message.MessageBoxHandler += handler;
+        }
+
+        /// <summary>Whether the central unit's initialization list (its units) agrees with the room's seats, as the server finds.</summary>
+        public bool IsInitializationListSync => Service<ICoCoSService>.Use(service => service.GetInitializaionListSyncState());
+
+        /// <summary>
+        /// Loads the meeting on a worker thread and then calls loaded; with edit, as the meeting manager does (the
+        /// server marks it Editing). The meeting that is open already is loaded again only with reload. False when
+        /// there is no meeting to load.
+        /// </summary>
+        public bool LoadPreparedMeetingAsync(Meeting meeting, Action loaded, bool reload = false, bool edit = false)
+        {
+            if (meeting == null)
+                return false;
+            if (!reload && MeetingData.OpenedMeeting?.Id == meeting.Id)
+            {
+                loaded?.Invoke();
+                return true;
+            }
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                if (edit)
+                    MeetingData.LoadPreparedMeetingForMeetingManager(meeting);
+                else
+                    MeetingData.LoadMeetingById(meeting.Id);
+                if (MeetingData.OpenedMeeting != null)
+                    loaded?.Invoke();
+            });
+            return true;
         }
 
         public void LogoutFromServer()

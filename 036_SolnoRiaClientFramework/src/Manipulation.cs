@@ -8,3 +8,17 @@ namespace SolnoRia.ClientFramework
         Edit
     }
 }
+
+namespace SolnoRia.ClientFramework
+{
+    /// <summary>The PDF file of a document could not be read.</summary>
+    public class PdfConversionException : System.Exception
+    {
+        public PdfConversionException(string fileName) : base("The PDF file " + fileName + " cannot be read.")
+        {
+            FileName = fileName;
+        }
+
+        public string FileName { get; }
+    }
+}

@@ -4,8 +4,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Messages;
-using SolnoRia.MeetingClient.ViewServices;
 using Fluent;
 using NLog;
 using MessageBox = System.Windows.MessageBox;
@@ -129,7 +127,7 @@ namespace SolnoRia.App.MeetingTool
 
                     if (!await _viewModel.AdvancedSpeechTimer.AddTemplate(newTemplate))
                     {
-                        SolnoRiaMessageBox.Show("Add template failed", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
+                        CoCosMessageBox.Show("Add template failed", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
                         return;
                     }
                 }
@@ -149,7 +147,7 @@ namespace SolnoRia.App.MeetingTool
                         _template.Name = TemplateName;
                         if (!await _viewModel.AdvancedSpeechTimer.RenameTemplate(_template.Id, _template.Name))
                 {
-                            SolnoRiaMessageBox.Show("Rename template failed", MessageButtonOption.Ok, MessageType.Error,
+                            CoCosMessageBox.Show("Rename template failed", MessageButtonOption.Ok, MessageType.Error,
                                 WindowTitle);
                     return;
                 }
@@ -173,7 +171,7 @@ namespace SolnoRia.App.MeetingTool
                         clone.IsDefault = false;
                         if (!await _viewModel.AdvancedSpeechTimer.AddTemplate(clone))
                         {
-                        SolnoRiaMessageBox.Show("Clone template failed", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
+                        CoCosMessageBox.Show("Clone template failed", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
                             return;
                         }
                     }
@@ -182,7 +180,7 @@ namespace SolnoRia.App.MeetingTool
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                SolnoRiaMessageBox.Show("Error happened", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
+                CoCosMessageBox.Show("Error happened", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
             }
             finally
             {
@@ -199,7 +197,7 @@ namespace SolnoRia.App.MeetingTool
             var canRename = await _viewModel.AdvancedSpeechTimer.CanRename(TemplateName);
             if (!canRename)
             {
-                SolnoRiaMessageBox.Show("The name is already exists", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
+                CoCosMessageBox.Show("The name is already exists", MessageButtonOption.Ok, MessageType.Error, WindowTitle);
                 return false;
             }
 

@@ -194,7 +194,7 @@ namespace SolnoRia.App.MeetingTool
                 var editable = await ViewModel.AdvancedSpeechTimer.CanEdit(_selectedTemplate.Id);
                 if (!editable)
                 {
-                    SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("MeetingManager_AdvancedSpeechTimer_EditNotAllow"),
+                    CoCosMessageBox.Show(LocalTextHelper.GetLocText("MeetingManager_AdvancedSpeechTimer_EditNotAllow"),
                        MessageButtonOption.OK, MessageType.Error, LocalTextHelper.GetLocText("Warning"));
                     return;
                 }
@@ -217,7 +217,7 @@ namespace SolnoRia.App.MeetingTool
                 var deletable = await ViewModel.AdvancedSpeechTimer.CanDelete();
                 if (!deletable)
                 {
-                    SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("MeetingManager_AdvancedSpeechTimer_DeleteNotAllow"),
+                    CoCosMessageBox.Show(LocalTextHelper.GetLocText("MeetingManager_AdvancedSpeechTimer_DeleteNotAllow"),
                        MessageButtonOption.OK, MessageType.Error, LocalTextHelper.GetLocText("Warning"));
                     return;
                 }
@@ -248,7 +248,7 @@ namespace SolnoRia.App.MeetingTool
                 var editable = await ViewModel.AdvancedSpeechTimer.CanEdit(_selectedTemplate.Id);
                 if (!editable)
                 {
-                    SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("MeetingManager_AdvancedSpeechTimer_EditNotAllow"),
+                    CoCosMessageBox.Show(LocalTextHelper.GetLocText("MeetingManager_AdvancedSpeechTimer_EditNotAllow"),
                        MessageButtonOption.OK, MessageType.Error, LocalTextHelper.GetLocText("Warning"));
                     return;
                 }

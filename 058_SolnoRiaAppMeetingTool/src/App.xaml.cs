@@ -11,7 +11,7 @@ namespace SolnoRia.App.MeetingTool
     /// <summary>
     /// 程式進入點
     /// </summary>
-    public class App : Application
+    public partial class App : Application
     {
         private static Logger logger = LogManager.GetCurrentClassLogger();
 

@@ -5,14 +5,10 @@ using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Event.Health;
 using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
-using SolnoRia.ClientFramework.Helper;
 using SolnoRia.ClientFramework.Mapping;
-using SolnoRia.ClientFramework.Models;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.Services.Logger;
-using SolnoRia.ClientFramework.Services.PendingSynchronization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,14 +21,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Threading;
-using SolnoRia.ClientFramework.Services.Pluginsystem;
 using NLog;
 using Fluent;
-using SolnoRia.ClientPluginRouter;
-using SolnoRia.ClientFramework.Services.Serializers;
-using SolnoRia.ClientFramework.Services.CoConStats;
-using SolnoRia.ClientFramework.SoftwareTokenGeneration;
-using Helpers;
 
 namespace SolnoRia.App.MeetingTool
 {
@@ -112,7 +102,7 @@ namespace SolnoRia.App.MeetingTool
                     if (seat != null)
                     {
                         seat.Capabilities = node.Capabilities;
-                        seat.SeatPriority = node.Priority.Translate<SeatRoleType>();
+                        seat.SeatPriority = node.Priority.Translate<ClientFramework.Services.Discussion.SeatRoleType>();
                     }
                 }
             }
@@ -131,7 +121,7 @@ namespace SolnoRia.App.MeetingTool
             var seat = ViewModel.RoomData.CurrentRoomSynopticNodes.Select(o => o.RoomNode).OfType<Seat>().SingleOrDefault(o => o.Number.Value == message.SeatId);
             if (seat != null)
             {
-                seat.SeatPriority = message.Priority.Translate<SeatRoleType>();
+                seat.SeatPriority = message.Priority.Translate<ClientFramework.Services.Discussion.SeatRoleType>();
             }
         }
 
@@ -189,37 +179,17 @@ namespace SolnoRia.App.MeetingTool
 
         /// <summary>
         /// Work is marshalled to the UI thread because it changes the opened meeting's delegate
-        /// collections and the seating plan. The delegate is only removed when an active operator
-        /// group for the message's meeting is in the Closed state.
+        /// collections. The delegates leave the group in the opened meeting too.
         /// </summary>
         public void Handle(DelegatesRemovedFromGroup message)
         {
             Dispatcher.BeginInvoke(new Action(() =>
             {
-                RefreshMeetings();
-                var operatorGroupRepository = new OperatorGroupRepository(_clientDbContextProvider.Current, ViewModel.GetCommunicationClient());
-                var operatorGroups = operatorGroupRepository.GetActiveGroups();
-                var operatorGroup = operatorGroups.Where(g => g.WorkingMeeting == message.MeetingId && g.State == OperatorGroupState.Closed).FirstOrDefault();
-                if(operatorGroup != null)
+                ViewModel.MeetingData.RefreshAllMeetings(MeetingSelectionFromDate, MeetingSelectionUntilDate);
+                foreach (var delegateId in message.DelegateIds)
                 {
-                    var delegateRepository = new DelegateRepository(_clientDbContextProvider.Current, ViewModel.GetCommunicationClient());
-                    var delegatetoRemove = delegateRepository.GetDelegate(message.UserUuid);
-                    // Delegates is checked with Contains before Remove, so a delegate already gone
-                    // is not removed twice. RemoveDelegate is then called on the meeting as well.
-                    if (ViewModel.MeetingData.OpenedMeeting.Delegates.Contains(delegatetoRemove))
-                    {
-                        ViewModel.MeetingData.OpenedMeeting.Delegates.Remove(delegatetoRemove);
-                        ViewModel.MeetingData.OpenedMeeting.RemoveDelegate(delegatetoRemove);
-                    }
-                    // Associations are cleared and the seating plan is sent only when the message
-                    // concerns the meeting that is open. Other meetings are handled by the
-                    // RefreshMeetings call above.
-                    if (ViewModel.MeetingData.OpenedMeeting.Id == message.MeetingId)
-                    {
-                        ClearMeetingAssociationsCommon();
-                        ViewModel.RoomData.UnicastSeatingPlan();
-                    }
-                }                               
+                    ViewModel.MeetingData.DelegateRemovedFromGroup(ViewModel.Delegate.AllDelegates.FirstOrDefault(d => d.Id == delegateId), message.GroupId);
+                }
             }));
         }
 
@@ -232,7 +202,7 @@ namespace SolnoRia.App.MeetingTool
             IsBusy = !message.IsConnected;
             if (!message.IsConnected)
             {
-                Dispatcher.BeginInvoke(new Action(() => SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("CoconServiceStoppedMessage"), ViewModel.GetApplicationName())));
+                Dispatcher.BeginInvoke(new Action(() => CoCosMessageBox.Show(LocalTextHelper.GetLocText("CoconServiceStoppedMessage"), ViewModel.GetApplicationName())));
             }
         }
 
@@ -258,7 +228,7 @@ namespace SolnoRia.App.MeetingTool
                         BackStageWindow.IsOpen = true;
                         BackStageWindow.IsLocked = true;
                         tiMeeting.IsSelected = false;
-                        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("Operator_MeetingChanged_WarningMessage"), "", MessageButtonOption.Ok, MessageType.Info);
+                        CoCosMessageBox.Show(LocalTextHelper.GetLocText("Operator_MeetingChanged_WarningMessage"), "", MessageButtonOption.Ok, MessageType.Info);
                     }
                 }
                 ViewModel.MeetingData.RefreshAllMeetings(MeetingSelectionFromDate, MeetingSelectionUntilDate);

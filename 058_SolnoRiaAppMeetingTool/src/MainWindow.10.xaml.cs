@@ -10,45 +10,17 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Caliburn.Micro;
-using SolnoRia.App.Export;
-using SolnoRia.App.MeetingTool.AutomationManager;
-using SolnoRia.App.MeetingTool.CommunicatorDesk;
-using SolnoRia.App.MeetingTool.CommunicatorDesk.Audio;
-using SolnoRia.App.MeetingTool.Converter;
-using SolnoRia.App.MeetingTool.CustomSeat;
-using SolnoRia.App.MeetingTool.DelegateConfirmation;
-using SolnoRia.App.MeetingTool.DocsAndFiles;
-using SolnoRia.App.MeetingTool.Event;
-using SolnoRia.App.MeetingTool.Group;
-using SolnoRia.App.MeetingTool.Layouts;
-using SolnoRia.App.MeetingTool.ModeratorMode;
-using SolnoRia.App.MeetingTool.PlaningMode;
-using SolnoRia.App.MeetingTool.PreMeeting;
-using SolnoRia.App.MeetingTool.ReceiverScreenView;
-using SolnoRia.App.MeetingTool.Services.TcastConnection;
-using SolnoRia.App.MeetingTool.Services.WiFiAccessPoint;
-using SolnoRia.App.MeetingTool.SynopticEditor;
-using SolnoRia.App.MeetingTool.Template;
-using SolnoRia.App.MeetingTool.ViewController;
-using SolnoRia.ClientControls.SolnoRiaApplicationFramework;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Configuration;
-using SolnoRia.ClientFramework.Converter;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
 using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Event.Health;
 using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Helper;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.Services.TextToSpeech;
-using SolnoRia.ClientFramework.Templating;
-using SolnoRia.ClientFramework.View;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRia.PluginShared;
 using Microsoft.Win32;
 using ClientPluginShared;
 using NLog;
@@ -460,7 +432,7 @@ namespace SolnoRia.App.MeetingTool
             }
             catch (Exception)
             {
-                SolnoRiaMessageBox.Show($"{LocalTextHelper.GetLocText("ErrorLoadMeetingFrom")} {openFileDialog.FileName}",
+                CoCosMessageBox.Show($"{LocalTextHelper.GetLocText("ErrorLoadMeetingFrom")} {openFileDialog.FileName}",
                     "", MessageButtonOption.Ok, MessageType.Error, Title);
 
             }

@@ -24,6 +24,7 @@ using NLog;
 
 #endregion
 
+using ObjectState = SolnoRia.DataAccess.ObjectState;
 namespace SolnoRia.App.MeetingTool
 {
     public partial class MainWindow
@@ -75,17 +76,17 @@ namespace SolnoRia.App.MeetingTool
                 (meeting.State == MeetingStatus.Opened.ToString()) || 
                 (meeting.State.Equals(MeetingStatus.New.ToString(), StringComparison.InvariantCultureIgnoreCase)))
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("ActivatedMeetingCannotEdit"), Title);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("ActivatedMeetingCannotEdit"), Title);
                 return;
             }
             if (meeting != null && meeting.State == MeetingStatus.Ended.ToString())
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("EndedMeetingCannotEdit"), Title);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("EndedMeetingCannotEdit"), Title);
                 return;
             }
             if (meeting != null && meeting.State == MeetingStatus.Edited.ToString())
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("EditedMeetingCannotEdit"), Title);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("EditedMeetingCannotEdit"), Title);
                 return;
             }
 
@@ -151,7 +152,7 @@ namespace SolnoRia.App.MeetingTool
 
             // The count in the first prompt covers all selected meetings, including any that will
             // be skipped later.
-            if (SolnoRiaMessageBox.Show(str + " " + meetings.Count + " " + meetingstr.ToLower() + "?", confirmDeleteStr,
+            if (CoCosMessageBox.Show(str + " " + meetings.Count + " " + meetingstr.ToLower() + "?", confirmDeleteStr,
                     MessageButtonOption.OkCancel, MessageType.Warning, Title) != MessageBoxResult.OK) return;
 
             // State is compared here with exact, case-sensitive literals, unlike the
@@ -169,7 +170,7 @@ namespace SolnoRia.App.MeetingTool
                     str += "- " + m.Title + "\n";
                 }
 
-                if (SolnoRiaMessageBox.Show(str, confirmDeleteStr, MessageButtonOption.OkCancel, MessageType.Stop, Title) != MessageBoxResult.OK) return;
+                if (CoCosMessageBox.Show(str, confirmDeleteStr, MessageButtonOption.OkCancel, MessageType.Stop, Title) != MessageBoxResult.OK) return;
 
                 DeleteMeetings(meetings.Where((x) => x.State.Equals("New") || x.State.Equals("Ended")).ToList());
 
@@ -207,7 +208,7 @@ namespace SolnoRia.App.MeetingTool
 
                         // The message gives the number of meetings sent for deletion, not how many
                         // actually failed.
-                        SolnoRiaMessageBox.Show(meetings.Count + " " + str.ToLower(), "", MessageButtonOption.Ok, MessageType.Stop, Title);
+                        CoCosMessageBox.Show(meetings.Count + " " + str.ToLower(), "", MessageButtonOption.Ok, MessageType.Stop, Title);
                     }));
                 }
 
@@ -527,7 +528,7 @@ namespace SolnoRia.App.MeetingTool
             {
                 if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.HasBeenSaved == false)
                 {
-                    if (SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("UnsavedMeetingWarning"), LocalTextHelper.GetLocText("AreYouSure"), MessageButtonOption.YesNo, MessageType.Stop, Title) != MessageBoxResult.Yes)
+                    if (CoCosMessageBox.Show(LocalTextHelper.GetLocText("UnsavedMeetingWarning"), LocalTextHelper.GetLocText("AreYouSure"), MessageButtonOption.YesNo, MessageType.Stop, Title) != MessageBoxResult.Yes)
                     {
                         return;
                     }

@@ -13,11 +13,9 @@ using System.Runtime.Serialization.Json;
 using System.ComponentModel;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Services;
-using SolnoRia.ClientFramework.Config;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.Extensions;
 using System.Threading;
-using SolnoRia.ClientFramework.Services.Communication.Requests;
 using System.Threading.Tasks;
 using SolnoRia.ClientFramework.Service;
 using System.Windows.Threading;
@@ -28,12 +26,8 @@ using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Event.Health;
 using SolnoRia.ClientFramework.Event.Meeting;
 using Caliburn.Micro;
-using SolnoRia.ClientFramework.Enums;
-using SolnoRia.ClientFramework.Event.BiometricsRouter;
 using ClientPluginRouter;
 using WPFLocalizeExtension.Extensions;
-using SolnoRia.ClientFramework.ImportExport;
-using LocalText = SolnoRia.ClientFramework.Service.LocalText;
 
 namespace SolnoRia.App.MeetingTool
 {
@@ -131,11 +125,11 @@ namespace SolnoRia.App.MeetingTool
         private void ValidateDocuments()
         {
 
-            var docWithNoFile = ViewModel.MeetingData.OpenedMeeting.Documents.Where(o => !File.Exists(SolnoRiaFileHelper.PdfFilePath + o.FileName)).ToList();
+            var docWithNoFile = ViewModel.MeetingData.OpenedMeeting.Documents.Where(o => !File.Exists(CoCoSFileHelper.PdfFilePath + o.FileName)).ToList();
 
             if (docWithNoFile.Any())
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("DocumentNotFoundWarning"));
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("DocumentNotFoundWarning"));
             }
 
 
@@ -192,7 +186,7 @@ namespace SolnoRia.App.MeetingTool
                             var caption = LocalTextHelper.GetLocText("VotingOptionChoiceNull");
                             var sequence = LocalTextHelper.GetLocText("AgendaSequence");
                             caption += ".\n" + sequence + ":" + voteItem.SequenceString;
-                            SolnoRiaMessageBox.Show(caption, "", MessageButtonOption.OK, MessageType.Information, Title);
+                            CoCosMessageBox.Show(caption, "", MessageButtonOption.OK, MessageType.Information, Title);
 
                             tiAgenda.IsSelected = true;
                             return;
@@ -207,7 +201,7 @@ namespace SolnoRia.App.MeetingTool
                             (meeting.MeetingAuthenticationMod == 1 && (voteItem.BadgeOption == 1 || voteItem.BadgeOption == 3)))
                         {
                             String msg = LocalTextHelper.GetLocText("VotingJoinOptionError") + ": " + voteItem.SequenceString;
-                            SolnoRiaMessageBox.Show(msg, "", MessageButtonOption.OK, MessageType.Information, Title);
+                            CoCosMessageBox.Show(msg, "", MessageButtonOption.OK, MessageType.Information, Title);
 
                             tiAgenda.IsSelected = true;
                             voteItem.IsSelected = true;
@@ -230,7 +224,7 @@ namespace SolnoRia.App.MeetingTool
                     }
                 }))
                 {
-                    MessageBoxResult result = SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("InsertIndexError"), "", MessageButtonOption.YesNo, MessageType.Information, Title);
+                    MessageBoxResult result = CoCosMessageBox.Show(LocalTextHelper.GetLocText("InsertIndexError"), "", MessageButtonOption.YesNo, MessageType.Information, Title);
                     if (result == MessageBoxResult.No)
                     {
                         return;
@@ -319,7 +313,7 @@ namespace SolnoRia.App.MeetingTool
             // missing users or lecturers. Answering No cancels the whole save.
             if (missingUsers.Count > 0 || missingLecturers.Count > 0)
             {
-                if (SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("MeetingSaveMissingDelegates"), "", MessageButtonOption.YesNo, MessageType.Question, Title)
+                if (CoCosMessageBox.Show(LocalTextHelper.GetLocText("MeetingSaveMissingDelegates"), "", MessageButtonOption.YesNo, MessageType.Question, Title)
                         == MessageBoxResult.Yes)
                 {
                     //User will Remove Missing Delegates
@@ -355,7 +349,7 @@ namespace SolnoRia.App.MeetingTool
                             {
                                 var message = new LocTextExtension("Localization:Clients:TcastFail").ResolveLocalizedValue(out msg);
                                 var warning = new LocTextExtension("Localization:Clients:Warning").ResolveLocalizedValue(out caption);
-                                SolnoRiaMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
+                                CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
                             }));
                         }
                         else if (result.State != ProcessorState.OK)
@@ -365,7 +359,7 @@ namespace SolnoRia.App.MeetingTool
                             {
                                 var message = new LocTextExtension("Localization:Clients:MeetingSaveError").ResolveLocalizedValue(out msg);
                                 var error = new LocTextExtension("Localization:Clients:Error").ResolveLocalizedValue(out caption);
-                                SolnoRiaMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
+                                CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
                             }));
                         }
                         else if (result.State == ProcessorState.OK)
@@ -408,7 +402,7 @@ namespace SolnoRia.App.MeetingTool
                             {
                                 var message = new LocTextExtension("Localization:Clients:TcastFail").ResolveLocalizedValue(out msg);
                                 var warning = new LocTextExtension("Localization:Clients:Warning").ResolveLocalizedValue(out caption);
-                                SolnoRiaMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
+                                CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
                             }));
                         }
                         else if (result.State != ProcessorState.OK)
@@ -418,7 +412,7 @@ namespace SolnoRia.App.MeetingTool
                             {
                                 var message = new LocTextExtension("Localization:Clients:MeetingSaveError").ResolveLocalizedValue(out msg);
                                 var error = new LocTextExtension("Localization:Clients:Error").ResolveLocalizedValue(out caption);
-                                SolnoRiaMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
+                                CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
                             }));
                         }
                     }
@@ -506,7 +500,7 @@ namespace SolnoRia.App.MeetingTool
                 {
                     Dispatcher.BeginInvoke((Action)delegate ()
                     {
-                        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("ErrorSaveMeetingTo") + " " + dialog.FileName, "", MessageButtonOption.OK, MessageType.Warning, Title);
+                        CoCosMessageBox.Show(LocalTextHelper.GetLocText("ErrorSaveMeetingTo") + " " + dialog.FileName, "", MessageButtonOption.OK, MessageType.Warning, Title);
                     });
 
                 }
@@ -522,111 +516,12 @@ namespace SolnoRia.App.MeetingTool
             SaveMeetingAs();
         }
 
-        private async void btnOpen_Click(object sender, RoutedEventArgs e)
+        /// <summary>
+        /// Opens a meeting from a file through the meeting plug-ins (ImportMeeting).
+        /// </summary>
+        private void btnOpen_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
-
-
-            //Filter
-            String filter = "";
-            // A copy is taken so plugins can be removed while iterating the router's own
-            // collection.
-            List<ClientPlugin> availablePlugins = MeetingPluginRouter.Plugins.ToList();
-            foreach (ClientPlugin cpl in MeetingPluginRouter.Plugins)
-            {
-                IMeetingPlugin p = (IMeetingPlugin)cpl.PluginObject;
-                if (!ViewModel.ExportStatistic.IsConfigureableImportExportLicensed)
-                {
-                    if (p.Type == PluginType.CoconConfig || p.Type == PluginType.Cocon)
-                    {
-                        availablePlugins.Remove(cpl);
-                        continue;
-                    }
-                }
-
-                if (filter.Length > 0)
-                    filter += "|";
-                filter += p.Type.GetDescription() + " | " + p.FileExtension;
-            }
-            dialog.Filter = filter;
-            if (dialog.ShowDialog() != true)
-                return;
-            //Get selected plugin
-            IMeetingPlugin selectedplugin = (IMeetingPlugin)availablePlugins[dialog.FilterIndex - 1].PluginObject;
-
-            IsBusy = true;
-
-            object obj = null;
-            Task task = Task.Factory.StartNew(() =>
-            {
-                System.Threading.Thread.Sleep(500);
-                try
-                {
-                    // Invoke blocks this task until the plugin has read the file on the UI thread,
-                    // so obj is set before the await below resumes.
-                    Dispatcher.Invoke((Action)delegate ()
-                    {
-                        obj = selectedplugin.OpenMeeting(dialog.FileName);
-                    });
-                }
-                catch (System.Exception)
-                {
-                    Dispatcher.Invoke((Action)delegate ()
-                    {
-                        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("ErrorOpenMeetingFrom") + " " + dialog.FileName);
-                    });
-                }
-            });
-
-            // After the await, obj holds either an ImportResult, a bare Meeting, or null when
-            // opening failed; null leaves the current meeting unchanged.
-            await task;
-            try
-            {
-                ImportResult result = null;
-                Meeting meeting = null;
-                if (obj is ImportResult)
-                {
-                    //Get the imported MeetingObject
-                    result = (ImportResult)obj;
-                    meeting = result.NewOpenedObject as Meeting;
-                }
-                else if (obj is Meeting)
-                {
-                    meeting = (Meeting)obj;
-                    result = new ImportResult();
-                    result.NewOpenedObject = meeting;
-                }
-                if (result != null)
-                {
-                    // The report window is only shown when there is at least one meeting or agenda
-                    // item warning.
-                    if ((result.OwnWarnings != null && result.OwnWarnings.Count > 0) || (result.AgendaItemWarnings != null && result.AgendaItemWarnings.Count > 0))
-                    {
-                        //Show a warning with meeting import warnings
-                        ReportImportResults win = new ReportImportResults(result);
-
-                        win.Title = ClientViewModel.CurrentViewModel.Title;
-                        win.InitializeComponent();
-                        win.Owner = this;
-                        win.ShowInTaskbar = true;
-                        win.ShowDialog();
-                    }
-                }
-                if (meeting != null)
-                {
-                    // The meeting is opened only after the user has closed the warning report,
-                    // since ShowDialog blocks.
-                    ViewModel.MeetingData.OpenMeeting(meeting);
-                    AgendaControl.CS_ControlsSource = ViewModel.VoteControls.GetCS_Controls(meeting.Id);
-                }
-            }catch(Exception ex)
-            {
-                string msg;
-                new LocTextExtension("Localization:Clients:ErrorOpenMeetingFrom").ResolveLocalizedValue(out msg);
-                SolnoRiaSupportedCultures.LogException(ex, msg);
-            }
-            IsBusy = false;
+            ImportMeeting();
         }
 
         private void RemoveAgendaItem_Click(object sender, RoutedEventArgs e)
@@ -637,7 +532,7 @@ namespace SolnoRia.App.MeetingTool
                 string caption, text;
                 var captiontxt = new LocTextExtension("Localization:Clients:SureToDeleteAgendaItem").ResolveLocalizedValue(out text);
                 var captdelete = new LocTextExtension("Localization:Clients:ConfirmDelete").ResolveLocalizedValue(out caption);
-                if (SolnoRiaMessageBox.Show(text, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)
+                if (CoCosMessageBox.Show(text, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)
                     == MessageBoxResult.OK)
                 {
                     ViewModel.MeetingData.RemoveAgendaItem(selectedItem.Id);
@@ -653,7 +548,7 @@ namespace SolnoRia.App.MeetingTool
             string caption, text;
             var captiontxt = new LocTextExtension("Localization:Clients:SureToClearAgenda").ResolveLocalizedValue(out text);
             var captdelete = new LocTextExtension("Localization:Clients:ConfirmDelete").ResolveLocalizedValue(out caption);
-            if (SolnoRiaMessageBox.Show(text, caption, MessageButtonOption.OKCancel, MessageType.Question, Title) == MessageBoxResult.OK)
+            if (CoCosMessageBox.Show(text, caption, MessageButtonOption.OKCancel, MessageType.Question, Title) == MessageBoxResult.OK)
             {
                 if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.Agenda != null && ViewModel.MeetingData.OpenedMeeting.Agenda.AgendaItems != null)
                 {

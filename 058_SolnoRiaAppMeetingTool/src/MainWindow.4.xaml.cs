@@ -8,7 +8,6 @@ using System.Collections.ObjectModel;
 using Fluent;
 using SolnoRia.ClientControls;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.View;
 using SolnoRia.ClientFramework.ViewModel;
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Event;
@@ -20,29 +19,19 @@ using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using SolnoRia.ClientFramework.Helpers;
 using SolnoRia.ClientFramework.Services;
-using SolnoRia.ClientFramework.Utils;
-using SolnoRia.ClientControls.OfflineMeetingControl;
 using WPFLocalizeExtension.Extensions;
-using SolnoRia.Shared.Models;
-using MeetingManager.Converter;
 using NLog;
 using System.Xml.Serialization;
 using NLog.Fluent;
-using SolnoRia.ClientControls.FileFormats;
-using SolnoRia.ClientFramework.Constants;
-using Fluent.Helpers;
 using Logger = NLog.Logger;
-using SolnoRia.Shared.Enums;
-using SolnoRia.ClientFramework.Interfaces;
 using System.Collections.Concurrent;
 using System.Net.Sockets;
 using System.ServiceProcess;
-using SolnoRia.Shared.Enumerations;
 using System.Net.NetworkInformation;
 
 namespace SolnoRia.App.MeetingTool
 {
-    public partial class MainWindow : IHandle<EventPublisher.SeatPriorityChanged>
+    public partial class MainWindow : IHandle<ClientFramework.Services.EventPublisher.SeatPriorityChanged>
     {
         /// <summary>
         /// disable the ClearSelected Button if no seatnode is selected
@@ -95,7 +84,7 @@ namespace SolnoRia.App.MeetingTool
             string title;
             new LocTextExtension("Localization:Clients:ConfirmDelete").ResolveLocalizedValue(out title);
 
-            if ((SolnoRiaMessageBox.Show(messageBoxText, title, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
+            if ((CoCosMessageBox.Show(messageBoxText, title, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
             {
                 ViewModel.MeetingData.RemoveSelectedSeatUsers();
             }
@@ -115,7 +104,7 @@ namespace SolnoRia.App.MeetingTool
             string caption;
             new LocTextExtension("Localization:Clients:ConfirmAssociateAll").ResolveLocalizedValue(out caption);
 
-            if ((SolnoRiaMessageBox.Show(messageBoxText, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)) != MessageBoxResult.OK)
+            if ((CoCosMessageBox.Show(messageBoxText, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)) != MessageBoxResult.OK)
                 return;
 
             // Slots are indexed directly by seat number, so the list is pre-filled with 50 nulls;
@@ -245,7 +234,7 @@ namespace SolnoRia.App.MeetingTool
             string caption;
             new LocTextExtension("Localization:Clients:ConfirmAssociateAll").ResolveLocalizedValue(out caption);
 
-            if (SolnoRiaMessageBox.Show(messageBoxText, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)
+            if (CoCosMessageBox.Show(messageBoxText, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)
                 != MessageBoxResult.OK)
                 return;
 
@@ -325,7 +314,7 @@ namespace SolnoRia.App.MeetingTool
 
             string caption = LocalTextHelper.GetLocText("ConfirmDelete");
 
-            if ((SolnoRiaMessageBox.Show(messageBoxText, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
+            if ((CoCosMessageBox.Show(messageBoxText, caption, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
             {
                 ViewModel.MeetingData.RemoveAllSeatUsers();
             }
@@ -501,7 +490,7 @@ namespace SolnoRia.App.MeetingTool
             string title;
             new LocTextExtension("Localization:Clients:ConfirmDelete").ResolveLocalizedValue(out title);
 
-            if ((SolnoRiaMessageBox.Show(messageBoxText, title, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
+            if ((CoCosMessageBox.Show(messageBoxText, title, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
             {
                 if (OfflineSynoptic.SelectedItems != null && OfflineSynoptic.SelectedItems.Count > 0)
                 {
@@ -550,7 +539,7 @@ namespace SolnoRia.App.MeetingTool
             string title;
             new LocTextExtension("Localization:Clients:ConfirmDelete").ResolveLocalizedValue(out title);
 
-            if ((SolnoRiaMessageBox.Show(messageBoxText, title, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
+            if ((CoCosMessageBox.Show(messageBoxText, title, MessageButtonOption.OKCancel, MessageType.Question, Title)) == MessageBoxResult.OK)
             {
                 if (OfflineSeatCollection != null && OfflineSeatCollection.Count > 0)
                 {
@@ -770,7 +759,7 @@ namespace SolnoRia.App.MeetingTool
 
                     // Any open meeting is replaced, so the user must confirm with Yes first; any
                     // other answer leaves it untouched.
-                    if (SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("UnsavedMeetingWarning"), LocalTextHelper.GetLocText("AreYouSure"), MessageButtonOption.YesNo, MessageType.Warning, Title)
+                    if (CoCosMessageBox.Show(LocalTextHelper.GetLocText("UnsavedMeetingWarning"), LocalTextHelper.GetLocText("AreYouSure"), MessageButtonOption.YesNo, MessageType.Warning, Title)
                     != MessageBoxResult.Yes)
                     {
                         return;

@@ -7,7 +7,6 @@ using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using Fluent;
-using Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -37,7 +36,7 @@ namespace SolnoRia.App.MeetingTool
                 string message;
                 new LocTextExtension(strWarningTextKey).ResolveLocalizedValue(out caption);
                 new LocTextExtension("Localization:Clients:ValidationRemark").ResolveLocalizedValue(out message);
-                SolnoRiaMessageBox.Show(caption, message, MessageButtonOption.Ok, MessageType.Warn, Title);
+                CoCosMessageBox.Show(caption, message, MessageButtonOption.Ok, MessageType.Warn, Title);
                 // IsBusy is reset on every validation exit so the window is not left in a busy
                 // state after a rejected save.
                 IsBusy = false;
@@ -50,7 +49,7 @@ namespace SolnoRia.App.MeetingTool
                 string strCaption;
                 new LocTextExtension("Localization:Clients:MeetingDateIncorrect").ResolveLocalizedValue(out strText);
                 new LocTextExtension("Localization:Clients:ValidationRemark").ResolveLocalizedValue(out strCaption);
-                SolnoRiaMessageBox.Show(strText, strCaption, MessageButtonOption.Ok, MessageType.Warn, Title);
+                CoCosMessageBox.Show(strText, strCaption, MessageButtonOption.Ok, MessageType.Warn, Title);
                 IsBusy = false;
                 return;
             }
@@ -63,7 +62,7 @@ namespace SolnoRia.App.MeetingTool
                 new LocTextExtension(strWarningTextKey).ResolveLocalizedValue(out caption);
                 string message;
                 new LocTextExtension("Localization:Clients:ValidationRemark").ResolveLocalizedValue(out message);
-                SolnoRiaMessageBox.Show(caption, message, MessageButtonOption.Ok, MessageType.Warn, Title);
+                CoCosMessageBox.Show(caption, message, MessageButtonOption.Ok, MessageType.Warn, Title);
                 IsBusy = false;
                 return;
             }
@@ -131,7 +130,7 @@ namespace SolnoRia.App.MeetingTool
             {
                 string strText;
                 new LocTextExtension("Localization:Clients:MeetingSaveMissingDelegates").ResolveLocalizedValue(out strText);
-                if (SolnoRiaMessageBox.Show(strText, "", MessageButtonOption.YesNo, MessageType.Question, Title) ==
+                if (CoCosMessageBox.Show(strText, "", MessageButtonOption.YesNo, MessageType.Question, Title) ==
                     MessageBoxResult.Yes)
                 {
                     // Removal happens only after the user agrees. Answering No cancels the save
@@ -174,7 +173,7 @@ namespace SolnoRia.App.MeetingTool
                                 new LocTextExtension(strWarningTextKey).ResolveLocalizedValue(out strWarningText);
                                 new LocTextExtension("Localization:Clients:AgendaSequence").ResolveLocalizedValue(out strCaption);
                                 strWarningText += ".\n" + strCaption + ": " + votingAgendaItem.SequenceString;
-                                SolnoRiaMessageBox.Show(strWarningText, "", MessageButtonOption.Ok, MessageType.Info,
+                                CoCosMessageBox.Show(strWarningText, "", MessageButtonOption.Ok, MessageType.Info,
                                     this.Title);
                                 this.tiAgenda.IsSelected = true;
                                 votingAgendaItem.IsExpanded = true;
@@ -197,7 +196,7 @@ namespace SolnoRia.App.MeetingTool
                                 .ResolveLocalizedValue(out strJoinErrorText);
                             new LocTextExtension("Localization:Clients:Title").ResolveLocalizedValue(out strTitleCaption);
                             strJoinErrorText += " " + strTitleCaption + ": " + votingAgendaItem.Title;
-                            SolnoRiaMessageBox.Show(strJoinErrorText, "", MessageButtonOption.Ok, MessageType.Info,
+                            CoCosMessageBox.Show(strJoinErrorText, "", MessageButtonOption.Ok, MessageType.Info,
                                 this.Title);
                             this.tiAgenda.IsSelected = true;
                             votingAgendaItem.IsExpanded = true;
@@ -215,7 +214,7 @@ namespace SolnoRia.App.MeetingTool
                     string strWarningTextKey = "Localization:Clients:InsertIndexError";
                     string strWarningText;
                     new LocTextExtension(strWarningTextKey).ResolveLocalizedValue(out strWarningText);
-                    MessageBoxResult boxResult = SolnoRiaMessageBox.Show(strWarningText, "", MessageButtonOption.YesNo,
+                    MessageBoxResult boxResult = CoCosMessageBox.Show(strWarningText, "", MessageButtonOption.YesNo,
                         MessageType.Info,
                         this.Title);
                     if (boxResult == MessageBoxResult.No)
@@ -274,7 +273,7 @@ namespace SolnoRia.App.MeetingTool
                 string strText, strConfirm;
                 new LocTextExtension("Localization:Clients:TemplateAlreadyExists").ResolveLocalizedValue(out strText);
                 new LocTextExtension("Localization:Clients:ConfirmOverwrite").ResolveLocalizedValue(out strConfirm);
-                if (SolnoRiaMessageBox.Show(strText, strConfirm, MessageButtonOption.YesNo, MessageType.Question,
+                if (CoCosMessageBox.Show(strText, strConfirm, MessageButtonOption.YesNo, MessageType.Question,
                         this.Title) == MessageBoxResult.Yes)
                 {
                     Action action = () =>
@@ -288,7 +287,7 @@ namespace SolnoRia.App.MeetingTool
                                 .Where(x => x.Title == ViewModel.MeetingData.OpenedMeeting.Title).FirstOrDefault();
                             ViewModel.MeetingData.OpenedMeeting.Id = localMeeting.Id;
                             ViewModel.MeetingData.OpenedMeeting.IsTemplateMeeting = true;
-                            ProcessResult result = ViewModel.MeetingData.SaveOpenedMeeting();
+                            ProcessorResult result = ViewModel.MeetingData.SaveOpenedMeeting();
                             if (result.State != ProcessorState.Success)
                             {
                                 // The save may run on a pool thread through Task.Run, so the
@@ -301,7 +300,7 @@ namespace SolnoRia.App.MeetingTool
                                     string strCaption;
                                     new LocTextExtension("Localization:Clients:Error")
                                         .ResolveLocalizedValue(out strCaption);
-                                    SolnoRiaMessageBox.Show(strErrorText, strCaption, MessageButtonOption.Ok, MessageType.Warn,
+                                    CoCosMessageBox.Show(strErrorText, strCaption, MessageButtonOption.Ok, MessageType.Warn,
                                         this.Title);
                                 });
                             }
@@ -336,14 +335,14 @@ namespace SolnoRia.App.MeetingTool
                         ViewModel.MeetingData.OpenedMeeting.Id = 0;
                         ViewModel.MeetingData.OpenedMeeting.IsTemplateMeeting = true;
                         ViewModel.MeetingData.OpenedMeeting.IsAutostartTemplateMeeting = false;
-                        ProcessResult result = ViewModel.MeetingData.SaveOpenedMeeting();
+                        ProcessorResult result = ViewModel.MeetingData.SaveOpenedMeeting();
                         if (result.State != ProcessorState.Success)
                         {
                             this.Dispatcher.BeginInvoke((Action)delegate
                             {
                                 string strText = LocalTextHelper.GetLocText("MeetingSaveError");
                                 string strCaption = LocalTextHelper.GetLocText("Error");
-                                SolnoRiaMessageBox.Show(strText, strCaption, MessageButtonOption.Ok, MessageType.Warn,
+                                CoCosMessageBox.Show(strText, strCaption, MessageButtonOption.Ok, MessageType.Warn,
                                     this.Title);
                             });
                         }
@@ -379,7 +378,7 @@ namespace SolnoRia.App.MeetingTool
             new LocTextExtension("Localization:Clients:SureToDeleteTemplate").ResolveLocalizedValue(out strQuestion);
             string strCaption;
             new LocTextExtension("Localization:Clients:ConfirmDelete").ResolveLocalizedValue(out strCaption);
-            if (SolnoRiaMessageBox.Show(strQuestion, strCaption, MessageButtonOption.YesNo, MessageType.Question,
+            if (CoCosMessageBox.Show(strQuestion, strCaption, MessageButtonOption.YesNo, MessageType.Question,
                     this.Title) == MessageBoxResult.Yes)
             {
                 // The template list is reloaded after deletion so the menu no longer shows the

@@ -16,29 +16,23 @@ using System.Xml.Serialization;
 
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
-using SolnoRia.ClientFramework.Event.Delegates;
 using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Event.PreMeeting;
-using SolnoRia.ClientFramework.ServiceReferences.MsgService;
 using SolnoRia.ClientFramework.ViewModel;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.Voting;
 using SolnoRia.ClientControls;
-using SolnoRia.ClientPlugin;
 using System.Windows.Markup;
 using System.Xml.XPath;
 
 using Fluent;
 using WPFLocalizeExtension.Extensions;
 
-using SolnoRia.ClientFramework.Utilities;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using SolnoRia.ClientFramework.Event;
 using System.Windows.Media.TextFormatting;
-using SolnoRia.ClientFramework.Utilities.DocumentConverting;
 using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.Health;
 
@@ -49,7 +43,6 @@ namespace SolnoRia.App.MeetingTool
     using System.Windows.Controls.Primitives;
     using SolnoRia.ClientFramework.Service;
     using SolnoRia.ClientFramework.Event.Document;
-    using SolnoRia.ClientFramework.Utilities;
 
     /// <summary>
     /// <para>MeetingTool main window (ribbon based)</para>
@@ -493,7 +486,7 @@ namespace SolnoRia.App.MeetingTool
                 // edited. The method then returns without adding an item, so the template must be
                 // saved first.
                 VotingCollapse.IsExpanded = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("VotingTmptEditSaveFirst"),
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("VotingTmptEditSaveFirst"),
                                 LocalTextHelper.GetLocText("Warning"),
                                 MessageButtonOption.OK,
                                 MessageType.Warning,

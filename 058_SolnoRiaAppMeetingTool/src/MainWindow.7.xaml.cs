@@ -7,51 +7,28 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Enums;
 using SolnoRia.ClientFramework.Event;
-using SolnoRia.ClientFramework.Event.GroupTools;
 using SolnoRia.ClientFramework.Services;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.ViewModel;
 using SolnoRia.ClientControls;
 using Microsoft.Win32;
-using SolnoRia.ClientFramework.Helper;
 using NLog;
-using SolnoRia.ClientFramework.Services.Api;
 using System.Linq;
-using SolnoRia.ClientControls.Controllers;
-using SolnoRia.ClientFramework.Services.DelegateTool;
-using SolnoRia.ClientFramework.Common;
 using System.Windows.Xps.Packaging;
-using SolnoRia.ClientFramework.Services.DocumentTool;
-using SolnoRia.ClientFramework.Services.PluginTool;
-using SolnoRia.ClientFramework.Services.LoginTool;
-using DocumentFormat.OpenXml.Office2016.Drawing.Command;
-using SolnoRia.ClientDataAccess.Repository;
-using ClientFramework.DataAccess.Repository;
 using System.Windows.Documents;
 using System.Windows.Media.Effects;
-using SolnoRia.A13.Infrastructure.Logging;
-using SolnoRia.ClientControls.DocumentViewers.WebBrowser.WpfWebKitPdfjs.Helper;
-using SolnoRia.ClientControls.Controllers.SynopticState;
 using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
-using SolnoRia.ClientFramework.Event.Voting;
-using SolnoRia.ClientControls.DocumentViewers.WebBrowser.WpfWebKitPdfjs.PdfViewer;
-using static Caliburn.Micro.Constants;
-using SolnoRia.ClientFramework.Workflow;
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Event.PreMeeting;
-using SolnoRia.ClientFramework.Services.TranslateTool;
-using SolnoRia.ClientFramework.Event.Translate;
 using WPFLocalizeExtension.Extensions;
 using SolnoRia.ClientFramework.Event.Health;
 using SolnoRia.ClientFramework.Event.Meeting;
-using SolnoRia.ClientFramework.Helper.DataHandler.ApiDataHandler;
-using SolnoRia.ClientFramework.Helper.MeetingLanguage;
-using SolnoRia.ClientFramework.Services.CoConServiceTool;
-using SolnoRia.ClientDataAccess.Repository.RuleBook;
 
+using Manipulation = SolnoRia.ClientFramework.Manipulation;
+
+using ObjectState = SolnoRia.DataAccess.ObjectState;
 namespace SolnoRia.App.MeetingTool
 {
 	public partial class MainWindow
@@ -359,9 +336,9 @@ namespace SolnoRia.App.MeetingTool
 			{
 				// Saves the opened meeting's login method and authentication type as defaults for
 				// later meetings.
-				SettingsHelper.GetInstance(SettingsHelper.CONFIGMEETINGMANAGER).ChangeSetting<int>("DelegateIdentify", ViewModel.MeetingData.OpenedMeeting.MeetingLoginMethod);
+				SettingsHelper.GetInstance(SettingsHelper.CONFIGMEETINGMANAGER).ChangeSetting("DelegateIdentify", ViewModel.MeetingData.OpenedMeeting.MeetingLoginMethod);
 
-				SettingsHelper.GetInstance(SettingsHelper.CONFIGMEETINGMANAGER).ChangeSetting<int>("MeetingAuthenticationType", ViewModel.MeetingData.OpenedMeeting.LoginAuthenticationType);
+				SettingsHelper.GetInstance(SettingsHelper.CONFIGMEETINGMANAGER).ChangeSetting("MeetingAuthenticationType", ViewModel.MeetingData.OpenedMeeting.LoginAuthenticationType);
 			}
 		}
 
@@ -437,7 +414,7 @@ namespace SolnoRia.App.MeetingTool
 		{
 			// Ask to save
 			var message = LocalTextHelper.GetLocText("SaveService");
-			var messageBoxResult = SolnoRiaMessageBox.Show(message, message,
+			var messageBoxResult = CoCosMessageBox.Show(message, message,
 				MessageButtonOption.YesNoCancel, MessageType.Warning,
 				this.Title);
 
@@ -528,7 +505,7 @@ namespace SolnoRia.App.MeetingTool
 				return;
 			}
 
-			var dialogResult = SolnoRiaMessageBox.Show(
+			var dialogResult = CoCosMessageBox.Show(
 				LocalTextHelper.GetLocText("SureToDelete") + " " + deleteCount + " " +
 				LocalTextHelper.GetLocText("Services") + "?",
 				LocalTextHelper.GetLocText("ConfirmDelete"), MessageButtonOption.OkCancel, MessageType.Warning, this.Title);
@@ -655,7 +632,7 @@ namespace SolnoRia.App.MeetingTool
 
 			// The chosen image is stored as a 100 x 100 thumbnail. A cancelled file dialog leaves
 			// the picture unchanged.
-			ViewModel.CoConService.SelectedService.Picture = SolnoRiaFileHelper.GetthumbImage(new BitmapImage(new Uri(filePath)), 100, 100);
+			ViewModel.CoConService.SelectedService.Picture = CoCoSFileHelper.GetthumbImage(new BitmapImage(new Uri(filePath)), 100, 100);
 		}
 
 		private void ClearPictureForService(object sender, RoutedEventArgs e)

@@ -1,8 +1,6 @@
 using Caliburn.Micro;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.App;
 using SolnoRia.ClientFramework.Model;
-using SolnoRia.ClientFramework.Services.Logger;
 using SolnoRia.ClientFramework.ViewModel;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
 using SolnoRia.ClientFramework.Event.Document;
@@ -11,7 +9,6 @@ using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using Fluent;
-using FsRichTextBox;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -27,25 +24,18 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using Microsoft.Win32;
-using SolnoRia.ClientFramework.ApplicationException;
 using System.Windows.Automation.Peers;
 using System.Windows.Media.Animation;
-using Helpers;
 using WPFLocalizeExtension.Extensions;
 using System.IO.Pipes;
 using System.Collections.Concurrent;
 using NLog;
 using System.Xml.Linq;
-using WpfWebKitPdfjs;
 using SolnoRia.ClientControls;
 using MiniHttpd.Aspx;
 using SolnoRia.ClientFramework.Services;
-using SolnoRia.ClientFramework.Configuration;
 using System.ServiceProcess;
-using SolnoRia.ClientControls.OfflineMeetingControl;
-using SolnoRia.ClientControls.MessageSelectionControl;
 using System.Net.NetworkInformation;
-using SolnoRia.ClientFramework.PluginShared.Base;
 using System.Security.AccessControl;
 using System.Windows.Resources;
 using System.Runtime.Remoting.Contexts;
@@ -53,9 +43,7 @@ using System.Windows.Controls.Primitives;
 using System.Web;
 using System.Windows.Interop;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.ClientFramework.Services.Platform;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.PluginShared.Extensions;
 
 namespace SolnoRia.App.MeetingTool
 {
@@ -121,7 +109,7 @@ namespace SolnoRia.App.MeetingTool
                         var sameDocuments = ViewModel.Document.AllDocuments.FirstOrDefault(x => x.Name == doc.Name.Split('\\').Last());
                         if (sameDocuments != null)
                         {
-                            MessageBoxResult msgResult = SolnoRiaMessageBox.Show("Do you want to overwrite the existing document: " + doc.Name + ", otherwise will add the new document with a different name?",
+                            MessageBoxResult msgResult = CoCosMessageBox.Show("Do you want to overwrite the existing document: " + doc.Name + ", otherwise will add the new document with a different name?",
                                 "", MessageButtonOption.YesNoCancel, default(MessageType), this.Title);
 
                             if (msgResult == MessageBoxResult.Yes)
@@ -130,9 +118,9 @@ namespace SolnoRia.App.MeetingTool
                                 // First its stored file and the ".tar" file with the same base
                                 // name are deleted, then the new copy is put in place under the
                                 // new GUID name.
-                                SolnoRiaFileHelper.DeleteFile(sameDocuments.FileName);
-                                SolnoRiaFileHelper.DeleteFile(System.IO.Path.GetFileNameWithoutExtension(sameDocuments.FileName) + ".tar");
-                                SolnoRiaFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
+                                CoCoSFileHelper.DeleteFile(sameDocuments.FileName);
+                                CoCoSFileHelper.DeleteFile(System.IO.Path.GetFileNameWithoutExtension(sameDocuments.FileName) + ".tar");
+                                CoCoSFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
                                 sameDocuments.FileName = doc.FileName;
                                 // Size is recorded as the byte length of the source file, as a
                                 // string.
@@ -146,7 +134,7 @@ namespace SolnoRia.App.MeetingTool
                                 // Choosing "No" keeps both documents: the new one gets a generated
                                 // name from AutoRemaneDocument before it is copied.
                                 doc.Name = ViewModel.Document.AutoRemaneDocument(doc.Name);
-                                SolnoRiaFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
+                                CoCoSFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
 
                                 // Id -1 with a fresh TempID marks a document that has not been
                                 // stored yet. TempID is the key that delete, save and cancel use
@@ -167,7 +155,7 @@ namespace SolnoRia.App.MeetingTool
                         }
                         else
                         {
-                            SolnoRiaFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
+                            CoCoSFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
 
                             var current = new Document
                             {
@@ -207,7 +195,7 @@ namespace SolnoRia.App.MeetingTool
             // The failure message appears only after the indicator is gone.
             if (errorFiles.Any())
             {
-                SolnoRiaMessageBox.Show("Upload files " + string.Join(",", errorFiles) + " failed, please try again", "", MessageButtonOption.OK, default(MessageType), this.Title);
+                CoCosMessageBox.Show("Upload files " + string.Join(",", errorFiles) + " failed, please try again", "", MessageButtonOption.OK, default(MessageType), this.Title);
             }
         }
 
@@ -240,7 +228,7 @@ namespace SolnoRia.App.MeetingTool
             // Nothing selected means there is no prompt and no change.
             if (count < 1) return;
 
-            var result = SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("SureToDelete") + " " + count + " " + LocalTextHelper.GetLocText("Documents") + "?",
+            var result = CoCosMessageBox.Show(LocalTextHelper.GetLocText("SureToDelete") + " " + count + " " + LocalTextHelper.GetLocText("Documents") + "?",
                 LocalTextHelper.GetLocText("ConfirmDelete"), MessageButtonOption.OKCancel, MessageType.Warning, this.Title);
 
             if (result != MessageBoxResult.OK) return;
@@ -395,14 +383,14 @@ namespace SolnoRia.App.MeetingTool
 
             OpenFileDialog ofd = new OpenFileDialog
             {
-                Filter = SolnoRia.ClientFramework.Services.LocalTextHelper.GetLocText("Image") + " | *.jpg;*.jpeg;*.bmp;*.png;*.ico;*.gif",
+                Filter = LocalTextHelper.GetLocText("Image") + " | *.jpg;*.jpeg;*.bmp;*.png;*.ico;*.gif",
             };
 
             if (ofd.ShowDialog() == true && !string.IsNullOrEmpty(ofd.FileName))
             {
                 // An empty return means no usable image, whether the dialog was cancelled or the
                 // file failed validation.
-                if (!SolnoRiaFileHelper.ImageValidation(ofd.FileName, true))
+                if (!CoCoSFileHelper.ImageValidation(ofd.FileName, true))
                     return string.Empty;
                 else
                     return ofd.FileName;
@@ -421,6 +409,7 @@ namespace SolnoRia.App.MeetingTool
         {
             try
             {
+                ViewModel.Document.AllDocuments.CollectionChanged += AllDocuments_CollectionChanged;
                 // No ribbon tab is selected. The backstage is opened and locked at Background
                 // priority, which runs it after the window has finished loading.
                 zalrorenRibbon.SelectedTabIndex = -1;
@@ -557,7 +546,7 @@ namespace SolnoRia.App.MeetingTool
                 string sure;
                 new LocTextExtension("Localization:Clients:SureToRemoveAllSeat").ResolveLocalizedValue(out sure);
 
-                var result = SolnoRiaMessageBox.Show(sure, "", MessageButtonOption.YesNoCancel, MessageType.Question, this.Title);
+                var result = CoCosMessageBox.Show(sure, "", MessageButtonOption.YesNoCancel, MessageType.Question, this.Title);
 
                 if (result == MessageBoxResult.Yes)
                 {
@@ -596,7 +585,7 @@ namespace SolnoRia.App.MeetingTool
             string sure;
             new LocTextExtension("Localization:Clients:SureToRemoveSelected").ResolveLocalizedValue(out sure);
 
-            var result = SolnoRiaMessageBox.Show(sure, "", MessageButtonOption.YesNoCancel, MessageType.Question, this.Title);
+            var result = CoCosMessageBox.Show(sure, "", MessageButtonOption.YesNoCancel, MessageType.Question, this.Title);
             if (result == MessageBoxResult.Yes && OfflineSynoptic.SelectedItems != null && OfflineSynoptic.SelectedItems.Count > 0)
             {
                 // The selection is copied first because removing seats from the collection can
@@ -694,9 +683,9 @@ namespace SolnoRia.App.MeetingTool
 
         private MessageBoxResult ShowMessage(string msg, string caption, MessageBoxButton buttons, MessageBoxImage icon)
         {
-            MessageButtonOption opt = SolnoRiaMessageBox.MessageBoxButtonToMessageButtonOption(buttons);
-            MessageType type = SolnoRiaMessageBox.MessageBoxImageToMessageType(icon);
-            return SolnoRiaMessageBox.Show(msg, caption, opt, type, this.Title);
+            MessageButtonOption opt = CoCosMessageBox.MessageBoxButtonToMessageButtonOption(buttons);
+            MessageType type = CoCosMessageBox.MessageBoxImageToMessageType(icon);
+            return CoCosMessageBox.Show(msg, caption, opt, type, this.Title);
         }
         #endregion
 

@@ -25,18 +25,13 @@ using SolnoRia.ClientFramework.Services;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRiaCommonLib;
 using NLog;
 using MiniHttpd.Aspx;
-using SolnoRia.Pluginsystem;
-using SplashScreen = SolnoRia.ClientControls.SplashScreen;
+using CoCoS.Pluginsystem;
 using ClientPluginShared;
 using Caliburn.Micro;
 using Fluent;
-using Matrix = SolnoRiaCommonLib.Matrix;
-using static SolnoRia.ClientControls.OfflineMeetingControl.OfflineSynoptic;
-using static SolnoRia.Pluginsystem.PluginManager;
-using SolnoRia.ClientFramework.Messages;
+using static CoCoS.Pluginsystem.PluginManager;
 using System.Web;
 using System.ComponentModel.Design;
 using WPFLocalizeExtension.Extensions;
@@ -249,7 +244,7 @@ namespace SolnoRia.App.MeetingTool
                         // meetings cannot be saved.
                         if (!ViewModel.RoomData.IsSynopticPresent())
                         {
-                            SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("NoSynopticCantSaveMeeting"), "", MessageButtonOption.Ok, MessageType.Error, Title);
+                            CoCosMessageBox.Show(LocalTextHelper.GetLocText("NoSynopticCantSaveMeeting"), "", MessageButtonOption.Ok, MessageType.Error, Title);
                         }
 
                         //Collapse the Agenda on first load
@@ -317,7 +312,7 @@ namespace SolnoRia.App.MeetingTool
                         // the cases that fill t2.
                         if (!t2.Equals(""))
                         {
-                            SolnoRiaMessageBox.Show(t1, t2, MessageButtonOption.Ok, MessageType.Information, Title);
+                            CoCosMessageBox.Show(t1, t2, MessageButtonOption.Ok, MessageType.Information, Title);
                         }
                         if (shutDown)
                         {
@@ -331,7 +326,7 @@ namespace SolnoRia.App.MeetingTool
                     else
                     {
                         IsConnectedToServer = false;
-                        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("UnexpectedErrorDetail"), LocalTextHelper.GetLocText("UnexpectedError"), MessageButtonOption.Ok, MessageType.Information, Title);
+                        CoCosMessageBox.Show(LocalTextHelper.GetLocText("UnexpectedErrorDetail"), LocalTextHelper.GetLocText("UnexpectedError"), MessageButtonOption.Ok, MessageType.Information, Title);
                         _logger.Info("Login failed, shutting down.");
                         ForceShutdown();
                         return;
@@ -359,7 +354,7 @@ namespace SolnoRia.App.MeetingTool
                 {
                     // The viewer files are copied into the folder the local server serves as its
                     // root, so pages can reach them over HTTP.
-                    SolnoRiaFileHelper.CopyFolder(Environment.CurrentDirectory + "\\PDFJS", SolnoRiaFileHelper.PdfFilePath + "\\PDFJS");
+                    CoCoSFileHelper.CopyFolder(Environment.CurrentDirectory + "\\PDFJS", CoCoSFileHelper.PdfFilePath + "\\PDFJS");
                     
                     UdpClient localUdpPort = new UdpClient(0);
                     int port = localUdpPort.Ttl;
@@ -466,7 +461,7 @@ namespace SolnoRia.App.MeetingTool
                 {
                     HostName = "127.0.0.1",
                     Port = port,
-                    Root = new AspxAppDirectory(SolnoRiaFileHelper.PdfFilePath)
+                    Root = new AspxAppDirectory(CoCoSFileHelper.PdfFilePath)
                 };
                 _httpServer.Start();
             }

@@ -12,7 +12,9 @@ using System.Windows.Controls;
 using ClientPluginRouter;
 using ClientPluginShared;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.Pluginsystem;
+using SolnoRia.ClientControls;
+using SolnoRia.ClientFramework;
+using CoCoS.Pluginsystem;
 using WPFLocalizeExtension.Extensions;
 
 namespace SolnoRia.App.MeetingTool
@@ -96,7 +98,7 @@ namespace SolnoRia.App.MeetingTool
         /// <summary>
         /// Raise PropertyChanged Event Handler
         /// </summary>
-        protected void RaisePropertyChanged(string propertyName)
+        protected void RaisePropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             var handler = PropertyChanged;
             if (handler != null)
@@ -346,7 +348,7 @@ namespace SolnoRia.App.MeetingTool
             // it already has are kept when the box is checked again.
             if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.ConferenceSettings == null)
             {
-                ViewModel.MeetingData.OpenedMeeting.ConferenceSettings = new ConferenceSettings()
+                ViewModel.MeetingData.OpenedMeeting.ConferenceSettings = new DataAccess.ConferenceSettings()
                 {
                     AllowCancelRequest = false,
                     AllowOverride = true,
@@ -551,7 +553,7 @@ namespace SolnoRia.App.MeetingTool
                 new LocTextExtension("Localization:Clients:DatabaseConnectionLost").ResolveLocalizedValue(out txt);
                 var ext = new LocTextExtension("Localization:Clients:DatabaseConnectionLostOffline");
                 ext.ResolveLocalizedValue(out string message);
-                SolnoRiaMessageBox.Show(message, txt, MessageButtonOption.Ok, MessageType.Warning, this.Title);
+                CoCosMessageBox.Show(message, txt, MessageButtonOption.Ok, MessageType.Warning, this.Title);
                 // Delegate management needs the server, so an open window is closed.
                 if (DelegateManagement.IsVisible)
                 {
@@ -801,7 +803,7 @@ namespace SolnoRia.App.MeetingTool
                 // killed.
                 if (!ViewModel.IsInitializationListSync)
                 {
-                    SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("IsInitializationListSynced"),
+                    CoCosMessageBox.Show(LocalTextHelper.GetLocText("IsInitializationListSynced"),
                                         MessageButtonOption.Ok, MessageType.Information, this.Title);
                     ForceShutdown();
                 }
@@ -952,7 +954,7 @@ namespace SolnoRia.App.MeetingTool
             // No and the close continues.
             var msgButtons = zalrorenStatusBar.LoggingOut ? MessageButtonOption.YesNoCancel : MessageButtonOption.YesNo;
 
-            switch (SolnoRiaMessageBox.Show(message, caption, msgButtons, MessageType.Question, this.Title))
+            switch (CoCosMessageBox.Show(message, caption, msgButtons, MessageType.Question, this.Title))
             {
                 //Cancel Closing
                 case MessageBoxResult.Cancel:

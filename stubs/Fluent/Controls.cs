@@ -53,10 +53,37 @@ namespace Fluent
     {
         public object Header { get; set; }
 
+        /// <summary>The format of the shown value.</summary>
+        public string Format { get; set; }
+
         public double Increment
         {
             get { return SmallChange; }
             set { SmallChange = value; }
         }
+    }
+}
+
+namespace Fluent
+{
+    public class MenuItem : System.Windows.Controls.MenuItem
+    {
+    }
+
+    /// <summary>A button whose items drop down under it: a menu item showing its submenu.</summary>
+    public class DropDownButton : System.Windows.Controls.MenuItem
+    {
+        public bool IsDropDownOpen
+        {
+            get { return IsSubmenuOpen; }
+            set { IsSubmenuOpen = value; }
+        }
+
+        public RibbonControlSize Size { get; set; }
+    }
+
+    /// <summary>A button (Click) with a drop-down of further items.</summary>
+    public class SplitButton : DropDownButton
+    {
     }
 }

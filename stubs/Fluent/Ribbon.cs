@@ -13,6 +13,26 @@ namespace Fluent
 
     public class Ribbon : TabControl
     {
+        public Ribbon()
+        {
+            SelectionChanged += (s, e) => { if (e.OriginalSource == this) SelectedTabChanged?.Invoke(this, e); };
+        }
+
+        public int SelectedTabIndex
+        {
+            get { return SelectedIndex; }
+            set { SelectedIndex = value; }
+        }
+
+        public event SelectionChangedEventHandler SelectedTabChanged;
+
+        /// <summary>The ribbon's texts follow Localization.Culture.</summary>
+        public static RibbonLocalization Localization { get; } = new RibbonLocalization();
+    }
+
+    public class RibbonLocalization
+    {
+        public System.Globalization.CultureInfo Culture { get; set; }
     }
 
     [ContentProperty("Groups")]
@@ -44,6 +64,52 @@ namespace Fluent
         public UIElementCollection Items
         {
             get { return _panel.Children; }
+        }
+    }
+}
+
+namespace Fluent
+{
+    using System.Windows;
+
+    /// <summary>The backstage of a ribbon: tabs over the window while IsOpen; IsLocked keeps it open.</summary>
+    public class Backstage : TabControl
+    {
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool), typeof(Backstage),
+            new PropertyMetadata(false, (d, e) =>
+            {
+                var backstage = (Backstage)d;
+                backstage.Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed;
+                backstage.IsOpenChanged?.Invoke(backstage, e);
+            }, (d, value) => ((Backstage)d).IsLocked ? true : value));
+
+        public Backstage()
+        {
+            Visibility = Visibility.Collapsed;
+        }
+
+        public bool IsOpen
+        {
+            get { return (bool)GetValue(IsOpenProperty); }
+            set { SetValue(IsOpenProperty, value); }
+        }
+
+        public bool IsLocked { get; set; }
+
+        public event DependencyPropertyChangedEventHandler IsOpenChanged;
+    }
+
+    public class BackstageTabItem : TabItem
+    {
+    }
+
+    /// <summary>The title over the ribbon tabs that belong to one context.</summary>
+    public class RibbonContextualTabGroup : ContentControl
+    {
+        public object Header
+        {
+            get { return Content; }
+            set { Content = value; }
         }
     }
 }

@@ -21,6 +21,8 @@ namespace SolnoRia
 		[EnumMember] BadgeOut,
 		[EnumMember] LogIn,
 		[EnumMember] Logout,
+		[EnumMember] Read,
+		[EnumMember] Write,
 	}
 
 	[DataContract]
@@ -148,6 +150,7 @@ namespace SolnoRia
 		[EnumMember] Started,
 		[EnumMember] Stopped,
 		[EnumMember] Undefined,
+		[EnumMember] Ready,
 	}
 
 	/// <summary>
@@ -232,6 +235,7 @@ namespace SolnoRia
 		[EnumMember] Started,
 		[EnumMember] Stopped,
 		[EnumMember] Unknown,
+		[EnumMember] Opened,
 	}
 
 	[DataContract]
@@ -338,6 +342,9 @@ namespace SolnoRia
 		Other,
 		Unknown,
 		Off,
+		/// <summary>The names the meeting tool gives the modes.</summary>
+		FixedOperator = Operator,
+		AutoRequest = Request,
 	}
 
 	public enum MicActionHints

@@ -90,3 +90,30 @@ namespace SolnoRia.ClientFramework.Event.Room
     {
     }
 }
+
+namespace SolnoRia.ClientFramework.Event.Document
+{
+    /// <summary>A document (FileName) is being converted to PDF.</summary>
+    public class DocumentConverting
+    {
+        public string FileName { get; set; }
+    }
+
+    public class DocumentConverted
+    {
+    }
+
+    /// <summary>The file of a document was replaced.</summary>
+    public class DocumentReplaced
+    {
+    }
+}
+
+namespace SolnoRia.ClientFramework.Event.Health
+{
+    /// <summary>The connection to the room service was lost or found again.</summary>
+    public class CoconServiceConnectionChanged
+    {
+        public bool IsConnected { get; set; }
+    }
+}

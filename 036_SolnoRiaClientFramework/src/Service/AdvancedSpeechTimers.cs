@@ -1,6 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Runtime.Serialization;
+using SolnoRia.ClientFramework.Partial_extensions;
 using SolnoRia.DataAccess;
 
 namespace SolnoRia.ClientFramework.Service
@@ -9,11 +11,12 @@ namespace SolnoRia.ClientFramework.Service
     // delegates and groups, with what the client does with them.
 
     [DataContract(Name = "AdvancedSpeechTimerTemplate", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
-    public class AdvancedSpeechTimerTemplate : EntityObject
+    public class AdvancedSpeechTimerTemplate : EntityObject, IDeepClone
     {
         private Guid _id;
         private string _name;
         private int _roomId;
+        private bool? _isInstant;
 
         [DataMember]
         public ObjectState CoCoSEditState { get; set; }
@@ -40,6 +43,34 @@ namespace SolnoRia.ClientFramework.Service
         /// The choice "use the parent agenda item's timer" that the client puts in front of a room's templates.
         /// </summary>
         public bool UseParentAdvancedSpeechTimer { get; set; }
+
+        /// <summary>Whether the template is the one the instant speech timers of a meeting use; null where it was never set.</summary>
+        [DataMember]
+        public bool? IsInstant { get => _isInstant; set { _isInstant = value; RaisePropertyChanged("IsInstant"); } }
+
+        /// <summary>A copy of the template and its settings under new ids, to be added as a template of its own.</summary>
+        public IDeepClone Clone()
+        {
+            var serializer = new DataContractSerializer(typeof(AdvancedSpeechTimerTemplate));
+            AdvancedSpeechTimerTemplate clone;
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, this);
+                stream.Position = 0;
+                clone = (AdvancedSpeechTimerTemplate)serializer.ReadObject(stream);
+            }
+            clone.Id = Guid.NewGuid();
+            foreach (var settings in clone.DelegateSpeechTimerSettings ?? new ObservableCollection<AdvancedDelegateSpeechTimerSettings>())
+            {
+                settings.Id = Guid.NewGuid();
+                settings.TemplateId = clone.Id;
+            }
+            foreach (var settings in clone.GroupSpeechTimerSettings ?? new ObservableCollection<AdvancedGroupSpeechTimerSettings>())
+            {
+                settings.Id = Guid.NewGuid();
+            }
+            return clone;
+        }
     }
 
     [DataContract(Name = "AgendaSpeechTimer", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]

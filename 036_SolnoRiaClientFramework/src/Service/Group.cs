@@ -40,6 +40,9 @@ namespace SolnoRia.ClientFramework.Service
         [DataMember]
         public ObservableCollection<User> Users { get; set; } = new ObservableCollection<User>();
 
+        [DataMember(Order = 10)]
+        public ObservableCollection<MeetingGroup> MeetingGroups { get; set; } = new ObservableCollection<MeetingGroup>();
+
         /// <summary>The group's colour as a brush, for the seats; SetColorBrush makes it from Color.</summary>
         public System.Windows.Media.Brush ColorBrush { get; private set; }
 

@@ -4,10 +4,14 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Threading;
+using Caliburn.Micro;
 using FluentFTP;
+using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Extensions;
 using ServerShared;
+using ServerShared.Configuration.Dto;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
@@ -48,6 +52,73 @@ namespace SolnoRia.ClientFramework.ViewModel
         }
 
         public bool IsReadOnlyMode { get; set; }
+
+        /// <summary>The documents chosen in the document list; null while only SelectedDocument is.</summary>
+        public ObservableCollection<Document> SelectedDocuments { get; set; }
+
+        /// <summary>What the document form does: nothing, add a document or edit one.</summary>
+        public Manipulation DocumentManipulation { get; set; }
+
+        /// <summary>The language of a document that has none.</summary>
+        public Language NoLanguage { get; } = new Language { Id = 0, Name = string.Empty };
+
+        /// <summary>The server's PDF conversion settings (LoadPdfConfigurations).</summary>
+        public PdfConfigurations PdfConfiguration { get; private set; } = new PdfConfigurations();
+
+        public void LoadPdfConfigurations()
+        {
+            PdfConfiguration = Service<ICoCoSService>.Use(service => service.GetPdfConfigurations()) ?? new PdfConfigurations();
+        }
+
+        public Task LoadPdfConfigurationsAsync() => Task.Run(() => LoadPdfConfigurations());
+
+        /// <summary>The document's language as one of the meeting's languages (by Id), NoLanguage where it has none.</summary>
+        public void RespecifyLanguageForDocument(Document document)
+        {
+            document.Language = _viewModel.Translate.AllLanguages.FirstOrDefault(l => l.Id == document.Language?.Id) ?? NoLanguage;
+        }
+
+        /// <summary>The name, or, where a document already has it, the name with the first free number: "Report (2)".</summary>
+        public string AutoRemaneDocument(string name)
+        {
+            var newName = name;
+            for (var i = 2; AllDocuments.Any(d => d.Name == newName); i++)
+                newName = name + " (" + i + ")";
+            return newName;
+        }
+
+        /// <summary>
+        /// Takes the document whose file was put into the PDF folder (FileName) into the document list and selects
+        /// it: its PDF is read for its pages, a file that is no readable PDF fails with PdfConversionException. The
+        /// converting messages go to the event aggregator.
+        /// </summary>
+        public async Task ConvertPdf(Document document)
+        {
+            EventAggregatorUtility.GetInstance().Publish(new DocumentConverting { FileName = document.Name });
+            try
+            {
+                await Task.Run(() => CoCoSFileHelper.GetNoOfPagesPdf(CoCoSFileHelper.PdfFilePath + document.FileName));
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, ex.Message);
+                throw new PdfConversionException(document.Name);
+            }
+            finally
+            {
+                EventAggregatorUtility.GetInstance().Publish(new DocumentConverted());
+            }
+
+            if (AllDocuments.Contains(document))
+            {
+                EventAggregatorUtility.GetInstance().Publish(new DocumentReplaced());
+            }
+            else
+            {
+                AllDocuments.Add(document);
+            }
+            SelectedDocument = document;
+        }
 
         public delegate void DelegateUnitSynchronizationHandler(bool isSync);
 

@@ -4,7 +4,16 @@ namespace SolnoRia.ClientFramework.ViewModel {
     /// </summary>
     public enum NewAgendaItemPosition {
         SameLevel, 
-        Child
+        Child,
+        // The names the tools give the positions: after the related item (at the end without one), or as its last child.
+        Before = SameLevel,
+        BelowCurrent = SameLevel,
+        Top = SameLevel,
+        AfterItem = SameLevel,
+        Around = SameLevel,
+        Last = SameLevel,
+        Inside = Child,
+        AfterChild = Child
 
     }
 }

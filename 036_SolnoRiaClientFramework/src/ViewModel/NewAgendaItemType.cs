@@ -5,6 +5,12 @@ namespace SolnoRia.ClientFramework.ViewModel {
     public enum NewAgendaItemType {
         Discussion,
         Lecturer,
-        Voting
+        Voting,
+        // The names the tools give the types.
+        Normal = Discussion,
+        Standard = Discussion,
+        DebateVote = Discussion,
+        Lecture = Lecturer,
+        PaperlessVote = Voting
     }
 }

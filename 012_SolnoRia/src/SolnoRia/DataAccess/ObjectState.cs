@@ -24,6 +24,8 @@ namespace SolnoRia.DataAccess
         /// Entity was deleted from database
         /// </summary>
         Deleted = 3,
+        /// <summary>The name the meeting tool gives Added.</summary>
+        Add = Added,
     }
 
     /// <summary>

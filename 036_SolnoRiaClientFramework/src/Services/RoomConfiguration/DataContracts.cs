@@ -74,7 +74,7 @@ namespace SolnoRia.ClientFramework.Services.RoomConfiguration
     }
 
     [DataContract(Name = "Seat", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
-    public class Seat
+    public class Seat : Node
     {
         [DataMember]
         public SeatPriority Priority { get; set; }
