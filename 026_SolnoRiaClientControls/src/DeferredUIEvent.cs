@@ -37,3 +37,27 @@ namespace SolnoRia.ClientControls
         }
     }
 }
+
+namespace SolnoRia.ClientControls
+{
+    /// <summary>
+    /// Runs the last action handed to OnAction once, on the dispatcher's thread, when no further action came for the
+    /// given seconds.
+    /// </summary>
+    public class DeferredAction
+    {
+        private readonly DeferredUIEvent _event;
+        private System.Action _action;
+
+        public DeferredAction(double delaySeconds, System.Windows.Threading.Dispatcher dispatcher)
+        {
+            _event = new DeferredUIEvent((s, e) => _action?.Invoke(), delaySeconds, dispatcher);
+        }
+
+        public void OnAction(System.Action action)
+        {
+            _action = action;
+            _event.OnEvent(this, System.EventArgs.Empty);
+        }
+    }
+}

@@ -192,6 +192,10 @@ namespace SolnoRia.ClientFramework
 
         public bool IsAdvancedTimerLicensed { get; private set; }
         public bool IsDiscussionLicensed { get; private set; }
+        public bool IsOperatorCustomizationLicensed { get; private set; }
+
+        /// <summary>The video configurations the operator chooses from.</summary>
+        public ErsViewModel.VideoVmAdaptor VideoAdaptor { get; set; }
 
         public bool IsVotingMgmtShow { get; set; } = true;
         public bool IsServiceMgmtShow { get; set; } = true;
@@ -311,10 +315,53 @@ namespace SolnoRia.ClientFramework
             {
                 IsAdvancedTimerLicensed = service.CommonLicenseModelState("Advanced Timer");
                 IsDiscussionLicensed = service.CommonLicenseModelState("Discussion");
+                IsOperatorCustomizationLicensed = service.CommonLicenseModelState("Operator Customization");
                 foreach (var fault in service.GetAllFaults())
                     AddFault(fault);
             });
             Microphone.RefreshData();
+        }
+
+        /// <summary>The address of the server logged in to.</summary>
+        public string GetHostAddress() => CoConServerHelper.HostName;
+
+        /// <summary>Whether the server's settings allow request sessions.</summary>
+        public bool IsRequestSessionModeSettingUsed => Service<ICoCoSService>.Use(service => service.IsRequestSessionModeSettingEnable());
+
+        /// <summary>Asks the server who is the request session's master; it answers through the event publisher.</summary>
+        public void GetRequestSessionMaster() => Service<ICoCoSService>.Use(service => service.GetRequestMaster());
+
+        public void UpdateReqestSessionMaster(bool used, string master)
+        {
+            Service<ICoCoSService>.Use(service => service.UpdateRequestMaster(used, master));
+            IsRequestSessionMasterUsed = used;
+            RequestSessionMaster = master;
+        }
+
+        /// <summary>The failed quorum's notice was shown.</summary>
+        public void ClearMessage() => Voting.PresenceCheckingFailed = false;
+
+        public enum UnloadMode { Normal, Force, ConnectionLost }
+
+        public enum OpenedMeetingState { None, Prepared, Running }
+
+        /// <summary>
+        /// What meeting is open (Normal unloads nothing); with Force it is unloaded, a running one stopped on the
+        /// server; when the connection was lost it is dropped here only.
+        /// </summary>
+        public OpenedMeetingState UnloadPreparedMeeting(UnloadMode mode)
+        {
+            var meeting = MeetingData.OpenedMeeting;
+            if (meeting == null)
+                return OpenedMeetingState.None;
+            var state = meeting.StateParsed == MeetingStatus.Running ? OpenedMeetingState.Running : OpenedMeetingState.Prepared;
+            if (mode == UnloadMode.Normal)
+                return state;
+            if (mode == UnloadMode.Force)
+                Service<ICoCoSService>.Use(service => service.SetMeetingState(meeting.Id, state == OpenedMeetingState.Running ? MeetingStatus.Ended : MeetingStatus.New));
+            RoomData.SeparateMeetingWithSynoptic();
+            MeetingData.OpenedMeeting = null;
+            return state;
         }
 
         /// <summary>The messages of the view models are shown through handler.</summary>

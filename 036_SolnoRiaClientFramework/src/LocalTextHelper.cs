@@ -11,7 +11,7 @@ namespace SolnoRia.ClientFramework
         /// <summary>
         /// The text of the key; the key itself where the dictionary has none.
         /// </summary>
-        public static string GetLocText(string key)
+        public static string GetLocText(this string key)
         {
             return new LocTextExtension("Localization:Clients:" + key).ResolveLocalizedValue(out var text) ? text : key;
         }

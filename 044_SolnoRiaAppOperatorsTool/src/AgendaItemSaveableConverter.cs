@@ -7,6 +7,7 @@ using SolnoRia.ClientFramework.Service;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using VotingStatus = SolnoRia.ClientFramework.Service.VotingStatus;
     
     /// <summary>Defines a converter to determine if an <see cref="AgendaItem"/> should be saveable.</summary>
     public class AgendaItemSaveableConverter : IMultiValueConverter

@@ -1,7 +1,7 @@
+using SolnoRia.ClientControls;
 namespace SolnoRia.App.OperatorsTool
 {
     using SolnoRia.ClientFramework;
-    using SolnoRia.ClientFramework.Properties;
     using SolnoRia.ClientFramework.Service;
     using Fluent;
     using System;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Caliburn.Micro;
-using SolnoRia.App.OperatorsTool.Helpers;
 using SolnoRia.ClientControls;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Event;
@@ -27,10 +26,12 @@ using Button = System.Windows.Controls.Button;
 using ListViewer = SolnoRia.ClientControls.ListViewer;
 using MeetingState = SolnoRia.ClientFramework.ViewModel.MeetingState;
 using MessageBox = System.Windows.MessageBox;
-using MessageType = SolnoRia.ClientControls.MessageType;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using MeetingStatus = SolnoRia.ClientFramework.Service.MeetingStatus;
+    using CustomButton = SolnoRia.ClientFramework.Service.CustomButton;
+    using ServerShared.Dto;
     public partial class MainWindow
         : IHandle<CentralUnitConnectionChanged>,
             IHandle<EventPublishServiceRecreated>,
@@ -301,7 +302,7 @@ namespace SolnoRia.App.OperatorsTool
             {
                 Dispatcher?.BeginInvoke(new Action(() =>
                 {
-                    SolnoRiaMessageBox.Show("CoconServiceStoppedMessage".GetLocText(), "Operator Application");
+                    CoCosMessageBox.Show("CoconServiceStoppedMessage".GetLocText(), "Operator Application");
                 }));
             }
         }
@@ -347,7 +348,7 @@ namespace SolnoRia.App.OperatorsTool
                 {
                     Dispatcher?.BeginInvoke(new Action(() =>
                     {
-                        SolnoRiaMessageBox.Show("Operator_MeetingChanged_WarningMessage".GetLocText(), string.Empty, MessageType.Warning);
+                        CoCosMessageBox.Show("Operator_MeetingChanged_WarningMessage".GetLocText(), string.Empty, MessageButtonOption.OK, MessageType.Warning);
 
                         ViewModel.RoomData.SeparateMeetingWithSynoptic();
                         ViewModel.MeetingData.OpenedMeeting = null;

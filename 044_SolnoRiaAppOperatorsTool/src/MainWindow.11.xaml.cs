@@ -1,16 +1,7 @@
 using SolnoRia.App.OperatorsTool.Controls;
-using SolnoRia.App.OperatorsTool.DelegateManagement;
 using SolnoRia.App.OperatorsTool.DelegateManagementConverter;
-using SolnoRia.App.OperatorsTool.Docking;
-using SolnoRia.App.OperatorsTool.Docking.ViewModels;
 using SolnoRia.App.OperatorsTool.Properties;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Commands.AdvancedTimer;
-using SolnoRia.ClientFramework.Commands.Group;
-using SolnoRia.ClientFramework.Commands.PostMeeting;
-using SolnoRia.ClientFramework.Commands.PreMeeting;
-using SolnoRia.ClientFramework.Commands.Room;
-using SolnoRia.ClientFramework.Core;
 using SolnoRia.ClientFramework.Event;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
 using SolnoRia.ClientFramework.Event.Document;
@@ -19,12 +10,8 @@ using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Event.Room;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Main;
-using SolnoRia.ClientFramework.Properties;
-using SolnoRia.ClientFramework.PubSub;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.UI;
 using SolnoRia.ClientFramework.ViewModel;
 using Fluent;
 using NLog;
@@ -90,15 +77,9 @@ namespace SolnoRia.App.OperatorsTool
 
         // The values are single bits, so modes can be combined. For example, MeetingAgenda |
         // AttendanceList is 5.
-        public enum ExportMode
-        {
-            MeetingAgenda = 1,
-            VotingResult = 1 << 1,
-            AttendanceList = 1 << 2
-        }
         
 
-        async private void CustomButton_Click(object sender, RoutedEventArgs e)
+        async private void VotingTemplateButton_Click(object sender, RoutedEventArgs e)
         {
             // Starting a session from a template while that template is being edited is refused,
             // so unsaved edits are not copied. The voting panel is expanded to show the operator
@@ -107,7 +88,7 @@ namespace SolnoRia.App.OperatorsTool
             {
                 logger.Debug("voting template is editing.");
                 VotingCollapse.IsExpanded = true;
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("VotingTmptEditSaveFirst"),
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("VotingTmptEditSaveFirst"),
                     LocalTextHelper.GetLocText("Warning"),
                     MessageButtonOption.OK, MessageType.Info, Title);
                 return;

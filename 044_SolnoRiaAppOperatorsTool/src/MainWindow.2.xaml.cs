@@ -16,10 +16,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Caliburn.Micro;
-using SolnoRia.App.OperatorsTool.Common.Utils;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.ClientCoreResult;
-using SolnoRia.ClientFramework.Common.Threading;
 using SolnoRia.ClientFramework.Event;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
 using SolnoRia.ClientFramework.Event.Document;
@@ -27,34 +24,24 @@ using SolnoRia.ClientFramework.Event.Health;
 using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Event.Room;
-using SolnoRia.ClientFramework.Helper;
 using SolnoRia.ClientFramework.Print;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.ClientFramework.Services.EventConnector.Unicast.Client;
 using SolnoRia.ClientFramework.Services.EventPublisher;
-using SolnoRia.ClientFramework.View;
 using SolnoRia.ClientFramework.ViewModel;
 using SolnoRia.ClientControls;
-using SolnoRia.ClientFramework.ClientCoreMessage;
-using SolnoRia.ClientFramework.Interface;
-using SolnoRia.ClientFramework.Pdfjs;
-using SolnoRia.ClientFramework.Plugin;
-using SolnoRia.ClientFramework.Services.EventConnector.Unicast;
-using SolnoRia.Pluginsystem;
+using CoCoS.Pluginsystem;
 using Fluent;
 using QuasaVo.Biometrics;
-using OperatorApplication;
 using PdfSharp.Fonts;
-using WfNativeControl;
 using MessageBox = System.Windows.MessageBox;
 using Window = System.Windows.Window;
-using SolnoRia.Pluginsystem.PluginShared;
-using ColorPickers;
 
 
 
+using Result = SolnoRia.ClientFramework.ClientCoreResult.Result;
 namespace SolnoRia.App.OperatorsTool
 {
+    using VotingStatus = SolnoRia.ClientFramework.Service.VotingStatus;
     /// <summary>
     ///     MainWindow.xaml 的交互逻辑
     /// </summary>
@@ -206,6 +193,7 @@ namespace SolnoRia.App.OperatorsTool
                         // such as AgendaControl, PrintList and tiDelegate do not exist before this
                         // point, so no code above it may touch them.
                         InitializeComponent();
+                        ConnectLayoutEvents();
 
                         this.DataContext = this;
                         AgendaControl.SelecteFileInList += AgendaItemSelecteDocument;
@@ -256,7 +244,7 @@ namespace SolnoRia.App.OperatorsTool
                         //copy pdf.js to the pdf file folder
                         Task.Factory.StartNew(() =>
                         {
-                            SolnoRiaFileHelper.CopyFolder(Environment.CurrentDirectory + "\\PDFJS", SolnoRiaFileHelper.PdfFilePath + "\\PDFJS");
+                            CoCoSFileHelper.CopyFolder(Environment.CurrentDirectory + "\\PDFJS", CoCoSFileHelper.PdfFilePath + "\\PDFJS");
                             var tmpClient = new UdpClient(0);
                             var portNum = tmpClient.Ttl;
                             StartServer(portNum);
@@ -270,7 +258,7 @@ namespace SolnoRia.App.OperatorsTool
                         // and both the view model and the WPF application are shut down.
                         if (!ViewModel.RoomData.IsSynopticPresent())
                         {
-                            SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("NoSynopticCantControlMeeting"), "", MessageButtonOption.OK,
+                            CoCosMessageBox.Show(LocalTextHelper.GetLocText("NoSynopticCantControlMeeting"), "", MessageButtonOption.OK,
                                 MessageType.Warning, Title);
                             ViewModel.ShutDown();
                             Application.Current.Shutdown();
@@ -320,7 +308,7 @@ namespace SolnoRia.App.OperatorsTool
                         // without a message.
                         if (!(title.Equals("")))
                         {
-                            SolnoRiaMessageBox.Show(message, title, MessageButtonOption.OK, MessageType.Error, Title);
+                            CoCosMessageBox.Show(message, title, MessageButtonOption.OK, MessageType.Error, Title);
                         }
                         if (isStopped)
                         {
@@ -333,7 +321,7 @@ namespace SolnoRia.App.OperatorsTool
                     {
 
                         // 用户非正常关闭了登录对话框,也会来到这里
-                        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("UnexpectedErrorDetail"),
+                        CoCosMessageBox.Show(LocalTextHelper.GetLocText("UnexpectedErrorDetail"),
                             LocalTextHelper.GetLocText("UnexpectedError"),
                             MessageButtonOption.OK, MessageType.Error, Title);
                         logger.Info("Login failed, shutting down. ");

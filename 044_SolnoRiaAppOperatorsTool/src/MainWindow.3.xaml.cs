@@ -25,7 +25,7 @@ using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRia.Pluginsystem;
+using CoCoS.Pluginsystem;
 using Fluent;
 using Microsoft.Windows.Controls;
 using MiniHttpd.Aspx;
@@ -33,8 +33,11 @@ using NLog;
 using WPFLocalizeExtension.Engine;
 using WPFLocalizeExtension.Extensions;
 
+using ServerShared;
 namespace SolnoRia.App.OperatorsTool
 {
+    using VotingStatus = SolnoRia.ClientFramework.Service.VotingStatus;
+    using MeetingStatus = SolnoRia.ClientFramework.Service.MeetingStatus;
     public partial class MainWindow : RibbonWindow, INotifyPropertyChanged
     {
         #region Properties and Fields
@@ -264,7 +267,7 @@ namespace SolnoRia.App.OperatorsTool
                     {
                         HostName = "127.0.0.1",
                         Port = port,
-                        Root = new AspxAppDirectory(SolnoRiaFileHelper.PdfFilePath),
+                        Root = new AspxAppDirectory(CoCoSFileHelper.PdfFilePath),
                     };
 
                     logger.Info("=======>start httpServer then application start up");
@@ -495,7 +498,7 @@ namespace SolnoRia.App.OperatorsTool
                         new LocTextExtension("Localization:Clients:DatabaseConnectionLost").ResolveLocalizedValue(out title);
                         String detail;
                         new LocTextExtension("Localization:Clients:DatabaseConnectionLostDetail").ResolveLocalizedValue(out detail);
-                        SolnoRiaMessageBox.Show(detail, title, MessageButtonOption.OK, MessageType.Warning, Title);
+                        CoCosMessageBox.Show(detail, title, MessageButtonOption.OK, MessageType.Warning, Title);
                     }));
                 }
             }
@@ -628,7 +631,7 @@ namespace SolnoRia.App.OperatorsTool
                     // while it is open do not stack dialogs.
                     if (_lostConnectionMessageBox == null)
                     {
-                        _lostConnectionMessageBox = SolnoRiaMessageBox.Create(LocalTextHelper.GetLocText("CUConnectionLostWarning"), string.Empty, MessageButtonOption.OK, MessageType.Info, Title);
+                        _lostConnectionMessageBox = CoCosMessageBox.Create(LocalTextHelper.GetLocText("CUConnectionLostWarning"), string.Empty, MessageButtonOption.OK, MessageType.Info, Title);
                         _lostConnectionMessageBox.ShowDialog();
                         if (_lostConnectionMessageBox.Result == MessageBoxResult.OK || _lostConnectionMessageBox.Result == MessageBoxResult.None)
                         {
@@ -653,7 +656,7 @@ namespace SolnoRia.App.OperatorsTool
                     logger.Info("MainOperatorApplication logged in OK");
                     if(ViewModel.IsSystemConnected&& !ViewModel.IsInitializationListSync)
                     {
-                        SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("IsInitializationListSynced"), MessageButtonOption.OK, MessageType.Info, Title);
+                        CoCosMessageBox.Show(LocalTextHelper.GetLocText("IsInitializationListSynced"), MessageButtonOption.OK, MessageType.Info, Title);
                         ForceShutdown();
                         return;
                     }
@@ -666,7 +669,7 @@ namespace SolnoRia.App.OperatorsTool
                 ViewModel.Document.LoadPdfConfigurations();
 
                 logger.Debug("fetch all services.");
-                ViewModel.BelroVikService.GetAllServices();
+                ViewModel.CoConService.GetAllServices();
 
                 logger.Debug("fetch all languages.");
                 ViewModel.Translate.GetAllLanguages();
@@ -763,7 +766,7 @@ namespace SolnoRia.App.OperatorsTool
                         new LocTextExtension("Localization:Clients:ConnectionLost").ResolveLocalizedValue(out title);
                         String detail;
                         new LocTextExtension("Localization:Clients:ConnectionLostDetail").ResolveLocalizedValue(out detail);
-                        SolnoRiaMessageBox.Show(detail, title, MessageButtonOption.OK, MessageType.Warning, Title);
+                        CoCosMessageBox.Show(detail, title, MessageButtonOption.OK, MessageType.Warning, Title);
                     }
                 }));
             }

@@ -5,20 +5,15 @@ using System.Windows;
 using System.Windows.Controls;
 using Caliburn.Micro;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Database;
 using SolnoRia.ClientFramework.ErsViewModel;
 using SolnoRia.ClientFramework.Event;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
 using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services;
-using SolnoRia.ClientFramework.Services.Database;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.Services.RoomConfiguration;
-using SolnoRia.ClientFramework.Util;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRia.ClientFramework.ViewModel.Document;
-using OperatorApplication.View.MeetingBackstage;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
@@ -29,30 +24,22 @@ using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Event.Health;
 using SolnoRia.ClientFramework.Event.Room;
-using SolnoRia.ClientFramework.Discussion;
 using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.ClientFramework.Services.Meeting;
-using SolnoRia.ClientFramework.Var;
-using SolnoRia.ClientFramework.ViewModel.ClientConfiguration;
-using SolnoRia.ClientFramework.ViewModel.EventPublish;
-using SolnoRia.ClientFramework.ViewModel.Meeting;
-using SolnoRia.ClientFramework.ViewModel.Microphone.DelegateList;
-using SolnoRia.ClientFramework.ViewModel.Room;
 using Application = System.Windows.Application;
 using ComboBox = Fluent.ComboBox;
 using DataGrid = System.Windows.Controls.DataGrid;
 using Point = System.Windows.Point;
 using TabItem = System.Windows.Controls.TabItem;
-using SolnoRia.CentralUnitLib.Client;
-using SolnoRia.CentralUnitLib.Protocol;
 using SolnoRia.ClientControls;
-using SolnoRia.ClientFramework.Document;
-using SolnoRia.ClientFramework.Event.Private;
-using SolnoRia.ClientFramework.Event.EventPublish;
 
 namespace SolnoRia.App.OperatorsTool
 {
-    using SolnoRia.ClientFramework.Services.Concrete;
+    using VotingStatus = SolnoRia.ClientFramework.Service.VotingStatus;
+    using MeetingStatus = SolnoRia.ClientFramework.Service.MeetingStatus;
+    using ConferenceSettings = SolnoRia.DataAccess.ConferenceSettings;
+    using Room = SolnoRia.ClientFramework.Services.RoomConfiguration.Room;
+    using Seat = SolnoRia.ClientFramework.Service.Seat;
     using MiniHttpd.Aspx;
     using System.Diagnostics;
 
@@ -311,7 +298,7 @@ namespace SolnoRia.App.OperatorsTool
             // disconnect, shutdown and device termination below always run.
             if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.StateParsed == MeetingStatus.Running)
             {
-                MessageBoxResult result = SolnoRiaMessageBox.Show(
+                MessageBoxResult result = CoCosMessageBox.Show(
                     LocalTextHelper.GetLocText("FinishMeeting"),
                     string.Empty,
                     zalrorenStatusBar.LoggingOut
@@ -545,7 +532,7 @@ namespace SolnoRia.App.OperatorsTool
         {
             if (meeting.StateParsed == MeetingStatus.Editing)
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("EditMeetingCannotOpen"), this.Title);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("EditMeetingCannotOpen"), this.Title);
                 return false;
             }
 
@@ -554,7 +541,7 @@ namespace SolnoRia.App.OperatorsTool
             switch (ViewModel.UnloadPreparedMeeting(ClientViewModel.UnloadMode.Normal))
             {
                 case ClientViewModel.OpenedMeetingState.Prepared:
-                    if (SolnoRiaMessageBox.Show(
+                    if (CoCosMessageBox.Show(
                             LocalTextHelper.GetLocText("MeetingOpened_ClosingMessage") + "\n\"" +
                             ViewModel.MeetingData.OpenedMeeting.Title + "\"",
                             LocalTextHelper.GetLocText("CloseRunningMeeting"),
@@ -587,7 +574,7 @@ namespace SolnoRia.App.OperatorsTool
 
         private bool ConfirmUnloadRunningMeeting()
         {
-            if (SolnoRiaMessageBox.Show(
+            if (CoCosMessageBox.Show(
                     LocalTextHelper.GetLocText("MeetingRunning_ClosingMessage") + "\n\"" +
                     ViewModel.MeetingData.OpenedMeeting.Title + "\"",
                     LocalTextHelper.GetLocText("CloseRunningMeeting"),

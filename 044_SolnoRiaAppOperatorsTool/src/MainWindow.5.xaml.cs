@@ -26,6 +26,7 @@ using Seat = SolnoRia.ClientFramework.Service.Seat;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using MeetingStatus = SolnoRia.ClientFramework.Service.MeetingStatus;
     /// <summary>
     ///     Interaction logic for MainWindow
     /// </summary>
@@ -470,7 +471,7 @@ namespace SolnoRia.App.OperatorsTool
                 // A false result only shows a message box.
                 if (!await ViewModel.AdvancedSpeechTimer.UpdateAdvancedDelegateSpeechTimers(selectedMeetingUsers.Select(o => o.AdvancedSpeechTimer).ToList()))
                 {
-                    SolnoRiaMessageBox.Show("Update advanced speech timer failed");
+                    CoCosMessageBox.Show("Update advanced speech timer failed");
                 }
             }
         }
@@ -534,7 +535,7 @@ namespace SolnoRia.App.OperatorsTool
                 oldTimer.Apply(newTimer);
                 if (!await ViewModel.AdvancedSpeechTimer.UpdateAdvancedGroupSpeechTimers(new ObservableCollection<AgendaGroupSpeechTimer>(new List<AgendaGroupSpeechTimer> { oldTimer })))
                 {
-                    SolnoRiaMessageBox.Show("Update advanced speech timer failed");
+                    CoCosMessageBox.Show("Update advanced speech timer failed");
                 }
             }
         }

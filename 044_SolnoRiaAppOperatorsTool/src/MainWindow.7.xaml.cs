@@ -28,10 +28,7 @@ using SolnoRia.ClientFramework.Event.Health;
 using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Event.Room;
-using SolnoRia.ClientFramework.Event.User;
-using SolnoRia.ClientFramework.Helpers.CentralUnit;
 using SolnoRia.ClientFramework.Print;
-using SolnoRia.ClientFramework.Resources.Helpers;
 using SolnoRia.ClientFramework.Services;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.Service;
@@ -51,6 +48,8 @@ using User = SolnoRia.ClientFramework.Service.User;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using VotingStatus = SolnoRia.ClientFramework.Service.VotingStatus;
+    using ObjectState = SolnoRia.DataAccess.ObjectState;
     /// <summary>
     ///     Interaction logic for MainWindow.xaml
     /// </summary>
@@ -323,8 +322,7 @@ namespace SolnoRia.App.OperatorsTool
                 VotingAgendaItem vItem = selectedItem as VotingAgendaItem;
                 if (!vItem.ValidOptions())
                 {
-                    if (CoConMessageBox.Show(LocalTextHelper.GetLocText("InsertIndexError"), "", MessageBoxButton.YesNo,
-                                             this)
+                    if (CoCosMessageBox.Show(LocalTextHelper.GetLocText("InsertIndexError"), "", MessageButtonOption.YesNo, MessageType.Question, Title)
                         == MessageBoxResult.Yes)
                     {
                         // Answering Yes sets the abstain option to 1 before saving; answering No

@@ -12,13 +12,10 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using Fluent;
 using Microsoft.Win32;
-using SolnoRia.App.OperatorsTool.Models;
 using SolnoRia.ClientControls;
 using SolnoRia.ClientControls.AuthorityOverview;
-using SolnoRia.ClientControls.DelegateIdentification;
 using SolnoRia.ClientControls.VotingResult;
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.ApplicationException;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.Event;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
@@ -28,11 +25,9 @@ using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Event.Room;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Keyboard;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Print;
 using SolnoRia.ClientFramework.Service;
-using SolnoRia.ClientFramework.Setting;
 using NLog;
 using WPFLocalizeExtension.Extensions;
 using Caliburn.Micro;
@@ -40,6 +35,8 @@ using MenuItem = Fluent.MenuItem;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using ServerShared;
+    using VotingStatus = SolnoRia.ClientFramework.Service.VotingStatus;
     public partial class MainWindow :
         RibbonWindow,
         IHandle<CentralUnitConnectionChanged>,
@@ -254,7 +251,7 @@ namespace SolnoRia.App.OperatorsTool
                         message += presenceCount + requiredCount;
                     }
                     logger.Debug(string.Format("voting presence checking result, totalNum = {0}, presenceNum = {1}, requiredNum = {2}", ViewModel.Voting.QuorumResult.totalNum, ViewModel.Voting.QuorumResult.presenceNum, ViewModel.Voting.QuorumResult.quorum));
-                    SolnoRiaMessageBox.Show(message, noticeTitle, MessageButtonOption.OK, MessageType.Info, this.Title);
+                    CoCosMessageBox.Show(message, noticeTitle, MessageButtonOption.OK, MessageType.Info, this.Title);
                     // The message is cleared only after the box is dismissed, because Show is
                     // modal.
                     ViewModel.ClearMessage();
@@ -653,16 +650,16 @@ namespace SolnoRia.App.OperatorsTool
 
                         if (existDoc != null)
                         {
-                            var result = SolnoRiaMessageBox.Show("Do you want to overwrite the existing document: " + doc.Name + ", otherwise will add the new document with a different name?", "", MessageButtonOption.YesNo, MessageType.Ask, this.Title);
+                            var result = CoCosMessageBox.Show("Do you want to overwrite the existing document: " + doc.Name + ", otherwise will add the new document with a different name?", "", MessageButtonOption.YesNo, MessageType.Ask, this.Title);
                             if (result == MessageBoxResult.Yes)
                             {
                                 // Overwrite deletes the old stored file and its ".tar" companion
                                 // before copying the new file, then reconverts under the existing
                                 // record.
-                                SolnoRiaFileHelper.DeleteFile(existDoc.FileName);
+                                CoCoSFileHelper.DeleteFile(existDoc.FileName);
                                 string tarFileName = Path.GetFileNameWithoutExtension(existDoc.FileName) + ".tar";
-                                SolnoRiaFileHelper.DeleteFile(tarFileName);
-                                SolnoRiaFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
+                                CoCoSFileHelper.DeleteFile(tarFileName);
+                                CoCoSFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
                                 existDoc.FileName = doc.FileName;
                                 existDoc.Size = new FileInfo(doc.FileSrc).Length.ToString();
                                 await this.ViewModel.Document.ConvertPdf(existDoc);
@@ -672,7 +669,7 @@ namespace SolnoRia.App.OperatorsTool
                                 // Keep-both adds a new record under an automatically renamed name.
                                 // Id -1 with a TempID marks it as not yet saved.
                                 doc.Name = this.ViewModel.Document.AutoRemaneDocument(doc.Name);
-                                SolnoRiaFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
+                                CoCoSFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
                                 var newDoc = new Document()
                                 {
                                     Id = -1,
@@ -687,7 +684,7 @@ namespace SolnoRia.App.OperatorsTool
                         }
                         else
                         {
-                            SolnoRiaFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
+                            CoCoSFileHelper.CopyFileToDesireLocation(doc.FileSrc, doc.FileName);
                             Document newDoc = new Document()
                             {
                                 Id = -1,
@@ -720,7 +717,7 @@ namespace SolnoRia.App.OperatorsTool
             }
             if (errorFiles.Any())
             {
-                SolnoRiaMessageBox.Show($"Upload files {string.Join(",", errorFiles).ToString()} failed, please try again", "", MessageButtonOption.OK, MessageType.Ask, this.Title);
+                CoCosMessageBox.Show($"Upload files {string.Join(",", errorFiles).ToString()} failed, please try again", "", MessageButtonOption.OK, MessageType.Ask, this.Title);
             }
         }
 
@@ -766,7 +763,7 @@ namespace SolnoRia.App.OperatorsTool
             if (string.IsNullOrEmpty(doc.FileName) || string.IsNullOrEmpty(doc.Name))
             {
                 logger.Warn("====>Document's fileName or name is null or empty");
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("EmptyFileName"), "", MessageButtonOption.OK, MessageType.Warning, this.Title);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("EmptyFileName"), "", MessageButtonOption.OK, MessageType.Warning, this.Title);
                 return;
             }
             // The name must be unique among other documents. The candidate is trimmed but stored

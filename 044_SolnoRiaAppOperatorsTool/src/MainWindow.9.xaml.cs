@@ -13,7 +13,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Caliburn.Micro;
 using ClientPluginShared;
-using SolnoRia.ClientControls.wizard;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Event;
 using SolnoRia.ClientFramework.Event.AdvancedTimer;
@@ -23,10 +22,8 @@ using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Event.PreMeeting;
 using SolnoRia.ClientFramework.Event.Room;
 using SolnoRia.ClientFramework.Extensions;
-using SolnoRia.ClientFramework.Helper;
 using SolnoRia.ClientFramework.Model;
 using SolnoRia.ClientFramework.Print;
-using SolnoRia.ClientFramework.PropertyChangedExtensions;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Services.EventPublisher;
 using SolnoRia.ClientFramework.ViewModel;
@@ -35,10 +32,12 @@ using Microsoft.Win32;
 using NLog;
 using WPFLocalizeExtension.Engine;
 using WPFLocalizeExtension.Extensions;
-using SolnoRia.Pluginsystem;
+using CoCoS.Pluginsystem;
 
+using SolnoRia.ClientControls;
 namespace SolnoRia.App.OperatorsTool
 {
+    using ServerShared;
     public partial class MainWindow : INotifyPropertyChanged,
         IHandle<CentralUnitConnectionChanged>,
         IHandle<EventPublishServiceRecreated>,
@@ -95,8 +94,8 @@ namespace SolnoRia.App.OperatorsTool
             {
                 String mesText;
                 new LocTextExtension("Localization:Clients:NoRequestSessionDelegateExist").ResolveLocalizedValue(out mesText);
-                SolnoRiaMessageBox.Show(mesText, "", SolnoRiaMessageBox.MessageButtonOption.Ok,
-                    SolnoRiaMessageBox.MessageType.Warning, Title);
+                CoCosMessageBox.Show(mesText, "", MessageButtonOption.Ok,
+                    MessageType.Warning, Title);
                 return;
             }
 
@@ -133,7 +132,7 @@ namespace SolnoRia.App.OperatorsTool
                         
                         if (!plg.PrintRequestList(tempList, true, ViewModel.MeetingData.OpenedMeeting, "RequestList"))
                         {
-                            SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("ExcelReportError"), Title);
+                            CoCosMessageBox.Show(LocalTextHelper.GetLocText("ExcelReportError"), Title);
                         }
                     }
                 }
@@ -211,8 +210,8 @@ namespace SolnoRia.App.OperatorsTool
             {
                 String mesText;
                 new LocTextExtension("Localization:Clients:NoRequestDelegateExist").ResolveLocalizedValue(out mesText);
-                SolnoRiaMessageBox.Show(mesText, "", SolnoRiaMessageBox.MessageButtonOption.Ok,
-                    SolnoRiaMessageBox.MessageType.Warning, Title);
+                CoCosMessageBox.Show(mesText, "", MessageButtonOption.Ok,
+                    MessageType.Warning, Title);
                 return;
             }
 
@@ -507,7 +506,7 @@ namespace SolnoRia.App.OperatorsTool
                 // A missing meeting title gives the file name "-PresentDelegate". The resolver is
                 // disposed once the save has completed.
                 var defaultFileName = (ViewModel.MeetingData.OpenedMeeting?.Title ?? string.Empty) + "-PresentDelegate";
-                await SaveAsPdf(defaultFileName, PrintWithResolver: true, resolver: presentDelegate);
+                await SaveAsPdf(defaultFileName, true, presentDelegate);
             }
         }
 
@@ -545,9 +544,9 @@ namespace SolnoRia.App.OperatorsTool
 
         private MessageBoxResult ShowMessage(String msg, String caption, MessageBoxButton buttons, MessageBoxImage icon)
         {
-            var messageButton = SolnoRiaMessageBox.MessageBoxButtonToMessageButtonOption(buttons);
-            var messageType = SolnoRiaMessageBox.MessageBoxImageToMessageType(icon);
-            return SolnoRiaMessageBox.Show(msg, caption, messageButton, messageType, Title);
+            var messageButton = CoCosMessageBox.MessageBoxButtonToMessageButtonOption(buttons);
+            var messageType = CoCosMessageBox.MessageBoxImageToMessageType(icon);
+            return CoCosMessageBox.Show(msg, caption, messageButton, messageType, Title);
         }
 
         private void SyncWithSignage()
@@ -668,7 +667,7 @@ namespace SolnoRia.App.OperatorsTool
             // Names are joined with '&'. Substring(1, ...) removes the separator placed before the
             // first name.
             fileNames.ForEach(x => fileName = fileName + "&" + x);
-            SolnoRiaMessageBox.Show(fileName.Substring(1, fileName.Length - 1) + " " + LocalTextHelper.GetLocText("DocumentNotExistInServer"), LocalTextHelper.GetLocText("DocumentError"), Title);
+            CoCosMessageBox.Show(fileName.Substring(1, fileName.Length - 1) + " " + LocalTextHelper.GetLocText("DocumentNotExistInServer"), LocalTextHelper.GetLocText("DocumentError"), Title);
         }
 
         private void Delegatelist_Loaded(object sender, RoutedEventArgs e)

@@ -1,11 +1,9 @@
-using ClientControls;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Service;
 using ClientPluginRouter;
 using ClientPluginShared;
 using Fluent;
-using Helpers;
 using NLog;
 using System;
 using System.Collections.ObjectModel;
@@ -15,11 +13,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using System.Windows.Interactivity;
-using SolnoRia.ClientFramework.Services.FramesService;
 using SolnoRia.ClientFramework.ErsViewModel;
 using SolnoRia.ClientFramework.ViewModel;
-using SolnoRia.ClientFramework.Config;
 using Caliburn.Micro;
 using SolnoRia.ClientFramework.Event.Meeting;
 using SolnoRia.ClientFramework.Services.EventPublisher;
@@ -30,13 +25,13 @@ using SolnoRia.ClientFramework.Event.AdvancedTimer;
 using SolnoRia.ClientFramework.Event;
 using Microsoft.Win32;
 using System.ServiceProcess;
-using Pluginsystem.CoconMediaServer;
 using System.Windows.Xps.Packaging;
 using System.Windows.Controls;
 using MiniHttpd;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using MeetingStatus = SolnoRia.ClientFramework.Service.MeetingStatus;
     public partial class MainWindow : INotifyPropertyChanged, IHandle<CentralUnitConnectionChanged>, IHandle<EventPublishServiceRecreated>, IHandle<DocumentConverting>, IHandle<DocumentConverted>, IHandle<DocumentReplaced>, IHandle<AdvancedSpeechTimerTemplateUpdated>, IHandle<AgendaItemActivated>, IHandle<AdvancedDelegateSpeechTimersUpdated>, IHandle<AdvancedGroupSpeechTimersUpdated>, IHandle<AdvancedSpeechTimerChanged>, IHandle<MeetingInstantSpeechTimerChanged>, IHandle<DelegatesRemovedFromGroup>, IHandle<CoconServiceConnectionChanged>, IHandle<RoomUpdated>, IHandle<MeetingDeleted>, IHandle<MeetingsUpdated>, IHandle<DelegateNameplateGenerated> , IHandle<MeetingProgressChanged>, IHandle<MeetingStateChanged>, IHandle<SeatSensitivityOffsetChanged>
     {
         #region property

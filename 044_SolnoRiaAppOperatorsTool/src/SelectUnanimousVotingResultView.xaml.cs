@@ -13,6 +13,7 @@ using System.Windows.Controls;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using RadioButton = System.Windows.Controls.RadioButton;
     /// <summary>
     /// SelectUnanimousVotingResultView.xaml 的交互逻辑
     /// </summary>
@@ -78,7 +79,7 @@ namespace SolnoRia.App.OperatorsTool
             var selected = this.VotingOptions.SingleOrDefault(o => o.OperatorChoice);
             if (selected == null)
             {
-                SolnoRiaMessageBox.Show("Please select a voting option", "");
+                CoCosMessageBox.Show("Please select a voting option", "");
                 return;
             }
             // Blocks the UI thread on .Result until the service call returns; a failed call
@@ -88,7 +89,7 @@ namespace SolnoRia.App.OperatorsTool
             // retry from it.
             if (rtn.State != ProcessorState.OK)
             {
-                SolnoRiaMessageBox.Show("Do unanimous voting failed!", "");
+                CoCosMessageBox.Show("Do unanimous voting failed!", "");
             }
             this.Close();
         }

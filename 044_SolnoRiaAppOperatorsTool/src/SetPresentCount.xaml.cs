@@ -7,6 +7,7 @@ using System.Windows.Controls;
 
 namespace SolnoRia.App.OperatorsTool
 {
+    using VotingStatus = SolnoRia.ClientFramework.Service.VotingStatus;
     /// <summary>
     /// SetPresentCount.xaml 的交互逻辑
     /// </summary>
@@ -71,7 +72,7 @@ namespace SolnoRia.App.OperatorsTool
             }
             else
             {
-                SolnoRiaMessageBox.Show(LocalTextHelper.GetLocText("SettingErrorInformation"), LocalTextHelper.GetLocText("SettingErrorNotice"), MessageButtonOption.OK, MessageType.Error, this.Title);
+                CoCosMessageBox.Show(LocalTextHelper.GetLocText("SettingErrorInformation"), LocalTextHelper.GetLocText("SettingErrorNotice"), MessageButtonOption.OK, MessageType.Error, this.Title);
             }
         }
 

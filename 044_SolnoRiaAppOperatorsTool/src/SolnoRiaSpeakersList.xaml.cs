@@ -1,5 +1,7 @@
 namespace SolnoRia.App.OperatorsTool
 {
+    using MicrophoneState = SolnoRia.MicrophoneState;
+    using SpeechTimeType = SolnoRia.ClientFramework.Service.SpeechTimeType;
     using System;
     using System.Windows;
     using System.Windows.Controls;
@@ -10,6 +12,7 @@ namespace SolnoRia.App.OperatorsTool
     using SolnoRia.ClientFramework;
     using SolnoRia.ClientFramework.EventPublisher;
     using SolnoRia.ClientFramework.Service;
+    using Seat = SolnoRia.ClientFramework.Service.Seat;
 
     using NLog;
 

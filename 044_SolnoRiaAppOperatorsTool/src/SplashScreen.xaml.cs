@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Threading;
-using Helpers;
 using SolnoRia.ClientFramework;
 using SolnoRia.ClientFramework.Service;
 using SolnoRia.ClientFramework.Extensions;

@@ -1,9 +1,5 @@
 using SolnoRia.ClientFramework;
-using SolnoRia.ClientFramework.Utilities;
 using SolnoRia.ClientFramework.ViewModel;
-using ClientFramework;
-using ClientFramework.Util;
-using SolnoRia.ClientFramework.Localization;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;

@@ -79,6 +79,14 @@ namespace Fluent
             set { IsSubmenuOpen = value; }
         }
 
+        public event System.EventHandler DropDownOpened;
+
+        protected override void OnSubmenuOpened(System.Windows.RoutedEventArgs e)
+        {
+            base.OnSubmenuOpened(e);
+            DropDownOpened?.Invoke(this, e);
+        }
+
         public RibbonControlSize Size { get; set; }
     }
 

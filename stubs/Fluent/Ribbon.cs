@@ -61,6 +61,23 @@ namespace Fluent
             Content = _panel;
         }
 
+        /// <summary>The group's launcher button, shown while IsLauncherVisible, raises LauncherClick.</summary>
+        public bool IsLauncherVisible
+        {
+            get { return _launcher != null; }
+            set
+            {
+                if (!value || _launcher != null) return;
+                _launcher = new Button { Content = "..." };
+                _launcher.Click += (s, e) => LauncherClick?.Invoke(this, e);
+                _panel.Children.Add(_launcher);
+            }
+        }
+
+        private Button _launcher;
+
+        public event System.Windows.RoutedEventHandler LauncherClick;
+
         public UIElementCollection Items
         {
             get { return _panel.Children; }

@@ -71,6 +71,10 @@ namespace SolnoRia {
 		[EnumMember] Speak,
 		[EnumMember] Unknown,
 		[EnumMember] Wait,
+        [EnumMember] RequestedWithPriority,
+        [EnumMember] DeleteRequest,
+        /// <summary>The name the operators tool gives Request.</summary>
+        Requested = Request,
 	}
 
 	#endregion

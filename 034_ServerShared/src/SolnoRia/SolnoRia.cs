@@ -151,6 +151,11 @@ namespace SolnoRia
 		[EnumMember] Stopped,
 		[EnumMember] Undefined,
 		[EnumMember] Ready,
+		/// <summary>The names the operators tool gives the states.</summary>
+		Closed = NoMeetingActive,
+		Normal = MeetingPrepared,
+		Ongoing = MeetingActivated,
+		Audience = MeetingRunning,
 	}
 
 	/// <summary>
@@ -279,6 +284,9 @@ namespace SolnoRia
 		[EnumMember] Service,
 		[EnumMember] VOTING_RESULTS,
 		[EnumMember] Vote,
+		/// <summary>The names the operators tool gives the screens.</summary>
+		PersonalDocuments = Documents,
+		Internet = Web,
 	}
 
 	public enum MeetingUserInclude

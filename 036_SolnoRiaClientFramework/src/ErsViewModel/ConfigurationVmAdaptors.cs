@@ -66,5 +66,10 @@ namespace SolnoRia.ClientFramework.ErsViewModel
         public override void GetActiveConfiguration()
         {
         }
+
+        /// <summary>The video streams: none to read either.</summary>
+        public void GetVideoStreams()
+        {
+        }
     }
 }

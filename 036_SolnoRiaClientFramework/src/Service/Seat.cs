@@ -103,7 +103,7 @@ namespace SolnoRia.ClientFramework.Service
 
                     return status;
                 }
-                return SeatStatus.Online;
+                return MicrophoneState == MicrophoneState.On ? SeatStatus.Online | SeatStatus.Microphone : SeatStatus.Online;
             }
         }
         [OnDeserialized]

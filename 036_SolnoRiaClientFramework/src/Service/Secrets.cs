@@ -108,6 +108,11 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         None = 6,
+        /// <summary>The names the operators tool gives the states (no part of the data contract).</summary>
+        Preparing = Prepared,
+        Started = Running,
+        Stopped = Ended,
+        Finished = Ended,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="MessageTargetType")]
@@ -243,6 +248,9 @@ namespace SolnoRia.ClientFramework.Service
         MicrophoneBroken = 1,
         NameplateBroken = 2,
         Online = 4,
+        /// <summary>The seat's microphone is on; it was muted by the chairman (the client's own flags).</summary>
+        Microphone = 8,
+        MuteByChairman = 16,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="SpeechTimeType")]
@@ -264,6 +272,8 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         Speakers = 4,
+        /// <summary>A seat's timer, as the operators tool names it.</summary>
+        Deputy = Individual,
         
         [EnumMember()]
         VotingAgendaItem = 5,
@@ -366,5 +376,17 @@ namespace SolnoRia.ClientFramework.Service
         VotingNotStarted = VotingIdle,
         Offline = VotingIdle,
         VotingAwaiting = VotingRetrieved,
+        Idle = VotingIdle,
+        NotStarted = VotingIdle,
+        VotingInactive = VotingIdle,
+        Closed = VotingIdle,
+        Prepairing = VotingInitialized,
+        Voting = VotingStarted,
+        Opened = VotingStarted,
+        VotingEnded = VotingStopped,
+        VotingResultReceived = VotingStopped,
+        ResultDisplayed = VotingStopped,
+        /// <summary>The operator is asked for the result of a hung vote (the client's own state).</summary>
+        GettingChoice = 64,
     }
 }

@@ -48,6 +48,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 _selectedDocument = value;
                 RaisePropertyChanged(nameof(SelectedDocument));
+                SelectedDocumentChanged?.Invoke();
             }
         }
 
@@ -127,8 +128,15 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void OnDelegateUnitSynchronizationEvent(bool isSync) => DelegateUnitSynchronizationEvent?.Invoke(isSync);
 
-        /// <summary>What the signage shows of a document while it is synchronised; null when it is not.</summary>
-        public DocumentSyncOption SyncedSignageDocument { get; private set; }
+        public event Action SelectedDocumentChanged;
+
+        /// <summary>The signage shows a document now (what of it), or no longer.</summary>
+        public event Action<DocumentSyncOption> SyncedSignageDocument;
+
+        public event Action UnSyncSignageDocument;
+
+        /// <summary>Documents were deleted on the server.</summary>
+        public event EventHandler DocumentDeleted;
 
         public double PdfScrollTop { get; private set; }
 
@@ -181,6 +189,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     foreach (var item in AgendaItems.Where(i => i.Documents != null))
                         item.Documents.Remove(item.Documents.FirstOrDefault(d => d.Id == document.Id));
                 }
+                DocumentDeleted?.Invoke(this, EventArgs.Empty);
             });
         }
 
@@ -246,13 +255,42 @@ namespace SolnoRia.ClientFramework.ViewModel
                 Service<ICoCoSService>.Use(service => service.SyncDocumentsToCentralUnit(meeting.Id));
         }
 
-        public void OnSyncedSignageDocument(DocumentSyncOption option)
+        public void OnSyncedSignageDocument(DocumentSyncOption option) => SyncedSignageDocument?.Invoke(option);
+
+        public void OnUnSyncSignageDocument() => UnSyncSignageDocument?.Invoke();
+
+        public void SyncDocumentWithSignage(DocumentSyncOption option) => Service<ICoCoSService>.Use(service => service.SyncDocumentWithSignage(option));
+
+        public void UnSyncDocumentWithSignage() => Service<ICoCoSService>.Use(service => service.UnSyncDocumentWithSignage());
+
+        public void SyncPdfScrollTopWithSignage(double scrollTop) => Service<ICoCoSService>.Use(service => service.SyncPdfScrollTopWithSignage(scrollTop));
+
+        /// <summary>Whether the delegate units follow the document shown here.</summary>
+        public void SetDelegateUnitSynchronization(bool isSync) => Service<ICoCoSService>.Use(service => service.SetDelegateUnitSynchronization(isSync));
+
+        public bool GetDelegateUnitSynchronization() => Service<ICoCoSService>.Use(service => service.GetDelegateUnitSynchronization());
+
+        /// <summary>The document the signage shows, if it shows one, as if the server had just said so.</summary>
+        public void GetSyncDocumentOption()
         {
-            SyncedSignageDocument = option;
-            RaisePropertyChanged(nameof(SyncedSignageDocument));
+            var response = Service<ICoCoSService>.Use(service => service.GetSignageSyncOption(new GetSignageSyncOptionRequest()));
+            if (response.isSynced)
+                OnSyncedSignageDocument(response.GetSignageSyncOptionResult);
         }
 
-        public void OnUnSyncSignageDocument() => OnSyncedSignageDocument(null);
+        /// <summary>The delegate units' screens show the document (control: its file, page, full screen).</summary>
+        public void SyncDocumentWithDU(DocumentsControl control) =>
+            Service<ICoCoSService>.Use(service => service.SetScreen(false, true, true, CoConScreen.Documents, control));
+
+        /// <summary>The chosen documents (or the selected one) go to the agenda item; false when the server refuses one.</summary>
+        public bool AddToAgenda(int agendaItemId)
+        {
+            var documents = SelectedDocuments ?? new ObservableCollection<Document>(new[] { SelectedDocument }.Where(d => d != null));
+            return documents.ToList().All(d => Service<ICoCoSService>.Use(service => service.AddDocumentToAgenda(d.Id, agendaItemId)));
+        }
+
+        /// <summary>The selected document's changes go to the server.</summary>
+        public bool EditDocument() => SelectedDocument != null && Service<ICoCoSService>.Use(service => service.EditDocument(SelectedDocument));
 
         public void OnPdfScrollTopSynced(double scrollTop)
         {

@@ -628,7 +628,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             }
         }
 
-        public ProcessorResult UpdateVoteMaster(bool isused, string votemaster)
+        public ProcessorResult UpdateVoteMaster(bool isused, string votemaster = null)
         {
             var result = Service<ICoCoSService>.Use(service => service.UpdateVoteMaster(isused, votemaster, OpenedMeeting.Id));
 

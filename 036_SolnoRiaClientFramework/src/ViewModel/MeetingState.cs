@@ -8,6 +8,7 @@ namespace SolnoRia.ClientFramework.ViewModel {
         Prepared,       // released, after mid-meeting, as soon as a device has reported to the CCS
         Running,        // the meeting has been started
         Paused,         // the meeting was temporarily paused
-        Ended           // the meeting was finished
+        Ended,          // the meeting was finished
+        Preparing       // the delegates' nameplates are being made (the room service's state)
     }
 }

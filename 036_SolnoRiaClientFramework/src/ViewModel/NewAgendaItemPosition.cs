@@ -12,6 +12,7 @@ namespace SolnoRia.ClientFramework.ViewModel {
         AfterItem = SameLevel,
         Around = SameLevel,
         Last = SameLevel,
+        After = SameLevel,
         Inside = Child,
         AfterChild = Child
 

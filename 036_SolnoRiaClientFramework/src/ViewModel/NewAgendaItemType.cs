@@ -11,6 +11,7 @@ namespace SolnoRia.ClientFramework.ViewModel {
         Standard = Discussion,
         DebateVote = Discussion,
         Lecture = Lecturer,
-        PaperlessVote = Voting
+        PaperlessVote = Voting,
+        Default = Voting
     }
 }

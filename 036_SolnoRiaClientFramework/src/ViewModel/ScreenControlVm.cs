@@ -48,6 +48,23 @@ namespace SolnoRia.ClientFramework.ViewModel
             RaisePropertyChanged(nameof(CurrentScreen));
         }
 
+        /// <summary>What the operator sets the delegate units' screens to (SetScreenCmd).</summary>
+        public ScreenSettings ScreenOption { get; } = new ScreenSettings();
+
+        public class ScreenSettings
+        {
+            public CoConScreen Screen { get; set; } = CoConScreen.Home;
+            public bool IsLocked { get; set; }
+            public bool IsDocumentFullScreen { get; set; }
+        }
+
+        private RelayCommand _setScreenCmd;
+
+        /// <summary>Sends ScreenOption to the server; the parameter (true unless false) shows or hides the screen.</summary>
+        public System.Windows.Input.ICommand SetScreenCmd => _setScreenCmd ?? (_setScreenCmd = new RelayCommand(param =>
+            Service<ICoCoSService>.Use(service => service.SetScreen(ScreenOption.IsLocked, true, !(param is bool show) || show, ScreenOption.Screen,
+                ScreenOption.Screen == CoConScreen.Documents ? new DocumentsControl { docfs = ScreenOption.IsDocumentFullScreen } : new ScreenControlOptions()))));
+
         public void HandleAllScreenUnlocked()
         {
             IsLocked = false;

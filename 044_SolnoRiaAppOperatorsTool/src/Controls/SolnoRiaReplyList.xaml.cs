@@ -9,6 +9,9 @@ using SolnoRia.ClientFramework.ViewModel;
 
 namespace SolnoRia.App.OperatorsTool.Controls
 {
+    using SeatStatus = SolnoRia.ClientFramework.Service.SeatStatus;
+    using MicrophoneState = SolnoRia.MicrophoneState;
+    using Seat = SolnoRia.ClientFramework.Service.Seat;
     /// <summary>
     /// Interaction logic for SolnoRiaReplyList.xaml
     /// </summary>

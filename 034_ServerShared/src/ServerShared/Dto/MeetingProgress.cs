@@ -5,5 +5,7 @@ namespace ServerShared.Dto {
 	public enum MeetingProgress {
 		SendingNameplateToCenterUnit = 0,
 		OnGoing,
+		/// <summary>The name the operators tool gives the first step.</summary>
+		BeingStarted = SendingNameplateToCenterUnit,
 	}
 }

@@ -9,6 +9,7 @@ namespace SolnoRia.ClientFramework.Services.EventPublisher
     [KnownType(typeof(AuthorityRegistered)), KnownType(typeof(AuthorityUpdated)), KnownType(typeof(AuthorityDeleted)), KnownType(typeof(AuthoritiesDeleted))]
     [KnownType(typeof(SeatPriorityChanged)), KnownType(typeof(SeatPriorityTemporaryChanged)), KnownType(typeof(SeatMicrophoneStateChanged))]
     [KnownType(typeof(Conversation)), KnownType(typeof(ConversationAccepted)), KnownType(typeof(ConversationEnded))]
+    [KnownType(typeof(SeatSensitivityOffsetChanged)), KnownType(typeof(DelegateNameplateGenerated)), KnownType(typeof(CentralUnitConnectionChanged))]
     public class ApplicationEvent
     {
         [DataMember]
@@ -34,6 +35,33 @@ namespace SolnoRia.ClientFramework.Services.EventPublisher
         public int SeatId { get; set; }
         [DataMember]
         public SeatPriority Priority { get; set; }
+    }
+
+    [DataContract(Name = "SeatSensitivityOffsetChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Meeting.Events")]
+    public class SeatSensitivityOffsetChanged : ApplicationEvent
+    {
+        [DataMember]
+        public string MeetingId { get; set; }
+        [DataMember]
+        public int SeatNumber { get; set; }
+        [DataMember]
+        public int SensitivityOffset { get; set; }
+    }
+
+    [DataContract(Name = "DelegateNameplateGenerated", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Meeting.Events")]
+    public class DelegateNameplateGenerated : ApplicationEvent
+    {
+        [DataMember]
+        public int MeetingId { get; set; }
+        [DataMember]
+        public int MeetingDelegateId { get; set; }
+    }
+
+    [DataContract(Name = "CentralUnitConnectionChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Diagnostics.Events")]
+    public class CentralUnitConnectionChanged : ApplicationEvent
+    {
+        [DataMember]
+        public bool IsConnected { get; set; }
     }
 
     [DataContract(Name = "SeatPriorityTemporaryChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Events")]
