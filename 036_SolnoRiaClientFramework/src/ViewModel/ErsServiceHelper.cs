@@ -19,6 +19,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         private readonly string _host;
         private Guid _clientId;
         private readonly Timer _connectionTimer;
+        private bool _wasConnected;
 
        
         public ErsServiceHelper(string host)
@@ -48,6 +49,9 @@ namespace SolnoRia.ClientFramework.ViewModel
                 }
                 else
                 {
+                    // The tools show the lost room service (CoconServiceConnectionChanged) until it answers again.
+                    if (_wasConnected)
+                        EventAggregatorUtility.GetInstance().Publish(new Event.Health.CoconServiceConnectionChanged { IsConnected = _wasConnected = false });
                     if (EventPublisherServiceClient != null)
                     {
                         EventPublisherServiceClient.Abort();
@@ -60,6 +64,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     }
                     Subscribe();
                     EventAggregatorUtility.GetInstance().Publish(new EventPublishServiceRecreated());
+                    EventAggregatorUtility.GetInstance().Publish(new Event.Health.CoconServiceConnectionChanged { IsConnected = _wasConnected = true });
                 }
             }
             catch (Exception ex)
