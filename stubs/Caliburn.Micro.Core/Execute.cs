@@ -1,5 +1,5 @@
 // Stand-in for Caliburn.Micro.Core 3.x: UI-thread marshalling (inline until the platform sets a dispatcher), the
-// service locator and the logging hook.
+// service locator and the logging hook, `Apply` over a sequence.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,6 +34,15 @@ namespace Caliburn.Micro
         public static T Get<T>(string key = null) => (T)GetInstance(typeof(T), key);
 
         public static IEnumerable<T> GetAll<T>() => GetAllInstances(typeof(T)).Cast<T>();
+    }
+
+    public static class EnumerableExtensions
+    {
+        public static void Apply<T>(this IEnumerable<T> enumerable, Action<T> action)
+        {
+            foreach (var item in enumerable)
+                action(item);
+        }
     }
 
     public interface ILog

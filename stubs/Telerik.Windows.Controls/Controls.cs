@@ -243,6 +243,26 @@ namespace Telerik.Windows.Controls
         }
     }
 
+    public static class ChildrenOfTypeExtensions
+    {
+        /// <summary>The first visual descendant of type T, breadth first.</summary>
+        public static T FindChildByType<T>(this DependencyObject element) where T : DependencyObject
+        {
+            var queue = new Queue<DependencyObject>(new[] { element });
+            while (queue.Count > 0)
+            {
+                var current = queue.Dequeue();
+                for (var i = 0; i < VisualTreeHelper.GetChildrenCount(current); i++)
+                {
+                    var child = VisualTreeHelper.GetChild(current, i);
+                    if (child is T found) return found;
+                    queue.Enqueue(child);
+                }
+            }
+            return null;
+        }
+    }
+
     public class Windows8Palette
     {
         public static Windows8Palette Palette { get; } = new Windows8Palette();

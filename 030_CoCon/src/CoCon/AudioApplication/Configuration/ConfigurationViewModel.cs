@@ -186,7 +186,7 @@ namespace CoCon.AudioApplication.Configuration
                 var activeConfig = await _interpretationService.GetActiveConfigurationAsync();
                 // Only language channels with a routing mode other than NoRouting are passed to
                 // the matrix.
-                var languageChannels = activeConfig.Channels.Where(ch => ch.RoutingMode != LanguageChannel.RouteLanguageMode.NoRouting);
+                var languageChannels = activeConfig.Channels.Where(ch => ch.RoutingMode != LanguageChannelAudioRoutingMode.Disabled);
 
                 IsMultipleFloors = audioConfig.IsMultipleFloor;
                 IsInterpreterFloorEnabled = audioConfig.IsInterpreterFloor;

@@ -17,7 +17,7 @@ namespace CoCon.AudioApplication.Shell
         /// </summary>
         protected override bool ValidateLicense()
         {
-            return LicenseService.ValidateLicense(LicenseModule.AudioRouting);
+            return LicenseService.ValidateLicense(LicenseModule.Audio);
         }
     }
 }

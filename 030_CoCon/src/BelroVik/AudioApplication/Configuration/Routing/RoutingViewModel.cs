@@ -13,6 +13,10 @@ using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
 using CoCon.Client.Framework.Services.Interpretation;
 using CoCon.Client.Framework.Services.EventPublisher;
 using AudioRoutingNodeState = CoCon.Client.Framework.Services.AudioRouting.AudioRoutingNodeState;
+using AudioRoutingNode = CoCon.Client.Framework.Services.AudioRouting.AudioRoutingNode;
+using AudioInputType = CoCon.Client.Framework.Services.AudioRouting.AudioInputType;
+using AudioOutputType = CoCon.Client.Framework.Services.AudioRouting.AudioOutputType;
+using Seat = CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration.Seat;
 using CoCon.Client.Framework.Caliburn;
 using CoCon.Client.Framework.Mapping;
 using CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates;
@@ -141,10 +145,10 @@ namespace CoCon.AudioApplication.Configuration.Routing
         }
 
         public bool CanChangeNodeMix => _parentConfiguration.IsEditable && SelectedRoutingNode != null;
-        public bool CanEditInputGroup => SelectedInputGroup != null && SelectedInputGroup.AudioInputGroupType != AudioInputGroupType.Undefined;
-        public bool CanEditOutputGroup => SelectedOutputGroup != null && SelectedOutputGroup.AudioOutputGroupType != AudioOutputGroupType.Undefined;
-        public bool CanDeleteInputGroup => _parentConfiguration.IsEditable && SelectedInputGroup != null && SelectedInputGroup.AudioInputGroupType == AudioInputGroupType.FloorAi;
-        public bool CanDeleteOutputGroup => _parentConfiguration.IsEditable && SelectedOutputGroup != null && SelectedOutputGroup.AudioOutputGroupType == AudioOutputGroupType.FloorAi;
+        public bool CanEditInputGroup => SelectedInputGroup != null && SelectedInputGroup.AudioInputGroupType != AudioInputGroupType.Floor;
+        public bool CanEditOutputGroup => SelectedOutputGroup != null && SelectedOutputGroup.AudioOutputGroupType != AudioOutputGroupType.Floor;
+        public bool CanDeleteInputGroup => _parentConfiguration.IsEditable && SelectedInputGroup != null && SelectedInputGroup.AudioInputGroupType == AudioInputGroupType.User;
+        public bool CanDeleteOutputGroup => _parentConfiguration.IsEditable && SelectedOutputGroup != null && SelectedOutputGroup.AudioOutputGroupType == AudioOutputGroupType.User;
         public bool CanEnableNode => RoutingNodeUtility.CanEnableNode(this, _parentConfiguration, SelectedRoutingNode);
         public bool CanBackupNode => RoutingNodeUtility.CanBackupNode(this, _parentConfiguration, SelectedRoutingNode);
         public bool CanDisableNode => RoutingNodeUtility.CanDisableNode(this, _parentConfiguration, SelectedRoutingNode);
@@ -264,19 +268,19 @@ namespace CoCon.AudioApplication.Configuration.Routing
         private List<InputGroupViewModel> SortInputGroupsByType(IEnumerable<InputGroupViewModel> inputGroups)
         {
             var list = new List<InputGroupViewModel>();
-            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.Undefined));
-            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.LanguageChannel));
-            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.FloorOrVirtualMicrophone));
-            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.FloorAi));
+            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.Floor));
+            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.Language));
+            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.Ambiance));
+            list.AddRange(inputGroups.Where(x => x.AudioInputGroupType == AudioInputGroupType.User));
             return list;
         }
 
         private List<OutputGroupViewModel> SortOutputGroupsByType(IEnumerable<OutputGroupViewModel> outputGroups)
         {
             var list = new List<OutputGroupViewModel>();
-            list.AddRange(outputGroups.Where(x => x.AudioOutputGroupType == AudioOutputGroupType.Undefined));
-            list.AddRange(outputGroups.Where(x => x.AudioOutputGroupType == AudioOutputGroupType.LanguageChannel));
-            list.AddRange(outputGroups.Where(x => x.AudioOutputGroupType == AudioOutputGroupType.FloorAi));
+            list.AddRange(outputGroups.Where(x => x.AudioOutputGroupType == AudioOutputGroupType.Floor));
+            list.AddRange(outputGroups.Where(x => x.AudioOutputGroupType == AudioOutputGroupType.Language));
+            list.AddRange(outputGroups.Where(x => x.AudioOutputGroupType == AudioOutputGroupType.User));
             return list;
         }
 
@@ -374,7 +378,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
         private void ProcessAfterUpdatedSelectedInputGroup(AddOrEditGroupViewModel<AudioInputViewModel<AudioInput>, AudioInput, InputGroupViewModel, AudioInputGroupType> editedGroup)
         {
             // update selected input group display
-            if (editedGroup.GroupInfo.GroupType != AudioInputGroupType.LanguageChannel) {
+            if (editedGroup.GroupInfo.GroupType != AudioInputGroupType.Language) {
                 // Language groups keep their fixed names and type, and only their member inputs
                 // change.
                 foreach (var verticalChannel in VerticalChannels.Where(x => !x.IsEmpty)) {
@@ -444,7 +448,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
                 if (typeof(T2) == typeof(AudioInput)) {
                     // input node
                     var inputPuts = (await _audioRoutingService.GetAvailableAudioInputsAsync()).Where(
-                            x => x.InputType != AudioInputType.Seat || room.Nodes.OfType<Seat>().Any(s => s.Id == x.NodeId));
+                            x => x.InputType != AudioInputType.Microphone || room.Nodes.OfType<Seat>().Any(s => s.Id == x.NodeId));
 
                     audPuts = inputPuts as IEnumerable<T2>;
 
@@ -464,7 +468,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
                 else {
                     // T2 is AudioRouting.AudioOutput, output node
                     var outputPuts = (await _audioRoutingService.GetAvailableAudioOutputsAsync()).Where(
-                            o => o.OutputType != AudioOutputType.Seat || room.Nodes.OfType<Seat>().Any(s => s.Id == o.NodeId)) as IEnumerable<T2>;
+                            o => o.OutputType != AudioOutputType.Speaker || room.Nodes.OfType<Seat>().Any(s => s.Id == o.NodeId)) as IEnumerable<T2>;
 
                     if (outputPuts == null) {
                         return;
@@ -541,7 +545,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
             var thisVerticalChannel = VerticalChannels.First(x => x.OutputGroupName.Equals(SelectedOutputGroup.OutputGroupName));
 
             // update edited output group display
-            if (editedGroup.GroupInfo.GroupType != AudioOutputGroupType.LanguageChannel) {
+            if (editedGroup.GroupInfo.GroupType != AudioOutputGroupType.Language) {
                 thisVerticalChannel.OutputGroupName = editedGroup.GroupInfo.GroupName;
                 // update output groups in this vertical channel
                 foreach (RoutingNodeViewModel node in thisVerticalChannel.RoutingNodes) {
@@ -755,19 +759,19 @@ namespace CoCon.AudioApplication.Configuration.Routing
                 // pairs with "Lang2 IN" and "Lang2 OUT". SingleOrDefault throws if two groups
                 // share the name.
                 InputGroupViewModel inputGroup = inputGroups.SingleOrDefault(g =>
-                        g.AudioInputGroupType == AudioInputGroupType.LanguageChannel && g.InputGroupName == $"Lang{lang.Order} IN");
+                        g.AudioInputGroupType == AudioInputGroupType.Language && g.InputGroupName == $"Lang{lang.Order} IN");
                 if (inputGroup != null) {
                     inputGroup.InputGroupLangName = lang.Language + " IN";
 
                     // In Combined routing mode the language input row is hidden.
-                    if (lang.RoutingMode == LanguageChannelAudioRoutingMode.Combined) {
+                    if (lang.RoutingMode == LanguageChannelAudioRoutingMode.Booths) {
                         inputGroup.IsShown = false;
                     }
                 }
 
                 OutputGroupViewModel outputGroup =
                     outputGroups.SingleOrDefault(g =>
-                        g.AudioOutputGroupType == AudioOutputGroupType.LanguageChannel && g.OutputGroupName == $"Lang{lang.Order} OUT");
+                        g.AudioOutputGroupType == AudioOutputGroupType.Language && g.OutputGroupName == $"Lang{lang.Order} OUT");
                 if (outputGroup != null)
                     outputGroup.OutputGroupLangName = lang.Language + " OUT";
             }
@@ -888,7 +892,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
                 var list = new List<AudioRoutingNode>();
                 // Disabled nodes with a mix of 0 are left out of the saved configuration. A
                 // disabled node with a nonzero mix is kept so its mix is not lost.
-                foreach (RoutingNodeViewModel node in vp.RoutingNodes.Where(n => (n.State != AudioRoutingNodeState.Disabled || n.MixValue != 0) && !n.IsEmptyNode)) {
+                foreach (RoutingNodeViewModel node in vp.RoutingNodes.Where(n => (n.State != AudioRoutingNodeState.Off || n.MixValue != 0) && !n.IsEmptyNode)) {
                     list.Add(new AudioRoutingNode { AudioInputGroupName = node.InputGroupName, IsLocked = node.IsLocked, MixValue = node.MixValue, State = node.State });
                 }
 
@@ -984,7 +988,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
             // At most 7 active nodes per output channel. The check counts nodes before the change,
             // so enabling a node that is already active is refused once 7 are active.
             if ((VerticalChannels.First(x => x.OutputGroupName == SelectedRoutingNode.OutputGroupName).RoutingNodes.Where
-                (o => o.State == AudioRoutingNodeState.Active && !o.IsEmptyNode)).Count() >= 7) {
+                (o => o.State == AudioRoutingNodeState.On && !o.IsEmptyNode)).Count() >= 7) {
                 TelerikWindowManager.Alert("Warning", "Maximum 7 nodes can set as activate for each output group");
                 return;
             }
@@ -995,9 +999,9 @@ namespace CoCon.AudioApplication.Configuration.Routing
             if (_parentConfiguration.ConfigurationInfo.IsActivated) {
                 IsBusy = true;
                 try {
-                    await SetAudioRoutingInputNodeState(AudioRoutingNodeState.Active);
+                    await SetAudioRoutingInputNodeState(AudioRoutingNodeState.On);
                     await _audioRoutingService.SaveActiveConfigurationAsync(_parentConfiguration.ConfigurationInfo.Name, _parentConfiguration.ConfigurationInfo.Description);
-                    SelectedRoutingNode.State = AudioRoutingNodeState.Active;
+                    SelectedRoutingNode.State = AudioRoutingNodeState.On;
                     UpdateNodeActionsState();
                 }
                 catch (Exception) {
@@ -1008,7 +1012,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
                 }
             }
             else {
-                SelectedRoutingNode.State = AudioRoutingNodeState.Active;
+                SelectedRoutingNode.State = AudioRoutingNodeState.On;
                 UpdateNodeActionsState();
             }
         }
@@ -1048,9 +1052,9 @@ namespace CoCon.AudioApplication.Configuration.Routing
             if (_parentConfiguration.ConfigurationInfo.IsActivated) {
                 IsBusy = true;
                 try {
-                    await SetAudioRoutingInputNodeState(AudioRoutingNodeState.Disabled);
+                    await SetAudioRoutingInputNodeState(AudioRoutingNodeState.Off);
                     await _audioRoutingService.SaveActiveConfigurationAsync(_parentConfiguration.ConfigurationInfo.Name, _parentConfiguration.ConfigurationInfo.Description);
-                    SelectedRoutingNode.State = AudioRoutingNodeState.Disabled;
+                    SelectedRoutingNode.State = AudioRoutingNodeState.Off;
                     UpdateNodeActionsState();
                 }
                 catch (Exception) {
@@ -1061,7 +1065,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
                 }
             }
             else {
-                SelectedRoutingNode.State = AudioRoutingNodeState.Disabled;
+                SelectedRoutingNode.State = AudioRoutingNodeState.Off;
                 UpdateNodeActionsState();
             }
         }

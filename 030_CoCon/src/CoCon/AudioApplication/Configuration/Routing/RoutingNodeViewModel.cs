@@ -95,7 +95,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
         {
             InputGroupName = inputGroupName;
             OutputGroupName = outputGroupName;
-            State = AudioRoutingNodeState.Closed;
+            State = AudioRoutingNodeState.Off;
             IsLocked = false;
             MixValue = 0;
         }

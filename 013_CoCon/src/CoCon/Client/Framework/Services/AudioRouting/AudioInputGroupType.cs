@@ -14,5 +14,12 @@ namespace CoCon.Client.Framework.Services.AudioRouting
         Language = 2,
         [EnumMember]
         User = 3,
+        // The audio application's group types that the room service does not have (no [EnumMember]:
+        // a group of such a type cannot be sent to it).
+        Interpretation = 4,
+        Auxiliary = 5,
+        Seat = 6,
+        Microphone = 7,
+        Dante = 8,
     }
 }

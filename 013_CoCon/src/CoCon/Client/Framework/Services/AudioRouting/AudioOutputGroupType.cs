@@ -12,5 +12,11 @@ namespace CoCon.Client.Framework.Services.AudioRouting
         Language = 1,
         [EnumMember]
         User = 2,
+        // The audio application's group types that the room service does not have (no [EnumMember]:
+        // a group of such a type cannot be sent to it).
+        Loop = 3,
+        Seat = 4,
+        Auxiliary = 5,
+        Dante = 6,
     }
 }

@@ -62,7 +62,6 @@ namespace CoCon.Client.Framework.Services.AudioRouting
     }
 
     [DataContract(Name = "Node", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
-    [KnownType(typeof(Seat))]
     public partial class Node
     {
         [DataMember] public int Id { get; set; }
@@ -109,12 +108,6 @@ namespace CoCon.Client.Framework.Services.AudioRouting
         [DataMember] public NodeCapabilityProperty property { get; set; }
     }
 
-    [DataContract(Name = "Seat", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
-    public partial class Seat : Node
-    {
-        [DataMember] public SeatPriority Priority { get; set; }
-    }
-
     [DataContract(Name = "Capability", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
     public enum Capability
     {
@@ -133,14 +126,6 @@ namespace CoCon.Client.Framework.Services.AudioRouting
     {
         [DataMember] public CapabilityInput[] Inputs { get; set; }
         [DataMember] public CapabilityOutput[] Outputs { get; set; }
-    }
-
-    [DataContract(Name = "SeatPriority", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
-    public enum SeatPriority
-    {
-        [EnumMember] Delegate = 0,
-        [EnumMember] Vip = 1,
-        [EnumMember] Chairman = 2,
     }
 
     [DataContract(Name = "CapabilityInput", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]

@@ -36,24 +36,24 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             {
                 switch (audioInput.InputType)
                 {
-                    case AudioInputType.AuxiliaryBalancedIn:
+                    case AudioInputType.AuxBalanced:
                         name = $"Auxiliary balanced in {audioInput.InputNumber}";
                         break;
 
-                    case AudioInputType.AuxiliaryUnbalancedIn:
+                    case AudioInputType.AuxUnbalanced:
                         name = $"Auxiliary unbalanced in {audioInput.InputNumber}";
                         break;
 
-                    case AudioInputType.DanteIn:
+                    case AudioInputType.Dante:
                         name = $"Dante input channel {audioInput.InputNumber}";
                         break;
 
                     // Seats are named by NodeId; all other input types use InputNumber.
-                    case AudioInputType.Seat:
+                    case AudioInputType.Microphone:
                         name = $"Seat {audioInput.NodeId}";
                         break;
 
-                    case AudioInputType.InbuildedSine:
+                    case AudioInputType.Sine:
                         name = $"Sine {audioInput.InputNumber}";
                         break;
                 }
@@ -79,17 +79,17 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         {
             switch (type)
             {
-                case AudioInputType.AuxiliaryUnbalancedIn:
-                case AudioInputType.AuxiliaryBalancedIn:
+                case AudioInputType.AuxUnbalanced:
+                case AudioInputType.AuxBalanced:
                     return "Auxiliary";
 
-                case AudioInputType.DanteIn:
+                case AudioInputType.Dante:
                     return "Dante";
 
-                case(AudioInputType.Seat):
+                case(AudioInputType.Microphone):
                     return "Seat";
 
-                case (AudioInputType.InbuildedSine):
+                case (AudioInputType.Sine):
                     return "Sine";
             }
             return string.Empty;

@@ -68,7 +68,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
             {
                 if (!context.AutoBackup)
                 {
-                    return AudioRoutingNodeState.Disabled;
+                    return AudioRoutingNodeState.Off;
                 }
                 return AudioRoutingNodeState.Backup;
             }

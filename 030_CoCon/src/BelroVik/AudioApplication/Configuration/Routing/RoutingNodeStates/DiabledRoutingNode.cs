@@ -65,11 +65,11 @@ namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
                 {
                     return AudioRoutingNodeState.Backup;
                 }
-                return AudioRoutingNodeState.Disabled;
+                return AudioRoutingNodeState.Off;
             }
             else
             {
-                return AudioRoutingNodeState.Enabled;
+                return AudioRoutingNodeState.On;
             }
         }
 

@@ -65,11 +65,11 @@ namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
                 {
                     return AudioRoutingNodeState.Backup;
                 }
-                return AudioRoutingNodeState.Enabled;
+                return AudioRoutingNodeState.On;
             }
             else
             {
-                return AudioRoutingNodeState.Disabled;
+                return AudioRoutingNodeState.Off;
             }
         }
 

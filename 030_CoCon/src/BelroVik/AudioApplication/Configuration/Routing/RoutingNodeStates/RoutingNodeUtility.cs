@@ -29,11 +29,11 @@ namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
                     state.BackupNode();
                     break;
 
-                case AudioRoutingNodeState.Disabled:
+                case AudioRoutingNodeState.Off:
                     state.DiableNode();
                     break;
 
-                case AudioRoutingNodeState.Enabled:
+                case AudioRoutingNodeState.On:
                     state.EnableNode();
                     break;
             }
@@ -79,10 +79,10 @@ namespace CoCon.AudioApplication.Configuration.Routing.RoutingNodeStates
             }
             switch (nodeContext.State)
             {
-                case AudioRoutingNodeState.Disabled:
+                case AudioRoutingNodeState.Off:
                     return new DiabledRoutingNode(context, configContext, nodeContext);
 
-                case AudioRoutingNodeState.Enabled:
+                case AudioRoutingNodeState.On:
                     return new EnableRoutingNode(context, configContext, nodeContext);
 
                 case AudioRoutingNodeState.Backup:

@@ -95,7 +95,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             get
             {
                 // A Global input group can never be saved from this dialog, whatever was changed.
-                if (typeof(T4) == typeof(AudioInputGroupType) && (AudioInputGroupType)Enum.Parse(typeof(AudioInputGroupType), GroupInfo.GroupType.ToString()) == AudioInputGroupType.Global)
+                if (typeof(T4) == typeof(AudioInputGroupType) && (AudioInputGroupType)Enum.Parse(typeof(AudioInputGroupType), GroupInfo.GroupType.ToString()) == AudioInputGroupType.Floor)
                 {
                     return false;
                 }
@@ -164,7 +164,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 
                 switch (inputGroupViewModel.AudioInputGroupType)
                 {
-                    case AudioInputGroupType.Global:
+                    case AudioInputGroupType.Floor:
                         CanAddAudioInputs = false;
                         CanRemoveAudioInputs = false;
                         IsAvailableInputsHidden = true;
@@ -222,7 +222,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 
                 switch (outputGroupViewModel.AudioOutputGroupType)
                 {
-                    case AudioOutputGroupType.Global:
+                    case AudioOutputGroupType.Floor:
                         IsGroupNameChangeable = false;
                         break;
                     case AudioOutputGroupType.Loop:
@@ -230,7 +230,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                         // Loop output groups may not take Seat outputs.
                         GroupedAvailableAudioPuts.Where(x => x.TypeName == "Seat").Apply(x => x.NeedToHide = true);
                         break;
-                    case AudioOutputGroupType.Recording:
+                    case AudioOutputGroupType.User:
                         IsGroupNameChangeable = true;
                         break;
                 }
@@ -292,7 +292,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             {
                 HeaderOfAvailableAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AvailableAudioOutputs");
                 HeaderOfCurrentGroupAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AudioOutputsInGroup");
-                GroupInfo = new GroupInfo<T4>("", (T4)Enum.Parse(typeof(T4), AudioOutputGroupType.Recording.ToString()), _parentConfiguration);
+                GroupInfo = new GroupInfo<T4>("", (T4)Enum.Parse(typeof(T4), AudioOutputGroupType.User.ToString()), _parentConfiguration);
             }
 
             InitGroupedAvailableAudioPuts<T2>(audioPuts, null);

@@ -33,18 +33,18 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                 var audioPut = (AudioOutput)(object) AudioPut;
                 switch (audioPut.OutputType)
                 {
-                    case AudioOutputType.AuxBalancedOut:
+                    case AudioOutputType.AuxBalanced:
                         name = "Auxiliary balanced out " + audioPut.OutputNumber;
                         break;
-                    case AudioOutputType.AuxUnbalancedOut:
+                    case AudioOutputType.AuxUnbalanced:
                         name = "Auxiliary unbalanced out " + audioPut.OutputNumber;
                         break;
-                    case AudioOutputType.DanteOut:
+                    case AudioOutputType.Dante:
                         name = "Dante output channel " + audioPut.OutputNumber;
                         break;
                     // Loudspeaker zones are named by the node id of their seat, not by an output
                     // number.
-                    case AudioOutputType.SeatLoudspeakerZone:
+                    case AudioOutputType.Speaker:
                         name = "Seat " + audioPut.NodeId;
                         break;
                     // Unknown output types give an empty name rather than throwing.
@@ -74,12 +74,12 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         {
             switch (type)
             {
-                case AudioOutputType.AuxBalancedOut:
-                case AudioOutputType.AuxUnbalancedOut:
+                case AudioOutputType.AuxBalanced:
+                case AudioOutputType.AuxUnbalanced:
                     return "Auxiliary";
-                case AudioOutputType.DanteOut:
+                case AudioOutputType.Dante:
                     return "Dante";
-                case AudioOutputType.SeatLoudspeakerZone:
+                case AudioOutputType.Speaker:
                     return "Seat";
             }
             return string.Empty;
