@@ -175,7 +175,7 @@ namespace CoCon.InterpreterApplication.Configuration
                         using (var sr = new StreamReader(fs))
                         using (var jtr = new JsonTextReader(sr))
                         {
-                            var config = serializer.Deserialize<InterpretationConfiguration>(jtr);
+                            var config = serializer.Deserialize<Client.Framework.Services.Interpretation.InterpretationConfiguration>(jtr);
                             // The imported name is replaced so the import cannot duplicate a name
                             // already in the list. The server then assigns a new id when the
                             // configuration is created.
@@ -205,14 +205,14 @@ namespace CoCon.InterpreterApplication.Configuration
         public async void CreateConfiguration()
         {
             IsBusy = true;
-            var config = new InterpretationConfiguration()
+            var config = new Client.Framework.Services.Interpretation.InterpretationConfiguration()
             {
                 Name = GenerateConfigurationName(),
                 Description = "",
-                InterBoothInterpretationMode = InterBoothInterpretationMode.MaxiMix,
+                InterBoothInterpretationMode = InterBoothInterpretationMode.Mixed,
                 IntraBoothConfiguration = new IntraBoothConfiguration()
                 {
-                    InterpretationMode = IntraBoothInterpretationMode.MaxiMix,
+                    InterpretationMode = IntraBoothInterpretationMode.Mixed,
                     IsMultipleChannelActivationAllowed = true
                 },
                 IsLocked = false,

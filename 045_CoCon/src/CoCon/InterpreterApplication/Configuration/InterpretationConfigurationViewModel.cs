@@ -271,7 +271,7 @@ namespace CoCon.InterpreterApplication.Configuration
                     Order = order,
                     Language = lanugae,
                     DisplayText = lanugae.Iso,
-                    RoutingMode = LanguageChannelAudioRoutingMode.LanguageChannelOnly,
+                    RoutingMode = LanguageChannelAudioRoutingMode.External,
                 };
             channelViewModel.UpdateRoutingBooths(booths);
             return channelViewModel;
@@ -625,9 +625,9 @@ namespace CoCon.InterpreterApplication.Configuration
 
         private LanguageChannel ValidateLanguageChannel(LanguageChannel c)
         {
-            if (c.RoutingMode == LanguageChannelAudioRoutingMode.LanguageChannelOnly && c.Booths != null && c.Booths.Length > 0)
+            if (c.RoutingMode == LanguageChannelAudioRoutingMode.External && c.Booths != null && c.Booths.Length > 0)
             {
-                c.RoutingMode = LanguageChannelAudioRoutingMode.LanguageChannelOnly;
+                c.RoutingMode = LanguageChannelAudioRoutingMode.External;
                 // Booth numbers that the room does not have are dropped, so later booth lookups
                 // only see real booths.
                 c.Booths = c.Booths.Where(x => _booths.Select(b => b.Number).Contains(x)).Select(x => x).ToArray();

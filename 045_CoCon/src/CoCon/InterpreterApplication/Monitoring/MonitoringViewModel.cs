@@ -128,7 +128,7 @@ namespace CoCon.InterpreterApplication.Monitoring
                 // Only channels in Translation routing mode get a row. Every channel lookup by
                 // Order below only finds these channels.
                 var translationChannels = config.Channels
-                    .Where(x => x.RoutingMode == LanguageChannelAudioRoutingMode.Translation);
+                    .Where(x => x.RoutingMode == LanguageChannelAudioRoutingMode.Booths);
                 
                 // SingleOrDefault throws if a quality or listener list has two entries for the
                 // same channel. A missing entry is passed to the channel row as null.

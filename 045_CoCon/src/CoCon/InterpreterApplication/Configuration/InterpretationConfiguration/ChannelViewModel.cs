@@ -106,7 +106,7 @@ namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
 
     public IEnumerable<LanguageChannelAudioRoutingMode> SelectableRoutingModes => _parent.SelectableRoutingModes;
 
-    public bool EditBoothsDisabled => RoutingMode != LanguageChannelAudioRoutingMode.Boothcombi;
+    public bool EditBoothsDisabled => RoutingMode != LanguageChannelAudioRoutingMode.Booths;
 
     public LanguageChannelAudioRoutingMode RoutingMode
     {
@@ -169,7 +169,7 @@ namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
 
     private void RoutingModeUpdated()
     {
-      if (RoutingMode != LanguageChannelAudioRoutingMode.Boothcombi)
+      if (RoutingMode != LanguageChannelAudioRoutingMode.Booths)
       {
         // Any mode other than Boothcombi drops all booth assignments and the description.
         ShortDescription = string.Empty;
@@ -227,8 +227,8 @@ namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
     {
       // Assigning a booth switches the channel to Boothcombi first. Otherwise RoutingModeUpdated
       // would clear the assignment.
-      if (RoutingMode != LanguageChannelAudioRoutingMode.Boothcombi)
-        RoutingMode = LanguageChannelAudioRoutingMode.Boothcombi;
+      if (RoutingMode != LanguageChannelAudioRoutingMode.Booths)
+        RoutingMode = LanguageChannelAudioRoutingMode.Booths;
 
       var selectable =
         SelectableRoutingBooths.OfType<RoutingBooth>().Single(x => x.BoothNumber == booth);

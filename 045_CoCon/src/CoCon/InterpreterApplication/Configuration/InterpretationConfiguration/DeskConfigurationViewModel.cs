@@ -196,7 +196,7 @@ namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
     private ChannelViewModel GetBoothAChannel()
     {
       // This throws if more than one Boothcombi channel holds this booth.
-      return _parent.Channels.SingleOrDefault(c => c.RoutingMode == LanguageChannelAudioRoutingMode.Boothcombi && c.IsAllocated(BoothNumber));
+      return _parent.Channels.SingleOrDefault(c => c.RoutingMode == LanguageChannelAudioRoutingMode.Booths && c.IsAllocated(BoothNumber));
     }
 
     public void Clone(DeskConfigurationViewModel desk)

@@ -118,7 +118,8 @@ namespace CoCon.Client.Framework.Services.EventPublisher
     [DataContract(Name = "DeskMicrophoneStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
     public partial class DeskMicrophoneStateChanged : DeskEvent
     {
-        [DataMember] public DeskMicrophoneState NewMicrophoneState { get; set; }
+        // The interpretation reference's type: the same data contract.
+        [DataMember] public Interpretation.DeskMicrophoneState NewMicrophoneState { get; set; }
     }
 
     [DataContract(Name = "DefaultChannelSelectorVolumeUpdate", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Events")]
@@ -364,14 +365,6 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public string RoomId { get; set; }
         [DataMember] public int Booth { get; set; }
         [DataMember] public int Desk { get; set; }
-    }
-
-    [DataContract(Name = "DeskMicrophoneState", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
-    public enum DeskMicrophoneState
-    {
-        [EnumMember] On = 0,
-        [EnumMember] Off = 1,
-        [EnumMember] Mute = 2,
     }
 
     [DataContract(Name = "DefaultChannelSelectorVolumeInfo", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Data")]

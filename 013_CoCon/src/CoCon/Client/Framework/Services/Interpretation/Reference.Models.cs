@@ -98,6 +98,9 @@ namespace CoCon.Client.Framework.Services.Interpretation
         [EnumMember] Disabled = 0,
         [EnumMember] Booths = 1,
         [EnumMember] External = 2,
+        // The interpreter application's mode the room service does not have (no [EnumMember]: a channel in it cannot
+        // be sent to the service).
+        Interpreter = 3,
     }
 
     [DataContract(Name = "IntraBoothConfiguration", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
