@@ -51,7 +51,36 @@ namespace Telerik.Windows.Controls
 
     public class RadSlider : Slider { }
 
-    public class RadListBox : ListBox { }
+    public class RadListBox : ListBox
+    {
+        public new SelectedItemsCollection SelectedItems => new SelectedItemsCollection(base.SelectedItems);
+    }
+
+    /// <summary>The selected items of a list or grid as Telerik hands them out; adding or removing one selects or unselects it.</summary>
+    public class SelectedItemsCollection : System.Collections.ObjectModel.Collection<object>
+    {
+        private readonly System.Collections.IList _selected;
+
+        public SelectedItemsCollection(System.Collections.IList selected) : base(selected.Cast<object>().ToList()) { _selected = selected; }
+
+        protected override void InsertItem(int index, object item)
+        {
+            base.InsertItem(index, item);
+            _selected.Add(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            _selected.Remove(this[index]);
+            base.RemoveItem(index);
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            _selected.Clear();
+        }
+    }
 
     public class RadTabControl : TabControl { }
 
@@ -158,11 +187,29 @@ namespace Telerik.Windows.Controls
             PendingCommands.Clear();
         }
 
+        private bool _isEditing;
+
+        public new SelectedItemsCollection SelectedItems => new SelectedItemsCollection(base.SelectedItems);
+
+        /// <summary>The current cell, and whether it is being edited.</summary>
+        public new GridView.GridViewCell CurrentCell => new GridView.GridViewCell { Column = new GridView.GridViewColumn { Column = CurrentColumn }, IsInEditMode = _isEditing };
+
+        protected override void OnBeginningEdit(DataGridBeginningEditEventArgs e)
+        {
+            base.OnBeginningEdit(e);
+            _isEditing = !e.Cancel;
+        }
+
+        /// <summary>The grid's selection changes come as Telerik's event arguments.</summary>
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+            => base.OnSelectionChanged(e as SelectionChangeEventArgs ?? new SelectionChangeEventArgs(e));
+
         public event EventHandler<GridView.GridViewCellValidatingEventArgs> CellValidating;
         public event EventHandler<GridView.GridViewCellEditEndedEventArgs> CellEditEnded;
 
         protected override void OnCellEditEnding(DataGridCellEditEndingEventArgs e)
         {
+            _isEditing = false;
             base.OnCellEditEnding(e);
             if (e.EditAction != DataGridEditAction.Commit || !(e.EditingElement is TextBox box)) return;
             var oldValue = (e.Column as DataGridBoundColumn)?.Binding is System.Windows.Data.Binding binding && e.Row.Item != null
@@ -178,11 +225,16 @@ namespace Telerik.Windows.Controls
         }
     }
 
+    public class SelectionChangeEventArgs : SelectionChangedEventArgs
+    {
+        public SelectionChangeEventArgs(SelectionChangedEventArgs e) : base(e.RoutedEvent, e.RemovedItems, e.AddedItems) { }
+    }
+
     public class GridViewDataColumn : DataGridTextColumn
     {
-        public System.Windows.Data.BindingBase DataMemberBinding
+        public System.Windows.Data.Binding DataMemberBinding
         {
-            get { return Binding; }
+            get { return (System.Windows.Data.Binding)Binding; }
             set { Binding = value; }
         }
 
@@ -200,9 +252,9 @@ namespace Telerik.Windows.Controls
 
     public class GridViewComboBoxColumn : DataGridComboBoxColumn
     {
-        public System.Windows.Data.BindingBase DataMemberBinding
+        public System.Windows.Data.Binding DataMemberBinding
         {
-            get { return SelectedItemBinding; }
+            get { return (System.Windows.Data.Binding)SelectedItemBinding; }
             set { SelectedItemBinding = value; }
         }
     }
@@ -224,7 +276,7 @@ namespace Telerik.Windows.Controls
                 var grid = (RadGridView)s;
                 if (grid.CanUserAddRows && grid.Items.Count > 0)
                 {
-                    grid.CurrentCell = new DataGridCellInfo(System.Windows.Data.CollectionView.NewItemPlaceholder, grid.Columns.FirstOrDefault());
+                    ((DataGrid)grid).CurrentCell = new DataGridCellInfo(System.Windows.Data.CollectionView.NewItemPlaceholder, grid.Columns.FirstOrDefault());
                     grid.BeginEdit();
                 }
             }));
@@ -336,6 +388,7 @@ namespace Telerik.Windows.Controls.GridView
     public class GridViewCell
     {
         public GridViewColumn Column { get; set; }
+        public bool IsInEditMode { get; set; }
     }
 
     /// <summary>The column of a cell, named by its binding's path.</summary>

@@ -9,8 +9,6 @@ using System.Windows.Input;
 
 namespace Telerik.Windows.DragDrop
 {
-    public enum DragDropEffects { None = 0, Copy = 1, Move = 2, Link = 4, Scroll = int.MinValue, All = Copy | Move | Scroll }
-
     public class DragVisual : ContentControl { }
 
     public interface IDragPayload : IDataObject { }
@@ -50,7 +48,7 @@ namespace Telerik.Windows.DragDrop
         public object DragVisual { get; set; }
         public Point DragVisualOffset { get; set; }
         public Point RelativeStartPoint { get; set; }
-        public DragDropEffects AllowedEffects { get; set; }
+        public System.Windows.DragDropEffects AllowedEffects { get; set; }
         public bool Cancel { get; set; }
     }
 
@@ -63,7 +61,7 @@ namespace Telerik.Windows.DragDrop
             _inner = inner;
         }
 
-        public DragDropEffects Effects => (DragDropEffects)_inner.Effects;
+        public System.Windows.DragDropEffects Effects => _inner.Effects;
 
         public void SetCursor(Cursor cursor)
         {
@@ -76,7 +74,7 @@ namespace Telerik.Windows.DragDrop
     public class DragEventArgs : RoutedEventArgs
     {
         public object Data { get; set; }
-        public DragDropEffects Effects { get; set; }
+        public System.Windows.DragDropEffects Effects { get; set; }
     }
 
     public delegate void DragInitializeEventHandler(object sender, DragInitializeEventArgs e);
@@ -122,7 +120,7 @@ namespace Telerik.Windows.DragDrop
             var args = new DragInitializeEventArgs(DragInitializeEvent, e.OriginalSource) { RelativeStartPoint = start.Value };
             element.RaiseEvent(args);
             if (args.Cancel || args.Data == null) return;
-            System.Windows.DragDrop.DoDragDrop(element, args.Data, (System.Windows.DragDropEffects)args.AllowedEffects);
+            System.Windows.DragDrop.DoDragDrop(element, args.Data, args.AllowedEffects);
         }
     }
 }

@@ -49,13 +49,13 @@ namespace CoCon.RoomConfiguration.RoomDefaults
             switch (microphoneMode)
             {
                 
-                case MicrophoneMode.Direct_Speak:
+                case MicrophoneMode.Direct_Access:
                     return "Direct Speak";
                 case MicrophoneMode.Request:
                     return "Request";
-                case MicrophoneMode.Manual:
+                case MicrophoneMode.Other:
                     return "Operator";
-                case MicrophoneMode.Discussion:
+                case MicrophoneMode.Group:
                     return "Group Discussion";
 
                 // New MicrophoneMode values need a case here or show blank.

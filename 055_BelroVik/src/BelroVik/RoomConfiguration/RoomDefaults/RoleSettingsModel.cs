@@ -2,10 +2,6 @@ namespace CoCon.RoomConfiguration.RoomDefaults
 {
     using System;
     using System.Linq.Expressions;
-    using CoCon.Client.Framework.CentralUnit.CentralUnit;
-    using CoCon.Client.Framework.CommandLine;
-    using CoCon.Client.Framework.Messages.Custom;
-    using CoCon.Client.Framework.Messages.Exchange;
     using Caliburn.Micro;
 
     /// <summary>

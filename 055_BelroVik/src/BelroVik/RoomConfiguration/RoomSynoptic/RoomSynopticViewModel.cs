@@ -23,6 +23,11 @@ using CoCon.Client.Framework.Services.EventPublisher;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
+using Node = CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration.Node;
+using Unit = CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization.Unit;
+using MicrophoneState = CoCon.Client.Framework.Services.Discussion.MicrophoneState;
+using SeatMicrophoneState = CoCon.Client.Framework.Services.Discussion.SeatMicrophoneState;
+using SeatPriority = CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration.SeatPriority;
 using CoCon.RoomConfiguration.RoomSynoptic.Events;
 using CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic;
 
@@ -218,7 +223,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                 await _discussionService.ChangeSeatMicrophoneStateAsync(new SeatMicrophoneState
                 {
                     SeatNumber = sender.RoomNode.NodeId,
-                    MicrophoneState = MicrophoneState.MicrophoneActive
+                    MicrophoneState = MicrophoneState.On
                 });
             }
             catch (FaultException)
@@ -276,7 +281,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                 await _discussionService.ChangeSeatMicrophoneStateAsync(new SeatMicrophoneState
                 {
                     SeatNumber = sender.RoomNode.NodeId,
-                    MicrophoneState = MicrophoneState.microphoneOff
+                    MicrophoneState = MicrophoneState.Off
                 });
             }
             catch (FaultException)
@@ -417,7 +422,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                         Width = SYNOPTICNODE_DEFAULT_SIZE,
                         Height = SYNOPTICNODE_DEFAULT_SIZE,
                         Label = "Seat",
-                        LabelLocation = SynopticNodeLabelLocation.Bottom,
+                        LabelLocation = SynopticNodeLabelLocation.below,
                         LabelFontSize = 12,
                         NodeIdFontSize = 12
                     });
@@ -848,7 +853,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
         public void Handle(SeatMicrophoneStateChanged message)
         {
             RoomNodes.ChangeAudioInputState(message.MicrophoneState.SeatNumber,
-                                            message.MicrophoneState.MicrophoneState.Translate());
+                                            message.MicrophoneState.MicrophoneState.Translate<MicrophoneState>());
         }
 
         public void Handle(RoomNodeDeleted message)
@@ -860,7 +865,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
 
         public void Handle(SeatPriorityChanged message)
         {
-            RoomNodes.ChangePriority(message.SeatId, message.Priority);
+            RoomNodes.ChangePriority(message.SeatId, message.Priority.Translate<SeatPriority>());
         }
 
         public void Handle(SynopticNodeSelectionChanged message)
@@ -879,7 +884,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
 
         public void Handle(UnitStateChanged message)
         {
-            RoomNodes.ChangeUnitConnectionStatus(message.Unit.Id, message.Unit.ConnectionStatus);
+            RoomNodes.ChangeUnitConnectionStatus(message.Unit.Id, message.Unit.Translate<Unit>().ConnectionStatus);
         }
 
         public void Handle(RoomNodeSensitivityOffsetChanged message)

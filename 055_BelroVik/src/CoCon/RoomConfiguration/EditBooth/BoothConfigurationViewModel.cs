@@ -10,6 +10,8 @@ using CoCon.Client.Framework.Services.EventPublisher;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
+using Node = CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration.Node;
+using Capability = CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration.Capability;
 using CoCon.RoomConfiguration.EditBooth.BoothConfiguration;
 using Desk = CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration.Desk;
 
@@ -87,7 +89,7 @@ namespace CoCon.RoomConfiguration.EditBooth
             get
             {
                 return _room.Nodes.Where(o => o.Capabilities.Any(x =>
-                                                  x.Type == Capability.ConferenceUnit) &&
+                                                  x.Type == Capability.Interpretation) &&
                                               !_booths.IsAssociated(o.Id)).ToList();
             }
         }

@@ -9,6 +9,8 @@ namespace CoCon.RoomConfiguration.RoomDefaults
     {
         /// <summary>
         /// Its content is the RadPropertyGrid named rootElement.
+        /// Code-behind for the room defaults view; all state and behaviour live in
+        /// DefaultsViewModel.
         /// </summary>
         public DefaultsView()
         {

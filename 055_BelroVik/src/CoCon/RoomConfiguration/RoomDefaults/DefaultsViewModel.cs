@@ -12,6 +12,7 @@ using CoCon.Client.Framework.Services.Interpretation;
 using CoCon.Client.Framework.Services.License;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
+using MicrophoneMode = CoCon.Client.Framework.Services.Discussion.MicrophoneMode;
 
 namespace CoCon.RoomConfiguration.RoomDefaults
 {

@@ -152,7 +152,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 logos = standbyScreenSettings.Logos;
                 // Setting the type loads the logo for this device. The logos field must be
                 // assigned before this line, because the setter reads it.
-                LogoType = LogoTypes.uniCOS_F_MM7;
+                LogoType = LogoTypes.unicos7inch;
                 
             }
             catch (Exception)
@@ -267,7 +267,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 
                 
             }
-            if (this.LogoType == LogoTypes.uniCOS_F_MM7 && image.PixelWidth > 1024)
+            if (this.LogoType == LogoTypes.unicos7inch && image.PixelWidth > 1024)
             {
                 
                     TelerikWindowManager.Alert("Error", "The selected image is not suited for the uniCOS_F_MM7 .\r\n please ensure to select the image with resolution 1024 X 600 or less");
@@ -276,7 +276,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 
                 
             }
-            if (this.LogoType == LogoTypes.uniCOS_F_MM7 && image.PixelHeight > 600)
+            if (this.LogoType == LogoTypes.unicos7inch && image.PixelHeight > 600)
             {
                 
                     TelerikWindowManager.Alert("Error", "The selected image is not suited for the uniCOS_F_MM7 .\r\n please ensure to select the image with resolution 1024 X 600 or less");
@@ -285,7 +285,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 
                 
             }
-            if (this.LogoType == LogoTypes.uniCOS_F_MM10 && image.PixelWidth > 1280)
+            if (this.LogoType == LogoTypes.unicos10inch && image.PixelWidth > 1280)
             {
                 
                     TelerikWindowManager.Alert("Error", "The selected image is not suited for the uniCOS_F_MM10 .\r\n please ensure to select the image with resolution 1280 X 800 or less");
@@ -293,7 +293,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                     return;
                 
             }
-            if (this.LogoType == LogoTypes.uniCOS_F_MM10 && image.PixelHeight > 800)
+            if (this.LogoType == LogoTypes.unicos10inch && image.PixelHeight > 800)
             {
                 
                     TelerikWindowManager.Alert("Error", "The selected image is not suited for the uniCOS_F_MM10 .\r\n please ensure to select the image with resolution 1280 X 800 or less");
@@ -302,7 +302,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 
                 
             }
-            if (this.LogoType == LogoTypes.uniBox && image.PixelWidth > 1920)
+            if (this.LogoType == LogoTypes.unibox && image.PixelWidth > 1920)
             {
                
                     TelerikWindowManager.Alert("Error", "The selected image is not suited for the uniBOX .\r\n please ensure to select the image with resolution 1920 X 1080 or less");
@@ -311,7 +311,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 
                 
             }
-            if (LogoType == LogoTypes.uniBox && image.PixelHeight > 1080)
+            if (LogoType == LogoTypes.unibox && image.PixelHeight > 1080)
             {
                 
                     TelerikWindowManager.Alert("Error", "The selected image is not suited for the uniBOX .\r\n please ensure to select the image with resolution 1920 X 1080 or less");
@@ -361,11 +361,11 @@ namespace CoCon.RoomConfiguration.RoomDefaults
             {
                 case LogoTypes.confidea:
                     return logos.Confidea;
-                case LogoTypes.uniCOS_F_MM7:
+                case LogoTypes.unicos7inch:
                     return logos.Unicos7inch;
-                case LogoTypes.uniCOS_F_MM10:
+                case LogoTypes.unicos10inch:
                     return logos.Unicos10inch;
-                case LogoTypes.uniBox:
+                case LogoTypes.unibox:
                     return logos.Unibox;
                 default:
                     // An unknown type falls back to the 7-inch logo, the same type chosen on

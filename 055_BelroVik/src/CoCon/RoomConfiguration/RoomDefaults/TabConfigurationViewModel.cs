@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using Caliburn.Micro;
 using CoCon.Client.Framework.Caliburn;
-using CoCon.Client.Framework.Logging;
 using CoCon.Client.Framework.Services.RoomConfiguration;
 
 namespace CoCon.RoomConfiguration.RoomDefaults

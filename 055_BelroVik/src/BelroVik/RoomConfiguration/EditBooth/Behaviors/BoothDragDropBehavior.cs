@@ -7,7 +7,6 @@ using CoCon.RoomConfiguration.EditBooth.Behaviors.Data;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.DragDrop;
-using Telerik.Windows.DragDrop.Behaviors;
 
 namespace CoCon.RoomConfiguration.EditBooth.Behaviors
 {

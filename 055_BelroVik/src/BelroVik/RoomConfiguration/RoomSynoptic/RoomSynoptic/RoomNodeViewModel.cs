@@ -108,14 +108,14 @@ namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
       // enumeration.
       Capabilities = seat.Capabilities.ToList().Select(x => x.Type);
       Units = units;
-      AudioInputState = MicrophoneState.Disabled;
+      AudioInputState = MicrophoneState.Off;
       SensitivityOffset = sensitivityOffset;
     }
 
     public bool CanDiscussion
     {
       // Only seats with the Audio capability can take part in a discussion.
-      get { return Capabilities != null && Capabilities.Contains(Capability.Audio); }
+      get { return Capabilities != null && Capabilities.Contains(Capability.AudioRouting); }
     }
 
     public void ChangeAudioInputState(MicrophoneState state)

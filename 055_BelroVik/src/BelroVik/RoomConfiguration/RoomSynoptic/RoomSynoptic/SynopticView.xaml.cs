@@ -7,14 +7,11 @@ using Telerik.Windows.Controls;
 using CoCon.Client.Framework.Services.Discussion;
 using Caliburn.Micro;
 using System.Windows.Controls.Primitives;
-using CoCon.RoomConfiguration.RoomConfiguration.RoomEditor;
 using CoCon.RoomConfiguration.Properties;
 using CoCon.Client.Framework.Caliburn.Shell;
-using CoCon.Client.Framework.EAL;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
 using Autofac;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration;
-using CoCon.Client.Framework.Services.ConfigApi;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
 
 namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic

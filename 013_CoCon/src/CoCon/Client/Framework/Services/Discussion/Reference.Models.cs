@@ -4,24 +4,49 @@ namespace CoCon.Client.Framework.Services.Discussion
     using System;
     using System.Runtime.Serialization;
 
+    /// <summary>The room's discussion settings; they tell a change, as a data-bound reference does.</summary>
     [DataContract(Name = "RoomConferenceSettings", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Models")]
-    public partial class RoomConferenceSettings
+    public partial class RoomConferenceSettings : System.ComponentModel.INotifyPropertyChanged
     {
-        [DataMember] public int MaximumNumberOfSpeakers { get; set; }
-        [DataMember] public MicrophoneMode MicrophoneMode { get; set; }
-        [DataMember] public MicrophoneActivationType MicrophoneActivationType { get; set; }
-        [DataMember] public bool CanSpeakerOverrideOtherSpeaker { get; set; }
-        [DataMember] public bool CanSpeakerCancelRequest { get; set; }
-        [DataMember] public bool LowHeadphoneEabled { get; set; }
-        [DataMember] public bool CanSwitchOff { get; set; }
-        [DataMember] public bool EnableReply { get; set; }
-        [DataMember] public bool EnableRequestSession { get; set; }
-        [DataMember] public ReplyButtons ButtonReply { get; set; }
-        [DataMember] public LedColors LedColorOn { get; set; }
-        [DataMember] public LedColors LedColorRequest { get; set; }
-        [DataMember] public LedColors LedColorReply { get; set; }
-        [DataMember] public LedInactive LedInactive { get; set; }
-        [DataMember] public NextPersonToSpeakIndication LedStateNextInLine { get; set; }
+        private int _maximumNumberOfSpeakers;
+        private MicrophoneMode _microphoneMode;
+        private MicrophoneActivationType _microphoneActivationType;
+        private bool _canSpeakerOverrideOtherSpeaker;
+        private bool _canSpeakerCancelRequest;
+        private bool _lowHeadphoneEabled;
+        private bool _canSwitchOff;
+        private bool _enableReply;
+        private bool _enableRequestSession;
+        private ReplyButtons _buttonReply;
+        private LedColors _ledColorOn;
+        private LedColors _ledColorRequest;
+        private LedColors _ledColorReply;
+        private LedInactive _ledInactive;
+        private NextPersonToSpeakIndication _ledStateNextInLine;
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        [DataMember] public int MaximumNumberOfSpeakers { get => _maximumNumberOfSpeakers; set => Set(ref _maximumNumberOfSpeakers, value, nameof(MaximumNumberOfSpeakers)); }
+        [DataMember] public MicrophoneMode MicrophoneMode { get => _microphoneMode; set => Set(ref _microphoneMode, value, nameof(MicrophoneMode)); }
+        [DataMember] public MicrophoneActivationType MicrophoneActivationType { get => _microphoneActivationType; set => Set(ref _microphoneActivationType, value, nameof(MicrophoneActivationType)); }
+        [DataMember] public bool CanSpeakerOverrideOtherSpeaker { get => _canSpeakerOverrideOtherSpeaker; set => Set(ref _canSpeakerOverrideOtherSpeaker, value, nameof(CanSpeakerOverrideOtherSpeaker)); }
+        [DataMember] public bool CanSpeakerCancelRequest { get => _canSpeakerCancelRequest; set => Set(ref _canSpeakerCancelRequest, value, nameof(CanSpeakerCancelRequest)); }
+        [DataMember] public bool LowHeadphoneEabled { get => _lowHeadphoneEabled; set => Set(ref _lowHeadphoneEabled, value, nameof(LowHeadphoneEabled)); }
+        [DataMember] public bool CanSwitchOff { get => _canSwitchOff; set => Set(ref _canSwitchOff, value, nameof(CanSwitchOff)); }
+        [DataMember] public bool EnableReply { get => _enableReply; set => Set(ref _enableReply, value, nameof(EnableReply)); }
+        [DataMember] public bool EnableRequestSession { get => _enableRequestSession; set => Set(ref _enableRequestSession, value, nameof(EnableRequestSession)); }
+        [DataMember] public ReplyButtons ButtonReply { get => _buttonReply; set => Set(ref _buttonReply, value, nameof(ButtonReply)); }
+        [DataMember] public LedColors LedColorOn { get => _ledColorOn; set => Set(ref _ledColorOn, value, nameof(LedColorOn)); }
+        [DataMember] public LedColors LedColorRequest { get => _ledColorRequest; set => Set(ref _ledColorRequest, value, nameof(LedColorRequest)); }
+        [DataMember] public LedColors LedColorReply { get => _ledColorReply; set => Set(ref _ledColorReply, value, nameof(LedColorReply)); }
+        [DataMember] public LedInactive LedInactive { get => _ledInactive; set => Set(ref _ledInactive, value, nameof(LedInactive)); }
+        [DataMember] public NextPersonToSpeakIndication LedStateNextInLine { get => _ledStateNextInLine; set => Set(ref _ledStateNextInLine, value, nameof(LedStateNextInLine)); }
+
+        private void Set<T>(ref T field, T value, string name)
+        {
+            field = value;
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(name));
+        }
     }
 
     [DataContract(Name = "MicrophoneMode", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Models")]
@@ -31,6 +56,12 @@ namespace CoCon.Client.Framework.Services.Discussion
         [EnumMember] Request = 1,
         [EnumMember] Group = 2,
         [EnumMember] Other = 3,
+        // The room configuration's modes the room service does not have (no [EnumMember]: settings in one cannot be
+        // sent to it).
+        AllSpeakersSameChannelSelection = 4,
+        ChairmanControlsQueue = 5,
+        QueueWithOverride = 6,
+        Queue = 7,
     }
 
     [DataContract(Name = "MicrophoneState", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Models")]

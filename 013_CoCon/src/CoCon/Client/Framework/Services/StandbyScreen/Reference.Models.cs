@@ -77,6 +77,33 @@ namespace CoCon.Client.Framework.Services.StandbyScreen
     [DataContract(Name = "StandbyScreenLogos", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.StandbyScreen.Data")]
     public partial class StandbyScreenLogos
     {
+        [DataMember] public StandbyScreenLogo Confidea { get; set; }
+        [DataMember] public StandbyScreenLogo Unicos7inch { get; set; }
+        [DataMember] public StandbyScreenLogo Unicos10inch { get; set; }
+        [DataMember] public StandbyScreenLogo Unibox { get; set; }
+    }
+
+    /// <summary>A device type's logo; it tells a change of its settings, as a data-bound reference does.</summary>
+    [DataContract(Name = "StandbyScreenLogo", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.StandbyScreen.Data")]
+    public partial class StandbyScreenLogo : System.ComponentModel.INotifyPropertyChanged
+    {
+        private string _data;
+        private bool _scale;
+        private HorizontalAlignment _hAlign;
+        private VerticalAlignment _vAlign;
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        [DataMember] public string Data { get => _data; set => Set(ref _data, value, nameof(Data)); }
+        [DataMember] public bool Scale { get => _scale; set => Set(ref _scale, value, nameof(Scale)); }
+        [DataMember] public HorizontalAlignment H_Align { get => _hAlign; set => Set(ref _hAlign, value, nameof(H_Align)); }
+        [DataMember] public VerticalAlignment V_Align { get => _vAlign; set => Set(ref _vAlign, value, nameof(V_Align)); }
+
+        private void Set<T>(ref T field, T value, string name)
+        {
+            field = value;
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(name));
+        }
     }
 
 }

@@ -110,13 +110,6 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration
     {
     }
 
-    [DataContract(Name = "ConnectionStatus", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
-    public enum ConnectionStatus
-    {
-        [EnumMember] Online = 0,
-        [EnumMember] Offline = 1,
-    }
-
     [DataContract(Name = "Capability", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
     public enum Capability
     {
