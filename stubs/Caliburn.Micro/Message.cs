@@ -84,10 +84,22 @@ namespace Caliburn.Micro
                 if (lower == "$source") return sender;
                 if (lower == "$view") return _element;
                 if (lower.StartsWith("$this"))
-                    return lower == "$this" ? (object)_element : _element.GetType().GetProperty(parameter.Substring(6))?.GetValue(_element, null);
+                    return lower == "$this" ? (object)_element : ThisProperty(parameter.Substring(6));
                 var named = _element.FindName(parameter);
                 if (named != null) return named;
                 return parameter.Trim('\'');
+            }
+
+            /// <summary>The element's property of that name; one that hides a base class's (Telerik's SelectedItems) wins.</summary>
+            private object ThisProperty(string name)
+            {
+                for (var type = _element.GetType(); type != null; type = type.BaseType)
+                {
+                    var property = type.GetProperty(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly);
+                    if (property != null)
+                        return property.GetValue(_element, null);
+                }
+                return null;
             }
 
             private static object Convert(object value, Type type)

@@ -119,11 +119,17 @@ namespace Caliburn.Micro
         }
     }
 
-    /// <summary>View.Model: shows the located view of the bound model inside a content control.</summary>
+    /// <summary>View.Model: shows the located view of the bound model (for View.Context, that context's view) inside a content control.</summary>
     public static class View
     {
         public static readonly DependencyProperty ModelProperty = DependencyProperty.RegisterAttached(
             "Model", typeof(object), typeof(View), new PropertyMetadata(null, OnModelChanged));
+
+        public static readonly DependencyProperty ContextProperty = DependencyProperty.RegisterAttached(
+            "Context", typeof(object), typeof(View), new PropertyMetadata(null, (d, e) => OnModelChanged(d, new DependencyPropertyChangedEventArgs(ModelProperty, null, GetModel(d)))));
+
+        public static object GetContext(DependencyObject d) => d.GetValue(ContextProperty);
+        public static void SetContext(DependencyObject d, object value) => d.SetValue(ContextProperty, value);
 
         public static object GetModel(DependencyObject d) => d.GetValue(ModelProperty);
         public static void SetModel(DependencyObject d, object value) => d.SetValue(ModelProperty, value);
@@ -136,8 +142,8 @@ namespace Caliburn.Micro
                 host.Content = null;
                 return;
             }
-            var view = ViewLocator.LocateForModel(e.NewValue, host, null);
-            ViewModelBinder.Bind(e.NewValue, view, null);
+            var view = ViewLocator.LocateForModel(e.NewValue, host, GetContext(d));
+            ViewModelBinder.Bind(e.NewValue, view, GetContext(d));
             host.Content = view;
         }
     }
