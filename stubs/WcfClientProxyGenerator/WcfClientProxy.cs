@@ -1,6 +1,6 @@
 // Stand-in for WcfClientProxyGenerator: a proxy of a service contract that makes each call on a channel from one
-// ChannelFactory, replacing the channel once it has faulted. A Task-returning XAsync operation is called as its
-// synchronous pair X on the thread pool (one channel operation serves both).
+// ChannelFactory, replacing the channel once it has faulted, one call at a time. A Task-returning XAsync operation is
+// called as its synchronous pair X on the thread pool (one channel operation serves both).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -89,7 +89,9 @@ namespace WcfClientProxyGenerator
             {
                 try
                 {
-                    return method.Invoke(Channel, args);
+                    // One call at a time: Mono's WCF hands concurrent calls on one channel each other's replies.
+                    lock (_lock)
+                        return method.Invoke(Channel, args);
                 }
                 catch (TargetInvocationException e)
                 {

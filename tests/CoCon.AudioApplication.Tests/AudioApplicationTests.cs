@@ -16,7 +16,7 @@ namespace CoCon.AudioApplication.Tests
     /// The audio application's screens against the room service's audio-routing and interpretation services, hosted
     /// on net.tcp over the central unit's stand-in, which holds a predefined configuration (active) and a user one.
     /// </summary>
-    public partial class AudioApplicationTests : IDisposable
+    public class AudioApplicationTests : IDisposable
     {
         private readonly TestRoomService _room = new TestRoomService(new AudioRoutingModule(), new InterpretationModule());
         private readonly WcfHosts _hosts = new WcfHosts();
@@ -33,6 +33,8 @@ namespace CoCon.AudioApplication.Tests
                 { id: 2, name: 'Hall', inp_grps: [ { name: 'Floor IN', type: 'floor', inputs: [] }, { name: 'Aux', type: 'user', inputs: [] } ],
                   channels: [ { name: 'Rec', nodes: [], out_grps: [ 'Rec OUT' ] } ], out_grps: [ { name: 'Rec OUT', type: 'user', outputs: [] } ] } ]"));
             _room.Unit.Push("audio_routing", "curr_config", 1);
+            // The aux levels the configurations screen reads beside the list.
+            _room.Unit.Push("audio_routing", "audio_entry_level", JObject.Parse("{ entry: 'auxin1', level: 120 }"));
             _room.Unit.Push("interpretation", "configs", JArray.Parse(@"[ { id: 1, name: 'Default', inter_booth_mode: 'mixed', in_booth_mode: 'mixed',
                 channels: [ { order: 1, language: 'English', routing: 'booth', booths: [ 1 ] } ], unit_config: [] } ]"));
             _room.Unit.Push("interpretation", "curr_config", 1);

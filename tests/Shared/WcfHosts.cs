@@ -8,7 +8,8 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
-using System.Threading;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading.Tasks;
 using WcfClientProxyGenerator;
 
@@ -16,13 +17,16 @@ namespace CoCon.Tests
 {
     internal sealed class WcfHosts : IDisposable
     {
-        // One port a host: Mono opens one endpoint per TCP port.
-        private static int _port = 5800;
         private readonly List<ServiceHost> _hosts = new List<ServiceHost>();
 
         public T Host<TContract, T>(object service) where T : class
         {
-            var address = $"net.tcp://127.0.0.1:{Interlocked.Increment(ref _port)}/{typeof(TContract).Name.Substring(1)}";
+            // A free port a host: Mono opens one endpoint per TCP port.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var address = $"net.tcp://127.0.0.1:{port}/{typeof(TContract).Name.Substring(1)}";
             var host = new ServiceHost(service);
             var behavior = host.Description.Behaviors.Find<ServiceBehaviorAttribute>();
             behavior.InstanceContextMode = InstanceContextMode.Single;
