@@ -8,20 +8,20 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
     [DataContract(Name = "Language", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public class Language
     {
-        [DataMember]
+        [DataMember(Name = "name", Order = 1, IsRequired = true, EmitDefaultValue = true)]
         public string Name { get; set; }
-        [DataMember]
+        [DataMember(Name = "iso", Order = 2, IsRequired = true, EmitDefaultValue = true)]
         public string Iso { get; set; }
     }
 
     [DataContract(Name = "InterpretationConfigurationDescription", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public class InterpretationConfigurationDescription
     {
-        [DataMember]
+        [DataMember(Name = "id", Order = 1, IsRequired = true, EmitDefaultValue = true)]
         public int Id { get; set; }
-        [DataMember]
+        [DataMember(Name = "name", Order = 2, IsRequired = true, EmitDefaultValue = true)]
         public string Name { get; set; }
-        [DataMember]
+        [DataMember(Name = "description", Order = 3, IsRequired = true, EmitDefaultValue = true)]
         public string Description { get; set; }
     }
 

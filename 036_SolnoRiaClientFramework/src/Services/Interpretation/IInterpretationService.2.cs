@@ -2,109 +2,109 @@ namespace SolnoRia.ClientFramework.Services.Interpretation {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="Services.Interpretation.IInterpretationService")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models", ConfigurationName="Services.Interpretation.IInterpretationService")]
     public interface IInterpretationService {
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetLanguages", ReplyAction="http://tempuri.org/IInterpretationService/GetLanguagesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getLanguages")]
         Language[] GetLanguages();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetLanguages", ReplyAction="http://tempuri.org/IInterpretationService/GetLanguagesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getLanguages", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getLanguagesResponse")]
         System.Threading.Tasks.Task<Language[]> GetLanguagesAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/SaveLanguages", ReplyAction="http://tempuri.org/IInterpretationService/SaveLanguagesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="saveLanguages")]
         void SaveLanguages(Language[] languages);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/SaveLanguages", ReplyAction="http://tempuri.org/IInterpretationService/SaveLanguagesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/saveLanguages", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/saveLanguagesResponse")]
         System.Threading.Tasks.Task SaveLanguagesAsync(Language[] languages);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetInterpretationConfigurations", ReplyAction="http://tempuri.org/IInterpretationService/GetInterpretationConfigurationsResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getInterpretationConfigurations")]
         InterpretationConfigurationDescription[] GetInterpretationConfigurations();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetInterpretationConfigurations", ReplyAction="http://tempuri.org/IInterpretationService/GetInterpretationConfigurationsResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getInterpretationConfigurations", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getInterpretationConfigurationsResponse")]
         System.Threading.Tasks.Task<InterpretationConfigurationDescription[]> GetInterpretationConfigurationsAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/GetInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getInterpretationConfiguration")]
         InterpretationConfiguration GetInterpretationConfiguration(int id);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/GetInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getInterpretationConfiguration", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getInterpretationConfigurationResponse")]
         System.Threading.Tasks.Task<InterpretationConfiguration> GetInterpretationConfigurationAsync(int id);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/CreateInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/CreateInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="createInterpretationConfiguration")]
         InterpretationConfiguration CreateInterpretationConfiguration(InterpretationConfiguration config);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/CreateInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/CreateInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/createInterpretationConfiguration", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/createInterpretationConfigurationResponse")]
         System.Threading.Tasks.Task<InterpretationConfiguration> CreateInterpretationConfigurationAsync(InterpretationConfiguration config);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/UpdateInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/UpdateInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="updateInterpretationConfiguration")]
         InterpretationConfiguration UpdateInterpretationConfiguration(InterpretationConfiguration config);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/UpdateInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/UpdateInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/updateInterpretationConfiguration", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/updateInterpretationConfigurationResponse")]
         System.Threading.Tasks.Task<InterpretationConfiguration> UpdateInterpretationConfigurationAsync(InterpretationConfiguration config);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/DeleteInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/DeleteInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="deleteInterpretationConfiguration")]
         void DeleteInterpretationConfiguration(int id);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/DeleteInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/DeleteInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/deleteInterpretationConfiguration", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/deleteInterpretationConfigurationResponse")]
         System.Threading.Tasks.Task DeleteInterpretationConfigurationAsync(int id);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetActiveConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/GetActiveConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getActiveConfiguration")]
         InterpretationConfiguration GetActiveConfiguration();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetActiveConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/GetActiveConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getActiveConfiguration", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getActiveConfigurationResponse")]
         System.Threading.Tasks.Task<InterpretationConfiguration> GetActiveConfigurationAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/ChangeActiveConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/ChangeActiveConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="changeActiveConfiguration")]
         void ChangeActiveConfiguration(int id);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/ChangeActiveConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/ChangeActiveConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/changeActiveConfiguration", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/changeActiveConfigurationResponse")]
         System.Threading.Tasks.Task ChangeActiveConfigurationAsync(int id);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetDeskStates", ReplyAction="http://tempuri.org/IInterpretationService/GetDeskStatesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getDeskStates")]
         DeskState[] GetDeskStates();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetDeskStates", ReplyAction="http://tempuri.org/IInterpretationService/GetDeskStatesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getDeskStates", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getDeskStatesResponse")]
         System.Threading.Tasks.Task<DeskState[]> GetDeskStatesAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetChannelQualities", ReplyAction="http://tempuri.org/IInterpretationService/GetChannelQualitiesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getChannelQualities")]
         ChannelQuality[] GetChannelQualities();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetChannelQualities", ReplyAction="http://tempuri.org/IInterpretationService/GetChannelQualitiesResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getChannelQualities", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getChannelQualitiesResponse")]
         System.Threading.Tasks.Task<ChannelQuality[]> GetChannelQualitiesAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetChannelListeners", ReplyAction="http://tempuri.org/IInterpretationService/GetChannelListenersResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getChannelListeners")]
         ChannelListeners[] GetChannelListeners();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetChannelListeners", ReplyAction="http://tempuri.org/IInterpretationService/GetChannelListenersResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getChannelListeners", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getChannelListenersResponse")]
         System.Threading.Tasks.Task<ChannelListeners[]> GetChannelListenersAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/SendMessage", ReplyAction="http://tempuri.org/IInterpretationService/SendMessageResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="sendMessage")]
         void SendMessage(string message, bool beep, int[] booths);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/SendMessage", ReplyAction="http://tempuri.org/IInterpretationService/SendMessageResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/sendMessage", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/sendMessageResponse")]
         System.Threading.Tasks.Task SendMessageAsync(string message, bool beep, int[] booths);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetFloorName", ReplyAction="http://tempuri.org/IInterpretationService/GetFloorNameResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getFloorName")]
         string GetFloorName();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetFloorName", ReplyAction="http://tempuri.org/IInterpretationService/GetFloorNameResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getFloorName", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getFloorNameResponse")]
         System.Threading.Tasks.Task<string> GetFloorNameAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/SetFloorName", ReplyAction="http://tempuri.org/IInterpretationService/SetFloorNameResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="setFloorName")]
         string SetFloorName(string name);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/SetFloorName", ReplyAction="http://tempuri.org/IInterpretationService/SetFloorNameResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/setFloorName", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/setFloorNameResponse")]
         System.Threading.Tasks.Task<string> SetFloorNameAsync(string name);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetAutoFloorState", ReplyAction="http://tempuri.org/IInterpretationService/GetAutoFloorStateResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="getAutoFloorState")]
         AutoFloorState GetAutoFloorState();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/GetAutoFloorState", ReplyAction="http://tempuri.org/IInterpretationService/GetAutoFloorStateResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getAutoFloorState", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/getAutoFloorStateResponse")]
         System.Threading.Tasks.Task<AutoFloorState> GetAutoFloorStateAsync();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/ResetInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/ResetInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="resetInterpretationConfiguration")]
         void ResetInterpretationConfiguration(int id);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IInterpretationService/ResetInterpretationConfiguration", ReplyAction="http://tempuri.org/IInterpretationService/ResetInterpretationConfigurationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/resetInterpretationConfiguration", ReplyAction="http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models/IInterpretationService/resetInterpretationConfigurationResponse")]
         System.Threading.Tasks.Task ResetInterpretationConfigurationAsync(int id);
     }
 }

@@ -57,7 +57,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "audienceIndicationUpdateInterval", Order = 6, IsRequired = true, EmitDefaultValue = true)]
         public int AudienceIndicationUpdateInterval {
             get {
                 return this.AudienceIndicationUpdateIntervalField;
@@ -70,7 +70,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "channels", Order = 10, IsRequired = true, EmitDefaultValue = true)]
         public LanguageChannel[] Channels {
             get {
                 return this.ChannelsField;
@@ -83,7 +83,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "description", Order = 3, IsRequired = false, EmitDefaultValue = false)]
         public string Description {
             get {
                 return this.DescriptionField;
@@ -96,7 +96,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "deskConfigurations", Order = 11, IsRequired = true, EmitDefaultValue = true)]
         public InterpretationDeskConfiguration[] DeskConfigurations {
             get {
                 return this.DeskConfigurationsField;
@@ -109,7 +109,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "id", Order = 1, IsRequired = true, EmitDefaultValue = true)]
         public int Id {
             get {
                 return this.IdField;
@@ -122,7 +122,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "interBoothInterpretationMode", Order = 8, IsRequired = true, EmitDefaultValue = true)]
         public InterBoothInterpretationMode InterBoothInterpretationMode {
             get {
                 return this.InterBoothInterpretationModeField;
@@ -135,7 +135,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "intraBoothConfiguration", Order = 7, IsRequired = true, EmitDefaultValue = true)]
         public IntraBoothConfiguration IntraBoothConfiguration {
             get {
                 return this.IntraBoothConfigurationField;
@@ -148,7 +148,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "isAudienceIndicationEnabled", Order = 5, IsRequired = true, EmitDefaultValue = true)]
         public bool IsAudienceIndicationEnabled {
             get {
                 return this.IsAudienceIndicationEnabledField;
@@ -161,7 +161,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "isLocked", Order = 4, IsRequired = true, EmitDefaultValue = true)]
         public bool IsLocked {
             get {
                 return this.IsLockedField;
@@ -174,7 +174,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "isSlowdownEnabled", Order = 9, IsRequired = true, EmitDefaultValue = true)]
         public bool IsSlowdownEnabled {
             get {
                 return this.IsSlowdownEnabledField;
@@ -187,7 +187,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "name", Order = 2, IsRequired = true, EmitDefaultValue = true)]
         public string Name {
             get {
                 return this.NameField;
@@ -235,7 +235,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "interpretationMode", Order = 2, IsRequired = true, EmitDefaultValue = true)]
         public IntraBoothInterpretationMode InterpretationMode {
             get {
                 return this.InterpretationModeField;
@@ -248,7 +248,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "isMultipleChannelActivationAllowed", Order = 1, IsRequired = true, EmitDefaultValue = true)]
         public bool IsMultipleChannelActivationAllowed {
             get {
                 return this.IsMultipleChannelActivationAllowedField;
@@ -311,7 +311,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "autoFloor", Order = 6, IsRequired = true, EmitDefaultValue = true)]
         public bool AutoFloor {
             get {
                 return this.AutoFloorField;
@@ -324,7 +324,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "booths", Order = 5, IsRequired = true, EmitDefaultValue = true)]
         public int[] Booths {
             get {
                 return this.BoothsField;
@@ -337,7 +337,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "displayText", Order = 3, IsRequired = false, EmitDefaultValue = false)]
         public string DisplayText {
             get {
                 return this.DisplayTextField;
@@ -350,7 +350,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "isRecorded", Order = 7, IsRequired = true, EmitDefaultValue = true)]
         public bool IsRecorded {
             get {
                 return this.IsRecordedField;
@@ -363,7 +363,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "language", Order = 2, IsRequired = true, EmitDefaultValue = true)]
         public string Language {
             get {
                 return this.LanguageField;
@@ -376,7 +376,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "order", Order = 1, IsRequired = true, EmitDefaultValue = true)]
         public int Order {
             get {
                 return this.OrderField;
@@ -389,7 +389,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "routingMode", Order = 4, IsRequired = true, EmitDefaultValue = true)]
         public LanguageChannelAudioRoutingMode RoutingMode {
             get {
                 return this.RoutingModeField;
@@ -446,7 +446,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "allowedOutputChannels", Order = 3, IsRequired = true, EmitDefaultValue = true)]
         public int[] AllowedOutputChannels {
             get {
                 return this.AllowedOutputChannelsField;
@@ -459,7 +459,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "booth", Order = 1, IsRequired = true, EmitDefaultValue = true)]
         public int Booth {
             get {
                 return this.BoothField;
@@ -472,7 +472,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "desk", Order = 2, IsRequired = true, EmitDefaultValue = true)]
         public int Desk {
             get {
                 return this.DeskField;
@@ -485,7 +485,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "outputChannelPresets", Order = 5, IsRequired = true, EmitDefaultValue = true)]
         public int[] OutputChannelPresets {
             get {
                 return this.OutputChannelPresetsField;
@@ -498,7 +498,7 @@ namespace SolnoRia.ClientFramework.Services.Interpretation
             }
         }
         
-        [DataMemberAttribute()]
+        [DataMemberAttribute(Name = "relayChannelPresets", Order = 4, IsRequired = true, EmitDefaultValue = true)]
         public int[] RelayChannelPresets {
             get {
                 return this.RelayChannelPresetsField;
