@@ -25,9 +25,9 @@ using CoCon.Meeting.Agenda;
 using CoCon.Meeting.Delegates;
 using CoCon.Meeting.Events;
 using CoCon.Meeting.Models;
-using CoCon.Nameplates;
-using CoCon.Nameplates.Models;
-using CoCon.Nameplates.Properties;
+using BelroVik.Nameplates;
+using BelroVik.Nameplates.Models;
+using BelroVik.Nameplates.Properties;
 using SolnoRia.ClientFramework.Service;
 using Configuration;
 using ImageMagick;
@@ -51,7 +51,7 @@ namespace CoCon.Meeting
         private readonly IConfigurationProvider _configurationProvider;
         private readonly ICoCoSService _coCoSService;
         private readonly IDiscussionService _discussionService;
-        private readonly CoCon.Nameplates.NameplatesController _nameplatesController;
+        private readonly BelroVik.Nameplates.NameplatesController _nameplatesController;
         private readonly DelegatesController _delegatesController;
         private readonly NameplateBitmapGenerator _bitmapGenerator;
         private readonly LiteStorage _storage;
@@ -61,7 +61,7 @@ namespace CoCon.Meeting
         private readonly CoConDbContext _context;
 
         public MeetingsController(Legacy.ISettingsProvider settingsProvider, IConfigurationProvider configurationProvider, ICoCoSService coCosService,
-            IDiscussionService discussionService, CoCon.Nameplates.NameplatesController nameplatesController, NameplateBitmapGenerator bitmapGenerator,
+            IDiscussionService discussionService, BelroVik.Nameplates.NameplatesController nameplatesController, NameplateBitmapGenerator bitmapGenerator,
             DelegatesController delegatesController, LiteStorage storage, ILog log, MeetingTranslator translator,
             IApplicationEventPublisher eventPublisher, CoConDbContext context)
         {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using BelroVik.Framework.Extensions;
+using CoCon.Framework.Extensions;
 using BelroVik.Nameplates.Models;
 using ImageMagick;
 using LiteDB;
@@ -15,7 +15,7 @@ namespace BelroVik.Nameplates
 {
     public class NameplateBitmapGenerator
     {
-        public NameplateBitmapGenerator(LiteStorage storage, NameplateFontStyleManager styleManager)
+        public NameplateBitmapGenerator(ILiteStorage<string> storage, NameplateFontStyleManager styleManager)
         {
             _storage = storage;
             _styleManager = styleManager;
@@ -74,7 +74,7 @@ namespace BelroVik.Nameplates
             Color color = contentBlock.IsColorInverted ? Color.Black : Color.White;
             string magickColor = $"#{color.R:X2}{color.G:X2}{color.B:X2}";
             bool fontFit = true;
-            MagickImage magickImage = new MagickImage(new MagickColor(magickColor), width, height)
+            MagickImage magickImage = new MagickImage(new MagickColor(magickColor), (uint)width, (uint)height)
             {
                 Format = MagickFormat.Bmp
             };
@@ -93,7 +93,7 @@ namespace BelroVik.Nameplates
         private bool DrawContentText(NameplateLayoutContentBlock contentBlock, MagickImage magickImage, List<KeyValuePair<string, string>> requestData)
         {
             string text = CreateContentText(contentBlock, requestData);
-            int fontSize = CalculateFontSize(contentBlock, magickImage.Height - 10);
+            int fontSize = CalculateFontSize(contentBlock, (int)magickImage.Height - 10);
             bool fit;
             using (Stream textStream = new MemoryStream())
             {
@@ -114,7 +114,7 @@ namespace BelroVik.Nameplates
         {
             NameplateFontStyle fontStyle = _styleManager.GetFontStyle(font.FontFamily.Name);
 
-            RichString richText = new RichString().TextColor(textColor).Alignment(TextAlignment.Center).MarginTop(10f);
+            RichString richText = new RichString().TextColor(textColor).Alignment(Topten.RichTextKit.TextAlignment.Center).MarginTop(10f);
 
             richText.Add(text, fontStyle.FontFamily, font.Size, (int)fontStyle.FontWeight, fontStyle.FontWidth);
             
@@ -139,17 +139,17 @@ namespace BelroVik.Nameplates
         private PointD CreatePointD(HorizontalContentAlignment alignment, MagickImage content, MagickImage container)
         {
             double x;
-            var y = (container.Height / 2) - (content.Height / 2);
+            var y = ((int)container.Height / 2) - ((int)content.Height / 2);
             switch (alignment)
             {
                 case HorizontalContentAlignment.Left:
                     x = 0;
                     break;
                 case HorizontalContentAlignment.Right:
-                    x = container.Width - content.Width;
+                    x = (int)container.Width - (int)content.Width;
                     break;
                 default:
-                    x = (container.Width / 2) - (content.Width / 2);
+                    x = ((int)container.Width / 2) - ((int)content.Width / 2);
                     break;
             }
             return new PointD(x, y);
@@ -189,7 +189,7 @@ namespace BelroVik.Nameplates
             }
             else
             {
-                using (LiteFileStream contentStream = _storage.OpenRead(contentBlock.ImageResourceId))
+                using (LiteFileStream<string> contentStream = _storage.OpenRead(contentBlock.ImageResourceId))
                 {
                     contentImage = new MagickImage(contentStream);
                 }
@@ -215,7 +215,7 @@ namespace BelroVik.Nameplates
             contentImage.OrderedDither("8x8");
         }
 
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
         private readonly NameplateFontStyleManager _styleManager;
     }
 }

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Web.Http;
-using BelroVik.Framework.Extensions;
+using CoCon.Framework.Extensions;
 using BelroVik.Nameplates.Models;
 using LiteDB;
 using Microsoft.Web.Http;
 using Swashbuckle.Swagger.Annotations;
 using AutoMapper;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using System.Net;
 
 namespace BelroVik.Nameplates
@@ -21,8 +21,8 @@ namespace BelroVik.Nameplates
     [SwaggerResponse(HttpStatusCode.MethodNotAllowed, Description = "Invalid license")]
     public class NameplatesController: ApiController
     {
-        public NameplatesController(LiteCollection<NameplateLayoutDetails> nameplateLayoutRepository,
-            LiteStorage storage, 
+        public NameplatesController(ILiteCollection<NameplateLayoutDetails> nameplateLayoutRepository,
+            ILiteStorage<string> storage, 
             NameplateBitmapGenerator generator)
         {
             _nameplateLayoutRepository = nameplateLayoutRepository;
@@ -97,7 +97,7 @@ namespace BelroVik.Nameplates
             if (nameplateLayout != null)
             {
                 var bitmap = _generator.Generate(nameplateLayout.FrontSide, request);
-                LiteFileInfo tempNameplateBitmap = _storage.Upload(Guid.NewGuid().ToString(), $"temp_nameplate{nameplateLayout.Id}_front.bmp", bitmap.Item1.ToStream(ImageFormat.Bmp));
+                LiteFileInfo<string> tempNameplateBitmap = _storage.Upload(Guid.NewGuid().ToString(), $"temp_nameplate{nameplateLayout.Id}_front.bmp", bitmap.Item1.ToStream(ImageFormat.Bmp));
                 return new NameplateBitmapGenerationResponse { BitmapResourceId = tempNameplateBitmap.Id, IsContentFit = bitmap.Item2};
             }
             throw new ApplicationException("Failed to generate nameplate Bitmap");        
@@ -111,7 +111,7 @@ namespace BelroVik.Nameplates
             if (nameplateLayout != null)
             {
                 var bitmap = _generator.Generate(nameplateLayout.BackSide ?? nameplateLayout.FrontSide, request);
-                LiteFileInfo tempNameplateBitmap = _storage.Upload(Guid.NewGuid().ToString(), $"temp_nameplate{nameplateLayout.Id}_back.bmp", bitmap.Item1.ToStream(ImageFormat.Bmp));
+                LiteFileInfo<string> tempNameplateBitmap = _storage.Upload(Guid.NewGuid().ToString(), $"temp_nameplate{nameplateLayout.Id}_back.bmp", bitmap.Item1.ToStream(ImageFormat.Bmp));
                 return new NameplateBitmapGenerationResponse { BitmapResourceId = tempNameplateBitmap.Id, IsContentFit = bitmap.Item2 };
             }
             throw new ApplicationException("Failed to generate nameplate Bitmap");          
@@ -149,8 +149,8 @@ namespace BelroVik.Nameplates
             };
         }
 
-        private readonly LiteCollection<NameplateLayoutDetails> _nameplateLayoutRepository;
-        private readonly LiteStorage _storage;
+        private readonly ILiteCollection<NameplateLayoutDetails> _nameplateLayoutRepository;
+        private readonly ILiteStorage<string> _storage;
         private readonly NameplateBitmapGenerator _generator;
     }
 }

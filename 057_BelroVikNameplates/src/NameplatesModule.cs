@@ -1,9 +1,9 @@
 using Autofac;
 using Autofac.Integration.WebApi;
 using AutoMapper;
-using BelroVik.Framework;
-using BelroVik.Framework.Configuration;
-using BelroVik.Framework.Licensing;
+using CoCon.Framework;
+using CoCon.Framework.Configuration;
+using CoCon.Framework.Licensing;
 using BelroVik.Nameplates.Models;
 using BelroVik.Nameplates.UpgradeLiteDB;
 using LiteDB;
@@ -16,7 +16,8 @@ namespace BelroVik.Nameplates
 
         protected override void Load(ContainerBuilder builder)
         {
-            builder.Register(context => new LiteDatabase(context.Resolve<global::Configuration.IConfigurationProvider>().GetDatabaseFilePath(NameplateRepositoryName)).GetCollection<NameplateLayoutDetails>("nameplatelayouts"));
+            MagickNativeLibrary.Load();
+            builder.Register(context => new LiteDatabase(new ConnectionString(context.Resolve<global::Configuration.IConfigurationProvider>().GetDatabaseFilePath(NameplateRepositoryName)) { Connection = ConnectionType.Shared }).GetCollection<NameplateLayoutDetails>("nameplatelayouts"));
 
             builder.RegisterType<NameplateBitmapGenerator>();
             builder.RegisterType<NameplateFontStyleManager>().SingleInstance();
@@ -24,7 +25,7 @@ namespace BelroVik.Nameplates
             builder.RegisterType<NameplatesController>();
             builder.Register(c => new LicenseValidationFilter("Nameplate", c.Resolve<SolnoRia.ClientFramework.Service.ICoCoSService>())).AsWebApiActionFilterFor<NameplatesController>().InstancePerRequest();
 
-            builder.RegisterType<UpgradeLiteDB103>().As<Framework.UpdateLiteDB.IUpdateLiteDB>().WithParameter("repositoryName", NameplateRepositoryName);
+            builder.RegisterType<UpgradeLiteDB103>().As<CoCon.Framework.UpdateLiteDB.IUpdateLiteDB>().WithParameter("repositoryName", NameplateRepositoryName);
         }
 
         public override void ConfigureMappings(IMapperConfigurationExpression cfg)

@@ -20,6 +20,13 @@ namespace BelroVik.Nameplates.Models
 
         Meeting,
 
-        Delegate
+        Delegate,
+
+        // The names the room, meeting and delegate layouts go by in 004 and 016.
+        RoomNameplate = Room,
+
+        OnWordNameplate = Meeting,
+
+        MeetingCustom = Delegate
     }
 }

@@ -1,4 +1,4 @@
-using BelroVik.Framework.UpdateLiteDB;
+using CoCon.Framework.UpdateLiteDB;
 using BelroVik.Nameplates.Models;
 using LiteDB;
 using System.Linq;
@@ -11,7 +11,7 @@ namespace BelroVik.Nameplates.UpgradeLiteDB
     public class UpgradeLiteDB103 : IUpdateLiteDB
     {
 
-        private readonly LiteCollection<NameplateLayoutDetails> _nameplateRepository;
+        private readonly ILiteCollection<NameplateLayoutDetails> _nameplateRepository;
 
         /// <inheritdoc/>
         public string Name { get; }
@@ -22,7 +22,7 @@ namespace BelroVik.Nameplates.UpgradeLiteDB
         /// <summary>
         /// Name is the repository name given by the caller, not a fixed step name.
         /// </summary>
-        public UpgradeLiteDB103(string repositoryName, LiteCollection<NameplateLayoutDetails> nameplateRepository)
+        public UpgradeLiteDB103(string repositoryName, ILiteCollection<NameplateLayoutDetails> nameplateRepository)
         {
             Name = repositoryName;
 
