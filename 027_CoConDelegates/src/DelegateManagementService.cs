@@ -6,6 +6,8 @@ using System.Linq;
 using CoCon.Delegates.Models;
 using CoCon.Framework.Extensions;
 using SolnoRia.ClientFramework.Service;
+using Authority = SolnoRia.DataAccess.Authority;
+using ObjectState = SolnoRia.DataAccess.ObjectState;
 
 namespace CoCon.Delegates
 {
@@ -110,7 +112,7 @@ namespace CoCon.Delegates
                         var editResult = _coCoSService.EditDelegate(user);
                         // An edit can give the delegate a new id, so the stored record is reloaded
                         // under that id.
-                        if (editResult.State == ProcessorState.Result && editResult.Id != user.Id)
+                        if (editResult.State == SolnoRia.ProcessorState.OK && editResult.Id != user.Id)
                         {
                             // edited user has new id, get new user
                             user = _coCoSService.GetDelegateDetail(editResult.Id);
@@ -152,7 +154,7 @@ namespace CoCon.Delegates
             UpdateUserModel(user, data);
            
             var result = _coCoSService.EditDelegate(user);
-            if ( result.State != ProcessorState.Result)
+            if ( result.State != SolnoRia.ProcessorState.OK)
             {
                 throw new ApplicationException("Failed to change delegate details");
             }

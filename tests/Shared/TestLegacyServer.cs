@@ -1,9 +1,14 @@
 // Test helper: the legacy server's WCF endpoint (net.tcp .../CoCoS) on a free port of 127.0.0.1, serving the
 // operations that a test's own contract declares (named as the proxy's ICoCoSService), and the module that
-// registers the room service's ICoCoSService client of it.
+// registers the room service's ICoCoSService client of it, closed with its lifetime scope as 031's is.
+// Under Mono a channel connects when it is created, and a Mono ServiceHost waits for that connection's first
+// bytes before it accepts the next one: the client here opens its channel at its first call.
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.ServiceModel;
 using Autofac;
 using CoCon.Framework;
@@ -42,8 +47,33 @@ namespace CoCon.Tests
 
             protected override void Load(ContainerBuilder builder)
             {
-                builder.Register(c => _factory.CreateChannel()).As<ICoCoSService>();
+                builder.Register(c => new LazyChannel(_factory)).OnRelease(channel => channel.Close());
+                builder.Register(c => (ICoCoSService)c.Resolve<LazyChannel>().GetTransparentProxy());
             }
+        }
+
+        private class LazyChannel : RealProxy
+        {
+            private readonly ChannelFactory<ICoCoSService> _factory;
+            private ICoCoSService _channel;
+
+            public LazyChannel(ChannelFactory<ICoCoSService> factory) : base(typeof(ICoCoSService)) => _factory = factory;
+
+            public override IMessage Invoke(IMessage message)
+            {
+                var call = (IMethodCallMessage)message;
+                _channel = _channel ?? _factory.CreateChannel();
+                try
+                {
+                    return new ReturnMessage(call.MethodBase.Invoke(_channel, call.Args), null, 0, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException e)
+                {
+                    return new ReturnMessage(e.InnerException, call);
+                }
+            }
+
+            public void Close() => ((ICommunicationObject)_channel)?.Abort();
         }
     }
 }

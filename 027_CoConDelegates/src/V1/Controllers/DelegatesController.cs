@@ -5,7 +5,7 @@ using System.Net;
 using System.Web.Http;
 using CoCon.Delegates.V1.Models;
 using CoCon.Framework.Extensions;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Microsoft.Web.Http;
 using Swashbuckle.Swagger.Annotations;
 

@@ -10,7 +10,7 @@ using Common.Logging;
 using Configuration;
 using SolnoRia.ClientFramework.Service;
 using LiteDB;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Microsoft.Web.Http;
 using Swashbuckle.Swagger.Annotations;
 using CoCon.Delegates.V2.Models;
@@ -32,7 +32,7 @@ namespace CoCon.Delegates.V2.Controllers
         private readonly NameplateBitmapGenerator _bitmapGenerator;
         private readonly NameplatesController _nameplatesController;
         private readonly ILog _log;
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
 
         /// <summary>Creates an new instance of the <see cref="DelegatesController"/> class.</summary>
         /// <param name="service">Delegates management service.</param>
@@ -43,7 +43,7 @@ namespace CoCon.Delegates.V2.Controllers
         /// <param name="log">Common.Logging logger instance.</param>
         /// <param name="bitmapGenerator">An instance of <see cref="NameplateBitmapGenerator"/></param>
         public DelegatesController(DelegateManagementService service, ICoCoSService coCoSService, IConfigurationProvider configurationProvider, 
-            NameplatesController nameplatesController, LiteStorage storage, ILog log, NameplateBitmapGenerator bitmapGenerator)
+            NameplatesController nameplatesController, ILiteStorage<string> storage, ILog log, NameplateBitmapGenerator bitmapGenerator)
         {
             _service = service;
             _coCoSService = coCoSService;
@@ -181,7 +181,7 @@ namespace CoCon.Delegates.V2.Controllers
             // Any state other than Success is turned into an exception, and the service's state
             // and message are carried into its text.
             var updateUserNameplateLayout = _coCoSService.UpdateUserNameplateLayout(Int32.Parse(id), nameplateLayoutId);
-            if(updateUserNameplateLayout.State != ProcessorState.Success)
+            if(updateUserNameplateLayout.State != SolnoRia.ProcessorState.OK)
                 throw new ApplicationException($"Failed to update nameplate layout for delegate ({updateUserNameplateLayout.State}): {updateUserNameplateLayout.Message}");
         }
         
