@@ -1,7 +1,6 @@
 using System.Linq;
 using CoCon.Framework.Events.Application;
 using CoCon.Interpretation;
-using CoCon.Logging;
 using CoCon.RoomManagement.Events;
 using CoCon.RoomManagement.Models;
 

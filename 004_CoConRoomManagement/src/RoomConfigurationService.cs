@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using SolnoRia.ClientFramework.Error;
 using CoCon.AudioRouting;
-using CoCon.Logging;
 using CoCon.RoomManagement.Commands;
 using CoCon.RoomManagement.Models;
 using SolnoRia.ClientFramework.Service;
@@ -20,6 +18,8 @@ using IRoomConfigurationService = CoCon.RoomManagement.IRoomConfigurationService
 using ISettingsProvider = CoCon.Framework.Legacy.ISettingsProvider;
 using Room = CoCon.RoomManagement.Models.Room;
 using UnicosInterfaceLanguage = CoCon.RoomManagement.Models.UnicosInterfaceLanguage;
+using CoConTabConfiguration = SolnoRia.CoConTabConfiguration;
+using CoConScreen = SolnoRia.CoConScreen;
 
 namespace CoCon.RoomManagement
 {
@@ -141,7 +141,7 @@ namespace CoCon.RoomManagement
             _coconService.SetUnicosInterfaceLanguage(id);
         }
 
-        private UnicosInterfaceLanguage CreateUnicosInterfaceLanguage(SolnoRia.ClientFramework.Service.UnicosInterfaceLanguage data)
+        private UnicosInterfaceLanguage CreateUnicosInterfaceLanguage(SolnoRia.DataAccess.Dto.Unicos.UnicosInterfaceLanguage data)
         {
             return new UnicosInterfaceLanguage { Id = data.Id, Name = data.Name };
         }

@@ -8,6 +8,7 @@ using CoCon.RoomManagement.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Nameplates = BelroVik.Nameplates;
 
 namespace CoCon.RoomManagement
 {

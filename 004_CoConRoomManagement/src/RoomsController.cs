@@ -11,6 +11,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
+using Nameplates = BelroVik.Nameplates;
 
 namespace CoCon.RoomManagement
 {

@@ -31,6 +31,8 @@ namespace CoCon.Tests
     /// </summary>
     internal sealed class TestRoomService : IDisposable
     {
+        public const string RoomGuid = "5b0e8d3c-2f1a-4c7e-9a6d-1e2f3a4b5c6d";
+
         public ErsServer Unit { get; } = new ErsServer(0);
         public Application App { get; }
 
@@ -87,7 +89,7 @@ namespace CoCon.Tests
         }
 
         /// <summary>
-        /// The settings 031 supplies: the central unit's address and the room id.
+        /// The settings 031 supplies: the central unit's address, the room id and the room's GUID.
         /// </summary>
         private class UnitModule : ModuleBase, ISettingsProvider
         {
@@ -103,7 +105,7 @@ namespace CoCon.Tests
 
             // ErsClient appends ":6111/"; "/?" turns it into a query after the stand-in's own port.
             public string GetSetting(string name) =>
-                name == "UniCos_IP" ? "127.0.0.1:" + _port + "/?" : name == "RoomId(DB)" ? "1" : null;
+                name == "UniCos_IP" ? "127.0.0.1:" + _port + "/?" : name == "RoomId(DB)" ? "1" : name == "GUID" ? RoomGuid : null;
 
             public void SetSetting(string name, string value)
             {

@@ -5,6 +5,7 @@ using MediatR;
 using CoCon.Framework.Legacy;
 using CoCon.RoomManagement.Models;
 using SolnoRia.ClientFramework.Service;
+using Seat = CoCon.RoomManagement.Models.Seat;
 
 namespace CoCon.RoomManagement.Queries
 {

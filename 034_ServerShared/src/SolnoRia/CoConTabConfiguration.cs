@@ -15,6 +15,10 @@ namespace SolnoRia
         /// <summary>
         /// Screen and Show are both serialized, so both arrive at the receiver.
         /// </summary>
+        public CoConTabConfiguration()
+        {
+        }
+
         public CoConTabConfiguration(CoConScreen screen, Boolean show)
         {
             Screen = screen;

@@ -1621,6 +1621,9 @@ namespace SolnoRia.ClientFramework.Service
         Task<ProcessorResult> SendActiveMeetingInfoToCuAsync();
 
         [OperationContract]
+        string GetCurrentMeetingId();
+
+        [OperationContract]
         GetConferenceStateResponse GetConferenceState(GetConferenceStateRequest request);
 
         [OperationContract]

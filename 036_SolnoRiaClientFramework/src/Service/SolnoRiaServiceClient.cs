@@ -4927,6 +4927,8 @@ namespace SolnoRia.ClientFramework.Service
         {
             return base.Channel.SendActiveMeetingInfoToCu();
         }
+
+        public string GetCurrentMeetingId() => base.Channel.GetCurrentMeetingId();
         
         /// <summary>
         ///Method: Function: send signal that contains Active Meeting data to the CU.
