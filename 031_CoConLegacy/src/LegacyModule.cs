@@ -19,7 +19,7 @@ using Autofac.Integration.Wcf;
 using UniCosPlugin;
 using System.Reflection;
 using System.Linq;
-using CoCon.Synoptic.Application;
+using BelroVik.Synoptic.Application;
 using System.IO;
 using System.Xml;
 

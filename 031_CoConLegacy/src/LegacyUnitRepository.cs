@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CoCon.Synoptic.Application;
-using CoCon.Synoptic.Infrastructure;
+using BelroVik.Synoptic.Application;
+using BelroVik.Synoptic.Infrastructure;
 using SolnoRia.DataAccess;
 using CoCon.Framework.Legacy;
 

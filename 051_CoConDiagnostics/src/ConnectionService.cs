@@ -3,7 +3,7 @@ using CoCon.Diagnostics.Models;
 using CoCon.Framework.Connection;
 using CoCon.Framework.Events.Application;
 using CoCon.Legacy.RoomInitialization;
-using CoCon.Synoptic.Domain;
+using BelroVik.Synoptic.Domain;
 using System;
 using System.ServiceModel;
 

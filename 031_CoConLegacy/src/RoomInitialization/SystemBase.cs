@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using SolnoRia;
-using CoCon.Synoptic.Application;
-using CoCon.Synoptic.Domain;
+using BelroVik.Synoptic.Application;
+using BelroVik.Synoptic.Domain;
 using SolnoRia.SystemRouter;
 using SolnoRia.SystemRouter.PluginToProcessor;
 using SolnoRia.DataAccess;

@@ -1,6 +1,6 @@
 using Autofac;
 using AutoMapper;
-using BelroVik.Framework;
+using CoCon.Framework;
 using BelroVik.Synoptic.Application;
 using BelroVik.Synoptic.Domain;
 using BelroVik.Synoptic.Infrastructure;

@@ -5,12 +5,12 @@ using System.Net;
 using Microsoft.Web.Http;
 using Swashbuckle.Swagger.Annotations;
 using System.Web.Http;
-using BelroVik.Framework;
-using BelroVik.Framework.Extensions;
+using CoCon.Framework;
+using CoCon.Framework.Extensions;
 using BelroVik.Synoptic.Application;
 using BelroVik.Synoptic.Models;
 using LiteDB;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 
 namespace BelroVik.Synoptic
 {
@@ -26,13 +26,13 @@ namespace BelroVik.Synoptic
         /// The storage holds background image files that are exchanged by ResourceId with clients.
         /// </summary>
         private readonly IRoomSynopticService _service;
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
         
 #pragma warning disable CS1591
 
         public SynopticsController(
             IRoomSynopticService service,
-            LiteStorage storage)
+            ILiteStorage<string> storage)
         {
             _service = service;
             _storage = storage;

@@ -6,7 +6,7 @@ using BackgroundImage = BelroVik.Synoptic.Models.BackgroundImage;
 using Color = System.Drawing.Color;
 using RoomSynoptic = BelroVik.Synoptic.Models.RoomSynoptic;
 using RoomSynopticNode = BelroVik.Synoptic.Models.RoomSynopticNode;
-using ColorExtensions = BelroVik.Framework.Extensions.ColorExtensions;
+using ColorExtensions = CoCon.Framework.Extensions.ColorExtensions;
 
 namespace BelroVik.Synoptic.Application
 {
@@ -22,10 +22,10 @@ namespace BelroVik.Synoptic.Application
             // Colours travel as hex strings in the model and are parsed back with
             // ColorTranslator.FromHtml, so the model string must be a form FromHtml accepts.
             CreateMap<Domain.RoomSynoptic, RoomSynoptic>()
-                .ForMember(s => s.BackgroundColor, m => m.ResolveUsing(s => ColorExtensions.ToHexValue(s.BackgroundColor)));
+                .ForMember(s => s.BackgroundColor, m => m.MapFrom(s => ColorExtensions.ToHexValue(s.BackgroundColor)));
 
             CreateMap<RoomSynoptic, Domain.RoomSynoptic>()
-                .ForMember(s => s.BackgroundColor, m => m.ResolveUsing(s => ColorTranslator.FromHtml(s.BackgroundColor)));
+                .ForMember(s => s.BackgroundColor, m => m.MapFrom(s => ColorTranslator.FromHtml(s.BackgroundColor)));
 
             CreateMap<BackgroundImage, Domain.BackgroundImage>()
                 .ReverseMap();

@@ -1,7 +1,7 @@
 using Autofac;
 using AutoMapper;
 using SolnoRia.ClientFramework.Service;
-using BelroVik.Framework.Extensions;
+using CoCon.Framework.Extensions;
 using BelroVik.Synoptic.Domain;
 using BelroVik.Synoptic.Models;
 using Common.Logging;

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using BelroVik.Framework.Legacy;
+using CoCon.Framework.Legacy;
 using BelroVik.Synoptic.Application;
 using SolnoRia.DataAccess;
 

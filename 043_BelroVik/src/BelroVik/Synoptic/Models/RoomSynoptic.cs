@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
+// The clients' WCF reference reads these data contracts from the namespace the module had under its CoCon name.
+[assembly: ContractNamespace("http://schemas.datacontract.org/2004/07/CoCon.Synoptic.Models", ClrNamespace = "BelroVik.Synoptic.Models")]
+
 namespace BelroVik.Synoptic.Models
 {
     /// <summary>

@@ -1,4 +1,4 @@
-namespace CoCon.Synoptic.Domain
+namespace BelroVik.Synoptic.Domain
 {
     /// <summary>
     /// The setters are private, so values come only from mapping code such as Translate.

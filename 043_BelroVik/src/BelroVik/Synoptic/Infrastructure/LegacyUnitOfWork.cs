@@ -1,7 +1,7 @@
 using SolnoRia.DataAccess;
-using CoCon.Synoptic.Application;
+using BelroVik.Synoptic.Application;
 
-namespace CoCon.Synoptic.Infrastructure
+namespace BelroVik.Synoptic.Infrastructure
 {
     public class LegacyUnitOfWork : IUnitOfWork
     {

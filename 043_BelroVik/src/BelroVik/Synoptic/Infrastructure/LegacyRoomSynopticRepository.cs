@@ -4,19 +4,21 @@ using System.Data.Objects.DataClasses;
 using System.Linq;
 using SolnoRia.DataAccess;
 using CoCon.RoomManagement;
-using CoCon.Synoptic.Application;
-using CoCon.Synoptic.Domain;
+using BelroVik.Synoptic.Application;
+using BelroVik.Synoptic.Domain;
 using CoCon.Framework.Connection;
 using CoCon.Framework.Extensions;
 using CoCon.Framework.Legacy;
-using CoCon.Synoptic.Models;
+using BelroVik.Synoptic.Models;
 using System.Drawing;
 using DataAccess = SolnoRia.DataAccess;
-using RoomSynoptic = CoCon.Synoptic.Domain.RoomSynoptic;
+using RoomSynoptic = BelroVik.Synoptic.Domain.RoomSynoptic;
 using RoomSynopticNode = SolnoRia.DataAccess.RoomSynopticNode;
-using BackgroundImage = CoCon.Synoptic.Models.BackgroundImage;
+using BackgroundImage = BelroVik.Synoptic.Models.BackgroundImage;
+using EnumExtensions = CoCon.Framework.Connection.EnumExtensions;
+using SynopticNodeLabelLocation = BelroVik.Synoptic.Models.SynopticNodeLabelLocation;
 
-namespace CoCon.Synoptic.Infrastructure
+namespace BelroVik.Synoptic.Infrastructure
 {
     public partial class LegacyRoomSynopticRepository : LegacyRepositoryBase, IRoomSynopticRepository
     {
