@@ -1,4 +1,6 @@
 using SolnoRia.ClientFramework.Service;
+using MeetingAuthenticationMode = SolnoRia.MeetingAuthenticationMode;
+using CoconAuthenticationMethod = SolnoRia.CoconAuthenticationMethod;
 using NPOI.XWPF.UserModel;
 using System;
 using System.Collections.Generic;
@@ -470,10 +472,10 @@ namespace WordMeetingPlugin
                 AgendaInformation agendaItem = CreateAgendaItem(nextLevelAgendaItems[i], i + 1,
                     parentSequence, nextLevel);
 
-                // The level after Level9 becomes AgendaLevel.None. The recursion therefore asks
+                // The level after Level9 becomes AgendaLevel.LevelNone. The recursion therefore asks
                 // for None-level children, and descent stops there unless a style maps to None.
                 AddNextLevelAgendaItems(paragraphs, nextLevelAgendaItems[i], agendaItem.SequenceString,
-                    agendaItem.Children, nextLevel == AgendaLevel.Level9 ? AgendaLevel.None : nextLevel + 1);
+                    agendaItem.Children, nextLevel == AgendaLevel.Level9 ? AgendaLevel.LevelNone : nextLevel + 1);
 
                 agendaItems.Add(agendaItem);
             }

@@ -8,6 +8,7 @@ namespace WordMeetingPlugin
     using ClientPluginShared;
 
     using SolnoRia.ClientFramework.Service;
+    using ObjectState = SolnoRia.DataAccess.ObjectState;
 
     /// <summary>
     /// Exported under the shared contract name so the host can discover it next to other

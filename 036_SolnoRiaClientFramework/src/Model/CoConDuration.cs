@@ -23,7 +23,7 @@ namespace SolnoRia.ClientFramework.Model
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public DateTime StartTime { get; set; }
+        public DateTime? StartTime { get; set; }
 
         public DateTime? EndTime { get; set; }
 

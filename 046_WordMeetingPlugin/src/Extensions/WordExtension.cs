@@ -41,7 +41,7 @@ namespace WordMeetingPlugin.Extensions
             // Setting a style also forces left alignment and single automatic line spacing,
             // overriding prior values.
             paragraph.Alignment = ParagraphAlignment.LEFT;
-            paragraph.setSpacingBetween(1d, LineSpacingRule.AUTO);
+            paragraph.SetSpacingBetween(1d, LineSpacingRule.AUTO);
             return paragraph;
         }
 
@@ -51,7 +51,7 @@ namespace WordMeetingPlugin.Extensions
             return paragraph;
         }
 
-        public static XWPFParagraph ApplyHorizontalAlignment(this XWPFParagraph paragraph, ParagraphAlignment align)
+        public static XWPFParagraph ApplyHorizontalAlignment(this XWPFParagraph paragraph, ParagraphAlignment align = ParagraphAlignment.CENTER)
         {
             paragraph.Alignment = align;
             return paragraph;

@@ -16,6 +16,8 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using WordMeetingPlugin.Extensions;
+using ServerShared.Extensions;
+using AgendaItemSession = SolnoRia.DataAccess.AgendaItemSession;
 
 namespace WordMeetingPlugin.Statistic
 {
@@ -27,31 +29,31 @@ namespace WordMeetingPlugin.Statistic
         private const int AGENDA_ITEM_COLUMNS = 2;
         private static readonly List<AgendaStatisticExp> NON_VOTE_EXPORTS = new List<AgendaStatisticExp>()
         {
-            AgendaStatisticExp.Duration,
-            AgendaStatisticExp.AgendaType,
-            AgendaStatisticExp.Discription,
-            AgendaStatisticExp.StartEndTime,
-            AgendaStatisticExp.MicActivations,
-            AgendaStatisticExp.MicRequests,
-            AgendaStatisticExp.AdvanceTimerUsed,
+            AgendaStatisticExp.AgendaItemDurationExport,
+            AgendaStatisticExp.AgendaTypeExport,
+            AgendaStatisticExp.AgendaItemDescriptionExport,
+            AgendaStatisticExp.AgendaItemStartStopTimeExport,
+            AgendaStatisticExp.NumberOfActivationExport,
+            AgendaStatisticExp.NumberOfRequestionExport,
+            AgendaStatisticExp.AgendaAdvancedTimerExport,
         };
 
         private static readonly List<AgendaStatisticExp> VOTE_EXPORTS = new List<AgendaStatisticExp>()
         {
-            AgendaStatisticExp.Duration,
-            AgendaStatisticExp.AgendaType,
-            AgendaStatisticExp.Discription,
-            AgendaStatisticExp.StartEndTime,
-            AgendaStatisticExp.MicActivations,
-            AgendaStatisticExp.MicRequests,
-            AgendaStatisticExp.AdvanceTimerUsed,
-            AgendaStatisticExp.IsRandomOptionOrder,
-            AgendaStatisticExp.VoteContent,
-            AgendaStatisticExp.IsReLoginForVote,
-            AgendaStatisticExp.IsUnanimousVoting,
-            AgendaStatisticExp.AuthorityAssigned,
-            AgendaStatisticExp.VotingMessageDisplayed,
-            AgendaStatisticExp.VoteResult,
+            AgendaStatisticExp.AgendaItemDurationExport,
+            AgendaStatisticExp.AgendaTypeExport,
+            AgendaStatisticExp.AgendaItemDescriptionExport,
+            AgendaStatisticExp.AgendaItemStartStopTimeExport,
+            AgendaStatisticExp.NumberOfActivationExport,
+            AgendaStatisticExp.NumberOfRequestionExport,
+            AgendaStatisticExp.AgendaAdvancedTimerExport,
+            AgendaStatisticExp.MultipleVotingSelectionExport,
+            AgendaStatisticExp.OverallVotingResultExport,
+            AgendaStatisticExp.ReLoginBeforeVoteExport,
+            AgendaStatisticExp.UnanimousExport,
+            AgendaStatisticExp.VotingAuthorityExport,
+            AgendaStatisticExp.VotingOutComeExport,
+            AgendaStatisticExp.VotingResultExport,
         };
 
         private const int ADVANCED_TIMER_COLUMNS = 2;
@@ -110,7 +112,7 @@ namespace WordMeetingPlugin.Statistic
         {
             // When the meeting name is not exported, a localised generic title takes its place, so
             // the document always begins with a title.
-            if (meetingExports.CanExport(MeetingStatisticExp.Name))
+            if (meetingExports.CanExport(MeetingStatisticExp.MeetingTitleExport))
             {
                 document.CreateParagraph().ApplyStyle("CTitle").CreateRun().ApplyText(meeting.Title).ApplyFontColor("3366FF");
             }
@@ -120,7 +122,7 @@ namespace WordMeetingPlugin.Statistic
             }
 
             // Name is used for the title above, so it is excluded from the table rows.
-            List<MeetingStatisticExportInformation> exports = meetingExports.Where(x => x.Type != MeetingStatisticExp.Name && x.IsExport).ToList();
+            List<MeetingStatisticExportInformation> exports = meetingExports.Where(x => x.Type != MeetingStatisticExp.MeetingTitleExport && x.IsExport).ToList();
             XWPFTable table = document.CreateNoBorderTable(exports.Count, MEETING_INFO_COLUMNS).ApplyTableColumnWidth(DOCUMENT_WIDTH, MEETING_INFO_COLUMNS);
 
             for (int i = 0; i < exports.Count; i++)
@@ -129,24 +131,24 @@ namespace WordMeetingPlugin.Statistic
 
                 switch (exports[i].Type)
                 {
-                    case MeetingStatisticExp.Description:
+                    case MeetingStatisticExp.MeetingDescriptionExport:
                         table.GetRow(i).GetCell(1).SetText(meeting.Description);
                         break;
-                    case MeetingStatisticExp.Date:
+                    case MeetingStatisticExp.MeetingDateExport:
                         // Date, Duration, StartTime and EndTime read .Value directly, so those
                         // settings expect a meeting that has both its start and end set.
                         table.GetRow(i).GetCell(1).SetText(meeting.Start.Value.Date.ToString("D"));
                         break;
-                    case MeetingStatisticExp.Duration:
+                    case MeetingStatisticExp.MeetingDurationExport:
                         // The duration is printed in the default TimeSpan format, for example
                         // 01:30:00, including days and fractions when present.
                         table.GetRow(i).GetCell(1).SetText(meeting.End.Value.Subtract(meeting.Start.Value).ToString());
                         break;
-                    case MeetingStatisticExp.StartTime:
+                    case MeetingStatisticExp.MeetingStartTimeExport:
                         table.GetRow(i).GetCell(1).SetText(
                             meeting.Start.Value.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FullDateTimePattern));
                         break;
-                    case MeetingStatisticExp.EndTime:
+                    case MeetingStatisticExp.MeetingStopTimeExport:
                         table.GetRow(i).GetCell(1).SetText(
                             meeting.End.Value.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FullDateTimePattern));
                         break;
@@ -203,7 +205,7 @@ namespace WordMeetingPlugin.Statistic
 
                     switch (exports[j].Type)
                     {
-                        case GroupStatisticExp.GroupName:
+                        case GroupStatisticExp.GroupNameExport:
                             cell.AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
                                                .ApplyHorizontalAlignment()
                                                .CreateRun()
@@ -212,7 +214,7 @@ namespace WordMeetingPlugin.Statistic
                                                .ApplyFontSize(11)
                                                .ApplyBold();
                             break;
-                        case GroupStatisticExp.AvailableSpeechtime:
+                        case GroupStatisticExp.GroupSpeechTimeExport:
                             if (meetingGroup.GroupSpeechTimeSettings != null)
                             {
                                 cell.AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
@@ -228,7 +230,7 @@ namespace WordMeetingPlugin.Statistic
                             }
                             break;
 
-                        case GroupStatisticExp.SpeechtimeUsed:
+                        case GroupStatisticExp.GroupSpeechTimeUsedExport:
                             if (meetingGroup.GroupSpeechTimeSettings != null)
                             {
                                 cell.AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
@@ -244,7 +246,7 @@ namespace WordMeetingPlugin.Statistic
                             }
                             break;
 
-                        case GroupStatisticExp.MemberCount:
+                        case GroupStatisticExp.NoOfMembersExport:
                             cell.AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
                                 .ApplyHorizontalAlignment()
                                 .CreateRun()
@@ -269,7 +271,7 @@ namespace WordMeetingPlugin.Statistic
             // Columns set to Blank, or with no selection, are left out, so they take no table
             // column.
             List<ExportedDelegateStatistic> delegateInfoExports = delegateExports.Where(x => x.SelectedDelegateStatisticInformation != null &&
-                                                                   x.SelectedDelegateStatisticInformation.Type != DelegateStatisticExp.Blank).ToList();
+                                                                   x.SelectedDelegateStatisticInformation.Type != DelegateStatisticExp.None).ToList();
 
             // Each delegate row receives the full set of exported columns. GetValue is later read
             // through each column's Index, which must match the one used for sorting.
@@ -319,8 +321,8 @@ namespace WordMeetingPlugin.Statistic
                                                       .ApplyFontSize(11);
 
                     // Name columns are bolded so that they stand out in each row.
-                    if (delegateInfoExports[exportIndex].SelectedDelegateStatisticInformation.Type == DelegateStatisticExp.SecondName ||
-                        delegateInfoExports[exportIndex].SelectedDelegateStatisticInformation.Type == DelegateStatisticExp.FirstName)
+                    if (delegateInfoExports[exportIndex].SelectedDelegateStatisticInformation.Type == DelegateStatisticExp.DelegateNameExport ||
+                        delegateInfoExports[exportIndex].SelectedDelegateStatisticInformation.Type == DelegateStatisticExp.DelegateFirstNameExport)
                     {
                         run.ApplyBold();
                     }
@@ -393,7 +395,7 @@ namespace WordMeetingPlugin.Statistic
         {
             // SingleOrDefault throws if more than one Name entry is present, so the settings must
             // hold at most one.
-            AgendaStatisticExportInformation titleExporter = exportSettings.AgendaExports.SingleOrDefault(x => x.Type == AgendaStatisticExp.Name);
+            AgendaStatisticExportInformation titleExporter = exportSettings.AgendaExports.SingleOrDefault(x => x.Type == AgendaStatisticExp.SequenceNumberExp);
             if (titleExporter != null)
             {
                 document.CreateParagraph()
@@ -403,7 +405,7 @@ namespace WordMeetingPlugin.Statistic
                     .ApplyFontColor("3366FF");
             }
 
-            if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaName))
+            if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemExport))
             {
                 document.CreateParagraph().ApplyStyle("CNormal")
                     .CreateRun()
@@ -425,7 +427,7 @@ namespace WordMeetingPlugin.Statistic
                 // only does so when the item has authority votes and that export is enabled. If
                 // the AuthorityAssigned setting is present, its own slot in meetingAgendaExports
                 // writes no row of its own, because the loop below skips it with continue.
-                var authorityRowCount = (voteAgendaItem.HasAuthorityVotes() && exportSettings.AgendaExports.Any(x => x.Type == AgendaStatisticExp.AuthorityAssigned && x.IsExport)) ? 3 : 0;
+                var authorityRowCount = (voteAgendaItem.HasAuthorityVotes() && exportSettings.AgendaExports.Any(x => x.Type == AgendaStatisticExp.VotingAuthorityExport && x.IsExport)) ? 3 : 0;
 
                 rowCount = meetingAgendaExports.Count + authorityRowCount;
             }
@@ -448,7 +450,7 @@ namespace WordMeetingPlugin.Statistic
             {
                 // Only a voting item can reach this branch, since AuthorityAssigned appears only
                 // in VOTE_EXPORTS. That is why voteAgendaItem is used here without a null check.
-                if (meetingAgendaExports[index].Type == AgendaStatisticExp.AuthorityAssigned)
+                if (meetingAgendaExports[index].Type == AgendaStatisticExp.VotingAuthorityExport)
                 {
                     if (voteAgendaItem.HasAuthorityVotes())
                     {
@@ -473,13 +475,13 @@ namespace WordMeetingPlugin.Statistic
 
                 switch (meetingAgendaExports[index].Type)
                 {
-                    case AgendaStatisticExp.Discription:
+                    case AgendaStatisticExp.AgendaItemDescriptionExport:
                         table.GetRow(rowIndex).GetCell(1).SetText(agendaItem.Description);
                         break;
-                    case AgendaStatisticExp.AgendaType:
+                    case AgendaStatisticExp.AgendaTypeExport:
                         table.GetRow(rowIndex).GetCell(1).SetText(CreateAgendaItemType(agendaItem));
                         break;
-                    case AgendaStatisticExp.Duration:
+                    case AgendaStatisticExp.AgendaItemDurationExport:
                         // When the item has no duration record, this falls back to zero, which
                         // prints 00:00:00.
                         TimeSpan duration = agendaItem.Duration.IfNotNull(x => x.Duration, TimeSpan.Zero);
@@ -489,42 +491,42 @@ namespace WordMeetingPlugin.Statistic
                         var toext = new TimeSpan(duration.Days, duration.Hours, duration.Minutes, duration.Seconds);
                         table.GetRow(rowIndex).GetCell(1).SetText(toext.ToString("c"));
                         break;
-                    case AgendaStatisticExp.StartEndTime:
+                    case AgendaStatisticExp.AgendaItemStartStopTimeExport:
                         table.GetRow(rowIndex).GetCell(1).SetText(agendaItem.Duration.IfNotNull(x => x.StartTime.IfNotNull(s => s.Value.ToLongTimeString(),string.Empty) 
                                                                     + " - " + x.EndTime.IfNotNull(e => e.Value.ToLongTimeString(), string.Empty),
                                                                     string.Empty));
                         break;
-                    case AgendaStatisticExp.MicActivations:
+                    case AgendaStatisticExp.NumberOfActivationExport:
                         table.GetRow(rowIndex).GetCell(1).SetText(agendaItem.NrMicActivation.ToString());
                         break;
-                    case AgendaStatisticExp.MicRequests:
+                    case AgendaStatisticExp.NumberOfRequestionExport:
                         table.GetRow(rowIndex).GetCell(1).SetText(agendaItem.NrMicRequest.ToString());
                         break;
-                    case AgendaStatisticExp.VotingMessageDisplayed:
+                    case AgendaStatisticExp.VotingOutComeExport:
                         if (voteAgendaItem != null)
                         {
                             table.GetRow(rowIndex).GetCell(1).SetText(voteAgendaItem.VotingAgendaItemResult.IfNotNull(x => x.Message, string.Empty));
                         }
                         break;
-                    case AgendaStatisticExp.IsUnanimousVoting:
+                    case AgendaStatisticExp.UnanimousExport:
                         if (voteAgendaItem != null)
                         {
                             table.GetRow(rowIndex).GetCell(1).SetText(voteAgendaItem.IsUnanimous.ToString());
                         }
                         break;
-                    case AgendaStatisticExp.IsRandomOptionOrder:
+                    case AgendaStatisticExp.MultipleVotingSelectionExport:
                         if (voteAgendaItem != null)
                         {
                             table.GetRow(rowIndex).GetCell(1).SetText(voteAgendaItem.PrintMultipleVotingSelection.ToString());
                         }
                         break;
-                    case AgendaStatisticExp.VoteResult:
+                    case AgendaStatisticExp.VotingResultExport:
                         if (voteAgendaItem != null && voteAgendaItem.VotingAgendaItemResult != null)
                         {
                             table.GetRow(rowIndex).GetCell(1).SetText(voteAgendaItem.VotingAgendaItemResult.VotingResultOption.IfNotNull(x => x.Description, string.Empty));
                         }
                         break;
-                    case AgendaStatisticExp.VoteContent:
+                    case AgendaStatisticExp.OverallVotingResultExport:
                         if (voteAgendaItem?.VotingAgendaItemResult?.VotingOptionVoteDetails != null)
                         {
                             StringBuilder contentBuilder = new StringBuilder();
@@ -538,13 +540,13 @@ namespace WordMeetingPlugin.Statistic
                             table.GetRow(rowIndex).GetCell(1).SetText(contentBuilder.ToString());
                         }
                         break;
-                    case AgendaStatisticExp.IsReLoginForVote:
+                    case AgendaStatisticExp.ReLoginBeforeVoteExport:
                         if (voteAgendaItem != null)
                         {
                             table.GetRow(rowIndex).GetCell(1).SetText(voteAgendaItem.IsReLoginBeforeVote.ToString());
                         }
                         break;
-                    case AgendaStatisticExp.AdvanceTimerUsed:
+                    case AgendaStatisticExp.AgendaAdvancedTimerExport:
                         // An ended meeting shows the template name stored on the item. Otherwise
                         // the live template list is queried: if the item inherits its timer from
                         // the parent, that is said instead, and if no template matches the item's
@@ -577,7 +579,7 @@ namespace WordMeetingPlugin.Statistic
                 rowIndex++;
             }
 
-            if (exportSettings.CanAgendaExported(AgendaStatisticExp.QuorumSettings) && voteAgendaItem != null)
+            if (exportSettings.CanAgendaExported(AgendaStatisticExp.QuorumExport) && voteAgendaItem != null)
             {
                 // The quorum section needs both quorum to be enabled and a computed result. If
                 // either is missing, nothing is written, not even the heading.
@@ -613,19 +615,19 @@ namespace WordMeetingPlugin.Statistic
                 }
             }
 
-            if (exportSettings.CanAgendaExported(AgendaStatisticExp.SessionTurnAndDuration)
-                || exportSettings.CanAgendaExported(AgendaStatisticExp.SessionPresenceAndAbsence))
+            if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemRequestTurnAndSpeakingDurationExport)
+                || exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemPresenceAndAbsenceExport))
             {
-                ExportSessions(document, meeting, agendaItem, exportSettings.CanAgendaExported(AgendaStatisticExp.SessionTurnAndDuration),
-                                exportSettings.CanAgendaExported(AgendaStatisticExp.SessionPresenceAndAbsence));
+                ExportSessions(document, meeting, agendaItem, exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemRequestTurnAndSpeakingDurationExport),
+                                exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaItemPresenceAndAbsenceExport));
             }
 
-            if (exportSettings.CanAgendaExported(AgendaStatisticExp.AdvanceTimerUsed))
+            if (exportSettings.CanAgendaExported(AgendaStatisticExp.AgendaAdvancedTimerExport))
             {
                 ExportAdvancedDelegateTimer(document, viewModel, meeting, agendaItem);
             }
 
-            if (exportSettings.CanAgendaExported(AgendaStatisticExp.VoteIndividualResult) && voteAgendaItem != null)
+            if (exportSettings.CanAgendaExported(AgendaStatisticExp.IndividualResultExport) && voteAgendaItem != null)
             {
                 ExportIndividualVotes(document, viewModel, meeting, voteAgendaItem, exportSettings);
             }
@@ -1083,7 +1085,7 @@ namespace WordMeetingPlugin.Statistic
                 {
                     switch (indivtualResultList[colIndex].Type)
                     {
-                        case IndividualResultExp.MeetingSeat:
+                        case IndividualResultExp.SeatNumberExport:
                             table.GetRow(rowIndex).GetCell(colIndex).ClearParagraph();
                             table.GetRow(rowIndex).GetCell(colIndex)
                                 .AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
@@ -1091,7 +1093,7 @@ namespace WordMeetingPlugin.Statistic
                                 .CreateRun().ApplyText(vote.SeatNumber.IfNotNull(x => x.Value.ToString(), string.Empty));
                             break;
 
-                        case IndividualResultExp.FirstName:
+                        case IndividualResultExp.IndividualResultFirstName:
                             table.GetRow(rowIndex).GetCell(colIndex).ClearParagraph();
                             table.GetRow(rowIndex).GetCell(colIndex)
                                 .AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
@@ -1099,7 +1101,7 @@ namespace WordMeetingPlugin.Statistic
                                 .CreateRun().ApplyText(vote.FirstName);
                             break;
 
-                        case IndividualResultExp.Group:
+                        case IndividualResultExp.IndividualResultGroup:
                             table.GetRow(rowIndex).GetCell(colIndex).ClearParagraph();
                             table.GetRow(rowIndex).GetCell(colIndex)
                                 .AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
@@ -1107,7 +1109,7 @@ namespace WordMeetingPlugin.Statistic
                                 .CreateRun().ApplyText(string.Join(" ", vote.Groups));
                             break;
 
-                        case IndividualResultExp.Name:
+                        case IndividualResultExp.IndividualResultName:
                             table.GetRow(rowIndex).GetCell(colIndex).ClearParagraph();
                             table.GetRow(rowIndex).GetCell(colIndex)
                                 .AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
@@ -1115,7 +1117,7 @@ namespace WordMeetingPlugin.Statistic
                                 .CreateRun().ApplyText(vote.IsAuthorityVote ? vote.DelegateName + "[A]" : vote.DelegateName).ApplyBold();
                             break;
 
-                        case IndividualResultExp.Vote:
+                        case IndividualResultExp.IndividualResultVoteResult:
                             table.GetRow(rowIndex).GetCell(colIndex).ClearParagraph();
                             table.GetRow(rowIndex).GetCell(colIndex)
                                 .AddParagraph().ApplyVerticalAlignment(TextAlignment.CENTER)
@@ -1123,7 +1125,7 @@ namespace WordMeetingPlugin.Statistic
                                 .CreateRun().ApplyText(vote.Result);
                             break;
 
-                        case IndividualResultExp.VoteFromAuthorityName:
+                        case IndividualResultExp.AuthorityBy:
                             // This cell is filled only for votes cast on someone's behalf whose
                             // delegate is still known. Otherwise the cell keeps whatever the new
                             // table gave it.
