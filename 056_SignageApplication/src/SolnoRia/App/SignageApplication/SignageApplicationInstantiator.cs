@@ -1,4 +1,3 @@
-using SolnoRia.ClientFramework.MasterClient;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows;
