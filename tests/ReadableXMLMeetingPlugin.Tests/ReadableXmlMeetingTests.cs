@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using ReadableXMLMeetingPlugin;
+using SolnoRia;
 using SolnoRia.ClientFramework.Service;
 using Xunit;
 
@@ -26,5 +27,13 @@ public class ReadableXmlMeetingTests
         var child = first.Element("AgendaItem");
         Assert.Equal(new[] { "1.1", "Voting", "Yes/No" }, new[] { (string)child.Element("Number"), (string)child.Element("Type"), (string)child.Element("VotingTemplate") });
         File.Delete(file);
+    }
+
+    [Fact]
+    public void A_voting_item_keeps_only_the_badge_option_its_login_mode_allows()
+    {
+        Assert.Equal((int)VoteJoinOption.WithBadgeAndAllocatedSeat, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.BadgeCode, (int)VoteJoinOption.WithBadgeAndAllocatedSeat));
+        Assert.Equal((int)VoteJoinOption.All, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.Manual, (int)VoteJoinOption.AllocatedSeat));
+        Assert.Equal((int)VoteJoinOption.All, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.FreeSeat, (int)VoteJoinOption.WithBadge));
     }
 }
