@@ -73,7 +73,8 @@ namespace CoCon.Tests
                 }
             }
 
-            public void Close() => ((ICommunicationObject)_channel)?.Abort();
+            // Close, not Abort: under Mono a channel's Abort disposes its factory's inner factory, and no channel can be made after.
+            public void Close() => ((ICommunicationObject)_channel)?.Close();
         }
     }
 }
