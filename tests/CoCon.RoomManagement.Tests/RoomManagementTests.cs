@@ -60,7 +60,20 @@ namespace CoCon.RoomManagement.Tests
         }
 
         private TestRoomService Start() => new TestRoomService(new DomainModule(), new ResourcesModule(), new NameplatesModule(), new InterpretationModule(),
-            new AudioRoutingModule(), new RoomManagementModule(), _server.Module);
+            new AudioRoutingModule(), new RoomManagementModule(), _server.Module, new CentralUnitPluginModule());
+
+        /// <summary>
+        /// The central unit's plug-in that 031 loads into the room service, answering its MAC address.
+        /// </summary>
+        private class CentralUnitPluginModule : CoCon.Framework.ModuleBase
+        {
+            protected override void Load(Autofac.ContainerBuilder builder)
+            {
+                var plugin = new Moq.Mock<SolnoRia.SystemRouter.ICommPlugin>();
+                plugin.As<SolnoRia.SystemRouter.ICommPluginConfigurationControl>().Setup(p => p.GetMACAddress()).Returns("00-1A-2B-3C-4D-5E");
+                Autofac.RegistrationExtensions.RegisterInstance(builder, plugin.Object);
+            }
+        }
 
         public void Dispose()
         {
@@ -89,6 +102,20 @@ namespace CoCon.RoomManagement.Tests
 
             Assert.Equal(RoomGuid, (string)room["id"]);
             Assert.Equal((1, 1, 1, "7"), ((int)room["numberOfSeats"], (int)room["numberOfNodes"], (int)room["numberOfBooths"], (string)room["currentMeetingId"]));
+        }
+
+        [Fact]
+        public async Task RoomDetails_SplitTheSeatsFromTheNodes_WithTheCentralUnitsAddresses()
+        {
+            _room.Unit.Push("seat", "seats", JArray.Parse(@"[
+                { seat_id: 1, props: { role: 'chairman' }, caps: [ { name: 'discussion', enabled: true } ], units: [] },
+                { seat_id: 2, props: { role: 'delegate' }, caps: [ { name: 'intercom', enabled: true } ], units: [] } ]"));
+            _room.Unit.Push("interpretation", "booths", JArray.Parse("[]"));
+
+            var room = JObject.Parse(await Send("GET", RoomGuid));
+
+            Assert.Equal(("00-1A-2B-3C-4D-5E", "7", 1, 1), ((string)room["macAddress"], (string)room["currentMeetingId"], ((JArray)room["seats"]).Count, ((JArray)room["nodes"]).Count));
+            Assert.StartsWith("127.0.0.1:", (string)room["ipAddress"]);
         }
 
         [Fact]

@@ -8,6 +8,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Seat = CoCon.RoomManagement.Models.Seat;
 
 namespace CoCon.RoomManagement.Queries
 {
@@ -39,8 +40,8 @@ namespace CoCon.RoomManagement.Queries
                 MacAddress = ((ICommPluginConfigurationControl)_commPlugin).GetMACAddress(),
                 Name = "ERS",
                 RoomNumber = 1,
-                DefaultNameplateLayoutId = Nameplates.Properties.Settings.Default.DefaultNameplateLayoutId.ToString(),
-                DefaultMeetingNameplateLayoutId = Nameplates.Properties.Settings.Default.DefaultMeetingNameplateLayoutId.ToString(),
+                DefaultNameplateLayoutId = BelroVik.Nameplates.Properties.Settings.Default.DefaultNameplateLayoutId.ToString(),
+                DefaultMeetingNameplateLayoutId = BelroVik.Nameplates.Properties.Settings.Default.DefaultMeetingNameplateLayoutId.ToString(),
                 DefaultRoomSynopticId = string.IsNullOrEmpty(Properties.Settings.Default.DefaultRoomSynopticId) ? null : Properties.Settings.Default.DefaultRoomSynopticId,
                 Nodes = room.Nodes.Except(room.Nodes.OfType<Seat>()).ToList(),
                 Seats = room.Nodes.OfType<Seat>().ToList(),
