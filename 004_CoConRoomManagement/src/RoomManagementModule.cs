@@ -2,12 +2,13 @@ using Autofac;
 using CoCon.Framework;
 using CoCon.Framework.Connection;
 using CoCon.Framework.Legacy;
-using CoCon.Nameplates;
-using CoCon.Nameplates.Models;
+using BelroVik.Nameplates;
+using BelroVik.Nameplates.Models;
 using CoCon.RoomManagement.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Nameplates = BelroVik.Nameplates;
 
 namespace CoCon.RoomManagement
 {

@@ -31,6 +31,8 @@ namespace CoCon.Tests
     /// </summary>
     internal sealed class TestRoomService : IDisposable
     {
+        public const string RoomGuid = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+
         public ErsServer Unit { get; } = new ErsServer(0);
         public Application App { get; }
 
@@ -108,7 +110,7 @@ namespace CoCon.Tests
 
             // ErsClient appends ":6111/"; "/?" turns it into a query after the stand-in's own port.
             public string GetSetting(string name) =>
-                name == "UniCos_IP" ? "127.0.0.1:" + _port + "/?" : name == "RoomId(DB)" ? "1" : name == "GUID" ? "3f2504e0-4f89-11d3-9a0c-0305e82c3301" : null;
+                name == "UniCos_IP" ? "127.0.0.1:" + _port + "/?" : name == "RoomId(DB)" ? "1" : name == "GUID" ? RoomGuid : null;
 
             public void SetSetting(string name, string value)
             {
