@@ -4,9 +4,7 @@ using System.Threading.Tasks;
 
 using Autofac;
 
-using CoCon.Meeting.Common;
 using CoCon.Meeting.Models;
-using CoCon.Meeting.Models.ViewModels;
 using SolnoRia.ClientFramework.Service;
 using CoCon.AudioRouting;
 using CoCon.AudioRouting.Data;

@@ -1,7 +1,6 @@
 using Autofac;
 using CoCon.Framework;
 using CoCon.Framework.Configuration;
-using CoCon.Meeting.Common;
 
 using LiteDB;
 
@@ -27,7 +26,7 @@ namespace CoCon.Meeting
             // configured under "Meeting.Repository".
             builder.Register((context => {
                 var dbFilePath = context.Resolve<IConfigurationProvider>().GetDatabaseFilePath("Meeting.Repository");
-                return new LiteDatabase(dbFilePath).GetCollection<CateringOrder>("cateringorders");
+                return new LiteDatabase(new ConnectionString(dbFilePath) { Connection = ConnectionType.Shared }).GetCollection<CateringOrder>("cateringorders");
             }));
 
             // Single instance, so only one handler is attached to the routing module's sensitivity

@@ -10,10 +10,15 @@ using CoCon.Meeting.Delegates;
 using CoCon.Meeting.Models;
 using CoCon.Meeting.Timing;
 using SolnoRia.ClientFramework.Service;
+using ServerShared;
+using ServerShared.Extensions;
 using LiteDB;
 using Autofac;
 using CoCon.Framework.Legacy;
 using Service = SolnoRia.ClientFramework.Service;
+using AgendaItem = SolnoRia.ClientFramework.Service.AgendaItem;
+using LecturerAgendaItem = SolnoRia.ClientFramework.Service.LecturerAgendaItem;
+using ObjectState = SolnoRia.DataAccess.ObjectState;
 
 namespace CoCon.Meeting
 {
@@ -29,7 +34,7 @@ namespace CoCon.Meeting
         public static string DateTimeFormat = "s";
 
         private readonly ISettingsProvider _settingsProvider;
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
         private readonly IContainer _container;
         /// <summary>
         /// Resolved from the container on every access, so each document download asks the
@@ -37,7 +42,7 @@ namespace CoCon.Meeting
         /// </summary>
         private ICoCoSService _coCoSService => _container.Resolve<ICoCoSService>();
 
-        public MeetingTranslator(IContainer container, ISettingsProvider settingsProvider, LiteStorage storage)
+        public MeetingTranslator(IContainer container, ISettingsProvider settingsProvider, ILiteStorage<string> storage)
         {
             _container = container;
             _settingsProvider = settingsProvider;
@@ -409,7 +414,7 @@ namespace CoCon.Meeting
             agendaItem.SequenceString = "";
             agendaItem.IsShowReference = false;
             agendaItem.Reference = "";
-            agendaItem.CoCoSEditState = ObjectState.New;
+            agendaItem.CoCoSEditState = ObjectState.Added;
 
             // Default item timer: counts down from 5 minutes with a warning at 1 minute remaining,
             // chairman excluded.
@@ -497,7 +502,7 @@ namespace CoCon.Meeting
             speechTimeSettings.IncludeChairman = settings.IncludeChairmen;
             speechTimeSettings.ResetAfterTurnOff = settings.ResetOnMicrophoneSwitchOff;
             speechTimeSettings.AutoSwitchOff = settings.TurnOffMicrophone;
-            speechTimeSettings.CoCoSEditState = ObjectState.Changed;
+            speechTimeSettings.CoCoSEditState = ObjectState.Modified;
         }
 
         /// <summary>
@@ -510,7 +515,7 @@ namespace CoCon.Meeting
             speechTimeSettings.WarningTime = TimeSpan.FromSeconds(timerSettings.WarningBeforeExceed);
             speechTimeSettings.CountDown = timerSettings.Mode == TimerMode.Down;
             speechTimeSettings.SpeechTime = TimeSpan.FromSeconds(timerSettings.Duration);
-            speechTimeSettings.CoCoSEditState = ObjectState.Changed;
+            speechTimeSettings.CoCoSEditState = ObjectState.Modified;
         }
         
         public CateringItem ToCateringItem(ConferenceService s)

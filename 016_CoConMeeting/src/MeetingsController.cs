@@ -20,7 +20,6 @@ using CoCon.Framework.Database;
 using CoCon.Framework.Domain.AuthorityEntity;
 using CoCon.Framework.Events.Application;
 using CoCon.Framework.Extensions;
-using CoCon.Framework.Security;
 using CoCon.Meeting.Agenda;
 using CoCon.Meeting.Delegates;
 using CoCon.Meeting.Events;
@@ -54,7 +53,7 @@ namespace CoCon.Meeting
         private readonly BelroVik.Nameplates.NameplatesController _nameplatesController;
         private readonly DelegatesController _delegatesController;
         private readonly NameplateBitmapGenerator _bitmapGenerator;
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
         private readonly ILog _log;
         private readonly MeetingTranslator _translator;
         private readonly IApplicationEventPublisher _eventPublisher;
@@ -62,7 +61,7 @@ namespace CoCon.Meeting
 
         public MeetingsController(Legacy.ISettingsProvider settingsProvider, IConfigurationProvider configurationProvider, ICoCoSService coCosService,
             IDiscussionService discussionService, BelroVik.Nameplates.NameplatesController nameplatesController, NameplateBitmapGenerator bitmapGenerator,
-            DelegatesController delegatesController, LiteStorage storage, ILog log, MeetingTranslator translator,
+            DelegatesController delegatesController, ILiteStorage<string> storage, ILog log, MeetingTranslator translator,
             IApplicationEventPublisher eventPublisher, CoConDbContext context)
         {
             _settingsProvider = settingsProvider;
@@ -251,7 +250,7 @@ namespace CoCon.Meeting
             }
             if (state == MeetingState.Prepared) // Prepare
             {
-                // Nameplates are built only when the room has no conference that is Started or
+                // Nameplates are built only when the room has no conference that is Running or
                 // Paused, so preparing while another meeting runs skips nameplate work but still
                 // changes the state.
                 if (meetingDetails.IsNameplateEnabled && !IsMeetingActive)
@@ -330,7 +329,7 @@ namespace CoCon.Meeting
             get
             {
                 var meetingStatus = _coCoSService.GetConferenceState(new GetConferenceStateRequest()).GetConferenceStateResult;
-                return meetingStatus == ConferenceStatus.Started || meetingStatus == ConferenceStatus.Paused;
+                return meetingStatus == SolnoRia.ConferenceStatus.Running || meetingStatus == SolnoRia.ConferenceStatus.Paused;
             }
         }
 
@@ -658,7 +657,7 @@ namespace CoCon.Meeting
 
         [HttpGet]
         [Route("{id}/badgestates")]
-        public List<SeatBadgeState> GetBadgeStates(string id)
+        public List<SolnoRia.SeatBadgeState> GetBadgeStates(string id)
         {
             // HACK: the ADHOC is silly for binding on the return of a list. Thus we need to convert it to a list to have a bindabled list
             return _coCoSService.GetAllSeatBadgeState().ToList();
@@ -685,7 +684,7 @@ namespace CoCon.Meeting
         private List<MeetingInfo> GetMeetings(MeetingState state, DateTime? from = null, DateTime? to = null)
         {
             return _coCoSService
-                .GetMeetingPickList(int.Parse(_settingsProvider.GetSetting("RoomId(DB)")), MeetingFilter.ShowAll, from ?? DateTime.MinValue, to ?? DateTime.MaxValue)
+                .GetMeetingPickList(int.Parse(_settingsProvider.GetSetting("RoomId(DB)")), MeetingFilter.IncludeAllMeetings, from ?? DateTime.MinValue, to ?? DateTime.MaxValue)
                 .Where(HasValidState)
                 .Select(m => new MeetingInfo
                 {

@@ -1,6 +1,6 @@
 // Test helper: the legacy server's WCF endpoint (net.tcp .../CoCoS) on a free port of 127.0.0.1, serving the
 // operations that a test's own contract declares (named as the proxy's ICoCoSService), and the module that
-// registers the room service's ICoCoSService client of it, closed with its lifetime scope as 031's is.
+// registers the room service's ICoCoSService client of it, closed with its lifetime scope as 031's is (with the container, which 031 registers too).
 // Under Mono a channel connects when it is created, and a Mono ServiceHost waits for that connection's first
 // bytes before it accepts the next one: the client here opens its channel at its first call.
 using System;
@@ -49,6 +49,7 @@ namespace CoCon.Tests
             {
                 builder.Register(c => new LazyChannel(_factory)).OnRelease(channel => channel.Close());
                 builder.Register(c => (ICoCoSService)c.Resolve<LazyChannel>().GetTransparentProxy());
+                builder.Register(c => Context.Container).As<IContainer>().SingleInstance();
             }
         }
 
@@ -73,7 +74,8 @@ namespace CoCon.Tests
                 }
             }
 
-            public void Close() => ((ICommunicationObject)_channel)?.Abort();
+            // Closed, not aborted: under Mono, aborting a channel aborts its factory too.
+            public void Close() => ((ICommunicationObject)_channel)?.Close();
         }
     }
 }

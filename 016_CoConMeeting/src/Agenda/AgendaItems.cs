@@ -3,7 +3,7 @@ using CoCon.Framework.Events.Application;
 using CoCon.Framework.Legacy;
 using SolnoRia.ClientFramework.Service;
 using MediatR;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Microsoft.Web.Http;
 using System.Collections.Generic;
 using System.Linq;

@@ -15,11 +15,11 @@ namespace CoCon.Meeting.Catering
                                                    Description = "An invalid or missing input parameter will result in a bad request")]
     public class CateringController : ApiController
     {
-        private readonly LiteCollection<CateringOrder> _cateringOrderRepository;
+        private readonly ILiteCollection<CateringOrder> _cateringOrderRepository;
         private readonly MeetingsController _meetingsController;
         private readonly IApplicationEventPublisher _eventPublisher;
 
-        public CateringController(LiteCollection<CateringOrder> cateringOrderRepository, MeetingsController meetingsController, IApplicationEventPublisher eventPublisher)
+        public CateringController(ILiteCollection<CateringOrder> cateringOrderRepository, MeetingsController meetingsController, IApplicationEventPublisher eventPublisher)
         {
             _cateringOrderRepository = cateringOrderRepository;
             _meetingsController = meetingsController;

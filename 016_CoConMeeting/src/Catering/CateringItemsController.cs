@@ -25,9 +25,9 @@ namespace CoCon.Meeting.Catering
     {
         private readonly ICoCoSService _coCoSService;
         private readonly MeetingTranslator _translator;
-        private readonly LiteStorage _storage;
+        private readonly ILiteStorage<string> _storage;
 
-        public CateringItemsController(ICoCoSService coCoSService, MeetingTranslator translator, LiteStorage storage)
+        public CateringItemsController(ICoCoSService coCoSService, MeetingTranslator translator, ILiteStorage<string> storage)
         {
             _coCoSService = coCoSService;
             _translator = translator;
@@ -47,7 +47,7 @@ namespace CoCon.Meeting.Catering
         {
             // The id "0" is sent for a new item, and the service's result supplies the real id.
             var added = _coCoSService.AddCatering(CreateCateringItem("0", data));
-            if (added.State != ProcessorState.Successful)
+            if (added.State != SolnoRia.ProcessorState.Success)
             {
                 throw new System.ApplicationException($"Failed to add catering item ({added.State}): {added.Message}.");
             }
@@ -77,7 +77,7 @@ namespace CoCon.Meeting.Catering
 
         [Route("{id}")]
         [HttpPatch]
-        public void PatchCateringItem(string id, Marvin.JsonPatch.JsonPatchDocument<CateringItemData> patchData)
+        public void PatchCateringItem(string id, Microsoft.AspNetCore.JsonPatch.JsonPatchDocument<CateringItemData> patchData)
         {
             // The current item is mapped to CateringItemData, patched, then written back through
             // the full update, which also applies its icon cleanup.
@@ -124,7 +124,7 @@ namespace CoCon.Meeting.Catering
             return item;
         }
 
-        private byte[] StreamToBytes(LiteFileInfo file)
+        private byte[] StreamToBytes(LiteFileInfo<string> file)
         {
             using (var memoryStream = new MemoryStream())
             {

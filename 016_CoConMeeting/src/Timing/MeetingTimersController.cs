@@ -6,6 +6,7 @@ using System.Net;
 using System.Web.Http;
 using AutoMapper;
 using SolnoRia.ClientFramework.Service;
+using ServerShared;
 using CoCon.Meeting.Agenda;
 using CoCon.Meeting.Models;
 using Microsoft.Web.Http;
@@ -396,7 +397,7 @@ namespace CoCon.Meeting.Timing
         /// <summary>
         /// Get GroupAdvancedSpeechTimers of agenda item within meeting
         /// </summary>
-        [HttpGet, Route("speech/{groupTargetId}")]
+        [HttpGet, Route("speech/{groupTargetId:int}")]
         public AgendaGroupSpeechTimer GetGroupAdvancedSpeechTimers(string meetingId, string groupTargetId)
         {
             // The service is always asked with the fixed argument 1, so meetingId has no effect on
@@ -408,7 +409,7 @@ namespace CoCon.Meeting.Timing
                 return null;
             }
 
-            // int.Parse throws on a non-numeric groupTargetId before any timer is compared.
+            // The route takes numeric ids only: a timer type such as "seat" goes to GetSpeechTimerState.
             return timers.SingleOrDefault(a => a.MeetingGroupId == int.Parse(groupTargetId));
         }
 

@@ -13,7 +13,7 @@ namespace SolnoRia.ClientFramework.Service {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.SeatSpeechTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.VotingAgendaTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.AgendaItemSpeechTimeSettings))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.DataAccess.MeetingSpeechTimeSettings))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.MeetingSpeechTimeSettings))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SolnoRia.ClientFramework.Service.IndividualSpeechTimeSettings))]
     public class SpeechTimeSettings : SolnoRia.ClientFramework.Service.EntityObject {
         

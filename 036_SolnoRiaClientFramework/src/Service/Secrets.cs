@@ -108,6 +108,12 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         None = 6,
+
+        // The room service's names: a scheduled meeting is the server's New; Unknown is the server's own member.
+        Scheduled = New,
+
+        [EnumMember()]
+        Unknown = 7,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="MessageTargetType")]
@@ -273,6 +279,10 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         Seat = 7,
+
+        // A delegate's own timer, as the room service and the server name it.
+        [EnumMember()]
+        Delegate = 8,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="SynopticOptions")]

@@ -2466,7 +2466,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns time settings for meeting
         /// </returns>
-        public SolnoRia.DataAccess.MeetingSpeechTimeSettings GetMeetingSpeechTimeSettings(int meetingId)
+        public MeetingSpeechTimeSettings GetMeetingSpeechTimeSettings(int meetingId)
         {
             return base.Channel.GetMeetingSpeechTimeSettings(meetingId);
         }
@@ -2478,7 +2478,7 @@ namespace SolnoRia.ClientFramework.Service
         /// <returns>
         /// Returns time settings for meeting
         /// </returns>
-        public System.Threading.Tasks.Task<SolnoRia.DataAccess.MeetingSpeechTimeSettings> GetMeetingSpeechTimeSettingsAsync(int meetingId)
+        public System.Threading.Tasks.Task<MeetingSpeechTimeSettings> GetMeetingSpeechTimeSettingsAsync(int meetingId)
         {
             return base.Channel.GetMeetingSpeechTimeSettingsAsync(meetingId);
         }
@@ -5212,7 +5212,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingId">Id of a meeting</param>
         /// <param name="speechTimeSettings">new MeetingSpeechTimeSettings</param>
-        public void UpdateMeetingSpeechTimer(int meetingId, SolnoRia.DataAccess.MeetingSpeechTimeSettings speechTimeSettings)
+        public void UpdateMeetingSpeechTimer(int meetingId, MeetingSpeechTimeSettings speechTimeSettings)
         {
             base.Channel.UpdateMeetingSpeechTimer(meetingId, speechTimeSettings);
         }
@@ -5222,7 +5222,7 @@ namespace SolnoRia.ClientFramework.Service
         /// </summary>
         /// <param name="meetingId">Id of a meeting</param>
         /// <param name="speechTimeSettings">new MeetingSpeechTimeSettings</param>
-        public System.Threading.Tasks.Task UpdateMeetingSpeechTimerAsync(int meetingId, SolnoRia.DataAccess.MeetingSpeechTimeSettings speechTimeSettings)
+        public System.Threading.Tasks.Task UpdateMeetingSpeechTimerAsync(int meetingId, MeetingSpeechTimeSettings speechTimeSettings)
         {
             return base.Channel.UpdateMeetingSpeechTimerAsync(meetingId, speechTimeSettings);
         }
