@@ -4,7 +4,7 @@ using System.Web.Http;
 using Autofac;
 using AutoMapper;
 using SolnoRia.ClientFramework.Service;
-using Marvin.JsonPatch;
+using Microsoft.AspNetCore.JsonPatch;
 using Microsoft.Web.Http;
 
 using CoCon.Framework.Legacy;

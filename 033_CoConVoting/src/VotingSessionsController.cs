@@ -231,7 +231,7 @@ namespace CoCon.Voting
             ValidateAgendaItem(id);
             // Clearing is allowed only from Ended or Close, since the check is for a transition to
             // Idle. Any other state throws.
-            if (!IsValidStateTransition(_coCoSService.GetVotingStatus(), VotingStatus.Idle))
+            if (!IsValidStateTransition(_coCoSService.GetVotingStatus(), VotingStatus.VotingIdle))
             {
                 throw new ApplicationException("Invalid state transition");
             }
@@ -338,15 +338,15 @@ namespace CoCon.Voting
         {
             switch (state)
             {
-                case VotingStatus.CheckPresence:
+                case VotingStatus.VotingPresentChecking:
                     return VotingSessionState.CheckingPresence;
-                case VotingStatus.Paused:
+                case VotingStatus.VotingPaused:
                     return VotingSessionState.Paused;
-                case VotingStatus.Running:
+                case VotingStatus.VotingStarted:
                     return VotingSessionState.Running;
-                case VotingStatus.Ended:
+                case VotingStatus.VotingStopped:
                     return VotingSessionState.Ended;
-                case VotingStatus.Close:
+                case VotingStatus.VotingRetrieved:
                     return VotingSessionState.Ended;
                 default:
                     return VotingSessionState.Scheduled;
@@ -364,11 +364,11 @@ namespace CoCon.Voting
             var votingStatus = _coCoSService.GetVotingStatus();
             if (agendaItem.VoteState != "Ended") return true;
             // After a recorded end, Idle or Close means the results are final.
-            if (votingStatus == VotingStatus.Idle) return false;
-            if (votingStatus == VotingStatus.Close) return false;
+            if (votingStatus == VotingStatus.VotingIdle) return false;
+            if (votingStatus == VotingStatus.VotingRetrieved) return false;
             // An Ended status still counts as live only while IsSignageIndicate is true, so live
             // figures stay on display until then.
-            if (votingStatus == VotingStatus.Ended)
+            if (votingStatus == VotingStatus.VotingStopped)
             {
                 if (agendaItem.IsSignageIndicate.HasValue )
                 {
@@ -382,7 +382,7 @@ namespace CoCon.Voting
         private bool IsValidStateTransition(VotingStatus from, VotingStatus to)
         {
             // The only transition this accepts is to Idle, and only from Ended or Close.
-            return to == VotingStatus.Idle && (from == VotingStatus.Ended || from == VotingStatus.Close);
+            return to == VotingStatus.VotingIdle && (from == VotingStatus.VotingStopped || from == VotingStatus.VotingRetrieved);
         }
 
         #endregion

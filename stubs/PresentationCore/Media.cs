@@ -14,6 +14,12 @@ namespace System.Windows.Media
     {
     }
 
+    // A voting option's colour name becomes its brush when the option is deserialized; here it becomes none.
+    public class BrushConverter : System.ComponentModel.TypeConverter
+    {
+        public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) => null;
+    }
+
     // The voting template's option colours (a static field of the proxy's VotingTemplate).
     public struct Color
     {

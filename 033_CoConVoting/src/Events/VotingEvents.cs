@@ -1,8 +1,6 @@
 using CoCon.Voting.Models;
 using CoCon.Framework;
 using System.Runtime.Serialization;
-using CoCon.Framework.Events.DomainObject;
-using CoCon.Framework.Events.System;
 using CoCon.Framework.Events.Application;
 using CoCon.Framework.Events;
 namespace CoCon.Voting.Events
