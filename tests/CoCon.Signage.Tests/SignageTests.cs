@@ -5,6 +5,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using CoCon.Framework.Events.Application;
+using CoCon.Meeting.Agenda;
 using CoCon.Resources;
 using CoCon.Signage.Events;
 using CoCon.Signage.Models;
@@ -161,6 +163,20 @@ namespace CoCon.Signage.Tests
             var synchronized = await Send(HttpMethod.Get, "signage/" + RoomId + "/synchronizeDocument");
             Assert.True((bool)synchronized["status"]);
             Assert.Equal(3, (int)synchronized["page"]);
+        }
+
+        [Fact]
+        public async Task RoomState_FollowsTheMeetingsAgendaItem()
+        {
+            var events = Room.Resolve<IApplicationEventPublisher>();
+            var active = Room.Published<SignageStateChanged>();
+            await events.Publish(new MeetingAgendaItemStateChanged { MeetingId = "7", State = AgendaItemState.Active });
+            Assert.Equal(SignageState.MeetingRunningActiveAgendaItem, (await Within(active)).NewState);
+
+            var completed = Room.Published<SignageStateChanged>();
+            await events.Publish(new MeetingAgendaItemStateChanged { MeetingId = "7", State = AgendaItemState.Completed });
+            Assert.Equal(SignageState.MeetingRunning, (await Within(completed)).NewState);
+            Assert.Equal("meetingRunning", (string)await Send(HttpMethod.Get, "signage/" + RoomId + "/state"));
         }
 
         [Fact]

@@ -109,5 +109,8 @@ namespace CoCon.Voting.Models
 		Running,
 		Paused,
 		Ended,
+		// The cleared states signage (024) reads.
+		SessionCleared,
+		VotingCleared,
 	}
 }

@@ -22,6 +22,7 @@ namespace CoCon.Signage
     using Voting;
     using Voting.Events;
     using Voting.Models;
+    using Events;
 
     using LiteDB;
 
@@ -169,7 +170,7 @@ namespace CoCon.Signage
                             room.State = SignageState.MeetingPrepared;
                             break;
 
-                        case MeetingState.Started:
+                        case MeetingState.Running:
                             // When a paused meeting resumes, it goes straight back to running.
                             // Uploading again would store a second copy of every picture, because
                             // the upload never checks for existing files.
@@ -189,7 +190,7 @@ namespace CoCon.Signage
 
                         // Once a meeting finishes, all files named delegate_ are removed, so the
                         // next meeting starts with no pictures.
-                        case MeetingState.Finished:
+                        case MeetingState.Ended:
                             room.State = SignageState.MeetingEnded;
 
                             // Remove of the delegate pictures.
@@ -230,7 +231,7 @@ namespace CoCon.Signage
                     room.State = SignageState.MeetingRunningActiveAgendaItem;
                     break;
 
-                case AgendaItemState.Done:
+                case AgendaItemState.Completed:
                     room.State = SignageState.MeetingRunning;
                     break;
             }
@@ -264,7 +265,7 @@ namespace CoCon.Signage
                 {
                     var room = this.GetSignageRoom();
 
-                    // Scheduled and Active both show as voting ongoing. Both clear states go back
+                    // Scheduled and Running both show as voting ongoing. Both clear states go back
                     // to running.
                     switch (session.State.State)
                     {
@@ -272,7 +273,7 @@ namespace CoCon.Signage
                             room.State = SignageState.MeetingRunningVotingOngoing;
                             break;
 
-                        case VotingSessionState.Active:
+                        case VotingSessionState.Running:
                             room.State = SignageState.MeetingRunningVotingOngoing;
                             break;
 
