@@ -13,5 +13,8 @@ namespace SolnoRia.ClientFramework.Service
     {
         [DataMember(Order = 2)]
         public bool CountForEverySpeaker { get; set; }
+
+        [DataMember(Order = 3)]
+        public System.Collections.ObjectModel.ObservableCollection<Meeting> Meetings { get; set; }
     }
 }
