@@ -113,6 +113,12 @@ namespace SolnoRia.ClientFramework.Service
         Started = Running,
         Stopped = Ended,
         Finished = Ended,
+
+        // The room service's names: a scheduled meeting is the server's New; Unknown is the server's own member.
+        Scheduled = New,
+
+        [EnumMember()]
+        Unknown = 7,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="MessageTargetType")]
@@ -283,6 +289,10 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         Seat = 7,
+
+        // A delegate's own timer, as the room service and the server name it.
+        [EnumMember()]
+        Delegate = 8,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="SynopticOptions")]
