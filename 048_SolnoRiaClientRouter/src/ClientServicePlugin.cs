@@ -42,7 +42,7 @@ namespace SolnoRia.ClientRouter
 
         private CoCoSService _service;
 
-        private CoCoSEventPublisherService _eventPublisherService;
+        private SolnoRiaEventPublisherService _eventPublisherService;
 
         private IBus _bus;
 
@@ -64,7 +64,7 @@ namespace SolnoRia.ClientRouter
         public void Initialize(string name)
         {
             _service = new CoCoSService(this.PluginHost);
-            _eventPublisherService = new CoCoSEventPublisherService(this.PluginHost);
+            _eventPublisherService = new SolnoRiaEventPublisherService(this.PluginHost);
             _serverName = name;
             try
             {
@@ -85,7 +85,7 @@ namespace SolnoRia.ClientRouter
         public void Test()
         {
             _service = new CoCoSService(PluginHost);
-            _eventPublisherService = new CoCoSEventPublisherService(PluginHost);
+            _eventPublisherService = new SolnoRiaEventPublisherService(PluginHost);
             this.HostCoCoSService();
             this.HostEventPublisherService();
         }

@@ -6,7 +6,6 @@ using SolnoRia.Processor.ClientsToProcessor;
 using NLog;
 using ServerShared;
 using ServerShared.Configuration.Dto;
-using ServerShared.ConnectionStates;
 using ServerShared.Dto;
 using System;
 using System.Collections.Generic;

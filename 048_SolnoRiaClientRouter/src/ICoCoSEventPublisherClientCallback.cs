@@ -97,7 +97,7 @@ namespace SolnoRia.ClientRouter
         /// still waits for nothing, and the client implements it asynchronously.
         /// </summary>
         [OperationContract(IsOneWay = true)]
-        Task UsersInMeetingAdded(int meetingId, IEnumerable<CoCoS.DataAccess.MeetingUser> meetingUser);
+        Task UsersInMeetingAdded(int meetingId, IEnumerable<SolnoRia.DataAccess.MeetingUser> meetingUser);
 
         [OperationContract(IsOneWay = true)]
         void UsersInMeetingRemoved(int meetingId, IEnumerable<int> meetingUserIds);
@@ -134,7 +134,7 @@ namespace SolnoRia.ClientRouter
         void GroupsRemoved(List<int> ids);
 
         [OperationContract(IsOneWay = true)]
-        void UsersAddedToGroup(List<CoCoS.DataAccess.User> users, int groupId);
+        void UsersAddedToGroup(List<SolnoRia.DataAccess.User> users, int groupId);
 
         [OperationContract(IsOneWay = true)]
         void UsersRemovedFromGroup(List<int> users, int groupId);
@@ -177,7 +177,7 @@ namespace SolnoRia.ClientRouter
         void SpeechTimeEnabledDisabled(Dictionary<SpeechTimeType, List<string>> speechTimeTypeAndIds, bool enabled);
 
         [OperationContract(IsOneWay = true)]
-        void SpeechTimeUpdate(SpeechTimeType speechTimeType, string seatid, int hostId, bool paused, TimeSpan speechTime, TimeSpan speechTimeUsed, CoCoS.DataAccess.SpeechTimeSettings speechtimesettings);
+        void SpeechTimeUpdate(SpeechTimeType speechTimeType, string seatid, int hostId, bool paused, TimeSpan speechTime, TimeSpan speechTimeUsed, SolnoRia.DataAccess.SpeechTimeSettings speechtimesettings);
 
         [OperationContract(IsOneWay = true)]
         void VotingStatusChanged(VotingStatus votingStatus);
@@ -193,7 +193,7 @@ namespace SolnoRia.ClientRouter
         void FeedbackMultipleVoteStates(Dictionary<UserInfo, int[]> votingChoices);
 
         [OperationContract(IsOneWay = true)]
-        void GetOperatorChoice(List<CoCoS.DataAccess.VotingOption> votingOptions);
+        void GetOperatorChoice(List<SolnoRia.DataAccess.VotingOption> votingOptions);
 
         [OperationContract(IsOneWay = true)]
         void RequestPresentCount();
@@ -243,7 +243,7 @@ namespace SolnoRia.ClientRouter
 
         #region Comm - CoCoS vote events
         [OperationContract(IsOneWay = true)]
-        void VotingResultChanged(string outcomeMsg, CoCoS.DataAccess.VotingOption votingOption);
+        void VotingResultChanged(string outcomeMsg, SolnoRia.DataAccess.VotingOption votingOption);
 
         [OperationContract(IsOneWay = true)]
         void ReponseVoteUsers(List<UserInfo> users);
@@ -343,7 +343,7 @@ namespace SolnoRia.ClientRouter
         void NotifyVotingSummaryToClient(VotingAgendaItemResultEx resultSummary);
 
         [OperationContract(IsOneWay = true)]
-        void AddMeetingUserToCurrentMeeting(List<CoCoS.DataAccess.MeetingUser> auMeetingUsers);
+        void AddMeetingUserToCurrentMeeting(List<SolnoRia.DataAccess.MeetingUser> auMeetingUsers);
         #endregion
 
         #region ConferenceService Events
@@ -365,10 +365,10 @@ namespace SolnoRia.ClientRouter
         #region Document Events
 
         [OperationContract(IsOneWay = true)]
-        void DocumentAdded(CoCoS.DataAccess.Document document);
+        void DocumentAdded(SolnoRia.DataAccess.Document document);
 
         [OperationContract(IsOneWay = true)]
-        void DocumentEdited(CoCoS.DataAccess.Document document);
+        void DocumentEdited(SolnoRia.DataAccess.Document document);
 
         [OperationContract(IsOneWay = true)]
         void DocumentDeleted(List<int> documentIDs);
@@ -443,7 +443,7 @@ namespace SolnoRia.ClientRouter
         /// CoCoS.DataAccess types to deserialize it.
         /// </summary>
         [OperationContract(IsOneWay = true)]
-        void MeetingPuausedTimeUpdated(int meetingId, CoCoS.DataAccess.TimeStamp timeStamp);
+        void MeetingPuausedTimeUpdated(int meetingId, SolnoRia.DataAccess.TimeStamp timeStamp);
 
         /// <summary>
         /// To IM with the microphone operator

@@ -1,5 +1,4 @@
 using SolnoRia.DataAccess.Dto.Unicos;
-using Helpers;
 using NLog;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ namespace SolnoRia.ClientRouter
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single,
      ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false, IncludeExceptionDetailInFaults = true)]
-    public class SolnoRiaEventPublisherService : ISolnoRiaEventPublisherService
+    public class SolnoRiaEventPublisherService : ICoCoSEventPublisherService
     {
         private readonly ConcurrentDictionary<string, ClientCallbackHandler> _subscribers;
         private IClientMangerPluginHost PluginHost { get; set; }
@@ -40,7 +40,7 @@ namespace SolnoRia.ClientRouter
             if (!IsSubscribed(clientId))
             {
                 _subscribers[clientId] = new ClientCallbackHandler(this, clientId,
-                    OperationContext.Current.GetCallbackChannel<ISolnoRiaEventPublisherClientCallback>());
+                    OperationContext.Current.GetCallbackChannel<ICoCoSEventPublisherClientCallback>());
                 _logger.Debug("subscribe client " + clientId);
             }
         }
@@ -158,10 +158,10 @@ namespace SolnoRia.ClientRouter
     {
         private readonly SolnoRiaEventPublisherService _parent;
         private readonly string _clientId;
-        private readonly ISolnoRiaEventPublisherClientCallback _callback;
+        private readonly ICoCoSEventPublisherClientCallback _callback;
         private readonly Logger _logger = LogManager.GetCurrentClassLogger();
         private readonly object _thisLock = new object();
-        internal ClientCallbackHandler(SolnoRiaEventPublisherService parent, string clientId, ISolnoRiaEventPublisherClientCallback callback)
+        internal ClientCallbackHandler(SolnoRiaEventPublisherService parent, string clientId, ICoCoSEventPublisherClientCallback callback)
         {
             _parent = parent;
             _clientId = clientId;

@@ -9,9 +9,10 @@ namespace SolnoRia
 		LoginNotAllowed,
 		Error,
 		WrongVersion,
-		INTERNAL_ERROR,
-		LOGIN_OK,
-		VERSION_CONLICT,
+		// The event publisher's names for the same answers (the clients know the ones above).
+		INTERNAL_ERROR = Error,
+		LOGIN_OK = Ok,
+		VERSION_CONLICT = WrongVersion,
 	}
 
 	/// <summary>

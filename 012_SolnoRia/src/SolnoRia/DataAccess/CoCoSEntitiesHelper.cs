@@ -20,7 +20,9 @@ namespace SolnoRia.DataAccess
         public const string DB_VERSION = "1.0";
 
         private const string DatabaseName = "Dalvator_CoCoS";
-        private const string Metadata = "res://*/CoCoSModel.csdl|res://*/{0}|res://*/CoCoSModel.msl";
+        // The model's assembly by name: for res://*/ EF asks whether it runs in ASP.NET, and under Mono that
+        // replaces the program's configuration (its WCF services among it) with System.Web's.
+        private const string Metadata = "res://SolnoRia.DataAccess/CoCoSModel.csdl|res://SolnoRia.DataAccess/{0}|res://SolnoRia.DataAccess/CoCoSModel.msl";
         private static readonly TimeSpan TrackingInterval = TimeSpan.FromSeconds(10);
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 

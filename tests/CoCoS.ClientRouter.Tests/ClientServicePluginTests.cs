@@ -1,0 +1,184 @@
+using System;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.ExceptionServices;
+using System.ServiceModel;
+using System.Threading;
+using Moq;
+using SolnoRia;
+using LoginResult = SolnoRia.ClientFramework.EventPublisher.LoginResult;
+using LoginState = SolnoRia.ClientFramework.EventPublisher.LoginState;
+using SolnoRia.ClientRouter;
+using SolnoRia.DataAccess;
+using SolnoRia.Processor;
+using Xunit;
+using ICoCoSServiceProxy = SolnoRia.ClientFramework.Service.ICoCoSService;
+using MicrophoneState = SolnoRia.ClientFramework.EventPublisher.MicrophoneState;
+
+namespace CoCoS.ClientRouter.Tests
+{
+    /// <summary>
+    /// The server as 028 joins it: the processor on its database (SQLite), the client router composed by MEF with
+    /// this plug-in, the system router mocked; the router's Initialize hosts net.tcp://{MachineName}:8889/CoCoS with
+    /// the endpoint of the App.config (048's); under Mono its mex endpoint fails on the same port and the rest is logged.
+    /// </summary>
+    public class Server : IDisposable
+    {
+        public readonly ClientManager Router;
+        public readonly int MeetingId, FirstItem, SecondItem;
+
+        public Server()
+        {
+            File.Delete(Path.Combine(SettingsHelper.CONFIGFILEFOLDER, "Dalvator_CoCoS.db"));
+            var helper = new CoCoSEntitiesHelper();
+            helper.CopyDefaultConnectionStringToSettings();
+            helper.CreateNewDatabase();
+            var guid = Guid.NewGuid();
+            using (var context = new CoCoSEntities())
+            {
+                context.RoomSet.AddObject(new Room { Name = "Room", ServerGUID = guid });
+                var meeting = new Meeting { Title = "M", State = "New", DefaultLanguage = new Language { Name = "English" } };
+                var agenda = new Agenda { Title = "A", State = "New", Meeting = meeting };
+                var a = new AgendaItem { Title = "a", Description = "", State = "New", Agenda = agenda, Sequence = 1, SequenceString = "1" };
+                var b = new AgendaItem { Title = "b", Description = "", State = "New", Agenda = agenda, Sequence = 2, SequenceString = "2" };
+                context.AgendaItemSet.AddObject(a);
+                context.AgendaItemSet.AddObject(b);
+                context.SaveChanges();
+                MeetingId = meeting.Id;
+                FirstItem = a.Id;
+                SecondItem = b.Id;
+            }
+            var processor = new DataDealer();
+            var container = new CompositionContainer(new AggregateCatalog(
+                new AssemblyCatalog(typeof(ClientManager).Assembly), new AssemblyCatalog(typeof(ClientServicePlugin).Assembly)));
+            Router = container.GetExportedValue<ClientManager>("ClientRouter");
+            processor.RegisterNotifyToClientsObject(Router.GetNotifyToClients());
+            processor.RegisterNotifyToSystemObject(new Mock<INotifyToSystem>().Object);
+            Router.RegisterClientsToProcessorObject(processor.GetClientsToProcessor());
+            processor.AssociateRoom(guid);
+            // On a thread of its own, as 028's start chain does: under Mono, opening a ServiceHost leaves an ambient
+            // transaction on the opening thread, and EF work there would enlist in it and keep the database locked.
+            ClientServicePluginTests.OnItsOwnThread(() => Router.Initialize("Test server"));
+        }
+
+        public void Dispose() => Router.Close();
+    }
+
+    [ServiceContract(Name = "ICoCoSEventPublisherService", CallbackContract = typeof(IMicrophoneEvents))]
+    public interface IEventPublisher
+    {
+        [OperationContract]
+        LoginResult Login(string clientId, string clientType, string clientName, string clientVersion);
+
+        [OperationContract]
+        void Subscribe(string clientId);
+    }
+
+    /// <summary>One of the publisher's callbacks, with 036's types.</summary>
+    public interface IMicrophoneEvents
+    {
+        [OperationContract(IsOneWay = true)]
+        void MicUnitEvent(int systemId, MicrophoneState state);
+    }
+
+    public class Client : IMicrophoneEvents
+    {
+        public readonly ManualResetEventSlim Received = new ManualResetEventSlim();
+        public MicrophoneState State;
+
+        public void MicUnitEvent(int systemId, MicrophoneState state)
+        {
+            State = state;
+            Received.Set();
+        }
+    }
+
+    public class ClientServicePluginTests : IClassFixture<Server>
+    {
+        private readonly Server _server;
+
+        public ClientServicePluginTests(Server server)
+        {
+            _server = server;
+        }
+
+        /// <summary>Mono's WCF leaves an ambient transaction on the thread that opens a host or a channel.</summary>
+        internal static void OnItsOwnThread(Action action)
+        {
+            ExceptionDispatchInfo failure = null;
+            var thread = new Thread(() =>
+            {
+                try { action(); }
+                catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); }
+            });
+            thread.Start();
+            thread.Join();
+            failure?.Throw();
+        }
+
+        [Fact]
+        public void The036ProxysCallsReachTheProcessorAndTheDatabase()
+        {
+            bool titled = false, moved = false;
+            OnItsOwnThread(() =>
+            {
+                var proxy = new ChannelFactory<ICoCoSServiceProxy>(new NetTcpBinding(SecurityMode.None, false),
+                    new EndpointAddress($"net.tcp://{Environment.MachineName}:8889/CoCoS")).CreateChannel();
+                titled = proxy.UpdateMeetingTitle(_server.MeetingId, "Council");
+                moved = proxy.MoveAgendaItemDown(_server.FirstItem);
+                ((ICommunicationObject)proxy).Abort();
+            });
+
+            Assert.True(titled);
+            Assert.True(moved);
+            using (var context = new CoCoSEntities())
+            {
+                Assert.Equal("Council", context.MeetingSet.Single(m => m.Id == _server.MeetingId).Title);
+                Assert.Equal(2, context.AgendaItemSet.Single(i => i.Id == _server.FirstItem).Sequence);
+                Assert.Equal(1, context.AgendaItemSet.Single(i => i.Id == _server.SecondItem).Sequence);
+            }
+        }
+
+        [Fact]
+        public void AClientLogsInSubscribesAndReceivesTheEventsPublished()
+        {
+            OnItsOwnThread(() =>
+            {
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                var address = $"net.tcp://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/EventPublisher";
+                listener.Stop();
+                var router = new Mock<IClientMangerPluginHost>();
+                router.Setup(r => r.ClientConnectionAllowed("MeetingManager")).Returns(true);
+                router.Setup(r => r.GetServerRoom()).Returns(4);
+                var publisher = new SolnoRiaEventPublisherService(router.Object);
+                var host = new ServiceHost(publisher);
+                host.AddServiceEndpoint(typeof(ICoCoSEventPublisherService), new NetTcpBinding(SecurityMode.None, true), address);
+                host.Open();
+                var client = new Client();
+                var channel = new DuplexChannelFactory<IEventPublisher>(new InstanceContext(client), new NetTcpBinding(SecurityMode.None, true), address).CreateChannel();
+                try
+                {
+                    Assert.Equal(LoginState.WrongVersion, channel.Login("c1", "MeetingManager", "Tool", "9.9.0.0").State);
+                    var login = channel.Login("c1", "MeetingManager", "Tool", "1.0.0.0");
+                    Assert.Equal(LoginState.Ok, login.State);
+                    Assert.Equal(4, login.ServerRoomId);
+                    router.Verify(r => r.ClientConnectionAdded(It.Is<ClientConnection>(c => c.Id == "c1" && "MeetingManager".Equals(c.ClientType))));
+
+                    channel.Subscribe("c1");
+                    publisher.FireEvent(new MessageBroker("MicUnitEvent", 7, SolnoRia.MicrophoneState.OnMuted));
+                    Assert.True(client.Received.Wait(TimeSpan.FromSeconds(10)));
+                    Assert.Equal(MicrophoneState.OnMuted, client.State);
+                }
+                finally
+                {
+                    ((ICommunicationObject)channel).Abort();
+                    host.Abort();
+                }
+            });
+        }
+    }
+}
