@@ -9,14 +9,15 @@ using System.ServiceModel;
 using System.Threading;
 using Moq;
 using SolnoRia;
-using LoginResult = SolnoRia.ClientFramework.EventPublisher.LoginResult;
-using LoginState = SolnoRia.ClientFramework.EventPublisher.LoginState;
 using SolnoRia.ClientRouter;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor;
 using Xunit;
 using ICoCoSServiceProxy = SolnoRia.ClientFramework.Service.ICoCoSService;
+using ICoCoSEventPublisherServiceCallback = SolnoRia.ClientFramework.EventPublisher.ICoCoSEventPublisherServiceCallback;
+using LoginState = SolnoRia.ClientFramework.EventPublisher.LoginState;
 using MicrophoneState = SolnoRia.ClientFramework.EventPublisher.MicrophoneState;
+using SolnoRiaEventPublisherServiceClient = SolnoRia.ClientFramework.EventPublisher.SolnoRiaEventPublisherServiceClient;
 
 namespace CoCoS.ClientRouter.Tests
 {
@@ -65,35 +66,6 @@ namespace CoCoS.ClientRouter.Tests
         }
 
         public void Dispose() => Router.Close();
-    }
-
-    [ServiceContract(Name = "ICoCoSEventPublisherService", CallbackContract = typeof(IMicrophoneEvents))]
-    public interface IEventPublisher
-    {
-        [OperationContract]
-        LoginResult Login(string clientId, string clientType, string clientName, string clientVersion);
-
-        [OperationContract]
-        void Subscribe(string clientId);
-    }
-
-    /// <summary>One of the publisher's callbacks, with 036's types.</summary>
-    public interface IMicrophoneEvents
-    {
-        [OperationContract(IsOneWay = true)]
-        void MicUnitEvent(int systemId, MicrophoneState state);
-    }
-
-    public class Client : IMicrophoneEvents
-    {
-        public readonly ManualResetEventSlim Received = new ManualResetEventSlim();
-        public MicrophoneState State;
-
-        public void MicUnitEvent(int systemId, MicrophoneState state)
-        {
-            State = state;
-            Received.Set();
-        }
     }
 
     public class ClientServicePluginTests : IClassFixture<Server>
@@ -158,24 +130,25 @@ namespace CoCoS.ClientRouter.Tests
                 var host = new ServiceHost(publisher);
                 host.AddServiceEndpoint(typeof(ICoCoSEventPublisherService), new NetTcpBinding(SecurityMode.None, true), address);
                 host.Open();
-                var client = new Client();
-                var channel = new DuplexChannelFactory<IEventPublisher>(new InstanceContext(client), new NetTcpBinding(SecurityMode.None, true), address).CreateChannel();
+                var received = new ManualResetEventSlim();
+                var callback = new Mock<ICoCoSEventPublisherServiceCallback>();
+                callback.Setup(c => c.MicUnitEvent(7, MicrophoneState.OnMuted)).Callback(() => received.Set());
+                var client = new SolnoRiaEventPublisherServiceClient(new InstanceContext(callback.Object), new NetTcpBinding(SecurityMode.None, true), new EndpointAddress(address));
                 try
                 {
-                    Assert.Equal(LoginState.WrongVersion, channel.Login("c1", "MeetingManager", "Tool", "9.9.0.0").State);
-                    var login = channel.Login("c1", "MeetingManager", "Tool", "1.0.0.0");
+                    Assert.Equal(LoginState.WrongVersion, client.Login("c1", "MeetingManager", "Tool", "9.9.0.0").State);
+                    var login = client.Login("c1", "MeetingManager", "Tool", "1.0.0.0");
                     Assert.Equal(LoginState.Ok, login.State);
                     Assert.Equal(4, login.ServerRoomId);
                     router.Verify(r => r.ClientConnectionAdded(It.Is<ClientConnection>(c => c.Id == "c1" && "MeetingManager".Equals(c.ClientType))));
 
-                    channel.Subscribe("c1");
+                    client.Subscribe("c1");
                     publisher.FireEvent(new MessageBroker("MicUnitEvent", 7, SolnoRia.MicrophoneState.OnMuted));
-                    Assert.True(client.Received.Wait(TimeSpan.FromSeconds(10)));
-                    Assert.Equal(MicrophoneState.OnMuted, client.State);
+                    Assert.True(received.Wait(TimeSpan.FromSeconds(10)));
                 }
                 finally
                 {
-                    ((ICommunicationObject)channel).Abort();
+                    client.Abort();
                     host.Abort();
                 }
             });
