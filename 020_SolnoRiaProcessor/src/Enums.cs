@@ -31,6 +31,7 @@ namespace SolnoRia.Processor
 
     public enum CoconAuthenticationMode
     {
+        NoCoConAuthentication = 0,
         PinUsbCoconNetList = 1
     }
 

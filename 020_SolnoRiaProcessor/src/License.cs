@@ -46,6 +46,7 @@ namespace SolnoRia.Processor
         public bool IsServiceLicensed => IsModuleLicensed("Service");
         public bool IsIntercomLicensed => IsModuleLicensed("Intercom");
         public bool IsAdvancedTmerLicensed => IsModuleLicensed("AdvancedTimer");
+        public bool IsOperatorCustomizationLicensed => IsModuleLicensed("OperatorCustomization");
 
         private License(LicenseMode mode)
         {

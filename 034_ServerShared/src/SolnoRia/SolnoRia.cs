@@ -161,6 +161,7 @@ namespace SolnoRia
 		[EnumMember] Badge = 1,
 		[EnumMember] Fingerprint = 2,
 		[EnumMember] Keypad = 4,
+		[EnumMember] All = Badge | Fingerprint | Keypad,
 		[EnumMember] CARD = 8,
 		[EnumMember] Card = 16,
 		[EnumMember] MeetingDefault = 32,

@@ -1,4 +1,3 @@
-using CoCoS.Properties;
 using CoConAPIPlugin.APIPluginHelper;
 using CoConAPIPlugin.ApiInterfaces;
 using CoConAPIPlugin.JsonData;
@@ -9,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using KeyValue = CoConAPIPlugin.JsonData.Extensions.KeyValue;
 using SolnoRia.DataAccess;
 using SolnoRia.ClientRouter;
 using SolnoRia.Processor;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SolnoRia.DataAccess;
-using CoCoS.BusinessLogic.SmartLogic;
 using System.Linq;
 
 namespace CoConAPIPlugin.JsonData.GetAgendaDetailById

@@ -1,7 +1,6 @@
 using SolnoRia;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor;
-using CoCoSEntities.UsingSoapApi;
 using CoConAPIPlugin.ApiImplementations;
 using CoConAPIPlugin.ApiImplementations.OperatorCustomization;
 using CoConAPIPlugin.ApiInterfaces;
@@ -13,7 +12,6 @@ using CoConAPIPlugin.JsonData.GetSeatsLoginStatus;
 using CoConAPIPlugin.JsonData.StartEmptyMeeting;
 using CoConAPIPlugin.JsonHelper;
 using CoConServiceApiClient.Api;
-using CoConServiceApiClient.Model;
 using ServerShared;
 using ServerShared.Configuration;
 using ServerShared.Dto;
@@ -698,12 +696,12 @@ namespace SolnoRia.ClientRouter
 
                 if (!IsIncommingRequestContainsParameter("AuthenticationMode"))
                 {
-                    coConAuthMode = (int)CoConAuthenticationMode.NoCoConAuthentication;
+                    coConAuthMode = (int)CoconAuthenticationMode.NoCoConAuthentication;
                 }
 
                 if (!IsIncommingRequestContainsParameter("AuthenticationType"))
                 {
-                    loginAuthType = (int)AuthenticationMean.All;
+                    loginAuthType = (int)LoginAuthenticationType.All;
                 }
 
                 var result = PluginHost.StartEmptyMeeting(out var meetingID, meetingTitle, meetingFrom, meetingTo, loginMethod, coConAuthMode, loginAuthType);
@@ -2498,8 +2496,8 @@ namespace SolnoRia.ClientRouter
             try
             {
                 var list = PluginHost.ImportDelegatesFromFile(filePath).OrderBy(x => x.Id).ToList();
-                List<APIDelegate> delegatesList = new List<APIDelegate>();
-                list.ForEach(x => delegatesList.Add(new APIDelegate(x)));
+                List<APIDelegateFullData> delegatesList = new List<APIDelegateFullData>();
+                list.ForEach(x => delegatesList.Add(new APIDelegateFullData(x)));
                 var parameters = new APIParamList("Delegates", delegatesList);
 
                 return new APIParamList("ImportDelegatesFromFile", parameters).ParseToJson();
