@@ -12,13 +12,14 @@ using SolnoRia.ClientRouter;
 using SolnoRia.Processor;
 using SolnoRia.SystemRouter;
 using Xunit;
+using CoConSignalRPlugin;
 
 namespace CoConAPIPlugin.Tests
 {
     /// <summary>
-    /// The server as it composes its routers (MEF): the client router with this plug-in, the system router with a
-    /// connected central-unit plug-in, the processor's end mocked; with the setting APIActive the router starts the
-    /// API at http://{host}:8891/CoCon.
+    /// The server as it composes its routers (MEF): the client router with this plug-in and the SignalR plug-in (037,
+    /// on the same port: tested here, in one process), the system router with a connected central-unit plug-in, the
+    /// processor's end mocked; with the setting APIActive the router starts the API at http://{host}:8891/CoCon.
     /// </summary>
     public class Server : IDisposable
     {
@@ -33,11 +34,12 @@ namespace CoConAPIPlugin.Tests
             unit.SetupGet(p => p.PluginState).Returns(PluginState.Connected);
             unit.SetupProperty(p => p.Parameters, new SystemRouterPluginParameters());
             unit.SetupProperty(p => p.PluginHoster);
-            var container = new CompositionContainer(new TypeCatalog(typeof(SystemManager), typeof(ClientManager), typeof(ClientAPIPlugin)));
+            var container = new CompositionContainer(new TypeCatalog(typeof(SystemManager), typeof(ClientManager), typeof(ClientAPIPlugin), typeof(SignalRPlugin)));
             container.ComposeExportedValue("CentralUnitCommunicationPlugin", unit.Object);
             Router = container.GetExportedValue<ClientManager>("ClientRouter");
             Router.RegisterClientsToProcessorObject(Processor.Object);
             SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).ChangeSetting("APIActive", true);
+            Router.Initialize("Test server");
             Router.ApiClientInitialize("Test server");
         }
 
@@ -89,6 +91,14 @@ namespace CoConAPIPlugin.Tests
             Assert.Equal("0", answer);
             _server.Processor.Verify(p => p.StopVoting(true));
             _server.Processor.Verify(p => p.ClearVotingResult());
+        }
+
+        [Fact]
+        public async Task TheSignalRPluginServesItsEndpointOnTheSamePort()
+        {
+            var negotiation = await _server.Http.GetAsync("/signalr/negotiate?clientProtocol=1.5");
+            Assert.Equal(HttpStatusCode.OK, negotiation.StatusCode);
+            Assert.NotNull((string)JObject.Parse(await negotiation.Content.ReadAsStringAsync())["ConnectionToken"]);
         }
     }
 }
