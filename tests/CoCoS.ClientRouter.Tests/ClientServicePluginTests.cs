@@ -23,13 +23,15 @@ namespace CoCoS.ClientRouter.Tests
 {
     /// <summary>
     /// The server as 028 joins it: the processor on its database (SQLite), the client router composed by MEF with
-    /// this plug-in, the system router mocked; the router's Initialize hosts net.tcp://{MachineName}:8889/CoCoS with
-    /// the endpoint of the App.config (048's); under Mono its mex endpoint fails on the same port and the rest is logged.
+    /// this plug-in, the system router mocked; CoCoSService hosted as the plug-in hosts it (a base address, the endpoint
+    /// and binding TCPSolnoRia from App.config, 048's), on a free port of this machine instead of 8889.
     /// </summary>
     public class Server : IDisposable
     {
         public readonly ClientManager Router;
         public readonly int MeetingId, FirstItem, SecondItem;
+        public readonly string Address = $"net.tcp://127.0.0.1:{ClientServicePluginTests.FreePort()}/CoCoS";
+        private ServiceHost _host;
 
         public Server()
         {
@@ -60,12 +62,18 @@ namespace CoCoS.ClientRouter.Tests
             processor.RegisterNotifyToSystemObject(new Mock<INotifyToSystem>().Object);
             Router.RegisterClientsToProcessorObject(processor.GetClientsToProcessor());
             processor.AssociateRoom(guid);
-            // On a thread of its own, as 028's start chain does: under Mono, opening a ServiceHost leaves an ambient
-            // transaction on the opening thread, and EF work there would enlist in it and keep the database locked.
-            ClientServicePluginTests.OnItsOwnThread(() => Router.Initialize("Test server"));
+            var plugin = Router.ClientPlugins.OfType<ClientServicePlugin>().Single();
+            // On a thread of its own, as 028's start chain opens the plug-in's hosts: under Mono, opening a ServiceHost
+            // leaves an ambient transaction on the opening thread, and EF work there would enlist in it and keep the
+            // database locked.
+            ClientServicePluginTests.OnItsOwnThread(() =>
+            {
+                _host = new ServiceHost(new CoCoSService(plugin.PluginHost), new Uri(Address));
+                _host.Open();
+            });
         }
 
-        public void Dispose() => Router.Close();
+        public void Dispose() => _host.Abort();
     }
 
     public class ClientServicePluginTests : IClassFixture<Server>
@@ -75,6 +83,15 @@ namespace CoCoS.ClientRouter.Tests
         public ClientServicePluginTests(Server server)
         {
             _server = server;
+        }
+
+        internal static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         /// <summary>Mono's WCF leaves an ambient transaction on the thread that opens a host or a channel.</summary>
@@ -98,7 +115,7 @@ namespace CoCoS.ClientRouter.Tests
             OnItsOwnThread(() =>
             {
                 var proxy = new ChannelFactory<ICoCoSServiceProxy>(new NetTcpBinding(SecurityMode.None, false),
-                    new EndpointAddress($"net.tcp://{Environment.MachineName}:8889/CoCoS")).CreateChannel();
+                    new EndpointAddress(_server.Address)).CreateChannel();
                 titled = proxy.UpdateMeetingTitle(_server.MeetingId, "Council");
                 moved = proxy.MoveAgendaItemDown(_server.FirstItem);
                 ((ICommunicationObject)proxy).Abort();
@@ -119,10 +136,7 @@ namespace CoCoS.ClientRouter.Tests
         {
             OnItsOwnThread(() =>
             {
-                var listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                var address = $"net.tcp://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/EventPublisher";
-                listener.Stop();
+                var address = $"net.tcp://127.0.0.1:{FreePort()}/EventPublisher";
                 var router = new Mock<IClientMangerPluginHost>();
                 router.Setup(r => r.ClientConnectionAllowed("MeetingManager")).Returns(true);
                 router.Setup(r => r.GetServerRoom()).Returns(4);
