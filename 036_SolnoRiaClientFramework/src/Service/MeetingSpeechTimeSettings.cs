@@ -8,7 +8,7 @@ namespace SolnoRia.ClientFramework.Service
     /// service's meeting timers).
     /// </summary>
     [Serializable]
-    [DataContract(Name = "MeetingSpeechTimeSettings", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [DataContract(Name = "MeetingSpeechTimeSettings", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     public class MeetingSpeechTimeSettings : SpeechTimeSettings
     {
         [DataMember(Order = 2)]
