@@ -49,6 +49,7 @@ namespace SolnoRia.Processor
         public bool IsServiceLicensed => IsModuleLicensed("Service");
         public bool IsIntercomLicensed => IsModuleLicensed("Intercom");
         public bool IsAdvancedTmerLicensed => IsModuleLicensed("AdvancedTimer");
+        public bool IsOperatorCustomizationLicensed => IsModuleLicensed("OperatorCustomization");
 
         /// <summary>
         /// The MAC address of the central unit last asked for its licence.
