@@ -1,6 +1,8 @@
-// Stand-in for PdfiumViewer's PdfDocument (the library is not served): a PDF file opened to read its page count,
-// through PDFsharp.
+// Stand-in for PdfiumViewer's PdfDocument: the document is read with PDFsharp, which counts its pages; no renderer is
+// at hand, so the print document sends each page to the printer blank.
 using System;
+using System.Drawing.Printing;
+using System.IO;
 using PdfSharp.Pdf.IO;
 
 namespace PdfiumViewer
@@ -14,16 +16,24 @@ namespace PdfiumViewer
             _document = document;
         }
 
-        public int PageCount => _document.PageCount;
-
         public static PdfDocument Load(string path)
         {
-            return new PdfDocument(PdfReader.Open(path, PdfDocumentOpenMode.Import));
+            using (var stream = File.OpenRead(path))
+                return new PdfDocument(PdfReader.Open(stream, PdfDocumentOpenMode.Import));
         }
 
-        public void Dispose()
+        public int PageCount => _document.PageCount;
+
+        /// <summary>A print document of PageCount pages.</summary>
+        public PrintDocument CreatePrintDocument()
         {
-            _document.Dispose();
+            var printDocument = new PrintDocument();
+            var page = 0;
+            printDocument.BeginPrint += (s, e) => page = 0;
+            printDocument.PrintPage += (s, e) => e.HasMorePages = ++page < PageCount;
+            return printDocument;
         }
+
+        public void Dispose() => _document.Dispose();
     }
 }

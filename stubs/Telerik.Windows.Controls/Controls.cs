@@ -51,7 +51,36 @@ namespace Telerik.Windows.Controls
 
     public class RadSlider : Slider { }
 
-    public class RadListBox : ListBox { }
+    public class RadListBox : ListBox
+    {
+        public new SelectedItemsCollection SelectedItems => new SelectedItemsCollection(base.SelectedItems);
+    }
+
+    /// <summary>The selected items of a list or grid as Telerik hands them out; adding or removing one selects or unselects it.</summary>
+    public class SelectedItemsCollection : System.Collections.ObjectModel.Collection<object>
+    {
+        private readonly System.Collections.IList _selected;
+
+        public SelectedItemsCollection(System.Collections.IList selected) : base(selected.Cast<object>().ToList()) { _selected = selected; }
+
+        protected override void InsertItem(int index, object item)
+        {
+            base.InsertItem(index, item);
+            _selected.Add(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            _selected.Remove(this[index]);
+            base.RemoveItem(index);
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            _selected.Clear();
+        }
+    }
 
     public class RadTabControl : TabControl { }
 
@@ -125,6 +154,14 @@ namespace Telerik.Windows.Controls
     {
         public new static readonly DependencyProperty ItemsSourceProperty = ItemsControl.ItemsSourceProperty;
         public new static readonly DependencyProperty SelectedItemProperty = Selector.SelectedItemProperty;
+
+        public DataControl()
+        {
+            FilterDescriptors.CollectionChanged += (s, e) => Items.Filter = FilterDescriptors.Count == 0 ? null : (Predicate<object>)FilterDescriptors.SatisfiesFilter;
+        }
+
+        /// <summary>The filters of the rows shown: a row is shown when the filters hold, joined by their logical operator.</summary>
+        public Telerik.Windows.Data.FilterDescriptorCollection FilterDescriptors { get; } = new Telerik.Windows.Data.FilterDescriptorCollection();
     }
 
     public class RadGridView : DataControl
@@ -132,6 +169,15 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(RadGridView));
         public static readonly DependencyProperty RowIndicatorVisibilityProperty = DependencyProperty.Register("RowIndicatorVisibility", typeof(Visibility), typeof(RadGridView),
             new PropertyMetadata(Visibility.Visible, (d, e) => ((DataGrid)d).HeadersVisibility = (Visibility)e.NewValue == Visibility.Visible ? DataGridHeadersVisibility.All : DataGridHeadersVisibility.Column));
+
+        public bool CanUserInsertRows
+        {
+            get { return CanUserAddRows; }
+            set { CanUserAddRows = value; }
+        }
+
+        /// <summary>Raised where a filter UI offers its operators; the plain grid has none.</summary>
+        public event EventHandler<GridView.FilterOperatorsLoadingEventArgs> FilterOperatorsLoading;
 
         public bool ShowGroupPanel
         {
@@ -158,11 +204,29 @@ namespace Telerik.Windows.Controls
             PendingCommands.Clear();
         }
 
+        private bool _isEditing;
+
+        public new SelectedItemsCollection SelectedItems => new SelectedItemsCollection(base.SelectedItems);
+
+        /// <summary>The current cell, and whether it is being edited.</summary>
+        public new GridView.GridViewCell CurrentCell => new GridView.GridViewCell { Column = new GridView.GridViewColumn { Column = CurrentColumn }, IsInEditMode = _isEditing };
+
+        protected override void OnBeginningEdit(DataGridBeginningEditEventArgs e)
+        {
+            base.OnBeginningEdit(e);
+            _isEditing = !e.Cancel;
+        }
+
+        /// <summary>The grid's selection changes come as Telerik's event arguments.</summary>
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+            => base.OnSelectionChanged(e as SelectionChangeEventArgs ?? new SelectionChangeEventArgs(e));
+
         public event EventHandler<GridView.GridViewCellValidatingEventArgs> CellValidating;
         public event EventHandler<GridView.GridViewCellEditEndedEventArgs> CellEditEnded;
 
         protected override void OnCellEditEnding(DataGridCellEditEndingEventArgs e)
         {
+            _isEditing = false;
             base.OnCellEditEnding(e);
             if (e.EditAction != DataGridEditAction.Commit || !(e.EditingElement is TextBox box)) return;
             var oldValue = (e.Column as DataGridBoundColumn)?.Binding is System.Windows.Data.Binding binding && e.Row.Item != null
@@ -178,15 +242,31 @@ namespace Telerik.Windows.Controls
         }
     }
 
+    public class SelectionChangeEventArgs : SelectionChangedEventArgs
+    {
+        public SelectionChangeEventArgs(SelectionChangedEventArgs e) : base(e.RoutedEvent, e.RemovedItems, e.AddedItems) { }
+    }
+
     public class GridViewDataColumn : DataGridTextColumn
     {
-        public System.Windows.Data.BindingBase DataMemberBinding
+        public System.Windows.Data.Binding DataMemberBinding
         {
-            get { return Binding; }
+            get { return (System.Windows.Data.Binding)Binding; }
             set { Binding = value; }
         }
 
         public string UniqueName => (Binding as System.Windows.Data.Binding)?.Path?.Path;
+
+        public bool IsFilterable { get; set; } = true;
+
+        /// <summary>The template of the cells; without one the cell shows the bound text.</summary>
+        public DataTemplate CellTemplate { get; set; }
+
+        /// <summary>How a distinct value shows in the column's filter list; null shows the value itself.</summary>
+        protected virtual Func<object, object> FilteringDisplayFunc => null;
+
+        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem) =>
+            CellTemplate == null ? base.GenerateElement(cell, dataItem) : new ContentPresenter { ContentTemplate = CellTemplate, Content = dataItem };
     }
 
     public class GridViewCheckBoxColumn : DataGridCheckBoxColumn
@@ -200,9 +280,9 @@ namespace Telerik.Windows.Controls
 
     public class GridViewComboBoxColumn : DataGridComboBoxColumn
     {
-        public System.Windows.Data.BindingBase DataMemberBinding
+        public System.Windows.Data.Binding DataMemberBinding
         {
-            get { return SelectedItemBinding; }
+            get { return (System.Windows.Data.Binding)SelectedItemBinding; }
             set { SelectedItemBinding = value; }
         }
     }
@@ -224,10 +304,31 @@ namespace Telerik.Windows.Controls
                 var grid = (RadGridView)s;
                 if (grid.CanUserAddRows && grid.Items.Count > 0)
                 {
-                    grid.CurrentCell = new DataGridCellInfo(System.Windows.Data.CollectionView.NewItemPlaceholder, grid.Columns.FirstOrDefault());
+                    ((DataGrid)grid).CurrentCell = new DataGridCellInfo(System.Windows.Data.CollectionView.NewItemPlaceholder, grid.Columns.FirstOrDefault());
                     grid.BeginEdit();
                 }
             }));
+        }
+    }
+
+    public static class ChildrenOfTypeExtensions
+    {
+        /// <summary>The first descendant of type T in the visual tree, breadth first; null when there is none.</summary>
+        public static T FindChildByType<T>(this DependencyObject element) where T : DependencyObject
+        {
+            var queue = new Queue<DependencyObject>();
+            queue.Enqueue(element);
+            while (queue.Count > 0)
+            {
+                var current = queue.Dequeue();
+                for (int i = 0; i < VisualTreeHelper.GetChildrenCount(current); i++)
+                {
+                    var child = VisualTreeHelper.GetChild(current, i);
+                    if (child is T found) return found;
+                    queue.Enqueue(child);
+                }
+            }
+            return null;
         }
     }
 
@@ -311,11 +412,16 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.GridView
 {
-    public class GridViewRow : DataGridRow { }
+    public class GridViewRow : DataGridRow
+    {
+        public System.Collections.Generic.List<GridViewCell> Cells { get; } = new System.Collections.Generic.List<GridViewCell>();
+    }
 
-    public class GridViewCell
+    public class GridViewCell : ContentControl
     {
         public GridViewColumn Column { get; set; }
+        public GridViewRow ParentRow { get; set; }
+        public bool IsInEditMode { get; set; }
     }
 
     /// <summary>The column of a cell, named by its binding's path.</summary>
@@ -323,6 +429,28 @@ namespace Telerik.Windows.Controls.GridView
     {
         public DataGridColumn Column { get; set; }
         public string UniqueName => ((Column as DataGridBoundColumn)?.Binding as System.Windows.Data.Binding)?.Path?.Path ?? Column?.Header?.ToString();
+    }
+
+    /// <summary>A bound column as a filter sees it: its binding and its grid.</summary>
+    public class GridViewBoundColumnBase : GridViewColumn
+    {
+        public System.Windows.Data.Binding DataMemberBinding { get; set; }
+        public DataControl DataControl { get; set; }
+    }
+
+    public class FilterOperatorsLoadingEventArgs : EventArgs
+    {
+        public System.Collections.Generic.ICollection<Telerik.Windows.Data.FilterOperator> AvailableOperators { get; } =
+            new System.Collections.Generic.List<Telerik.Windows.Data.FilterOperator>((Telerik.Windows.Data.FilterOperator[])Enum.GetValues(typeof(Telerik.Windows.Data.FilterOperator)));
+        public Telerik.Windows.Data.FilterOperator DefaultOperator1 { get; set; }
+        public Telerik.Windows.Data.FilterOperator DefaultOperator2 { get; set; }
+    }
+
+    /// <summary>A control that filters a column of the grid.</summary>
+    public interface IFilteringControl
+    {
+        void Prepare(GridViewColumn column);
+        bool IsActive { get; set; }
     }
 
     public class GridViewCellValidatingEventArgs : EventArgs

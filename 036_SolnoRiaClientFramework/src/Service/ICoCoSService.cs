@@ -1069,9 +1069,9 @@ namespace SolnoRia.ClientFramework.Service
         [OperationContract]
         Task<bool> CommonLicenseModelStateAsync(string modelName);
         [OperationContract]
-        ProcessorResult<ServerShared.LicenseModule> GetLicenseModule(string moduelName);
+        ProcessorResult<LicenseModule> GetLicenseModule(string moduelName);
         [OperationContract]
-        Task<ProcessorResult<ServerShared.LicenseModule>> GetLicenseModuleAsync(string moduelName);
+        Task<ProcessorResult<LicenseModule>> GetLicenseModuleAsync(string moduelName);
         [OperationContract]
         LicenseInfo GetLicense();
         [OperationContract]
@@ -1619,6 +1619,9 @@ namespace SolnoRia.ClientFramework.Service
 
         [OperationContract]
         Task<ProcessorResult> SendActiveMeetingInfoToCuAsync();
+
+        [OperationContract]
+        string GetCurrentMeetingId();
 
         [OperationContract]
         GetConferenceStateResponse GetConferenceState(GetConferenceStateRequest request);
