@@ -104,7 +104,7 @@ namespace CoCon.Meeting
             switch (state)
             {
                 case MeetingState.Scheduled:
-                    return MeetingStatus.Scheduled;
+                    return MeetingStatus.New;
                 case MeetingState.Prepared:
                     return MeetingStatus.Prepared;
                 case MeetingState.Running:

@@ -376,7 +376,7 @@ namespace SolnoRia.App.OperatorsTool
                 // Any other state goes straight to Preparing through the service without the busy
                 // progress.
                 if (ViewModel.MeetingData.OpenedMeeting.NameplateEnabled == true
-                    && ViewModel.MeetingData.OpenedMeeting.State.Equals(MeetingStatus.Finished.ToString(),
+                    && ViewModel.MeetingData.OpenedMeeting.State.Equals(MeetingStatus.Ended.ToString(),
                         StringComparison.InvariantCultureIgnoreCase))
                 {
                     // The counter restarts at zero before the request goes out, because each
@@ -388,7 +388,7 @@ namespace SolnoRia.App.OperatorsTool
                 }
                 else
                 {
-                    await Service<ICoCoSService>.UseAsync(async (service) => await service.SetMeetingStateAsync(meetingId, MeetingStatus.Preparing));
+                    await Service<ICoCoSService>.UseAsync(async (service) => await service.SetMeetingStateAsync(meetingId, MeetingStatus.Prepared));
                 }
             }
             catch (Exception ex)
@@ -432,13 +432,13 @@ namespace SolnoRia.App.OperatorsTool
             // Only a Finished or Paused meeting gets past this check, so the Started branch below
             // is not reached from this handler.
             if (ViewModel.MeetingData.OpenedMeeting == null
-                || (ViewModel.MeetingData.OpenedMeeting.StateParsed != MeetingStatus.Finished
+                || (ViewModel.MeetingData.OpenedMeeting.StateParsed != MeetingStatus.Ended
                 && ViewModel.MeetingData.OpenedMeeting.StateParsed != MeetingStatus.Paused))
             {
                 return;
             }
 
-            if(ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.StateParsed == MeetingStatus.Started)
+            if(ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.StateParsed == MeetingStatus.Running)
             {
                 if (ViewModel.Voting.TriggerStopVote("VotingOngoingPauseMeeting".GetLocText()))
                 {
@@ -453,7 +453,7 @@ namespace SolnoRia.App.OperatorsTool
 
         private async void btnStartPause_Click(object sender, RoutedEventArgs e)
         {
-            if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.StateParsed == MeetingStatus.Started)
+            if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.StateParsed == MeetingStatus.Running)
             {
                 if (ViewModel.Voting.TriggerStopVote("VotingOngoingPauseMeeting".GetLocText()))
                 {

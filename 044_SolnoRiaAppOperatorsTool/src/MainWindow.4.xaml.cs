@@ -180,7 +180,7 @@ namespace SolnoRia.App.OperatorsTool
                         });
                     }
                     //make the 'Home' tab be selected automatically after the meeting was loaded when the meeting was in stoped state
-                    if (ViewModel.MeetingData.OpenedMeeting.StateParsed == MeetingStatus.Stopped)
+                    if (ViewModel.MeetingData.OpenedMeeting.StateParsed == MeetingStatus.Ended)
                     {
                         home.IsSelected = true;
                     }

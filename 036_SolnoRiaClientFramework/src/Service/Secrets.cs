@@ -108,15 +108,7 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         None = 6,
-        /// <summary>The names the operators tool gives the states (no part of the data contract).</summary>
-        Preparing = Prepared,
-        Started = Running,
-        Stopped = Ended,
-        Finished = Ended,
-
-        // The room service's names: a scheduled meeting is the server's New; Unknown is the server's own member.
-        Scheduled = New,
-
+        // Unknown is the room service's own member.
         [EnumMember()]
         Unknown = 7,
     }
