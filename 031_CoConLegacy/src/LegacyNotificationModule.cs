@@ -555,7 +555,7 @@ namespace CoCon.Legacy
 
 		/// <summary>
 		/// This maps the service's voting state text to a session state. Any unrecognised text,
-		/// including an empty string, is treated as Preparing.
+		/// including an empty string, is treated as Scheduled.
 		/// </summary>
 		private VotingSessionState CreateVotingSessionState(string state)
 		{
@@ -566,29 +566,29 @@ namespace CoCon.Legacy
 				case "Pause":
 					return VotingSessionState.Paused;
 				case "Stop":
-					return VotingSessionState.Stopped;
+					return VotingSessionState.Ended;
 				default:
-					return VotingSessionState.Preparing;
+					return VotingSessionState.Scheduled;
 			}
 		}
 
 		/// <summary>
-		/// The running meeting is the first one in the ReadyForVoting state. The result is null
+		/// The running meeting is the first one in the Running state. The result is null
 		/// when no meeting is in that state.
 		/// </summary>
 		private MeetingInfo GetRunningMeeting()
 		{
-			var meetings = MeetingsController.GetMeetingsByState(MeetingState.ReadyForVoting);
+			var meetings = MeetingsController.GetMeetingsByState(MeetingState.Running);
 			return meetings.FirstOrDefault();
 		}
 
 		/// <summary>
-		/// This repeats the state query, then loads details for the first ReadyForVoting meeting.
+		/// This repeats the state query, then loads details for the first Running meeting.
 		/// It returns null when there is none.
 		/// </summary>
 		private MeetingDetails GetRunningMeetingDetails()
 		{
-			var meetings = MeetingsController.GetMeetingsByState(MeetingState.ReadyForVoting);
+			var meetings = MeetingsController.GetMeetingsByState(MeetingState.Running);
 			var meetingInfo = meetings.FirstOrDefault();
 			if (meetingInfo != null)
 				return MeetingsController.GetMeetingDetails(meetingInfo.Id);

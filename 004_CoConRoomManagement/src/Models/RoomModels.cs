@@ -72,7 +72,18 @@ namespace CoCon.RoomManagement.Models
         VideoOutput,
         Voting,
         Badge,
-        Nameplate
+        Nameplate,
+        // The central unit's capabilities that 031 reports for its units.
+        AllowDiscussion,
+        VerifyPersonalData,
+        AllowIntercom,
+        Lis,
+        AS,
+        PF,
+        Wap,
+        OperatingDevice,
+        PushToSpeak,
+        IntegratedRequest
     }
 
     /// <summary>

@@ -116,6 +116,27 @@ namespace CoCon.Legacy.ApiModels
         }
 
         /// <summary>
+        /// Ends the session at the Plixus core and closes it here: 0, or -1 when the core could not
+        /// be told.
+        /// </summary>
+        public async Task<int> DisconnectAsync()
+        {
+            var result = 0;
+            try
+            {
+                using (var response = await _plixusClient.GetAsync($"{_plixusClient.Url}/Disconnect/?id={_plixusClient.ClientId}"))
+                    response.EnsureSuccessStatusCode();
+            }
+            catch (Exception exception)
+            {
+                _log.Error(exception);
+                result = -1;
+            }
+            OnSessionClosed();
+            return result;
+        }
+
+        /// <summary>
         /// Starts at most one poll per server; a server already being polled is skipped, and the
         /// call returns without waiting.
         /// </summary>

@@ -26,7 +26,8 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
         public async Task<LegacyApiResponse> HandleHttpRequest(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             {
-                var apiClient = _apiClientAggregate.ApiClients[0];
+                System.Guid.TryParse(request.RequestUri.ParseQueryString()["Id"], out var id);
+                var apiClient = _apiClientAggregate.GetApiClient(id);
 
                 if (apiClient != null)
                 {

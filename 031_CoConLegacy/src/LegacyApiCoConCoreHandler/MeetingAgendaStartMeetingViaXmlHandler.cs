@@ -29,9 +29,9 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
             {
                 var legacyApiRequest = LegacyApiRequest.ParseLegacyApi(request);
                 var result = _coCoSService.SaveMeetingViaXml(legacyApiRequest.QueryNameValues["XMLName"], legacyApiRequest.QueryNameValues["Type"]);
-                if (result.State == ProcessorState.Success)
+                if (result.State == SolnoRia.ProcessorState.OK)
                 {
-                    _meetingsController.ChangeMeetingState(result.Id.ToString(), MeetingState.Loaded);
+                    _meetingsController.ChangeMeetingState(result.Id.ToString(), MeetingState.Prepared);
                     _meetingsController.ChangeMeetingState(result.Id.ToString(), MeetingState.Running);
 
                     return await LegacyApiResponse.GenerateTaskResponse(

@@ -2,8 +2,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
-using CUCommon;
-using CUCosServices.Services.Entities.Protocols.REST;
 
 namespace CoCon.Legacy.LegacyApiHandler
 {

@@ -1,4 +1,3 @@
-using ApiForwardToCoconHelper;
 using System.Net.Http;
 
 namespace CoCon.Legacy.LegacyApiHandler

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
-using ApiForwardToCoconHelper;
+using static CoCon.Legacy.ApiForwardToCoconHelper;
 
 namespace CoCon.Legacy.LegacyApiHandler
 {
@@ -14,7 +14,7 @@ namespace CoCon.Legacy.LegacyApiHandler
         private List<ApiForwardToCocon> _forWardCoconApiNames;
 
         public PlixusCoreRouterFilter() {
-            _forWardCoconApiNames = ApiForwardToCoconHelper.ApiForwardToCoconHelper.GetForwardToCoconAPIs();
+            _forWardCoconApiNames = GetForwardToCoconAPIs();
         }
 
         public bool CanBeHandled(LegacyApiRequest legacyApiRequest)

@@ -6,7 +6,6 @@ using BelroVik.Synoptic.Application;
 using BelroVik.Synoptic.Domain;
 using SolnoRia.SystemRouter;
 using SolnoRia.DataAccess;
-using CoCon.VideoSwitching;
 using Newtonsoft.Json;
 using CoCon.RoomManagement.Models;
 using CoCon.Framework.Events.Application;
@@ -17,7 +16,6 @@ using ConnectionStatus = CoCon.RoomManagement.Models.ConnectionStatus;
 using Unit = CoCon.RoomManagement.Models.Unit;
 using Common.Logging;
 using Autofac;
-using CoCon.License.Support;
 using System.Threading.Tasks;
 
 namespace CoCon.Legacy.RoomInitialization
@@ -87,7 +85,7 @@ namespace CoCon.Legacy.RoomInitialization
         Type = unit.Properties.unitTypeInfo,
         Serial = unit.Properties.serialNumber,
         Capabilities = CreateUnitCapabilities(unit.Properties.capabilities),
-        ConnectionStatus = unit.Status == UnitState.Disconnected ? ConnectionStatus.Disconnected : ConnectionStatus.Connected
+        ConnectionStatus = unit.Status == UnitState.Disconnected ? ConnectionStatus.Offline : ConnectionStatus.Online
       }).ToList();
       return returnValue;
     }
@@ -103,7 +101,7 @@ namespace CoCon.Legacy.RoomInitialization
           Id = data.SystemUnitId,
           Type = data.Properties.unitTypeInfo,
           Serial = data.Properties.serialNumber,
-          ConnectionStatus = data.Status == UnitState.Updating || data.Status == UnitState.Connected ? ConnectionStatus.Connected : ConnectionStatus.Disconnected
+          ConnectionStatus = data.Status == UnitState.Updating || data.Status == UnitState.Connected ? ConnectionStatus.Online : ConnectionStatus.Offline
         }
       });
     }

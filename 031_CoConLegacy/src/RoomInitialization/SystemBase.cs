@@ -6,7 +6,6 @@ using BelroVik.Synoptic.Domain;
 using SolnoRia.SystemRouter;
 using SolnoRia.SystemRouter.PluginToProcessor;
 using SolnoRia.DataAccess;
-using CoCon.VideoSwitching;
 using Newtonsoft.Json;
 using CoCon.RoomManagement.Models;
 using CoCon.Framework.Events.Application;
@@ -15,9 +14,9 @@ using CoCon.RoomManagement.Events;
 using UnitCapability = CoCon.RoomManagement.Models.UnitCapability;
 using ConnectionStatus = CoCon.RoomManagement.Models.ConnectionStatus;
 using Unit = SolnoRia.DataAccess.Unit;
+using Seat = SolnoRia.DataAccess.Seat;
 using Common.Logging;
 using Autofac;
-using CoCon.License.Support;
 
 namespace CoCon.Legacy.RoomInitialization
 {

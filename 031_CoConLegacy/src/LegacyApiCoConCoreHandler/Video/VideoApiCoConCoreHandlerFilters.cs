@@ -6,8 +6,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using CoCon.Legacy.LegacyApiHandler;
-using CoCon.Legacy.LegacyApiHandler.LegacyApiMetadata;
-using CoCon.Legacy.LegacyApiHandler.OutputModels;
 using CoCon.Video;
 using CoCon.Video.Data;
 using Newtonsoft.Json;
