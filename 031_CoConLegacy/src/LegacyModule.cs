@@ -80,7 +80,7 @@ namespace CoCon.Legacy
                         MaxNameTableCharCount = int.MaxValue,
                         MaxStringContentLength = int.MaxValue
                     }
-                }, new EndpointAddress("net.tcp://localhost:8889/CoCos"));
+                }, new EndpointAddress("net.tcp://localhost:8889/CoCoS"));
             
                 return channelFactory;
             }).SingleInstance();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
@@ -25,9 +26,11 @@ using CoCon.RoomManagement;
 using CoCon.RoomManagement.Events;
 using CoCon.RoomManagement.Models;
 using CoCon.Tests;
+using CoCon.Video;
 using ErsCentralUnit;
 using Moq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using SolnoRia;
 using SolnoRia.SystemRouter;
 using Xunit;
@@ -55,9 +58,9 @@ namespace CoCon.Legacy.Tests
             settings.ChangeSetting("UniCos_IP", $"127.0.0.1:{_unit.Port}/?");
             settings.ChangeSetting("RoomId(DB)", 1);
             _plugin.SetupProperty(p => p.PluginHoster);
-            _room = new TestRoomService(new LegacyModule(), new DomainModule(), new ResourcesModule(), new NameplatesModule(),
+            _room = new TestRoomService(new LegacyModule(), _server.Module, new DomainModule(), new ResourcesModule(), new NameplatesModule(),
                 new InterpretationModule(), new AudioRoutingModule(), new DiscussionModule(), new DelegatesModule(),
-                new RoomManagementModule(), new SynopticModule(), new MeetingModule(), _server.Module, new PluginModule(_plugin.Object));
+                new RoomManagementModule(), new SynopticModule(), new MeetingModule(), new VideoModule(), new PluginModule(_plugin.Object), new LegacyApiModule());
         }
 
         public void Dispose()
@@ -81,6 +84,23 @@ namespace CoCon.Legacy.Tests
                 Assert.Equal(("7", MeetingState.Running), (changed.MeetingId, changed.State));
                 // The poll that timed out first (408) was repeated in the same session.
                 Assert.Equal(1, api.Connects);
+            }
+        }
+
+        [Fact]
+        public async Task Facade_AnswersItsOwnModels_AndRefusesClientsPastTheLimit()
+        {
+            using (var http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8890/CoCon/") })
+            {
+                _unit.Push("video", "configs", new[] { new { id = 3, name = "Old" } });
+                Assert.Equal("\"0\"", await http.GetStringAsync("Video/AddVideoConfiguration?Name=Hall&Description=main"));
+                var listed = JObject.Parse(JsonConvert.DeserializeObject<string>(await http.GetStringAsync("Video/GetVideoConfigurations")));
+                Assert.Equal(new[] { "3 Old", "4 Hall" },
+                    listed["GetVideoConfigurationsResponse"]["VideoConfigurations"].Select(c => c.Value<string>("Id") + " " + c.Value<string>("Name")));
+
+                // APIClientsLimitation is 0 here: refused before either core is asked.
+                var connect = await http.GetAsync("Connect");
+                Assert.Equal((HttpStatusCode.Forbidden, "\"-1\""), (connect.StatusCode, await connect.Content.ReadAsStringAsync()));
             }
         }
 
