@@ -192,6 +192,10 @@ namespace SolnoRia.ClientFramework
 
         public bool IsAdvancedTimerLicensed { get; private set; }
         public bool IsDiscussionLicensed { get; private set; }
+        public bool IsOperatorCustomizationLicensed { get; private set; }
+
+        /// <summary>The video configurations the operator chooses from.</summary>
+        public ErsViewModel.VideoVmAdaptor VideoAdaptor { get; set; }
 
         public bool IsVotingMgmtShow { get; set; } = true;
         public bool IsServiceMgmtShow { get; set; } = true;
@@ -276,7 +280,9 @@ namespace SolnoRia.ClientFramework
                 if (login.State != EventPublisher.LoginState.Ok)
                 {
                     _serviceHelper.Disconnect();
-                    return new ClientCoreResult(login.State == EventPublisher.LoginState.LoginFail ? ClientCoreResult.Result.wrongPassword : ClientCoreResult.Result.failedFromServer,
+                    return new ClientCoreResult(login.State == EventPublisher.LoginState.LoginFail ? ClientCoreResult.Result.wrongPassword
+                        : login.State == EventPublisher.LoginState.LoginNotAllowed ? ClientCoreResult.Result.NotAllowed
+                        : login.State == EventPublisher.LoginState.WrongVersion ? ClientCoreResult.Result.VersionNotCompatible : ClientCoreResult.Result.failedFromServer,
                         login.State + " " + login.Info);
                 }
                 _serviceHelper.ServiceClient.Subscribe(ClientId);
@@ -309,10 +315,94 @@ namespace SolnoRia.ClientFramework
             {
                 IsAdvancedTimerLicensed = service.CommonLicenseModelState("Advanced Timer");
                 IsDiscussionLicensed = service.CommonLicenseModelState("Discussion");
+                IsOperatorCustomizationLicensed = service.CommonLicenseModelState("Operator Customization");
                 foreach (var fault in service.GetAllFaults())
                     AddFault(fault);
             });
             Microphone.RefreshData();
+        }
+
+        /// <summary>The address of the server logged in to.</summary>
+        public string GetHostAddress() => CoConServerHelper.HostName;
+
+        /// <summary>Whether the server's settings allow request sessions.</summary>
+        public bool IsRequestSessionModeSettingUsed => Service<ICoCoSService>.Use(service => service.IsRequestSessionModeSettingEnable());
+
+        /// <summary>Asks the server who is the request session's master; it answers through the event publisher.</summary>
+        public void GetRequestSessionMaster() => Service<ICoCoSService>.Use(service => service.GetRequestMaster());
+
+        public void UpdateReqestSessionMaster(bool used, string master)
+        {
+            Service<ICoCoSService>.Use(service => service.UpdateRequestMaster(used, master));
+            IsRequestSessionMasterUsed = used;
+            RequestSessionMaster = master;
+        }
+
+        /// <summary>The failed quorum's notice was shown.</summary>
+        public void ClearMessage() => Voting.PresenceCheckingFailed = false;
+
+        public enum UnloadMode { Normal, Force, ConnectionLost }
+
+        public enum OpenedMeetingState { None, Prepared, Running }
+
+        /// <summary>
+        /// What meeting is open (Normal unloads nothing); with Force it is unloaded, a running one stopped on the
+        /// server; when the connection was lost it is dropped here only.
+        /// </summary>
+        public OpenedMeetingState UnloadPreparedMeeting(UnloadMode mode)
+        {
+            var meeting = MeetingData.OpenedMeeting;
+            if (meeting == null)
+                return OpenedMeetingState.None;
+            var state = meeting.StateParsed == MeetingStatus.Running ? OpenedMeetingState.Running : OpenedMeetingState.Prepared;
+            if (mode == UnloadMode.Normal)
+                return state;
+            if (mode == UnloadMode.Force)
+                Service<ICoCoSService>.Use(service => service.SetMeetingState(meeting.Id, state == OpenedMeetingState.Running ? MeetingStatus.Ended : MeetingStatus.New));
+            RoomData.SeparateMeetingWithSynoptic();
+            MeetingData.OpenedMeeting = null;
+            return state;
+        }
+
+        /// <summary>The messages of the view models are shown through handler.</summary>
+        public void InitMessageBox(MeetingDataVm.MessageHandler handler)
+        {
+            MeetingData.MessageBoxHandler += handler;
+            Voting.MessageBoxHandler += handler;
+            Microphone.MessageBoxHandler += handler;
+            Delegate.MessageBoxHandler += handler;
+            CoConService.MessageBoxHandler += handler;
+            Badge.MessageBoxHandler += handler;
+            Message.MessageBoxHandler += handler;
+        }
+
+        /// <summary>Whether the central unit's initialization list (its units) agrees with the room's seats, as the server finds.</summary>
+        public bool IsInitializationListSync => Service<ICoCoSService>.Use(service => service.GetInitializaionListSyncState());
+
+        /// <summary>
+        /// Loads the meeting on a worker thread and then calls loaded; with edit, as the meeting manager does (the
+        /// server marks it Editing). The meeting that is open already is loaded again only with reload. False when
+        /// there is no meeting to load.
+        /// </summary>
+        public bool LoadPreparedMeetingAsync(Meeting meeting, Action loaded, bool reload = false, bool edit = false)
+        {
+            if (meeting == null)
+                return false;
+            if (!reload && MeetingData.OpenedMeeting?.Id == meeting.Id)
+            {
+                loaded?.Invoke();
+                return true;
+            }
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                if (edit)
+                    MeetingData.LoadPreparedMeetingForMeetingManager(meeting);
+                else
+                    MeetingData.LoadMeetingById(meeting.Id);
+                if (MeetingData.OpenedMeeting != null)
+                    loaded?.Invoke();
+            });
+            return true;
         }
 
         public void LogoutFromServer()

@@ -74,7 +74,7 @@ namespace CoCon.Tests
                 }
             }
 
-            // Closed, not aborted: under Mono, aborting a channel aborts its factory too.
+            // Close, not Abort: under Mono a channel's Abort disposes its factory's inner factory, and no channel can be made after.
             public void Close() => ((ICommunicationObject)_channel)?.Close();
         }
     }

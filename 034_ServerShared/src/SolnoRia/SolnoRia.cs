@@ -21,6 +21,8 @@ namespace SolnoRia
 		[EnumMember] BadgeOut,
 		[EnumMember] LogIn,
 		[EnumMember] Logout,
+		[EnumMember] Read,
+		[EnumMember] Write,
 	}
 
 	[DataContract]
@@ -148,6 +150,12 @@ namespace SolnoRia
 		[EnumMember] Started,
 		[EnumMember] Stopped,
 		[EnumMember] Undefined,
+		[EnumMember] Ready,
+		/// <summary>The names the operators tool gives the states.</summary>
+		Closed = NoMeetingActive,
+		Normal = MeetingPrepared,
+		Ongoing = MeetingActivated,
+		Audience = MeetingRunning,
 	}
 
 	/// <summary>
@@ -161,6 +169,7 @@ namespace SolnoRia
 		[EnumMember] Badge = 1,
 		[EnumMember] Fingerprint = 2,
 		[EnumMember] Keypad = 4,
+		[EnumMember] All = Badge | Fingerprint | Keypad,
 		[EnumMember] CARD = 8,
 		[EnumMember] Card = 16,
 		[EnumMember] MeetingDefault = 32,
@@ -232,6 +241,7 @@ namespace SolnoRia
 		[EnumMember] Started,
 		[EnumMember] Stopped,
 		[EnumMember] Unknown,
+		[EnumMember] Opened,
 	}
 
 	[DataContract]
@@ -275,6 +285,9 @@ namespace SolnoRia
 		[EnumMember] Service,
 		[EnumMember] VOTING_RESULTS,
 		[EnumMember] Vote,
+		/// <summary>The names the operators tool gives the screens.</summary>
+		PersonalDocuments = Documents,
+		Internet = Web,
 	}
 
 	public enum MeetingUserInclude
@@ -338,6 +351,9 @@ namespace SolnoRia
 		Other,
 		Unknown,
 		Off,
+		/// <summary>The names the meeting tool gives the modes.</summary>
+		FixedOperator = Operator,
+		AutoRequest = Request,
 	}
 
 	public enum MicActionHints

@@ -8,10 +8,13 @@ namespace SolnoRia.ClientFramework.Service
     /// service's meeting timers).
     /// </summary>
     [Serializable]
-    [DataContract(Name = "MeetingSpeechTimeSettings", Namespace = "http://schemas.datacontract.org/2004/07/CoCoS.DataAccess", IsReference = true)]
+    [DataContract(Name = "MeetingSpeechTimeSettings", Namespace = "http://schemas.datacontract.org/2004/07/SolnoRia.DataAccess", IsReference = true)]
     public class MeetingSpeechTimeSettings : SpeechTimeSettings
     {
         [DataMember(Order = 2)]
         public bool CountForEverySpeaker { get; set; }
+
+        [DataMember(Order = 3)]
+        public System.Collections.ObjectModel.ObservableCollection<Meeting> Meetings { get; set; }
     }
 }

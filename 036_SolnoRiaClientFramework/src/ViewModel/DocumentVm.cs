@@ -4,10 +4,14 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Threading;
+using Caliburn.Micro;
 using FluentFTP;
+using SolnoRia.ClientFramework.Event.Document;
 using SolnoRia.ClientFramework.Extensions;
 using ServerShared;
+using ServerShared.Configuration.Dto;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
@@ -44,10 +48,78 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 _selectedDocument = value;
                 RaisePropertyChanged(nameof(SelectedDocument));
+                SelectedDocumentChanged?.Invoke();
             }
         }
 
         public bool IsReadOnlyMode { get; set; }
+
+        /// <summary>The documents chosen in the document list; null while only SelectedDocument is.</summary>
+        public ObservableCollection<Document> SelectedDocuments { get; set; }
+
+        /// <summary>What the document form does: nothing, add a document or edit one.</summary>
+        public Manipulation DocumentManipulation { get; set; }
+
+        /// <summary>The language of a document that has none.</summary>
+        public Language NoLanguage { get; } = new Language { Id = 0, Name = string.Empty };
+
+        /// <summary>The server's PDF conversion settings (LoadPdfConfigurations).</summary>
+        public PdfConfigurations PdfConfiguration { get; private set; } = new PdfConfigurations();
+
+        public void LoadPdfConfigurations()
+        {
+            PdfConfiguration = Service<ICoCoSService>.Use(service => service.GetPdfConfigurations()) ?? new PdfConfigurations();
+        }
+
+        public Task LoadPdfConfigurationsAsync() => Task.Run(() => LoadPdfConfigurations());
+
+        /// <summary>The document's language as one of the meeting's languages (by Id), NoLanguage where it has none.</summary>
+        public void RespecifyLanguageForDocument(Document document)
+        {
+            document.Language = _viewModel.Translate.AllLanguages.FirstOrDefault(l => l.Id == document.Language?.Id) ?? NoLanguage;
+        }
+
+        /// <summary>The name, or, where a document already has it, the name with the first free number: "Report (2)".</summary>
+        public string AutoRemaneDocument(string name)
+        {
+            var newName = name;
+            for (var i = 2; AllDocuments.Any(d => d.Name == newName); i++)
+                newName = name + " (" + i + ")";
+            return newName;
+        }
+
+        /// <summary>
+        /// Takes the document whose file was put into the PDF folder (FileName) into the document list and selects
+        /// it: its PDF is read for its pages, a file that is no readable PDF fails with PdfConversionException. The
+        /// converting messages go to the event aggregator.
+        /// </summary>
+        public async Task ConvertPdf(Document document)
+        {
+            EventAggregatorUtility.GetInstance().Publish(new DocumentConverting { FileName = document.Name });
+            try
+            {
+                await Task.Run(() => CoCoSFileHelper.GetNoOfPagesPdf(CoCoSFileHelper.PdfFilePath + document.FileName));
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, ex.Message);
+                throw new PdfConversionException(document.Name);
+            }
+            finally
+            {
+                EventAggregatorUtility.GetInstance().Publish(new DocumentConverted());
+            }
+
+            if (AllDocuments.Contains(document))
+            {
+                EventAggregatorUtility.GetInstance().Publish(new DocumentReplaced());
+            }
+            else
+            {
+                AllDocuments.Add(document);
+            }
+            SelectedDocument = document;
+        }
 
         public delegate void DelegateUnitSynchronizationHandler(bool isSync);
 
@@ -56,8 +128,15 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void OnDelegateUnitSynchronizationEvent(bool isSync) => DelegateUnitSynchronizationEvent?.Invoke(isSync);
 
-        /// <summary>What the signage shows of a document while it is synchronised; null when it is not.</summary>
-        public DocumentSyncOption SyncedSignageDocument { get; private set; }
+        public event Action SelectedDocumentChanged;
+
+        /// <summary>The signage shows a document now (what of it), or no longer.</summary>
+        public event Action<DocumentSyncOption> SyncedSignageDocument;
+
+        public event Action UnSyncSignageDocument;
+
+        /// <summary>Documents were deleted on the server.</summary>
+        public event EventHandler DocumentDeleted;
 
         public double PdfScrollTop { get; private set; }
 
@@ -110,6 +189,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     foreach (var item in AgendaItems.Where(i => i.Documents != null))
                         item.Documents.Remove(item.Documents.FirstOrDefault(d => d.Id == document.Id));
                 }
+                DocumentDeleted?.Invoke(this, EventArgs.Empty);
             });
         }
 
@@ -175,13 +255,42 @@ namespace SolnoRia.ClientFramework.ViewModel
                 Service<ICoCoSService>.Use(service => service.SyncDocumentsToCentralUnit(meeting.Id));
         }
 
-        public void OnSyncedSignageDocument(DocumentSyncOption option)
+        public void OnSyncedSignageDocument(DocumentSyncOption option) => SyncedSignageDocument?.Invoke(option);
+
+        public void OnUnSyncSignageDocument() => UnSyncSignageDocument?.Invoke();
+
+        public void SyncDocumentWithSignage(DocumentSyncOption option) => Service<ICoCoSService>.Use(service => service.SyncDocumentWithSignage(option));
+
+        public void UnSyncDocumentWithSignage() => Service<ICoCoSService>.Use(service => service.UnSyncDocumentWithSignage());
+
+        public void SyncPdfScrollTopWithSignage(double scrollTop) => Service<ICoCoSService>.Use(service => service.SyncPdfScrollTopWithSignage(scrollTop));
+
+        /// <summary>Whether the delegate units follow the document shown here.</summary>
+        public void SetDelegateUnitSynchronization(bool isSync) => Service<ICoCoSService>.Use(service => service.SetDelegateUnitSynchronization(isSync));
+
+        public bool GetDelegateUnitSynchronization() => Service<ICoCoSService>.Use(service => service.GetDelegateUnitSynchronization());
+
+        /// <summary>The document the signage shows, if it shows one, as if the server had just said so.</summary>
+        public void GetSyncDocumentOption()
         {
-            SyncedSignageDocument = option;
-            RaisePropertyChanged(nameof(SyncedSignageDocument));
+            var response = Service<ICoCoSService>.Use(service => service.GetSignageSyncOption(new GetSignageSyncOptionRequest()));
+            if (response.isSynced)
+                OnSyncedSignageDocument(response.GetSignageSyncOptionResult);
         }
 
-        public void OnUnSyncSignageDocument() => OnSyncedSignageDocument(null);
+        /// <summary>The delegate units' screens show the document (control: its file, page, full screen).</summary>
+        public void SyncDocumentWithDU(DocumentsControl control) =>
+            Service<ICoCoSService>.Use(service => service.SetScreen(false, true, true, CoConScreen.Documents, control));
+
+        /// <summary>The chosen documents (or the selected one) go to the agenda item; false when the server refuses one.</summary>
+        public bool AddToAgenda(int agendaItemId)
+        {
+            var documents = SelectedDocuments ?? new ObservableCollection<Document>(new[] { SelectedDocument }.Where(d => d != null));
+            return documents.ToList().All(d => Service<ICoCoSService>.Use(service => service.AddDocumentToAgenda(d.Id, agendaItemId)));
+        }
+
+        /// <summary>The selected document's changes go to the server.</summary>
+        public bool EditDocument() => SelectedDocument != null && Service<ICoCoSService>.Use(service => service.EditDocument(SelectedDocument));
 
         public void OnPdfScrollTopSynced(double scrollTop)
         {
