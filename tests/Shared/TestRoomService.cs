@@ -31,7 +31,7 @@ namespace CoCon.Tests
     /// </summary>
     internal sealed class TestRoomService : IDisposable
     {
-        public const string RoomGuid = "5b0e8d3c-2f1a-4c7e-9a6d-1e2f3a4b5c6d";
+        public const string RoomGuid = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
 
         public ErsServer Unit { get; } = new ErsServer(0);
         public Application App { get; }
