@@ -124,7 +124,7 @@ namespace CoCon.Legacy.ApiModels
             var result = 0;
             try
             {
-                using (var response = await _plixusClient.GetAsync($"{_plixusClient.Url}/Disconnect/?id={_plixusClient.ClientId}"))
+                using (var response = await _plixusClient.GetAsync($"{_plixusClient.Url}/Disconnect?Id={_plixusClient.ClientId}"))
                     response.EnsureSuccessStatusCode();
             }
             catch (Exception exception)
