@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using NLog;
@@ -22,18 +24,24 @@ namespace SolnoRia
             _server = server;
             m_icon = new NotifyIcon { Icon = SystemIcons.Application, Text = "CoCon Room Server", Visible = true };
             m_icon.DoubleClick += (s, e) => new RoomServerWindow(_server).Show();
+            // The central unit's licence arrives on the start-up chain's thread: the open status windows show it anew.
+            _server.OnGetRemoteLicense += () => Dispatcher.BeginInvoke((Action)(() =>
+            {
+                foreach (var window in System.Windows.Application.Current.Windows.OfType<RoomServerWindow>())
+                    window.UpdateSelectTab();
+            }));
         }
 
-        public void ShowRoomConfiguration()
+        public bool? ShowRoomConfiguration()
         {
-            ShowRoomConfiguration(_server);
+            return ShowRoomConfiguration(_server);
         }
 
-        public void ShowRoomConfiguration(CoCoSServer server)
+        public bool? ShowRoomConfiguration(CoCoSServer server)
         {
             var wizard = new FirstTimeConfigurationWindow(server);
             wizard.TransfEvent += page => logger.Info("Room configuration closed on page " + page);
-            wizard.ShowDialog();
+            return wizard.ShowDialog();
         }
     }
 }
