@@ -112,6 +112,15 @@ namespace SolnoRia.ClientRouter
         }
 
         /// <summary>
+        /// The processor's active meeting (while one is only prepared, that one); empty when there is none.
+        /// </summary>
+        public string GetCurrentMeetingId()
+        {
+            int meetingId = PluginHost.GetCurrentActiveMeeting();
+            return meetingId == 0 ? string.Empty : meetingId.ToString();
+        }
+
+        /// <summary>
         /// The meeting comes back through an out parameter, which the WCF contract carries as part
         /// of the reply.
         /// </summary>

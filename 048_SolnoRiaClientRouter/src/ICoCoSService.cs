@@ -121,6 +121,9 @@ namespace SolnoRia.ClientRouter
         [OperationContract]
         ProcessorResult SendActiveMeetingInfoToCu();
 
+        [OperationContract]
+        string GetCurrentMeetingId();
+
         /// <summary>
         /// The meeting comes back as an out parameter, which WCF sends in the same reply as the
         /// returned state. Because of that, this operation can never become one-way.

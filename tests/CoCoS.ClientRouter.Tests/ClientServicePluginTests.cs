@@ -131,6 +131,26 @@ namespace CoCoS.ClientRouter.Tests
             }
         }
 
+        /// <summary>
+        /// With no meeting prepared or started the processor's active meeting is 0, answered as no id. (Starting one
+        /// here fails under Mono: the start's calls to the room service leave an ambient transaction that locks the
+        /// database.)
+        /// </summary>
+        [Fact]
+        public void TheCurrentMeetingIdIsTheProcessorsActiveMeeting()
+        {
+            string meetingId = null;
+            OnItsOwnThread(() =>
+            {
+                var proxy = new ChannelFactory<ICoCoSServiceProxy>(new NetTcpBinding(SecurityMode.None, false),
+                    new EndpointAddress(_server.Address)).CreateChannel();
+                meetingId = proxy.GetCurrentMeetingId();
+                ((ICommunicationObject)proxy).Abort();
+            });
+
+            Assert.Equal("", meetingId);
+        }
+
         [Fact]
         public void AClientLogsInSubscribesAndReceivesTheEventsPublished()
         {
