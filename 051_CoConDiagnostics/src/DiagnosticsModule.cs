@@ -32,9 +32,9 @@ namespace CoCon.Diagnostics
         {
             base.Start(context);
 
-            // Connection is exposed over TCP only, SystemHealth over named pipes only.
+            // Connection is exposed over TCP only, SystemHealth over TCP (the legacy server and the apps) and named pipes.
             _hosts.Add(HostService<IConnectionService>("Connection", useNetNamedPipeBinding:false, useNetTcpBinding:true));
-            _hosts.Add(HostService<ISystemHealthService>("SystemHealth", useNetNamedPipeBinding:true, useNetTcpBinding:false));
+            _hosts.Add(HostService<ISystemHealthService>("SystemHealth", useNetNamedPipeBinding:true, useNetTcpBinding:true));
         }
 
         /// <summary>
