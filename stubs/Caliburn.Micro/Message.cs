@@ -1,12 +1,14 @@
 // Stand-in for Caliburn.Micro 3.x (WPF): Message.Attach ("[Event E] = [Action M(p1, p2)]", parameters $this.Prop,
 // $eventArgs, $dataContext, $source, an element name or a literal) calls the method on the data context when the
-// event fires; a Can<M> property of the view model enables or disables the element.
+// event fires, or, as Caliburn's actions bubble, on the nearest parent's data context that has it (an item inside a
+// list calls its view's model); a Can<M> property of the view model enables or disables the element.
 using System;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Data;
+using System.Windows.Media;
 
 namespace Caliburn.Micro
 {
@@ -68,9 +70,15 @@ namespace Caliburn.Micro
 
             public void Invoke(object sender, EventArgs eventArgs)
             {
-                var target = _element.DataContext;
-                var method = target?.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-                    .FirstOrDefault(m => m.Name == _methodName && m.GetParameters().Length == _parameters.Length);
+                object target = null;
+                MethodInfo method = null;
+                for (DependencyObject current = _element; method == null && current != null;
+                     current = current is Visual ? VisualTreeHelper.GetParent(current) : LogicalTreeHelper.GetParent(current))
+                {
+                    target = (current as FrameworkElement)?.DataContext;
+                    method = target?.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                        .FirstOrDefault(m => m.Name == _methodName && m.GetParameters().Length == _parameters.Length);
+                }
                 if (method == null) return;
                 var values = method.GetParameters().Select((p, i) => Convert(Resolve(_parameters[i], sender, eventArgs), p.ParameterType)).ToArray();
                 method.Invoke(target, values);
