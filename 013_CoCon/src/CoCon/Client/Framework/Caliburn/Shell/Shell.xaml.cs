@@ -6,7 +6,7 @@ namespace CoCon.Client.Framework.Caliburn.Shell
     {
         /// <summary>
         /// View for ShellViewModel; the TabControl named Items is bound by Caliburn convention to
-        /// the conducted screens.
+        /// the conducted screens, the active one's ribbon above them beside status and settings.
         /// </summary>
         public Shell()
         {
