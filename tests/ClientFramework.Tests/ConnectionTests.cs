@@ -7,6 +7,7 @@ using SolnoRia.ClientFramework.EventPublisher;
 using SolnoRia.ClientFramework.ViewModel;
 using Xunit;
 
+[Collection("ICoCoSService channel")]
 public class ConnectionTests
 {
     /// <summary>The legacy server's event publisher, as far as the client uses it.</summary>

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Windows.Threading;
 using SolnoRia.ClientFramework.Extensions;
+using SolnoRia.ClientFramework.Mapping;
 
 namespace SolnoRia.ClientFramework.ViewModel
 {
@@ -60,10 +61,16 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         private RelayCommand _setScreenCmd;
 
-        /// <summary>Sends ScreenOption to the server; the parameter (true unless false) shows or hides the screen.</summary>
+        /// <summary>
+        /// Sends ScreenOption to the server; the parameter (true unless false) shows or hides the screen, and a screen of
+        /// ScreenParameters (the screens list) is first taken as the screen to show.
+        /// </summary>
         public System.Windows.Input.ICommand SetScreenCmd => _setScreenCmd ?? (_setScreenCmd = new RelayCommand(param =>
+        {
+            if (param is SolnoRia.ScreenControl picked) ScreenOption.Screen = picked.Screen.Translate<CoConScreen>();
             Service<ICoCoSService>.Use(service => service.SetScreen(ScreenOption.IsLocked, true, !(param is bool show) || show, ScreenOption.Screen,
-                ScreenOption.Screen == CoConScreen.Documents ? new DocumentsControl { docfs = ScreenOption.IsDocumentFullScreen } : new ScreenControlOptions()))));
+                ScreenOption.Screen == CoConScreen.Documents ? new DocumentsControl { docfs = ScreenOption.IsDocumentFullScreen } : new ScreenControlOptions()));
+        }));
 
         public void HandleAllScreenUnlocked()
         {
