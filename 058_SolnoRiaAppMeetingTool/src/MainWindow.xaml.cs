@@ -333,6 +333,9 @@ namespace SolnoRia.App.MeetingTool
                     }
                 }
 
+                // The delegates' speech time list is a data grid: picking a delegate loads its speech time settings.
+                DelegateSpeechtimeViewer.SelectionChanged += (s, e) => DelegateSpeechtimeViewer_SelectionChanged();
+
                 //Set the isPrint value to false if not set
                 if (ViewModel.MeetingData != null)
                 {
