@@ -1,4 +1,4 @@
-// Data contracts of the room service, with the names and namespaces of its types (BelroVik.Interpretation.Models, CoCon.AudioRouting.Events, CoCon.AudioRouting.Models, CoCon.Diagnostics.Events, CoCon.Diagnostics.Models, CoCon.Discussion.Data, CoCon.Discussion.Events, CoCon.Discussion.Models, CoCon.Framework.Events.Application, CoCon.Interpretation.Events, CoCon.Interpretation.Models, CoCon.RoomManagement.Events, CoCon.RoomManagement.Models).
+// Data contracts of the room service, with the names and namespaces of its types (CoCon.AudioRouting.Events, CoCon.AudioRouting.Models, CoCon.Diagnostics.Events, CoCon.Diagnostics.Models, CoCon.Discussion.Data, CoCon.Discussion.Events, CoCon.Discussion.Models, CoCon.Framework.Events.Application, CoCon.Interpretation.Models, CoCon.RoomManagement.Events, CoCon.RoomManagement.Models).
 namespace CoCon.Client.Framework.Services.EventPublisher
 {
     using System;
@@ -91,35 +91,35 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public int Volume { get; set; }
     }
 
-    [DataContract(Name = "InteractioChannelStatusChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "InteractioChannelStatusChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class InteractioChannelStatusChanged : ApplicationEvent
     {
-        [DataMember] public int DestinationChannel { get; set; }
-        [DataMember] public int RelayChannel { get; set; }
-        [DataMember] public bool Status { get; set; }
+        [DataMember(Name = "destinationChannel", Order = 1)] public int DestinationChannel { get; set; }
+        [DataMember(Name = "relayChannel", Order = 2)] public int RelayChannel { get; set; }
+        [DataMember(Name = "status", Order = 3)] public bool Status { get; set; }
     }
 
-    [DataContract(Name = "InteractioConnectionStatusChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "InteractioConnectionStatusChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class InteractioConnectionStatusChanged : ApplicationEvent
     {
-        [DataMember] public bool Status { get; set; }
+        [DataMember(Name = "status", Order = 3)] public bool Status { get; set; }
     }
 
-    [DataContract(Name = "DeskSlowdownRequested", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "DeskSlowdownRequested", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class DeskSlowndownRequested : DeskEvent
     {
     }
 
-    [DataContract(Name = "DeskSlowdownEnded", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "DeskSlowdownEnded", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class DeskSlowdownEnded : DeskEvent
     {
     }
 
-    [DataContract(Name = "DeskMicrophoneStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "DeskMicrophoneStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class DeskMicrophoneStateChanged : DeskEvent
     {
         // The interpretation reference's type: the same data contract.
-        [DataMember] public Interpretation.DeskMicrophoneState NewMicrophoneState { get; set; }
+        [DataMember(Name = "newMicrophoneState", Order = 3)] public Interpretation.DeskMicrophoneState NewMicrophoneState { get; set; }
     }
 
     [DataContract(Name = "DefaultChannelSelectorVolumeUpdate", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Events")]
@@ -129,19 +129,19 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public DefaultChannelSelectorVolumeInfo DefaultChannelSelectorVolumeInfo { get; set; }
     }
 
-    [DataContract(Name = "ChannelQualityChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "ChannelQualityChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class ChannelQualityChanged : ApplicationEvent
     {
-        [DataMember] public string RoomId { get; set; }
-        [DataMember] public int Channel { get; set; }
-        [DataMember] public int Quality { get; set; }
+        [DataMember(Name = "roomId", Order = 1)] public string RoomId { get; set; }
+        [DataMember(Name = "channel", Order = 2)] public int Channel { get; set; }
+        [DataMember(Name = "quality", Order = 3)] public int Quality { get; set; }
     }
 
-    [DataContract(Name = "ChannelListenersUpdated", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "ChannelListenersUpdated", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class ChannelListenersUpdated : ApplicationEvent
     {
-        [DataMember] public string RoomId { get; set; }
-        [DataMember] public ChannelListeners[] Listeners { get; set; }
+        [DataMember(Name = "roomId", Order = 1)] public string RoomId { get; set; }
+        [DataMember(Name = "listeners", Order = 2)] public ChannelListeners[] Listeners { get; set; }
     }
 
     [DataContract(Name = "BoothUpdated", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Events")]
@@ -167,13 +167,13 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public Desk[] Desks { get; set; }
     }
 
-    [DataContract(Name = "AutoFloorStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "AutoFloorStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class AutoFloorStateChanged : ApplicationEvent
     {
-        [DataMember] public string RoomId { get; set; }
-        [DataMember] public int Channel { get; set; }
-        [DataMember] public bool IsActive { get; set; }
-        [DataMember] public int Booth { get; set; }
+        [DataMember(Name = "roomId", Order = 1)] public string RoomId { get; set; }
+        [DataMember(Name = "channel", Order = 2)] public int Channel { get; set; }
+        [DataMember(Name = "isActive", Order = 3)] public bool IsActive { get; set; }
+        [DataMember(Name = "booth", Order = 4)] public int Booth { get; set; }
     }
 
     [DataContract(Name = "AudioRoutingNodesStateChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Events")]
@@ -207,19 +207,19 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public string ConfigurationId { get; set; }
     }
 
-    [DataContract(Name = "ActiveConfigurationChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "ActiveConfigurationChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class ActiveConfigurationChanged : ApplicationEvent
     {
-        [DataMember] public string RoomId { get; set; }
-        [DataMember] public string ConfigurationId { get; set; }
+        [DataMember(Name = "roomId", Order = 1)] public string RoomId { get; set; }
+        [DataMember(Name = "configurationId", Order = 2)] public string ConfigurationId { get; set; }
     }
 
-    [DataContract(Name = "DeskActiveRelayChannelChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "DeskActiveRelayChannelChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class DeskActiveRelayChannelChanged : DeskActiveChannelChanged
     {
     }
 
-    [DataContract(Name = "DeskActiveOutputChannelChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "DeskActiveOutputChannelChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class DeskActiveOutputChannelChanged : DeskActiveChannelChanged
     {
     }
@@ -355,16 +355,16 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public bool IsRequestingToReply { get; set; }
     }
 
-    [DataContract(Name = "DeskEvent", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "DeskEvent", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     [KnownType(typeof(DeskActiveChannelChanged))]
     [KnownType(typeof(DeskMicrophoneStateChanged))]
     [KnownType(typeof(DeskSlowndownRequested))]
     [KnownType(typeof(DeskSlowdownEnded))]
     public partial class DeskEvent : ApplicationEvent
     {
-        [DataMember] public string RoomId { get; set; }
-        [DataMember] public int Booth { get; set; }
-        [DataMember] public int Desk { get; set; }
+        [DataMember(Name = "roomId", Order = 1)] public string RoomId { get; set; }
+        [DataMember(Name = "booth", Order = 2)] public int Booth { get; set; }
+        [DataMember(Name = "desk", Order = 3)] public int Desk { get; set; }
     }
 
     [DataContract(Name = "DefaultChannelSelectorVolumeInfo", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Discussion.Data")]
@@ -373,7 +373,7 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public int gain { get; set; }
     }
 
-    [DataContract(Name = "ChannelListeners", Namespace = "http://schemas.datacontract.org/2004/07/BelroVik.Interpretation.Models")]
+    [DataContract(Name = "ChannelListeners", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     public partial class ChannelListeners
     {
         [DataMember] public int Channel { get; set; }
@@ -389,13 +389,13 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [DataMember] public bool IsLocked { get; set; }
     }
 
-    [DataContract(Name = "DeskActiveChannelChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Events")]
+    [DataContract(Name = "DeskActiveChannelChanged", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models")]
     [KnownType(typeof(DeskActiveOutputChannelChanged))]
     [KnownType(typeof(DeskActiveRelayChannelChanged))]
     public partial class DeskActiveChannelChanged : DeskEvent
     {
-        [DataMember] public int Relay { get; set; }
-        [DataMember] public int Channel { get; set; }
+        [DataMember(Name = "relay", Order = 3)] public int Relay { get; set; }
+        [DataMember(Name = "channel", Order = 4)] public int Channel { get; set; }
     }
 
     [DataContract(Name = "UnitInfo", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
@@ -459,6 +459,16 @@ namespace CoCon.Client.Framework.Services.EventPublisher
         [EnumMember] Voting = 7,
         [EnumMember] Badge = 8,
         [EnumMember] Nameplate = 9,
+        [EnumMember] AllowDiscussion = 10,
+        [EnumMember] VerifyPersonalData = 11,
+        [EnumMember] AllowIntercom = 12,
+        [EnumMember] Lis = 13,
+        [EnumMember] AS = 14,
+        [EnumMember] PF = 15,
+        [EnumMember] Wap = 16,
+        [EnumMember] OperatingDevice = 17,
+        [EnumMember] PushToSpeak = 18,
+        [EnumMember] IntegratedRequest = 19,
     }
 
     [DataContract(Name = "ConnectionStatus", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]

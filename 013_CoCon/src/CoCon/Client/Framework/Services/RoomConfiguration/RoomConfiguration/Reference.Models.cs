@@ -1,4 +1,4 @@
-// Data contracts of the room service, with the names and namespaces of its types (CoCon.AudioRouting.Models, CoCon.RoomManagement.Models).
+// Data contracts of the room service, with the names and namespaces of its types (CoCon.RoomManagement.Models).
 namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration
 {
     using System;
@@ -158,23 +158,23 @@ namespace CoCon.Client.Framework.Services.RoomConfiguration.RoomConfiguration
         [DataMember] public int DeviceType { get; set; }
     }
 
-    [DataContract(Name = "AudioInputType", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
+    [DataContract(Name = "AudioInputType", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
     public enum AudioInputType
     {
-        [EnumMember] AuxBalanced = 0,
-        [EnumMember] AuxUnbalanced = 1,
-        [EnumMember] Dante = 2,
-        [EnumMember] Microphone = 3,
+        [EnumMember] Microphone = 0,
+        [EnumMember] BalancedAux = 1,
+        [EnumMember] UnbalancedAux = 2,
+        [EnumMember] Dante = 3,
         [EnumMember] Sine = 4,
     }
 
-    [DataContract(Name = "AudioOutputType", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.AudioRouting.Models")]
+    [DataContract(Name = "AudioOutputType", Namespace = "http://schemas.datacontract.org/2004/07/CoCon.RoomManagement.Models")]
     public enum AudioOutputType
     {
-        [EnumMember] AuxBalanced = 0,
-        [EnumMember] AuxUnbalanced = 1,
-        [EnumMember] Dante = 2,
-        [EnumMember] Speaker = 3,
+        [EnumMember] Speaker = 0,
+        [EnumMember] BalancedAux = 1,
+        [EnumMember] UnbalancedAux = 2,
+        [EnumMember] Dante = 3,
     }
 
 }
