@@ -158,13 +158,13 @@ namespace CoCon.Legacy
 
         private void HostServices()
         {
-            _hosts.Add(HostService<IRoomInitializationService>("RoomInitialization", hasHttpGetEnabled: true));
-            _hosts.Add(HostService<IRoomConfigurationService>("RoomConfiguration", hasHttpGetEnabled: true));
-            _hosts.Add(HostService<IRoomSynopticService>("RoomSynoptic", hasHttpGetEnabled: true));
+            _hosts.Add(HostService<IRoomInitializationService>("RoomInitialization", needsToTransferBigData: true, hasHttpGetEnabled: true));
+            _hosts.Add(HostService<IRoomConfigurationService>("RoomConfiguration", needsToTransferBigData: true, hasHttpGetEnabled: true));
+            _hosts.Add(HostService<IRoomSynopticService>("RoomSynoptic", needsToTransferBigData: true, hasHttpGetEnabled: true));
             _hosts.Add(HostService<IDiscussionService>("Discussion"));
             _hosts.Add(HostService<IInterpretationService>("Interpretation"));
-            _hosts.Add(HostService<IAudioRoutingService>("AudioRouting", hasHttpGetEnabled: true));
-            _hosts.Add(HostService<IStandbyScreenService>("StandbyScreen", hasHttpGetEnabled: true));
+            _hosts.Add(HostService<IAudioRoutingService>("AudioRouting", needsToTransferBigData: true, hasHttpGetEnabled: true));
+            _hosts.Add(HostService<IStandbyScreenService>("StandbyScreen", needsToTransferBigData: true, hasHttpGetEnabled: true));
             _hosts.Add(HostService<ILicenseService>("License"));
             _hosts.Add(HostService<IMeetingManagementService>("Meeting", hasHttpGetEnabled: true));
         }
