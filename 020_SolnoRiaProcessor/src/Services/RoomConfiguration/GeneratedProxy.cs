@@ -209,5 +209,35 @@ namespace SolnoRia.Processor.Services.SystemHealth {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Nameplate = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AllowDiscussion = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        VerifyPersonalData = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AllowIntercom = 12,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Lis = 13,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AS = 14,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PF = 15,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Wap = 16,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        OperatingDevice = 17,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PushToSpeak = 18,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        IntegratedRequest = 19,
     }
 }
