@@ -1,10 +1,12 @@
 // Stand-in for the central unit's ERS interface: JSON messages {module, name, data} over a
 // WebSocket on port 6111. It answers the connection handshake (get_api_versions,
 // subscribe_modules -> client_connect) and the life check (lfc -> lfcok), keeps one value per
-// module and name (set_x stores x, get_x returns it, an unset value is null; the standby screen
-// keeps a logo per device and reads all its settings back at once), keeps the lists that requests
-// add to, remove from or read (ListRequests), and pushes notifications to the clients subscribed
-// to a module; a pushed value is kept as the unit's value.
+// module and name (set_x stores x, get_x returns it; audio_entry_level is kept per entry, as the
+// request names it; the standby screen keeps a logo per device and reads all its settings back at
+// once), keeps the lists that requests add to, remove from or read (ListRequests), and pushes
+// notifications to the clients subscribed to a module; a pushed value is kept as the unit's value.
+// It starts with a unit's state, StartingState.json beside it (module -> name -> value: the lists
+// empty, the settings plain); a value it does not hold is null.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -26,6 +28,7 @@ namespace ErsCentralUnit
         private readonly TcpListener _listener;
         private readonly ConcurrentDictionary<Client, bool> _clients = new ConcurrentDictionary<Client, bool>();
         private readonly ConcurrentDictionary<string, JToken> _state = new ConcurrentDictionary<string, JToken>();
+        private readonly JObject _start = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartingState.json")));
 
         /// <summary>
         /// The modules reported by get_api_versions (all at version 1), which clients then subscribe to.
@@ -77,6 +80,16 @@ namespace ErsCentralUnit
         };
 
         /// <summary>
+        /// Values the unit keeps one per entry ("module/name" -> the field naming the entry): a get_
+        /// names the entry in its data, a set_ or push in that field; an entry not yet set answers
+        /// the starting value with its entry named.
+        /// </summary>
+        public Dictionary<string, string> Entries { get; } = new Dictionary<string, string>
+        {
+            { "audio_routing/audio_entry_level", "entry" }
+        };
+
+        /// <summary>
         /// Where every message in and out is written, if set.
         /// </summary>
         public TextWriter Log { get; set; }
@@ -89,6 +102,9 @@ namespace ErsCentralUnit
         public ErsServer(int port = 6111, IPAddress address = null)
         {
             _listener = new TcpListener(address ?? IPAddress.Loopback, port);
+            foreach (var module in _start.Properties())
+                foreach (var value in ((JObject)module.Value).Properties())
+                    _state[module.Name + "/" + value.Name] = value.Value.DeepClone();
         }
 
         public void Start()
@@ -125,7 +141,7 @@ namespace ErsCentralUnit
         /// </summary>
         public void Push(string module, string name, object data, Client except = null)
         {
-            _state[module + "/" + name] = data == null ? JValue.CreateNull() : JToken.FromObject(data);
+            Keep(module, name, data == null ? JValue.CreateNull() : JToken.FromObject(data));
             foreach (var client in _clients.Keys.Where(c => c != except && c.Modules.Contains(module)))
                 Send(client, module, name, data);
         }
@@ -239,13 +255,13 @@ namespace ErsCentralUnit
             }
             else if (name.StartsWith("get_"))
             {
-                Send(client, module, name.Substring(4), GetValue(module, name.Substring(4)));
+                Send(client, module, name.Substring(4), GetValue(module, name.Substring(4), data));
             }
             else if (name.StartsWith("set_"))
             {
                 // The change goes back to the sender as the reply and to the other subscribers as
                 // a notification.
-                _state[module + "/" + name.Substring(4)] = data;
+                Keep(module, name.Substring(4), data);
                 Send(client, module, name.Substring(4), data);
                 Push(module, name.Substring(4), data, client);
             }
@@ -254,6 +270,30 @@ namespace ErsCentralUnit
                 // A command with no reply: its data is kept under its name.
                 _state[module + "/" + name] = data;
             }
+        }
+
+        /// <summary>
+        /// The value of name, or of the entry the data names for a value kept per entry.
+        /// </summary>
+        private JToken GetValue(string module, string name, JToken data)
+        {
+            string key;
+            JToken value;
+            if (!Entries.TryGetValue(module + "/" + name, out key) || data.Type != JTokenType.String)
+                return GetValue(module, name);
+            if (_state.TryGetValue(module + "/" + name + "/" + data, out value))
+                return value;
+            value = _start[module][name].DeepClone();
+            value[key] = data;
+            return value;
+        }
+
+        private void Keep(string module, string name, JToken data)
+        {
+            string key;
+            _state[module + "/" + name] = data;
+            if (Entries.TryGetValue(module + "/" + name, out key) && data.Type == JTokenType.Object)
+                _state[module + "/" + name + "/" + data[key]] = data;
         }
 
         /// <summary>

@@ -81,6 +81,7 @@ namespace CoCon.AudioRouting.Tests
             Assert.Equal("off", (string)sent["node"]["state"]);
             Assert.Equal(120, (int)_room.Unit.GetValue("audio_routing", "audio_entry_level")["level"]);
             Assert.Equal("12", await _http.GetStringAsync("audiorouting/1/aux/in/2"));
+            Assert.Equal("0", await _http.GetStringAsync("audiorouting/1/aux/out/2"));
         }
 
         [Fact]

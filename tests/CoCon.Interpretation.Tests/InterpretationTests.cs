@@ -119,3 +119,33 @@ namespace CoCon.Interpretation.Tests
         }
     }
 }
+
+namespace CoCon.Interpretation.Tests
+{
+    /// <summary>
+    /// The interpretation module against a fresh stand-in: the unit as it starts.
+    /// </summary>
+    public class FreshUnitInterpretationTests : IDisposable
+    {
+        private readonly TestRoomService _room = new TestRoomService(new InterpretationModule());
+        private readonly HttpClient _http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:19009/api/v2/") };
+
+        public void Dispose()
+        {
+            _http.Dispose();
+            _room.Dispose();
+        }
+
+        [Fact]
+        public async Task Configurations_ListedEmpty_ThenTheFirstCreatedOne()
+        {
+            Assert.Empty(JArray.Parse(await _http.GetStringAsync("interpretationconfigurations/1")));
+
+            var data = JObject.Parse(@"{ name: 'Plenary', intraBoothConfiguration: { interpretationMode: 'override', isMultipleChannelActivationAllowed: false },
+                channels: [], deskConfigurations: [] }");
+            (await _http.PostAsync("interpretationconfigurations/1", Json(data))).EnsureSuccessStatusCode();
+
+            Assert.Equal("Plenary", (string)Assert.Single(JArray.Parse(await _http.GetStringAsync("interpretationconfigurations/1")))["name"]);
+        }
+    }
+}

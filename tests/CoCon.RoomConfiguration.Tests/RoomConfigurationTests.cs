@@ -37,11 +37,8 @@ namespace CoCon.RoomConfiguration.Tests
             // Slider position 9 is -8 dB, sent in tenths of a dB.
             defaults.DefaultHeadphoneVolume = 9;
             defaults.AutoGainReduction = Svc.AudioRouting.AutoGainReduction.High;
-            await WaitFor(() => _room.Unit.GetValue("discussion", "def_cs_volume").HasValues
-                                && _room.Unit.GetValue("audio_routing", "auto_gain_reduction").Type != Newtonsoft.Json.Linq.JTokenType.Null);
-
-            Assert.Equal(-80, (int)_room.Unit.GetValue("discussion", "def_cs_volume")["gain"]);
-            Assert.Equal("high", (string)_room.Unit.GetValue("audio_routing", "auto_gain_reduction"));
+            await WaitFor(() => (int)_room.Unit.GetValue("discussion", "def_cs_volume")["gain"] == -80
+                                && (string)_room.Unit.GetValue("audio_routing", "auto_gain_reduction") == "high");
         }
 
         private static async Task WaitFor(Func<bool> condition)
