@@ -1,4 +1,5 @@
 using System.Web.Http;
+using AutoMapper;
 using CoCon.Framework.Extensions;
 using CoCon.Video.Models;
 
@@ -20,7 +21,10 @@ namespace CoCon.Video
 		[Route("{id}")]
 		public VideoConfigurationDetails GetVideoConfiguration(string room, string id)
 		{
-			return _module.GetConfiguration(int.Parse(id)).GetAwaiter().GetResult().Translate<VideoConfigurationDetails>();
+			var inputs = _module.GetInputs().GetAwaiter().GetResult();
+			var selectors = _module.GetSelectors().GetAwaiter().GetResult();
+			return Mapper.Map<VideoConfigurationDetails>(_module.GetConfiguration(int.Parse(id)).GetAwaiter().GetResult(),
+				o => { o.Items["inputs"] = inputs; o.Items["selectors"] = selectors; });
 		}
 
 		[HttpPut]

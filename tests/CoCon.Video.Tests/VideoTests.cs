@@ -63,6 +63,23 @@ namespace CoCon.Video.Tests
         }
 
         [Fact]
+        public async Task Configuration_ReadsItsInputsAndSelectorsWithTheirTypesOnTheUnit()
+        {
+            using (var host = new TestRoomService(new VideoModule()))
+            {
+                host.Unit.Push("video", "inputs", JArray.Parse("[ { id: 3, type: 'sdi' }, { id: 4, type: 'input_box' } ]"));
+                host.Unit.Push("video", "selectors", JArray.Parse("[ { id: 7, type: 'output_box' } ]"));
+                await Send(host, "PUT", "{ name: 'Hall', inputGroups: [ { id: 1, inputs: [ { seatNumber: 3 }, { seatNumber: 4 } ] } ]," +
+                    " selectorGroups: [ { id: 2, selectors: [ { seatNumber: 7 } ] } ] }");
+
+                var read = JObject.Parse(await host.Http.GetStringAsync(Configuration));
+
+                Assert.Equal(new[] { "sdi", "inputBox" }, read["inputGroups"][0]["inputs"].Select(i => i.Value<string>("type")));
+                Assert.Equal("outputBox", read["selectorGroups"][0]["selectors"][0].Value<string>("type"));
+            }
+        }
+
+        [Fact]
         public async Task RemoveConfiguration_AnswersTheConfigurationsLeft()
         {
             using (var host = new TestRoomService(new VideoModule()))
