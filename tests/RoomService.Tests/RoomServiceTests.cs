@@ -23,8 +23,6 @@ namespace BelroVik.RoomService.Tests
             using (var http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:19022/api/v2/") })
             {
                 unit.Start();
-                foreach (var list in new[] { "interpretation/configs", "discussion/seat_priorities", "audio_routing/configs" })
-                    unit.Push(list.Split('/')[0], list.Split('/')[1], new object[0]);
                 SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).ChangeSetting("UniCos_IP", $"127.0.0.1:{unit.Port}/?");
                 var service = new RoomService();
                 service.Start();
