@@ -10,7 +10,8 @@ namespace CoCon.AudioApplication.Configurations
     {
         /// <summary>
         /// Hosts the configuration pages in a tab control whose name, Items, lets Caliburn.Micro
-        /// bind it to the conductor's page collection by convention.
+        /// bind it to the conductor's page collection by convention; a tab's header is the
+        /// configuration's name, edited in place, and the auxiliary levels are shown below.
         /// </summary>
         public ConfigurationsView()
         {
