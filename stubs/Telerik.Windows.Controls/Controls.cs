@@ -204,6 +204,16 @@ namespace Telerik.Windows.Controls
             PendingCommands.Clear();
         }
 
+        /// <summary>Telerik's selection mode (single, multiple or extended), kept in the grid's own.</summary>
+        public new static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register("SelectionMode", typeof(SelectionMode), typeof(RadGridView),
+            new PropertyMetadata(SelectionMode.Extended, (d, e) => ((DataGrid)d).SelectionMode = (SelectionMode)e.NewValue == SelectionMode.Single ? DataGridSelectionMode.Single : DataGridSelectionMode.Extended));
+
+        public new SelectionMode SelectionMode
+        {
+            get { return (SelectionMode)GetValue(SelectionModeProperty); }
+            set { SetValue(SelectionModeProperty, value); }
+        }
+
         private bool _isEditing;
 
         public new SelectedItemsCollection SelectedItems => new SelectedItemsCollection(base.SelectedItems);
@@ -229,8 +239,9 @@ namespace Telerik.Windows.Controls
             _isEditing = false;
             base.OnCellEditEnding(e);
             if (e.EditAction != DataGridEditAction.Commit || !(e.EditingElement is TextBox box)) return;
-            var oldValue = (e.Column as DataGridBoundColumn)?.Binding is System.Windows.Data.Binding binding && e.Row.Item != null
-                ? e.Row.Item.GetType().GetProperty(binding.Path.Path)?.GetValue(e.Row.Item, null) : null;
+            var path = ((e.Column as DataGridBoundColumn)?.Binding as System.Windows.Data.Binding)?.Path?.Path;
+            var item = e.Row.Item;
+            var oldValue = ValueAt(item, path);
             var validating = new GridView.GridViewCellValidatingEventArgs { Cell = new GridView.GridViewCell { Column = new GridView.GridViewColumn { Column = e.Column } }, NewValue = box.Text, OldValue = oldValue };
             CellValidating?.Invoke(this, validating);
             if (!validating.IsValid)
@@ -238,7 +249,17 @@ namespace Telerik.Windows.Controls
                 e.Cancel = true;
                 return;
             }
-            Dispatcher.BeginInvoke((Action)(() => CellEditEnded?.Invoke(this, new GridView.GridViewCellEditEndedEventArgs { NewData = box.Text, OldData = oldValue })));
+            // Once committed, the new data is the bound value itself, typed as the item holds it.
+            Dispatcher.BeginInvoke((Action)(() => CellEditEnded?.Invoke(this, new GridView.GridViewCellEditEndedEventArgs { NewData = path == null ? box.Text : ValueAt(item, path), OldData = oldValue })));
+        }
+
+        /// <summary>The value at a binding path ("A" or "A.B") of a row's item; null where a step is missing.</summary>
+        private static object ValueAt(object item, string path)
+        {
+            if (path == null) return null;
+            foreach (var name in path.Split('.'))
+                item = item?.GetType().GetProperty(name)?.GetValue(item, null);
+            return item;
         }
     }
 
