@@ -9,7 +9,8 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
     {
         public RoomSynopticListView()
         {
-            // Tabs bind to the conductor's Items by the RadTabControl's name.
+            // Tabs bind to the conductor's Items by the RadTabControl's name; a tab's header is the
+            // synoptic's name, renamed in place (double click).
             InitializeComponent();
         }
     }

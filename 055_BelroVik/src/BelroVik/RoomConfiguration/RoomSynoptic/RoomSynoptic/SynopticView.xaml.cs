@@ -19,8 +19,8 @@ namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
   public partial class SynopticView : UserControl
   {
     /// <summary>
-    /// Code-behind for the synoptic canvas view, holding the scrollable viewbox with the background
-    /// thumb, the node items and the zoom box; the constructor only loads the XAML.
+    /// Code-behind for the synoptic canvas view, holding the scrollable, zoomable viewbox with the
+    /// synoptic (its resize thumb, background and node items); the constructor only loads the XAML.
     /// </summary>
     public SynopticView()
     {
