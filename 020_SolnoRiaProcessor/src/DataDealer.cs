@@ -106,7 +106,7 @@ namespace SolnoRia.Processor
             }
         }
 
-        SolnoRia.PluginState _SystemPluginState = SolnoRia.PluginState.DISCONNECTED;
+        SolnoRia.PluginState _SystemPluginState = SolnoRia.PluginState.Error;
 
         public event ClosingHandler Closing;
 
@@ -612,7 +612,7 @@ namespace SolnoRia.Processor
                     // Order matters here. Refresh the room cache and seat data first, then repeat
                     // the meeting state to the central unit, and only then report the connection
                     // to clients and managers.
-                    case PluginState.CONNECTED:
+                    case PluginState.Connected:
                         Data.Rooms.Cache();
                         Data.Rooms.UpdateSeatProperties();
                         Data.Rooms.UpdateInitializationListState();
@@ -698,7 +698,7 @@ namespace SolnoRia.Processor
                         EventAggregatorUtility.GetInstance().Publish(new SystemConnected());
                         break;
 
-                    case PluginState.DISCONNECTED:
+                    case PluginState.Error:
                         // Voting is stopped before clients hear about the disconnect. The meaning
                         // of the two flags is set by VotingManagement.
                         Data.Dealer.VotingManager.StopVoting(false, true);
@@ -706,7 +706,7 @@ namespace SolnoRia.Processor
                         // false flag.
                         NotifyToClients.SystemConnectionChanged(false, new GeneralResult(GeneralState.OK));
 
-                        // Raise one central-unit fault per outage; repeated DISCONNECTED reports
+                        // Raise one central-unit fault per outage; repeated Error reports
                         // do not add more.
                         if (m_connectionLostFault == null)
                         {

@@ -440,7 +440,7 @@ namespace SolnoRia.ClientFramework
                 var states = Service<ICoCoSService>.Use(service => service.GetConnectionStates());
                 IsDatabaseConnected = states.DbConnection;
                 IsErsConnection = states.IsErsConnection;
-                IsSystemConnected = states.SystemConnection == PluginState.Connected || states.SystemConnection == PluginState.CONNECTED;
+                IsSystemConnected = states.SystemConnection == PluginState.Connected;
             }
             catch (Exception ex)
             {

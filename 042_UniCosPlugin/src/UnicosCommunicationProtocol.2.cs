@@ -73,7 +73,7 @@ namespace UniCosPlugin
 
 			m_gui = new UniCosTestGUI();
 
-			// Starts in Error and only turns Success once both channels report Success.
+			// Starts in Error and only turns Connected once both channels report Success.
 			this.PluginState = PluginState.Error;
 
 			_micPackDic = new ConcurrentDictionary<MicEventKeyObject, ManualResetObject>();
@@ -396,7 +396,7 @@ namespace UniCosPlugin
 
 		public bool CheckConnectionState()
 		{
-			return (this.prideren != null && PluginState == PluginState.Success);
+			return (this.prideren != null && PluginState == PluginState.Connected);
 		}
 
 		/*
@@ -647,7 +647,7 @@ namespace UniCosPlugin
 		}
 
 		/// <summary>
-		/// PluginState becomes Success only when both this channel and the PRIDEREN channel report
+		/// PluginState becomes Connected only when both this channel and the PRIDEREN channel report
 		/// Success; either one leaving Success sets Error. The host is notified only when
 		/// PluginState actually changes, so repeated values send nothing.
 		/// </summary>
@@ -664,10 +664,10 @@ namespace UniCosPlugin
 					_ersState = value;
 					if (_ersState == CommunicationState.Success)
 					{
-						if (PriderenState == CommunicationState.Success && this.PluginState != PluginState.Success)
+						if (PriderenState == CommunicationState.Success && this.PluginState != PluginState.Connected)
 						{
-							this.PluginState = PluginState.Success;
-							this.PluginHoster.NotifyPluginState(PluginState.Success);
+							this.PluginState = PluginState.Connected;
+							this.PluginHoster.NotifyPluginState(PluginState.Connected);
 						}
 					}
 					else
@@ -684,7 +684,7 @@ namespace UniCosPlugin
 		}
 
 		/// <summary>
-		/// Mirrors ErsState: both channels must be Success for PluginState Success, and any failure
+		/// Mirrors ErsState: both channels must be Success for PluginState Connected, and any failure
 		/// here sets Error, notifying the host only on a real change.
 		/// </summary>
 		public CommunicationState PriderenState
@@ -700,10 +700,10 @@ namespace UniCosPlugin
 					_priderenState = value;
 					if (_priderenState == CommunicationState.Success)
 					{
-						if (ErsState == CommunicationState.Success && this.PluginState != PluginState.Success)
+						if (ErsState == CommunicationState.Success && this.PluginState != PluginState.Connected)
 						{
-							this.PluginState = PluginState.Success;
-							this.PluginHoster.NotifyPluginState(PluginState.Success);
+							this.PluginState = PluginState.Connected;
+							this.PluginHoster.NotifyPluginState(PluginState.Connected);
 						}
 					}
 					else

@@ -71,13 +71,13 @@ namespace SolnoRia.SystemRouter.Tests
             var host = _plixus.Object.PluginHoster;
             host.MicEventButtonEvent(3, ButtonEvent.Down, ButtonSource.Mic);
             host.MicStateChanged(3, AudioInputState.On);
-            host.NotifyPluginState(PluginState.Success);
+            host.NotifyPluginState(PluginState.Connected);
             host.MicStateChanged(3, AudioInputState.Off);
 
             var seen = new Tuple<string, int>[3];
             for (int i = 0; i < seen.Length; i++)
                 Assert.True(calls.TryTake(out seen[i], 5000));
-            Assert.Equal(new[] { "On", "Success", "Off" }, Array.ConvertAll(seen, c => c.Item1));
+            Assert.Equal(new[] { "On", "Connected", "Off" }, Array.ConvertAll(seen, c => c.Item1));
             Assert.All(seen, c => Assert.Equal(seen[0].Item2, c.Item2));
             Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, seen[0].Item2);
         }

@@ -133,12 +133,9 @@ namespace SolnoRia {
 	public enum PluginState {
 		Loaded,
 		Unloaded,
-		CONNECTED,
 		Connected,
 		Connecting,
-		DISCONNECTED,
 		Error,
-		Success,
 	}
 
 	#endregion
