@@ -96,7 +96,7 @@ namespace CoCon.Meeting
         }
 
         /// <summary>
-        /// Any state without a matching case, including future enum members, falls back to Unknown
+        /// Any state without a matching case, including future enum members, falls back to None
         /// instead of throwing.
         /// </summary>
         public MeetingStatus CreateMeetingStatus(MeetingState state)
@@ -114,7 +114,7 @@ namespace CoCon.Meeting
                 case MeetingState.Ended:
                     return MeetingStatus.Ended;
                 default:
-                    return MeetingStatus.Unknown;
+                    return MeetingStatus.None;
             }
         }
 

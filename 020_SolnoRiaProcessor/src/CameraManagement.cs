@@ -607,7 +607,7 @@ namespace SolnoRia.Processor
                 {
                     case 4:
                     case 8:
-                        if (state == MeetingStatus.Started)
+                        if (state == MeetingStatus.Running)
                         {
                             var serverName = settingsHelper.GetSetting("ServerName");
                             // The fields have fixed widths: 20 characters for the server name, 40
@@ -619,7 +619,7 @@ namespace SolnoRia.Processor
                             // Protocols 4 and 8 both use the '%'+checksum+'\r' framing here.
                             SendMeetingActiveState(cmd);
                         }
-                        else if (state == MeetingStatus.Finished || state == MeetingStatus.Aborted)
+                        else if (state == MeetingStatus.Ended)
                         {
                             var cmd = "s";
 

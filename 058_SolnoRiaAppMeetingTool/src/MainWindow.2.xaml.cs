@@ -64,7 +64,7 @@ namespace SolnoRia.App.MeetingTool
         }
 
         /// <summary>
-        /// A meeting in Prepared, Opened, New, Ended or Edited state is refused with a message.
+        /// A meeting in Prepared, Running, New, Ended or Editing state is refused with a message.
         /// Only New is compared case-insensitively; the other states must match exactly.
         /// </summary>
         private async void btnOpenExistingMeeting_Click(object sender, RoutedEventArgs e)
@@ -73,7 +73,7 @@ namespace SolnoRia.App.MeetingTool
             // The selected item is read before any null check, so with nothing selected this line
             // throws. The later "meeting != null" tests never see a null here.
             if ((meeting.State == MeetingStatus.Prepared.ToString()) || 
-                (meeting.State == MeetingStatus.Opened.ToString()) || 
+                (meeting.State == MeetingStatus.Running.ToString()) || 
                 (meeting.State.Equals(MeetingStatus.New.ToString(), StringComparison.InvariantCultureIgnoreCase)))
             {
                 CoCosMessageBox.Show(LocalTextHelper.GetLocText("ActivatedMeetingCannotEdit"), Title);
@@ -84,7 +84,7 @@ namespace SolnoRia.App.MeetingTool
                 CoCosMessageBox.Show(LocalTextHelper.GetLocText("EndedMeetingCannotEdit"), Title);
                 return;
             }
-            if (meeting != null && meeting.State == MeetingStatus.Edited.ToString())
+            if (meeting != null && meeting.State == MeetingStatus.Editing.ToString())
             {
                 CoCosMessageBox.Show(LocalTextHelper.GetLocText("EditedMeetingCannotEdit"), Title);
                 return;

@@ -13,20 +13,20 @@ namespace SolnoRia.Processor.Mapping
     {
         public MeetingConfigurationProfile()
         {
-            // Any state not listed, including values added later, maps to Close.
+            // Any state not listed, including values added later, maps to Ended.
             CreateMap<MultiCosMeetingState, MeetingStatus>()
                 .ConvertUsing((value, _) =>
                 {
                     switch (value)
                     {
                         case MultiCosMeetingState.NotSet:
-                            return MeetingStatus.Unknown;
+                            return MeetingStatus.None;
                         case MultiCosMeetingState.Running:
                             return MeetingStatus.Running;
                         case MultiCosMeetingState.Pause:
-                            return MeetingStatus.Pause;
+                            return MeetingStatus.Paused;
                         default:
-                            return MeetingStatus.Close;
+                            return MeetingStatus.Ended;
                     }
                 });
             CreateMap<AudioInputState, MicrophoneState>()

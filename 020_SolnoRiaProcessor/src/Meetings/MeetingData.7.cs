@@ -406,7 +406,7 @@ namespace SolnoRia.Processor.Meetings
             Meeting meeting = null;
             // The running state string comes from a helper, while the prepared state uses the enum
             // name directly.
-            var running = GetMeetingStateDBString(MeetingStatus.Started);
+            var running = GetMeetingStateDBString(MeetingStatus.Running);
             var prepared = MeetingStatus.Prepared.ToString();
 
             using (var context = new CoCoSEntities())

@@ -132,7 +132,7 @@ namespace SolnoRia.Processor.Meetings
         {
             try
             {
-                string state = this.GetMeetingStateDBString(MeetingStatus.Open);
+                string state = this.GetMeetingStateDBString(MeetingStatus.Running);
                 using (CoCoSEntities coCoSEntity = new CoCoSEntities())
                 {
                     coCoSEntity.ContextOptions.LazyLoadingEnabled = false;
@@ -147,7 +147,7 @@ namespace SolnoRia.Processor.Meetings
                         return;
                     
                     foreach (Meeting meeting in openedMeetings)
-                        meeting.State = this.GetMeetingStateDBString(MeetingStatus.Closed);
+                        meeting.State = this.GetMeetingStateDBString(MeetingStatus.Ended);
                     // Failures, including those left after the retries, are only logged, and the
                     // open meetings stay as they were.
                     coCoSEntity.SaveChangesWithRetry(3);
@@ -490,9 +490,9 @@ namespace SolnoRia.Processor.Meetings
                 else
                     meeting.Title = "New meeting template";
             }
-            // Validation always resets the state to Created, whatever state the meeting had
+            // Validation always resets the state to New, whatever state the meeting had
             // before.
-            meeting.State = this.GetMeetingStateDBString(MeetingStatus.Created);
+            meeting.State = this.GetMeetingStateDBString(MeetingStatus.New);
             if (meeting.DefaultLanguageId == 0)
             {
                 // Only the key is kept, and the navigation object is cleared, so the language is
@@ -536,7 +536,7 @@ namespace SolnoRia.Processor.Meetings
 
         public string GetMeetingStateDBString(MeetingStatus state)
         {
-            // States are stored as enum names, so MeetingStatus.Open is stored as "Open".
+            // States are stored as enum names, so MeetingStatus.Running is stored as "Running".
             return Enum.GetName(typeof(MeetingStatus), state);
         }
 

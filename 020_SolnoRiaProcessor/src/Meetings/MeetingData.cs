@@ -290,7 +290,7 @@ namespace SolnoRia.Processor.Meetings
                 meetingId = result.Id;
 
                 // immediately prepare and start this empy meeting
-                result = Data.Dealer.MeetingManager.SetMeetingState(meetingId, MeetingStatus.Prepareming);
+                result = Data.Dealer.MeetingManager.SetMeetingState(meetingId, MeetingStatus.Prepared);
                 if (result.State == ProcessorState.OK)
                 {
                     result = Data.Dealer.MeetingManager.SetMeetingState(meetingId, MeetingStatus.Running);

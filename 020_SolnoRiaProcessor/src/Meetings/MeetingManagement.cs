@@ -90,7 +90,7 @@ namespace SolnoRia.Processor.Meetings
                     case MeetingStatus.Running:
                     case MeetingStatus.Paused:
                     case MeetingStatus.Ended:
-                    case MeetingStatus.Edit:
+                    case MeetingStatus.Editing:
                         using (var db = new CoCoSEntities())
                         {
                             var meeting = db.MeetingSet.Include("MeetingRooms").SingleOrDefault(m => m.Id == meetingId);
@@ -144,7 +144,7 @@ namespace SolnoRia.Processor.Meetings
                                     new Context(new End(_dealer)).Finish(meetingId);
                                     _dealer.NotifyToClients.DelegateNumberWithVotingRight(0, 0);
                                     break;
-                                case MeetingStatus.Edit:
+                                case MeetingStatus.Editing:
                                     new Context(new Edit(_dealer)).Edit(meetingId);
                                     break;
                                 case MeetingStatus.New:

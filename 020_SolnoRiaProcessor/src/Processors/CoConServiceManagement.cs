@@ -382,7 +382,7 @@ namespace SolnoRia.Processor.Processors
         {
             // ServiceRequests list contanis all concerning meetings via messages. No messages for conference term of validity. - periodical meetings
             // The range of application, is not limited to these status. Single instances.
-            if (message.MeetingState == MeetingStatus.CONFERENCE_END || message.MeetingState == MeetingStatus.STANDBY)
+            if (message.MeetingState == MeetingStatus.Ended || message.MeetingState == MeetingStatus.Paused)
             {
                 ServiceRequests.Clear();
                 return;

@@ -480,13 +480,13 @@ namespace SolnoRia.Processor.Processors
         }
 
         /// <summary>
-        /// Only Prepared or Activated states can enable nameplates; any other state disables them
+        /// Only Prepared or Running states can enable nameplates; any other state disables them
         /// until the next such event.
         /// </summary>
         public void Handle(MeetingStateChanged message)
         {
             if (message.MeetingState == MeetingStatus.Prepared
-                || message.MeetingState == MeetingStatus.Activated)
+                || message.MeetingState == MeetingStatus.Running)
             {
                 using (var uow = new EfUnitOfWork())
                 {

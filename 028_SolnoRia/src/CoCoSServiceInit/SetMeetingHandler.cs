@@ -18,11 +18,11 @@ namespace SolnoRia.CoCoSServiceInit
             var meetingToBeSet = server.Processor.Data.Meetings.CheckForRunningMeetingInRoom();
             if (meetingToBeSet != null)
             {
-                // A meeting in NONE is opened first. Then its stored state is set again, so in
-                // that case NONE is applied after OPENED.
-                if (meetingToBeSet.MeetingState == MeetingStatus.NONE)
+                // A meeting in None is prepared first. Then its stored state is set again, so in
+                // that case None is applied after Prepared.
+                if (meetingToBeSet.MeetingState == MeetingStatus.None)
                 {
-                    server.Processor.MeetingManager.SetMeetingState(meetingToBeSet.Id, MeetingStatus.OPENED);
+                    server.Processor.MeetingManager.SetMeetingState(meetingToBeSet.Id, MeetingStatus.Prepared);
                 }
                 server.Processor.MeetingManager.SetMeetingState(meetingToBeSet.Id, meetingToBeSet.MeetingState);
             }

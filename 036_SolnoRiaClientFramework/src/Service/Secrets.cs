@@ -108,9 +108,6 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         None = 6,
-        // Unknown is the room service's own member.
-        [EnumMember()]
-        Unknown = 7,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="MessageTargetType")]

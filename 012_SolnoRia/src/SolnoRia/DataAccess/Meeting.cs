@@ -1430,14 +1430,14 @@ namespace SolnoRia.DataAccess
         #endregion
 
         /// <summary>
-        /// State as a MeetingStatus; NONE when State names none.
+        /// State as a MeetingStatus; None when State names none.
         /// </summary>
         public MeetingStatus MeetingState
         {
             get
             {
                 MeetingStatus status;
-                return Enum.TryParse(State, true, out status) ? status : MeetingStatus.NONE;
+                return Enum.TryParse(State, true, out status) ? status : MeetingStatus.None;
             }
             set { State = value.ToString(); }
         }

@@ -30,7 +30,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
             {
                 // Single throws if no meeting has this id, so an unknown id fails before anything
                 // is saved.
-                context.MeetingSet.Single(m => m.Id == meetingId).State = _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.Edited);
+                context.MeetingSet.Single(m => m.Id == meetingId).State = _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.Editing);
                 // Only the state string changes; no clients are notified and no events are
                 // published from this state.
                 context.SaveChanges();

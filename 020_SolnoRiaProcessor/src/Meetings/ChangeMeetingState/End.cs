@@ -47,12 +47,12 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                         meeting.State == _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.Prepared))
                     {
                         meeting.End = DateTime.Now;
-                        meeting.State = _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.Stopped);
+                        meeting.State = _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.Ended);
                         context.Context.SaveChanges();
 
                         // Saved before publishing so that subscribers reading the database see the
-                        // Stopped state.
-                        EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Stopped));
+                        // Ended state.
+                        EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Ended));
 
                         // When a meeting is active, the conference state setter informs clients;
                         // otherwise clients are notified directly, with a trimmed Meeting carrying
@@ -77,17 +77,17 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     throw new ApplicationException("Can only stop a paused meeting if the meeting is not active.");
                 }
 
-                // The agenda item is stopped before the meeting is saved as Stopped.
+                // The agenda item is stopped before the meeting is saved as Ended.
                 _dealer.MeetingManager.StopActiveAgendaItem();
 
                 meeting.End = DateTime.Now;
-                meeting.State = _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.Stopped);
+                meeting.State = _dealer.Data.Meetings.GetMeetingStateDBString(MeetingStatus.Ended);
                 context.Context.SaveChanges();
 
-                // Seats are reset only after the Stopped state has been saved.
+                // Seats are reset only after the Ended state has been saved.
                 _dealer.MeetingManager.ResetMeetingSeats();
 
-                EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Stopped));
+                EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Ended));
 
                 _dealer.Data.SetActiveConferenceState(ConferenceStatus.NotAvailable, meeting);
 

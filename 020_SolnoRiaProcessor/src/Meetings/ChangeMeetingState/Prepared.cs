@@ -60,7 +60,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                         .SingleOrDefault(m => m.Id == meetingId);
 
 
-                //Update active old meeting to Configured if active in room.
+                //Update active old meeting to New if active in room.
                 var currentState = meeting.State;
                 // State is stored as text, so the enum name is put into a local for the LINQ to
                 // Entities query to compare against.
@@ -75,10 +75,10 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                         .Where(m => m.MeetingRooms.Any(x => x.RoomId == _dealer.Data.ActiveRoom))
                         .SingleOrDefault(x => x.State == strPrepared);
 
-                // The previously prepared meeting in this room drops back to Configured so that
+                // The previously prepared meeting in this room drops back to New so that
                 // only the new one remains prepared.
                 if (activeOldMeeting != null)
-                    activeOldMeeting.MeetingState = MeetingStatus.Configured;
+                    activeOldMeeting.MeetingState = MeetingStatus.New;
 
                 // A meeting without its own conference settings takes a snapshot of the microphone
                 // manager's current operation mode.
@@ -219,7 +219,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                 _dealer.LoginData.InitMeetingGroups(meetingGroups);
 
                 //Add nameplate if enabled.
-                if (MeetingStatus.Configured.ToString().Equals(currentState) && meeting.NameplateEnabled)
+                if (MeetingStatus.New.ToString().Equals(currentState) && meeting.NameplateEnabled)
                 {
 
                     if (meeting.MeetingUsers.Any())

@@ -62,7 +62,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                 }
 
                 var oldState = meeting.State;
-                meeting.State = MeetingStatus.Active.ToString();
+                meeting.State = MeetingStatus.Running.ToString();
 
                 //Resumed!!
                 TimeStamp resumedTimeStamp = null;
@@ -127,7 +127,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 //this goes to eventbroker with the EventAggregatorUtility - not to forget!! :-)))
                 EventAggregatorUtility.GetInstance()
-                    .Publish(new MeetingStateChanged(meetingId, MeetingStatus.Active));
+                    .Publish(new MeetingStateChanged(meetingId, MeetingStatus.Running));
 
                 // update the agenda item state
                 var items = unitOfWork.Context.AgendaItemSet.Include(s => s.AgendaItemSpeechTimeSettings).Where(x => x.Agenda.Meeting.Id == _dealer.Data.ActiveMeetingId).ToList();

@@ -1743,7 +1743,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                         }
                     }
                 }
-                else if (message.MeetingState == MeetingStatus.RunningOpened)
+                else if (message.MeetingState == MeetingStatus.Running)
                 {
                     _dealer.TimerToCdMgt.SendTimers();
                     if (CurrentMeetingSpeechTimeSettings != null && CurrentMeetingSpeechTimeSettings.IsEnabled)
@@ -1763,7 +1763,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                         }
                     }
                 }
-                else if (message.MeetingState == MeetingStatus.RunningSuspended || message.MeetingState == MeetingStatus.Stopped)
+                else if (message.MeetingState == MeetingStatus.Paused || message.MeetingState == MeetingStatus.Ended)
                 {
                     CleanUpAllSpeechTimers();
                     _dealer.TimerToCdMgt.StopAllTimers();

@@ -240,9 +240,9 @@ namespace SolnoRia.ClientRouter
         }
 
         /// <summary>
-        /// Set state of a meeting (Active, Inactive, PostMeeting or Ended)
+        /// Set state of a meeting (Prepared, Running, Paused or Ended)
         /// </summary>
-        /// <param name="state">Active, Inactive, PostMeeting or Ended</param>
+        /// <param name="state">Prepared, Running, Paused or Ended</param>
         /// <param name="meetingId">meeting id</param>
         public int SetMeetingState(string state, int meetingId)
         {
@@ -252,7 +252,7 @@ namespace SolnoRia.ClientRouter
             {
                 if (Enum.TryParse(state, true, out MeetingStatus meetingState))
                 {
-                    if (meetingState == MeetingStatus.PostMeeting || meetingState == MeetingStatus.Ended)
+                    if (meetingState == MeetingStatus.Ended)
                     {
                         if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.NoVoting)
                         {
@@ -639,9 +639,9 @@ namespace SolnoRia.ClientRouter
                         meetingID = create.Id;
                         var meetingApi = new MeetingsApi();
 
-                        meetingApi.MeetingsChangeMeetingState(meetingID.ToString(), MeetingStatus.Inactive.ToString());
+                        meetingApi.MeetingsChangeMeetingState(meetingID.ToString(), MeetingStatus.Prepared.ToString());
 
-                        var status = PluginHost.SetMeetingState(meetingID, MeetingStatus.Active);
+                        var status = PluginHost.SetMeetingState(meetingID, MeetingStatus.Running);
                         if (status.State == ProcessorState.OK)
                         {
                             result = true;
@@ -1551,7 +1551,7 @@ namespace SolnoRia.ClientRouter
                 if (meetingId == 0) return FAILED;
 
                 var meeting = PluginHost.GetMeeting(meetingId);
-                if (meeting == null || meeting.IsTemplateMeeting || meeting.State.Equals(MeetingStatus.PostMeeting.ToString(), StringComparison.InvariantCultureIgnoreCase) || meeting.State.Equals(MeetingStatus.Ended.ToString(), StringComparison.InvariantCultureIgnoreCase))
+                if (meeting == null || meeting.IsTemplateMeeting || meeting.State.Equals(MeetingStatus.Ended.ToString(), StringComparison.InvariantCultureIgnoreCase))
                     return FAILED;
 
                 PluginHost.UpdateMeetingTitle(meetingId, title);

@@ -98,17 +98,16 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
 
         public void MeetingStateChanged(MeetingStateChanged message)
         {
-            if (message.MeetingState == MeetingStatus.Activated)
+            if (message.MeetingState == MeetingStatus.Prepared)
             {
                 MeetingStrategy = new MeetingStrategy(_dealer, _dealer.Data.ActiveMeetingId);
                 MeetingStrategy.Prepare();
             }
-            else if (message.MeetingState == MeetingStatus.Resumed)
+            else if (message.MeetingState == MeetingStatus.Running)
             {
                 MeetingStrategy?.Resume();
             }
-            else if (message.MeetingState == MeetingStatus.Closed
-                     || message.MeetingState == MeetingStatus.Ended)
+            else if (message.MeetingState == MeetingStatus.Ended)
             {
                 // On close or end, the agenda strategy is closed before the meeting strategy, and
                 // both references are cleared.
