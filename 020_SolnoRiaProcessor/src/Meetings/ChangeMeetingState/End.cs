@@ -89,7 +89,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Ended));
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.NotAvailable, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Idle, meeting);
 
                 _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Stopped);
 

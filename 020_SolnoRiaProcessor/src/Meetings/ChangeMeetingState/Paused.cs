@@ -130,7 +130,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Paused));
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.NotAvailable, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Idle, meeting);
 
                 _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Paused);
                 EventAggregatorUtility.GetInstance().Publish(new EventMeetingStopped(meeting));

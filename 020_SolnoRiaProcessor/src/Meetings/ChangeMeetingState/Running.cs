@@ -123,7 +123,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     Task.Run(() => { _dealer.DocumentManager.NotifyFilesToNFS(meeting.Id); });
                 }
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Undefined, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Running, meeting);
 
                 //this goes to eventbroker with the EventAggregatorUtility - not to forget!! :-)))
                 EventAggregatorUtility.GetInstance()
