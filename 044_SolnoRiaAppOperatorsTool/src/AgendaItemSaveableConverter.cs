@@ -41,7 +41,7 @@ namespace SolnoRia.App.OperatorsTool
                 var status = (VotingStatus)values[2];
                 // While its vote is in any other state, the voting item stays locked. It can be
                 // saved only while preparing or voting.
-                if (status != VotingStatus.Prepairing && status != VotingStatus.Voting)
+                if (status != VotingStatus.VotingInitialized && status != VotingStatus.VotingStarted)
                     return false;
             }
 

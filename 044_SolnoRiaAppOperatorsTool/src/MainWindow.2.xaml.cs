@@ -585,7 +585,7 @@ namespace SolnoRia.App.OperatorsTool
                 return;
             }
             //clear voting result while meeting is ended
-            if (ViewModel.MeetingData.OpenedMeeting.State == "Ended" && ViewModel.Voting.VotingStatus == VotingStatus.ResultDisplayed)
+            if (ViewModel.MeetingData.OpenedMeeting.State == "Ended" && ViewModel.Voting.VotingStatus == VotingStatus.VotingStopped)
                 ViewModel.Voting.ClearVotingResult();
         }
 

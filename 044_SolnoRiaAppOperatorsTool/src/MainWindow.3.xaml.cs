@@ -735,7 +735,7 @@ namespace SolnoRia.App.OperatorsTool
             {
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    ViewModel.Voting.ChangeVotingStatus(VotingStatus.NotStarted);
+                    ViewModel.Voting.ChangeVotingStatus(VotingStatus.VotingIdle);
 
                     logger.Warn("MainOperatorApplication connection lost. Trying to reconnect...");
                     

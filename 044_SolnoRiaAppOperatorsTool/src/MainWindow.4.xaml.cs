@@ -550,7 +550,7 @@ namespace SolnoRia.App.OperatorsTool
                     {
                         // Voting is closed before the forced unload so that no ballot stays open
                         // in a meeting that is being removed.
-                        ViewModel.Voting.ChangeVotingStatus(VotingStatus.Closed);
+                        ViewModel.Voting.ChangeVotingStatus(VotingStatus.VotingIdle);
                         if (ViewModel.UnloadPreparedMeeting(ClientViewModel.UnloadMode.Force) != ClientViewModel.OpenedMeetingState.Running)
                             return true;
 
@@ -581,7 +581,7 @@ namespace SolnoRia.App.OperatorsTool
                     MessageButtonOption.YesNo,
                     MessageType.Question, this.Title) == MessageBoxResult.Yes)
             {
-                ViewModel.Voting.ChangeVotingStatus(VotingStatus.Closed);
+                ViewModel.Voting.ChangeVotingStatus(VotingStatus.VotingIdle);
                 ViewModel.UnloadPreparedMeeting(ClientViewModel.UnloadMode.Force);
                 return true;
             }

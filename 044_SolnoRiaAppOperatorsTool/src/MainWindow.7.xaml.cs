@@ -253,8 +253,8 @@ namespace SolnoRia.App.OperatorsTool
             // The message warns about a running vote only when an active voting item exists and
             // voting is neither inactive nor ended.
             var msg = LocalTextHelper.GetLocText(votingItem != null &&
-                                                 ViewModel.Voting.VotingStatus != VotingStatus.VotingInactive &&
-                                                 ViewModel.Voting.VotingStatus != VotingStatus.VotingEnded
+                                                 ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle &&
+                                                 ViewModel.Voting.VotingStatus != VotingStatus.VotingStopped
                                                      ? "SureToClearAgendaWithVoting"
                                                      : "SureToClearAgenda");
             var caption = LocalTextHelper.GetLocText("ConfirmDelete");
@@ -271,17 +271,17 @@ namespace SolnoRia.App.OperatorsTool
 
             if (ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem != null)
             {
-                if (status != VotingStatus.VotingInactive)
+                if (status != VotingStatus.VotingIdle)
                 {
                     // Voting is stopped only while it is still in progress; once it has ended or
                     // its result has arrived, only the clear step is needed.
-                    if (status != VotingStatus.VotingResultReceived && status != VotingStatus.VotingEnded)
+                    if (status != VotingStatus.VotingRetrieved && status != VotingStatus.VotingStopped)
                     {
                         logger.Debug("stop voting before removing all agenda items.");
                         ViewModel.Voting.StopVoting();
                     }
-                    // Clearing the result has to wait until voting reports Ended or
-                    // ResultReceived, so the status is polled once a second on a worker thread. If
+                    // Clearing the result has to wait until voting reports Stopped or
+                    // Retrieved, so the status is polled once a second on a worker thread. If
                     // the status never reaches either state, this loop never exits.
                     Task.Factory.StartNew(() =>
                     {
@@ -289,7 +289,7 @@ namespace SolnoRia.App.OperatorsTool
                         {
                             Thread.Sleep(1 * 1000);
                             status = ViewModel.Voting.VotingStatus;
-                        } while (status != VotingStatus.VotingEnded && status != VotingStatus.VotingResultReceived);
+                        } while (status != VotingStatus.VotingStopped && status != VotingStatus.VotingRetrieved);
                         // An extra second passes after the final state is seen before the result
                         // is cleared.
                         Thread.Sleep(1 * 1000);
@@ -470,7 +470,7 @@ namespace SolnoRia.App.OperatorsTool
                 logger.Info("=====>Clear voting button clicked");
                 // An ended vote has its result cleared. The result tab is left first, so it does
                 // not stay selected while its data goes away.
-                if (ViewModel.Voting.VotingStatus == VotingStatus.VotingEnded)
+                if (ViewModel.Voting.VotingStatus == VotingStatus.VotingStopped)
                 {
                     if (tiVotingResult.IsSelected)
                     {
@@ -491,8 +491,8 @@ namespace SolnoRia.App.OperatorsTool
                     && meeting.Agenda.ActiveVotingAgendaItem.VoteState == "Ended")
                 {
                     // For an item whose vote state is "Ended", the button works as a toggle:
-                    // inactive fetches the result and ResultReceived withdraws it again.
-                    if (ViewModel.Voting.VotingStatus == VotingStatus.VotingInactive)
+                    // idle fetches the result and Retrieved withdraws it again.
+                    if (ViewModel.Voting.VotingStatus == VotingStatus.VotingIdle)
                     {
                         logger.Info("======>Retrieve voting esult");
                         Task.Factory.StartNew(() =>
@@ -500,7 +500,7 @@ namespace SolnoRia.App.OperatorsTool
                             ViewModel.Voting.RetrieveVotingResult();
                         });
                     }
-                    else if (ViewModel.Voting.VotingStatus == VotingStatus.VotingResultReceived)
+                    else if (ViewModel.Voting.VotingStatus == VotingStatus.VotingRetrieved)
                     {
                         if (tiVotingResult.IsSelected)
                         {

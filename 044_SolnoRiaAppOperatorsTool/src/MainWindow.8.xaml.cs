@@ -150,7 +150,7 @@ namespace SolnoRia.App.OperatorsTool
                 {
                     // When voting returns to idle, leave the result tab for the synoptic view so a
                     // stale result is not left on screen.
-                    if (this.ViewModel.Voting.VotingStatus == VotingStatus.Idle && this.tiVotingResult.IsSelected)
+                    if (this.ViewModel.Voting.VotingStatus == VotingStatus.VotingIdle && this.tiVotingResult.IsSelected)
                     {
                         this.tiSynoptic.IsSelected = true;
                     }
@@ -163,16 +163,16 @@ namespace SolnoRia.App.OperatorsTool
                             if (activeAgenda.IsUnanimous)
                             {
                                 // ShowDialog blocks inside this dispatcher call until the window
-                                // is closed, either by the operator or by the Voting branch below.
+                                // is closed, either by the operator or by the VotingStarted branch below.
                                 this.unanimousWindow = new SelectUnanimousVotingResultView(this.ViewModel);
                                 this.unanimousWindow.ShowDialog();
                             }
                         }
                     }
                     //Close unanimous window after show voting choice
-                    else if (this.ViewModel.Voting.VotingStatus == VotingStatus.Voting)
+                    else if (this.ViewModel.Voting.VotingStatus == VotingStatus.VotingStarted)
                     {
-                        // The reference is cleared after closing so a later Voting status does not
+                        // The reference is cleared after closing so a later VotingStarted status does not
                         // close the same window twice.
                         if (this.unanimousWindow != null)
                         {

@@ -50,7 +50,7 @@ namespace SolnoRia.App.OperatorsTool
         /// </summary>
         private void Voting_VotingStatusChanged()
         {
-            if (ViewModel.Voting.VotingStatus != VotingStatus.Opened)
+            if (ViewModel.Voting.VotingStatus != VotingStatus.VotingStarted)
             {
                 this.Close();
             }

@@ -371,20 +371,6 @@ namespace SolnoRia.ClientFramework.Service
         [EnumMember()]
         VotingStopped = 32,
 
-        /// <summary>The names the view models use for some of the states (no part of the data contract).</summary>
-        VotingNotStarted = VotingIdle,
-        Offline = VotingIdle,
-        VotingAwaiting = VotingRetrieved,
-        Idle = VotingIdle,
-        NotStarted = VotingIdle,
-        VotingInactive = VotingIdle,
-        Closed = VotingIdle,
-        Prepairing = VotingInitialized,
-        Voting = VotingStarted,
-        Opened = VotingStarted,
-        VotingEnded = VotingStopped,
-        VotingResultReceived = VotingStopped,
-        ResultDisplayed = VotingStopped,
         /// <summary>The operator is asked for the result of a hung vote (the client's own state).</summary>
         GettingChoice = 64,
     }

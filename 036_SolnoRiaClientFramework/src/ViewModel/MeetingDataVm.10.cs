@@ -103,9 +103,9 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void UpdateSeatsToVotingStatus(VotingStatus votingStatus)
         {
-            // Seat colours are cleared only when a vote is awaiting or initialised; other statuses
+            // Seat colours are cleared only when a vote is retrieved or initialised; other statuses
             // leave the current colours in place.
-            if (votingStatus == VotingStatus.VotingAwaiting || votingStatus == VotingStatus.VotingInitialized)
+            if (votingStatus == VotingStatus.VotingRetrieved || votingStatus == VotingStatus.VotingInitialized)
             {
                 if (ViewModel.RoomData.SeatNodesInCurrentRoomSynoptic == null || ViewModel.RoomData.SeatNodesInCurrentRoomSynoptic.Count() == 0)
                 {

@@ -355,7 +355,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 {
                     // Voting that is running is stopped and cleared on the server; voting already
                     // stopped or in present checking is only cleared locally.
-                    if (ViewModel.Voting.VotingStatus != VotingStatus.VotingNotStarted)
+                    if (ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle)
                     {
                         if (ViewModel.Voting.VotingStatus == VotingStatus.VotingStopped || ViewModel.Voting.VotingStatus == VotingStatus.VotingPresentChecking)
                         {

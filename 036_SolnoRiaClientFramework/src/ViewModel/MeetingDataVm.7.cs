@@ -485,7 +485,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             try
             {
               ViewModelBase.logger.Trace(string.Format("=== GoToPreviousAgendaItem AgendaItem Id = {0} ===", (object) this.OpenedMeeting.Agenda.Id));
-              while (this.ViewModel.Voting.VotingStatus != VotingStatus.Offline)
+              while (this.ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle)
               {
                 Thread.Sleep(200);
               }
@@ -531,7 +531,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             try
             {
               ViewModelBase.logger.Trace(string.Format("=== GoToNextAgendaItem AgendaItem Id = {0}", (object) this.OpenedMeeting.Agenda.Id));
-              while (this.ViewModel.Voting.VotingStatus != VotingStatus.Offline)
+              while (this.ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle)
               {
                 Thread.Sleep(200);
               }
@@ -582,7 +582,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             try
             {
               ViewModelBase.logger.Trace(string.Format("ActivateSelectedItem AgendaItem Id = {0}", (object) activateItem.Id));
-              while (this.ViewModel.Voting.VotingStatus != VotingStatus.Offline)
+              while (this.ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle)
               {
                 Thread.Sleep(200);
               }
