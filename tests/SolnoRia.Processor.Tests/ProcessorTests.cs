@@ -1,12 +1,17 @@
 using System;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.ServiceProcess;
+using System.Threading;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.SystemToProcessor;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumCaculate;
+using SolnoRia.SystemRouter;
 using Xunit;
 
 namespace SolnoRia.Processor.Tests
@@ -28,6 +33,10 @@ namespace SolnoRia.Processor.Tests
             File.Delete(Path.Combine(SettingsHelper.CONFIGFILEFOLDER, "Dalvator_CoCoS.db"));
             var helper = new CoCoSEntitiesHelper();
             helper.CopyDefaultConnectionStringToSettings();
+            // Under Mono a WCF channel leaves an ambient transaction on the thread that made it (the jobs call the
+            // room service, which is not running): the database connections stay out of it.
+            var settings = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER);
+            settings.ChangeSetting("ConnectionString", settings.GetSetting("ConnectionString").Replace(".db\"", ".db;enlist=False\""));
             helper.CreateNewDatabase();
             using (var context = new CoCoSEntities())
             {
@@ -111,6 +120,43 @@ namespace SolnoRia.Processor.Tests
             _server.Clients.Verify(c => c.MicEvent(It.Is<Guid[][]>(lists => lists[0].SequenceEqual(new[] { seat.Id })), It.IsAny<int[][]>()));
             microphones.MicStateChanged(1, AudioInputState.Off);
             Assert.Empty(_server.Dealer.MicrophoneManager.GetSpeakers().GetSeatIds());
+        }
+
+        [Fact]
+        public void TheCentralUnitsConnectionRunsTheConnectJobThroughTheSystemRouter()
+        {
+            var plugin = new Mock<ICommPlugin>();
+            plugin.SetupGet(p => p.PluginName).Returns("Plixus Engine");
+            plugin.SetupProperty(p => p.PluginHoster);
+            var container = new CompositionContainer(new TypeCatalog(typeof(SystemManager)));
+            container.ComposeExportedValue("CentralUnitCommunicationPlugin", plugin.Object);
+            container.GetExportedValue<SystemManager>("SystemRouter").RegisterSystemToProcessorObject(_server.Dealer.GetSystemToProcessor());
+            // The connect job waits for the room service (a Windows service) and its link to the central unit.
+            var roomService = _server.Dealer.RoomServiceManagement;
+            typeof(RoomServiceManagement).GetProperty("RoomServiceStatus").SetValue(roomService, ServiceControllerStatus.Running);
+            typeof(RoomServiceManagement).GetProperty("RoomServiceErsConnection").SetValue(roomService, true);
+            typeof(RoomServiceManagement).GetProperty("IsRoomServiceReadyToConnect").SetValue(roomService, true);
+
+            // What the central-unit plug-in (042) reports once its PRIDEREN and ERS channels are up.
+            plugin.Object.PluginHoster.NotifyPluginState(PluginState.Connected);
+
+            for (int i = 0; i < 100 && _server.Dealer.SystemPluginState != PluginState.Connected; i++)
+                Thread.Sleep(100);
+            Assert.Equal(PluginState.Connected, _server.Dealer.SystemPluginState);
+            _server.Clients.Verify(c => c.SystemConnectionChanged(true, It.IsAny<GeneralResult>()));
+        }
+
+        [Fact]
+        public void AMeetingStartedThroughTheProcessorIsFoundRunningInTheRoom()
+        {
+            // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
+            var saved = Client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
+            Assert.Equal(ProcessorState.OK, saved.State);
+
+            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
+            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
+
+            Assert.Equal(saved.Id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
         }
 
         [Fact]
