@@ -62,7 +62,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                 }
 
                 var oldState = meeting.State;
-                meeting.State = MeetingStatus.Active.ToString();
+                meeting.State = MeetingStatus.Running.ToString();
 
                 //Resumed!!
                 TimeStamp resumedTimeStamp = null;
@@ -123,11 +123,11 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     Task.Run(() => { _dealer.DocumentManager.NotifyFilesToNFS(meeting.Id); });
                 }
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Undefined, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Running, meeting);
 
                 //this goes to eventbroker with the EventAggregatorUtility - not to forget!! :-)))
                 EventAggregatorUtility.GetInstance()
-                    .Publish(new MeetingStateChanged(meetingId, MeetingStatus.Active));
+                    .Publish(new MeetingStateChanged(meetingId, MeetingStatus.Running));
 
                 // update the agenda item state
                 var items = unitOfWork.Context.AgendaItemSet.Include(s => s.AgendaItemSpeechTimeSettings).Where(x => x.Agenda.Meeting.Id == _dealer.Data.ActiveMeetingId).ToList();
