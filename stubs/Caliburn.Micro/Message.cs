@@ -1,7 +1,8 @@
 // Stand-in for Caliburn.Micro 3.x (WPF): Message.Attach ("[Event E] = [Action M(p1, p2)]", parameters $this.Prop,
 // $eventArgs, $dataContext, $source, an element name or a literal) calls the method on the data context when the
 // event fires, or, as Caliburn's actions bubble, on the nearest parent's data context that has it (an item inside a
-// list calls its view's model); a Can<M> property of the view model enables or disables the element.
+// list calls its view's model); an element's Action.TargetWithoutContext stands in for its data context as the target
+// (a ContextMenu, outside the view's tree); a Can<M> property of the view model enables or disables the element.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -75,7 +76,7 @@ namespace Caliburn.Micro
                 for (DependencyObject current = _element; method == null && current != null;
                      current = current is Visual ? VisualTreeHelper.GetParent(current) : LogicalTreeHelper.GetParent(current))
                 {
-                    target = (current as FrameworkElement)?.DataContext;
+                    target = Xaml.Action.GetTargetWithoutContext(current) ?? (current as FrameworkElement)?.DataContext;
                     method = target?.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
                         .FirstOrDefault(m => m.Name == _methodName && m.GetParameters().Length == _parameters.Length);
                 }
@@ -118,5 +119,22 @@ namespace Caliburn.Micro
                 return System.Convert.ChangeType(value, underlying);
             }
         }
+    }
+}
+
+namespace Caliburn.Micro.Xaml
+{
+    /// <summary>
+    /// Action.TargetWithoutContext: the object the actions of an element and of those inside it call, its data context
+    /// left as it is. Outside the Caliburn.Micro namespace (XAML reaches it through the same one), so that code using
+    /// both System and Caliburn.Micro keeps System.Action.
+    /// </summary>
+    public static class Action
+    {
+        public static readonly DependencyProperty TargetWithoutContextProperty = DependencyProperty.RegisterAttached(
+            "TargetWithoutContext", typeof(object), typeof(Action), new PropertyMetadata(null));
+
+        public static object GetTargetWithoutContext(DependencyObject d) => d.GetValue(TargetWithoutContextProperty);
+        public static void SetTargetWithoutContext(DependencyObject d, object value) => d.SetValue(TargetWithoutContextProperty, value);
     }
 }

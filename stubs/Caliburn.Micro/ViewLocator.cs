@@ -11,6 +11,7 @@ using System.Windows.Data;
 using System.Windows.Markup;
 
 [assembly: XmlnsDefinition("http://www.caliburnproject.org", "Caliburn.Micro")]
+[assembly: XmlnsDefinition("http://www.caliburnproject.org", "Caliburn.Micro.Xaml")]
 
 namespace Caliburn.Micro
 {
