@@ -238,11 +238,13 @@ namespace Telerik.Windows.Controls
         {
             _isEditing = false;
             base.OnCellEditEnding(e);
-            if (e.EditAction != DataGridEditAction.Commit || !(e.EditingElement is TextBox box)) return;
-            var path = ((e.Column as DataGridBoundColumn)?.Binding as System.Windows.Data.Binding)?.Path?.Path;
+            // A text cell's edit, or a combo column's (its proposed value the selected item).
+            if (e.EditAction != DataGridEditAction.Commit || !(e.EditingElement is TextBox || e.EditingElement is ComboBox)) return;
+            var newValue = (e.EditingElement as TextBox)?.Text ?? ((ComboBox)e.EditingElement).SelectedItem;
+            var path = (((e.Column as DataGridBoundColumn)?.Binding ?? (e.Column as DataGridComboBoxColumn)?.SelectedItemBinding) as System.Windows.Data.Binding)?.Path?.Path;
             var item = e.Row.Item;
             var oldValue = ValueAt(item, path);
-            var validating = new GridView.GridViewCellValidatingEventArgs { Cell = new GridView.GridViewCell { Column = new GridView.GridViewColumn { Column = e.Column } }, NewValue = box.Text, OldValue = oldValue };
+            var validating = new GridView.GridViewCellValidatingEventArgs { Cell = new GridView.GridViewCell { Column = new GridView.GridViewColumn { Column = e.Column } }, NewValue = newValue, OldValue = oldValue };
             CellValidating?.Invoke(this, validating);
             if (!validating.IsValid)
             {
@@ -250,7 +252,7 @@ namespace Telerik.Windows.Controls
                 return;
             }
             // Once committed, the new data is the bound value itself, typed as the item holds it.
-            Dispatcher.BeginInvoke((Action)(() => CellEditEnded?.Invoke(this, new GridView.GridViewCellEditEndedEventArgs { NewData = path == null ? box.Text : ValueAt(item, path), OldData = oldValue })));
+            Dispatcher.BeginInvoke((Action)(() => CellEditEnded?.Invoke(this, new GridView.GridViewCellEditEndedEventArgs { NewData = path == null ? newValue : ValueAt(item, path), OldData = oldValue })));
         }
 
         /// <summary>The value at a binding path ("A" or "A.B") of a row's item; null where a step is missing.</summary>
