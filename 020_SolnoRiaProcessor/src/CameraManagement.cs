@@ -668,7 +668,7 @@ namespace SolnoRia.Processor
                         user = meetingUser.User;
                     }
 
-                    if (state == MicrophoneState.MicOn)
+                    if (state == MicrophoneState.On)
                     {
                         // Only speak priorities 10 and 1 produce messages; other priorities send
                         // nothing. Seat.Number.Value throws when the seat has no number, except in

@@ -239,12 +239,11 @@ namespace SolnoRia.App.OperatorsTool
             // ActivateMicrophone. Any other state leaves the seat unchanged.
             switch (seat.MicrophoneState)
             {
-                case MicrophoneState.Mute:
+                case MicrophoneState.OnMuted:
                     ViewModel.Microphone.SetMicrophoneState(seat.Number.Value, MicrophoneState.On);
                     break;
                 case MicrophoneState.On:
-                case MicrophoneState.Requested:
-                case MicrophoneState.RequestedWithPriority:
+                case MicrophoneState.Request:
                     ViewModel.Microphone.ActivateMicrophone(seat);
                     break;
             }

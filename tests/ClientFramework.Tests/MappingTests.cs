@@ -20,4 +20,14 @@ public class MappingTests
 
         Assert.Equal(EventPublisher.MicrophoneState.Request, state);
     }
+
+    [Fact]
+    public void A_seat_the_operator_switches_on_reaches_the_discussion_service_and_its_state_comes_back_to_the_seat()
+    {
+        var mapper = new MapperConfiguration(cfg => cfg.AddProfile<DiscussionMappingProfile>()).CreateMapper();
+
+        // As MicrophoneVm.SetMicrophoneState and RefreshMicrophoneStates translate the seats' states.
+        Assert.Equal(Discussion.MicrophoneState.On, mapper.Map<Discussion.SeatMicrophoneState>(SolnoRia.MicrophoneState.On).MicrophoneState);
+        Assert.Equal(SolnoRia.MicrophoneState.Request, mapper.Map<SolnoRia.MicrophoneState>(new Discussion.SeatMicrophoneState { IsRequestingToSpeak = true }));
+    }
 }

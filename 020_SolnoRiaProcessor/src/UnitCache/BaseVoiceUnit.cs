@@ -109,12 +109,12 @@ namespace SolnoRia.Processor.UnitCache
 			if (newSpeaker != null)
 			{
 				// Without a seat, chairman capability decides the priority; with a seat, only a
-				// SpeakPriority equal to high gives high priority, and any other value gives
-				// standard.
+				// SpeakPriority equal to the chairman's gives chairman priority, and any other value
+				// gives delegate level 1.
 				if (seat == null)
-					newSpeaker.Priority = voiceUnit.CanChairmanCapability ? MicrophonePriorityLevel.HighPriority : MicrophonePriorityLevel.StandardPriority;
+					newSpeaker.Priority = voiceUnit.CanChairmanCapability ? MicrophonePriorityLevel.Chairman : MicrophonePriorityLevel.DelegateLevel1;
 				else
-					newSpeaker.Priority = seat.SpeakPriority == (int)MicrophonePriorityLevel.HighPriority ? MicrophonePriorityLevel.HighPriority : MicrophonePriorityLevel.StandardPriority;
+					newSpeaker.Priority = seat.SpeakPriority == (int)MicrophonePriorityLevel.Chairman ? MicrophonePriorityLevel.Chairman : MicrophonePriorityLevel.DelegateLevel1;
 
 			}
 				
@@ -152,7 +152,7 @@ namespace SolnoRia.Processor.UnitCache
 		{
 			Id = voiceUnit.SystemUnitId;
 			Serial = voiceUnit.SerialNumber;
-			MicState = MicrophoneState.MicrophoneUnkeyed;
+			MicState = MicrophoneState.Off;
 			// This keeps the stored state whatever it is, because Unknown maps to Unknown.
 			UnitState = voiceUnit.State != UnitState.Unknown ? voiceUnit.State :UnitState.Unknown ;
 			StateDateTime = System.DateTime.Now;
@@ -164,7 +164,7 @@ namespace SolnoRia.Processor.UnitCache
 			info.Id = Id;
 			info.Serial = Serial;
 			info.MicState = MicState;
-			info.UnitType = VoiceUnitType.Microphone;
+			info.UnitType = VoiceUnitType.MicUnit;
 			// Every unit reports the interpreter intercom type, whatever its seat.
 			info.IntercomUnitType = IntercomUnitType.Interpreter;
 			return info;

@@ -66,9 +66,9 @@ namespace SolnoRia.Processor.UnitCache
         {
             get
             {
-                // A chairman is a unit with Highest priority. Only Request counts here, not
+                // A chairman is a unit with Chairman priority. Only On counts here, not
                 // DuplexRequest.
-                return (from y in AllMicUnits where y.MicState == MicrophoneState.Request && y.Priority == MicrophonePriorityLevel.Highest select y).Count();
+                return (from y in AllMicUnits where y.MicState == MicrophoneState.On && y.Priority == MicrophonePriorityLevel.Chairman select y).Count();
             }
         }
 
@@ -77,7 +77,7 @@ namespace SolnoRia.Processor.UnitCache
         {
             get
             {
-                return (from y in AllMicUnits where y.MicState == MicrophoneState.Request && y.Priority == MicrophonePriorityLevel.Highest orderby y.StateDateTime select y).FirstOrDefault();
+                return (from y in AllMicUnits where y.MicState == MicrophoneState.On && y.Priority == MicrophonePriorityLevel.Chairman orderby y.StateDateTime select y).FirstOrDefault();
             }
         }
 
@@ -87,7 +87,7 @@ namespace SolnoRia.Processor.UnitCache
             get
             {
                 // Unlike the chairman count, this count includes DuplexRequest.
-                return (from y in AllMicUnits where (y.MicState == MicrophoneState.Request || y.MicState == MicrophoneState.DuplexRequest) && y.Priority != MicrophonePriorityLevel.Highest select y).Count();
+                return (from y in AllMicUnits where (y.MicState == MicrophoneState.On || y.MicState == MicrophoneState.DuplexRequest) && y.Priority != MicrophonePriorityLevel.Chairman select y).Count();
             }
         }
 
@@ -96,9 +96,9 @@ namespace SolnoRia.Processor.UnitCache
         {
             get
             {
-                // Only plain Request units are considered here. Ties on StateDateTime have no
+                // Only plain On units are considered here. Ties on StateDateTime have no
                 // defined order because the bag is unordered.
-                return (from y in AllMicUnits where y.MicState == MicrophoneState.Request && y.Priority != MicrophonePriorityLevel.Highest orderby y.StateDateTime select y).FirstOrDefault();
+                return (from y in AllMicUnits where y.MicState == MicrophoneState.On && y.Priority != MicrophonePriorityLevel.Chairman orderby y.StateDateTime select y).FirstOrDefault();
             }
         }
 
@@ -107,8 +107,8 @@ namespace SolnoRia.Processor.UnitCache
         {
             get
             {
-                // Queued means Wait or DuplexWait. Chairmen are never counted.
-                return (from x in AllMicUnits where (x.MicState == MicrophoneState.Wait || x.MicState == MicrophoneState.DuplexWait) && (x.Priority != MicrophonePriorityLevel.Highest) select x).Count();
+                // Queued means Request or DuplexWait. Chairmen are never counted.
+                return (from x in AllMicUnits where (x.MicState == MicrophoneState.Request || x.MicState == MicrophoneState.DuplexWait) && (x.Priority != MicrophonePriorityLevel.Chairman) select x).Count();
             }
         }
 
@@ -117,7 +117,7 @@ namespace SolnoRia.Processor.UnitCache
         {
             get
             {
-                return (from y in AllMicUnits where (y.MicState == MicrophoneState.Wait || y.MicState == MicrophoneState.DuplexWait) && (y.Priority != MicrophonePriorityLevel.Highest) orderby y.StateDateTime select y).FirstOrDefault();
+                return (from y in AllMicUnits where (y.MicState == MicrophoneState.Request || y.MicState == MicrophoneState.DuplexWait) && (y.Priority != MicrophonePriorityLevel.Chairman) orderby y.StateDateTime select y).FirstOrDefault();
             }
         }
         // 回答
@@ -125,8 +125,8 @@ namespace SolnoRia.Processor.UnitCache
         {
             get
             {
-                // Gives the oldest non-chairman in ReplyReq, or null if there is none.
-                return (from y in AllMicUnits where y.MicState == MicrophoneState.ReplyReq && y.Priority != MicrophonePriorityLevel.Highest orderby y.StateDateTime select y).FirstOrDefault();
+                // Gives the oldest non-chairman in ReplyRequest, or null if there is none.
+                return (from y in AllMicUnits where y.MicState == MicrophoneState.ReplyRequest && y.Priority != MicrophonePriorityLevel.Chairman orderby y.StateDateTime select y).FirstOrDefault();
             }
         }
 
@@ -138,7 +138,7 @@ namespace SolnoRia.Processor.UnitCache
         {
             get
             {
-                return (from y in AllMicUnits where y.MicState == MicrophoneState.Request || y.MicState == MicrophoneState.DuplexRequest orderby y.StateDateTime select y).ToList();
+                return (from y in AllMicUnits where y.MicState == MicrophoneState.On || y.MicState == MicrophoneState.DuplexRequest orderby y.StateDateTime select y).ToList();
             }
         }
 
@@ -301,18 +301,18 @@ namespace SolnoRia.Processor.UnitCache
             }
             else if (listType.HasFlag(MicrophoneListType.FIALL))
             {
-                units = AllMicUnits.Where(y => y.MicState == MicrophoneState.Request || y.MicState == MicrophoneState.DuplexRequest)
+                units = AllMicUnits.Where(y => y.MicState == MicrophoneState.On || y.MicState == MicrophoneState.DuplexRequest)
                                     .ToList();
             }
             else if (listType.HasFlag(MicrophoneListType.QUEUE))
             {
                 // Units in a duplex state show up in both the QUEUE list and the REPLY list.
-                units = AllMicUnits.Where(y => y.MicState == MicrophoneState.Wait || y.MicState == MicrophoneState.DuplexWait || y.IsDuplexState)
+                units = AllMicUnits.Where(y => y.MicState == MicrophoneState.Request || y.MicState == MicrophoneState.DuplexWait || y.IsDuplexState)
                                      .ToList();
             }
             else if (listType.HasFlag(MicrophoneListType.REPLY))
             {
-                units = AllMicUnits.Where(y => y.MicState == MicrophoneState.ReplyReq || y.IsDuplexState)
+                units = AllMicUnits.Where(y => y.MicState == MicrophoneState.ReplyRequest || y.IsDuplexState)
                                      .ToList();
             }
 
@@ -327,7 +327,7 @@ namespace SolnoRia.Processor.UnitCache
                 {
                     // Oldest first. On any exception the error is logged and an empty list is
                     // returned, so callers always get a list.
-                    return AllMicUnits.Where(y => (y.MicState == MicrophoneState.Request || y.MicState == MicrophoneState.DuplexRequest) && y.Priority != MicrophonePriorityLevel.Highest)
+                    return AllMicUnits.Where(y => (y.MicState == MicrophoneState.On || y.MicState == MicrophoneState.DuplexRequest) && y.Priority != MicrophonePriorityLevel.Chairman)
                                     .OrderBy(y => y.StateDateTime)
                                     .ToList();
                 }
@@ -346,9 +346,9 @@ namespace SolnoRia.Processor.UnitCache
             {
                 if (AllMicUnits != null)
                 {
-                    // This list holds both Mute and Request units, ordered oldest first. Chairmen
+                    // This list holds both OnMuted and On units, ordered oldest first. Chairmen
                     // are left out.
-                    return AllMicUnits.Where(y => (y.MicState == MicrophoneState.Mute || y.MicState == MicrophoneState.Request) && y.Priority != MicrophonePriorityLevel.Highest)
+                    return AllMicUnits.Where(y => (y.MicState == MicrophoneState.OnMuted || y.MicState == MicrophoneState.On) && y.Priority != MicrophonePriorityLevel.Chairman)
                                       .OrderBy(y => y.StateDateTime)
                                       .ToList();
                 }

@@ -25,9 +25,6 @@ namespace SolnoRia {
 		[EnumMember] DelegateLevel9 = 9, // used as delegate level 9 tag
 		[EnumMember] Chairman = 10, // used as chairman tag
 		[EnumMember] All = 11,
-		[EnumMember] HighPriority,
-		[EnumMember] Highest,
-		[EnumMember] StandardPriority,
 	}
 
 	#endregion
@@ -56,25 +53,12 @@ namespace SolnoRia {
 		[EnumMember] ReplyOn = 13, // used to handle toggle request from mobile units
 		[EnumMember] ReplyOff = 14, // used to handle toggle request from mobile units
 	    [EnumMember] IntercomSession = 15,
-		[EnumMember] Answer,
 		[EnumMember] AudioInputOpenedInOtherComp,
 		[EnumMember] DuplexRequest,
 		[EnumMember] DuplexWait,
-		[EnumMember] ForceSpeak,
 		[EnumMember] Installed,
-		[EnumMember] MicOn,
-		[EnumMember] MicrophoneUnkeyed,
-		[EnumMember] Mute,
-		[EnumMember] OFF,
 		[EnumMember] OtherAudioInputOpened,
-		[EnumMember] ReplyReq,
-		[EnumMember] Speak,
 		[EnumMember] Unknown,
-		[EnumMember] Wait,
-        [EnumMember] RequestedWithPriority,
-        [EnumMember] DeleteRequest,
-        /// <summary>The name the operators tool gives Request.</summary>
-        Requested = Request,
 	}
 
 	#endregion
@@ -552,7 +536,6 @@ namespace SolnoRia {
 		MicUnit,
 		IDeskUnit,
 		AudioPartUnit,
-		Microphone,
 	}
 
 	#endregion

@@ -110,6 +110,24 @@ namespace SolnoRia.ClientFramework.EventPublisher {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         IntercomSession = 15,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AudioInputOpenedInOtherComp = 16,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplexRequest = 17,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplexWait = 18,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Installed = 19,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        OtherAudioInputOpened = 20,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Unknown = 21,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -32,20 +32,20 @@ namespace SolnoRia.ClientFramework.Mapping
 
       // ReplyOn collapses to plain On, and OnMuted, Off and unknown values all become Off with no
       // request flags. Mapping back therefore cannot restore ReplyOn or OnMuted.
-      CreateMap<EventPublisher.MicrophoneState, Services.Discussion.SeatMicrophoneState>().ConvertUsing((value, _) =>
+      CreateMap<SolnoRia.MicrophoneState, Services.Discussion.SeatMicrophoneState>().ConvertUsing((value, _) =>
       {
         switch (value)
         {
-          case EventPublisher.MicrophoneState.On:
-          case EventPublisher.MicrophoneState.ReplyOn:
+          case SolnoRia.MicrophoneState.On:
+          case SolnoRia.MicrophoneState.ReplyOn:
             return new Services.Discussion.SeatMicrophoneState { MicrophoneState = Services.Discussion.MicrophoneState.On, IsRequestingToSpeak = false, IsRequestingToReply = false };
-          case EventPublisher.MicrophoneState.Off:
+          case SolnoRia.MicrophoneState.Off:
             break;
-          case EventPublisher.MicrophoneState.OnMuted:
+          case SolnoRia.MicrophoneState.OnMuted:
             break;
-          case EventPublisher.MicrophoneState.Request:
+          case SolnoRia.MicrophoneState.Request:
             return new Services.Discussion.SeatMicrophoneState { MicrophoneState = Services.Discussion.MicrophoneState.Off, IsRequestingToSpeak = true, IsRequestingToReply = false };
-          case EventPublisher.MicrophoneState.ReplyRequest:
+          case SolnoRia.MicrophoneState.ReplyRequest:
             return new Services.Discussion.SeatMicrophoneState { MicrophoneState = Services.Discussion.MicrophoneState.Off, IsRequestingToSpeak = false, IsRequestingToReply = true };
           default:
             break;
@@ -56,18 +56,18 @@ namespace SolnoRia.ClientFramework.Mapping
 
       // Same precedence as the publisher-side seat state: a requesting flag overrides the
       // microphone state.
-      CreateMap<Services.Discussion.SeatMicrophoneState, EventPublisher.MicrophoneState>().ConvertUsing((value, _) =>
+      CreateMap<Services.Discussion.SeatMicrophoneState, SolnoRia.MicrophoneState>().ConvertUsing((value, _) =>
       {
-        if (value.IsRequestingToSpeak) return EventPublisher.MicrophoneState.Request;
-        if (value.IsRequestingToReply) return EventPublisher.MicrophoneState.ReplyRequest;
+        if (value.IsRequestingToSpeak) return SolnoRia.MicrophoneState.Request;
+        if (value.IsRequestingToReply) return SolnoRia.MicrophoneState.ReplyRequest;
 
         switch (value.MicrophoneState)
         {
           case Services.Discussion.MicrophoneState.On:
-            return EventPublisher.MicrophoneState.On;
+            return SolnoRia.MicrophoneState.On;
           case Services.Discussion.MicrophoneState.Off:
           default:
-            return EventPublisher.MicrophoneState.Off;
+            return SolnoRia.MicrophoneState.Off;
         }
       });
 

@@ -365,7 +365,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 {
                     // The microphone is switched off before the priority is changed. Both calls go
                     // through one service use.
-                    var seatMicrophoneState = EventPublisher.MicrophoneState.Off.Translate<SeatMicrophoneState>();
+                    var seatMicrophoneState = MicrophoneState.Off.Translate<SeatMicrophoneState>();
                     seatMicrophoneState.SeatNumber = seatNumber;
                     service.ChangeSeatMicrophoneState(seatMicrophoneState);
                     service.ChangeSeatPriority(new SeatPriorityState

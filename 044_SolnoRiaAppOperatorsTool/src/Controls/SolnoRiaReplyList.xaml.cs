@@ -59,7 +59,7 @@ namespace SolnoRia.App.OperatorsTool.Controls
             // The sender's DataContext is cast straight to Seat and Number.Value is read. A
             // template element with another DataContext, or a seat without a number, throws here
             // rather than being ignored.
-            ViewModel.Microphone.SetMicrophoneState(((Seat)((FrameworkElement)sender).DataContext).Number.Value, MicrophoneState.DeleteRequest);
+            ViewModel.Microphone.SetMicrophoneState(((Seat)((FrameworkElement)sender).DataContext).Number.Value, MicrophoneState.Off);
         }
 
         private void TurnOnSpeaker(object sender, RoutedEventArgs e)

@@ -204,11 +204,11 @@ namespace SolnoRia.ClientRouter
         {
             int[][] seatNrList = new int[3][];
 
-            // Speak and ForceSpeak both count as speaking. In every list the earliest TimeStamp
+            // In every list the earliest TimeStamp
             // comes first, so the list order follows the order in which seats changed state.
-            seatNrList[0] = (from x in updatedSeats where x.MicState == MicrophoneState.Speak || x.MicState == MicrophoneState.ForceSpeak orderby x.TimeStamp select x.SeatNumber).ToArray();
+            seatNrList[0] = (from x in updatedSeats where x.MicState == MicrophoneState.On orderby x.TimeStamp select x.SeatNumber).ToArray();
             seatNrList[1] = (from x in updatedSeats where x.MicState == MicrophoneState.Request orderby x.TimeStamp select x.SeatNumber).ToArray();
-            seatNrList[2] = (from x in updatedSeats where x.MicState == MicrophoneState.Answer orderby x.TimeStamp select x.SeatNumber).ToArray();
+            seatNrList[2] = (from x in updatedSeats where x.MicState == MicrophoneState.ReplyRequest orderby x.TimeStamp select x.SeatNumber).ToArray();
 
             // There is no GUID list on this path, so null goes in its place. MicEvent only reads
             // seatNrList.

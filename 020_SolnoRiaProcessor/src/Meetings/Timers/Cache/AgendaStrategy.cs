@@ -449,7 +449,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             // microphone that is now off.
             if (meetingUser.CanAdvancedTimerAutoSwitchOff(delegateSpeechTimer))
             {
-              this.Dealer.MicrophoneManager.SetSeatMicrophone(meetingSeat.Number, MicrophoneState.OFF);
+              this.Dealer.MicrophoneManager.SetSeatMicrophone(meetingSeat.Number, MicrophoneState.Off);
               return;
             }
           }
@@ -526,7 +526,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             {
               // Chairman seats stay on unless the group setting includes chairmen.
               if (meetingSeat.SpeakPriority < 10 || groupSpeechTimer.IncludeChairman)
-                this.Dealer.MicrophoneManager.SetSeatMicrophone(meetingSeat.Number, MicrophoneState.OFF);
+                this.Dealer.MicrophoneManager.SetSeatMicrophone(meetingSeat.Number, MicrophoneState.Off);
             }
           }
         }
