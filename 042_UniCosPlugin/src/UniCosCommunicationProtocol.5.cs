@@ -349,12 +349,12 @@ namespace UniCosPlugin
                                 Sender = new MessageTarget()
                                 {
                                     ID = paramList.GetValue("txid", ""),
-                                    Type = MessageTargetType.Device,
+                                    Type = MessageTargetType.Delegate,
                                 },
                                 Receiver = new Collection<MessageTarget>()
                             };
                             // Both "rxdel" and "rxop" must be present as ArrayLists of strings, or
-                            // the casts below throw. Device receivers are added before operator
+                            // the casts below throw. Delegate receivers are added before operator
                             // receivers.
                             var pcd = paramList["rxdel"].val;
                             var pcg = paramList["rxop"].val;
@@ -364,7 +364,7 @@ namespace UniCosPlugin
                                 aMessage.Receiver.Add(new MessageTarget()
                                 {
                                     ID = cd,
-                                    Type = MessageTargetType.Device
+                                    Type = MessageTargetType.Delegate
                                 });
                             }
                             foreach (string cg in (System.Collections.ArrayList)pcg)
@@ -588,7 +588,7 @@ namespace UniCosPlugin
 
                         ButtonEvent eventData = UnicosConverter.ConvertStringToButtonEvent(paramList.GetValue("evt", ""));
 
-                        PluginHoster.MicEventButtonEvent(uid, buttonId, eventData, ButtonSource.Service);
+                        PluginHoster.MicEventButtonEvent(uid, buttonId, eventData, ButtonSource.CustomButton);
 
                     }
                     break;

@@ -1026,7 +1026,7 @@ namespace UniCosPlugin
 
 			priderenParamList.Add("txid", message.Sender.ID);
 			// Sender types other than these three add no type field.
-			if (message.Sender.Type == MessageTargetType.Chairman)
+			if (message.Sender.Type == MessageTargetType.Delegate)
 			{
 				priderenParamList.Add("txtyp", "D");
 			}
@@ -1034,15 +1034,15 @@ namespace UniCosPlugin
 			{
 				priderenParamList.Add("txtyp", "I");
 			}
-			else if (message.Sender.Type == MessageTargetType.Guest)
+			else if (message.Sender.Type == MessageTargetType.Operator)
 			{
 				priderenParamList.Add("txtyp", "O");
 			}
 
 			// Receivers are split by type into three lists; each list may be empty.
-			priderenParamList.Add("rxdel", message.Receiver.Where(x => x.Type == MessageTargetType.Chairman).Select(x => x.ID).ToList());
+			priderenParamList.Add("rxdel", message.Receiver.Where(x => x.Type == MessageTargetType.Delegate).Select(x => x.ID).ToList());
 			priderenParamList.Add("rxint", message.Receiver.Where(x => x.Type == MessageTargetType.Interpreter).Select(x => x.ID).ToList());
-			priderenParamList.Add("rxop", message.Receiver.Where(x => x.Type == MessageTargetType.Guest).Select(x => x.ID).ToList());
+			priderenParamList.Add("rxop", message.Receiver.Where(x => x.Type == MessageTargetType.Operator).Select(x => x.ID).ToList());
 
 			priderenParamList.Add("msg", message.Content);
 

@@ -400,11 +400,11 @@ namespace SolnoRia.App.OperatorsTool
         {
             try
             {
-                ViewModel.Microphone.Settings.ConferenceMode.Mode = MicMode.AutoRequest;
+                ViewModel.Microphone.Settings.ConferenceMode.Mode = MicMode.Request;
                 ViewModel.Microphone.Settings.ConferenceMode.ActivatedType = ActivatedType.Voice;
                 ViewModel.MeetingData.OpenedMeeting.ConferenceSettings = new ConferenceSettings
                 {
-                    Mode = MicMode.AutoRequest.ToString(),
+                    Mode = MicMode.Request.ToString(),
                     ActivationType = (int)ActivatedType.Voice,
                     AllowOverride = false,
                     NumberOfSpeakers = ViewModel.Microphone.Settings.ConferenceMode.MaximumAllowedActive

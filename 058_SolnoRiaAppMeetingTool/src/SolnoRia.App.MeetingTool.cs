@@ -382,7 +382,7 @@ namespace SolnoRia.App.MeetingTool
         {
             // The mode handlers below dereference ConferenceSettings directly and assume it has
             // been created by UseConferenceSettings_Checked.
-            ViewModel.MeetingData.OpenedMeeting.ConferenceSettings.Mode = MicMode.FixedOperator.ToString();
+            ViewModel.MeetingData.OpenedMeeting.ConferenceSettings.Mode = MicMode.Operator.ToString();
             ViewModel.MeetingData.OpenedMeeting.ConferenceSettings.ActivationType = 0;
             // Operator, auto request and direct speak modes all offer up to 25 speakers.
             SetMaxSpeakerList(25);
@@ -398,7 +398,7 @@ namespace SolnoRia.App.MeetingTool
 
         private void AutoRequestMode_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.MeetingData.OpenedMeeting.ConferenceSettings.Mode = MicMode.AutoRequest.ToString();
+            ViewModel.MeetingData.OpenedMeeting.ConferenceSettings.Mode = MicMode.Request.ToString();
             ViewModel.MeetingData.OpenedMeeting.ConferenceSettings.ActivationType = 1;
             SetMaxSpeakerList(25);
             RequestFieldEnabled = true;

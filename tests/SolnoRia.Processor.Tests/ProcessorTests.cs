@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
@@ -9,10 +10,12 @@ using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
 using SolnoRia.DataAccess;
+using SolnoRia.Processor.Mapping;
 using SolnoRia.Processor.SystemToProcessor;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumCaculate;
 using SolnoRia.SystemRouter;
 using Xunit;
+using Discussion = SolnoRia.ClientFramework.Services.Discussion;
 
 namespace SolnoRia.Processor.Tests
 {
@@ -120,6 +123,42 @@ namespace SolnoRia.Processor.Tests
             _server.Clients.Verify(c => c.MicEvent(It.Is<Guid[][]>(lists => lists[0].SequenceEqual(new[] { seat.Id })), It.IsAny<int[][]>()));
             microphones.MicStateChanged(1, AudioInputState.Off);
             Assert.Empty(_server.Dealer.MicrophoneManager.GetSpeakers().GetSeatIds());
+        }
+
+        [Fact]
+        public void TheToolsMicrophoneModesReachTheDiscussionServiceAndComeBackUnderTheirNames()
+        {
+            // As MicrophoneManagement hands the settings to the room service's discussion service and reads them back.
+            foreach (var (mode, sent) in new[] { (MicMode.Operator, Discussion.MicrophoneMode.Other), (MicMode.OnlyRequest, Discussion.MicrophoneMode.Request),
+                (MicMode.Request, Discussion.MicrophoneMode.Group), (MicMode.DirectSpeak, Discussion.MicrophoneMode.Direct_Access) })
+            {
+                var settings = new MicrophoneGlobalSettings { ConferenceMode = new OperationMode { Mode = mode } }.Translate<Discussion.RoomConferenceSettings>();
+                Assert.Equal(sent, settings.MicrophoneMode);
+                Assert.Equal(mode, settings.Translate<MicrophoneGlobalSettings>().ConferenceMode.Mode);
+            }
+        }
+
+        [Fact]
+        public void AClientsMessageReachesTheOperatorsAndTheDelegatesUnits()
+        {
+            var toOperators = new ManualResetEventSlim();
+            var toUnits = new ManualResetEventSlim();
+            _server.Clients.Setup(c => c.MessageSent(It.IsAny<Message>())).Callback(() => toOperators.Set());
+            _server.System.Setup(s => s.NotifyMsgToAll(It.IsAny<Message>())).Callback(() => toUnits.Set());
+
+            // As the operators tool writes its targets (036's MessageVm).
+            Assert.True(Client.SendMessage(new Message
+            {
+                Sender = new MessageTarget { ID = "op1", Name = "Operator 1", Type = MessageTargetType.Operator },
+                Receiver = new List<MessageTarget>
+                {
+                    new MessageTarget { ID = "op2", Name = "Operator 2", Type = MessageTargetType.Operator },
+                    new MessageTarget { ID = "5", Name = "Delegate 5", Type = MessageTargetType.Delegate },
+                },
+                Content = "Hello",
+            }));
+            Assert.True(toOperators.Wait(5000));
+            Assert.True(toUnits.Wait(5000));
         }
 
         [Fact]

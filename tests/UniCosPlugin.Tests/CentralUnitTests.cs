@@ -77,6 +77,38 @@ namespace UniCosPlugin.Tests
         }
 
         [Fact]
+        public void ErsMicrophoneModes_ReachTheProcessorUnderTheToolsNames()
+        {
+            var modes = new BlockingCollection<MicMode>();
+            _microphones.Setup(m => m.DiscussionSettingsChanged(It.IsAny<OperationMode>())).Callback((OperationMode mode) => modes.Add(mode.Mode));
+            using (var unit = new ErsServer(0))
+            {
+                unit.Start();
+                var ers = new ErsCommunication(_host, "127.0.0.1", unit.Port);
+                var connected = new ManualResetEventSlim();
+                ers.ConnectionStateChanged += state => { if (state == CommunicationState.Success) connected.Set(); };
+                ers.OpenClient();
+                try
+                {
+                    Assert.True(connected.Wait(10000));
+                    foreach (var micm in new[] { "direct_access", "request", "group", "other" })
+                        unit.Push("discussion", "disc_settings", new { mic_mode_sett = new { micm, maxm = 4, actt = "toggle" } });
+
+                    // The modes the clients and the tools compare (036's MicrophoneVm, 044, 058).
+                    foreach (var expected in new[] { MicMode.DirectSpeak, MicMode.OnlyRequest, MicMode.Request, MicMode.Operator })
+                    {
+                        Assert.True(modes.TryTake(out var mode, 5000));
+                        Assert.Equal(expected, mode);
+                    }
+                }
+                finally
+                {
+                    ers.CloseClient();
+                }
+            }
+        }
+
+        [Fact]
         public void ConfigurationChannel_ReadsTheMacAddress_AndReportsTheRoomsUnits()
         {
             var units = new BlockingCollection<UnitDetail>();

@@ -38,31 +38,31 @@ namespace SolnoRia.Processor.Mapping
                     // here keeps the defaults of the new object.
                     switch (conferenceMode.Mode)
                     {
-                        case MicrophoneModeModel.DirectAccess:
+                        case MicrophoneModeModel.DirectSpeak:
                             // Direct access has no request queue, so the request limit is 0.
                             conferenceMode.MaximumAllowedRequest = 0;
                             conferenceMode.CanToggleActivation = true;
                             conferenceMode.CanPushActivation = true;
                             conferenceMode.CanVoiceActivation = false;
                             break;
-                        case MicrophoneModeModel.Group:
+                        case MicrophoneModeModel.Request:
                             conferenceMode.CanToggleActivation = true;
                             conferenceMode.CanPushActivation = true;
                             conferenceMode.CanVoiceActivation = true;
                             break;
-                        case MicrophoneModeModel.Off:
+                        case MicrophoneModeModel.Operator:
                             conferenceMode.CanToggleActivation = false;
                             conferenceMode.CanPushActivation = false;
                             conferenceMode.CanVoiceActivation = false;
                             break;
-                        case MicrophoneModeModel.Request:
+                        case MicrophoneModeModel.OnlyRequest:
                             conferenceMode.CanToggleActivation = true;
                             conferenceMode.CanPushActivation = false;
                             conferenceMode.CanVoiceActivation = false;
                             break;
                         // Vox cannot be produced by TranslateMicrophoneMode, so this case is
                         // reached only if Mode is set some other way.
-                        case MicrophoneModeModel.vox:
+                        case MicrophoneModeModel.Vox:
                             conferenceMode.CanPushActivation = false;
                             conferenceMode.CanToggleActivation = false;
                             conferenceMode.CanVoiceActivation = true;
@@ -98,16 +98,16 @@ namespace SolnoRia.Processor.Mapping
             switch (value)
             {
                 case MicrophoneMode.Request:
-                    return MicrophoneModeModel.Request;
-                // Other and Off map to each other in both directions.
+                    return MicrophoneModeModel.OnlyRequest;
+                // Other and Operator map to each other in both directions.
                 case MicrophoneMode.Other:
-                    return MicrophoneModeModel.Off;
+                    return MicrophoneModeModel.Operator;
                 case MicrophoneMode.Group:
-                    return MicrophoneModeModel.Group;
+                    return MicrophoneModeModel.Request;
                 case MicrophoneMode.Direct_Access:
                 // Any unknown mode falls back to direct access, in both directions.
                 default:
-                    return MicrophoneModeModel.DirectAccess;
+                    return MicrophoneModeModel.DirectSpeak;
             }
         }
 
@@ -115,13 +115,13 @@ namespace SolnoRia.Processor.Mapping
         {
             switch (value)
             {
-                case MicrophoneModeModel.Request:
+                case MicrophoneModeModel.OnlyRequest:
                     return MicrophoneMode.Request;
-                case MicrophoneModeModel.Off:
+                case MicrophoneModeModel.Operator:
                     return MicrophoneMode.Other;
-                case MicrophoneModeModel.Group:
+                case MicrophoneModeModel.Request:
                     return MicrophoneMode.Group;
-                case MicrophoneModeModel.DirectAccess:
+                case MicrophoneModeModel.DirectSpeak:
                 default:
                     return MicrophoneMode.Direct_Access;
             }

@@ -48,7 +48,7 @@ namespace SolnoRia.Processor.Processors
             {
                 GetMessageTargetName(mst);
             }
-            if (msg.Receiver.Any(x => x.Type == MessageTargetType.ToOperator))
+            if (msg.Receiver.Any(x => x.Type == MessageTargetType.Operator))
             {
                 // Operator and delegate delivery run on separate tasks, so a message with both
                 // kinds of receiver reaches both, in no fixed order.
@@ -59,7 +59,7 @@ namespace SolnoRia.Processor.Processors
                 });
             }
             // Interpreters are reached through the same system path as delegates.
-            if (msg.Receiver.Any(x => x.Type == MessageTargetType.ToDelegate || x.Type == MessageTargetType.ToInterpreter))
+            if (msg.Receiver.Any(x => x.Type == MessageTargetType.Delegate || x.Type == MessageTargetType.Interpreter))
             {
                 Task.Factory.StartNew(() => SendMsgToDelegate(msg));
             }
@@ -221,7 +221,7 @@ namespace SolnoRia.Processor.Processors
             target.Name = string.Empty;
             switch (target.Type)
             {
-                case MessageTargetType.ToOperator:
+                case MessageTargetType.Operator:
                     {
                         // Throws if _clients is still null; SendMessage's caller sees that
                         // exception.
@@ -232,7 +232,7 @@ namespace SolnoRia.Processor.Processors
                         }
                         break;
                     }
-                case MessageTargetType.ToDelegate:
+                case MessageTargetType.Delegate:
                     {
                         var md = GetMeetingUser(target.ID);
                         if (md != null)

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace SolnoRia
 {
     /// <summary>
-    /// Sender or receiver of a Message: a device, operator, delegate, group or interpreter by ID.
+    /// Sender or receiver of a Message: an operator, delegate, group or interpreter by ID.
     /// </summary>
     [DataContract]
     public class MessageTarget

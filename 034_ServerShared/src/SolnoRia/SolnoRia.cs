@@ -316,18 +316,8 @@ namespace SolnoRia
 		DirectSpeak,
 		Request,
 		Vox,
-		vox = Vox,
 		OnlyRequest,
-		DirectAccess,
-		DiscussionAndVoting,
-		Fifo,
-		Group,
-		Other,
 		Unknown,
-		Off,
-		/// <summary>The names the meeting tool gives the modes.</summary>
-		FixedOperator = Operator,
-		AutoRequest = Request,
 	}
 
 	public enum MicActionHints
@@ -538,12 +528,6 @@ namespace SolnoRia
 		[EnumMember] Delegate,
 		[EnumMember] Group,
 		[EnumMember] Interpreter,
-		[EnumMember] Chairman,
-		[EnumMember] Device,
-		[EnumMember] Guest,
-		[EnumMember] ToDelegate,
-		[EnumMember] ToInterpreter,
-		[EnumMember] ToOperator,
 	}
 
 	[DataContract]
@@ -593,7 +577,6 @@ namespace SolnoRia
 		Unknown,
 		CustomButton,
 		Vreq,
-		Viox,
-		Service,
+		Viox
 	}
 }

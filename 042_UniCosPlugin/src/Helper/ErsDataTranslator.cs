@@ -67,24 +67,24 @@ namespace UniCosPlugin.Helper
             // A mode with no case here keeps the defaults set in the initializer.
             switch (_operationMode.Mode)
             {
-                case SolnoRia.MicMode.DirectAccess:
+                case SolnoRia.MicMode.DirectSpeak:
                     // Direct access overrides the request limit from 200 down to 0.
                     _operationMode.MaximumAllowedRequest = 0;
                     _operationMode.CanToggleActivation = true;
                     _operationMode.CanPushActivation = true;
                     _operationMode.CanVoiceActivation = false;
                     break;
-                case SolnoRia.MicMode.Group:
+                case SolnoRia.MicMode.Request:
                     _operationMode.CanToggleActivation = true;
                     _operationMode.CanPushActivation = true;
                     _operationMode.CanVoiceActivation = true;
                     break;
-                case SolnoRia.MicMode.Other:
+                case SolnoRia.MicMode.Operator:
                     _operationMode.CanToggleActivation = false;
                     _operationMode.CanPushActivation = false;
                     _operationMode.CanVoiceActivation = false;
                     break;
-                case SolnoRia.MicMode.Fifo:
+                case SolnoRia.MicMode.OnlyRequest:
                     _operationMode.CanToggleActivation = true;
                     _operationMode.CanPushActivation = false;
                     _operationMode.CanVoiceActivation = false;
@@ -202,13 +202,13 @@ namespace UniCosPlugin.Helper
         {
             switch (micMode)
             {
-                case SolnoRia.MicMode.DirectAccess:
+                case SolnoRia.MicMode.DirectSpeak:
                     return "direct_access";
-                case SolnoRia.MicMode.Fifo:
+                case SolnoRia.MicMode.OnlyRequest:
                     return "request";
-                case SolnoRia.MicMode.Group:
+                case SolnoRia.MicMode.Request:
                     return "group";
-                case SolnoRia.MicMode.Other:
+                case SolnoRia.MicMode.Operator:
                     return "other";
             }
 

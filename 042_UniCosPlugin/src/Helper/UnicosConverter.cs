@@ -92,17 +92,17 @@ namespace UniCosPlugin.Helper
         /// </returns>
         public static string ConvertModeToString(MicMode micMode)
         {
-            // "request" stands for Fifo, matching ConvertStringToMicMode, so all five modes
+            // "request" stands for OnlyRequest, matching ConvertStringToMicMode, so all five modes
             // convert to a string and back unchanged.
             switch (micMode)
             {
-                case MicMode.DirectAccess:
+                case MicMode.DirectSpeak:
                     return "direct_access";
-                case MicMode.Fifo:
+                case MicMode.OnlyRequest:
                     return "request";
-                case MicMode.Other:
+                case MicMode.Operator:
                     return "other";
-                case MicMode.Group:
+                case MicMode.Request:
                     return "group";
                 case MicMode.Vox:
                     return "vox";
@@ -122,15 +122,15 @@ namespace UniCosPlugin.Helper
         /// </returns>
         public static MicMode ConvertStringToMicMode(string modeStr)
         {
-            // Comparison is case-sensitive. Unknown or null strings fall back to DirectAccess.
+            // Comparison is case-sensitive. Unknown or null strings fall back to DirectSpeak.
             if (modeStr == "direct_access")
             {
-                return MicMode.DirectAccess;
+                return MicMode.DirectSpeak;
             }
 
             if (modeStr == "request")
             {
-                return MicMode.Fifo;
+                return MicMode.OnlyRequest;
             }
 
             if (modeStr == "vox")
@@ -140,15 +140,15 @@ namespace UniCosPlugin.Helper
 
             if (modeStr == "group")
             {
-                return MicMode.Group;
+                return MicMode.Request;
             }
 
             if (modeStr == "other")
             {
-                return MicMode.Other;
+                return MicMode.Operator;
             }
 
-            return MicMode.DirectAccess;
+            return MicMode.DirectSpeak;
         }
 
         /// <summary>

@@ -223,12 +223,12 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                     SolnoRia.MicMode micMode;
                     if(!Enum.TryParse(conferenceSettingMode.Value,out micMode))
                     {
-                        micMode = SolnoRia.MicMode.DiscussionAndVoting;
+                        micMode = SolnoRia.MicMode.DirectSpeak;
                     }
                     meeting.ConferenceSettings.Mode = micMode.ToString();
                 }else
                 {
-                    meeting.ConferenceSettings.Mode = MicMode.DiscussionAndVoting.ToString();
+                    meeting.ConferenceSettings.Mode = MicMode.DirectSpeak.ToString();
                 }
                 var numberOfSpeakers = doc.Element(NumberOfSpeakers_Tag);
                 if (numberOfSpeakers != null)
