@@ -265,7 +265,7 @@ namespace SolnoRia.Processor
             if (int.TryParse(strCardType, out cardType) && int.TryParse(strDataBlockFID, out fileNumber) &&
                 int.TryParse(strDataBlockAID, out applicationId) && cardType == 1)
             {
-                RfidCardType = RFIDCardType.DesFire;
+                RfidCardType = RFIDCardType.DESFire;
                 // The application id goes in the bits above the low 8 and the file number in the
                 // low 8. For example, AID 1 and FID 2 give 258. The file number is not masked, so
                 // a value above 255 overlaps the AID bits.

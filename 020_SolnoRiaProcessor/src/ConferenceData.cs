@@ -292,7 +292,7 @@ namespace SolnoRia.Processor
         /// callers must handle both. An include value not listed in the switch also yields an empty
         /// list.
         /// </summary>
-        internal List<MeetingUser> GetMeetingUsers(MeetingUserInclude include = MeetingUserInclude.None)
+        internal List<MeetingUser> GetMeetingUsers(MeetingUserInclude include = MeetingUserInclude.Nothing)
         {
             try
             {
@@ -303,30 +303,30 @@ namespace SolnoRia.Processor
 
                     switch (include)
                     {
-                        case MeetingUserInclude.None:
+                        case MeetingUserInclude.Nothing:
                             dbMeetingUsers = context.MeetingUserSet.Where(mu => mu.MeetingId == ActiveMeetingId).ToList();
                             break;
-                        case MeetingUserInclude.UserOnly:
+                        case MeetingUserInclude.User:
                             dbMeetingUsers = context.MeetingUserSet.Include("User").Where(mu => mu.MeetingId == ActiveMeetingId).ToList();
                             break;
-                        case MeetingUserInclude.SeatOnly:
+                        case MeetingUserInclude.Seat:
                             dbMeetingUsers = context.MeetingUserSet.Include("Seat").Where(mu => mu.MeetingId == ActiveMeetingId).ToList();
                             break;
-                        case MeetingUserInclude.UserSeat:
+                        case MeetingUserInclude.UserAndSeat:
                             dbMeetingUsers = context.MeetingUserSet.Include("User").Include("Seat").Where(mu => mu.MeetingId == ActiveMeetingId).ToList();
                             break;
-                        case MeetingUserInclude.UserSeatSpeechSetting:
+                        case MeetingUserInclude.Speechtime:
                             dbMeetingUsers = context.MeetingUserSet.Include("User").Include("Seat").Include("IndividualSpeechTimeSettings").Where(mu => mu.MeetingId == ActiveMeetingId).ToList();
                             break;
-                        case MeetingUserInclude.UserSeatMeetingGroupGroupSpeechTimeSettings:
+                        case MeetingUserInclude.MeetingGroups:
                             dbMeetingUsers = context.MeetingUserSet.Include("User").Include("Seat").Include("MeetingGroups").Where(mu => mu.MeetingId == ActiveMeetingId).ToList();
                             break;
-                        case MeetingUserInclude.BasicPresidentIncludesWithAdditions:
+                        case MeetingUserInclude.ChairmenWithSeatAndAuthorities:
                             // Unlike the other cases, this one keeps only users whose seat has
                             // bypass speak priority.
                             dbMeetingUsers = context.MeetingUserSet.Include("User").Include("Seat").Include("User.AuthorityReceives").Include("User.AuthorityReceives.UserFrom").Include("User.AuthorityGivens").Include("User.AuthorityGivens.UserTo").Where(mu => mu.MeetingId == ActiveMeetingId && mu.Seat.SpeakPriority == (int)SeatUnitSpeakPriority.ByPass).ToList();
                             break;
-                        case MeetingUserInclude.BasicIncludesWithAdditions:
+                        case MeetingUserInclude.All:
                             dbMeetingUsers = context.MeetingUserSet.Include("User")
 								.Include("Seat")
 								.Include("User.AuthorityReceives")

@@ -619,7 +619,7 @@ namespace SolnoRia.Processor
 
                         // The zeros and nulls are passed through as given; their meaning is set by
                         // the system driver.
-                        NotifyToSystem.NotifyDelegateOnSeatStatusToCd(0, SeatStatus.NOT_INSATALLED, LoginAuthenticationType.CARD, 0, null, null);
+                        NotifyToSystem.NotifyDelegateOnSeatStatusToCd(0, SeatStatus.NoDelegatePresent, LoginAuthenticationType.Badge, 0, null, null);
 
                         if (Data.IsMeetingPrepared)
                         {

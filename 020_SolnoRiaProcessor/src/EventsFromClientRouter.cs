@@ -332,7 +332,7 @@ namespace SolnoRia.Processor
             {
                 var meetingUser = Dealer.Data.Meetings.SeatMeetingUser(meetingId, delegateId, seatNumber);
 
-                ((IAuthenticationEvents)Dealer.NotifyToClients).MeetingDelegateSeated(meetingId, seatNumber, LoginAuthenticationType.MeetingDefault, meetingUser, "");
+                ((IAuthenticationEvents)Dealer.NotifyToClients).MeetingDelegateSeated(meetingId, seatNumber, LoginAuthenticationType.None, meetingUser, "");
             }
             else // It can be either Idle or MeetingRunning State.
             {
@@ -1735,8 +1735,8 @@ namespace SolnoRia.Processor
         public List<SeatBadgeState> GetAllSeatBadgeState()
         {
             // Badge states from storage are merged with live seat login states. A seat that
-            // already has a badge entry and is OnSeat is overwritten with BatteryLow, and one that
-            // is not OnSeat keeps its stored state.
+            // already has a badge entry and is UnitLogIn is overwritten with CorrectBadge, and one that
+            // is not UnitLogIn keeps its stored state.
             List<SeatBadgeState> badgeStates = Dealer.LoginData.GetAllSeatBadgeState();
             var seatLoginStates = Dealer.UnitLoginManagement.GetAllSeatLoginState().Item;
             if (seatLoginStates != null)
@@ -1744,21 +1744,21 @@ namespace SolnoRia.Processor
                 foreach (var seatLoginState in seatLoginStates)
                 {
                     var badge = badgeStates.FirstOrDefault(x => x.SeatNumber == seatLoginState.SeatNumber);
-                    if (badge != null) //If the badge is in Badge State and OnSeat. State it as BatteryLow.
+                    if (badge != null) //If the badge is in Badge State and UnitLogIn. State it as CorrectBadge.
                     {
-                        if (seatLoginState.UnitLoginState == UnitLoginState.OnSeat)
+                        if (seatLoginState.UnitLoginState == UnitLoginState.UnitLogIn)
                         {
-                            badge.BadgeState = BadgeState.BatteryLow;
+                            badge.BadgeState = BadgeState.CorrectBadge;
                         }
                     }
                     else
                     {
-                        // A seat without a badge entry gets one added: BatteryLow when OnSeat,
-                        // otherwise NoBadge. For example, seats 1 (OnSeat) and 2 (off seat) with
-                        // no entries produce 1→BatteryLow and 2→NoBadge.
-                        var badgeState = seatLoginState.UnitLoginState == UnitLoginState.OnSeat
-                            ? BadgeState.BatteryLow
-                            : BadgeState.NoBadge;
+                        // A seat without a badge entry gets one added: CorrectBadge when UnitLogIn,
+                        // otherwise NoBadgeInserted. For example, seats 1 (UnitLogIn) and 2 (off seat) with
+                        // no entries produce 1→CorrectBadge and 2→NoBadgeInserted.
+                        var badgeState = seatLoginState.UnitLoginState == UnitLoginState.UnitLogIn
+                            ? BadgeState.CorrectBadge
+                            : BadgeState.NoBadgeInserted;
 
                         badgeStates.Add(new SeatBadgeState(seatLoginState.SeatNumber, badgeState));
                     }
@@ -3522,13 +3522,13 @@ namespace SolnoRia.Processor
         /// <param name="isSeated"></param>
         public void SetUnicosSeating(int systemUnitId, int meetingDelegateId, string delegatePassword, bool isSeated, int? securityLevel)
         {
-            // On unseat, 0 is sent as the unit id, and the seat status becomes None instead of
-            // PresentOnSeat.
+            // On unseat, 0 is sent as the unit id, and the seat status becomes NoDelegatePresent instead of
+            // DelegatePresent.
             ExecuteApplicationMethod(() =>
             {
                 ((ISetMultiCosControl)Dealer.NotifyToSystem).NotifyEditedDelegateToCd(meetingDelegateId, delegatePassword, isSeated ? systemUnitId : 0);
-                ((ISetMultiCosControl)Dealer.NotifyToSystem).NotifyDelegateOnSeatStatusToCd(systemUnitId, isSeated ? SeatStatus.PresentOnSeat : SeatStatus.None,
-                    LoginAuthenticationType.MeetingDefault, 0, "", securityLevel);
+                ((ISetMultiCosControl)Dealer.NotifyToSystem).NotifyDelegateOnSeatStatusToCd(systemUnitId, isSeated ? SeatStatus.DelegatePresent : SeatStatus.NoDelegatePresent,
+                    LoginAuthenticationType.None, 0, "", securityLevel);
             });
         }
 

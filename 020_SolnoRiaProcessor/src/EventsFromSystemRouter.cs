@@ -334,7 +334,7 @@ namespace SolnoRia.Processor
         }
         public void UnitLoginEvent(int unitId)
         {
-            EventAggregatorUtility.GetInstance().Publish(new EventUnitLogin(unitId, UnitLoginState.BtnPressed));
+            EventAggregatorUtility.GetInstance().Publish(new EventUnitLogin(unitId, UnitLoginState.UnitLogIn));
         }
         #endregion
 

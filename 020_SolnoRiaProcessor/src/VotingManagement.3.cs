@@ -317,7 +317,7 @@ namespace SolnoRia.Processor
                     // Badge quorum uses a variant without authentication only when both the
                     // meeting and the conference system run without authentication.
                     if (Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.NoAuthentication
-                        && Data.ActiveCoconAuthenticationMethod == CoconAuthenticationMethod.NoAuthentication)
+                        && Data.ActiveCoconAuthenticationMethod == CoconAuthenticationMethod.Internal)
                     {
                         quorumCtx.SetQuorumContext(new QuorumNoAuthMeetingBadgeControl(Dealer));
                     }
@@ -461,7 +461,7 @@ namespace SolnoRia.Processor
             // still appear in the detail list. Absent seats and seats on authority are dropped.
             var userUnits = Dealer.LoginData.SeatsWithMeetingUserPresent.Where(seat =>
                 seat.Units.Any(unit => unit.CanVoteCapability)
-                && seat.OnSeatStatus != DelegateOnSeatStatus.Absent
+                && seat.OnSeatStatus != DelegateOnSeatStatus.NoDelegatePresent
                 && !seat.IsAuthorized);
             if (onlyChairman)
             {

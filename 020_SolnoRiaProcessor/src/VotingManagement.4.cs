@@ -33,14 +33,14 @@ namespace SolnoRia.Processor
         IHandle<MeetingUserJoined>
     {
         /// <summary>
-        /// Lists each voter and includes authorised proxies. Seats that are suspended, that have no
+        /// Lists each voter and includes authorised proxies. Seats left during the vote, that have no
         /// unit able to vote, or whose IsAuthorized flag is set are left out. Missing voting rights
         /// count as no right and a missing weight counts as 1.
         /// </summary>
         private List<UserInfo> GetAllocateOrPresentAllJoinVotingUserInfo(bool onlyChairman)
         {
             var seats = Dealer.LoginData.SeatsWithMeetingUserAllocateOrPresent
-                .Where(seat => seat.Units.Any(unit => unit.CanVoteCapability) && seat.OnSeatStatus != DelegateOnSeatStatus.Suspended && !seat.IsAuthorized);
+                .Where(seat => seat.Units.Any(unit => unit.CanVoteCapability) && seat.OnSeatStatus != DelegateOnSeatStatus.VotingStartedNoBadge && !seat.IsAuthorized);
 
             if (onlyChairman)
             {

@@ -29,7 +29,7 @@ namespace SolnoRia.ClientControls
             // the seat's first unit must exist and must not be offline
             var unit = seat.Units.FirstOrDefault();
             // Seats without any unit, or whose first unit is offline, show no mic menu at all.
-            if (unit == null || unit.State == UnitState.Offline) return Visibility.Collapsed;
+            if (unit == null || unit.State == UnitState.OFFLINE) return Visibility.Collapsed;
 
             // On shows on and request; RequestOff shows on and requestOff; Off shows off and
             // request. Any other state hides every entry.

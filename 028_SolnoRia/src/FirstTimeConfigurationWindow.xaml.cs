@@ -873,7 +873,7 @@ namespace SolnoRia
                     // The stored credentials are loaded only for SQL authentication. Checking a
                     // radio button raises rbWindows_Checked, which re-evaluates whether Next is
                     // allowed.
-                    if (helper.DatabaseSettings.AuthenticationMode == DatabaseAuthenticationMode.Windows)
+                    if (helper.DatabaseSettings.AuthenticationMode == DatabaseAuthenticationMode.WINDOWS)
                     {
                         rbWindows.IsChecked = true;
                     }
@@ -1663,9 +1663,9 @@ namespace SolnoRia
                 SelectedDatabaseServer = new DatabaseServer { Address = newDatabaseSettings.ServerName, Name = newDatabaseSettings.ServerName, Version = "" };
             }
 
-            newDatabaseSettings.AuthenticationMode = rbSql.IsChecked.GetValueOrDefault() ? DatabaseAuthenticationMode.SqlServer : DatabaseAuthenticationMode.Windows;
+            newDatabaseSettings.AuthenticationMode = rbSql.IsChecked.GetValueOrDefault() ? DatabaseAuthenticationMode.SQLSERVER : DatabaseAuthenticationMode.WINDOWS;
 
-            if (newDatabaseSettings.AuthenticationMode == DatabaseAuthenticationMode.SqlServer)
+            if (newDatabaseSettings.AuthenticationMode == DatabaseAuthenticationMode.SQLSERVER)
             {
                 newDatabaseSettings.Login = txtDBLogin.Text;
                 newDatabaseSettings.Password = txtDBPassword.Password;

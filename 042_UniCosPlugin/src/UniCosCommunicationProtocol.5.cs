@@ -165,7 +165,7 @@ namespace UniCosPlugin
                                     Did = int.Parse(paramList.GetValue("did", "0"))
                                 };
                                 break;
-                            case LoginAuthenticationType.Password:
+                            case LoginAuthenticationType.Keypad:
                                 authData = new JavaScriptSerializer().ConvertToType<KeypadAuthenticationData>(paramList["authdata"].val);
                                 break;
                             default:

@@ -618,7 +618,7 @@ namespace UniCosPlugin
 
             // "ctype" and "dblocks" are added only for this card type; for every other type the
             // payload is the same as in the overload without a card type.
-            if (cardType == SolnoRia.RFIDCardType.MifareDesFirePlusEV0)
+            if (cardType == SolnoRia.RFIDCardType.DESFire)
             {
                 payload.Add("ctype", 1);
                 payload.Add("dblocks", dataBlock);

@@ -985,7 +985,7 @@ namespace UniCosPlugin
 
 		public void NotifyMeetingStatusToCu(int meetingId, int meetingState)
 		{
-			NotifyMeetingStatusToCu(meetingId, meetingState, RFIDCardType.NoCard, null);
+			NotifyMeetingStatusToCu(meetingId, meetingState, RFIDCardType.MiFare, null);
 		}
 
 		public void NotifyMeetingStatusToCu(int meetingId, int meetingState, RFIDCardType cardType, List<int> dataBlock)
@@ -1015,7 +1015,7 @@ namespace UniCosPlugin
 				// After state 5 all seats are reported empty by passing unit 0.
 				if(meetingState == 5)
 				{
-					this.NotifyDelegateOnSeatStatusToCd(0, SeatStatus.Empty, LoginAuthenticationType.Undefined, 0, "");
+					this.NotifyDelegateOnSeatStatusToCd(0, SeatStatus.NoDelegatePresent, LoginAuthenticationType.None, 0, "");
 				}
 			}
 		}

@@ -648,7 +648,7 @@ namespace UniCosPlugin
                     "",
                     ParseUnitCapabilities(unit.uext ?? new List<UnicosUnitExtension>()), 
                     ""),
-                Status = unit.dstat ? UnitState.Connected : UnitState.Disconnected,
+                Status = unit.dstat ? UnitState.ONLINE : UnitState.OFFLINE,
                 BatteryState = unit.bts,
                 Snr = unit.snr,
                 PacketLoss = unit.pl
@@ -669,11 +669,11 @@ namespace UniCosPlugin
         /// <summary>
         /// Combines the capabilities of all extensions with bitwise OR. Types not listed here add
         /// nothing. A microphone board counts as chairman only when it has both "next" and "prior"
-        /// buttons. Its "mic" button separately adds Microphone.
+        /// buttons. Its "mic" button separately adds microphoneCapability.
         /// </summary>
         private UnitCapabilities ParseUnitCapabilities(List<UnicosUnitExtension> unitExtensions)
         {
-            UnitCapabilities capabilities = UnitCapabilities.NoUnit;
+            UnitCapabilities capabilities = UnitCapabilities.None;
             foreach (var uext in unitExtensions) {
                 int extType = uext.type;
                 List<string> buttonList = uext.bttns;
@@ -681,33 +681,33 @@ namespace UniCosPlugin
                     case MICROPHONE_BUTTON_BOARD_EXTENSION_TYPE:
                         if (buttonList != null) {
                             if (buttonList.IndexOf("mic") != -1) {
-                                capabilities |= UnitCapabilities.Microphone;
+                                capabilities |= UnitCapabilities.microphoneCapability;
                             }
                             if (buttonList.IndexOf("next") != -1 && buttonList.IndexOf("prior") != -1) {
-                                capabilities |= UnitCapabilities.Chairmain;
+                                capabilities |= UnitCapabilities.chairmanCapability;
                             }
                         }
                         break;
                     case VOTING_BUTTON_BOARD_EXTENSION_TYPE:
-                        capabilities |= UnitCapabilities.VotingUnit;
+                        capabilities |= UnitCapabilities.votingCapability;
                         break;
                     case RFID_BUTTON_BOARD_EXTENSION_TYPE:
-                        capabilities |= UnitCapabilities.RFID;
+                        capabilities |= UnitCapabilities.badgeCapability;
                         break;
                     case MULTIMEDIA_INTERPRETER_DESK_EXTENSION_TYPE:
                         capabilities |= UnitCapabilities.MultimediaInterpreter;
                         break;
                     case MULTIMEDIA_INTERPRETER_DESK_HEADPHONE_LEFT_EXTENSION_TYPE:
-                        capabilities |= UnitCapabilities.Interpreter;
+                        capabilities |= UnitCapabilities.InterpreterDeskCapability;
                         break;
                     case VIDEO_INPUT_EXTENSION_TYPE:
-                        capabilities |= UnitCapabilities.Videocamera;
+                        capabilities |= UnitCapabilities.VideoInputCapability;
                         break;
                     case VIDEO_SELECTOR_EXTENSION_TYPE:
-                        capabilities |= UnitCapabilities.Videoout;
+                        capabilities |= UnitCapabilities.VideoOutputCapability;
                         break;
                     case NAMEPLATE_EXTENSION_TYPE:
-                        capabilities |= UnitCapabilities.Nameplate;
+                        capabilities |= UnitCapabilities.NameplateCapability;
                         break;
                 }
             }
@@ -796,7 +796,7 @@ namespace UniCosPlugin
                 if (unitData.uid == 0) {
                     units.Add(new CentreUnit(unitData.ds.ToString("x8"), ParseUnitType(unitData.utyp), roomId));
                 } else {
-                    UnitCapabilities capabilities = UnitCapabilities.NoUnit;
+                    UnitCapabilities capabilities = UnitCapabilities.None;
                     if (unitData.uext != null) {
                         foreach (var unitExtData in unitData.uext) {
                             int extType = unitExtData.type;
@@ -805,32 +805,32 @@ namespace UniCosPlugin
                                 case MICROPHONE_BUTTON_BOARD_EXTENSION_TYPE:
                                     if (buttonList != null) {
                                         if (buttonList.IndexOf(MICROPHONE_BUTTON_NAME) != -1)
-                                            capabilities |= UnitCapabilities.Microphone;
+                                            capabilities |= UnitCapabilities.microphoneCapability;
                                         if (buttonList.IndexOf(NEXT_BUTTON_NAME) != -1 &&
                                             buttonList.IndexOf(PRIORITY_BUTTON_NAME) != -1)
-                                            capabilities |= UnitCapabilities.Chairmain;
+                                            capabilities |= UnitCapabilities.chairmanCapability;
                                     }
                                     break;
                                 case VOTING_BUTTON_BOARD_EXTENSION_TYPE:
-                                    capabilities |= UnitCapabilities.VotingUnit;
+                                    capabilities |= UnitCapabilities.votingCapability;
                                     break;
                                 case RFID_BUTTON_BOARD_EXTENSION_TYPE:
-                                    capabilities |= UnitCapabilities.RFID;
+                                    capabilities |= UnitCapabilities.badgeCapability;
                                     break;
                                 case MULTIMEDIA_INTERPRETER_DESK_EXTENSION_TYPE:
                                     capabilities |= UnitCapabilities.MultimediaInterpreter;
                                     break;
                                 case MULTIMEDIA_INTERPRETER_DESK_HEADPHONE_LEFT_EXTENSION_TYPE:
-                                    capabilities |= UnitCapabilities.Interpreter;
+                                    capabilities |= UnitCapabilities.InterpreterDeskCapability;
                                     break;
                                 case VIDEO_INPUT_EXTENSION_TYPE:
-                                    capabilities |= UnitCapabilities.Videocamera;
+                                    capabilities |= UnitCapabilities.VideoInputCapability;
                                     break;
                                 case VIDEO_SELECTOR_EXTENSION_TYPE:
-                                    capabilities |= UnitCapabilities.Videoout;
+                                    capabilities |= UnitCapabilities.VideoOutputCapability;
                                     break;
                                 case NAMEPLATE_EXTENSION_TYPE:
-                                    capabilities |= UnitCapabilities.Nameplate;
+                                    capabilities |= UnitCapabilities.NameplateCapability;
                                     break;
                             }
                         }
@@ -855,10 +855,10 @@ namespace UniCosPlugin
             }
             Unit unit = null;
             switch (CheckUnitType(unitCapabilities)) {
-                case UnitType.MicrophoneUnit:
+                case UnitType.MicUnit:
                     unit = new MicrophoneUnit();
                     break;
-                case UnitType.IDeskUnit:
+                case UnitType.LinguaUnit:
                     unit = new IDeskUnit {
                         Name = string.Empty
                     };
@@ -866,16 +866,16 @@ namespace UniCosPlugin
                 case UnitType.ChannelSelectorUnit:
                     unit = new ChannelSelectorUnit();
                     break;
-                case UnitType.VideoinUnit:
+                case UnitType.VideoInBoxUnit:
                     unit = new VideoInBoxUnit();
                     break;
-                case UnitType.VideooutUnit:
+                case UnitType.VideoOutBoxUnit:
                     unit = new VideoOutBoxUnit();
                     break;
-                case UnitType.VotingUnit:
+                case UnitType.VoteUnit:
                     unit = new VoteUnit();
                     break;
-                case UnitType.Other:
+                case UnitType.NetworkExtensionUnit:
                     unit = new NetworkExtensionUnit();
                     break;
             }
@@ -888,7 +888,7 @@ namespace UniCosPlugin
                 unit.UnitTypeInfo = properties.unitTypeInfo;
                 unit.VersionInfo = properties.versionInfo;
                 unit.SerialNumber = properties.serialNumber;
-                unit.WirelessCapability = properties.capabilities.HasFlag(UnitCapabilities.Wireless);
+                unit.WirelessCapability = properties.capabilities.HasFlag(UnitCapabilities.wirelessCapability);
                 unit.SystemUnitId = systemUnitId;
                 unit.SystemUnitType = properties.unitTypeInfo;
                 unit.SystemMetadata = properties.metaData;
@@ -898,41 +898,41 @@ namespace UniCosPlugin
         }
 
         /// <summary>
-        /// Encodes the flags as letters in a fixed order. For example, Microphone + Chairmain +
-        /// RFID gives "MCB". Wirepas adds "V5" only when VotingUnit is absent.
+        /// Encodes the flags as letters in a fixed order. For example, microphone + chairman +
+        /// badge capabilities give "MCB". voting5Capability adds "V5" only when votingCapability is absent.
         /// </summary>
         private string GetUnitCapabilities(UnitProperties properties) {
             string capabilities = "";
-            if (properties.capabilities.HasFlag(UnitCapabilities.Microphone)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.microphoneCapability)) {
                 capabilities += "M";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.Chairmain)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.chairmanCapability)) {
                 capabilities += "C";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.VotingUnit)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.votingCapability)) {
                 capabilities += "V";
-            } else if (properties.capabilities.HasFlag(UnitCapabilities.Wirepas)) {
+            } else if (properties.capabilities.HasFlag(UnitCapabilities.voting5Capability)) {
                 capabilities += "V5";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.Interpreter)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.InterpreterDeskCapability)) {
                 capabilities += "I";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.RFID)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.badgeCapability)) {
                 capabilities += "B";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.LinguaInterpreter)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.LCDCapability)) {
                 capabilities += "LCD";
             }
             if (properties.capabilities.HasFlag(UnitCapabilities.MultimediaInterpreter)) {
                 capabilities += "O";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.Videocamera)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.VideoInputCapability)) {
                 capabilities += "W";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.Videoout)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.VideoOutputCapability)) {
                 capabilities += "S";
             }
-            if (properties.capabilities.HasFlag(UnitCapabilities.Nameplate)) {
+            if (properties.capabilities.HasFlag(UnitCapabilities.NameplateCapability)) {
                 capabilities += "N";
             }
             return capabilities;
@@ -950,25 +950,25 @@ namespace UniCosPlugin
 
         /// <summary>
         /// Checks letters in priority order, M then V then O ("O"), I ("I"), W ("W") and S. For
-        /// example, "MV" is a MicrophoneUnit. Only an empty string maps to Other. Strings
-        /// containing only C, B, L, D or N fall back to MicrophoneUnit.
+        /// example, "MV" is a MicUnit. Only an empty string maps to NetworkExtensionUnit. Strings
+        /// containing only C, B, L, D or N fall back to MicUnit.
         /// </summary>
         private UnitType CheckUnitType(string unitCapabilitiesInfo) {
-            UnitType type = UnitType.MicrophoneUnit;
+            UnitType type = UnitType.MicUnit;
             if (unitCapabilitiesInfo.Contains("M")) {
-                type = UnitType.MicrophoneUnit;
+                type = UnitType.MicUnit;
             } else if (unitCapabilitiesInfo.Contains("V")) {
-                type = UnitType.VotingUnit;
+                type = UnitType.VoteUnit;
             } else if (unitCapabilitiesInfo.Contains(COCON)) {
-                type = UnitType.IDeskUnit;
+                type = UnitType.LinguaUnit;
             } else if (unitCapabilitiesInfo.Contains(INTERPRETERDESK)) {
                 type = UnitType.ChannelSelectorUnit;
             } else if (unitCapabilitiesInfo.Contains(WDU_SOFTWARE)) {
-                type = UnitType.VideoinUnit;
+                type = UnitType.VideoInBoxUnit;
             } else if (unitCapabilitiesInfo.Contains("S")) {
-                type = UnitType.VideooutUnit;
+                type = UnitType.VideoOutBoxUnit;
             } else if (string.IsNullOrEmpty(unitCapabilitiesInfo)) {
-                type = UnitType.Other;
+                type = UnitType.NetworkExtensionUnit;
             }
             return type;
         }

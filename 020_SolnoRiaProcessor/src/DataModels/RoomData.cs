@@ -328,7 +328,7 @@ namespace SolnoRia.Processor.DataModels
 
             switch (unitType)
             {
-                case UnitType.LinguaDesk:
+                case UnitType.LinguaUnit:
                     var lingua = unit as IDeskUnit;
 
                     if (lingua is not null)
@@ -349,13 +349,13 @@ namespace SolnoRia.Processor.DataModels
                         if (Dealer.HandleFault(unitFault))
                         {
                             var linguaUnitFault = unitFault as LinguaUnitFault;
-                            Dealer.NotifyToClients.IDeskUnitStateChanged(unit.SystemUnitId, linguaUnitFault.BoothOrder, linguaUnitFault.DeskOrder, UnitState.Broken);
+                            Dealer.NotifyToClients.IDeskUnitStateChanged(unit.SystemUnitId, linguaUnitFault.BoothOrder, linguaUnitFault.DeskOrder, UnitState.BROKEN);
                         }
                         
                     }
                     break;
 
-                case UnitType.Microphone:
+                case UnitType.MicUnit:
                     // Find which seat this microphone is attached to. Updates description.
                     var seatNumber = 0;
                     var seatInSynoptic = GetSeatBySystemUnitId(unit.SystemUnitId);
@@ -368,39 +368,39 @@ namespace SolnoRia.Processor.DataModels
                     Dealer.HandleFault(unitFault);
                     // Clients receive a new Unit that carries only the two ids, not the cached
                     // entity.
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Broken, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.BROKEN, batteryState, snr, packetLoss);
                     break;
 
-                case UnitType.ChannelSelector:
+                case UnitType.ChannelSelectorUnit:
 
                     unitFault = new ChannelSelectorUnitFault(unit.UnitTypeInfo, unit.SerialNumber, unit.SystemUnitId);
                     unitFault.UnitId = unit.Id;
                     Dealer.HandleFault(unitFault);
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Broken, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.BROKEN, batteryState, snr, packetLoss);
                     break;
 
-                case UnitType.VideoInBox:
+                case UnitType.VideoInBoxUnit:
 
                     unitFault = new VideoInBoxUnitFault(unit.UnitTypeInfo, unit.SerialNumber, unit.SystemUnitId);
                     unitFault.UnitId = unit.Id;
                     Dealer.HandleFault(unitFault);
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Broken, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.BROKEN, batteryState, snr, packetLoss);
                     break;
 
-                case UnitType.VideoOutBox:
+                case UnitType.VideoOutBoxUnit:
 
                     unitFault = new VideoOutBoxUnitFault(unit.UnitTypeInfo, unit.SerialNumber, unit.SystemUnitId);
                     unitFault.UnitId = unit.Id;
                     Dealer.HandleFault(unitFault);
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Broken, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.BROKEN, batteryState, snr, packetLoss);
                     break;
 
-                case UnitType.NetworkExtension:
+                case UnitType.NetworkExtensionUnit:
 
                     var networkExtensionUnitFault = new NetworkExtensionUnitFault(unit.UnitTypeInfo, unit.SerialNumber, unit.SystemUnitId);
                     networkExtensionUnitFault.UnitId = unit.Id;
                     Dealer.HandleFault(networkExtensionUnitFault);
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Broken, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.BROKEN, batteryState, snr, packetLoss);
                     break;
 
                 default:
@@ -415,7 +415,7 @@ namespace SolnoRia.Processor.DataModels
             _logger.Debug($"unit {unit.SystemUnitId} state changed to OK.");
             switch (unitType)
             {
-                case UnitType.LinguaDesk:
+                case UnitType.LinguaUnit:
 
                     // Find which booth and desk link to. Updates description.
                     var boothInSynoptic = CurrentBooths.SingleOrDefault(b => b.IDeskUnits.Any(u => u.SystemUnitId == unit.SystemUnitId));
@@ -424,32 +424,32 @@ namespace SolnoRia.Processor.DataModels
                         var desk = boothInSynoptic.IDeskUnits.SingleOrDefault(u => u.SystemUnitId == unit.SystemUnitId);
                         if (desk is not null)
                         {
-                            Dealer.NotifyToClients.IDeskUnitStateChanged(unit.SystemUnitId, boothInSynoptic.Order, desk.Order, UnitState.Ok);
+                            Dealer.NotifyToClients.IDeskUnitStateChanged(unit.SystemUnitId, boothInSynoptic.Order, desk.Order, UnitState.ONLINE);
                         }
                     }
                     break;
 
-                case UnitType.Microphone:
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Ok, batteryState, snr, packetLoss);
+                case UnitType.MicUnit:
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.ONLINE, batteryState, snr, packetLoss);
                     break;
 
-                case UnitType.ChannelSelector:
+                case UnitType.ChannelSelectorUnit:
 
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Ok, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.ONLINE, batteryState, snr, packetLoss);
                     break;
 
-                case UnitType.VideoInBox:
+                case UnitType.VideoInBoxUnit:
 
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Ok, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.ONLINE, batteryState, snr, packetLoss);
                     break;
 
-                case UnitType.VideoOutBox:
+                case UnitType.VideoOutBoxUnit:
 
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Ok, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.ONLINE, batteryState, snr, packetLoss);
                     break;
 
                 default:
-                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.Ok, batteryState, snr, packetLoss);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.ONLINE, batteryState, snr, packetLoss);
                     break;
             }
             // Remove these units fault
@@ -525,24 +525,24 @@ namespace SolnoRia.Processor.DataModels
 
         private UnitType CheckUnitType(string unitCapabilitiesInfo)
         {
-            // The first matching letter wins, in this order. For example, "MV" gives Microphone. A
-            // non-empty string that contains none of the letters stays Microphone, and only an
-            // empty string gives NetworkExtension.
-            var type = UnitType.Microphone;
+            // The first matching letter wins, in this order. For example, "MV" gives MicUnit. A
+            // non-empty string that contains none of the letters stays MicUnit, and only an
+            // empty string gives NetworkExtensionUnit.
+            var type = UnitType.MicUnit;
             if (unitCapabilitiesInfo.Contains("M"))
-                type = UnitType.Microphone;
+                type = UnitType.MicUnit;
             else if (unitCapabilitiesInfo.Contains("V"))
-                type = UnitType.Video;
+                type = UnitType.VoteUnit;
             else if (unitCapabilitiesInfo.Contains("O"))
-                type = UnitType.LinguaDesk;
+                type = UnitType.LinguaUnit;
             else if (unitCapabilitiesInfo.Contains("I"))
-                type = UnitType.ChannelSelector;
+                type = UnitType.ChannelSelectorUnit;
             else if (unitCapabilitiesInfo.Contains("W"))
-                type = UnitType.VideoInBox;
+                type = UnitType.VideoInBoxUnit;
             else if (unitCapabilitiesInfo.Contains("S"))
-                type = UnitType.VideoOutBox;
+                type = UnitType.VideoOutBoxUnit;
             else if (string.IsNullOrEmpty(unitCapabilitiesInfo))
-                type = UnitType.NetworkExtension;
+                type = UnitType.NetworkExtensionUnit;
             return type;
         }
 
@@ -639,7 +639,7 @@ namespace SolnoRia.Processor.DataModels
                     #region Load with options
 
                     
-                    if ((options & SynopticOptions.LoadChildUnits) == SynopticOptions.LoadChildUnits)
+                    if ((options & SynopticOptions.IncludeUnits) == SynopticOptions.IncludeUnits)
                     {
                         // The room's units are loaded into the same context first and get their
                         // fault state. The seat and booth loads below then resolve to these same
@@ -663,7 +663,7 @@ namespace SolnoRia.Processor.DataModels
                         }
                     }
 
-                    if ((options & SynopticOptions.LoadBackgroundImage) == SynopticOptions.LoadBackgroundImage)
+                    if ((options & SynopticOptions.IncludeImages) == SynopticOptions.IncludeImages)
                     {
                         _logger.Trace("Getting the background image for this synoptic...");
                         roomSynoptic.BackgroundImageDataReference.Load();
@@ -805,7 +805,7 @@ namespace SolnoRia.Processor.DataModels
                             if (synopticInRoom is not null)
                             {
                                 var currentSynoptic = GetSynoptic(ActiveRoom, synopticInRoom.Id,
-                                    SynopticOptions.LoadChildUnits | SynopticOptions.LoadBackgroundImage | SynopticOptions.DontLoadUnitFault);
+                                    SynopticOptions.IncludeUnits | SynopticOptions.IncludeImages);
 
                                 CurrentSynopticCache = currentSynoptic;
                             }
@@ -1017,8 +1017,8 @@ namespace SolnoRia.Processor.DataModels
                 return;
             }
 
-            var pr = SeatRoleType.Normal.ToString();
-            // Role "Normal" in any case gives priority 1, and every other role gives 10. This
+            var pr = SeatRoleType.Delegate.ToString();
+            // Role "Delegate" in any case gives priority 1, and every other role gives 10. This
             // applies only to the cached seat, not to the database.
             seat.SpeakPriority = pr.Equals(role, StringComparison.InvariantCultureIgnoreCase) ? 1 : 10;
             seat.SeatRole = (SeatRoleType)Enum.Parse(typeof(SeatRoleType), role, true);

@@ -57,25 +57,21 @@ namespace SolnoRia.Processor.Mapping
                     {
                         // Both presence kinds collapse to DelegatePresent, so the system cannot
                         // tell PIN code from badge.
-                        case DelegateOnSeatStatus.DelegatePresentViaPinCode:
+                        case DelegateOnSeatStatus.DelegatePresent:
                         case DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge:
                             return SeatStatus.DelegatePresent;        
-                        case DelegateOnSeatStatus.WrongCredential:
-                            return SeatStatus.WrongCredential;
-                        case DelegateOnSeatStatus.NoDelegateWithWrongCredentialDuringVote:
-                            return SeatStatus.NoDelegateWithWrongCredentialDuringVote;
-                        case DelegateOnSeatStatus.AuthorityDelegatePresentDuringVote:
-                            return SeatStatus.AuthorityDelegatePresentDuringVote;
-                        case DelegateOnSeatStatus.WrongCredentialDuringVote:
-                            return SeatStatus.WrongCredentialDuringVote;
-                        case DelegateOnSeatStatus.TimeOutLogoutDelegate:
-                            return SeatStatus.TimeOutLogoutDelegate;
-                        case DelegateOnSeatStatus.DelegateExceedMaximumAuthority:
-                            return SeatStatus.DelegateExceedMaximumAuthority;
-                        case DelegateOnSeatStatus.NoDelegate:
+                        case DelegateOnSeatStatus.WrongCredentialsEntered:
+                            return SeatStatus.WrongCredentialsEntered;
+                        case DelegateOnSeatStatus.VotingStartedNoBadge:
+                            return SeatStatus.VotingStartedNoBadge;
+                        case DelegateOnSeatStatus.VotingStartedAuthorityBadgeIn:
+                            return SeatStatus.VotingStartedAuthorityBadgeIn;
+                        case DelegateOnSeatStatus.VotingStartedWrongBadgeIn:
+                            return SeatStatus.VotingStartedWrongBadgeIn;
+                        case DelegateOnSeatStatus.NoDelegatePresent:
                         default:
-                            // Any status not listed is reported as NoDelegate.
-                            return SeatStatus.NoDelegate;
+                            // Any status not listed is reported as NoDelegatePresent.
+                            return SeatStatus.NoDelegatePresent;
                     }
                 });
 

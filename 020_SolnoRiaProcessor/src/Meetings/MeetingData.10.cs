@@ -70,18 +70,18 @@ namespace SolnoRia.Processor.Meetings
 
         public CoconAuthenticationMethod GetDefaultCoconAuthenticationMethod()
         {
-            return CoconAuthenticationMethod.Pin;
+            return CoconAuthenticationMethod.External;
         }
 
         public MeetingAuthenticationType GetDefaultMeetingAuthenticationType()
         {
-            return MeetingAuthenticationType.None;
+            return MeetingAuthenticationType.PublicMeeting;
 
         }
 
         public LoginAuthenticationType GetDefaultLoginAuthenticationType()
         {
-            return LoginAuthenticationType.OnlineOffline;
+            return LoginAuthenticationType.None;
         }
 
         /// <summary>

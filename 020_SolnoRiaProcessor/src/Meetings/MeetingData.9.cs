@@ -487,9 +487,9 @@ namespace SolnoRia.Processor.Meetings
                 {
                     if (o.OnSeatMeetingUser != null)
                     {
-                        // This count requires the seat status to be Normal instead of a badge
+                        // This count requires the seat status to be NoDelegatePresent instead of a badge
                         // presence.
-                        return (bool)(o.OnSeatMeetingUser.User.HaveVotingRight == true) && o.OnSeatStatus == DelegateOnSeatStatus.Normal;
+                        return (bool)(o.OnSeatMeetingUser.User.HaveVotingRight == true) && o.OnSeatStatus == DelegateOnSeatStatus.NoDelegatePresent;
                     }
                     return false;
                 });

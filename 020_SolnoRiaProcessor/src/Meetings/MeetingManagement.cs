@@ -257,9 +257,9 @@ namespace SolnoRia.Processor.Meetings
                 return;
             }
 
-            // Seat number 0 with SeatStatus.None is sent as a single notification that covers all
+            // Seat number 0 with SeatStatus.NoDelegatePresent is sent as a single notification that covers all
             // seats.
-            _dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(0, SeatStatus.None, LoginAuthenticationType.None, 0, null, null);
+            _dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(0, SeatStatus.NoDelegatePresent, LoginAuthenticationType.None, 0, null, null);
             using (var unitOfWork = new DataAccess.Infrastructure.EfUnitOfWork())
             {
                 unitOfWork.SetLazyLoadingEnabled(true);

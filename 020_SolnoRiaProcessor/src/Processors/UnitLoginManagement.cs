@@ -62,15 +62,15 @@ namespace SolnoRia.Processor.Processors
 
         public void Handle(EventMeetingStarted meetingEvent)
         {
-            // On meeting start every login-capable seat goes to pending and its badge shows
-            // pending.
-            SetAllSeatLoginState(meetingEvent.MeetingStarted, UnitLoginState.UnitLoginStatePending);
+            // On meeting start every login-capable seat goes to UnitLogOut and its badge shows
+            // UnitLogout.
+            SetAllSeatLoginState(meetingEvent.MeetingStarted, UnitLoginState.UnitLogOut);
         }
 
         public void Handle(EventMeetingStopped meetingEvent)
         {
-            // On meeting stop the seats go to not supported and their badges are turned off.
-            SetAllSeatLoginState(meetingEvent.MeetingStopped, UnitLoginState.UnitLoginStateNotSupported);
+            // On meeting stop the seats go to LoginDisabled and their badges to NoBadgeInserted.
+            SetAllSeatLoginState(meetingEvent.MeetingStopped, UnitLoginState.LoginDisabled);
         }
 
         private void SetAllSeatLoginState(Meeting meeting, UnitLoginState state)
@@ -103,10 +103,10 @@ namespace SolnoRia.Processor.Processors
                     // Number.Value throws for a seat without a number; the catch below logs it and
                     // drops the rest of the batch.
                     seatLogins.Add(new SeatLoginState(seat.Number.Value, state));
-                    var badgeState = BadgeState.Off;
-                    if (state == UnitLoginState.UnitLoginStatePending)
+                    var badgeState = BadgeState.NoBadgeInserted;
+                    if (state == UnitLoginState.UnitLogOut)
                     {
-                        badgeState = BadgeState.Pending;
+                        badgeState = BadgeState.UnitLogout;
                     }
                     _dealer.NotifyToClients.BadgeStateUpdated(new SeatBadgeState(seat.Number.Value, badgeState));
                 }
@@ -140,8 +140,8 @@ namespace SolnoRia.Processor.Processors
                 seat.SeatLoginState = loginEvent.LoginState;
 
                 var seatLogins = new List<SeatLoginState>() { new SeatLoginState(seat.Number.Value, loginEvent.LoginState) };
-                // Every state except pending turns the badge off.
-                var badgeState = loginEvent.LoginState == UnitLoginState.UnitLoginStatePending ? BadgeState.Pending : BadgeState.Off;
+                // Every state except UnitLogOut turns the badge to NoBadgeInserted.
+                var badgeState = loginEvent.LoginState == UnitLoginState.UnitLogOut ? BadgeState.UnitLogout : BadgeState.NoBadgeInserted;
                 _dealer.NotifyToClients.BadgeStateUpdated(new SeatBadgeState(seat.Number.Value, badgeState));
                 _dealer.NotifyToClients.SeatLoginStateUpdated(seatLogins);
             }

@@ -153,8 +153,7 @@ namespace SolnoRia.Processor.UnitCache
 			Id = voiceUnit.SystemUnitId;
 			Serial = voiceUnit.SerialNumber;
 			MicState = MicrophoneState.MicrophoneUnkeyed;
-			// This keeps the stored state whatever it is, because Unknown maps to Unknown.
-			UnitState = voiceUnit.State != UnitState.Unknown ? voiceUnit.State :UnitState.Unknown ;
+			UnitState = voiceUnit.State;
 			StateDateTime = System.DateTime.Now;
 		}
 

@@ -77,7 +77,7 @@ namespace CoCon.Legacy.RoomInitialization
     public ICollection<Unit> GetUnits()
     {
       List<Unit> returnValue;
-      // Maps units from the plug-in into room models; anything other than Disconnected counts as
+      // Maps units from the plug-in into room models; anything other than OFFLINE counts as
       // connected.
       returnValue = ((ICommPluginConfigurationControl)Plugin).GetUnits().Select(unit => new Unit
       {
@@ -85,7 +85,7 @@ namespace CoCon.Legacy.RoomInitialization
         Type = unit.Properties.unitTypeInfo,
         Serial = unit.Properties.serialNumber,
         Capabilities = CreateUnitCapabilities(unit.Properties.capabilities),
-        ConnectionStatus = unit.Status == UnitState.Disconnected ? ConnectionStatus.Offline : ConnectionStatus.Online
+        ConnectionStatus = unit.Status == UnitState.OFFLINE ? ConnectionStatus.Offline : ConnectionStatus.Online
       }).ToList();
       return returnValue;
     }
@@ -101,7 +101,7 @@ namespace CoCon.Legacy.RoomInitialization
           Id = data.SystemUnitId,
           Type = data.Properties.unitTypeInfo,
           Serial = data.Properties.serialNumber,
-          ConnectionStatus = data.Status == UnitState.Updating || data.Status == UnitState.Connected ? ConnectionStatus.Online : ConnectionStatus.Offline
+          ConnectionStatus = data.Status == UnitState.ONLINE ? ConnectionStatus.Online : ConnectionStatus.Offline
         }
       });
     }
@@ -118,7 +118,7 @@ namespace CoCon.Legacy.RoomInitialization
 
       if (capabilities.HasFlag(UnitCapabilities.Discussion)) { returnValue.Add(UnitCapability.AllowDiscussion); }
       if (capabilities.HasFlag(UnitCapabilities.VerifyPersonalData)) { returnValue.Add(UnitCapability.VerifyPersonalData); }
-      if (capabilities.HasFlag(UnitCapabilities.Intercom)) { returnValue.Add(UnitCapability.AllowIntercom); }
+      if (capabilities.HasFlag(UnitCapabilities.intercommCapability)) { returnValue.Add(UnitCapability.AllowIntercom); }
       if (capabilities.HasFlag(UnitCapabilities.Lis)) { returnValue.Add(UnitCapability.Lis); }
       if (capabilities.HasFlag(UnitCapabilities.KeyAS)) { returnValue.Add(UnitCapability.AS); }
       if (capabilities.HasFlag(UnitCapabilities.KeyPF)) { returnValue.Add(UnitCapability.PF); }

@@ -204,9 +204,6 @@ namespace SolnoRia {
 	public enum RFIDCardType {
 		MiFare,
 		DESFire,
-		DesFire,
-		MifareDesFirePlusEV0,
-		NoCard,
 	}
 	#endregion
 	
@@ -216,7 +213,6 @@ namespace SolnoRia {
 		Delegate,
 		Vip,
 		Chairman,
-		Normal,
 	}
 	
 	#endregion
@@ -232,19 +228,6 @@ namespace SolnoRia {
 		VotingStartedWrongBadgeIn,
 		VotingStopedAuthorityBadgeIn,
 		VotingStopedNoBadgeIn,
-		AuthorityDelegatePresentDuringVote,
-		DelegateExceedMaximumAuthority,
-		Empty,
-		NOT_INSATALLED,
-		NoDelegate,
-		NoDelegateWithWrongCredentialDuringVote,
-		None,
-		Present,
-		PresentOnSeat,
-		TimeOutLogoutDelegate,
-		Unseatted,
-		WrongCredential,
-		WrongCredentialDuringVote,
 	}
 	#endregion
 
@@ -359,9 +342,6 @@ namespace SolnoRia {
 		/// IncludeAll.
 		/// </summary>
 		[EnumMember] IncludeAll = 7,
-		[EnumMember] DontLoadUnitFault = 8,
-		[EnumMember] LoadBackgroundImage = 16,
-		[EnumMember] LoadChildUnits = 32,
 	}
 
 	#endregion
@@ -406,37 +386,16 @@ namespace SolnoRia {
 		[EnumMember] VideoSelectorCapability      = 0x8000,
 		[EnumMember] NameplateCapability      = 0x10000,
 		[EnumMember] AllowOnOffSwitching = 0x20000,
-		[EnumMember] BOP = 0x40000,
-		[EnumMember] CameraInputAndVideoSwitcher = 0x80000,
-		[EnumMember] Chairmain = 0x100000,
 		[EnumMember] Diareq = 0x200000,
 		[EnumMember] Discussion = 0x400000,
 		[EnumMember] HasPushToSpeak = 0x800000,
-		[EnumMember] HasV5Code = 0x1000000,
-		[EnumMember] ImageSwitch = 0x2000000,
-		[EnumMember] Intercom = 0x4000000,
-		[EnumMember] Interpreter = 0x8000000,
 		[EnumMember] KeyAS = 0x10000000,
 		[EnumMember] KeyPF = 0x20000000,
-		[EnumMember] LCDScreen = 0x40000000,
-		[EnumMember] LinguaInterpreter = 0x80000000,
 		[EnumMember] Lis = 0x100000000,
-		[EnumMember] MicLineIn = 0x200000000,
-		[EnumMember] Microphone = 0x400000000,
 		[EnumMember] MicrophoneOn = 0x800000000,
 		[EnumMember] MultimediaInterpreter = 0x1000000000,
-		[EnumMember] Nameplate = 0x2000000000,
-		[EnumMember] NoUnit = 0x00,
-		[EnumMember] RFID = 0x4000000000,
 		[EnumMember] VerifyPersonalData = 0x8000000000,
-		[EnumMember] Video = 0x10000000000,
-		[EnumMember] Videocamera = 0x20000000000,
-		[EnumMember] Videoout = 0x40000000000,
-		[EnumMember] VotingUnit = 0x80000000000,
 		[EnumMember] Wap = 0x100000000000,
-		[EnumMember] Wireless = 0x200000000000,
-		[EnumMember] WirelessMicrophone = 0x400000000000,
-		[EnumMember] Wirepas = 0x800000000000,
 	}
 
 	#endregion
@@ -448,11 +407,6 @@ namespace SolnoRia {
 		[EnumMember] LoginDisabled,
 		[EnumMember] UnitLogIn,
 		[EnumMember] UnitLogOut,
-		[EnumMember] BtnPressed,
-		[EnumMember] DelegateOnSeat,
-		[EnumMember] OnSeat,
-		[EnumMember] UnitLoginStateNotSupported,
-		[EnumMember] UnitLoginStatePending,
 	}
 
 	#endregion
@@ -463,17 +417,6 @@ namespace SolnoRia {
 		ONLINE,
 		OFFLINE,
 		BROKEN,
-		Broken,
-		Connected,
-		Created,
-		Deleted,
-		Disconnected,
-		Faulty,
-		Offline,
-		Ok,
-		Online,
-		Unknown,
-		Updating,
 	}
 
 	#endregion
@@ -494,19 +437,6 @@ namespace SolnoRia {
 		[EnumMember] VideoInBoxUnit,
 		[EnumMember] VideoOutBoxUnit,
 		[EnumMember] NetworkExtensionUnit,
-		[EnumMember] ChannelSelector,
-		[EnumMember] IDeskUnit,
-		[EnumMember] LinguaDesk,
-		[EnumMember] Microphone,
-		[EnumMember] MicrophoneUnit,
-		[EnumMember] NetworkExtension,
-		[EnumMember] Other,
-		[EnumMember] Video,
-		[EnumMember] VideoInBox,
-		[EnumMember] VideoOutBox,
-		[EnumMember] VideoinUnit,
-		[EnumMember] VideooutUnit,
-		[EnumMember] VotingUnit,
 	}
 
 	#endregion

@@ -19,8 +19,6 @@ namespace SolnoRia
 	{
 		[EnumMember] BadgeIn,
 		[EnumMember] BadgeOut,
-		[EnumMember] LogIn,
-		[EnumMember] Logout,
 		[EnumMember] Read,
 		[EnumMember] Write,
 	}
@@ -33,14 +31,6 @@ namespace SolnoRia
 		[EnumMember] CorrectBadge,
 		[EnumMember] AuthorityBadge,
 		[EnumMember] UnitLogout,
-		[EnumMember] BatteryLow,
-		[EnumMember] DelegatePresent,
-		[EnumMember] NoAction,
-		[EnumMember] NoBadge,
-		[EnumMember] Off,
-		[EnumMember] Pending,
-		[EnumMember] Unknown,
-		[EnumMember] WrongCredential,
 	}
 
 	[DataContract]
@@ -126,7 +116,6 @@ namespace SolnoRia
 		[EnumMember] BadgeAuthentication = 0,
 		[EnumMember] ManualAuthentication,
 		[EnumMember] AllAuthentication,
-		[EnumMember] None,
 		[EnumMember] PublicMeeting,
 	}
 
@@ -169,17 +158,6 @@ namespace SolnoRia
 		[EnumMember] Badge = 1,
 		[EnumMember] Fingerprint = 2,
 		[EnumMember] Keypad = 4,
-		[EnumMember] All = Badge | Fingerprint | Keypad,
-		[EnumMember] CARD = 8,
-		[EnumMember] Card = 16,
-		[EnumMember] MeetingDefault = 32,
-		[EnumMember] NumericKeypad = 64,
-		[EnumMember] OnlineOffline = 128,
-		[EnumMember] Password = 256,
-		[EnumMember] Primary = 512,
-		[EnumMember] System = 1024,
-		[EnumMember] Undefined = 2048,
-		[EnumMember] Unknown = 4096,
 	}
 
 	[DataContract]
@@ -187,8 +165,6 @@ namespace SolnoRia
 	{
 		[EnumMember] WINDOWS,
 		[EnumMember] SQLSERVER,
-		[EnumMember] SqlServer,
-		[EnumMember] Windows,
 	}
 
 	[DataContract]
@@ -196,10 +172,6 @@ namespace SolnoRia
 	{
 		[EnumMember] Internal,
 		[EnumMember] External,
-		[EnumMember] Builtin,
-		[EnumMember] LocalDatabase,
-		[EnumMember] NoAuthentication,
-		[EnumMember] Pin,
 		[EnumMember] UseInDefaultFixedMeeting,
 	}
 
@@ -278,15 +250,6 @@ namespace SolnoRia
 		ExceptSpeechtime,
 		ExceptAuthorityAndSpeechtime,
 		All,
-		BasicIncludesWithAdditions,
-		BasicPresidentIncludesWithAdditions,
-		IndividualSpeechTime,
-		None,
-		SeatOnly,
-		UserOnly,
-		UserSeat,
-		UserSeatMeetingGroupGroupSpeechTimeSettings,
-		UserSeatSpeechSetting,
 	}
 
 	public enum GeneralState
@@ -465,35 +428,6 @@ namespace SolnoRia
 		[EnumMember] VotingStopedAuthorityBadgeIn,
 		[EnumMember] VotingStopedNoBadgeIn,
 		[EnumMember] DelegatePresentViaAuthorityBadge,
-		[EnumMember] Absent,
-		[EnumMember] Allocated,
-		[EnumMember] Approved,
-		[EnumMember] Authenticated,
-		[EnumMember] AuthorisedAndWrongCard,
-		[EnumMember] AuthorityDelegatePresentDuringVote,
-		[EnumMember] AuthoritySeating,
-		[EnumMember] DelegateExceedMaximumAuthority,
-		[EnumMember] DelegatePresentViaPinCode,
-		[EnumMember] Failed,
-		[EnumMember] Login,
-		[EnumMember] Master,
-		[EnumMember] ModeratorOnSeat,
-		[EnumMember] NoDelegate,
-		[EnumMember] NoDelegateWithWrongCredentialDuringVote,
-		[EnumMember] NoUserOnSeat,
-		[EnumMember] Normal,
-		[EnumMember] Present,
-		[EnumMember] PresentMaster,
-		[EnumMember] Reserved,
-		[EnumMember] SeatMICForced,
-		[EnumMember] Suspended,
-		[EnumMember] TimeOutLogoutDelegate,
-		[EnumMember] Unknown,
-		[EnumMember] Unseatted,
-		[EnumMember] WrongCard,
-		[EnumMember] WrongCredential,
-		[EnumMember] WrongCredentialDuringVote,
-		[EnumMember] WrongPin,
 	}
 
 	/// <summary>

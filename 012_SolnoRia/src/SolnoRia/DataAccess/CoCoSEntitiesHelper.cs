@@ -70,7 +70,7 @@ namespace SolnoRia.DataAccess
             set
             {
                 _databaseSettings = value;
-                var windows = value.AuthenticationMode == DatabaseAuthenticationMode.Windows || value.AuthenticationMode == DatabaseAuthenticationMode.WINDOWS;
+                var windows = value.AuthenticationMode == DatabaseAuthenticationMode.WINDOWS;
                 var store = new SqlConnectionStringBuilder
                 {
                     DataSource = value.ServerName,
@@ -100,7 +100,7 @@ namespace SolnoRia.DataAccess
             {
                 var store = new SqlConnectionStringBuilder(entity.ProviderConnectionString);
                 settings.ServerName = store.DataSource;
-                settings.AuthenticationMode = store.IntegratedSecurity ? DatabaseAuthenticationMode.Windows : DatabaseAuthenticationMode.SqlServer;
+                settings.AuthenticationMode = store.IntegratedSecurity ? DatabaseAuthenticationMode.WINDOWS : DatabaseAuthenticationMode.SQLSERVER;
                 settings.Login = store.UserID;
                 settings.Password = store.Password;
             }

@@ -100,7 +100,7 @@ namespace SolnoRia.DataAccess
                 // SystemUnitType is filled from the same unitTypeInfo source as UnitTypeInfo.
                 SystemUnitType = properties.unitTypeInfo ?? "";
                 SystemMetadata = properties.metaData ?? "";
-                WirelessCapability = properties.capabilities.HasFlag(UnitCapabilities.WirelessMicrophone);
+                WirelessCapability = properties.capabilities.HasFlag(UnitCapabilities.wirelessCapability);
                 UnitCapabilitiesInfo = GetMicCapabilityStr(properties.capabilities);
             }
             catch (Exception ex)
@@ -121,23 +121,23 @@ namespace SolnoRia.DataAccess
         /// <returns></returns>
         public static string GetMicCapabilityStr(UnitCapabilities capabilities)
         {
-            // The result joins one code per flag present; for example MicLineIn plus Camera plus
-            // LCDScreen gives "MCLCD". No flags gives an empty string.
+            // The result joins one code per flag present; for example microphone plus chairman plus
+            // LCD gives "MCLCD". No flags gives an empty string.
             string temp = "";
-            if (capabilities.HasFlag(UnitCapabilities.MicLineIn))
+            if (capabilities.HasFlag(UnitCapabilities.microphoneCapability))
                 temp += "M"; //Microphone/LineIn
-            if (capabilities.HasFlag(UnitCapabilities.CameraInputAndVideoSwitcher))
-                temp += "C"; //Camera
-            // "V" and "V5" are exclusive; when Video is set, HasV5Code is not checked.
-            if (capabilities.HasFlag(UnitCapabilities.Video))
-                temp += "V"; //Video
-            else if (capabilities.HasFlag(UnitCapabilities.HasV5Code))
-                temp += "V5"; //5.0 Video
-            if (capabilities.HasFlag(UnitCapabilities.ImageSwitch))
-                temp += "I"; //ImageSwitcher
-            if (capabilities.HasFlag(UnitCapabilities.BOP))
-                temp += "B"; //BOP
-            if (capabilities.HasFlag(UnitCapabilities.LCDScreen))
+            if (capabilities.HasFlag(UnitCapabilities.chairmanCapability))
+                temp += "C"; //Chairman
+            // "V" and "V5" are exclusive; when votingCapability is set, voting5Capability is not checked.
+            if (capabilities.HasFlag(UnitCapabilities.votingCapability))
+                temp += "V"; //Voting
+            else if (capabilities.HasFlag(UnitCapabilities.voting5Capability))
+                temp += "V5"; //5.0 Voting
+            if (capabilities.HasFlag(UnitCapabilities.InterpreterDeskCapability))
+                temp += "I"; //Interpreter desk
+            if (capabilities.HasFlag(UnitCapabilities.badgeCapability))
+                temp += "B"; //Badge
+            if (capabilities.HasFlag(UnitCapabilities.LCDCapability))
                 temp += "LCD"; //LCD
             return temp;
         }

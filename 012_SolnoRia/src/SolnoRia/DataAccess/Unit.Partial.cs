@@ -323,7 +323,7 @@ namespace SolnoRia.DataAccess
 
         public void UpdateUnitState(FaultState faultState)
         {
-            State = faultState == FaultState.NoFaultAssigned ? UnitState.Faulty : UnitState.Online;
+            State = faultState == FaultState.NoFaultAssigned ? UnitState.BROKEN : UnitState.ONLINE;
         }
         #region WCF Client methods
 
@@ -370,14 +370,14 @@ namespace SolnoRia.DataAccess
         }
 
         /// <summary>
-        /// Faulty counts as offline as well, so any state other than these two is treated as
+        /// BROKEN counts as offline as well, so any state other than these two is treated as
         /// reachable.
         /// </summary>
         public bool IsOffline
         {
             get
             {
-                return State == UnitState.Faulty || State == UnitState.Offline;
+                return State == UnitState.BROKEN || State == UnitState.OFFLINE;
             }
         }
 

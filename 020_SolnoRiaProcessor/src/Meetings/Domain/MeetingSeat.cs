@@ -32,7 +32,7 @@ namespace SolnoRia.Processor.Meetings.Domain
             SpeakPriority = seat.SpeakPriority;
             Units = seat.Units;
 
-            _OnSeatStatus = DelegateOnSeatStatus.NoDelegate;
+            _OnSeatStatus = DelegateOnSeatStatus.NoDelegatePresent;
             _OnSeatMeetingUser = null;
             AuthenticationType = default(LoginAuthenticationType);
 
@@ -94,7 +94,7 @@ namespace SolnoRia.Processor.Meetings.Domain
         public void NoDelegatePresent()
         {
             // Already empty: no logout event and no status event.
-            if (OnSeatStatus == DelegateOnSeatStatus.NoDelegate) return;
+            if (OnSeatStatus == DelegateOnSeatStatus.NoDelegatePresent) return;
             
             // The logout event is published before the status changes, so handlers still see the
             // old status and the seated user.
@@ -109,24 +109,24 @@ namespace SolnoRia.Processor.Meetings.Domain
                     });                
             }
 
-            OnSeatStatus = DelegateOnSeatStatus.NoDelegate;
+            OnSeatStatus = DelegateOnSeatStatus.NoDelegatePresent;
         }
 
         public void NoDelegatePresentTemporary()
         {
             // Writes the field directly so no MeetingSeatStatusChanged event is published and no
             // logout is raised.
-            _OnSeatStatus = DelegateOnSeatStatus.NoDelegate;
+            _OnSeatStatus = DelegateOnSeatStatus.NoDelegatePresent;
         }
 
         public void WrongCredential(LoginAuthenticationType authenticationType, INotifyToSystem notifyToSystem, Action notifyToClient)
         {
-            WrongCredential(authenticationType, notifyToSystem, notifyToClient, DelegateOnSeatStatus.WrongCredential);
+            WrongCredential(authenticationType, notifyToSystem, notifyToClient, DelegateOnSeatStatus.WrongCredentialsEntered);
         }
 
         public void WrongCredentialDuringVote(LoginAuthenticationType authenticationType, INotifyToSystem notifyToSystem, Action notifyToClient)
         {
-            WrongCredential(authenticationType, notifyToSystem, notifyToClient, DelegateOnSeatStatus.WrongCredentialDuringVote);
+            WrongCredential(authenticationType, notifyToSystem, notifyToClient, DelegateOnSeatStatus.VotingStartedWrongBadgeIn);
         }
 
         /// <summary>
@@ -154,10 +154,10 @@ namespace SolnoRia.Processor.Meetings.Domain
 
         public void NoDelegatePresentDuringVote()
         {
-            // During a vote the seat only moves to NoDelegateWithWrongCredentialDuringVote, and
+            // During a vote the seat only moves to VotingStartedNoBadge, and
             // repeat calls, or calls on an empty seat, do nothing.
-            if (OnSeatStatus == DelegateOnSeatStatus.NoDelegateWithWrongCredentialDuringVote ||
-                OnSeatStatus == DelegateOnSeatStatus.NoDelegate)
+            if (OnSeatStatus == DelegateOnSeatStatus.VotingStartedNoBadge ||
+                OnSeatStatus == DelegateOnSeatStatus.NoDelegatePresent)
                 return;
             if (OnSeatMeetingUser != null)
             {
@@ -170,13 +170,13 @@ namespace SolnoRia.Processor.Meetings.Domain
                     });
             }
 
-            OnSeatStatus = DelegateOnSeatStatus.NoDelegateWithWrongCredentialDuringVote;
+            OnSeatStatus = DelegateOnSeatStatus.VotingStartedNoBadge;
         }
 
         public void DelegatePresent(LoginAuthenticationType authenticationType)
         {
             AuthenticationType = authenticationType;
-            OnSeatStatus = DelegateOnSeatStatus.DelegatePresentViaPinCode;
+            OnSeatStatus = DelegateOnSeatStatus.DelegatePresent;
         }
 
         public void DelegatePresentViaAuthorityBadge(LoginAuthenticationType authenticationType)
@@ -187,10 +187,10 @@ namespace SolnoRia.Processor.Meetings.Domain
 
         public void AuthorityDelegatePresentDuringVote()
         {
-            // An authority delegate present during a vote is always recorded as Primary
+            // An authority delegate present during a vote is always recorded as Badge
             // authentication.
-            AuthenticationType = LoginAuthenticationType.Primary;
-            OnSeatStatus = DelegateOnSeatStatus.AuthorityDelegatePresentDuringVote;
+            AuthenticationType = LoginAuthenticationType.Badge;
+            OnSeatStatus = DelegateOnSeatStatus.VotingStartedAuthorityBadgeIn;
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace SolnoRia.Processor.Meetings.Domain
         {
             OnSeatMeetingUser = null;
             // Writes the field directly so the reset publishes no status event.
-            _OnSeatStatus = DelegateOnSeatStatus.NoDelegate;
+            _OnSeatStatus = DelegateOnSeatStatus.NoDelegatePresent;
         }
 
         public bool IsAuthorized
@@ -378,7 +378,7 @@ namespace SolnoRia.Processor.Meetings.Domain
         {
             get
             {
-                return OnSeatStatus == DelegateOnSeatStatus.DelegatePresentViaPinCode ||
+                return OnSeatStatus == DelegateOnSeatStatus.DelegatePresent ||
                        OnSeatStatus == DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge;
             }
         }

@@ -287,8 +287,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                         var localMeetingUsers = new List<MeetingUser>();
                         if (allMeetingUsers == null || allMeetingUsers.Count == 0)
                         {
-                            localMeetingUsers = Data.GetMeetingUsers(MeetingUserInclude.MeetingGroups |
-                                                                    MeetingUserInclude.Seat);
+                            localMeetingUsers = Data.GetMeetingUsers(MeetingUserInclude.MeetingGroups);
                         }
                         foreach (var dTimer in TimersForDelegates)
                         {
@@ -746,8 +745,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                             case SpeechTimeType.Seat:
                                 if (string.IsNullOrEmpty(id))
                                 {
-                                    var meetingUsers = Data.GetMeetingUsers(MeetingUserInclude.IndividualSpeechTime |
-                                                                            MeetingUserInclude.Seat);
+                                    var meetingUsers = Data.GetMeetingUsers(MeetingUserInclude.Speechtime);
 
                                     var seatIds = new List<string>();
                                     var delegateOrSeatIds = new List<string>();

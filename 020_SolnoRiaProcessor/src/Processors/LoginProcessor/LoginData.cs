@@ -54,7 +54,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
             get
             {
                 return _dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.BadgeOnly
-                       || (_dealer.Data.ActiveCoconAuthenticationMethod == CoconAuthenticationMethod.LocalDatabase
+                       || (_dealer.Data.ActiveCoconAuthenticationMethod == CoconAuthenticationMethod.Internal
                            && _dealer.Data.ActiveMeetingIdentifyOption
                            == MeetingAuthenticationMode.AuthenticateMeetingUser);
             }
@@ -85,7 +85,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
             => MeetingUsersInActiveMeeting.Select(y => y.Value).Where(y => y.IsScheduled.GetValueOrDefault()).ToList();
 
         public List<MeetingSeat> SeatsWithMeetingUserPresentViaAuthorityBadge
-            => SeatsInActiveMeeting.Where(x => x.OnSeatStatus == DelegateOnSeatStatus.AuthoritySeating &&
+            => SeatsInActiveMeeting.Where(x => x.OnSeatStatus == DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge &&
                                                x.OnSeatMeetingUser != null).ToList();
 
         public List<MeetingSeat> SeatsWithMeetingUserPresent
@@ -106,10 +106,9 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     return true;
                 }
 
-                return (y.OnSeatStatus == DelegateOnSeatStatus.Allocated
-                        || y.OnSeatStatus == DelegateOnSeatStatus.AuthoritySeating
-                        || y.OnSeatStatus == DelegateOnSeatStatus.Unknown
-                        || y.OnSeatStatus == DelegateOnSeatStatus.Present)
+                return (y.OnSeatStatus == DelegateOnSeatStatus.NoDelegatePresent
+                        || y.OnSeatStatus == DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge
+                        || y.OnSeatStatus == DelegateOnSeatStatus.DelegatePresent)
                        && y.OnSeatMeetingUser?.IsScheduled == true;
             }).ToList();
 
@@ -237,7 +236,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     if (CanNotifyDelegateOnSeatToSystem)
                     {
                         _dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(seat.MulticosUnitId,
-                            SeatStatus.Present, seat.AuthenticationType, 0, "");
+                            SeatStatus.DelegatePresent, seat.AuthenticationType, 0, "");
                         Service<IRoomConfigurationService>.Use(service =>
                         {
                             seat.SetDiscussionCapability(service, true);
@@ -307,7 +306,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
 
         /// <summary>
         /// After a vote is cleared, seats with bad credentials send their wrong-credential state
-        /// again, and allocated or reserved seats return to no delegate present.
+        /// again, and seats left during the vote return to no delegate present.
         /// </summary>
         public void Handle(VotingCleared message)
         {
@@ -317,17 +316,16 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                 {
                     switch (seat.OnSeatStatus)
                     {
-                        case DelegateOnSeatStatus.WrongCard:
-                        case DelegateOnSeatStatus.WrongPin:
-                        case DelegateOnSeatStatus.AuthorisedAndWrongCard:
+                        case DelegateOnSeatStatus.VotingStartedWrongBadgeIn:
+                        case DelegateOnSeatStatus.VotingStartedAuthorityBadgeIn:
                             seat.WrongCredential(seat.AuthenticationType,
                                 _dealer.NotifyToSystem, () =>
                                 {
                                     PublishWrongCredentialToClient(seat.Number, seat.AuthenticationType);
                                 });
                             break;
-                        case DelegateOnSeatStatus.Allocated:
-                        case DelegateOnSeatStatus.Reserved:
+                        case DelegateOnSeatStatus.NoDelegatePresent:
+                        case DelegateOnSeatStatus.VotingStartedNoBadge:
                             seat.NoDelegatePresent();
                             break;
                     }
@@ -627,24 +625,20 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
         }
 
         /// <summary>
-        /// Reserved, WrongPin, WrongCredential and AuthorisedAndWrongCard all map to NoAction. Only
-        /// WrongCard maps to WrongCredential.
+        /// Every status not listed maps to NoBadgeInserted. Only VotingStartedWrongBadgeIn maps to
+        /// WrongBadge.
         /// </summary>
         public BadgeState BadgeStateConverter(DelegateOnSeatStatus delegateOnSeatStatus)
         {
             switch (delegateOnSeatStatus)
             {
-                case DelegateOnSeatStatus.Present:
-                case DelegateOnSeatStatus.AuthoritySeating:
-                    return BadgeState.DelegatePresent;
-                case DelegateOnSeatStatus.Allocated:
-                    return BadgeState.Unknown;
-                case DelegateOnSeatStatus.WrongCard:
-                    return BadgeState.WrongCredential;
-                case DelegateOnSeatStatus.Unknown:
-                    return BadgeState.Unknown;
+                case DelegateOnSeatStatus.DelegatePresent:
+                case DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge:
+                    return BadgeState.CorrectBadge;
+                case DelegateOnSeatStatus.VotingStartedWrongBadgeIn:
+                    return BadgeState.WrongBadge;
                 default:
-                    return BadgeState.NoAction;
+                    return BadgeState.NoBadgeInserted;
             }
         }
 
@@ -656,9 +650,8 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
         {
             switch (message.Seat.OnSeatStatus)
             {
-                case DelegateOnSeatStatus.Allocated:
-                case DelegateOnSeatStatus.Unknown:
-                case DelegateOnSeatStatus.Reserved:
+                case DelegateOnSeatStatus.NoDelegatePresent:
+                case DelegateOnSeatStatus.VotingStartedNoBadge:
                     // For seats left without a confirmed delegate, logout is published before the
                     // system is told. In participant-mandatory meetings, discussion is also
                     // disabled.
@@ -674,8 +667,8 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     }
 
                     break;
-                case DelegateOnSeatStatus.Present:
-                case DelegateOnSeatStatus.AuthoritySeating:
+                case DelegateOnSeatStatus.DelegatePresent:
+                case DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge:
                     _dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(message.Seat.MulticosUnitId,
                         message.Seat.OnSeatStatus.Translate<SeatStatus>(), message.Seat.AuthenticationType, 0);
 
@@ -694,8 +687,8 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     EventAggregatorUtility.GetInstance().Publish(new MeetingUserLogIn(message.Seat));
 
                     break;
-                // WrongCredential also sends a badge indication, but WrongPin does not.
-                case DelegateOnSeatStatus.WrongCredential:
+                // WrongCredentialsEntered also sends a badge indication, but VotingStartedWrongBadgeIn does not.
+                case DelegateOnSeatStatus.WrongCredentialsEntered:
                     _dealer.NotifyToClients.SeatingWrongCredential(message.Seat.Number,
                         message.Seat.AuthenticationType);
                     _dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(message.Seat.MulticosUnitId,
@@ -704,15 +697,14 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     LoginWithBadgeIndication(message.Seat);
 
                     break;
-                case DelegateOnSeatStatus.WrongPin:
+                case DelegateOnSeatStatus.VotingStartedWrongBadgeIn:
                     _dealer.NotifyToClients.SeatingWrongCredential(message.Seat.Number,
                         message.Seat.AuthenticationType);
                     _dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(message.Seat.MulticosUnitId,
                         message.Seat.OnSeatStatus.Translate<SeatStatus>(), message.Seat.AuthenticationType, 0);
 
                     break;
-                case DelegateOnSeatStatus.WrongCard:
-                case DelegateOnSeatStatus.AuthorisedAndWrongCard:
+                case DelegateOnSeatStatus.VotingStartedAuthorityBadgeIn:
                     MeetingUser meetingUser = null;
                     // When the seated user has a vote authority, the Id of the meeting user behind
                     // AuthorityToDelegateId goes out as the last argument. Without one it is null.
@@ -725,7 +717,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     _dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(message.Seat.MulticosUnitId,
                         message.Seat.OnSeatStatus.Translate<SeatStatus>(), message.Seat.AuthenticationType, 0,
                         meetingUser?.Id.ToString());
-                    // A wrong or authorised-with-wrong card still publishes a login for the seat.
+                    // An authority badge during a vote still publishes a login for the seat.
                     EventAggregatorUtility.GetInstance().Publish(new MeetingUserLogIn(message.Seat));
 
                     break;

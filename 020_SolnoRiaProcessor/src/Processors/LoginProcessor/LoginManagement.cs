@@ -98,7 +98,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     action.HandleDelegateLoggedOut(seat.Number);
                 }
 
-                if (seat.OnSeatStatus == DelegateOnSeatStatus.Master || seat.OnSeatMeetingUser != null)
+                if (seat.OnSeatStatus == DelegateOnSeatStatus.VotingStartedAuthorityBadgeIn || seat.OnSeatMeetingUser != null)
                 {
                     seat.NoDelegatePresent();
                     NotifyMeetingDelegateStatusChanged(seat.OnSeatMeetingUser, seat);
@@ -111,9 +111,9 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     action.HandleDelegateLoggedOut(seat.Number);
                 }
 
-                // A PresentMaster is removed from the vote even if IsDelegatePresent is false, so
-                // this check comes before the IsDelegatePresent branch.
-                if (seat.OnSeatStatus == DelegateOnSeatStatus.PresentMaster)
+                // A seat with its authority badge in is removed from the vote even if IsDelegatePresent is
+                // false, so this check comes before the IsDelegatePresent branch.
+                if (seat.OnSeatStatus == DelegateOnSeatStatus.VotingStartedAuthorityBadgeIn)
                 {
                     seat.NoDelegatePresentDuringVote();
                     NotifyMeetingDelegateStatusChanged(seat.OnSeatMeetingUser, seat);
@@ -152,7 +152,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
             if (_dealer.LoginData.CanNotifyDelegateOnSeatToSystem)
             {
                 Data.Dealer.NotifyToSystem.NotifyDelegateOnSeatStatusToCd(seat.MulticosUnitId,
-                    SeatStatus.Unseatted, LoginAuthenticationType.Unknown, 0,
+                    SeatStatus.NoDelegatePresent, LoginAuthenticationType.None, 0,
                     string.Empty, default(int?));
 
                 if (_dealer.Data.ActiveMeetingIsParticipantMandatory)
@@ -177,7 +177,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
 
             if (_dealer.VotingManager.VotingStatus != VotingStatus.Started)
             {
-                if (seat.IsDelegatePresent || seat.OnSeatStatus == DelegateOnSeatStatus.Unseatted)
+                if (seat.IsDelegatePresent || seat.OnSeatStatus == DelegateOnSeatStatus.NoDelegatePresent)
                 {
                     if (seat.OnSeatMeetingUser != null)
                     {
@@ -196,7 +196,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                 }
 
                 // Reached when no user is on the seat, or when no one is present and the status is
-                // not Unseatted. The in-memory seat is cleared without touching the database.
+                // not NoDelegatePresent. The in-memory seat is cleared without touching the database.
                 _dealer.LoginData.UnseatMeetingDelegate(seat);
                 NotifyMeetingDelegateStatusChanged(seat.OnSeatMeetingUser, null);
                 seat.UnseatMeetingDelegate(_dealer.NotifyToSystem);
@@ -219,7 +219,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     return;
                 }
 
-                if (seat.OnSeatStatus == DelegateOnSeatStatus.PresentMaster && seat.OnSeatMeetingUser != null)
+                if (seat.OnSeatStatus == DelegateOnSeatStatus.VotingStartedAuthorityBadgeIn && seat.OnSeatMeetingUser != null)
                 {
                     if (UnseatMeetingDelegate(seat.OnSeatMeetingUser.Id))
                     {

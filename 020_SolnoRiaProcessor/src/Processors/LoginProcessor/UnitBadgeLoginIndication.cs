@@ -47,8 +47,8 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
 
         private void SetVoteLedBlinking()
         {
-            var color = (_status == SolnoRia.DelegateOnSeatStatus.Login
-                || _status == SolnoRia.DelegateOnSeatStatus.Approved
+            var color = (_status == SolnoRia.DelegateOnSeatStatus.DelegatePresent
+                || _status == SolnoRia.DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge
                 ? LedColor.Red
                 : LedColor.Green);
 
@@ -67,8 +67,8 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
         {
             // The colour is repeated so the off command targets the same LEDs the blink command
             // used.
-            var color = (_status == SolnoRia.DelegateOnSeatStatus.Login
-               || _status == SolnoRia.DelegateOnSeatStatus.Approved
+            var color = (_status == SolnoRia.DelegateOnSeatStatus.DelegatePresent
+               || _status == SolnoRia.DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge
                ? LedColor.Red
                : LedColor.Green);
 

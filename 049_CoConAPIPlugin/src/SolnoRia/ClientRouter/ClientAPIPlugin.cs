@@ -592,14 +592,14 @@ namespace SolnoRia.ClientRouter
         }
         
         /// <summary>
-        /// Authenticated and ModeratorOnSeat are reported as occupied. NoUserOnSeat and Failed are
-        /// reported as free. Every other status sends nothing.
+        /// DelegatePresent and DelegatePresentViaAuthorityBadge are reported as occupied.
+        /// NoDelegatePresent and WrongCredentialsEntered are reported as free. Every other status sends nothing.
         /// </summary>
         public void DelegateOnSeatStatusChanged(int seatNumber, LoginAuthenticationType type, MeetingUser meetingDelegate, DelegateOnSeatStatus status, string badgeNumber = "")
         {
             // Unlike MeetingDelegateSeated, this path does not check the authentication mode or
             // the active meeting.
-            if (status == DelegateOnSeatStatus.Authenticated || status == DelegateOnSeatStatus.ModeratorOnSeat)
+            if (status == DelegateOnSeatStatus.DelegatePresent || status == DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge)
             {
                 if (meetingDelegate != null)
                 {
@@ -624,7 +624,7 @@ namespace SolnoRia.ClientRouter
                     ApiClientConnection.FireEvent(onSeatRoot.ParseToJson(), Scheme.SubscribeMode.Delegate);
                 }
             }
-            else if (status == DelegateOnSeatStatus.NoUserOnSeat || status == DelegateOnSeatStatus.Failed)
+            else if (status == DelegateOnSeatStatus.NoDelegatePresent || status == DelegateOnSeatStatus.WrongCredentialsEntered)
             {
                 var onSeat = new APIParamList("SeatNr", seatNumber, "Delegate", "", "OnSeat", false);
                 var onSeatRoot = new APIParamList("DelegateOnSeat", onSeat);
@@ -745,12 +745,12 @@ namespace SolnoRia.ClientRouter
         }
         
         /// <summary>
-        /// Only Created counts as Online; every other state is reported as Offline. The I-desk
-        /// method below does the reverse: only Deleted is Offline.
+        /// Only ONLINE counts as Online; every other state is reported as Offline. The I-desk
+        /// method below does the reverse: only BROKEN is Offline.
         /// </summary>
         public void UnitStateChanged(Unit unit, UnitState state, int batteryState, int snr, int packetLoss)
         {
-            var unitState = new APIParamList("Id", unit.SystemUnitId, "State", (UnitStateForAPI)(state == UnitState.Created ? (int)UnitStateForAPI.Online : (int)UnitStateForAPI.Offline));
+            var unitState = new APIParamList("Id", unit.SystemUnitId, "State", (UnitStateForAPI)(state == UnitState.ONLINE ? (int)UnitStateForAPI.Online : (int)UnitStateForAPI.Offline));
 
             // Battery, SNR and packet loss are added only for this unit type, matched by exact
             // name. For any other unit type clients must treat these fields as absent.
@@ -767,7 +767,7 @@ namespace SolnoRia.ClientRouter
         
         public void IDeskUnitStateChanged(int unitId, int boothId, int deskId, UnitState state)
         {
-            var unitState = new APIParamList("UnitId", unitId, "BoothId", boothId, "DeskId", deskId, "State", (UnitStateForAPI)(state == UnitState.Deleted ? (int)UnitStateForAPI.Offline : (int)UnitStateForAPI.Online));
+            var unitState = new APIParamList("UnitId", unitId, "BoothId", boothId, "DeskId", deskId, "State", (UnitStateForAPI)(state == UnitState.BROKEN ? (int)UnitStateForAPI.Offline : (int)UnitStateForAPI.Online));
             var idekUnitStateChaned = new APIParamList("IdeskUnitStateChanged", unitState);
 
             ApiClientConnection.FireEvent(idekUnitStateChaned.ParseToJson(), Scheme.SubscribeMode.Room);
@@ -1556,8 +1556,8 @@ namespace SolnoRia.ClientRouter
 
             foreach (var seatLoginState in seatLoginStates)
             {
-                // State is true only for DelegateOnSeat. Every other login state is sent as false.
-                seatStates.Add(new APIParamList("SeatNr", seatLoginState.SeatNumber, "State", seatLoginState.UnitLoginState == UnitLoginState.DelegateOnSeat));
+                // State is true only for UnitLogIn. Every other login state is sent as false.
+                seatStates.Add(new APIParamList("SeatNr", seatLoginState.SeatNumber, "State", seatLoginState.UnitLoginState == UnitLoginState.UnitLogIn));
             }
 
             var unitInMeetingState = new APIParamList("UnitInMeetingState", seatStates);

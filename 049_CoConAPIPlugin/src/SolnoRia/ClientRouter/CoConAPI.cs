@@ -701,7 +701,7 @@ namespace SolnoRia.ClientRouter
 
                 if (!IsIncommingRequestContainsParameter("AuthenticationType"))
                 {
-                    loginAuthType = (int)LoginAuthenticationType.All;
+                    loginAuthType = (int)(LoginAuthenticationType.Badge | LoginAuthenticationType.Fingerprint | LoginAuthenticationType.Keypad);
                 }
 
                 var result = PluginHost.StartEmptyMeeting(out var meetingID, meetingTitle, meetingFrom, meetingTo, loginMethod, coConAuthMode, loginAuthType);
@@ -1576,7 +1576,7 @@ namespace SolnoRia.ClientRouter
                     SeatId = x.SeatNumber,
                     DelegateId = x.MeetingDelegateId,
                     LoginState = meetingAuthenticationMode != MeetingAuthenticationMode.FixedSeatingWithoutAuthentication
-                        ? x.Status == DelegateOnSeatStatus.Present || x.Status == DelegateOnSeatStatus.SeatMICForced
+                        ? x.Status == DelegateOnSeatStatus.DelegatePresent || x.Status == DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge
                         : x.MeetingDelegateId != 0
                 });
 

@@ -22,7 +22,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.EditDelegateImpact
         public override void Handle()
         {
             var meetingSeat = Dealer.LoginData.SeatsWithMeetingUserNotNull.SingleOrDefault(s => s.OnSeatMeetingUser.Id == MeetingDelegateId);
-            if (meetingSeat != null && meetingSeat.AuthenticationType == LoginAuthenticationType.Card)
+            if (meetingSeat != null && meetingSeat.AuthenticationType == LoginAuthenticationType.Badge)
             {
                 var authentication = MeetingAuthenticationFactory.CreateAuthentication(Dealer);
 

@@ -20,7 +20,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.EditDelegateImpact
         {
             // SingleOrDefault throws if this delegate is seated twice.
             var meetingSeat = Dealer.LoginData.SeatsWithMeetingUserNotNull.SingleOrDefault(s => s.OnSeatMeetingUser.Id == MeetingDelegateId);
-            if (meetingSeat != null && meetingSeat.AuthenticationType == LoginAuthenticationType.NumericKeypad)
+            if (meetingSeat != null && meetingSeat.AuthenticationType == LoginAuthenticationType.Keypad)
             {
                 MeetingAuthenticationFactory.CreateAuthentication(Dealer).Logout(new LogoutRequest(meetingSeat.Number)).Wait();
             }

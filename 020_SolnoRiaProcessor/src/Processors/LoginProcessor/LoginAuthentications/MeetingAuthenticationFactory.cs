@@ -6,12 +6,12 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications
     public class MeetingAuthenticationFactory
     {
         /// <summary>
-        /// Only the Builtin method gets internal checking. Every other value falls through to
+        /// Only the Internal method gets internal checking. Every other value falls through to
         /// external authentication.
         /// </summary>
         public static IMeetingAuthentication CreateAuthentication(DataDealer dealer)
         {
-            if (dealer.Data.ActiveCoconAuthenticationMethod == CoconAuthenticationMethod.Builtin)
+            if (dealer.Data.ActiveCoconAuthenticationMethod == CoconAuthenticationMethod.Internal)
             {
                 return new InternalAuthentication(dealer);
             }

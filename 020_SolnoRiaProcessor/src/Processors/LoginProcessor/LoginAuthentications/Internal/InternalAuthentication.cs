@@ -79,7 +79,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
 
                 if (seat.OnSeatMeetingUser != null)
                 {
-                    Dealer.BadgeManager.SaveUserBadgeBehavior(BadgeAction.Logout, seat.OnSeatMeetingUser.UserId);
+                    Dealer.BadgeManager.SaveUserBadgeBehavior(BadgeAction.BadgeOut, seat.OnSeatMeetingUser.UserId);
                 }
 
                 Dealer.LoginManagement.LogOut(seat);

@@ -66,7 +66,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                 {
                     // Badge behaviour is saved on a background task and only when the badge
                     // matched a stored delegate, whether or not seating succeeded.
-                    Task.Run(() => Dealer.BadgeManager.SaveUserBadgeBehavior(BadgeAction.LogIn, delegateByBadgeNumber.Id));
+                    Task.Run(() => Dealer.BadgeManager.SaveUserBadgeBehavior(BadgeAction.BadgeIn, delegateByBadgeNumber.Id));
                 }
             }
             else

@@ -20,7 +20,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
     {
         private readonly KeypadAuthenticationRequest _request;
 
-        public KeypadAuthentication(KeypadAuthenticationRequest request, DataDealer dealer) : base(dealer, LoginAuthenticationType.NumericKeypad)
+        public KeypadAuthentication(KeypadAuthenticationRequest request, DataDealer dealer) : base(dealer, LoginAuthenticationType.Keypad)
         {
             _request = request;
         }

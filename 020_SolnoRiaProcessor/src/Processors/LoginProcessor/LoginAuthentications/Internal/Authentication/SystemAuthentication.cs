@@ -21,7 +21,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
     {
         private readonly SystemAuthenticationRequest _request;
 
-        public SystemAuthentication(SystemAuthenticationRequest request, DataDealer dealer) : base(dealer, LoginAuthenticationType.System)
+        public SystemAuthentication(SystemAuthenticationRequest request, DataDealer dealer) : base(dealer, LoginAuthenticationType.None)
         {
             _request = request;
         }
