@@ -65,11 +65,11 @@ namespace CoCon.Diagnostics.Tests
             Assert.False(status.IsSystemReady);
             var health = _room.Resolve<ISystemHealthService>();
 
-            Report(UnitState.Disconnected);
-            Report(UnitState.Disconnected);
+            Report(UnitState.OFFLINE);
+            Report(UnitState.OFFLINE);
             var offline = Assert.IsType<UnitWentOffline>(Assert.Single(health.GetHealthIssues()));
             Assert.False(offline.IsResolved);
-            Report(UnitState.Connected);
+            Report(UnitState.ONLINE);
             Assert.True(offline.IsResolved);
 
             // The service was made at the diagnostics module's start, after the test's first connection: a loss counts

@@ -109,8 +109,8 @@ namespace CoCon.Legacy.Tests
         {
             _plugin.Setup(p => p.GetUnits()).Returns(new List<UnitDetail>
             {
-                new UnitDetail { SystemUnitId = 4, Status = UnitState.Disconnected,
-                    Properties = new UnitProperties { serialNumber = "S4", capabilities = UnitCapabilities.Discussion | UnitCapabilities.Intercom } }
+                new UnitDetail { SystemUnitId = 4, Status = UnitState.OFFLINE,
+                    Properties = new UnitProperties { serialNumber = "S4", capabilities = UnitCapabilities.Discussion | UnitCapabilities.intercommCapability } }
             });
             var service = _room.Resolve<IRoomInitializationService>();
 
@@ -119,7 +119,7 @@ namespace CoCon.Legacy.Tests
             Assert.Equal(new[] { UnitCapability.AllowDiscussion, UnitCapability.AllowIntercom }, unit.Capabilities);
 
             var published = _room.Published<UnitStateChanged>();
-            _plugin.Object.PluginHoster.UnitUpdated(new UnitDetail { SystemUnitId = 4, Status = UnitState.Updating, Properties = new UnitProperties() });
+            _plugin.Object.PluginHoster.UnitUpdated(new UnitDetail { SystemUnitId = 4, Status = UnitState.ONLINE, Properties = new UnitProperties() });
             var changed = (await Within(published)).Unit;
             Assert.Equal((4, ConnectionStatus.Online), (changed.Id, changed.ConnectionStatus));
         }

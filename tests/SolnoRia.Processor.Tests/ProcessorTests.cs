@@ -52,6 +52,9 @@ namespace SolnoRia.Processor.Tests
                 var seat = Seat.CreateSeat(Guid.NewGuid(), 1, 0);
                 seat.Number = 1;
                 seat.Name = "1";
+                var unit = MicrophoneUnit.CreateMicrophoneUnit(Guid.NewGuid(), synoptic.Room.Id, "uniCOS", "Mic", "S21", false, "Mic", 21, 0);
+                unit.UnitCapabilitiesInfo = "M";
+                seat.Units.Add(unit);
                 synoptic.RoomNodes.Add(new RoomSynopticNode { Id = Guid.NewGuid(), RoomNode = seat, Label = "1" });
                 context.RoomSynopticSet.AddObject(synoptic);
                 context.SaveChanges();
@@ -157,6 +160,127 @@ namespace SolnoRia.Processor.Tests
             Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
 
             Assert.Equal(saved.Id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+        }
+
+        /// <summary>The system router's host, as the central-unit plug-in (042) reports to the processor through it.</summary>
+        private ICommPluginHost CentralUnit()
+        {
+            var plugin = new Mock<ICommPlugin>();
+            plugin.SetupGet(p => p.PluginName).Returns("Plixus Engine");
+            plugin.SetupProperty(p => p.PluginHoster);
+            var container = new CompositionContainer(new TypeCatalog(typeof(SystemManager)));
+            container.ComposeExportedValue("CentralUnitCommunicationPlugin", plugin.Object);
+            container.GetExportedValue<SystemManager>("SystemRouter").RegisterSystemToProcessorObject(_server.Dealer.GetSystemToProcessor());
+            var roomService = _server.Dealer.RoomServiceManagement;
+            typeof(RoomServiceManagement).GetProperty("RoomServiceStatus").SetValue(roomService, ServiceControllerStatus.Running);
+            typeof(RoomServiceManagement).GetProperty("RoomServiceErsConnection").SetValue(roomService, true);
+            typeof(RoomServiceManagement).GetProperty("IsRoomServiceReadyToConnect").SetValue(roomService, true);
+            return plugin.Object.PluginHoster;
+        }
+
+        /// <summary>Runs the job in the active meeting, or in one prepared for it.</summary>
+        private void InAMeeting(Action<int> job)
+        {
+            if (!_server.Dealer.Data.IsMeetingIdle)
+            {
+                job(Client.GetCurrentActiveMeeting());
+                return;
+            }
+            var saved = Client.SaveMeeting(new Meeting { Title = "Seats", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
+            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
+            try
+            {
+                job(saved.Id);
+            }
+            finally
+            {
+                // The room back to no meeting for the other tests: ending one needs the room service.
+                typeof(ConferenceData).GetProperty(nameof(ConferenceData.ConferenceState)).SetValue(_server.Dealer.Data, default(ConferenceStatus));
+            }
+        }
+
+        private static void Within(Action check)
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                try { check(); return; }
+                catch (Exception) { Thread.Sleep(100); }
+            }
+            check();
+        }
+
+        [Fact]
+        public void ASeatsDelegateStateReachesTheCentralUnitAndTheClientsUnderTheNamesTheyRead()
+        {
+            var centralUnit = CentralUnit();
+            InAMeeting(_ =>
+            {
+                // A code no delegate has, typed on the seat's unit (21).
+                centralUnit.DelegateAuthenticationRequest(21, LoginAuthenticationType.Keypad, new KeypadAuthenticationData { Keypad_login_code = "none" });
+                Within(() => _server.System.Verify(s => s.NotifyDelegateOnSeatStatusToCd(21, SeatStatus.WrongCredentialsEntered, LoginAuthenticationType.Keypad, 0, It.IsAny<string>(), It.IsAny<int?>())));
+                _server.Clients.Verify(c => c.DelegateOnSeatStatusChanged(1, LoginAuthenticationType.Keypad, It.IsAny<MeetingUser>(), DelegateOnSeatStatus.WrongCredentialsEntered, It.IsAny<string>()));
+
+                // The link to the central unit drops: every seat is emptied.
+                centralUnit.NotifyPluginState(PluginState.Error);
+                Within(() => _server.System.Verify(s => s.NotifyDelegateOnSeatStatusToCd(21, SeatStatus.NoDelegatePresent, It.IsAny<LoginAuthenticationType>(), 0, It.IsAny<string>(), It.IsAny<int?>())));
+                _server.Clients.Verify(c => c.DelegateOnSeatStatusChanged(1, It.IsAny<LoginAuthenticationType>(), It.IsAny<MeetingUser>(), DelegateOnSeatStatus.NoDelegatePresent, It.IsAny<string>()));
+                _server.Clients.Verify(c => c.BadgeStateUpdated(It.Is<SeatBadgeState>(b => b.SeatNumber == 1 && b.BadgeState == BadgeState.NoBadgeInserted)));
+            });
+        }
+
+        [Fact]
+        public void TheCentralUnitsSeatRoleSetsTheSeatsPriority()
+        {
+            var centralUnit = CentralUnit();
+            var seat = _server.Dealer.Data.Rooms.GetSeatBySeatNumber(1);
+
+            // The role names the room service (018) gives the central unit, which reports them back.
+            centralUnit.SeatRoleChanged(1, "chairman");
+            Within(() => Assert.Equal(10, seat.SpeakPriority));
+            centralUnit.SeatRoleChanged(1, "delegate");
+            Within(() => Assert.Equal(1, seat.SpeakPriority));
+        }
+
+        [Fact]
+        public void AUnitTheCentralUnitReportsOfflineIsBrokenForTheClients()
+        {
+            var centralUnit = CentralUnit();
+
+            centralUnit.UnitUpdated(new UnitDetail { SystemUnitId = 21, Status = UnitState.OFFLINE, Properties = new UnitProperties() });
+            Within(() => _server.Clients.Verify(c => c.UnitStateChanged(It.Is<Unit>(u => u.SystemUnitId == 21), UnitState.BROKEN, It.IsAny<int>(), It.IsAny<int>(), It.IsAny<int>())));
+        }
+
+        [Fact]
+        public void ASynopticAskedForWithItsUnitsCarriesTheSeatsUnits()
+        {
+            int roomId, synopticId;
+            using (var context = new CoCoSEntities())
+            {
+                var synoptic = context.RoomSynopticSet.Single(s => s.Room.ServerGUID == _server.ServerGuid);
+                roomId = synoptic.RoomId;
+                synopticId = synoptic.Id;
+            }
+
+            // As the tools ask for it (036's RoomDataVm).
+            var seat = Client.GetSynoptic(roomId, synopticId, SynopticOptions.IncludeUnits).RoomNodes.Select(n => n.RoomNode).OfType<Seat>().Single();
+            Assert.Equal(21, Assert.Single(seat.Units).SystemUnitId);
+        }
+
+        [Fact]
+        public void TheMeetingUsersOnSeatsAreFoundWithTheirSeats()
+        {
+            InAMeeting(meetingId =>
+            {
+                using (var context = new CoCoSEntities())
+                {
+                    var user = new User { Name = "Seated", FirstName = "F", UserId = Guid.NewGuid(), ActiveFrom = DateTime.Now, PinId = "", AuthorityBadgeNumber = "", DefaultNameplateLayout = "" };
+                    var seat = context.RoomNodeSet.OfType<Seat>().Single(s => s.Number == 1);
+                    context.MeetingUserSet.AddObject(new MeetingUser { User = user, MeetingId = meetingId, SeatId = seat.Id });
+                    context.SaveChanges();
+                }
+
+                Assert.Contains(_server.Dealer.VotingManager.GetMeetingUsersOnSeat(), mu => mu.Seat.Number == 1);
+            });
         }
 
         [Fact]

@@ -101,8 +101,8 @@ namespace UniCosPlugin.Tests
                 channel.GetAllShortRoomsUnits();
                 var reported = Enumerable.Range(0, 3).Select(i => Assert.IsType<UnitDetail>(units.TryTake(out var u, 5000) ? u : null)).ToList();
                 Assert.Equal(new[] { 1, 2, 3 }, reported.Select(u => u.SystemUnitId));
-                Assert.All(reported, u => Assert.Equal(UnitState.Connected, u.Status));
-                Assert.All(reported, u => Assert.True(u.Properties.capabilities.HasFlag(UnitCapabilities.Microphone)));
+                Assert.All(reported, u => Assert.Equal(UnitState.ONLINE, u.Status));
+                Assert.All(reported, u => Assert.True(u.Properties.capabilities.HasFlag(UnitCapabilities.microphoneCapability)));
             }
             finally
             {
