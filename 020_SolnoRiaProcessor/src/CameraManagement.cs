@@ -1038,7 +1038,7 @@ namespace SolnoRia.Processor
                     {
                         if (message.Status == VotingStatus.VotingStarted)
                             SendTLVCAM8("v1");
-                        else if (message.Status == VotingStatus.VotingEnded)
+                        else if (message.Status == VotingStatus.VotingStopped)
                             SendTLVCAM8("v0");
                     }
                     else if (IsProtocol9Enabled)
@@ -1052,7 +1052,7 @@ namespace SolnoRia.Processor
                                 SendTLVCAM9(string.Concat("XE", message.Data.SequenceString.PadLeft(4, '0')));
                             }
                         }
-                        else if (message.Status == VotingStatus.VotingEnded)
+                        else if (message.Status == VotingStatus.VotingStopped)
                         {
                             SendTLVCAM9("XS");
                         }

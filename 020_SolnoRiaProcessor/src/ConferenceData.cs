@@ -235,7 +235,7 @@ namespace SolnoRia.Processor
                     Dealer.DocumentManager.UnSyncDocumentWithSignage();
 
                     //Behavior when Conference inactive
-                    Dealer.ButtonLedManager.SetButtonsEnabled(9999, 9999, VoteButtonState.None);
+                    Dealer.ButtonLedManager.SetButtonsEnabled(9999, 9999, VoteButtonState.Off);
                     Dealer.ButtonLedManager.SetLed(9999, 9999, VoteLedState.None);
 
                     // The meeting id sent is 0 when no meeting could be resolved.

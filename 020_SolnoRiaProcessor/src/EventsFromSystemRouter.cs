@@ -75,7 +75,7 @@ namespace SolnoRia.Processor
         {
             // Button presses are dropped while voting is stopped, so a stray press never reaches
             // the voting manager; paused states still pass through.
-            if (Dealer.VotingManager.VotingStatus == VotingStatus.Stopped)
+            if (Dealer.VotingManager.VotingStatus == VotingStatus.VotingStopped)
             {
                 return;
             }
@@ -87,7 +87,7 @@ namespace SolnoRia.Processor
         {
             // Same guard as the plain button press: authority votes are ignored only when voting
             // is stopped.
-            if (Dealer.VotingManager.VotingStatus == VotingStatus.Stopped)
+            if (Dealer.VotingManager.VotingStatus == VotingStatus.VotingStopped)
             {
                 return;
             }
@@ -138,10 +138,10 @@ namespace SolnoRia.Processor
         {
             try
             {
-                // Agenda navigation is blocked only while voting is paused by the system; any
+                // Agenda navigation is blocked only while voting is paused; any
                 // exception from the navigation is swallowed, so a failed step leaves the agenda
                 // unchanged without reporting.
-                if (Dealer.VotingManager.VotingStatus != VotingStatus.PausedBySystem)
+                if (Dealer.VotingManager.VotingStatus != VotingStatus.VotingPaused)
                 {
                     Dealer.Data.Meetings.GoToNextAgendaItem(Dealer.Data.ActiveAgendaId, unitId);
 
@@ -157,7 +157,7 @@ namespace SolnoRia.Processor
         {
             try
             {
-                if (Dealer.VotingManager.VotingStatus != VotingStatus.PausedBySystem)
+                if (Dealer.VotingManager.VotingStatus != VotingStatus.VotingPaused)
                 {
                     Dealer.Data.Meetings.GoToPreviousAgendaItem(Dealer.Data.ActiveAgendaId, unitId);
 
@@ -172,7 +172,7 @@ namespace SolnoRia.Processor
 
         public VotingStatus GetVotingStatus()
         {
-            // Falls back to Stopped on any exception, which makes callers treat a failed lookup as
+            // Falls back to VotingStopped on any exception, which makes callers treat a failed lookup as
             // "no voting running".
             try
             {
@@ -180,7 +180,7 @@ namespace SolnoRia.Processor
             }
             catch (Exception)
             {
-                return VotingStatus.Stopped;
+                return VotingStatus.VotingStopped;
             }
         }
 

@@ -458,12 +458,12 @@ namespace SolnoRia.Processor
 
         /// <summary>
         /// Sends the current summary to clients under the item's overall-result policy; with no
-        /// policy set the default is UsersAdministrationClient.
+        /// policy set the default is All.
         /// </summary>
         public void NotifyVotingResult()
         {
             VotingAgendaItemResult vresult = this.GenerateVotingResult();
-            SeeVotingOverallResults currentResultsPolicy = SeeVotingOverallResults.UsersAdministrationClient;
+            SeeVotingOverallResults currentResultsPolicy = SeeVotingOverallResults.All;
 
             if (CurrentVotingAgendaItem != null)
             {
@@ -477,8 +477,8 @@ namespace SolnoRia.Processor
 
             ((IVotingEvents)Dealer.NotifyToClients).NotifyVotingSummaryToClient(vresult, currentResultsPolicy);
 
-            // The external display is only updated under the UsersAdministrationClient policy.
-            if (currentResultsPolicy != SeeVotingOverallResults.UsersAdministrationClient)
+            // The external display is only updated under the All policy.
+            if (currentResultsPolicy != SeeVotingOverallResults.All)
             {
                 return;
             }

@@ -42,7 +42,7 @@ namespace SolnoRia.Processor
             {
                 return;
             }
-            Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.Custom, msg, null, true);
+            Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.VotingOutcome, msg, null, true);
         }
 
         public bool ShowVotingResultIn3Column()
@@ -82,10 +82,10 @@ namespace SolnoRia.Processor
 
         public void InitForVoting()
         {
-            // Init runs only from the None state. Once voting is set up, a repeated call returns
+            // Init runs only from the idle state. Once voting is set up, a repeated call returns
             // without resetting the cache or flags.
-            if (VotingStatus != VotingStatus.None) return;
-            if (VotingStatus == VotingStatus.PresenceChecking)
+            if (VotingStatus != VotingStatus.VotingIdle) return;
+            if (VotingStatus == VotingStatus.VotingPresentChecking)
             {
                 logger.Info("Present checking started");
                 return;
@@ -126,9 +126,9 @@ namespace SolnoRia.Processor
                 }
                 InitVotingSummaryCache();
 
-                // The status changes only after the cache exists, so handlers reacting to Voting
-                // see a fresh summary.
-                VotingStatusChanged(VotingStatus.Voting);
+                // The status changes only after the cache exists, so handlers reacting to the
+                // initialized vote see a fresh summary.
+                VotingStatusChanged(VotingStatus.VotingInitialized);
             }
             catch (Exception ex)
             {
@@ -249,8 +249,8 @@ namespace SolnoRia.Processor
 
             Dealer.NotifyToClients.ReponseVoteUsers(AllJoinVotingUserInfoWithVotingRight);
 
-            // The overall result is hidden unless the agenda item says otherwise.
-            var seeVotingOverallResults = SeeVotingOverallResults.NotVisible;
+            // The overall result is seen by no one unless the agenda item says otherwise.
+            var seeVotingOverallResults = SeeVotingOverallResults.NoOne;
             if (CurrentVotingAgendaItem != null)
                 if (CurrentVotingAgendaItem.SeeOverallVoteResultOption != null)
                     seeVotingOverallResults = (SeeVotingOverallResults)CurrentVotingAgendaItem.SeeOverallVoteResultOption.Value;
@@ -313,7 +313,7 @@ namespace SolnoRia.Processor
             // values fall back to operator-determined quorum.
             switch ((QuorumCheckingOption)CurrentVotingAgendaItem.QuorumDeterminedBy.Value)
             {
-                case QuorumCheckingOption.TotalPresentBadge:
+                case QuorumCheckingOption.BadgeIntroduction:
                     // Badge quorum uses a variant without authentication only when both the
                     // meeting and the conference system run without authentication.
                     if (Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.NoAuthentication
@@ -326,7 +326,7 @@ namespace SolnoRia.Processor
                         quorumCtx.SetQuorumContext(new QuorumBadgeControl(Dealer));
                     }
                     break;
-                case QuorumCheckingOption.PresenceForVotingUsers:
+                case QuorumCheckingOption.PresentChecking:
                     // Presence quorum follows the join option. All counts units, AllocatedSeat
                     // counts delegates, and the badge modes count badge users.
                     if (JoinOption == VoteJoinOption.All)
@@ -342,13 +342,13 @@ namespace SolnoRia.Processor
                         quorumCtx.SetQuorumContext(new QuorumPresenceBadgeUserControl(Dealer));
                     }
                     break;
-                case QuorumCheckingOption.Positioned:
+                case QuorumCheckingOption.AllocatedOnSeat:
                     quorumCtx.SetQuorumContext(new QuorumPositionedControl(Dealer));
                     break;
-                case QuorumCheckingOption.Operator:
+                case QuorumCheckingOption.ByOperator:
                     quorumCtx.SetQuorumContext(new QuorumOperatorControl(Dealer));
                     break;
-                case QuorumCheckingOption.ForVote:
+                case QuorumCheckingOption.NumberOfVotes:
                     quorumCtx.SetQuorumContext(new QuorumVotedControl(Dealer));
                     break;
                 default:

@@ -194,18 +194,18 @@ namespace SolnoRia.Processor
         {
             try
             {
-                // During an active vote only the status is reset. Timers, buttons and cached
-                // choices are kept, and ClearVotingData is not called.
-                if (VotingStatus == VotingStatus.Voting)
+                // A vote that is only initialized has its status reset alone. Its cached choices
+                // are kept, and ClearVotingData is not called.
+                if (VotingStatus == VotingStatus.VotingInitialized)
                 {
-                    VotingStatusChanged(VotingStatus.None);
+                    VotingStatusChanged(VotingStatus.VotingIdle);
                     return;
                 }
 
                 // The order matters: the timer is told the vote was cleared before the status goes
-                // to None, and only then does it return to idle.
+                // to idle, and only then does the timer return to idle.
                 SetVotingTimerStatus(SetVotingStatus.votingCleared);
-                VotingStatusChanged(VotingStatus.None);
+                VotingStatusChanged(VotingStatus.VotingIdle);
                 SetVotingTimerStatus(SetVotingStatus.VotingIdle);
                 Dealer.ButtonLedManager.TryToEnableVoteButtons();
                 Dealer.NotifyToClients.FinishHungVotingEvent();
@@ -257,7 +257,7 @@ namespace SolnoRia.Processor
             try
             {
                 logger.Trace("StartVotingChecking...");
-                if (VotingStatus == VotingStatus.None)
+                if (VotingStatus == VotingStatus.VotingIdle)
                 {
                     InitForVoting();
                 }
@@ -271,7 +271,7 @@ namespace SolnoRia.Processor
                 // Results of a previous run of this item are deleted before participants are
                 // saved, so stored results never mix two runs.
                 DeleteVotingResult(CurrentVotingAgendaItem.Id);
-                if (VotingStatus == VotingStatus.Ready)
+                if (VotingStatus == VotingStatus.VotingInitialized)
                 {
                     ReponseVotingStautsTimer.Start();
                 }
@@ -463,7 +463,7 @@ namespace SolnoRia.Processor
             }
 
             SetVotingTimerStatus(SetVotingStatus.VotingStart);
-            VotingStatusChanged(VotingStatus.Started);
+            VotingStatusChanged(VotingStatus.VotingStarted);
 
             VoteButtonControlAdapter.Start(CurrentVotingAgendaItem, AllJoinVotingUserInfo);
             DelegateVoteControlAdapter.Start(CurrentVotingAgendaItem, AllJoinVotingUserInfo);
@@ -500,13 +500,13 @@ namespace SolnoRia.Processor
                     var result = quorumCtx.GetQuorumResult();
 
                     SaveQuorumResult(result);
-                    // A failed quorum resets the status to None and clears all per-vote data, so
+                    // A failed quorum resets the status to idle and clears all per-vote data, so
                     // the vote never starts and a later StartVotingChecking begins from a clean
                     // state.
                     if (!result.IsPassed)
                     {
                         QuorumFailed(result);
-                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.QuorumNotReached, null, null, false);
+                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.VotingQuorumLess, null, null, false);
 
                         ClearVotingData();
                     }
@@ -586,7 +586,7 @@ namespace SolnoRia.Processor
 
         private void QuorumFailed(QuorumResult result)
         {
-            VotingStatusChanged(VotingStatus.None);
+            VotingStatusChanged(VotingStatus.VotingIdle);
             Dealer.NotifyToClients.PresentCheckingResult(result.IsPassed, result.TotalNum, result.PresenceNum, result.QuorumStr);
 
             logger.Info("the voting does not reach the quorum");

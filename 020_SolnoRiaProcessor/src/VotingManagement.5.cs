@@ -26,7 +26,7 @@ namespace SolnoRia.Processor
 
         /// <summary>
         /// Pauses a running vote. Does nothing while the operator is stopping a hung vote, when
-        /// there is no agenda item, or when the vote is not in VotingStart.
+        /// there is no agenda item, or when the vote is not in VotingStarted.
         /// </summary>
         public void PauseVoting()
         {
@@ -40,7 +40,7 @@ namespace SolnoRia.Processor
                 return;
             }
 
-            if (VotingStatus != VotingStatus.VotingStart)
+            if (VotingStatus != VotingStatus.VotingStarted)
             {
                 return;
             }
@@ -64,7 +64,7 @@ namespace SolnoRia.Processor
                     while (!_voteQueue.IsEmpty);
 
                     _votePanelManagement.ControlUnit(SetVotingStatus.VotingPause);
-                    VotingStatusChanged(VotingStatus.VotingPause);
+                    VotingStatusChanged(VotingStatus.VotingPaused);
 
                     logger.Info("Pause voting.......");
                 }
@@ -76,7 +76,7 @@ namespace SolnoRia.Processor
         }
 
         /// <summary>
-        /// Resumes only from VotingPause. The status is set back to VotingStart before the timer
+        /// Resumes only from VotingPaused. The status is set back to VotingStarted before the timer
         /// and units resume, and the voting screen is then shown again without forcing an update.
         /// </summary>
         public void ResumeVoting()
@@ -87,14 +87,14 @@ namespace SolnoRia.Processor
                 return;
             }
 
-            if (VotingStatus != VotingStatus.VotingPause)
+            if (VotingStatus != VotingStatus.VotingPaused)
             {
                 return;
             }
 
             try
             {
-                VotingStatusChanged(VotingStatus.VotingStart);
+                VotingStatusChanged(VotingStatus.VotingStarted);
 
                 SetVotingTimerStatus(SetVotingStatus.VotingResume);
 
@@ -126,7 +126,7 @@ namespace SolnoRia.Processor
                 return;
             }
 
-            if (VotingStatus != VotingStatus.VotingStart && VotingStatus != VotingStatus.VotingPause)
+            if (VotingStatus != VotingStatus.VotingStarted && VotingStatus != VotingStatus.VotingPaused)
             {
                 return;
             }
@@ -187,8 +187,8 @@ namespace SolnoRia.Processor
         }
 
         /// <summary>
-        /// From VotingStart or VotingPause, this first moves the vote into VotingHungConfirmation
-        /// and stops the units. From VotingHungConfirmation, it only clears results and restarts
+        /// From VotingStarted or VotingPaused, this first moves the vote into VotingStopped
+        /// and stops the units. From VotingStopped, it only clears results and restarts
         /// checking. Every status that passes the first two checks ends with a restart of the
         /// timer.
         /// </summary>
@@ -206,30 +206,30 @@ namespace SolnoRia.Processor
 
             try
             {
-                if (VotingStatus == VotingStatus.VotingStart || VotingStatus == VotingStatus.VotingPause)
+                if (VotingStatus == VotingStatus.VotingStarted || VotingStatus == VotingStatus.VotingPaused)
                 {
                     SendVotesTimeOutObject.Set();
 
-                    // The status changes to VotingHungConfirmation before the throttle stops and
+                    // The status changes to VotingStopped before the throttle stops and
                     // the units are told to stop. The 200 ms sleep lets this settle before the
                     // panels are switched off.
-                    VotingStatus = VotingStatus.VotingHungConfirmation;
+                    VotingStatus = VotingStatus.VotingStopped;
 
                     StopVotingResultUpdateThrottle();
 
                     Thread.Sleep(200);
                     _votePanelManagement.ControlUnit(SetVotingStatus.VotingStop);
                     SetVotingIndications(false);
-                    // Clients are told about the hung confirmation together with the template
+                    // Clients are told the vote stopped, together with the template
                     // title of the current item.
-                    Dealer.NotifyToClients.VotingStatusChanged(VotingStatus.VotingHungConfirmation,
+                    Dealer.NotifyToClients.VotingStatusChanged(VotingStatus.VotingStopped,
                         CurrentVotingAgendaItem.VotingTemplateTitle);
 
                     ClearVotingResult();
 
                     StartVotingChecking();
                 }
-                else if (VotingStatus == VotingStatus.VotingHungConfirmation)
+                else if (VotingStatus == VotingStatus.VotingStopped)
                 {
                     ClearVotingResult();
 
@@ -271,7 +271,7 @@ namespace SolnoRia.Processor
 
         /// <summary>
         /// Throws away every choice, joined unit and joined user, then builds the vote again from
-        /// scratch. Allowed from VotingStart, VotingPause or VotingHungConfirmation.
+        /// scratch. Allowed from VotingStarted, VotingPaused or VotingStopped.
         /// </summary>
         public void RestartVotingForHungVoting()
         {
@@ -280,16 +280,16 @@ namespace SolnoRia.Processor
                 return;
             }
 
-            if (VotingStatus != VotingStatus.VotingStart && VotingStatus != VotingStatus.VotingHungConfirmation && VotingStatus != VotingStatus.VotingPause)
+            if (VotingStatus != VotingStatus.VotingStarted && VotingStatus != VotingStatus.VotingStopped && VotingStatus != VotingStatus.VotingPaused)
             {
                 return;
             }
 
             try
             {
-                // The status goes to None before the collections are cleared. Only then does it go
-                // through PresenceChecking to VotingStart.
-                VotingStatusChanged(VotingStatus.None);
+                // The status goes to VotingIdle before the collections are cleared. Only then does it
+                // go through VotingPresentChecking to VotingStarted.
+                VotingStatusChanged(VotingStatus.VotingIdle);
                 VoteChoiceDic.Clear();
                 AllJoinVotingUnits.Clear();
                 AllJoinVotingUserInfo.Clear();
@@ -305,11 +305,11 @@ namespace SolnoRia.Processor
                 SetVotingRights();
                 SetVotingIndications(true);
                 Dealer.NotifyToClients.ReponseVoteUsers(AllJoinVotingUserInfoWithVotingRight);
-                // PresenceChecking and then VotingStart are sent with a short pause between them,
+                // VotingPresentChecking and then VotingStarted are sent with a short pause between them,
                 // so receivers see both transitions in order.
-                VotingStatusChanged(VotingStatus.PresenceChecking);
+                VotingStatusChanged(VotingStatus.VotingPresentChecking);
                 Thread.Sleep(200);
-                VotingStatusChanged(VotingStatus.VotingStart);
+                VotingStatusChanged(VotingStatus.VotingStarted);
                 // Both adapters start only after the join list is complete, so they receive every
                 // joined user.
                 VoteButtonControlAdapter.Start(CurrentVotingAgendaItem, AllJoinVotingUserInfo);
@@ -348,7 +348,7 @@ namespace SolnoRia.Processor
                     return;
                 }
 
-                if (VotingStatus != VotingStatus.VotingStart && VotingStatus != VotingStatus.VotingHungConfirmation && VotingStatus != VotingStatus.VotingPause)
+                if (VotingStatus != VotingStatus.VotingStarted && VotingStatus != VotingStatus.VotingStopped && VotingStatus != VotingStatus.VotingPaused)
                 {
                     return;
                 }
@@ -380,12 +380,12 @@ namespace SolnoRia.Processor
                     return;
                 }
 
-                if (VotingStatus != VotingStatus.VotingStart && VotingStatus != VotingStatus.VotingHungConfirmation && VotingStatus != VotingStatus.VotingPause)
+                if (VotingStatus != VotingStatus.VotingStarted && VotingStatus != VotingStatus.VotingStopped && VotingStatus != VotingStatus.VotingPaused)
                 {
                     return;
                 }
 
-                VotingStatusChanged(VotingStatus.None);
+                VotingStatusChanged(VotingStatus.VotingIdle);
                 VoteChoiceDic.Clear();
                 AllJoinVotingUnits.Clear();
                 AllJoinVotingUserInfo.Clear();
@@ -396,9 +396,9 @@ namespace SolnoRia.Processor
                 Dealer.NotifyToSystem.ClearVotingIndicationsForAllSeatsAndDelegates();
                 SetVotingRights();
                 SetVotingIndications(true);
-                VotingStatusChanged(VotingStatus.PresenceChecking);
+                VotingStatusChanged(VotingStatus.VotingPresentChecking);
                 Thread.Sleep(100);
-                VotingStatusChanged(VotingStatus.VotingStart);
+                VotingStatusChanged(VotingStatus.VotingStarted);
                 VoteButtonControlAdapter.Start(CurrentVotingAgendaItem, AllJoinVotingUserInfo);
                 DelegateVoteControlAdapter.Start(CurrentVotingAgendaItem, AllJoinVotingUserInfo);
                 HandleVoteEventToClient();
@@ -542,7 +542,7 @@ namespace SolnoRia.Processor
                         }
                     }
 
-                    // Users without a voting right get their buttons set to None. A new voting
+                    // Users without a voting right get their buttons set to Off. A new voting
                     // user gets a fresh panel. A known voting user gets the previous choice
                     // restored on the panel.
                     if (meetingUser.User.HaveVotingRight.GetValueOrDefault())
@@ -558,7 +558,7 @@ namespace SolnoRia.Processor
                     }
                     else
                     {
-                        _votePanelManagement.ResetUnitVoteBtns(systemUnitId, VoteButtonState.None);
+                        _votePanelManagement.ResetUnitVoteBtns(systemUnitId, VoteButtonState.Off);
                     }
                 }
             }

@@ -58,7 +58,7 @@ namespace SolnoRia.Processor
                 }
 
                 //Reset the Leds and buttons ( 4001-4008)                   
-                _votePanelManagement.ResetUnitVotePanel(unitId, VoteButtonState.Idle, LedBlink.StopBlink, LedBlink.StopBlink, false);
+                _votePanelManagement.ResetUnitVotePanel(unitId, VoteButtonState.Off, LedBlink.StopBlink, LedBlink.StopBlink, false);
 
                 //Remove the vote user from the joined unit list
                 var joinedUnit = AllJoinVotingUnits.FirstOrDefault(x => x.SystemUnitId == unitId);
@@ -104,9 +104,9 @@ namespace SolnoRia.Processor
         {
             // The status is set and the clients are told before the result is read, so the
             // chairman gets a reply without waiting for the database work.
-            VotingStatus = VotingStatus.ResultQueried;
+            VotingStatus = VotingStatus.VotingRetrieved;
             string topic = "";
-            SeeVotingOverallResults sType = SeeVotingOverallResults.NotAllowed;
+            SeeVotingOverallResults sType = SeeVotingOverallResults.NoOne;
             if (CurrentVotingAgendaItem != null)
             {
                 topic = CurrentVotingAgendaItem.VotingTemplateTitle;
@@ -114,10 +114,10 @@ namespace SolnoRia.Processor
                     sType = (SeeVotingOverallResults)CurrentVotingAgendaItem.SeeOverallVoteResultOption;
             }
             //Inform the chairman Unit
-            Dealer.NotifyToClients.VotingStatusChanged(VotingStatus.ResultQueried, topic);
-            // The result is pushed to the system only when overall results are NotAllowed for this
-            // item; for any other option the method returns here.
-            if (sType != SeeVotingOverallResults.NotAllowed) return;
+            Dealer.NotifyToClients.VotingStatusChanged(VotingStatus.VotingRetrieved, topic);
+            // The result is pushed to the system only when overall results are seen by no one for
+            // this item; for any other option the method returns here.
+            if (sType != SeeVotingOverallResults.NoOne) return;
             // The database read runs on a worker task, so errors inside it are only logged and
             // never reach the caller.
             Task.Factory.StartNew(() =>
@@ -154,7 +154,7 @@ namespace SolnoRia.Processor
                         double total = viar.Total.Weight;
                         //STEP5: publish the result of the votingoption
                         //STEP6: Publish the result (counting status) to the CoCos server side.                       
-                        NotifyVotingStatusToSystem(VotingStatusForCu.SystemReceivedVotingResult);
+                        NotifyVotingStatusToSystem(VotingStatusForCu.ShowingResults);
                         // Counts are sent as integer weights per button choice, next to the
                         // not-voted and total weights.
                         Dealer.NotifyToSystem.NotifyVoteResultsToMulticos(dicChoices, aid, notVoteTotal, total);
@@ -185,8 +185,8 @@ namespace SolnoRia.Processor
 
                     // While a vote is still running, the in-memory summary cache is returned and
                     // the database is not touched.
-                    if (VotingStatus != VotingStatus.EndedByHost && VotingStatus != VotingStatus.NoVoting &&
-                        VotingStatus != VotingStatus.ResultQueried) return VotingResultSummaryCache;
+                    if (VotingStatus != VotingStatus.VotingStopped && VotingStatus != VotingStatus.VotingIdle &&
+                        VotingStatus != VotingStatus.VotingRetrieved) return VotingResultSummaryCache;
                    
 
                     // In the unanimous case the query also requires the item to be flagged
@@ -225,7 +225,7 @@ namespace SolnoRia.Processor
                 {
                     // A second stop after the vote has ended clears the result, so the same
                     // chairman action moves through stop and then clear.
-                    if (VotingStatus == VotingStatus.EndedByHost || VotingStatus == VotingStatus.ResultQueried)
+                    if (VotingStatus == VotingStatus.VotingStopped || VotingStatus == VotingStatus.VotingRetrieved)
                     {
                         ClearVotingByChairman();
                     }
@@ -254,24 +254,24 @@ namespace SolnoRia.Processor
                     // start and stop requests cannot interleave.
                     switch (VotingStatus)
                     {
-                        case VotingStatus.NoVoting:
+                        case VotingStatus.VotingIdle:
                             logger.Info("Start voting by chairman......");
                             CurrentVotingAgendaItem = Data.GetCurrentVotingAgendaItem();
                             StartVotingChecking();
                             break;
-                        case VotingStatus.Paused:
+                        case VotingStatus.VotingPaused:
                             ResumeVotingByChairman();
                             break;
-                        case VotingStatus.StoppedByHost:
+                        case VotingStatus.VotingStopped:
                             RestartVotingByChairman();
                             break;
-                        case VotingStatus.ResultQueried:
+                        case VotingStatus.VotingRetrieved:
                             // The old result is cleared before the checks run again, so a new vote
                             // does not start on top of a queried result.
                             ClearVotingResult();
                             StartVotingChecking();
                             break;
-                        case VotingStatus.Started:
+                        case VotingStatus.VotingStarted:
                             break;
                         default:
                             break;
@@ -324,16 +324,16 @@ namespace SolnoRia.Processor
             {
                 switch (VotingStatus)
                 {
-                    case VotingStatus.NoVoting:
+                    case VotingStatus.VotingIdle:
                         logger.Warn("No voting button actions allowed when voting is in Idle state");
                         return;
-                    case VotingStatus.Initialised:
+                    case VotingStatus.VotingInitialized:
                         logger.Warn("No voting button actions allowed when voting is in Initialized state");
                         return;
-                    case VotingStatus.Paused:
+                    case VotingStatus.VotingPaused:
                         logger.Warn("No voting button actions allowed when voting is in Paused state");
                         return;
-                    case VotingStatus.AttendanceCheck:
+                    case VotingStatus.VotingPresentChecking:
                         // During attendance check only button 3 is accepted, and that press is
                         // still queued after its button is disabled.
                         if (buttonNum == 3)
@@ -345,7 +345,7 @@ namespace SolnoRia.Processor
                             return;
                         }
                         break;
-                    case VotingStatus.Started: //Only this status should check if the cu can process 
+                    case VotingStatus.VotingStarted: //Only this status should check if the cu can process 
                         //Check vote right
                         if (delegateId == null && voteForDelegateId == null)
                         {
@@ -377,7 +377,7 @@ namespace SolnoRia.Processor
                                                                                       });
                         }
                         break;
-                    case VotingStatus.StoppedByHost:
+                    case VotingStatus.VotingStopped:
                         logger.Warn("No voting button actions allowed when voting is in Stopped state");
                         return;
                 }
@@ -399,7 +399,7 @@ namespace SolnoRia.Processor
             }
 
             //In order to keep CUs values  after a MfC restart, but only when  VS and SA are "online"
-            if (CurrentVotingAgendaItem != null && VotingStatus == VotingStatus.Started)
+            if (CurrentVotingAgendaItem != null && VotingStatus == VotingStatus.VotingStarted)
             {
                 AddVoteParticipant(CurrentVotingAgendaItem.Id, message.Seat.OnSeatMeetingUser, message.Seat.Number);
             }
@@ -424,7 +424,7 @@ namespace SolnoRia.Processor
 
         public bool IsVotingIdle
         {
-            get { return VotingStatus == VotingStatus.NoVoting; }
+            get { return VotingStatus == VotingStatus.VotingIdle; }
         }
 
         public ICollection<VotingAgendaItem> GetNonVotedVotingAgendaItems(int agendaId)
@@ -568,7 +568,7 @@ namespace SolnoRia.Processor
 
         public bool IsInVotingSession()
         {
-            return (VotingStatus != VotingStatus.NoVoting);
+            return (VotingStatus != VotingStatus.VotingIdle);
         }
 
         public bool IsVoteButtonUsed(int buttonIndex)

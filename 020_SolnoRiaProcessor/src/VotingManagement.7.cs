@@ -54,7 +54,7 @@ namespace SolnoRia.Processor
                     return;
                 }
                 quorumCtx?.MeetingUserLogOutOnSeat(seat);
-                if (VotingStatus == VotingStatus.VOTING_STARTED)
+                if (VotingStatus == VotingStatus.VotingStarted)
                 {
                     if (JoinOption == VoteJoinOption.All)
                     {
@@ -73,7 +73,7 @@ namespace SolnoRia.Processor
                         // In AllocatedSeat mode the panel goes idle and the unit is dropped, while
                         // the user entry stays with SystemUnitId 0 so any choice already made is
                         // kept and can move to another seat.
-                        _votePanelManagement.ResetUnitVotePanel(seat.MulticosUnitId, VoteButtonState.Idle, LedBlink.StopBlink, LedBlink.StopBlink, false);
+                        _votePanelManagement.ResetUnitVotePanel(seat.MulticosUnitId, VoteButtonState.Off, LedBlink.StopBlink, LedBlink.StopBlink, false);
                         var unit = AllJoinVotingUnits.SingleOrDefault(u => u.SystemUnitId == seat.MulticosUnitId);
                         if (unit != null)
                         {
@@ -118,12 +118,12 @@ namespace SolnoRia.Processor
             try
             {
                 logger.Trace("Handle vote event thread is started...");
-                // The loop keeps running while a vote is paused or stopping, so presses made in
-                // those states are still dequeued; only in the started state do they change any
-                // choices.
-                while ((VotingStatus == VotingStatus.VOTING_STARTED)
-                    || (VotingStatus == VotingStatus.VOTING_PAUSED)
-                    || (VotingStatus == VotingStatus.VOTING_STOPPING))
+                // The loop keeps running while a vote is paused or checking presence, so presses
+                // made in those states are still dequeued; only in the started state do they change
+                // any choices.
+                while ((VotingStatus == VotingStatus.VotingStarted)
+                    || (VotingStatus == VotingStatus.VotingPaused)
+                    || (VotingStatus == VotingStatus.VotingPresentChecking))
                 {
 
                     if (!_voteQueue.IsEmpty)
@@ -145,14 +145,14 @@ namespace SolnoRia.Processor
                                 Vote vote;
                                 if (_voteQueue.TryDequeue(out vote) && vote != null)
                                 {
-                                    // While stopping, presses are only passed to VotingChoiceEvent
-                                    // by unit id and never touch the choice dictionary, so late
-                                    // presses cannot change the result being finalised.
-                                    if (VotingStatus == VotingStatus.VOTING_STOPPING)
+                                    // While presence is checked, presses are only passed to
+                                    // VotingChoiceEvent (the quorum's presence count) by unit id and
+                                    // never touch the choice dictionary.
+                                    if (VotingStatus == VotingStatus.VotingPresentChecking)
                                     {
                                         VotingChoiceEvent?.Invoke(vote.SystemUnitId);
                                     }
-                                    else if (VotingStatus == VotingStatus.VOTING_STARTED && AllJoinVotingUserInfo != null)
+                                    else if (VotingStatus == VotingStatus.VotingStarted && AllJoinVotingUserInfo != null)
                                     {
                                         // A press with neither delegate id is a plain seat press.
                                         // A chairman's authority vote on that unit takes
@@ -230,8 +230,8 @@ namespace SolnoRia.Processor
                         // so the processing of presses is not held up while clients are notified.
                         lock (votingChoicesLock)
                         {
-                            if ((VotingStatus == VotingStatus.VOTING_STARTED
-                            || VotingStatus == VotingStatus.VOTING_PAUSED))
+                            if ((VotingStatus == VotingStatus.VotingStarted
+                            || VotingStatus == VotingStatus.VotingPaused))
                             {
                                 Dealer.NotifyToClients.FeedbackMultipleVoteStates(
                                     VoteChoiceDic.ToDictionary(),
@@ -273,7 +273,7 @@ namespace SolnoRia.Processor
                     return;
                 }
                 quorumCtx?.MeetingUserLoginOnSeat(seat);
-                if (VotingStatus == VotingStatus.VOTING_STARTED)
+                if (VotingStatus == VotingStatus.VotingStarted)
                 {
                     if (meetingUser == null || meetingUser.User == null)
                     {
@@ -350,7 +350,7 @@ namespace SolnoRia.Processor
             // Participants are only recorded during an active vote on a known item, and an empty
             // seat id cannot be resolved to a seat.
             if (CurrentVotingAgendaItem == null
-                || VotingStatus != VotingStatus.VOTING_STARTED
+                || VotingStatus != VotingStatus.VotingStarted
                 || message.SeatId == Guid.Empty)
             {
                 return;

@@ -156,7 +156,7 @@ namespace SolnoRia.Processor
                 case HungVotingOption.DoNothing:
                     Dealer.NotifyToClients.VotingResultChanged(hungMsg, null);
                     SaveVotingResult(stoppedAgendaItem, hungMsg, null);
-                    VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                    VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                     Dealer.NotifyToClients.VotingStopped();
                     break;
                 case HungVotingOption.KeepOn:
@@ -164,14 +164,14 @@ namespace SolnoRia.Processor
                     {
                         KeepOnVotingForHungVoting();
                         Dealer.NotifyToClients.HungVotingOccured();
-                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.KeepOn);
+                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.HungVotingContinue);
                         _isKeepOn = true;
                     }
                     else
                     {
                         Dealer.NotifyToClients.VotingResultChanged(hungMsg, null);
                         SaveVotingResult(stoppedAgendaItem, hungMsg, null);
-                        VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                        VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                         Dealer.NotifyToClients.HungVotingStopped();
                     }
                     break;
@@ -180,20 +180,20 @@ namespace SolnoRia.Processor
                     {
                         RestartVotingForHungVoting();
                         Dealer.NotifyToClients.HungVotingOccured();
-                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.Restart);
+                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.HungVotingRestart);
                         _isRestart = true;
                     }
                     else
                     {
                         Dealer.NotifyToClients.VotingResultChanged(hungMsg, null);
                         SaveVotingResult(stoppedAgendaItem, hungMsg, null);
-                        VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                        VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                         Dealer.NotifyToClients.HungVotingStopped();
                     }
                     break;
                 case HungVotingOption.DecidedByChairman:
                     Dealer.NotifyToClients.HungVotingOccured();
-                    Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.DecidedByChairman);
+                    Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.HungVotingChairmen);
                     // Returns -1 when the chair's votes do not settle the tie, and the result is
                     // then saved as hung. Any other value is the Id of the winning option.
                     var votingResult = CalculateByChairmenVotes(maxWeightDic);
@@ -220,7 +220,7 @@ namespace SolnoRia.Processor
                         Dealer.NotifyToClients.VotingResultChanged(affirmativeMsg, votingOption.ClearForSerilize());
                         SaveVotingResult(stoppedAgendaItem, affirmativeMsg, votingOption);
                     }
-                    VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                    VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                     Dealer.NotifyToClients.HungVotingStopped();
                     break;
                 case HungVotingOption.DecidedByOperator:
@@ -239,12 +239,12 @@ namespace SolnoRia.Processor
                     }
                     Dealer.NotifyToClients.GetOperatorChoice(votingOptionList);
                     // Waiting for the operator is kept off the calling thread, so
-                    // HungVotingStopped and Complete are not raised here for this branch.
+                    // HungVotingStopped and VotingStopped are not raised here for this branch.
                     Task.Factory.StartNew(() =>
                     {
                         GetVotingResultFromOperator(stoppedAgendaItem);
                     });
-                    Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.DecidedByOperator);
+                    Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.HungVotingOperator);
                     break;
                 case HungVotingOption.RestartForChairmen:
                     Dealer.NotifyToClients.HungVotingOccured();
@@ -253,13 +253,13 @@ namespace SolnoRia.Processor
                         RestartVotingForChairman();
                         Dealer.NotifyToClients.HungVotingOccured();
                         _isRestartForChairmen = true;
-                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.RestartForChairmen);
+                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.HungVotingChairmanSession);
                     }
                     else
                     {
                         Dealer.NotifyToClients.VotingResultChanged(hungMsg, null);
                         SaveVotingResult(stoppedAgendaItem, hungMsg, null);
-                        VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                        VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                         Dealer.NotifyToClients.HungVotingStopped();
                     }
                     break;
@@ -331,9 +331,9 @@ namespace SolnoRia.Processor
                     }
                     else
                     {
-                        Dealer.NotifyToSystem.NotifyVoteStatusToMultiCos(stoppedAgendaItem.Id, VotingStatusForCu.Complete);
+                        Dealer.NotifyToSystem.NotifyVoteStatusToMultiCos(stoppedAgendaItem.Id, VotingStatusForCu.Finished);
                         QuorumFailed(quorumResult);
-                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.QuorumFailed);
+                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.VotingQuorumLess);
                         ClearVotingData();
                         return;
                     }
@@ -355,14 +355,14 @@ namespace SolnoRia.Processor
                     hungMsg = "H_U_N_G";
                 }
 
-                Dealer.NotifyToClients.NotifyVotingSummaryToClient(GenerateVotingResult(), SeeVotingOverallResults.Yes);
+                Dealer.NotifyToClients.NotifyVotingSummaryToClient(GenerateVotingResult(), SeeVotingOverallResults.All);
 
                 // If nobody voted, the item fails outright before any majority rule is applied.
                 if (notVotedVotingWeight.Equals(totalVotingWeight) || votedVotingWeight.Equals(0))
                 {
                     Dealer.NotifyToClients.VotingResultChanged(negativeMsg, null);
                     SaveVotingResult(stoppedAgendaItem, negativeMsg, null);
-                    VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                    VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                     Dealer.NotifyToClients.VotingStopped();
                     NotifyOutcomeMsgToMulticos(stoppedAgendaItem.FailMsg);
                     return;
@@ -438,7 +438,7 @@ namespace SolnoRia.Processor
                 {
                     Dealer.NotifyToClients.VotingResultChanged(negativeMsg, null);
                     SaveVotingResult(stoppedAgendaItem, negativeMsg, null);
-                    VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                    VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                     Dealer.NotifyToClients.VotingStopped();
                     NotifyOutcomeMsgToMulticos(stoppedAgendaItem.FailMsg);
                     return;
@@ -476,7 +476,7 @@ namespace SolnoRia.Processor
                         VotingResultSummaryCache.IsHungVoting = false;
                         Dealer.NotifyToClients.VotingResultChanged(negativeMsg, null);
                         SaveVotingResult(stoppedAgendaItem, negativeMsg, null);
-                        VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                        VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                         Dealer.NotifyToClients.VotingStopped();
                         NotifyOutcomeMsgToMulticos(stoppedAgendaItem.FailMsg);
                         break;
@@ -494,7 +494,7 @@ namespace SolnoRia.Processor
                         }
                         Dealer.NotifyToClients.VotingResultChanged(affirmativeMsg, VoteVotingOption.ClearForSerilize());
                         SaveVotingResult(stoppedAgendaItem, affirmativeMsg, VoteVotingOption);
-                        VotingStatusChanged(SolnoRia.VotingStatus.Complete);
+                        VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                         Dealer.NotifyToClients.VotingStopped();
                         NotifyOutcomeMsgToMulticos(stoppedAgendaItem.PassMsg);
 

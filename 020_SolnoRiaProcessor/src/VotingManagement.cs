@@ -103,9 +103,8 @@ namespace SolnoRia.Processor
         {
             get
             {
-                // Only Start and Resume count as ongoing. Suspended, Trigger, Stop and Idle do
-                // not.
-                return this.VotingStatus == VotingStatus.Start || this.VotingStatus == VotingStatus.Resume;
+                // Only a started vote counts as ongoing; a paused, stopped or idle one does not.
+                return this.VotingStatus == VotingStatus.VotingStarted;
             }
         }
 
@@ -252,11 +251,12 @@ namespace SolnoRia.Processor
                 }
                 // The status is stored before the timer update and before publishing, so handlers
                 // and clients see the new value.
+                var previousStatus = this.VotingStatus;
                 this.VotingStatus = votingStatus;
                 if (CurrentVotingAgendaItem != null)
                 {
                     VotingTemplateTitle = CurrentVotingAgendaItem.VotingTemplateTitle;
-                    UpdateVotingTimer(votingStatus);
+                    UpdateVotingTimer(votingStatus, previousStatus);
                 }
                 EventAggregatorUtility.GetInstance().Publish(
                     new VotingStatusChanged
@@ -267,8 +267,8 @@ namespace SolnoRia.Processor
                 Dealer.NotifyToClients.VotingStatusChanged(votingStatus, VotingTemplateTitle);
                 NotifyVotingStatusToSystem(votingStatus);
 
-                // Only Stopped releases the vote adapters; Stop does not.
-                if (votingStatus == VotingStatus.Stopped)
+                // Only a stopped vote releases the vote adapters.
+                if (votingStatus == VotingStatus.VotingStopped)
                 {
                     //一定要这样写
                     VoteButtonControlAdapter.Stop();
@@ -309,7 +309,7 @@ namespace SolnoRia.Processor
             }
         }
 
-        public void UpdateVotingTimer(VotingStatus status)
+        public void UpdateVotingTimer(VotingStatus status, VotingStatus previousStatus)
         {
             try
             {
@@ -327,17 +327,17 @@ namespace SolnoRia.Processor
                             VotingAgendaItem vItem = item as VotingAgendaItem;
                             DateTime dt = DateTime.Now;
                             string flag = string.Empty;
-                            // Start records a new start time and clears the end time, so a
-                            // restarted vote never keeps a stale end. Stopped sets only the end
-                            // time. Any other status changes nothing but still notifies clients
-                            // with an empty flag.
-                            if (status == VotingStatus.Start)
+                            // A start (not a resume from a pause) records a new start time and
+                            // clears the end time, so a restarted vote never keeps a stale end.
+                            // Stopped sets only the end time. Any other status changes nothing but
+                            // still notifies clients with an empty flag.
+                            if (status == VotingStatus.VotingStarted && previousStatus != VotingStatus.VotingPaused)
                             {
                                 vItem.VotingStartTime = dt;
                                 vItem.VotingEndTime = null;
                                 flag = "VotingStarted";
                             }
-                            else if (status == VotingStatus.Stopped)
+                            else if (status == VotingStatus.VotingStopped)
                             {
                                 vItem.VotingEndTime = dt;
                                 flag = "VotingStopped";
@@ -369,33 +369,27 @@ namespace SolnoRia.Processor
 
                 switch (status)
                 {
-                    case VotingStatus.Suspended:
-                        NotifyVotingStatusToSystem(VotingStatusForCu.Frozen);
+                    case VotingStatus.VotingPaused:
+                        NotifyVotingStatusToSystem(VotingStatusForCu.Paused);
                         return;
 
-                    // Stop and Stopped both map to Ended.
-                    case VotingStatus.Stop:
-                    case VotingStatus.Stopped:
-                        NotifyVotingStatusToSystem(VotingStatusForCu.Ended);
+                    case VotingStatus.VotingStopped:
+                        NotifyVotingStatusToSystem(VotingStatusForCu.Finished);
                         return;
 
-                    case VotingStatus.Idle:
-                        NotifyVotingStatusToSystem(VotingStatusForCu.Idle);
-                        return;
-
-
-                    case VotingStatus.Trigger:
-                        NotifyVotingStatusToSystem(VotingStatusForCu.Pending);
+                    case VotingStatus.VotingIdle:
+                        NotifyVotingStatusToSystem(VotingStatusForCu.NoVoting);
                         return;
 
 
-                    case VotingStatus.Start:
-                        NotifyVotingStatusToSystem(VotingStatusForCu.InProgress);
+                    case VotingStatus.VotingInitialized:
+                        NotifyVotingStatusToSystem(VotingStatusForCu.Prepared);
                         return;
 
 
-                    case VotingStatus.Resume:
-                        NotifyVotingStatusToSystem(VotingStatusForCu.Resumed);
+                    // A started and a resumed vote are both running for the central unit.
+                    case VotingStatus.VotingStarted:
+                        NotifyVotingStatusToSystem(VotingStatusForCu.Running);
                         return;
 
                     // Any other status is not reported.
@@ -431,7 +425,7 @@ namespace SolnoRia.Processor
                     Data.Dealer.VotingManager.CurrentVotingAgendaItem = vItem;
                     // The status is assigned directly rather than through VotingStatusChanged. No
                     // times are saved and no one is notified.
-                    Data.Dealer.VotingManager.VotingStatus = VotingStatus.Start;
+                    Data.Dealer.VotingManager.VotingStatus = VotingStatus.VotingStarted;
                     Data.Dealer.VotingManager.ClearVotingResult();
                 }
             }
@@ -598,9 +592,9 @@ namespace SolnoRia.Processor
 
         public void VotingTimer_TimespanChanged(CoConTimer sender, TimeSpan timeLeft)
         {
-            // Ticks are acted on only while the status is Start. In every other status, including
-            // Resume, nothing is broadcast and the vote is never auto-stopped.
-            if (VotingStatus != VotingStatus.Start)
+            // Ticks are acted on only while the vote is started. In every other status nothing is
+            // broadcast and the vote is never auto-stopped.
+            if (VotingStatus != VotingStatus.VotingStarted)
                 return;
             if (CurrentVotingAgendaItem == null)
                 return;
@@ -708,7 +702,7 @@ namespace SolnoRia.Processor
                 {
                     return;
                 }
-                if (this.VotingStatus == VotingStatus.Stopped)
+                if (this.VotingStatus == VotingStatus.VotingStopped)
                 {
                     return;
                 }
@@ -745,7 +739,7 @@ namespace SolnoRia.Processor
                     {
                         Dealer.NotifyToClients.VotingResultChanged(_hungMsg, null);
                         SaveVotingResult(stoppedAgendaItem, _hungMsg, null);
-                        VotingStatusChanged(VotingStatus.Stopped);
+                        VotingStatusChanged(VotingStatus.VotingStopped);
                         Dealer.NotifyToClients.HungVotingStopped();
                     }
                     else
@@ -785,7 +779,7 @@ namespace SolnoRia.Processor
                             Dealer.NotifyToClients.VotingResultChanged(_hungMsg, null);
                             SaveVotingResult(stoppedAgendaItem, _hungMsg, null);
                         }
-                        VotingStatusChanged(VotingStatus.Stopped);
+                        VotingStatusChanged(VotingStatus.VotingStopped);
                         Dealer.NotifyToClients.HungVotingStopped();
                     }
                     // The status is Stopped by now, so any later DecidedByOperator call returns

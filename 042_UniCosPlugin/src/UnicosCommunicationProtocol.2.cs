@@ -936,8 +936,8 @@ namespace UniCosPlugin
 						if (mySpecifier.ButtonState != null)
 						{
 							enev = new List<string>();
-							// Any state other than Down sends the button with an empty event list.
-							if (mySpecifier.ButtonState == VoteButtonState.Down)
+							// A button that is not On is sent with an empty event list.
+							if (mySpecifier.ButtonState == VoteButtonState.On)
 							{
 								enev.Add("down");
 							}

@@ -60,19 +60,19 @@ namespace prideren.src.Data
             // status counts as idle.
             switch (voting.VotingStatus)
             {
-                case SolnoRia.VotingStatus.New:
-                case SolnoRia.VotingStatus.NotOpenForVotingYet:
-                case SolnoRia.VotingStatus.WaitingForVotingStart:
+                case SolnoRia.VotingStatus.VotingIdle:
+                case SolnoRia.VotingStatus.VotingInitialized:
+                case SolnoRia.VotingStatus.VotingPresentChecking:
                     this.vstat = 0;
                     break;
-                case SolnoRia.VotingStatus.Ongoing:     
+                case SolnoRia.VotingStatus.VotingStarted:     
                     this.vstat = 2; 
                     break;
-                case SolnoRia.VotingStatus.Finished:
-                case SolnoRia.VotingStatus.VotingTimerStopped:
+                case SolnoRia.VotingStatus.VotingStopped:
+                case SolnoRia.VotingStatus.VotingRetrieved:
                     this.vstat = 3;
                     break;
-                case SolnoRia.VotingStatus.Paused:
+                case SolnoRia.VotingStatus.VotingPaused:
                     this.vstat = 1;  // 0_Idle, 1_Paused, 2_Running, 3_Done
                     break;
                 default:

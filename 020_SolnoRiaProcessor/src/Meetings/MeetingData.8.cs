@@ -255,7 +255,7 @@ namespace SolnoRia.Processor.Meetings
                 return;
             // The live voting state from the voting manager is copied onto the matching item so
             // the hardware shows it. Items not currently voting keep their stored status.
-            if (votingMgt.VotingStatus != VotingStatus.None && votingMgt.CurrentVotingAgendaItem != null)
+            if (votingMgt.VotingStatus != VotingStatus.VotingIdle && votingMgt.CurrentVotingAgendaItem != null)
             {
                 VotingAgendaItem votingAgendaItem = agenda1.AgendaItems.OfType<VotingAgendaItem>().FirstOrDefault(s => s.Id == votingMgt.CurrentVotingAgendaItem.Id);
                 if (votingAgendaItem != null)

@@ -449,7 +449,7 @@ namespace SolnoRia.Processor.Meetings
                         return;
                     }
 
-                    if (_dealer.VotingManager.VotingStatus == VotingStatus.Finished)
+                    if (_dealer.VotingManager.VotingStatus == VotingStatus.VotingStopped)
                         _dealer.VotingManager.ClearVotingResult();
                 }
             }

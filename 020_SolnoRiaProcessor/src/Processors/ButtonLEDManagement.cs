@@ -233,13 +233,13 @@ namespace SolnoRia.Processor.Processors
             {
                 for (int i = 0; i < MAX_BUTTON_COUNT; i++)
                 {
-                    buttonsArrayEnabled[seatNrIndex, i] = enabled == VoteButtonState.Enabled;
+                    buttonsArrayEnabled[seatNrIndex, i] = enabled == VoteButtonState.On;
                 }
             }
             else
             {
                 //-1 because the buttonNr is not starting from the 0 index
-                buttonsArrayEnabled[seatNrIndex, buttonNr - 1] = enabled == VoteButtonState.Enabled;
+                buttonsArrayEnabled[seatNrIndex, buttonNr - 1] = enabled == VoteButtonState.On;
             }
         }
 
@@ -277,7 +277,7 @@ namespace SolnoRia.Processor.Processors
             }
 
             //try to enable
-            bool enabledState = (enabled == VoteButtonState.Enabled);
+            bool enabledState = (enabled == VoteButtonState.On);
 
             if (panelArrayEnabled[seatNrIndex] == enabledState)
             {
@@ -304,13 +304,13 @@ namespace SolnoRia.Processor.Processors
 
             if (enabledState)
             {
-                Dealer.NotifyToSystem.ControlVoteButton(panelNr.Value, VoteButtonState.Enabled,
+                Dealer.NotifyToSystem.ControlVoteButton(panelNr.Value, VoteButtonState.On,
                     VoteButtonLedOption.All);
                 panelArrayEnabled[seatNrIndex] = true;
             }
             else
             {
-                Dealer.NotifyToSystem.ControlVoteButton(panelNr.Value, VoteButtonState.Disabled,
+                Dealer.NotifyToSystem.ControlVoteButton(panelNr.Value, VoteButtonState.Off,
                     VoteButtonLedOption.None);
                 panelArrayEnabled[seatNrIndex] = false;
             }
@@ -336,7 +336,7 @@ namespace SolnoRia.Processor.Processors
                             continue;
                         }
 
-                        Dealer.NotifyToSystem.ControlVoteButton(panelNr.Value, VoteButtonState.Enabled,
+                        Dealer.NotifyToSystem.ControlVoteButton(panelNr.Value, VoteButtonState.On,
                             VoteButtonLedOption.All);
                     }
                 }

@@ -48,10 +48,9 @@ namespace SolnoRia.Processor.VotingProcessor {
                 sw.Start();
                 try {
                     _logger.Trace("Voting result update throttle is started...");
-                    // The loop also ends when voting leaves Start or Resume, without Stop being
+                    // The loop also ends when voting is no longer started, without Stop being
                     // called.
-                    while (_dealer.VotingManager.VotingStatus == VotingStatus.Start
-                        || _dealer.VotingManager.VotingStatus == VotingStatus.Resume) {
+                    while (_dealer.VotingManager.VotingStatus == VotingStatus.VotingStarted) {
                         token.ThrowIfCancellationRequested();
                         // At most one push per 300 ms, and only after Set. The 100 ms delay means
                         // the real gap can reach about 400 ms.

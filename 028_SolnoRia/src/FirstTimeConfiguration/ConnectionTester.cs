@@ -244,7 +244,7 @@ namespace SolnoRia.FirstTimeConfiguration
         /// </summary>
         public VotingStatus GetVotingStatus(ICommPlugin sourcePlugin)
         {
-            return VotingStatus.Idle;
+            return VotingStatus.VotingIdle;
         }
 
         public void SetSeatService(ICommPlugin sourcePlugin, int unitId, int coConServiceID, CoConServiceState serviceState)

@@ -162,7 +162,7 @@ namespace CoCon.Legacy.RoomInitialization
     /// </summary>
     public virtual VotingStatus GetVotingStatus(ICommPlugin sourcePlugin)
     {
-      return VotingStatus.NotVoted;
+      return VotingStatus.VotingIdle;
     }
 
     #endregion

@@ -98,18 +98,6 @@ namespace SolnoRia {
 		PresenceChecking,
 		DelegateTimerExceeded,
 		GroupTimerExceeded,
-		Custom,
-		DecidedByChairman,
-		DecidedByOperator,
-		KeepOn,
-		QuorumFailed,
-		QuorumNotReached,
-		Restart,
-		RestartForChairmen,
-		SPEECH_TIME_DELEGATE_EXCEED,
-		SPEECH_TIME_GROUP_EXCEED,
-		SpeechGroupTimeExceed,
-		SpeechTimeExceed,
 	};
 
 	#endregion
@@ -191,11 +179,6 @@ namespace SolnoRia {
 		[EnumMember] AllocatedOnSeat = 3,
 		[EnumMember] ByOperator = 4,
 		[EnumMember] NumberOfVotes = 5,
-		[EnumMember] ForVote,
-		[EnumMember] Operator,
-		[EnumMember] Positioned,
-		[EnumMember] PresenceForVotingUsers,
-		[EnumMember] TotalPresentBadge,
 	}
 
 	#endregion
@@ -260,9 +243,6 @@ namespace SolnoRia {
 		[EnumMember] OnlyVoteMaster = 3,
 		[EnumMember] AllOperators = 4,
 		[EnumMember] All = 5,
-		[EnumMember] Coconapi,
-		[EnumMember] OptionsAndOwnVotingResult,
-		[EnumMember] Yes,
 	}
 
 	#endregion
@@ -278,11 +258,6 @@ namespace SolnoRia {
 		[EnumMember] OnlyVoteMaster = 2,
 		[EnumMember] AllOperators = 3,
 		[EnumMember] All = 4,
-		[EnumMember] Coconapi,
-		[EnumMember] NotAllowed,
-		[EnumMember] NotVisible,
-		[EnumMember] UsersAdministrationClient,
-		[EnumMember] Yes,
 	}
 
 	#endregion
@@ -633,12 +608,6 @@ namespace SolnoRia {
 	public enum VoteButtonState {
 		Off,
 		On,
-		Disabled,
-		Down,
-		Enabled,
-		Idle,
-		None,
-		Ready,
 	}
 
 	#endregion
@@ -675,7 +644,7 @@ namespace SolnoRia {
 
 	#region VOTING_INDICATION
 
-	public enum VotingIndication { None, Vote, RealChoice, No, OptionsBtns, OwnVotingResult, VariableByAuthority, Yes }
+	public enum VotingIndication { None, Vote, RealChoice }
 
 	#endregion
 	
@@ -694,46 +663,6 @@ namespace SolnoRia {
 		[EnumMember] VotingStarted = 8,
 		[EnumMember] VotingPaused = 16,
 		[EnumMember] VotingStopped = 32,
-		[EnumMember] AttendanceCheck,
-		[EnumMember] Cleared,
-		[EnumMember] Complete,
-		[EnumMember] Confirmed,
-		[EnumMember] EndedByHost,
-		[EnumMember] Finished,
-		[EnumMember] Idle,
-		[EnumMember] Initialised,
-		[EnumMember] Inquorum,
-		[EnumMember] New,
-		[EnumMember] NoVoting,
-		[EnumMember] None,
-		[EnumMember] NotOpenForVotingYet,
-		[EnumMember] NotVoted,
-		[EnumMember] Ongoing,
-		[EnumMember] Paused,
-		[EnumMember] PausedBySystem,
-		[EnumMember] Preparing,
-		[EnumMember] PresenceChecking,
-		[EnumMember] Ready,
-		[EnumMember] ResultQueried,
-		[EnumMember] Resume,
-		[EnumMember] Start,
-		[EnumMember] Started,
-		[EnumMember] Stop,
-		[EnumMember] Stopped,
-		[EnumMember] StoppedByHost,
-		[EnumMember] Suspended,
-		[EnumMember] Trigger,
-		[EnumMember] VOTING_PAUSED,
-		[EnumMember] VOTING_STARTED,
-		[EnumMember] VOTING_STOPPING,
-		[EnumMember] Voting,
-		[EnumMember] VotingEnded,
-		[EnumMember] VotingFinish,
-		[EnumMember] VotingHungConfirmation,
-		[EnumMember] VotingPause,
-		[EnumMember] VotingStart,
-		[EnumMember] VotingTimerStopped,
-		[EnumMember] WaitingForVotingStart,
 	}
 
 	#endregion
@@ -748,14 +677,6 @@ namespace SolnoRia {
 		Paused,
 		ShowingResults,
 		Finished,
-		Complete,
-		Ended,
-		Frozen,
-		Idle,
-		InProgress,
-		Pending,
-		Resumed,
-		SystemReceivedVotingResult,
 	}
 
 	#endregion

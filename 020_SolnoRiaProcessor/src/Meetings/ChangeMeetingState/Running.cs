@@ -113,7 +113,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                 _dealer.Data.ActiveAgendaId = meeting.Agenda.Id;
 
                 // Buttons are disabled here when the meeting is started. Otherwise they are kept like it was when the room is not reconfigured.
-                _dealer.ButtonLedManager.SetButtonsEnabled(9999, 9999, VoteButtonState.None);
+                _dealer.ButtonLedManager.SetButtonsEnabled(9999, 9999, VoteButtonState.Off);
                 _dealer.ButtonLedManager.SetLed(9999, 9999, VoteLedState.Off);
 
                 // for reporting we should validate new documents added in paused state.

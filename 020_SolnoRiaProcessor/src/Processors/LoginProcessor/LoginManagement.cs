@@ -67,7 +67,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                 // voting status, whether or not that path already set it.
                 if (seat.OnSeatMeetingUser != null)
                 {
-                    if (_dealer.VotingManager.VotingStatus == VotingStatus.Started)
+                    if (_dealer.VotingManager.VotingStatus == VotingStatus.VotingStarted)
                     {
                         seat.NoDelegatePresentDuringVote();
                     }
@@ -89,7 +89,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
         /// </summary>
         private void LogOutInFixedSeatAuthenticateSelfMod(MeetingSeat seat, IDelegateLoggedOutDueToBadgeRemoved action)
         {
-            if (_dealer.VotingManager.VotingStatus != VotingStatus.Started)
+            if (_dealer.VotingManager.VotingStatus != VotingStatus.VotingStarted)
             {
                 // The logged-out action runs only when someone was both present and assigned, so
                 // an empty seat raises no event.
@@ -175,7 +175,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                 return;
             }
 
-            if (_dealer.VotingManager.VotingStatus != VotingStatus.Started)
+            if (_dealer.VotingManager.VotingStatus != VotingStatus.VotingStarted)
             {
                 if (seat.IsDelegatePresent || seat.OnSeatStatus == DelegateOnSeatStatus.Unseatted)
                 {

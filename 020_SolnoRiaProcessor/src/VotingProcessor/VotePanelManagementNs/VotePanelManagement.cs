@@ -255,7 +255,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
                 if (vote.VotingOptions != null && vote.VotingOptions.Any())
                 {
                     ResetUnitVoteBtns(vote.SystemUnitID,
-                        (isCorrectionOpened) ? VoteButtonState.Ready : VoteButtonState.Off);
+                        (isCorrectionOpened) ? VoteButtonState.On : VoteButtonState.Off);
 
                     // 記名投票的部分投票者，需要額外設定其指示燈
                     var knownUnit = this.VoteUnitDic.Keys.FirstOrDefault(o => o.SystemUnitId == vote.SystemUnitID);
@@ -271,7 +271,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
                 else
                 {
                     ResetUnitVotePanel(vote.SystemUnitID,
-                        VoteButtonState.Ready, LedBlink.BlinkFast, updateDisableLeds: true);
+                        VoteButtonState.On, LedBlink.BlinkFast, updateDisableLeds: true);
                 }
             }
         }
@@ -301,7 +301,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
             var voteBtnDics = new Dictionary<int, bool>();
             foreach (var selectorIndex in _enabledSelectorIndexList)
             {
-                voteBtnDics.Add(selectorIndex, (enabledBtnStatus == VoteButtonState.Ready));
+                voteBtnDics.Add(selectorIndex, (enabledBtnStatus == VoteButtonState.On));
             }
             this._voteSelectorManagement.SetVoteBtnStatus(unitId, voteBtnDics);
         }

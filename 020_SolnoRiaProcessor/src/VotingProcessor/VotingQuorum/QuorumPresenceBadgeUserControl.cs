@@ -40,7 +40,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
       // Presence from an earlier quorum run must not carry over into this agenda item.
       this.PresenceMeetingUsers.Clear();
       this.dealer.VotingManager.VotingChoiceEvent += this.VotingManager_VotingChoiceEvent;
-      this.dealer.VotingManager.VotingStatusChanged(VotingStatus.Inquorum);
+      this.dealer.VotingManager.VotingStatusChanged(VotingStatus.VotingPresentChecking);
       this.dealer.ScreenManagement.SetScreen(false, true, true, CoConScreen.Voting, new VotingControl());
       this.dealer.VotingManager.ControlUnitForPresentChecking();
       this.dealer.VotingManager.HandleVoteEventToClient();

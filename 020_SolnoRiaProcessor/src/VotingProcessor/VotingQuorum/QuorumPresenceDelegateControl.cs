@@ -33,7 +33,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
       base.StartQuorumProcess();
       this.PresenceMeetingUsers.Clear();
       this.dealer.VotingManager.VotingChoiceEvent += this.VotingManager_VotingChoiceEvent;
-      this.dealer.VotingManager.VotingStatusChanged(VotingStatus.Inquorum);
+      this.dealer.VotingManager.VotingStatusChanged(VotingStatus.VotingPresentChecking);
       this.dealer.ScreenManagement.SetScreen(false, true, true, CoConScreen.Voting, new VotingControl());
       this.dealer.VotingManager.ControlUnitForPresentChecking();
       this.dealer.VotingManager.HandleVoteEventToClient();

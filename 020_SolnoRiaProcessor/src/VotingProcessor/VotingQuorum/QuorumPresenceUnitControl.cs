@@ -41,7 +41,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
       // the object is recreated.
       this.PresenceUnits.Clear();
       this.dealer.VotingManager.VotingChoiceEvent += this.VotingManager_VotingChoiceEvent;
-      this.dealer.VotingManager.VotingStatusChanged(VotingStatus.Inquorum);
+      this.dealer.VotingManager.VotingStatusChanged(VotingStatus.VotingPresentChecking);
       this.dealer.ScreenManagement.SetScreen(false, true, true, CoConScreen.Voting, new VotingControl());
       this.dealer.VotingManager.ControlUnitForPresentChecking();
       this.dealer.VotingManager.HandleVoteEventToClient();

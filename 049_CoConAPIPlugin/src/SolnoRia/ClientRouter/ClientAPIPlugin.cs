@@ -376,7 +376,7 @@ namespace SolnoRia.ClientRouter
             {
                 var agendaItemId = _currentAgendaItem == null ? -1 : _currentAgendaItem.Id;
 
-                if (seeResults == SeeVotingOverallResults.Coconapi)
+                if (seeResults == SeeVotingOverallResults.All)
                 {
                     var overallVoteResult = new APIParamList("Id", agendaItemId, "VotingResults", new APIVotingResultSummaryData(resultSummary));
 
@@ -408,8 +408,8 @@ namespace SolnoRia.ClientRouter
         public void HungVotingStopped() { }
 
         /// <summary>
-        /// Sends a VotingState event only when the status actually changes. Confirmed and Preparing
-        /// are recorded as the previous status but never sent.
+        /// Sends a VotingState event only when the status actually changes. VotingRetrieved and
+        /// VotingInitialized are recorded as the previous status but never sent.
         /// </summary>
         public void VotingStatusChanged(VotingStatus votingStatus, string votingTemplateString)
         {
@@ -424,17 +424,15 @@ namespace SolnoRia.ClientRouter
                     {
                         switch (votingStatus)
                         {
-                            case VotingStatus.Confirmed:
-                            case VotingStatus.Preparing:
+                            case VotingStatus.VotingRetrieved:
+                            case VotingStatus.VotingInitialized:
                                 break;
                             default:
-                                // Stopped and VotingFinish both map to "Stop". Any status not
-                                // listed maps to an empty State string.
-                                var votingState = votingStatus == VotingStatus.Started ? "Start" :
-                                                              votingStatus == VotingStatus.Stopped ? "Stop" :
-                                                              votingStatus == VotingStatus.Paused ? "Pause" :
-                                                              votingStatus == VotingStatus.Cleared ? "Clear" :
-                                                              votingStatus == VotingStatus.VotingFinish ? "Stop": "";
+                                // Any status not listed maps to an empty State string.
+                                var votingState = votingStatus == VotingStatus.VotingStarted ? "Start" :
+                                                              votingStatus == VotingStatus.VotingStopped ? "Stop" :
+                                                              votingStatus == VotingStatus.VotingPaused ? "Pause" :
+                                                              votingStatus == VotingStatus.VotingIdle ? "Clear" : "";
 
 
                                 var agendaItemId = _currentAgendaItem == null ? -1 : _currentAgendaItem.Id;
@@ -477,7 +475,7 @@ namespace SolnoRia.ClientRouter
                 // Nothing is sent when no voting agenda item is active.
                 if(activeVotingAgendaItem != null)
                 {
-                    if (seeVotingIndividualResults == SeeVotingIndividualResults.Coconapi)
+                    if (seeVotingIndividualResults == SeeVotingIndividualResults.All)
                     {
                         if (activeVotingAgendaItem != null && activeVotingAgendaItem.IsMultipleSelectionEnabled)
                         {

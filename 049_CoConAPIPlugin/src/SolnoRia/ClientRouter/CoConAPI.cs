@@ -254,7 +254,7 @@ namespace SolnoRia.ClientRouter
                 {
                     if (meetingState == MeetingStatus.Ended)
                     {
-                        if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.NoVoting)
+                        if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.VotingIdle)
                         {
                             ((IVotingSet)PluginHost).StopVoting(true);
                             ((IVotingSet)PluginHost).ClearVotingResult();
@@ -387,7 +387,7 @@ namespace SolnoRia.ClientRouter
             {
                 if (Enum.TryParse(direction, true, out ActiveAgendaItemDirection dir))
                 {
-                    if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.NoVoting)
+                    if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.VotingIdle)
                     {
                         ((IVotingSet)PluginHost).ClearVotingResult();
                     }
@@ -596,7 +596,7 @@ namespace SolnoRia.ClientRouter
                     return FAILED;
                 }
 
-                if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.NoVoting)
+                if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.VotingIdle)
                 {
                     ((IVotingSet)PluginHost).ClearVotingResult();
                 }
@@ -1505,7 +1505,7 @@ namespace SolnoRia.ClientRouter
 
             try
             {
-                if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.NoVoting)
+                if (((IVotingSet)PluginHost).GetVotingStatus() != VotingStatus.VotingIdle)
                 {
                     ((IVotingSet)PluginHost).StopVoting(true);
                     ((IVotingSet)PluginHost).ClearVotingResult();
@@ -1585,7 +1585,7 @@ namespace SolnoRia.ClientRouter
             });
         }
 
-        private bool canStartVoting => ((IVotingSet)PluginHost).GetVotingStatus() == VotingStatus.NoVoting;
+        private bool canStartVoting => ((IVotingSet)PluginHost).GetVotingStatus() == VotingStatus.VotingIdle;
 
         private bool canStopVoting => ((IVotingSet)PluginHost).GetVotingStatus() == VotingStatus.VotingStarted || ((IVotingSet)PluginHost).GetVotingStatus() == VotingStatus.VotingPaused;
 

@@ -441,7 +441,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             // Only the pause depends on that setting.
             if (!meetingUser.CanAdvancedTimerExceed(delegateSpeechTimer))
               timer.Pause();
-            ((ISetMultiCosControl) this.Dealer.NotifyToSystem).NotifyNotificationToCd(NotificationToCuType.SPEECH_TIME_DELEGATE_EXCEED, (string) null, new List<int>()
+            ((ISetMultiCosControl) this.Dealer.NotifyToSystem).NotifyNotificationToCd(NotificationToCuType.DelegateTimerExceeded, (string) null, new List<int>()
             {
               meetingSeat.MulticosUnitId
             }, false);
@@ -530,7 +530,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             }
           }
         }
-        ((ISetMultiCosControl) this.Dealer.NotifyToSystem).NotifyNotificationToCd(NotificationToCuType.SPEECH_TIME_GROUP_EXCEED, (string) null, meetingGroup.MeetingUsers.Where<MeetingUser>((Func<MeetingUser, bool>) (mu => mu.SeatId.HasValue)).SelectMany<MeetingUser, Unit>((Func<MeetingUser, IEnumerable<Unit>>) (mu => (IEnumerable<Unit>) mu.Seat.Units)).Select<Unit, int>((Func<Unit, int>) (u => u.SystemUnitId)).ToList<int>(), false);
+        ((ISetMultiCosControl) this.Dealer.NotifyToSystem).NotifyNotificationToCd(NotificationToCuType.GroupTimerExceeded, (string) null, meetingGroup.MeetingUsers.Where<MeetingUser>((Func<MeetingUser, bool>) (mu => mu.SeatId.HasValue)).SelectMany<MeetingUser, Unit>((Func<MeetingUser, IEnumerable<Unit>>) (mu => (IEnumerable<Unit>) mu.Seat.Units)).Select<Unit, int>((Func<Unit, int>) (u => u.SystemUnitId)).ToList<int>(), false);
       }
     }
 

@@ -444,7 +444,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                         if (!meetingUser.CanTimerExceeded) {
                             timer.Pause();
                         }
-                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.SpeechTimeExceed, null, new List<int> { meetingSeat.MulticosUnitId });
+                        Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.DelegateTimerExceeded, null, new List<int> { meetingSeat.MulticosUnitId });
                         // Once the microphone is switched off, the LED steps below are skipped:
                         // the seat is no longer speaking.
                         if (meetingUser.CanAutoSwitchOff) {
@@ -527,7 +527,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                         }
                     }
                 }
-                this.Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.SpeechGroupTimeExceed, null, meetingGroup.MeetingUsers.Where(mu => mu.SeatId.HasValue).SelectMany(mu => mu.Seat.Units).Select(u => u.SystemUnitId).ToList());
+                this.Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.GroupTimerExceeded, null, meetingGroup.MeetingUsers.Where(mu => mu.SeatId.HasValue).SelectMany(mu => mu.Seat.Units).Select(u => u.SystemUnitId).ToList());
             }
         }
 

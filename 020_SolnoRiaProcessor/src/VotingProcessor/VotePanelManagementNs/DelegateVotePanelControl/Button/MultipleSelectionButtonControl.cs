@@ -23,13 +23,13 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.DelegateVoteP
 			{
 				// Showing the delegate's own result takes precedence over the indication setting;
 				// options are lit only when neither asks for the own votes.
-				if (this.SeeVotingIndividualResults == SeeVotingIndividualResults.OptionsAndOwnVotingResult)
+				if (this.SeeVotingIndividualResults == SeeVotingIndividualResults.All)
 					return cache.GetVotes();
 
-				if (this.VotingIndication == VotingIndication.OwnVotingResult)
+				if (this.VotingIndication == VotingIndication.RealChoice)
 					return cache.GetVotes();
 
-				if (this.VotingIndication == VotingIndication.OptionsBtns)
+				if (this.VotingIndication == VotingIndication.Vote)
 					return optionBtns.ToArray();
 			}
 

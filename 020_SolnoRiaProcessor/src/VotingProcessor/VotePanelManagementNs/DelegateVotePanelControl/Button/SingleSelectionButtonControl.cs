@@ -29,13 +29,13 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.DelegateVoteP
 		/// </summary>
 		public int[] HandleButtons(int meetingDelegateId, int buttonNumber, System.Collections.Generic.ICollection<int> optionBtns)
 		{
-			if (this.SeeVotingIndividualResults == SeeVotingIndividualResults.OptionsAndOwnVotingResult)
+			if (this.SeeVotingIndividualResults == SeeVotingIndividualResults.All)
 				return new[] { buttonNumber };
 
-			if (this.VotingIndication == VotingIndication.OwnVotingResult)
+			if (this.VotingIndication == VotingIndication.RealChoice)
 				return new[] { buttonNumber };
 
-			if (this.VotingIndication == VotingIndication.OptionsBtns)
+			if (this.VotingIndication == VotingIndication.Vote)
 				return optionBtns.ToArray();
 
 			return new int[] { };

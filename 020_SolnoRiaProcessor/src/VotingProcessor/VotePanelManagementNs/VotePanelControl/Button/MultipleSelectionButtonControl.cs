@@ -20,14 +20,14 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
 
         /// <summary>
         /// True when the panel may show which options were chosen, either by the individual results
-        /// setting or by authority.
+        /// setting or by the real-choice indication.
         /// </summary>
         private bool canSeeVotingIndication
         {
             get
             {
-                return seeVotingIndividualResults == SeeVotingIndividualResults.Yes ||
-                       votingIndication == VotingIndication.VariableByAuthority;
+                return seeVotingIndividualResults == SeeVotingIndividualResults.All ||
+                       votingIndication == VotingIndication.RealChoice;
             }
         }
 
@@ -87,11 +87,11 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
         {
             var result = new Dictionary<int, LedBlink>();
             var cEvent = cache.Find(systemUnitId);
-            // A seat with no choices yet shows all options lit normally, unless indication is No,
+            // A seat with no choices yet shows all options lit normally, unless indication is None,
             // which leaves the lights unchanged.
             if (cEvent == null || cEvent.IsEmpty)
             {
-                if (canSeeVotingIndication || votingIndication == VotingIndication.Yes)
+                if (canSeeVotingIndication || votingIndication == VotingIndication.Vote)
                 {
                     foreach (var b in optionBtns)
                     {
@@ -116,7 +116,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     result.Add(b, led);
                 }
             }
-            else if (votingIndication == VotingIndication.Yes)
+            else if (votingIndication == VotingIndication.Vote)
             {
                 foreach (var b in optionBtns)
                 {
@@ -154,14 +154,14 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     result.Add(b, led);
                 }
             }
-            else if (votingIndication == VotingIndication.Yes)
+            else if (votingIndication == VotingIndication.Vote)
             {
                 foreach (var b in optionBtns)
                 {
                     result.Add(b, LedBlink.Blink);
                 }
             }
-            else if (votingIndication == VotingIndication.No)
+            else if (votingIndication == VotingIndication.None)
             {
                 foreach (var b in optionBtns)
                 {

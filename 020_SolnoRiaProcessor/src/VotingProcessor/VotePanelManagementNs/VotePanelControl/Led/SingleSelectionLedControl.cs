@@ -23,9 +23,9 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
         public Dictionary<int, LedBlink> HandleLeds(int systemUnitId, int buttonNumber, ICollection<int> optionBtns)
         {
             var result = new Dictionary<int, LedBlink>();
-            // When individual results are visible or indication is set by authority, only the
+            // When individual results are visible or the indication is the real choice, only the
             // pressed option blinks; e.g. buttonNumber 2 blinks key 1 and turns the rest off.
-            if (this.seeVotingIndividualResults == SeeVotingIndividualResults.Yes || this.votingIndication == VotingIndication.VariableByAuthority)
+            if (this.seeVotingIndividualResults == SeeVotingIndividualResults.All || this.votingIndication == VotingIndication.RealChoice)
             {
                 foreach (var b in optionBtns)
                 {
@@ -33,7 +33,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     result.Add(b, led);
                 }
             }
-            else if (this.votingIndication == VotingIndication.Yes)
+            else if (this.votingIndication == VotingIndication.Vote)
             {
                 foreach (var b in optionBtns)
                 {
@@ -41,7 +41,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                 }
             }
 
-            // With indication No the result stays empty and the lights are left unchanged.
+            // With indication None the result stays empty and the lights are left unchanged.
             return result;
         }
 
@@ -57,7 +57,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     result.Add(b, LedBlink.Normal);
                 }
             }
-            else if (this.seeVotingIndividualResults == SeeVotingIndividualResults.Yes || this.votingIndication == VotingIndication.VariableByAuthority)
+            else if (this.seeVotingIndividualResults == SeeVotingIndividualResults.All || this.votingIndication == VotingIndication.RealChoice)
             {
                 foreach (var b in optionBtns)
                 {
@@ -66,14 +66,14 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     result.Add(b, led);
                 }
             }
-            else if (this.votingIndication == VotingIndication.Yes)
+            else if (this.votingIndication == VotingIndication.Vote)
             {
                 foreach (var b in optionBtns)
                 {
                     result.Add(b, LedBlink.Blink);
                 }
             }
-            else if (this.votingIndication == VotingIndication.No)
+            else if (this.votingIndication == VotingIndication.None)
             {
                 foreach (var b in optionBtns)
                 {

@@ -81,7 +81,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
         /// </summary>
         private void ValidBadgeInFixSeatAuthenticationSelfMod(MeetingSeat seat, string badgeNumber)
         {
-            if (Dealer.VotingManager.VotingStatus == VotingStatus.Voting)
+            if (Dealer.VotingManager.VotingStatus == VotingStatus.VotingStarted)
             {
                 if (seat.OnSeatMeetingUser?.User != null)
                 {
@@ -217,7 +217,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
 
             // Every path below this point has already emptied the scanned seat if it was occupied,
             // so assignment always starts from a vacant seat.
-            if (Dealer.VotingManager.VotingStatus != VotingStatus.Voting) //none voting sessions
+            if (Dealer.VotingManager.VotingStatus != VotingStatus.VotingStarted) //none voting sessions
             {
                 if (delegateByBadge == null)
                 {
