@@ -1,14 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
+using CoConServiceApiClient.Api;
+using AuthorityInfo = CoConServiceApiClient.Model.AuthorityInfo;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
 using SolnoRia.DataAccess;
+using SolnoRia.Processor.Processors;
 using SolnoRia.Processor.SystemToProcessor;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumCaculate;
 using SolnoRia.SystemRouter;
@@ -57,6 +62,25 @@ namespace SolnoRia.Processor.Tests
                 context.SaveChanges();
             }
             Associated = Dealer.AssociateRoom(ServerGuid);
+        }
+
+        private int? _runningMeetingId;
+
+        /// <summary>
+        /// The meeting the tests run in, prepared and started through the processor by the first that asks: one meeting
+        /// runs at a time, and ending one needs the room service.
+        /// </summary>
+        public int RunningMeetingId => _runningMeetingId ??= StartMeeting(Dealer.GetClientsToProcessor());
+
+        private static int StartMeeting(IClientsToProcessor client)
+        {
+            // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
+            var saved = client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
+            Assert.Equal(ProcessorState.OK, saved.State);
+
+            Assert.Equal(ProcessorState.Accepted, client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
+            Assert.Equal(ProcessorState.Accepted, client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
+            return saved.Id;
         }
     }
 
@@ -149,14 +173,44 @@ namespace SolnoRia.Processor.Tests
         [Fact]
         public void AMeetingStartedThroughTheProcessorIsFoundRunningInTheRoom()
         {
-            // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
-            var saved = Client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
-            Assert.Equal(ProcessorState.OK, saved.State);
+            Assert.Equal(_server.RunningMeetingId, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+        }
 
-            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
-            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
+        [Fact]
+        public void AVoteStartedPausedAndStoppedThroughTheProcessorReachesTheClientsUnderTheirNames()
+        {
+            int itemId;
+            using (var context = new CoCoSEntities())
+            {
+                var item = new VotingAgendaItem { Title = "Vote", Description = "", State = "New", VoteState = "New", Sequence = 1, SequenceString = "1", MajorityValue = 50, AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings() };
+                item.Agenda = context.MeetingSet.Include("Agenda").Single(m => m.Id == _server.RunningMeetingId).Agenda;
+                item.VotingOptions.Add(new VotingOption { Name = "Yes", Description = "", Index = 0, OptionChoice = 0, LedColor = "green", IsAbstain = false });
+                item.VotingOptions.Add(new VotingOption { Name = "No", Description = "", Index = 1, OptionChoice = 1, LedColor = "red", IsAbstain = false });
+                context.AgendaItemSet.AddObject(item);
+                context.SaveChanges();
+                itemId = item.Id;
+            }
+            Client.ActivateSelectedItem(itemId);
+            // The vote takes its proxies (authorities) from the room service, not running here: it has none.
+            var authorities = typeof(AuthorityManagement);
+            authorities.GetField("_authoritiesApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
+                Mock.Of<IAuthoritiesApi>(a => a.AuthoritiesGetAllActiveAuthoritiesByTime() == new List<AuthorityInfo>()));
+            authorities.GetField("_meetingsApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
+                Mock.Of<IMeetingsApi>(m => m.MeetingsGetAuthoritiesForMeeting(It.IsAny<string>()) == new List<AuthorityInfo>()));
 
-            Assert.Equal(saved.Id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+            Client.StartVoting();
+            Assert.Equal(VotingStatus.VotingStarted, Client.GetVotingStatus());
+            Client.PauseVoting();
+            Assert.Equal(VotingStatus.VotingPaused, Client.GetVotingStatus());
+            Client.ResumeVoting();
+            Client.StopVoting(true);
+
+            Assert.Equal(VotingStatus.VotingStopped, Client.GetVotingStatus());
+            Client.RetrieveVotingResult();
+            foreach (var status in new[] { VotingStatus.VotingInitialized, VotingStatus.VotingStarted, VotingStatus.VotingPaused, VotingStatus.VotingStopped, VotingStatus.VotingRetrieved })
+                _server.Clients.Verify(c => c.VotingStatusChanged(status, It.IsAny<string>()));
+            // The result stored when the vote stopped (nobody voted), not the running count.
+            Assert.NotEqual(0, Client.GetRetrieveVotingResult().Id);
         }
 
         [Fact]
