@@ -329,7 +329,7 @@ namespace CoCon.Meeting
             get
             {
                 var meetingStatus = _coCoSService.GetConferenceState(new GetConferenceStateRequest()).GetConferenceStateResult;
-                return meetingStatus == SolnoRia.ConferenceStatus.Running || meetingStatus == SolnoRia.ConferenceStatus.Paused;
+                return meetingStatus == SolnoRia.ConferenceStatus.MeetingActivated || meetingStatus == SolnoRia.ConferenceStatus.Paused;
             }
         }
 

@@ -62,12 +62,12 @@ namespace SolnoRia.Processor
 
         public bool IsMeetingRunning
         {
-            get { return ConferenceState == ConferenceStatus.Running; }
+            get { return ConferenceState == ConferenceStatus.MeetingActivated; }
         }
 
         public bool IsMeetingPrepared
         {
-            get { return ConferenceState == ConferenceStatus.Prepared; }
+            get { return ConferenceState == ConferenceStatus.MeetingPrepared; }
         }
 
         public bool IsMeetingIdle
@@ -104,7 +104,7 @@ namespace SolnoRia.Processor
                 // While a meeting is only Prepared, this returns the prepared id. Every query in
                 // this class keyed on ActiveMeetingId therefore targets the prepared meeting in
                 // that state, and the running meeting otherwise.
-                return ConferenceState == ConferenceStatus.Prepared ? _preparedMeetingId : _activeMeetingId;
+                return ConferenceState == ConferenceStatus.MeetingPrepared ? _preparedMeetingId : _activeMeetingId;
             }
             private set
             {
@@ -182,7 +182,7 @@ namespace SolnoRia.Processor
         /// </summary>
         private ConferenceData()
         {
-            ConferenceState = ConferenceStatus.Idle;
+            ConferenceState = ConferenceStatus.NoMeetingActive;
             ActiveMeetingId = 0;
             PreparedMeetingId = 0;
             ActiveAgendaId = 0;
@@ -214,10 +214,10 @@ namespace SolnoRia.Processor
 
             switch (state)
             {
-                case ConferenceStatus.Idle:
+                case ConferenceStatus.NoMeetingActive:
                     // A Running conference may only go Idle with meeting, synoptic and room ids
                     // all set. Otherwise the state is treated as corrupted and nothing is cleared.
-                    if (ConferenceState == ConferenceStatus.Running)
+                    if (ConferenceState == ConferenceStatus.MeetingActivated)
                     {
                         if (ActiveMeetingId == 0 || ActiveSynoptic == 0 || ActiveRoom == 0)
                             throw new Exception("Conference state is corrupted!");
@@ -242,17 +242,17 @@ namespace SolnoRia.Processor
                     Dealer.NotifyToClients.ConferenceStateChanged(legalMeeting == null ? 0 : legalMeeting.Id,
                         getLegalMeeting(), state);
                     break;
-                case ConferenceStatus.Prepared:
+                case ConferenceStatus.MeetingPrepared:
                     // Prepared may only be entered from Idle. Preparing twice, or while running,
                     // throws and leaves the state unchanged.
-                    if (ConferenceState == ConferenceStatus.Running ||
-                        ConferenceState == ConferenceStatus.Prepared)
+                    if (ConferenceState == ConferenceStatus.MeetingActivated ||
+                        ConferenceState == ConferenceStatus.MeetingPrepared)
                         throw new Exception("Conference state is corrrutped!");
 
                     var legalMeeting2 = getLegalMeeting();
                     Dealer.NotifyToClients.ConferenceStateChanged(legalMeeting2.Id, legalMeeting2, state);
                     break;
-                case ConferenceStatus.Running:
+                case ConferenceStatus.MeetingActivated:
                     // Running requires meeting, synoptic and room ids to be set beforehand through
                     // the Set...Id methods.
                     if (ActiveMeetingId == 0 || ActiveSynoptic == 0 || ActiveRoom == 0)
@@ -277,7 +277,7 @@ namespace SolnoRia.Processor
         /// </summary>
         internal void ResetConferenceState()
         {
-            ConferenceState = ConferenceStatus.Idle;
+            ConferenceState = ConferenceStatus.NoMeetingActive;
 
             ActiveMeetingId = 0;
             PreparedMeetingId = 0;
@@ -467,7 +467,7 @@ namespace SolnoRia.Processor
                             .SingleOrDefault();
                     }
                 }
-                else if (ConferenceState == ConferenceStatus.Prepared && PreparedMeetingId!=0)
+                else if (ConferenceState == ConferenceStatus.MeetingPrepared && PreparedMeetingId!=0)
                 {
                     using (var context = new CoCoSEntities())
                     {
@@ -482,11 +482,11 @@ namespace SolnoRia.Processor
             }
             catch (Exception ex)
             {
-                // On any failure the caller sees Idle and a null meeting, whatever the real state
+                // On any failure the caller sees NoMeetingActive and a null meeting, whatever the real state
                 // is.
                 logger.Error(ex,ex.Message);
                 activeMeeting = null;
-                return ConferenceStatus.Idle;
+                return ConferenceStatus.NoMeetingActive;
             }
         }
 
@@ -1284,10 +1284,10 @@ namespace SolnoRia.Processor
 
             switch (direction)
             {
-                case ActiveAgendaItemDirection.NextAgendaItem:
+                case ActiveAgendaItemDirection.Next:
                     Meetings.GoToNextAgendaItem(agendaId);
                     break;
-                case ActiveAgendaItemDirection.PreviousAgendaItem:
+                case ActiveAgendaItemDirection.Previous:
                     Meetings.GoToPreviousAgendaItem(agendaId);
                     break;
             }

@@ -350,8 +350,8 @@ namespace SolnoRia.Processor
         // This is the callback function that is called by m_entitiesHelper
         private void callBackMethod(DatabaseState newState)
         {
-            // Every state other than DB_ACCESSIBLE counts as disconnected.
-            bool connected = newState == DatabaseState.DB_ACCESSIBLE;
+            // Every state other than OK counts as disconnected.
+            bool connected = newState == DatabaseState.OK;
             DatabaseConnectionStateChanged(connected);
         }
 
@@ -471,9 +471,9 @@ namespace SolnoRia.Processor
 
         public void ChangeLocalScreenSetting(CoConScreen screen, bool isShow)
         {
-            // VOTING_RESULTS is stored under the key "IsMessageEnabled"; every other screen is
+            // Messages is stored under the key "IsMessageEnabled"; every other screen is
             // stored under its enum name. The flag is saved as the text of the bool.
-            if (screen != CoConScreen.VOTING_RESULTS)
+            if (screen != CoConScreen.Messages)
             {
                 SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).ChangeSetting(screen.ToString(), isShow.ToString());
             }
@@ -515,7 +515,7 @@ namespace SolnoRia.Processor
                 })();
 
                 var state = m_entitiesHelper.getCurrentDatabaseState();
-                connectionStates.DbConnection = state == DatabaseState.DB_ACCESSIBLE ? true : false;
+                connectionStates.DbConnection = state == DatabaseState.OK ? true : false;
                 return connectionStates;
             }
             catch (Exception ex)
@@ -567,7 +567,7 @@ namespace SolnoRia.Processor
 
                 if (connected == true)
                 {
-                    NotifyToClients.DBConnectionChanged(connected, new GeneralResult(GeneralState.OK, 0, "DB OK"));
+                    NotifyToClients.DBConnectionChanged(connected, new GeneralResult(GeneralState.Ok, 0, "DB OK"));
 
                     // Resolve the old fault, then clear the field so the next outage raises a new
                     // fault with a new id.
@@ -579,7 +579,7 @@ namespace SolnoRia.Processor
                 }
                 else
                 {
-                    NotifyToClients.DBConnectionChanged(connected, new GeneralResult(GeneralState.NOT_OK, 0, "DB NOK"));
+                    NotifyToClients.DBConnectionChanged(connected, new GeneralResult(GeneralState.ExecutionError, 0, "DB NOK"));
                     //This method is called once every x seconds (x = 5) because it is called by EntitiesHelper
                     //Make sure the HandleFault method is only called once when the system goes down
                     //HandleFault checks the Fault Id each time it is called, so if there is another fault of
@@ -587,7 +587,7 @@ namespace SolnoRia.Processor
                     //This means that different DB Connection errors will on generate 1 fault message.
                     if (m_DBconnectionLostFault == null)
                     {
-                        m_DBconnectionLostFault = new DatabaseConnectionFault { Description = "Lost connection to the database.", Type = FaultType.DATABASE_CONNECTION };
+                        m_DBconnectionLostFault = new DatabaseConnectionFault { Description = "Lost connection to the database.", Type = FaultType.Other };
                         HandleFault(m_DBconnectionLostFault);
                     }
                 }
@@ -691,7 +691,7 @@ namespace SolnoRia.Processor
                             m_connectionLostFault = null;
                         }
 
-                        NotifyToClients.SystemConnectionChanged(true, new GeneralResult(GeneralState.OK));
+                        NotifyToClients.SystemConnectionChanged(true, new GeneralResult(GeneralState.Ok));
 
                         MicrophoneManager.AfterSystemConnected();
 
@@ -702,15 +702,15 @@ namespace SolnoRia.Processor
                         // Voting is stopped before clients hear about the disconnect. The meaning
                         // of the two flags is set by VotingManagement.
                         Data.Dealer.VotingManager.StopVoting(false, true);
-                        // Reported with GeneralState.OK; the disconnect itself is carried by the
+                        // Reported with GeneralState.Ok; the disconnect itself is carried by the
                         // false flag.
-                        NotifyToClients.SystemConnectionChanged(false, new GeneralResult(GeneralState.OK));
+                        NotifyToClients.SystemConnectionChanged(false, new GeneralResult(GeneralState.Ok));
 
                         // Raise one central-unit fault per outage; repeated Error reports
                         // do not add more.
                         if (m_connectionLostFault == null)
                         {
-                            m_connectionLostFault = new ConferenceSystemConnectionFault { Description = "Lost connection to the central unit.", Type = FaultType.CONNECTION };
+                            m_connectionLostFault = new ConferenceSystemConnectionFault { Description = "Lost connection to the central unit.", Type = FaultType.ConferenceSystem };
                             HandleFault(m_connectionLostFault);
                         }
 
@@ -755,7 +755,7 @@ namespace SolnoRia.Processor
         public void RemoveFault(int systemUnitId)
         {
             // make sure previous fault is removed first, before adding a new one
-            foreach (ConferenceUnitFault fault in m_faults.OfType<ConferenceUnitFault>().Where(o => o.SystemUnitId == systemUnitId && o.State == FaultState.ACTIVE).ToList())
+            foreach (ConferenceUnitFault fault in m_faults.OfType<ConferenceUnitFault>().Where(o => o.SystemUnitId == systemUnitId && o.State == FaultState.Active).ToList())
             {
                 m_faults.Remove(fault);
             }
@@ -775,7 +775,7 @@ namespace SolnoRia.Processor
                     foreach (var faultinlist in m_faults)
                     {
                         if (faultinlist is ConferenceUnitFault &&
-                            faultinlist.State != FaultState.RESOLVED &&
+                            faultinlist.State != FaultState.Resolved &&
                             ((ConferenceUnitFault)faultinlist).SystemUnitId == ((ConferenceUnitFault)fault).SystemUnitId)
                         {
                             logger.Debug("Earlier fault found: " + faultinlist.Description);
@@ -801,12 +801,12 @@ namespace SolnoRia.Processor
                 {
                     Fault oldest = null;
                     // Keep the active error messages and delete only resolved errors.
-                    if (m_faults.Where(x => x.State == FaultState.RESOLVED).Count() <= 0)
+                    if (m_faults.Where(x => x.State == FaultState.Resolved).Count() <= 0)
                     {
                         break;
                     }
                     // Find the oldest resolved fault
-                    oldest = m_faults.Where(x => x.State == FaultState.RESOLVED).OrderBy(x => x.DateTimeResolved).FirstOrDefault();
+                    oldest = m_faults.Where(x => x.State == FaultState.Resolved).OrderBy(x => x.DateTimeResolved).FirstOrDefault();
 
                     // fault has been found, now remove it from the list
                     m_faults.Remove(oldest);
@@ -831,7 +831,7 @@ namespace SolnoRia.Processor
             // here.
             var toRemove = m_faults
                 .OfType<ConferenceUnitFault>()
-                .Where(x => x.SystemUnitId == systemUnitId && x.State != FaultState.RESOLVED && x.unitType == unitType)
+                .Where(x => x.SystemUnitId == systemUnitId && x.State != FaultState.Resolved && x.unitType == unitType)
                 .ToList();
 
             foreach (var faulty in toRemove)
@@ -889,11 +889,11 @@ namespace SolnoRia.Processor
 
         /// <summary>
         /// Uses the most recently added unit fault for this unit. If there is none, the result is
-        /// RESOLVED.
+        /// Resolved.
         /// </summary>
         public FaultState GetUnitFault(int systemUnitId)
         {
-            var faultState = FaultState.RESOLVED;
+            var faultState = FaultState.Resolved;
             var faultSystem = m_faults.OfType<ConferenceUnitFault>().LastOrDefault(o => o.SystemUnitId == systemUnitId);
             if (faultSystem != null)
             {
@@ -996,7 +996,7 @@ namespace SolnoRia.Processor
                 if (MessageBox.Show("The required version of the CU is " + requiredVersion + "\nWould you like to update?", "Update", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.None, MessageBoxOptions.DefaultDesktopOnly) == MessageBoxResult.Yes)
                 {
                     var upgradeResult = NotifyToSystem.UpgradeCentralUnitVersion();
-                    if (upgradeResult.State == ProcessorState.ERROR)
+                    if (upgradeResult.State == ProcessorState.ExecutionError)
                     {
                         if (upgradeResult.Id == 1)//Too many backups
                         {
@@ -1005,7 +1005,7 @@ namespace SolnoRia.Processor
                             {
                                 // The second try passes true, so old backups are overwritten.
                                 var upgradeResult2 = NotifyToSystem.UpgradeCentralUnitVersion(true);
-                                if (upgradeResult2.State != ProcessorState.OK)
+                                if (upgradeResult2.State != ProcessorState.Ok)
                                     MessageBox.Show("CU failed to update. Connecting to the CU is not possible.", "Error", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.None, MessageBoxOptions.DefaultDesktopOnly);
                             }
                             else

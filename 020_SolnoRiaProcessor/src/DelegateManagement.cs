@@ -563,7 +563,7 @@ namespace SolnoRia.Processor
         {
             try
             {
-                var result = new ProcessorResult(ProcessorState.OK);
+                var result = new ProcessorResult(ProcessorState.Ok);
                 var args = new { newDelegateId = 0 };
                 var delegateId = 0;
 
@@ -580,7 +580,7 @@ namespace SolnoRia.Processor
                         .FirstOrDefault(o => o.Id == args.newDelegateId);
                     if (delegateDB == null)
                     {
-                        result = new ProcessorResult(ProcessorState.USER_NOT_FOUND);
+                        result = new ProcessorResult(ProcessorState.ValidationError);
                         return result;
                     }
 
@@ -824,13 +824,13 @@ namespace SolnoRia.Processor
                     Processor.NotifyToClients.DelegateCopied(delegateId, args.newDelegateId, idsToBeLoaded);
                 }
 
-                result = new ProcessorResult(ProcessorState.OK, args.newDelegateId);
+                result = new ProcessorResult(ProcessorState.Ok, args.newDelegateId);
                 return result;
             }
             catch (Exception e)
             {
                 logger.Error(e);
-                return new ProcessorResult(ProcessorState.EXCEPTION);
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
         }
 
@@ -1720,7 +1720,7 @@ namespace SolnoRia.Processor
         {
             try
             {
-                if (Processor.Data.ConferenceState == SolnoRia.ConferenceStatus.Active)
+                if (Processor.Data.ConferenceState == SolnoRia.ConferenceStatus.MeetingActivated)
                     return 1;
 
                 var usersToBeRemoved = new List<int>();
@@ -2073,19 +2073,19 @@ namespace SolnoRia.Processor
                     if (delegateDb == null)
                     {
                         logger.Warn($"delegate {delegateId} not found.");
-                        return new ProcessorResult(ProcessorState.INVALID_PARAMETERS, $"delegate {delegateId} not found");
+                        return new ProcessorResult(ProcessorState.ValidationError, $"delegate {delegateId} not found");
                     }
                     delegateDb.NameplateBitmaps.Load();
                     UpdateNameplateImage(delegateDb, 1, frontImage);
                     UpdateNameplateImage(delegateDb, 2, backImage);
                     ctx.SaveChanges();
-                    return new ProcessorResult(ProcessorState.OK);
+                    return new ProcessorResult(ProcessorState.Ok);
                 }
             }
             catch (Exception e)
             {
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.EXCEPTION, e.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
             }
         }
 
@@ -2122,7 +2122,7 @@ namespace SolnoRia.Processor
                     if (checkUser == null)
                     {
                         logger.Warn("DelegateId:" + delegateId + " not exists in the database");
-                        return new ProcessorResult(ProcessorState.INVALID_PARAMETERS,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             $"DelegateId:{delegateId} not exists in the database");
                     }
                     else
@@ -2135,12 +2135,12 @@ namespace SolnoRia.Processor
                             NameplateLayoutId = nameplateLayoutId,
                         });
                     }
-                    return new ProcessorResult(ProcessorState.OK);
+                    return new ProcessorResult(ProcessorState.Ok);
                 }
                 catch (Exception e)
                 {
                     logger.Error(e, "Update Delegate Nameplate Layout fail");
-                    return new ProcessorResult(ProcessorState.EXCEPTION, e.Message);
+                    return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
                 }
             }
         }

@@ -393,7 +393,7 @@ namespace SolnoRia.Processor
             {
                 _logger.Error(ex);
             }
-            return new ProcessorResult(ProcessorState.Error);
+            return new ProcessorResult(ProcessorState.ExecutionError);
         }
 
         /// <summary>
@@ -675,8 +675,8 @@ namespace SolnoRia.Processor
         {
             var module = Dealer.License.GetModule(moduelName);
 
-            // A module that is not found gives an Error result whose item is null.
-            return new ProcessorResult<LicenseModule>(module == null ? ProcessorState.Error : ProcessorState.Ok, module);
+            // A module that is not found gives an ExecutionError result whose item is null.
+            return new ProcessorResult<LicenseModule>(module == null ? ProcessorState.ExecutionError : ProcessorState.Ok, module);
         }
 
         public ServerShared.LicenseInfo GetLicense()
@@ -3077,9 +3077,9 @@ namespace SolnoRia.Processor
         {
             return ExecuteApplicationMethod(() =>
             {
-                // Deleting is blocked while a meeting runs and also in the Stopped state. Any
+                // Deleting is blocked while a meeting runs and also in the Paused state. Any
                 // other state allows it.
-                if (Dealer.Data.ConferenceState == ConferenceStatus.MeetingRunning || Dealer.Data.ConferenceState == ConferenceStatus.Stopped)
+                if (Dealer.Data.ConferenceState == ConferenceStatus.MeetingActivated || Dealer.Data.ConferenceState == ConferenceStatus.Paused)
                 {
                     return false;
                 }
@@ -3097,7 +3097,7 @@ namespace SolnoRia.Processor
         {
             return ExecuteApplicationMethod(() =>
             {
-                if (Dealer.Data.ConferenceState == ConferenceStatus.Idle)
+                if (Dealer.Data.ConferenceState == ConferenceStatus.NoMeetingActive)
                 {
                     return true; // Can always edit templates when no meeting runs
                 }

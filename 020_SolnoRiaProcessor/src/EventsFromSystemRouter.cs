@@ -48,12 +48,12 @@ namespace SolnoRia.Processor
         #region fault & warning
 
         /// <summary>
-        /// Every fault from the system is stamped NEW here, whatever type it arrived with, before
+        /// Every fault from the system is stamped ConferenceSystem here, whatever type it arrived with, before
         /// the dealer handles it.
         /// </summary>
         public void FaultEvent(Fault f)
         {
-            f.Type = FaultType.NEW;
+            f.Type = FaultType.ConferenceSystem;
             Dealer.HandleFault(f);
         }
 

@@ -453,7 +453,7 @@ namespace SolnoRia.Processor
                     try
                     {
                         _votePanelManagement.ControlUnit(SetVotingStatus.VotingStart);
-                        Dealer.ScreenManagement.SetScreen(false, true, true, CoConScreen.Vote, new VotingControl());
+                        Dealer.ScreenManagement.SetScreen(false, true, true, CoConScreen.Voting, new VotingControl());
                     }
                     catch (Exception ex)
                     {

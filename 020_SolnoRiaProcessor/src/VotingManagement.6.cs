@@ -546,13 +546,13 @@ namespace SolnoRia.Processor
 
                     }
                     // A single SaveChanges call writes every target, so a failure writes none of
-                    // them and Failed is returned.
+                    // them and ExecutionError is returned.
                     db.SaveChanges();
                 }
 
                 return new ProcessorResult
                 {
-                    State = ProcessorState.Success,
+                    State = ProcessorState.Ok,
                 };
             }
             catch (Exception e)
@@ -561,7 +561,7 @@ namespace SolnoRia.Processor
 
                 return new ProcessorResult
                 {
-                    State = ProcessorState.Failed,
+                    State = ProcessorState.ExecutionError,
                 };
             }
         }
@@ -585,7 +585,7 @@ namespace SolnoRia.Processor
                 {
                     // The stored choice is votingOptionId + 1, for example option id 0 becomes
                     // choice 1. Add may throw if the user is already in VoteChoiceDic, and the
-                    // whole call then returns Failed.
+                    // whole call then returns ExecutionError.
                     VoteChoiceDic.Add(new UserInfo
                     {
                         Name = userInfo.Name,
@@ -600,7 +600,7 @@ namespace SolnoRia.Processor
                     }, new[] { votingOptionId + 1 });
                 }
                 // CurrentVotingAgendaItem must be set and must have SeeIndividualVoteResultOption,
-                // or the cast throws and Failed is returned.
+                // or the cast throws and ExecutionError is returned.
                 Dealer.NotifyToClients.FeedbackMultipleVoteStates(VoteChoiceDic.ToDictionary(),
                     (SeeVotingIndividualResults)CurrentVotingAgendaItem.SeeIndividualVoteResultOption,
                     VotingOptions);
@@ -609,13 +609,13 @@ namespace SolnoRia.Processor
                 // The vote is stopped only after the summary is sent, so clients see the unanimous
                 // result before the stop.
                 StopVoting(true, true);
-                return new ProcessorResult(ProcessorState.Success);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception e)
             {
                 logger.Error(e);
             }
-            return new ProcessorResult(ProcessorState.Failed);
+            return new ProcessorResult(ProcessorState.ExecutionError);
         }
 
         public VotingAgendaItemResult GetVotingAgendaItemResult(int id)

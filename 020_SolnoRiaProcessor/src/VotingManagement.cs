@@ -575,7 +575,7 @@ namespace SolnoRia.Processor
             }
             VotingTimer.Reset();
             // Context holds the id of the voting agenda item that owns the timer.
-            Dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Voting, VotingTimer.Context.ToString(), VotingTimer.IsPaused, VotingTimer);
+            Dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.VotingAgendaItem, VotingTimer.Context.ToString(), VotingTimer.IsPaused, VotingTimer);
             Dealer.TimerToCdMgt.ResetTimer();
         }
 
@@ -587,7 +587,7 @@ namespace SolnoRia.Processor
                 return;
             try
             {
-                Dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Voting, sender.Context.ToString(), paused, sender);
+                Dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.VotingAgendaItem, sender.Context.ToString(), paused, sender);
                 Dealer.TimerToCdMgt.UpdateVoteTimer();
             }
             catch (Exception e)
@@ -621,7 +621,7 @@ namespace SolnoRia.Processor
                         return;
                     }
                 }
-                Dealer.NotifyToClients.SpeechTimeTimeRemainingEvent(SpeechTimeType.Voting, sender.Context.ToString(), sender);
+                Dealer.NotifyToClients.SpeechTimeTimeRemainingEvent(SpeechTimeType.VotingAgendaItem, sender.Context.ToString(), sender);
                 Dealer.TimerToCdMgt.UpdateVoteTimer();
             }
             catch (Exception e)

@@ -509,7 +509,7 @@ namespace SolnoRia.ClientControls
         {
             // The current room state is checked rather than the status argument. Meetings are
             // reloaded only once a conference has stopped.
-            if (ViewModel.MeetingData.ConferenceInRoomState == ConferenceStatus.Stopped)
+            if (ViewModel.MeetingData.ConferenceInRoomState == ConferenceStatus.NoMeetingActive)
             {
                 GetPreparedMeetings();
             }

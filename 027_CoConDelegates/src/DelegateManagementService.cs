@@ -112,7 +112,7 @@ namespace CoCon.Delegates
                         var editResult = _coCoSService.EditDelegate(user);
                         // An edit can give the delegate a new id, so the stored record is reloaded
                         // under that id.
-                        if (editResult.State == SolnoRia.ProcessorState.OK && editResult.Id != user.Id)
+                        if (editResult.State == SolnoRia.ProcessorState.Ok && editResult.Id != user.Id)
                         {
                             // edited user has new id, get new user
                             user = _coCoSService.GetDelegateDetail(editResult.Id);
@@ -154,7 +154,7 @@ namespace CoCon.Delegates
             UpdateUserModel(user, data);
            
             var result = _coCoSService.EditDelegate(user);
-            if ( result.State != SolnoRia.ProcessorState.OK)
+            if ( result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException("Failed to change delegate details");
             }

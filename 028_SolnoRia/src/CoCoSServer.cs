@@ -398,7 +398,7 @@ namespace SolnoRia
             CoCoSEntitiesHelper entityHelper = new CoCoSEntitiesHelper();
             if (Util.IsAutoStartEnabled("CoCon Server", Assembly.GetExecutingAssembly().Location))
             {
-                // On auto-start the check keeps retrying an UnExist database for about two
+                // On auto-start the check keeps retrying an ERROR database state for about two
                 // minutes, in 15-second waits, so a database service that starts after this
                 // process can still be found. A manual start checks once.
                 bool continueRetry = true;
@@ -416,7 +416,7 @@ namespace SolnoRia
                 timer.Start();
                 IsLookingForDatabaseInstance = true;
                 DatabaseState state = entityHelper.CheckIfDatabaseExists();
-                while (continueRetry && state == DatabaseState.UnExist)
+                while (continueRetry && state == DatabaseState.ERROR)
                 {
                     // Cancellation is polled once per second during the wait, so CancelCheck takes
                     // effect within about a second. The OperationCanceledException leaves
@@ -434,11 +434,11 @@ namespace SolnoRia
                 }
                 token.ThrowIfCancellationRequested();
                 IsLookingForDatabaseInstance = false;
-                // Any state other than Existed, including UnExist after the budget runs out,
+                // Any state other than OK, including ERROR after the budget runs out,
                 // counts as failure.
-                return state == DatabaseState.Existed;
+                return state == DatabaseState.OK;
             }
-            return entityHelper.CheckIfDatabaseExists() == DatabaseState.Existed;
+            return entityHelper.CheckIfDatabaseExists() == DatabaseState.OK;
         }
     }
 }

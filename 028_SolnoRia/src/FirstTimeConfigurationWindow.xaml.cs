@@ -1684,7 +1684,7 @@ namespace SolnoRia
 
                     // The installation page allows Next only when CheckIfDatabaseExists reports
                     // None.
-                    AllowDatabaseInstallationNext = CurrentDatabaseState == DatabaseState.None;
+                    AllowDatabaseInstallationNext = CurrentDatabaseState == DatabaseState.NOT_EXISTING;
                 }
                 else
                 {
@@ -1895,12 +1895,12 @@ namespace SolnoRia
                     {
                         CurrentDatabaseState = helper.CheckIfDatabaseExists();
 
-                        AllowDatabaseInstallationNext = CurrentDatabaseState == DatabaseState.None;
+                        AllowDatabaseInstallationNext = CurrentDatabaseState == DatabaseState.NOT_EXISTING;
 
                         // State None sends the wizard straight to room selection. Any other state
                         // goes to the installation page, where the user chooses to install or
                         // update.
-                        if (CurrentDatabaseState == DatabaseState.None)
+                        if (CurrentDatabaseState == DatabaseState.NOT_EXISTING)
                         { 
                             wizard.NextPage(wpRoomSelection);
                             _alreadyCancelledwpRoomServerDatabaseSetup2 = false;
@@ -2342,7 +2342,7 @@ namespace SolnoRia
                 CoCoSEntitiesHelper coCoSEntitiesHelper = new CoCoSEntitiesHelper();
                 // When CheckIfDatabaseExists reports None, Next is redirected to the default
                 // database page instead of the page that follows in the XAML order.
-                if (coCoSEntitiesHelper.CheckIfDatabaseExists() == DatabaseState.None)
+                if (coCoSEntitiesHelper.CheckIfDatabaseExists() == DatabaseState.NOT_EXISTING)
                 {
                     ExistDatabaseInstance = true;
                     wpConferenceSystem.NextPage = wpRoomServerDatabaseSetup2;

@@ -296,16 +296,16 @@ namespace SolnoRia.SystemRouter
         }
 
         /// <summary>
-        /// Failure is returned only when forwarding throws. Success means the call returned, not
+        /// ExecutionError is returned only when forwarding throws. Ok means the call returned, not
         /// that the central unit applied the volume.
         /// </summary>
         public ProcessorResult SendVolumeToCu(int volume)
         {
-            ProcessorResult result = new ProcessorResult(ProcessorState.Failure);
+            ProcessorResult result = new ProcessorResult(ProcessorState.ExecutionError);
             try
             {
                 SelectedPlugin.NotifyCurrentVolumeToCd(volume);
-                return new ProcessorResult(ProcessorState.Success);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception ex)
             {
@@ -327,11 +327,11 @@ namespace SolnoRia.SystemRouter
             try
             {
                 if (Plugins == null)
-                    return PluginResult.Failure;
+                    return PluginResult.ExecutionError;
 
                 // The old plugin is unloaded before the new Id is even looked up. An unknown Id
                 // therefore leaves the old plugin unloaded and still selected, and the call
-                // returns Failure.
+                // returns ExecutionError.
                 if (SelectedPlugin != null )
                 {
                     SelectedPlugin.UnloadSystemPlugin();
@@ -345,12 +345,12 @@ namespace SolnoRia.SystemRouter
                 // copy that carries the right Id.
                 var newSelected = Plugins.FirstOrDefault(x => x != null && x.Id == p.Id);
                 if (newSelected == null)
-                    return PluginResult.Failure;
+                    return PluginResult.ExecutionError;
 
 
                 var pluginobject = newSelected.PluginObject;
                 // SelectedPlugin is assigned before InitPlugin runs. If InitPlugin throws, the new
-                // plugin stays selected with IsSelected still false, and the result is Failure.
+                // plugin stays selected with IsSelected still false, and the result is ExecutionError.
                 SelectedPlugin = (ICommPlugin)pluginobject;
 
                 SelectedPlugin.InitPlugin();
@@ -359,12 +359,12 @@ namespace SolnoRia.SystemRouter
 
                 logger.Debug("CentralUnitCommunication: selected plugin is: " + SelectedPlugin);
 
-                return PluginResult.OK;
+                return PluginResult.Ok;
             }
             catch (Exception ex)
             {
                 logger.Error(ex, ex.Message);
-                return PluginResult.Failure;
+                return PluginResult.ExecutionError;
             }
         }
 
@@ -446,7 +446,7 @@ namespace SolnoRia.SystemRouter
         public PluginResult SetSystemPluginParameters(SystemRouterPluginParameters parameters)
         {
             SelectedPlugin.Parameters = parameters;
-            return PluginResult.OK;
+            return PluginResult.Ok;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -467,7 +467,7 @@ namespace SolnoRia.SystemRouter
             catch (Exception ex)
             {
                 logger.Error(ex, ex.Message);
-                return PluginResult.Failure;
+                return PluginResult.ExecutionError;
             }
         }
 
@@ -482,12 +482,12 @@ namespace SolnoRia.SystemRouter
             catch (Exception ex)
             {
                 logger.Error(ex, ex.Message);
-                return PluginResult.Failure;
+                return PluginResult.ExecutionError;
             }
         }
 
         /// <summary>
-        /// An unknown Id is silently ignored and still reports OK. When the Id is found, both the
+        /// An unknown Id is silently ignored and still reports Ok. When the Id is found, both the
         /// stored copy and the plugin object get the same parameters object.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -502,12 +502,12 @@ namespace SolnoRia.SystemRouter
                     ((ICommPlugin)ourPlugin.PluginObject).Parameters = parameters;
                 }
 
-                return PluginResult.OK;
+                return PluginResult.Ok;
             }
             catch (Exception ex)
             {
                 logger.Error(ex, ex.Message);
-                return PluginResult.Failure;
+                return PluginResult.ExecutionError;
             }
         }
 

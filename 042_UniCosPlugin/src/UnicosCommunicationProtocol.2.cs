@@ -59,8 +59,8 @@ namespace UniCosPlugin
 			_parameters.IP = settingsHelper.GetSetting("UniCos_IP") ?? "";
 			_parameters.SupportsNfs = true;
 
-			_priderenState = CommunicationState.Failure;
-			_ersState = CommunicationState.Failure;
+			_priderenState = CommunicationState.Disconnected;
+			_ersState = CommunicationState.Disconnected;
 
 			// Port 5011 is used when no port setting exists; a value that is present but not
 			// numeric makes int.Parse throw here.
@@ -73,7 +73,7 @@ namespace UniCosPlugin
 
 			m_gui = new UniCosTestGUI();
 
-			// Starts in Error and only turns Connected once both channels report Success.
+			// Starts in Error and only turns Connected once both channels report Connected.
 			this.PluginState = PluginState.Error;
 
 			_micPackDic = new ConcurrentDictionary<MicEventKeyObject, ManualResetObject>();
@@ -340,7 +340,7 @@ namespace UniCosPlugin
 			{
 				SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).ChangeSetting("UniCos_RoomId", "1");
 			}
-			return PluginResult.Success;
+			return PluginResult.Ok;
 		}
 
 		public PluginResult UnloadSystemPlugin()
@@ -353,10 +353,10 @@ namespace UniCosPlugin
 			catch
 			{
 
-				return PluginResult.Error;
+				return PluginResult.ExecutionError;
 			}
 
-			return PluginResult.Success;
+			return PluginResult.Ok;
 		}
 
 		public void Connect()
@@ -489,14 +489,14 @@ namespace UniCosPlugin
 				switch (state)
 				{
 					case PRIDEREN_STATE.DISCONNECTED:
-						PriderenState = CommunicationState.Failure;
+						PriderenState = CommunicationState.Disconnected;
 						break;
 					case PRIDEREN_STATE.TRYING2CONNECT:
-						PriderenState = CommunicationState.Failure;
+						PriderenState = CommunicationState.Disconnected;
 						break;
 					case PRIDEREN_STATE.CONNECTED:
 					case PRIDEREN_STATE.ALIVE:
-						PriderenState = CommunicationState.Success;
+						PriderenState = CommunicationState.Connected;
 						break;
 					default:
 						break;
@@ -648,7 +648,7 @@ namespace UniCosPlugin
 
 		/// <summary>
 		/// PluginState becomes Connected only when both this channel and the PRIDEREN channel report
-		/// Success; either one leaving Success sets Error. The host is notified only when
+		/// Connected; either one leaving Connected sets Error. The host is notified only when
 		/// PluginState actually changes, so repeated values send nothing.
 		/// </summary>
 		public CommunicationState ErsState
@@ -662,9 +662,9 @@ namespace UniCosPlugin
 				if (_ersState != value)
 				{
 					_ersState = value;
-					if (_ersState == CommunicationState.Success)
+					if (_ersState == CommunicationState.Connected)
 					{
-						if (PriderenState == CommunicationState.Success && this.PluginState != PluginState.Connected)
+						if (PriderenState == CommunicationState.Connected && this.PluginState != PluginState.Connected)
 						{
 							this.PluginState = PluginState.Connected;
 							this.PluginHoster.NotifyPluginState(PluginState.Connected);
@@ -684,7 +684,7 @@ namespace UniCosPlugin
 		}
 
 		/// <summary>
-		/// Mirrors ErsState: both channels must be Success for PluginState Connected, and any failure
+		/// Mirrors ErsState: both channels must be Connected for PluginState Connected, and any failure
 		/// here sets Error, notifying the host only on a real change.
 		/// </summary>
 		public CommunicationState PriderenState
@@ -698,9 +698,9 @@ namespace UniCosPlugin
 				if (_priderenState != value)
 				{
 					_priderenState = value;
-					if (_priderenState == CommunicationState.Success)
+					if (_priderenState == CommunicationState.Connected)
 					{
-						if (ErsState == CommunicationState.Success && this.PluginState != PluginState.Connected)
+						if (ErsState == CommunicationState.Connected && this.PluginState != PluginState.Connected)
 						{
 							this.PluginState = PluginState.Connected;
 							this.PluginHoster.NotifyPluginState(PluginState.Connected);
@@ -789,7 +789,7 @@ namespace UniCosPlugin
 			// Upgrades are not offered, so this always returns Unknown with message number 0.
 			const int MESSAGENUMBER_UpgradeDisabled = 0;
 
-			return new ProcessorResult(ProcessorState.Unknown, MESSAGENUMBER_UpgradeDisabled);
+			return new ProcessorResult(ProcessorState.ExecutionError, MESSAGENUMBER_UpgradeDisabled);
 		}
 
 		public void NotifyDelegateOnSeatStatusToCd(int unitId, SeatStatus status, LoginAuthenticationType authenticationType, int badgeId, string metaData, int? securityLevel = null)

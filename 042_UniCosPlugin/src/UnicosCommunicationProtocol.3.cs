@@ -302,17 +302,17 @@ namespace UniCosPlugin
         public void NotifyServiceStateToCd(int unitId, int serviceId, CoConServiceState state)
         {
             int intstate = 0;
-            // State codes are Ready 0, Granted 1 and Idle 2. Any other state falls through as 0
-            // and so reaches the desk as Ready.
+            // State codes are Confirmed 0, InProgress 1 and NotActive 2. Any other state falls
+            // through as 0 and so reaches the desk as Confirmed.
             switch (state)
             {
-                case CoConServiceState.Ready:
+                case CoConServiceState.Confirmed:
                     intstate = 0;
                     break;
-                case CoConServiceState.Granted:
+                case CoConServiceState.InProgress:
                     intstate = 1;
                     break;
-                case CoConServiceState.Idle:
+                case CoConServiceState.NotActive:
                     intstate = 2;
                     break;
                 default:

@@ -61,15 +61,14 @@ namespace SolnoRia.App.OperatorsTool
                     case CoConScreen.Voting:
                         new LocTextExtension("Localization:Clients:Voting").ResolveLocalizedValue(out voting);
                         return voting;
-                    // PersonalDocuments uses the "Documents" key, Messages uses "Message", and
-                    // Internet uses "Web", so the key names differ from the enum names.
-                    case CoConScreen.PersonalDocuments:
+                    // Messages uses the "Message" key, so that key name differs from the enum name.
+                    case CoConScreen.Documents:
                         new LocTextExtension("Localization:Clients:Documents").ResolveLocalizedValue(out documents);
                         return documents;
                     case CoConScreen.Messages:
                         new LocTextExtension("Localization:Clients:Message").ResolveLocalizedValue(out messages);
                         return messages;
-                    case CoConScreen.Internet:
+                    case CoConScreen.Web:
                         new LocTextExtension("Localization:Clients:Web").ResolveLocalizedValue(out web);
                         return web;
                     case CoConScreen.Services:

@@ -503,7 +503,7 @@ namespace SolnoRia.App.OperatorsTool
             {
                 ShowBusy(true);
 
-                if (ViewModel.MeetingData.ConferenceInRoomState != ConferenceStatus.Ongoing)
+                if (ViewModel.MeetingData.ConferenceInRoomState != ConferenceStatus.MeetingActivated)
                 {
                     // When the room has no ongoing conference, the meeting is prepared first and
                     // the flag records that it should then be started. Otherwise it is started

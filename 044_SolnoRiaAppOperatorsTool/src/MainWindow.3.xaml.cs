@@ -485,7 +485,7 @@ namespace SolnoRia.App.OperatorsTool
                 setConferenceStateChangeButtonsEnabled(false);
 
                 //some one may manually operate the conference, need nothing to do. when the operator login, the state will refresh.
-                if (ViewModel.MeetingData.ConferenceInRoomState != ConferenceStatus.Audience)
+                if (ViewModel.MeetingData.ConferenceInRoomState != ConferenceStatus.MeetingActivated)
                 {
                     logger.Warn("MainOperatorApplication database connection lost. Trying to reconnect...");
                     // database/server connection has been lost:
@@ -774,14 +774,14 @@ namespace SolnoRia.App.OperatorsTool
         #endregion
         #region Conference Status Changed
         /// <summary>
-        /// Only the Closed, Audience and Normal states are handled. Any other state throws.
+        /// Only the NoMeetingActive, MeetingActivated and MeetingPrepared states are handled. Any other state throws.
         /// </summary>
         private void MeetingData_ConferenceInRoomStateChanged(ConferenceStatus ConferenceInRoomState)
         {
             logger.Debug("conference in room state change to " + ConferenceInRoomState);
             switch (ConferenceInRoomState)
             {
-                case ConferenceStatus.Closed:
+                case ConferenceStatus.NoMeetingActive:
                     if (ViewModel.MeetingData.OpenedMeeting == null)
                     {
                         logger.Info("Active meeting stopped and no meeting open => backstage");
@@ -797,15 +797,15 @@ namespace SolnoRia.App.OperatorsTool
                         logger.Debug("some meeting is opened.");
                     }
                     break;
-                case ConferenceStatus.Audience:
+                case ConferenceStatus.MeetingActivated:
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
                         ShowBusy(false);
                     }));
                     break;
-                case ConferenceStatus.Normal:
+                case ConferenceStatus.MeetingPrepared:
                     // _isToStartMeeting is a one-shot flag. The meeting is started on the first
-                    // switch to Normal after it was set, and the flag is then cleared.
+                    // switch to MeetingPrepared after it was set, and the flag is then cleared.
                     if (_isToStartMeeting)
                     {
                         Dispatcher.BeginInvoke(new Action(() =>
@@ -886,7 +886,7 @@ namespace SolnoRia.App.OperatorsTool
                     }
                 }
                 else if (activeMeeting == null &&
-                         ViewModel.MeetingData.ConferenceInRoomState == ConferenceStatus.Closed &&
+                         ViewModel.MeetingData.ConferenceInRoomState == ConferenceStatus.NoMeetingActive &&
                          HasAutostartTemplateMeeting(out activeMeeting))
                 {
                     BackstageTabOpen.IsSelected = true;

@@ -521,7 +521,7 @@ namespace SolnoRia.App.OperatorsTool
             {
                 ProcessorResult result = ViewModel.MeetingData.CreateMeeting(meeting);
                 // If creation fails, the busy indicator set by OpenWindow stays on.
-                if (result.State == ProcessorState.Success)
+                if (result.State == ProcessorState.Ok)
                 {
                     LoadMeeting(result.Id, autoStart);
                 }

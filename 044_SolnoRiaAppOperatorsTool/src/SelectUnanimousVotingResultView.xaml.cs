@@ -87,7 +87,7 @@ namespace SolnoRia.App.OperatorsTool
             var rtn = Task.Run(() => Service<ICoCoSService>.Use(service => service.DoUnanimousVoting(_ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.Id, selected.OptionChoice.Value))).Result;
             // A non-OK state only shows a message; the window still closes and the operator cannot
             // retry from it.
-            if (rtn.State != ProcessorState.OK)
+            if (rtn.State != ProcessorState.Ok)
             {
                 CoCosMessageBox.Show("Do unanimous voting failed!", "");
             }

@@ -117,7 +117,7 @@ namespace SolnoRia.App.OperatorsTool
             // resumes. For example, IsPaused true sends false. The seat is identified by its Id as
             // a string.
             ViewModel.MeetingData.SpeechTimePauseResume(
-                SpeechTimeType.Deputy,
+                SpeechTimeType.Individual,
                 seat.Id.ToString(),
                 !seat.SpeechTimer.IsPaused);
         }

@@ -87,7 +87,7 @@ namespace SolnoRia.ClientRouter
 
         /// <summary>
         /// Returns null on failure, unlike UpdateVoteMaster and SaveMeeting, which return an
-        /// UnhandledError result. Callers must check for null before they read the state.
+        /// ExecutionError result. Callers must check for null before they read the state.
         /// </summary>
         public ProcessorResult SetMeetingState(int meetingId, MeetingStatus state)
         {
@@ -135,7 +135,7 @@ namespace SolnoRia.ClientRouter
         }
 
         /// <summary>
-        /// Failures come back as ProcessorState.UnhandledError, so the caller always gets a
+        /// Failures come back as ProcessorState.ExecutionError, so the caller always gets a
         /// non-null result.
         /// </summary>
         public ProcessorResult UpdateVoteMaster(bool isused, string votemaster, int id)
@@ -147,8 +147,8 @@ namespace SolnoRia.ClientRouter
             catch (Exception e)
             {
                 _logger.Error(e, e.Message);
-                // The exception is logged here and replaced by an UnhandledError result.
-                return new ProcessorResult(ProcessorState.UnhandledError);
+                // The exception is logged here and replaced by an ExecutionError result.
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
         }
 
@@ -178,7 +178,7 @@ namespace SolnoRia.ClientRouter
         }
 
         /// <summary>
-        /// Failures come back as an UnhandledError result rather than a fault, and the exception is
+        /// Failures come back as an ExecutionError result rather than a fault, and the exception is
         /// written to the log.
         /// </summary>
         public ProcessorResult SaveMeeting(Meeting meeting)
@@ -190,7 +190,7 @@ namespace SolnoRia.ClientRouter
             catch (Exception e)
             {
                 _logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.UnhandledError);
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
         }
 
@@ -590,7 +590,7 @@ namespace SolnoRia.ClientRouter
         }
 
         /// <summary>
-        /// The exception is discarded without logging. The caller gets only UnhandledError, and the
+        /// The exception is discarded without logging. The caller gets only ExecutionError, and the
         /// cause is not kept anywhere.
         /// </summary>
         public ProcessorResult AllocateMeetingUserToSeat(int meetingId, int delegateId, int seatId)
@@ -601,7 +601,7 @@ namespace SolnoRia.ClientRouter
             }
             catch (Exception)
             {
-                return new ProcessorResult(ProcessorState.UnhandledError);
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
         }
 

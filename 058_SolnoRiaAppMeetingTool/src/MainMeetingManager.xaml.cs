@@ -207,7 +207,7 @@ namespace SolnoRia.App.MeetingTool
         }
 
         /// <summary>
-        /// Only a Ready or Paused state for the meeting currently open closes it. The meeting list
+        /// Only a MeetingPrepared or Paused state for the meeting currently open closes it. The meeting list
         /// is refreshed for every state change, including changes to meetings that are not open.
         /// </summary>
         public void Handle(MeetingStateChanged message)
@@ -216,7 +216,7 @@ namespace SolnoRia.App.MeetingTool
             {
                 if (ViewModel.MeetingData.OpenedMeeting != null && ViewModel.MeetingData.OpenedMeeting.Id == message.MeetingId)
                 {                    
-                    if (message.State == ConferenceStatus.Ready || message.State == ConferenceStatus.Paused)
+                    if (message.State == ConferenceStatus.MeetingPrepared || message.State == ConferenceStatus.Paused)
                     {
                         // The synoptic is separated from the meeting before OpenedMeeting is set
                         // to null, so the separation still sees the meeting it belongs to.

@@ -342,7 +342,7 @@ namespace SolnoRia.App.MeetingTool
                     try
                     {
                         ProcessorResult result = ViewModel.MeetingData.SaveOpenedMeeting();
-                        if (result.State == ProcessorState.Warning)
+                        if (result.State == ProcessorState.TcastFail)
                         {
                             string msg, caption;
                             Dispatcher.Invoke((Action)(() =>
@@ -352,7 +352,7 @@ namespace SolnoRia.App.MeetingTool
                                 CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
                             }));
                         }
-                        else if (result.State != ProcessorState.OK)
+                        else if (result.State != ProcessorState.Ok)
                         {
                             string msg, caption;
                             Dispatcher.Invoke((Action)(() =>
@@ -362,7 +362,7 @@ namespace SolnoRia.App.MeetingTool
                                 CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
                             }));
                         }
-                        else if (result.State == ProcessorState.OK)
+                        else if (result.State == ProcessorState.Ok)
                         {
                             // HasBeenSaved is set only in the async path; the synchronous path
                             // below never sets it.
@@ -395,7 +395,7 @@ namespace SolnoRia.App.MeetingTool
                     try
                     {
                         ProcessorResult result = ViewModel.MeetingData.SaveOpenedMeeting();
-                        if (result.State == ProcessorState.Warning)
+                        if (result.State == ProcessorState.TcastFail)
                         {
                             string msg, caption;
                             Dispatcher.Invoke((Action)(() =>
@@ -405,7 +405,7 @@ namespace SolnoRia.App.MeetingTool
                                 CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
                             }));
                         }
-                        else if (result.State != ProcessorState.OK)
+                        else if (result.State != ProcessorState.Ok)
                         {
                             string msg, caption;
                             Dispatcher.Invoke((Action)(() =>

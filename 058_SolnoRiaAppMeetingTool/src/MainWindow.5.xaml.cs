@@ -288,7 +288,7 @@ namespace SolnoRia.App.MeetingTool
                             ViewModel.MeetingData.OpenedMeeting.Id = localMeeting.Id;
                             ViewModel.MeetingData.OpenedMeeting.IsTemplateMeeting = true;
                             ProcessorResult result = ViewModel.MeetingData.SaveOpenedMeeting();
-                            if (result.State != ProcessorState.Success)
+                            if (result.State != ProcessorState.Ok)
                             {
                                 // The save may run on a pool thread through Task.Run, so the
                                 // message box is marshalled back to the UI dispatcher.
@@ -336,7 +336,7 @@ namespace SolnoRia.App.MeetingTool
                         ViewModel.MeetingData.OpenedMeeting.IsTemplateMeeting = true;
                         ViewModel.MeetingData.OpenedMeeting.IsAutostartTemplateMeeting = false;
                         ProcessorResult result = ViewModel.MeetingData.SaveOpenedMeeting();
-                        if (result.State != ProcessorState.Success)
+                        if (result.State != ProcessorState.Ok)
                         {
                             this.Dispatcher.BeginInvoke((Action)delegate
                             {

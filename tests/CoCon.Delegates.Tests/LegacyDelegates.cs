@@ -73,7 +73,7 @@ namespace CoCon.Delegates.Tests
             Users[Users.IndexOf(Users.Single(u => u.Id == user.Id))] = user;
             foreach (var group in Groups)
                 group.Users = new ObservableCollection<User>(group.Users.Where(u => u.Id != user.Id || user.Groups.Any(g => g.Id == group.Id)));
-            return new ProcessorResult(SolnoRia.ProcessorState.OK, user.Id);
+            return new ProcessorResult(SolnoRia.ProcessorState.Ok, user.Id);
         }
 
         public bool RemoveDelegates(ObservableCollection<int> ids) => ids.All(id => Users.Remove(Users.Single(u => u.Id == id)));
@@ -114,7 +114,7 @@ namespace CoCon.Delegates.Tests
         public ProcessorResult UpdateUserNameplateLayout(int delegateId, string nameplateLayoutId)
         {
             Users.Single(u => u.Id == delegateId).DefaultNameplateLayout = nameplateLayoutId;
-            return new ProcessorResult(SolnoRia.ProcessorState.OK, delegateId);
+            return new ProcessorResult(SolnoRia.ProcessorState.Ok, delegateId);
         }
     }
 }

@@ -69,10 +69,10 @@ namespace CoCon.Meeting.Tests
         public ProcessorResult AddCatering(ConferenceService catering)
         {
             if (string.IsNullOrEmpty(catering.Name))
-                return new ProcessorResult { State = SolnoRia.ProcessorState.InternalError };
+                return new ProcessorResult { State = SolnoRia.ProcessorState.ExecutionError };
             catering.Id = Caterings.Count + 1;
             Caterings.Add(catering);
-            return new ProcessorResult { State = SolnoRia.ProcessorState.Success, Id = catering.Id };
+            return new ProcessorResult { State = SolnoRia.ProcessorState.Ok, Id = catering.Id };
         }
 
         public ConferenceService GetCatering(int id) => Caterings.SingleOrDefault(c => c.Id == id);

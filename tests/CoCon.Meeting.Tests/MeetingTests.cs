@@ -127,7 +127,7 @@ namespace CoCon.Meeting.Tests
             Assert.Equal(HttpStatusCode.InternalServerError, await Status("PUT", "timers/7/seat/pause"));
 
             Assert.True(WaitFor(() => _legacy.Pauses.Count == 2));
-            Assert.Equal(new[] { (SpeechTimeType.Delegate, "5", true), (SpeechTimeType.Meeting, "7", false) }, _legacy.Pauses);
+            Assert.Equal(new[] { (SpeechTimeType.Individual, "5", true), (SpeechTimeType.Meeting, "7", false) }, _legacy.Pauses);
         }
 
         [Fact]

@@ -84,7 +84,7 @@ namespace CoConAPIPlugin.Tests
         public async Task EndingAMeetingStopsARunningVoteFirst()
         {
             _server.Processor.Setup(p => p.GetVotingStatus()).Returns(VotingStatus.VotingStarted);
-            _server.Processor.Setup(p => p.SetMeetingState(3, MeetingStatus.Ended)).Returns(new ProcessorResult(ProcessorState.OK, 3));
+            _server.Processor.Setup(p => p.SetMeetingState(3, MeetingStatus.Ended)).Returns(new ProcessorResult(ProcessorState.Ok, 3));
 
             var answer = await _server.Http.GetStringAsync("Meeting_Agenda/SetMeetingState?State=Ended&MeetingId=3");
 

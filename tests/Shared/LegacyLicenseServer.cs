@@ -79,7 +79,7 @@ namespace CoCon.Tests
         public ProcessorResult<LicenseModule> GetLicenseModule(string moduelName)
         {
             var module = Modules.FirstOrDefault(m => m.GetName() == moduelName);
-            return new ProcessorResult<LicenseModule>(module == null ? ProcessorState.Error : ProcessorState.Ok, module);
+            return new ProcessorResult<LicenseModule>(module == null ? ProcessorState.ExecutionError : ProcessorState.Ok, module);
         }
 
         public DocumentSyncOption GetSignageSyncOption(out bool isSynced)

@@ -61,10 +61,10 @@ namespace SolnoRia.DataAccess.Tests
         public void TheHelperCreatesTheDatabaseWhereThereIsNone()
         {
             var helper = new CoCoSEntitiesHelper();
-            Assert.Equal(DatabaseState.None, _database.StateBeforeCreation);
+            Assert.Equal(DatabaseState.NOT_EXISTING, _database.StateBeforeCreation);
             Assert.True(_database.Created);
-            Assert.Equal(DatabaseState.Existed, helper.CheckIfDatabaseExists());
-            Assert.Equal(DatabaseState.DB_ACCESSIBLE, helper.TestConnection());
+            Assert.Equal(DatabaseState.OK, helper.CheckIfDatabaseExists());
+            Assert.Equal(DatabaseState.OK, helper.TestConnection());
             Assert.True(helper.UpdateDatabaseToCurrentVersion());
         }
 

@@ -151,10 +151,10 @@ namespace SolnoRia.Processor.Tests
         {
             // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
             var saved = Client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
-            Assert.Equal(ProcessorState.OK, saved.State);
+            Assert.Equal(ProcessorState.Ok, saved.State);
 
-            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
-            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
+            Assert.Equal(ProcessorState.Ok, Client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
+            Assert.Equal(ProcessorState.Ok, Client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
 
             Assert.Equal(saved.Id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
         }
@@ -163,7 +163,7 @@ namespace SolnoRia.Processor.Tests
         public void NoLicenceIsLoadedSoEveryModuleIsRefused()
         {
             Assert.Null(Client.GetLicense());
-            Assert.Equal(ProcessorState.Error, Client.GetLicenseModule("Voting").State);
+            Assert.Equal(ProcessorState.ExecutionError, Client.GetLicenseModule("Voting").State);
             Client.getLicenseParameters("Documents", out var valid);
             Assert.False(valid);
         }

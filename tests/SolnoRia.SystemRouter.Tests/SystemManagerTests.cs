@@ -49,8 +49,8 @@ namespace SolnoRia.SystemRouter.Tests
             Assert.NotNull(_plixus.Object.PluginHoster);
             Assert.Null(_other.Object.PluginHoster);
 
-            Assert.Equal(PluginResult.Failure, _router.SelectSystemPlugin(new Plugin { Id = plugin.Id + 1 }));
-            Assert.Equal(PluginResult.OK, _router.SelectSystemPlugin(plugin));
+            Assert.Equal(PluginResult.ExecutionError, _router.SelectSystemPlugin(new Plugin { Id = plugin.Id + 1 }));
+            Assert.Equal(PluginResult.Ok, _router.SelectSystemPlugin(plugin));
             _plixus.Verify(p => p.InitPlugin(), Times.Once);
         }
 

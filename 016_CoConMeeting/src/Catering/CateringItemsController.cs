@@ -47,7 +47,7 @@ namespace CoCon.Meeting.Catering
         {
             // The id "0" is sent for a new item, and the service's result supplies the real id.
             var added = _coCoSService.AddCatering(CreateCateringItem("0", data));
-            if (added.State != SolnoRia.ProcessorState.Success)
+            if (added.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new System.ApplicationException($"Failed to add catering item ({added.State}): {added.Message}.");
             }

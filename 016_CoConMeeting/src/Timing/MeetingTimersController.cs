@@ -378,7 +378,7 @@ namespace CoCon.Meeting.Timing
                     _coCoSService.SpeechTimeRestart(SpeechTimeType.Seat, targetId);
                     break;
                 case TimerType.Delegate:
-                    _coCoSService.SpeechTimeRestart(SpeechTimeType.Delegate, targetId);
+                    _coCoSService.SpeechTimeRestart(SpeechTimeType.Individual, targetId);
                     break;
                 case TimerType.Group:
                     _coCoSService.SpeechTimeRestart(SpeechTimeType.Group, targetId);
@@ -446,7 +446,7 @@ namespace CoCon.Meeting.Timing
                     _coCoSService.SpeechTimePauseResume(SpeechTimeType.Seat, targetId, pause);
                     break;
                 case TimerType.Delegate:
-                    _coCoSService.SpeechTimePauseResume(SpeechTimeType.Delegate, targetId, pause);
+                    _coCoSService.SpeechTimePauseResume(SpeechTimeType.Individual, targetId, pause);
                     break;
                 case TimerType.Group:
                     _coCoSService.SpeechTimePauseResume(SpeechTimeType.Group, targetId, pause);
@@ -480,7 +480,7 @@ namespace CoCon.Meeting.Timing
                     _coCoSService.SpeechTimeEnableDisable(new Dictionary<SpeechTimeType, string> { { SpeechTimeType.Seat, targetId } }, enable);
                     break;
                 case TimerType.Delegate:
-                    _coCoSService.SpeechTimeEnableDisable(new Dictionary<SpeechTimeType, string> { { SpeechTimeType.Delegate, targetId } }, enable);
+                    _coCoSService.SpeechTimeEnableDisable(new Dictionary<SpeechTimeType, string> { { SpeechTimeType.Individual, targetId } }, enable);
                     break;
                 case TimerType.Group:
                     _coCoSService.SpeechTimeEnableDisable(new Dictionary<SpeechTimeType, string> { { SpeechTimeType.Group, targetId } }, enable);

@@ -141,7 +141,7 @@ namespace SolnoRia.Processor.DataModels
             try
             {
                 // Only a synoptic marked Added is inserted. Any other edit state falls through and
-                // returns InvalidRequest.
+                // returns ValidationError.
                 if (roomSynoptic.CoCoSEditState == ObjectState.Added)
                 {
                     using (var ctx = new CoCoSEntities())
@@ -158,10 +158,10 @@ namespace SolnoRia.Processor.DataModels
             catch (Exception ex)
             {
                 _logger.Error(ex, ex.Message);
-                return new ProcessorResult(ProcessorState.ServerError);
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
 
-            return new ProcessorResult(ProcessorState.InvalidRequest);
+            return new ProcessorResult(ProcessorState.ValidationError);
         }
 
         #region private
@@ -196,7 +196,7 @@ namespace SolnoRia.Processor.DataModels
             }
 
             // The room nameplate is cleared only while no conference is running.
-            if (Data.ConferenceState == ConferenceStatus.NotRunning)
+            if (Data.ConferenceState == ConferenceStatus.NoMeetingActive)
             {
                 Data.Dealer.NameplateManager.ClearRoomNameplate();
             }
@@ -573,7 +573,7 @@ namespace SolnoRia.Processor.DataModels
             catch (Exception ex)
             {
                 _logger.Error(ex, ex.Message);
-                return new ProcessorResult(ProcessorState.ServerError);
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
         }
 
@@ -1038,7 +1038,7 @@ namespace SolnoRia.Processor.DataModels
                     {
                         // The cached state is set before the fault is raised. This way later reads
                         // of unit.IsOffline already see the new state.
-                        unit.UpdateUnitState(FaultState.NotOk);
+                        unit.UpdateUnitState(FaultState.Active);
                         UnitStateBroken(unit, CheckUnitType(unit.UnitCapabilitiesInfo), message.BatteryState, message.Snr, message.PacketLoss);
                     }
                 }
@@ -1046,7 +1046,7 @@ namespace SolnoRia.Processor.DataModels
                 {
                     if (unit.IsOffline)
                     {
-                        unit.UpdateUnitState(FaultState.Ok);
+                        unit.UpdateUnitState(FaultState.Resolved);
                         UnitStateOk(unit, CheckUnitType(unit.UnitCapabilitiesInfo), message.BatteryState, message.Snr, message.PacketLoss);
                     }
                 }

@@ -47,7 +47,7 @@ namespace SolnoRia.Processor.Meetings
                         context.ContextOptions.LazyLoadingEnabled = false;
                         context.MeetingSet.AddObject(meeting);
                         context.SaveChanges();
-                        result.State = ProcessorState.OK;
+                        result.State = ProcessorState.Ok;
                         result.Id = meeting.Id;
                     }
                 }
@@ -83,7 +83,7 @@ namespace SolnoRia.Processor.Meetings
                         }
 
                         context.SaveChangesWithRetry();
-                        result.State = ProcessorState.OK;
+                        result.State = ProcessorState.Ok;
                         result.Id = newMeeting.Id;
                     }
                 }
@@ -91,7 +91,7 @@ namespace SolnoRia.Processor.Meetings
             catch (Exception exception)
             {
                 logger.Error(exception, exception.Message);
-                result.State = ProcessorState.Failed;
+                result.State = ProcessorState.ExecutionError;
                 result.Message = exception.Message;
             }
 
@@ -112,7 +112,7 @@ namespace SolnoRia.Processor.Meetings
             switch (checkEditState)
             {
                 case ObjectState.Unchanged:
-                    return new ProcessorResult(ProcessorState.Warning, "Meeting state was unchanged.");
+                    return new ProcessorResult(ProcessorState.TcastFail, "Meeting state was unchanged.");
                 case ObjectState.Added:
                     var added = AddMeeting(meeting);
                     Data.Dealer.NotifyToClients.MeetingsUpdated();
@@ -163,11 +163,11 @@ namespace SolnoRia.Processor.Meetings
                     catch (Exception e)
                     {
                         logger.Error(e, "Error while deleting old meeting to save new meeting");
-                        return new ProcessorResult(ProcessorState.Failed);
+                        return new ProcessorResult(ProcessorState.ExecutionError);
                     }
 
                 default:
-                    return new ProcessorResult(ProcessorState.Failed);
+                    return new ProcessorResult(ProcessorState.ExecutionError);
             }
 
         }
@@ -408,13 +408,13 @@ namespace SolnoRia.Processor.Meetings
 
                     context.SaveChanges();
 
-                    return new ProcessorResult(ProcessorState.OK, meeting.Id);
+                    return new ProcessorResult(ProcessorState.Ok, meeting.Id);
                 }
             }
             catch (Exception e)
             {
                 logger.Error(e, "Error while adding meeting to db");
-                return new ProcessorResult(ProcessorState.Failed, e.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
             }
         }
 
@@ -424,7 +424,7 @@ namespace SolnoRia.Processor.Meetings
         /// This method deletes the the meetings with the given ids from the database.
         /// </summary>
         /// <param name="meetingIds"></param>
-        /// <returns>A processor result which is either OK or Failed.</returns>
+        /// <returns>A processor result which is either Ok or ExecutionError.</returns>
         public ProcessorResult DeleteMeetings(List<int> meetingIds)
         {
             try
@@ -436,12 +436,12 @@ namespace SolnoRia.Processor.Meetings
                     RemoveMeeting(meetingId);
                 }
 
-                return new ProcessorResult(ProcessorState.OK);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception e)
             {
                 logger.Error(e);
-                return new ProcessorResult(ProcessorState.Failed, "Error while deleting the meetings");
+                return new ProcessorResult(ProcessorState.ExecutionError, "Error while deleting the meetings");
             }
         }
 
@@ -557,19 +557,19 @@ namespace SolnoRia.Processor.Meetings
         /// This method deletes the meeting with the given id from the database.
         /// </summary>
         /// <param name="meetingId"></param>
-        /// <returns>A processor result which is either OK or Failed.</returns>
+        /// <returns>A processor result which is either Ok or ExecutionError.</returns>
         public ProcessorResult DeleteMeeting(int meetingId)
         {
             try
             {
                 using (var context = new CoCoSEntities())
                 {
-                    // Checked in its own context so a missing meeting gives a Failed result with a
+                    // Checked in its own context so a missing meeting gives an ExecutionError result with a
                     // message instead of an exception inside RemoveMeeting.
                     if (context.MeetingSet.SingleOrDefault(x => x.Id == meetingId) == null)
                     {
                         logger.Warn("Meeting with id " + meetingId.ToString() + " does not exist!");
-                        return new ProcessorResult(ProcessorState.Failed, "This meeting does not exist!");
+                        return new ProcessorResult(ProcessorState.ExecutionError, "This meeting does not exist!");
                     }
                 }
 
@@ -579,12 +579,12 @@ namespace SolnoRia.Processor.Meetings
                 // RemoveMeeting.
                 Data.Dealer.NotifyToClients.MeetingsUpdated();
                 logger.Trace("Meeting with id " + meetingId.ToString() + " has been deleted.");
-                return new ProcessorResult(ProcessorState.OK);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception e)
             {
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.Failed, "Error while deleting the meeting");
+                return new ProcessorResult(ProcessorState.ExecutionError, "Error while deleting the meeting");
             }
         }
     }

@@ -18,7 +18,7 @@ namespace SolnoRia.Processor.Meetings
         /// A templateId of 0 stores the given meeting as a new meeting, filling in default
         /// speech-time, user and microphone settings only where they are null. Any other id copies
         /// the stored template meeting, with its users, rooms, agenda and settings, into a new
-        /// meeting. Database failures are returned as ConnectionToDbFailed with the exception
+        /// meeting. Database failures are returned as ExecutionError with the exception
         /// message rather than thrown.
         /// </summary>
         public ProcessorResult LoadTemplateMeeting(int templateId, Meeting meeting)
@@ -77,12 +77,12 @@ namespace SolnoRia.Processor.Meetings
                         // along with it.
                         db.MeetingSet.AddObject(meeting);
                         db.SaveChangesWithRetry();
-                        return new ProcessorResult(ProcessorState.OK, meeting.Id);
+                        return new ProcessorResult(ProcessorState.Ok, meeting.Id);
                     }
                 }
                 catch (Exception ex)
                 {
-                    return new ProcessorResult(ProcessorState.ConnectionToDbFailed, ex.Message);
+                    return new ProcessorResult(ProcessorState.ExecutionError, ex.Message);
                 }
             }
 
@@ -104,7 +104,7 @@ namespace SolnoRia.Processor.Meetings
 
                     if (templateMeeting == null)
                     {
-                        return new ProcessorResult(ProcessorState.NOK_INVALID_DATA,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             "Template meeting was not found.");
                     }
 
@@ -162,12 +162,12 @@ namespace SolnoRia.Processor.Meetings
                     // This is why templateMeeting.Id below is the new meeting's id.
                     db.SetAllEntitiesInContextAsAdded();
                     db.SaveChangesWithRetry();
-                    return new ProcessorResult(ProcessorState.OK, templateMeeting.Id);
+                    return new ProcessorResult(ProcessorState.Ok, templateMeeting.Id);
                 }
             }
             catch (Exception ex)
             {
-                return new ProcessorResult(ProcessorState.ConnectionToDbFailed, ex.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, ex.Message);
             }
         }
 
@@ -212,7 +212,7 @@ namespace SolnoRia.Processor.Meetings
                     if (meeting == null)
                     {
                         logger.Warn("MeetingId:" + meetingId + " not exists in the database");
-                        return new ProcessorResult(ProcessorState.NOK_INVALID_DATA,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             string.Format("MeetingId:{0} not exists in the database", meetingId));
                     }
                     // The layout can only change while the meeting is neither running nor ended.
@@ -220,18 +220,18 @@ namespace SolnoRia.Processor.Meetings
                         meeting.State == GetMeetingStateDBString(MeetingStatus.Ended))
                     {
                         logger.Warn("MeetingId:" + meetingId + " is running or ended");
-                        return new ProcessorResult(ProcessorState.NOK_INVALID_DATA,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             string.Format("MeetingId:{0} is running or ended", meetingId));
                     }
 
                     meeting.Nameplate_Layout = nameplateLayoutId;
                     db.SaveChangesWithRetry();
-                    return new ProcessorResult(ProcessorState.OK);
+                    return new ProcessorResult(ProcessorState.Ok);
                 }
                 catch (Exception ex)
                 {
                     logger.Error(ex, "Update meeting nameplateLayout fail");
-                    return new ProcessorResult(ProcessorState.ConnectionToDbFailed, ex.Message);
+                    return new ProcessorResult(ProcessorState.ExecutionError, ex.Message);
                 }
             }
         }
@@ -247,7 +247,7 @@ namespace SolnoRia.Processor.Meetings
                     if (meeting == null)
                     {
                         logger.Warn("MeetingId:" + meetingId + " not exists in the database");
-                        return new ProcessorResult(ProcessorState.NOK_INVALID_DATA,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             string.Format("MeetingId:{0} not exists in the database", meetingId));
                     }
 
@@ -258,18 +258,18 @@ namespace SolnoRia.Processor.Meetings
                     if (meetingUser == null)
                     {
                         logger.Warn("delegateId:" + delegateId + " is not been assigned to meetingId" + meetingId);
-                        return new ProcessorResult(ProcessorState.NOK_INVALID_DATA,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             string.Format("delegateId:{0} is not been assigned to meetingId{1}", delegateId,
                                 meetingId));
                     }
                     meetingUser.Nameplate_Layout = nameplateLayoutId;
                     db.SaveChangesWithRetry();
-                    return new ProcessorResult(ProcessorState.OK);
+                    return new ProcessorResult(ProcessorState.Ok);
                 }
                 catch (Exception ex)
                 {
                     logger.Error(ex, "Update Delegate Nameplate Layout fail");
-                    return new ProcessorResult(ProcessorState.ConnectionToDbFailed, ex.Message);
+                    return new ProcessorResult(ProcessorState.ExecutionError, ex.Message);
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace SolnoRia.Processor.Meetings
                     if (meeting == null)
                     {
                         logger.Warn("MeetingId:" + meetingId + " not exists in the database");
-                        return new ProcessorResult(ProcessorState.NOK_INVALID_DATA,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             string.Format("MeetingId:{0} not exists in the database", meetingId));
                     }
 
@@ -294,19 +294,19 @@ namespace SolnoRia.Processor.Meetings
                     if (meetingUser == null)
                     {
                         logger.Warn("delegateId:" + delegateId + " is not been assigned to meetingId" + meetingId);
-                        return new ProcessorResult(ProcessorState.NOK_INVALID_DATA,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             string.Format("delegateId:{0} is not been assigned to meetingId{1}", delegateId,
                                 meetingId));
                     }
                     // Null clears the delegate's own layout.
                     meetingUser.Nameplate_Layout = null;
                     db.SaveChangesWithRetry();
-                    return new ProcessorResult(ProcessorState.OK);
+                    return new ProcessorResult(ProcessorState.Ok);
                 }
                 catch (Exception ex)
                 {
                     logger.Error(ex, "Reset Delegate Nameplate Layouttfail");
-                    return new ProcessorResult(ProcessorState.ConnectionToDbFailed, ex.Message);
+                    return new ProcessorResult(ProcessorState.ExecutionError, ex.Message);
                 }
             }
         }
@@ -335,10 +335,10 @@ namespace SolnoRia.Processor.Meetings
             catch (Exception ex)
             {
                 logger.Error(ex, ex.Message);
-                return new ProcessorResult(ProcessorState.ConnectionToDbFailed, ex.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, ex.Message);
             }
 
-            return new ProcessorResult(ProcessorState.OK);
+            return new ProcessorResult(ProcessorState.Ok);
         }
         /// <summary>
         /// An authentication method of 1 forces mode 2; otherwise the meeting's own mode is kept.
@@ -357,18 +357,18 @@ namespace SolnoRia.Processor.Meetings
                 {
                     db.ContextOptions.LazyLoadingEnabled = false;
                     // An unknown id makes meeting null, and the resulting exception is reported as
-                    // ConnectionToDbFailed. Clients are notified only after the save succeeds.
+                    // ExecutionError. Clients are notified only after the save succeeds.
                     var meeting = db.MeetingSet.Include("Agenda").Where(x => x.Id == id).FirstOrDefault();
                     meeting.IsVoteMasterUsed = isused;
                     meeting.VoteMaster = votemaster;
                     db.SaveChangesWithRetry();
                     Data.Dealer.NotifyToClients.GetVoteMaster(isused, votemaster);
-                    return new ProcessorResult(ProcessorState.OK);
+                    return new ProcessorResult(ProcessorState.Ok);
                 }
                 catch (Exception ex)
                 {
                     logger.Error(ex, "Error while updating votemaster");
-                    return new ProcessorResult(ProcessorState.ConnectionToDbFailed, ex.Message);
+                    return new ProcessorResult(ProcessorState.ExecutionError, ex.Message);
                 }
             }
         }

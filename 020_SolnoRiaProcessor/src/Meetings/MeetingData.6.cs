@@ -52,7 +52,7 @@ namespace SolnoRia.Processor.Meetings
                         
                         if (meeting == null)
                         {
-                            return new ProcessorResult(ProcessorState.ObjectNotFound);
+                            return new ProcessorResult(ProcessorState.ValidationError);
                         }
                         
 
@@ -62,14 +62,14 @@ namespace SolnoRia.Processor.Meetings
 
                         if (del == null)
                         {
-                            return new ProcessorResult(ProcessorState.ObjectNotFound);
+                            return new ProcessorResult(ProcessorState.ValidationError);
                         }
 
                         // A delegate already in the meeting is not added a second time. The call
                         // returns before any change is saved.
                         if (meeting.MeetingUsers.Any(o => o.UserId == delegateId))
                         {
-                            return new ProcessorResult(ProcessorState.ObjectNotFound);
+                            return new ProcessorResult(ProcessorState.ValidationError);
                         }
 
                         // IsScheduled is false when the meeting's authentication mode is null or
@@ -216,13 +216,13 @@ namespace SolnoRia.Processor.Meetings
             }
             catch (Exception e)
             {
-                // Any exception is logged and reported as ObjectInvalid with its message. If it is
+                // Any exception is logged and reported as ValidationError with its message. If it is
                 // thrown after SaveChanges, for example while notifying, the delegate stays saved
-                // even though the result is not Success.
+                // even though the result is not Ok.
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.ObjectInvalid, e.Message);
+                return new ProcessorResult(ProcessorState.ValidationError, e.Message);
             }
-            return new ProcessorResult(ProcessorState.Success);
+            return new ProcessorResult(ProcessorState.Ok);
         }
 
 
@@ -257,13 +257,13 @@ namespace SolnoRia.Processor.Meetings
                         if (meeting == null)
                         {
                             // A missing meeting returns before any delegate is processed.
-                            return new ProcessorResult(ProcessorState.ObjectInvalid);
+                            return new ProcessorResult(ProcessorState.ValidationError);
                         }
 
                         // Unknown ids and ids already in the meeting are skipped silently. A
                         // repeated id in delegateIds is skipped on its second occurrence, because
                         // the first one is already in meeting.MeetingUsers. An empty input still
-                        // returns Success.
+                        // returns Ok.
                         foreach (var delegateId in delegateIds)
                         {
                             var del =
@@ -414,12 +414,12 @@ namespace SolnoRia.Processor.Meetings
             }
             catch (Exception e)
             {
-                // Exceptions become ObjectInvalid with the message. Delegates saved before the
+                // Exceptions become ValidationError with the message. Delegates saved before the
                 // failure are not rolled back here.
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.ObjectInvalid, e.Message);
+                return new ProcessorResult(ProcessorState.ValidationError, e.Message);
             }
-            return new ProcessorResult(ProcessorState.Success);
+            return new ProcessorResult(ProcessorState.Ok);
         }
 
         /// <summary> Adds a user into web meeting. </summary>
@@ -442,7 +442,7 @@ namespace SolnoRia.Processor.Meetings
                                 .FirstOrDefault(y => y.Id == meetingId);
                     if (meeting == null)
                     {
-                        return new ProcessorResult(ProcessorState.ObjectInvalid);
+                        return new ProcessorResult(ProcessorState.ValidationError);
                     }
 
                     // References and collections are loaded explicitly with up to 3 attempts each
@@ -563,11 +563,11 @@ namespace SolnoRia.Processor.Meetings
             }
             catch (Exception e)
             {
-                // Exceptions are logged and returned as ObjectInvalid with their message.
+                // Exceptions are logged and returned as ValidationError with their message.
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.ObjectInvalid, e.Message);
+                return new ProcessorResult(ProcessorState.ValidationError, e.Message);
             }
-            return new ProcessorResult(ProcessorState.Success);
+            return new ProcessorResult(ProcessorState.Ok);
         }
     }
 }

@@ -31,12 +31,12 @@ namespace SolnoRia.Processor.Meetings
 
                     var meeting = context.MeetingSet.FirstOrDefault(x => x.Id == meetingId);
 
-                    // A missing meeting gives Unsuccessful with no message, and nothing is
+                    // A missing meeting gives ExecutionError with no message, and nothing is
                     // changed.
                     if (meeting == null)
                     {
                         // An error occured trying to find the meeting, return false to notify the user
-                        return new ProcessorResult(ProcessorState.Unsuccessful);
+                        return new ProcessorResult(ProcessorState.ExecutionError);
                     }
 
                     // The ids here are user ids. Users with no meeting user in this meeting are
@@ -167,13 +167,13 @@ namespace SolnoRia.Processor.Meetings
             }
             catch (System.Exception e)
             {
-                // Exceptions are logged and turned into an Unsuccessful result carrying the
+                // Exceptions are logged and turned into an ExecutionError result carrying the
                 // message. Nothing is rethrown to the caller.
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.Unsuccessful, e.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
             }
 
-            return new ProcessorResult(ProcessorState.Successful);
+            return new ProcessorResult(ProcessorState.Ok);
         }
 
         public ProcessorResult RemoveMeetingUserFromMeetingGroup(int meetingId, List<KeyValuePair<int, int>> meetingUserMeetingGroupIds)
@@ -224,10 +224,10 @@ namespace SolnoRia.Processor.Meetings
             catch (System.Exception e)
             {
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.Unsuccessful, e.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
             }
 
-            return new ProcessorResult(ProcessorState.Successful);
+            return new ProcessorResult(ProcessorState.Ok);
         }
 
         public ProcessorResult RemoveGroupsFromMeeting(int meetingId, List<int> groupIds)
@@ -243,7 +243,7 @@ namespace SolnoRia.Processor.Meetings
                     if (meeting == null)
                     {
                         // An error occured trying to find the Meeting, return false to notify the user
-                        return new ProcessorResult(ProcessorState.Unsuccessful);
+                        return new ProcessorResult(ProcessorState.ExecutionError);
                     }
 
                     foreach (var groupId in groupIds)
@@ -286,10 +286,10 @@ namespace SolnoRia.Processor.Meetings
             catch (System.Exception e)
             {
                 logger.Error(e, e.Message);
-                return new ProcessorResult(ProcessorState.Unsuccessful, e.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
             }
 
-            return new ProcessorResult(ProcessorState.Successful);
+            return new ProcessorResult(ProcessorState.Ok);
         }
 
         /// <summary>

@@ -586,7 +586,7 @@ namespace SolnoRia.Processor.Meetings
                         // The documents are deep-cloned so they can be handed to other components
                         // and clients after the unit of work and its context are disposed.
                         var clonedDocuments = documents.MemoryDeepClone();
-                        Data.Dealer.NotifyToClients.DocumentSyncStateChange(DocumentSyncState.Downloading);
+                        Data.Dealer.NotifyToClients.DocumentSyncStateChange(DocumentSyncState.Proceed);
                         Data.Dealer.DocumentManager.TransferDocuments(clonedDocuments);
                         Data.Dealer.NotifyToClients.DocumentsUpdated(meetingId, clonedDocuments);
                         Data.Dealer.DocumentManager.NotifyDocuments(clonedDocuments);

@@ -166,16 +166,16 @@ namespace SolnoRia.Processor.Meetings
             {
 
                 // no changes to server database allowed in this state
-                if (Data.ConferenceState == ConferenceStatus.StartMainConference)
+                if (Data.ConferenceState == ConferenceStatus.MeetingActivated)
                 {
-                    // Returns Error without touching the database while the main conference is
+                    // Returns ExecutionError without touching the database while the main conference is
                     // running.
-                    return new ProcessorResult() { State = ProcessorState.Error };
+                    return new ProcessorResult() { State = ProcessorState.ExecutionError };
                 }
 
                 MeetingXMLType meetingXMLType;
                 // Type is matched case-insensitively against MeetingXMLType; an unknown type falls
-                // through to the Error result at the end.
+                // through to the ExecutionError result at the end.
                 if (Enum.TryParse<MeetingXMLType>(type, true, out meetingXMLType))
                 {
                     var usersList = Data.Dealer.DelegateManager.GetAllShortDelegates();
@@ -194,14 +194,14 @@ namespace SolnoRia.Processor.Meetings
                     var path = Path.GetFullPath(Path.Combine(baseFolder, xmlName));
                     if (!path.StartsWith(baseFolder, StringComparison.OrdinalIgnoreCase))
                     {
-                        return new ProcessorResult() { State = ProcessorState.Error };
+                        return new ProcessorResult() { State = ProcessorState.ExecutionError };
                     }
 
                     var coconServiceList = Data.Dealer.CoConServiceManagemer.GetAllCoConService();
                     Meeting meeting = importPlugin.LoadMeeting(path, usersList, votingTemplateList, seatList, coconServiceList);
                     if (meeting == null)
                     {
-                        return new ProcessorResult() { State = ProcessorState.Error };
+                        return new ProcessorResult() { State = ProcessorState.ExecutionError };
                     }
 
                     // Marked as Added so SaveMeeting inserts it as a new meeting rather than
@@ -225,7 +225,7 @@ namespace SolnoRia.Processor.Meetings
             {
                 logger.Error(e);
             }
-            return new ProcessorResult() { State = ProcessorState.Error };
+            return new ProcessorResult() { State = ProcessorState.ExecutionError };
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace SolnoRia.Processor.Meetings
                 // create this empty meeting and save it to database
                 ProcessorResult result = LoadTemplateMeeting(0, emptyMeeting);
 
-                if (result.State != ProcessorState.OK)
+                if (result.State != ProcessorState.Ok)
                 {
                     return false;
                 }
@@ -291,13 +291,13 @@ namespace SolnoRia.Processor.Meetings
 
                 // immediately prepare and start this empy meeting
                 result = Data.Dealer.MeetingManager.SetMeetingState(meetingId, MeetingStatus.Prepared);
-                if (result.State == ProcessorState.OK)
+                if (result.State == ProcessorState.Ok)
                 {
                     result = Data.Dealer.MeetingManager.SetMeetingState(meetingId, MeetingStatus.Running);
                 }
                 // A failure here returns false while meetingId still holds the id of the meeting
                 // that was saved.
-                if (result.State != ProcessorState.OK)
+                if (result.State != ProcessorState.Ok)
                 {
                     return false;
                 }

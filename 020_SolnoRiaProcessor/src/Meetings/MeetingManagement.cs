@@ -48,8 +48,8 @@ namespace SolnoRia.Processor.Meetings
         }
 
         /// <summary>
-        /// Validates the request, runs the matching state transition and returns Accepted; any
-        /// exception becomes a Failed result carrying the exception message. The cases in the
+        /// Validates the request, runs the matching state transition and returns Ok; any
+        /// exception becomes an ExecutionError result carrying the exception message. The cases in the
         /// switch below are matched top to bottom. The guarded cases must stay above the plain list
         /// of statuses, or a rejecting guard would never be reached.
         /// </summary>
@@ -58,31 +58,31 @@ namespace SolnoRia.Processor.Meetings
             _logger.Info($"SetMeetingState, State = {state}");
             try
             {
-                if (meetingId <= 0) return new ProcessorResult(ProcessorState.Rejected, "Invalid meeting ID.");
-                if (_dealer.Data.ActiveRoom == 0) return new ProcessorResult(ProcessorState.Rejected, "The server is not associated with a room.");
+                if (meetingId <= 0) return new ProcessorResult(ProcessorState.ValidationError, "Invalid meeting ID.");
+                if (_dealer.Data.ActiveRoom == 0) return new ProcessorResult(ProcessorState.ValidationError, "The server is not associated with a room.");
 
                 switch (state)
                 {
-                    case MeetingStatus.Running when _dealer.Data.ConferenceState == ConferenceStatus.Running:
-                        return new ProcessorResult(ProcessorState.Rejected, "A meeting is already activated.");
-                    case MeetingStatus.Paused when _dealer.Data.ConferenceState != ConferenceStatus.Running:
-                        return new ProcessorResult(ProcessorState.Rejected, "No active meeting to pause.");
+                    case MeetingStatus.Running when _dealer.Data.ConferenceState == ConferenceStatus.MeetingActivated:
+                        return new ProcessorResult(ProcessorState.ValidationError, "A meeting is already activated.");
+                    case MeetingStatus.Paused when _dealer.Data.ConferenceState != ConferenceStatus.MeetingActivated:
+                        return new ProcessorResult(ProcessorState.ValidationError, "No active meeting to pause.");
                     case MeetingStatus.Paused when _dealer.Data.ActiveMeetingId != meetingId:
-                        return new ProcessorResult(ProcessorState.Rejected,
+                        return new ProcessorResult(ProcessorState.ValidationError,
                             "The ID of the meeting does not match the activated meeting.");
                     // This guard rejects only when the meeting is the active one and the
                     // conference is neither running nor paused. Ending a meeting that is not the
                     // active one passes this check.
                     case MeetingStatus.Ended when
-                        _dealer.Data.ActiveMeetingId == meetingId && _dealer.Data.ConferenceState != ConferenceStatus.Running &&
+                        _dealer.Data.ActiveMeetingId == meetingId && _dealer.Data.ConferenceState != ConferenceStatus.MeetingActivated &&
                         _dealer.Data.ConferenceState != ConferenceStatus.Paused:
-                        return new ProcessorResult(ProcessorState.Rejected, "No active meeting to end.");
+                        return new ProcessorResult(ProcessorState.ValidationError, "No active meeting to end.");
                     // A Prepared request passes this guard when the conference is idle or in any
-                    // other state that is not Running or Paused.
+                    // other state that is not MeetingActivated or Paused.
                     case MeetingStatus.Prepared
-                        when _dealer.Data.ConferenceState == ConferenceStatus.Running ||
+                        when _dealer.Data.ConferenceState == ConferenceStatus.MeetingActivated ||
                              _dealer.Data.ConferenceState == ConferenceStatus.Paused:
-                        return new ProcessorResult(ProcessorState.Rejected, "A meeting is already prepared or activated.");
+                        return new ProcessorResult(ProcessorState.ValidationError, "A meeting is already prepared or activated.");
                     // Every status that passes the guards above ends up here. Any other enum value
                     // falls through to the default rejection.
                     case MeetingStatus.New:
@@ -100,26 +100,26 @@ namespace SolnoRia.Processor.Meetings
                             var meetingRoom = meeting?.MeetingRooms.FirstOrDefault(y => y.RoomId == _dealer.Data.ActiveRoom);
 
                             if (meeting == null || meetingRoom == null)
-                                return new ProcessorResult(ProcessorState.Rejected, "This meeting does not exist in this room.");
+                                return new ProcessorResult(ProcessorState.ValidationError, "This meeting does not exist in this room.");
 
                             switch (state)
                             {
                                 case MeetingStatus.Prepared:
                                     if (!ValidMeetingState(meeting))
-                                        return new ProcessorResult(ProcessorState.Rejected, "A meeting that was ended cannot be started or prepared again.");
+                                        return new ProcessorResult(ProcessorState.ValidationError, "A meeting that was ended cannot be started or prepared again.");
                                     // ValidSynoptic may set the active synoptic as a side effect.
                                     // This happens before Prepare runs, so the transition sees a
                                     // synoptic already chosen.
                                     if (!ValidSynoptic(meetingRoom.DefaultSynopticId))
-                                        return new ProcessorResult(ProcessorState.Rejected, "No synoptic available for this room, minimum 1 synoptic should be available.");
+                                        return new ProcessorResult(ProcessorState.ValidationError, "No synoptic available for this room, minimum 1 synoptic should be available.");
 
                                     new Context(new Prepared(_dealer)).Prepare(meetingId);
                                     break;
                                 case MeetingStatus.Running:
                                     if (!ValidMeetingState(meeting))
-                                        return new ProcessorResult(ProcessorState.Rejected, "A meeting that was ended cannot be started or prepared again.");
+                                        return new ProcessorResult(ProcessorState.ValidationError, "A meeting that was ended cannot be started or prepared again.");
                                     if (!ValidSynoptic(meetingRoom.DefaultSynopticId))
-                                        return new ProcessorResult(ProcessorState.Rejected, "No synoptic available for this room, minimum 1 synoptic should be available.");
+                                        return new ProcessorResult(ProcessorState.ValidationError, "No synoptic available for this room, minimum 1 synoptic should be available.");
 
                                     var context = new Context();
                                     // A paused meeting is prepared again before it is started, so
@@ -159,30 +159,30 @@ namespace SolnoRia.Processor.Meetings
                                 _dealer.CameraManager.Send2CameraSystem(meeting, state);
                             }
                             _logger.Info("Timestamp: SetMeetingState STOP");
-                            return new ProcessorResult(ProcessorState.Accepted);
+                            return new ProcessorResult(ProcessorState.Ok);
                         }
 
                     default:
-                        return new ProcessorResult(ProcessorState.Rejected, "This state doesn't do anything");
+                        return new ProcessorResult(ProcessorState.ValidationError, "This state doesn't do anything");
                 }
             }
             catch (Exception e)
             {
                 _logger.Error(e);
-                return new ProcessorResult(ProcessorState.Failed, e.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
             }
         }
 
         /// <summary>
         /// Sends the whole active meeting again to the delegate units: languages, delegates,
-        /// groups, units, agenda, services, meeting info, screens and the started status. Rejected
-        /// unless the conference is Running.
+        /// groups, units, agenda, services, meeting info, screens and the started status. Refused
+        /// (ValidationError) unless the conference is MeetingActivated.
         /// </summary>
         public ProcessorResult ResendMeeting()
         {
             try
             {
-                if (_dealer.Data.ConferenceState != ConferenceStatus.Running) return new ProcessorResult(ProcessorState.Rejected, "There is no active meeting");
+                if (_dealer.Data.ConferenceState != ConferenceStatus.MeetingActivated) return new ProcessorResult(ProcessorState.ValidationError, "There is no active meeting");
 
                 _dealer.UnicosInterfaceLanguageManagement.NotifyUnicosInterfaceLanguage();
 
@@ -236,12 +236,12 @@ namespace SolnoRia.Processor.Meetings
                 // The started status goes out last, after all the meeting data has been sent.
                 _dealer.NotifyToSystem.NotifyMeetingStatusToMulticos(_dealer.Data.ActiveMeetingId,
                     MultiCosMeetingState.Started, _dealer.BadgeManager.RfidCardType, _dealer.BadgeManager.DataBlock);
-                return new ProcessorResult(ProcessorState.Accepted);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception e)
             {
                 _logger.Error(e);
-                return new ProcessorResult(ProcessorState.Failed, e.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, e.Message);
             }
         }
 
@@ -367,7 +367,7 @@ namespace SolnoRia.Processor.Meetings
         {
             try
             {
-                if (_dealer.Data.ActiveMeetingId == 0 || _dealer.Data.ConferenceState == ConferenceStatus.Idle ||
+                if (_dealer.Data.ActiveMeetingId == 0 || _dealer.Data.ConferenceState == ConferenceStatus.NoMeetingActive ||
                     !_dealer.Data.ActiveMeetingIsParticipantMandatory) return;
 
                 Service<IRoomConfigurationService>.Use(service =>
@@ -656,7 +656,7 @@ namespace SolnoRia.Processor.Meetings
         /// </summary>
         private void HandleMicrophoneStateChanged(int seatNumber, AudioInputState state)
         {
-            if (_dealer.Data.ActiveMeetingId == 0 || _dealer.Data.ConferenceState == ConferenceStatus.Idle ||
+            if (_dealer.Data.ActiveMeetingId == 0 || _dealer.Data.ConferenceState == ConferenceStatus.NoMeetingActive ||
                 !_dealer.Data.ActiveMeetingIsParticipantMandatory) return;
 
             MeetingSeat seat = _dealer.LoginData.FetchSeat(seatNumber);

@@ -222,8 +222,8 @@ namespace SolnoRia.Processor.Processors
             }
 
             // remove cancelled requests/completed requests from list
-            if (serviceRequest.Status == CoConServiceState.Cancelled ||
-                serviceRequest.Status == CoConServiceState.Completed)
+            if (serviceRequest.Status == CoConServiceState.NotActive ||
+                serviceRequest.Status == CoConServiceState.Confirmed)
             {
                 ServiceRequests.Remove(serviceRequest);
             }
@@ -234,30 +234,30 @@ namespace SolnoRia.Processor.Processors
             // confirm requested on system side only if needed
             switch (serviceState)
             {
-                case CoConServiceState.Cancelled:
-                case CoConServiceState.Completed:
+                case CoConServiceState.NotActive:
+                case CoConServiceState.Confirmed:
                     Task.Run(() => Dealer.NotifyToSystem.SetSeatCoConService(unitId, coconServiceId, serviceState));
                     break;
 
-                case CoConServiceState.Active:
+                case CoConServiceState.InProgress:
                 case CoConServiceState.Requested:
-                    // Both Requested and Active are sent on to the system as Active, so the system
-                    // side only ever sees Active, Cancelled or Completed.
-                    Task.Run(() => Dealer.NotifyToSystem.SetSeatCoConService(unitId, coconServiceId, CoConServiceState.Active));
+                    // Both Requested and InProgress are sent on to the system as InProgress, so the
+                    // system side only ever sees InProgress, NotActive or Confirmed.
+                    Task.Run(() => Dealer.NotifyToSystem.SetSeatCoConService(unitId, coconServiceId, CoConServiceState.InProgress));
                     break;
             }
 
             // send completed request status change after 30seconds
-            if (serviceState == CoConServiceState.Completed)
+            if (serviceState == CoConServiceState.Confirmed)
             {
                 // Runs in the background so the caller is not blocked; after 30000 ms (30 seconds)
-                // the system and clients are sent Cancelled for the same unit and service,
+                // the system and clients are sent NotActive for the same unit and service,
                 // whatever the state is by then.
                 Task.Run(() =>
                 {
                     Thread.Sleep(30000);
-                    Dealer.NotifyToSystem.SetSeatCoConService(unitId, coconServiceId, CoConServiceState.Cancelled);
-                    Dealer.NotifyToClients.CoConServiceSeatSeted(unitId, coconServiceId, CoConServiceState.Cancelled);
+                    Dealer.NotifyToSystem.SetSeatCoConService(unitId, coconServiceId, CoConServiceState.NotActive);
+                    Dealer.NotifyToClients.CoConServiceSeatSeted(unitId, coconServiceId, CoConServiceState.NotActive);
                 });
             }
         }
@@ -310,14 +310,14 @@ namespace SolnoRia.Processor.Processors
                 {
                     ctx.ConferenceServiceSet.AddObject(catering);
                     ctx.SaveChanges();
-                    return new ProcessorResult {State = ProcessorState.Success, Id = catering.Id };
+                    return new ProcessorResult {State = ProcessorState.Ok, Id = catering.Id };
                 }
             }
             catch (Exception e)
             {
                 _logger.Error(e);
             }
-            return new ProcessorResult { State = ProcessorState.InternalError };
+            return new ProcessorResult { State = ProcessorState.ExecutionError };
         }
 
         public bool UpdateCatering(ConferenceService catering)

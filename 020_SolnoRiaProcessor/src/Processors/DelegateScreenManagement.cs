@@ -30,9 +30,9 @@ namespace SolnoRia.Processor.Processors
            new ScreenControl(CoConScreen.Delegates),
            new ScreenControl(CoConScreen.Voting),
            new ScreenControl(CoConScreen.Documents),
-           new ScreenControl(CoConScreen.Message),
+           new ScreenControl(CoConScreen.Messages),
            new ScreenControl(CoConScreen.Web),
-           new ScreenControl(CoConScreen.Service),
+           new ScreenControl(CoConScreen.Services),
            new ScreenControl(CoConScreen.Configuration),
            new ScreenControl(CoConScreen.Intercom)
         };
@@ -218,14 +218,14 @@ namespace SolnoRia.Processor.Processors
                     if (tt != null) tt.IsHide = screen.IsHide = !bool.Parse(value);
                 }
 
-                if (screen.Screen == CoConScreen.Message)
+                if (screen.Screen == CoConScreen.Messages)
                 {
                     // For Message, ScreenConfiguration overrides whatever the settings file said
                     // just above.
                     screen.IsHide = !ScreenConfiguration.MessageScreenSetting;
-                    if (AllScreenOnLicensed.Select(t => t.Screen == CoConScreen.Message) != null && screen.IsHide)
+                    if (AllScreenOnLicensed.Select(t => t.Screen == CoConScreen.Messages) != null && screen.IsHide)
                         AllScreenOnLicensed.Remove(screen);
-                    else if (AllScreenOnLicensed.Select(t => t.Screen == CoConScreen.Message) == null && !screen.IsHide)
+                    else if (AllScreenOnLicensed.Select(t => t.Screen == CoConScreen.Messages) == null && !screen.IsHide)
                         AllScreenOnLicensed.Add(screen);
                 }
             }
@@ -277,10 +277,10 @@ namespace SolnoRia.Processor.Processors
                         // is dropped from AllScreenOnLicensed below.
                         screen.IsHide = license.IsDocumentLicensed && !ScreenConfiguration.DocumentsSetting;
                         break;
-                    case CoConScreen.Message:
+                    case CoConScreen.Messages:
                         screen.IsHide = license.IsMessageLicensed && !ScreenConfiguration.MessageScreenSetting;
                         break;
-                    case CoConScreen.Service:
+                    case CoConScreen.Services:
                         screen.IsHide = license.IsServiceLicensed && !ScreenConfiguration.ServicesSetting;
                         break;
                     case CoConScreen.Voting:
@@ -305,13 +305,13 @@ namespace SolnoRia.Processor.Processors
 
             if (!license.IsServiceLicensed)
             {
-                AllScreenOnLicensed.Remove(AllScreenOnLicensed.FirstOrDefault(t => t.Screen == CoConScreen.Service));
+                AllScreenOnLicensed.Remove(AllScreenOnLicensed.FirstOrDefault(t => t.Screen == CoConScreen.Services));
             }
 
             // Message is removed when it is unlicensed and also when its setting is off.
             if (!license.IsMessageLicensed || !ScreenConfiguration.MessageScreenSetting)
             {
-                AllScreenOnLicensed.Remove(AllScreenOnLicensed.FirstOrDefault(t => t.Screen == CoConScreen.Message));
+                AllScreenOnLicensed.Remove(AllScreenOnLicensed.FirstOrDefault(t => t.Screen == CoConScreen.Messages));
             }
 
             if (!license.IsDocumentLicensed)
@@ -354,9 +354,9 @@ namespace SolnoRia.Processor.Processors
             if (license.IsDocumentLicensed)
                 value.Add(new CoConTabConfiguration(CoConScreen.Documents,bool.Parse(_settingsHelper.GetSetting(CoConScreen.Documents.ToString()))));
             if (license.IsMessageLicensed)
-                value.Add(new CoConTabConfiguration(CoConScreen.Message, ScreenConfiguration.MessageScreenSetting));
+                value.Add(new CoConTabConfiguration(CoConScreen.Messages, ScreenConfiguration.MessageScreenSetting));
             if (license.IsServiceLicensed)
-                value.Add(new CoConTabConfiguration(CoConScreen.Service,bool.Parse(_settingsHelper.GetSetting(CoConScreen.Service.ToString()))));
+                value.Add(new CoConTabConfiguration(CoConScreen.Services,bool.Parse(_settingsHelper.GetSetting(CoConScreen.Services.ToString()))));
             if (license.IsIntercomLicensed)
                 value.Add(new CoConTabConfiguration(CoConScreen.Intercom,bool.Parse(_settingsHelper.GetSetting(CoConScreen.Intercom.ToString()))));
             return value;
@@ -371,7 +371,7 @@ namespace SolnoRia.Processor.Processors
             {
                 // Message and Video are kept in ScreenConfiguration. Every other tab is written to
                 // the settings file.
-                case CoConScreen.Message:
+                case CoConScreen.Messages:
                     ScreenConfiguration.MessageScreenSetting = config.Show;
                     break;
                 case CoConScreen.Video:
@@ -397,7 +397,7 @@ namespace SolnoRia.Processor.Processors
             UpdateTabConfigurationToConfigFile(CoConScreen.Web.ToString(),true);
             UpdateTabConfigurationToConfigFile(CoConScreen.Voting.ToString(),license.IsVotingLicensed);
             UpdateTabConfigurationToConfigFile(CoConScreen.Documents.ToString(),license.IsDocumentLicensed);
-            UpdateTabConfigurationToConfigFile(CoConScreen.Service.ToString(),license.IsServiceLicensed);
+            UpdateTabConfigurationToConfigFile(CoConScreen.Services.ToString(),license.IsServiceLicensed);
             UpdateTabConfigurationToConfigFile(CoConScreen.Intercom.ToString(),license.IsIntercomLicensed);
             UpdateTabConfigurationToConfigFile(CoConScreen.Video.ToString(),true);
         }

@@ -536,7 +536,7 @@ namespace SolnoRia.Processor.Processors
                         // A deep clone is passed on, so the upload and the notices work on copies
                         // that do not depend on this context.
                         var docsClone = docs.MemoryDeepClone();
-                        Dealer.NotifyToClients.DocumentSyncStateChange(DocumentSyncState.Transfering);
+                        Dealer.NotifyToClients.DocumentSyncStateChange(DocumentSyncState.Proceed);
                         // TransferDocuments first clears all documents on the device, so the
                         // device ends up holding only this meeting's files.
                         TransferDocuments(docsClone);
@@ -649,7 +649,7 @@ namespace SolnoRia.Processor.Processors
             }
             else
             {
-                this.NotifyDocumentSyncStateChangeToClient(DocumentSyncState.Failed);
+                this.NotifyDocumentSyncStateChangeToClient(DocumentSyncState.Failure);
             }
         }
 

@@ -210,7 +210,7 @@ namespace SolnoRia.Processor
             catch (Exception e)
             {
                 Logger.Error(e);
-                return new ProcessorResult(ProcessorState.Error);
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
         }
 
@@ -228,7 +228,7 @@ namespace SolnoRia.Processor
             catch (Exception e)
             {
                 Logger.Error(e);
-                return new ProcessorResult<int>(ProcessorState.Error, 0);
+                return new ProcessorResult<int>(ProcessorState.ExecutionError, 0);
             }
         }
 

@@ -170,7 +170,7 @@ namespace SolnoRia.Processor.Processors
 
             // Prepared and active meetings are tracked under separate ids, so the lookup must
             // follow the conference state.
-            var meetingId = Data.ConferenceState == ConferenceStatus.Prepared
+            var meetingId = Data.ConferenceState == ConferenceStatus.MeetingPrepared
                                         ? Data.PreparedMeetingId
                                         : Data.ActiveMeetingId;
             
@@ -204,7 +204,7 @@ namespace SolnoRia.Processor.Processors
                 return;
             }
 
-            var meetingId = Data.ConferenceState == ConferenceStatus.Prepared
+            var meetingId = Data.ConferenceState == ConferenceStatus.MeetingPrepared
                                         ? Data.PreparedMeetingId
                                         : Data.ActiveMeetingId;
             
@@ -305,7 +305,7 @@ namespace SolnoRia.Processor.Processors
         /// <summary>
         /// Stores the image as the active room's default. An existing BinaryData row is overwritten
         /// in place so that users still referencing it keep a valid reference. When no room
-        /// matches, nothing is saved but Success is still returned.
+        /// matches, nothing is saved but Ok is still returned.
         /// </summary>
         public ProcessorResult SetDefaultNameplate(byte[] nameplateBitmap)
         {
@@ -338,13 +338,13 @@ namespace SolnoRia.Processor.Processors
                     }
                 }
 
-                return new ProcessorResult(ProcessorState.Success);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception exception)
             {
                 this.logger.Error(exception);
                 return new ProcessorResult(
-                    ProcessorState.BackendError);
+                    ProcessorState.ExecutionError);
             }
         }
 
@@ -369,13 +369,13 @@ namespace SolnoRia.Processor.Processors
                     }
                 }
 
-                return new ProcessorResult(ProcessorState.Success);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception exception)
             {
                 this.logger.Error(exception);
                 return new ProcessorResult(
-                    ProcessorState.BackendError);
+                    ProcessorState.ExecutionError);
             }
         }
 
@@ -454,7 +454,7 @@ namespace SolnoRia.Processor.Processors
         }
 
         /// <summary>
-        /// A delegate who is not seated is logged and reported as Success.
+        /// A delegate who is not seated is logged and reported as Ok.
         /// </summary>
         public ProcessorResult PublishDelegateNameplateImages(int delegateId)
         {
@@ -465,17 +465,17 @@ namespace SolnoRia.Processor.Processors
                 if (seat == null)
                 {
                     this.logger.Warn($"delegate {delegateId} is not on a seat.");
-                    return new ProcessorResult(ProcessorState.Success);
+                    return new ProcessorResult(ProcessorState.Ok);
                 }
 
                 UpdateNameplateOfSeat(seat, delegateId);
 
-                return new ProcessorResult(ProcessorState.Success);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception exception)
             {
                 this.logger.Error(exception, exception.Message);
-                return new ProcessorResult(ProcessorState.BackendError, exception.Message);
+                return new ProcessorResult(ProcessorState.ExecutionError, exception.Message);
             }
         }
 

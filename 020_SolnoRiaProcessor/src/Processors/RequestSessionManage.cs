@@ -308,12 +308,12 @@ namespace SolnoRia.Processor.Processors
                 // stored.
                 _dataDealer.NotifyToClients.RequestSessionMasterChanged(bool.Parse(_settings.GetSetting("IsRequestMasterUsed")), _settings.GetSetting("RequestSessionMaster"));
                 logger.Info("register request session master as " + reqMaster);
-                return new ProcessorResult(ProcessorState.Success);
+                return new ProcessorResult(ProcessorState.Ok);
             }
             catch (Exception exception)
             {
                 logger.Error(exception, exception.Message);
-                return new ProcessorResult(ProcessorState.BackendError);
+                return new ProcessorResult(ProcessorState.ExecutionError);
             }
         }
 

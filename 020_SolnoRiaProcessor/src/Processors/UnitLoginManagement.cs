@@ -154,7 +154,7 @@ namespace SolnoRia.Processor.Processors
         public ProcessorResult<List<SeatLoginState>> GetAllSeatLoginState()
         {
             // Starts as failed with no item, so every early exit reports failure.
-            var result = new ProcessorResult<List<SeatLoginState>>(ProcessorState.Task_Failed, null);
+            var result = new ProcessorResult<List<SeatLoginState>>(ProcessorState.ExecutionError, null);
             try
             {
                 if (!IsEnableUnitLogin)
@@ -172,7 +172,7 @@ namespace SolnoRia.Processor.Processors
                 // Returns the stored states without asking the units again.
                 var seats = AllSeats.Where(x => x.Units.Any(unit => _loginUnitTypes.Contains(unit.SystemUnitType))).Select(x => new SeatLoginState(x.Number.Value, x.SeatLoginState)).ToList();
                 result.Item = seats;
-                result.State = ProcessorState.Task_Done;
+                result.State = ProcessorState.Ok;
             }
             catch (Exception ex)
             {

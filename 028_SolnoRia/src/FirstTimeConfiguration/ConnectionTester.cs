@@ -143,7 +143,7 @@ namespace SolnoRia.FirstTimeConfiguration
                         // after the operator agrees to overwrite old backups.
                         ProcessorResult result = plugin.UpgradeCentralUnitVersion(false);
 
-                        if (result.State == ProcessorState.ProcessorError)
+                        if (result.State == ProcessorState.ExecutionError)
                         {
                             // Id 1 means too many backups on the unit. Yes retries once with true;
                             // No and Cancel give up.

@@ -29,7 +29,7 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
             {
                 var legacyApiRequest = LegacyApiRequest.ParseLegacyApi(request);
                 var result = _coCoSService.SaveMeetingViaXml(legacyApiRequest.QueryNameValues["XMLName"], legacyApiRequest.QueryNameValues["Type"]);
-                if (result.State == SolnoRia.ProcessorState.OK)
+                if (result.State == SolnoRia.ProcessorState.Ok)
                 {
                     _meetingsController.ChangeMeetingState(result.Id.ToString(), MeetingState.Prepared);
                     _meetingsController.ChangeMeetingState(result.Id.ToString(), MeetingState.Running);

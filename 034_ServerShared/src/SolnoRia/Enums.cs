@@ -120,10 +120,6 @@ namespace SolnoRia {
 		Ok,
 		ValidationError,
 		ExecutionError,
-		Error,
-		Failure,
-		OK,
-		Success,
 	}
 
 	#endregion
@@ -147,33 +143,6 @@ namespace SolnoRia {
 		ValidationError,
 		TcastFail,
 		ExecutionError,
-		Accepted,
-		BackendError,
-		ConnectionToDbFailed,
-		ERROR,
-		EXCEPTION,
-		Error,
-		Failed,
-		Failure,
-		INVALID_PARAMETERS,
-		InternalError,
-		InvalidRequest,
-		NOK_INVALID_DATA,
-		OK,
-		ObjectInvalid,
-		ObjectNotFound,
-		ProcessorError,
-		Rejected,
-		ServerError,
-		Success,
-		Successful,
-		Task_Done,
-		Task_Failed,
-		USER_NOT_FOUND,
-		UnhandledError,
-		Unknown,
-		Unsuccessful,
-		Warning,
 	}
 
 	#endregion
@@ -332,15 +301,6 @@ namespace SolnoRia {
 		VotingAgendaItem,
 		RequestSession,
 		Seat,
-		ActiveAgendaItem,
-		Agenda,
-		Agent,
-		Delegate,
-		DelegateSequence,
-		INDIVIDUAL,
-		SeatInDelegatesList,
-		Summary,
-		Voting,
 	}
 
 	#endregion
@@ -372,8 +332,6 @@ namespace SolnoRia {
 	public enum TimeStampState {
 		[EnumMember] Running,
 		[EnumMember] Complete,
-		[EnumMember] Paused,
-		[EnumMember] Resumed,
 	}
 
 	#endregion

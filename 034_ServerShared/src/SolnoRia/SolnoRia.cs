@@ -6,9 +6,7 @@ namespace SolnoRia
 	public enum MeetingXMLType
 	{
 		Generated,
-		Readable,
-		ReadableXML,
-		XML,
+		Readable
 	}
 
 	/// <summary>
@@ -63,9 +61,7 @@ namespace SolnoRia
 	public enum ActiveAgendaItemDirection
 	{
 		[EnumMember] Next,
-		[EnumMember] Previous,
-		[EnumMember] NextAgendaItem,
-		[EnumMember] PreviousAgendaItem,
+		[EnumMember] Previous
 	}
 
 	[DataContract]
@@ -74,11 +70,7 @@ namespace SolnoRia
 		[EnumMember] None,
 		[EnumMember] Proceed,
 		[EnumMember] Succeed,
-		[EnumMember] Failure,
-		[EnumMember] Downloading,
-		[EnumMember] Failed,
-		[EnumMember] Transfering,
-		[EnumMember] Unsynchronized,
+		[EnumMember] Failure
 	}
 
 	[DataContract]
@@ -136,26 +128,7 @@ namespace SolnoRia
 		[EnumMember] NoMeetingActive = 0,
 		[EnumMember] MeetingActivated,
 		[EnumMember] MeetingPrepared,
-		[EnumMember] Active,
-		[EnumMember] Idle,
-		[EnumMember] MeetingActive,
-		[EnumMember] MeetingRunning,
-		[EnumMember] NotAvailable,
-		[EnumMember] NotRunning,
-		[EnumMember] OnHold,
 		[EnumMember] Paused,
-		[EnumMember] Prepared,
-		[EnumMember] Running,
-		[EnumMember] StartMainConference,
-		[EnumMember] Started,
-		[EnumMember] Stopped,
-		[EnumMember] Undefined,
-		[EnumMember] Ready,
-		/// <summary>The names the operators tool gives the states.</summary>
-		Closed = NoMeetingActive,
-		Normal = MeetingPrepared,
-		Ongoing = MeetingActivated,
-		Audience = MeetingRunning,
 	}
 
 	/// <summary>
@@ -255,13 +228,6 @@ namespace SolnoRia
 		[EnumMember] Intercom,
 		[EnumMember] Video,
 		[EnumMember] All,
-		[EnumMember] Message,
-		[EnumMember] Service,
-		[EnumMember] VOTING_RESULTS,
-		[EnumMember] Vote,
-		/// <summary>The names the operators tool gives the screens.</summary>
-		PersonalDocuments = Documents,
-		Internet = Web,
 	}
 
 	public enum MeetingUserInclude
@@ -294,8 +260,6 @@ namespace SolnoRia
 		Ok,
 		ValidationError,
 		ExecutionError,
-		NOT_OK,
-		OK,
 	}
 
 	public enum CommunicationState
@@ -303,11 +267,6 @@ namespace SolnoRia
 		Connected,
 		Disconnected,
 		Error,
-		Failure,
-		Faulted,
-		Normal,
-		NotEstablished,
-		Success,
 	}
 
 	public enum MicMode
@@ -354,11 +313,7 @@ namespace SolnoRia
 		WRONG_VERSION,
 		NOT_EXISTING,
 		NO_PERMISSION,
-		ERROR,
-		DB_ACCESSIBLE,
-		Existed,
-		None,
-		UnExist,
+		ERROR
 	}
 
 	/// <summary>Represents the updated info regard MicROP
@@ -395,10 +350,7 @@ namespace SolnoRia
 	public enum FaultType
 	{
 		[EnumMember] ConferenceSystem,
-		[EnumMember] Other,
-		[EnumMember] CONNECTION,
-		[EnumMember] DATABASE_CONNECTION,
-		[EnumMember] NEW,
+		[EnumMember] Other
 	}
 
 	[DataContract]
@@ -523,12 +475,6 @@ namespace SolnoRia
 		[EnumMember] Requested,
 		[EnumMember] Confirmed,
 		[EnumMember] InProgress,
-		[EnumMember] Active,
-		[EnumMember] Cancelled,
-		[EnumMember] Completed,
-		[EnumMember] Granted,
-		[EnumMember] Idle,
-		[EnumMember] Ready,
 	}
 
 	[DataContract]
@@ -551,13 +497,6 @@ namespace SolnoRia
 	{
 		[EnumMember] Active,
 		[EnumMember] Resolved,
-		[EnumMember] ACTIVE,
-		[EnumMember] Faulty,
-		[EnumMember] NoFaultAssigned,
-		[EnumMember] NotOk,
-		[EnumMember] Ok,
-		[EnumMember] RESOLVED,
-		[EnumMember] Unresolved,
 	}
 
 	public enum IntercomUnitType

@@ -103,6 +103,9 @@ namespace SolnoRia.ClientFramework.Service {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Video = 12,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        All = 13,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -267,8 +267,6 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         Speakers = 4,
-        /// <summary>A seat's timer, as the operators tool names it.</summary>
-        Deputy = Individual,
         
         [EnumMember()]
         VotingAgendaItem = 5,
@@ -278,10 +276,6 @@ namespace SolnoRia.ClientFramework.Service
         
         [EnumMember()]
         Seat = 7,
-
-        // A delegate's own timer, as the room service and the server name it.
-        [EnumMember()]
-        Delegate = 8,
     }
 
     [DataContract(Namespace="http://schemas.datacontract.org/2004/07/SolnoRia", Name="SynopticOptions")]

@@ -273,7 +273,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 // oldState is read before the state change so the later branches can tell a resume
                 // from Paused apart from a first start from New.
                 pr = await Service<ICoCoSService>.UseAsync(async service => await service.SetMeetingStateAsync(OpenedMeeting.Id, MeetingStatus.Running));
-                if (pr.State == ProcessorState.OK)
+                if (pr.State == ProcessorState.Ok)
                 {
                     logger.Info("meeting started OK");
 
@@ -335,7 +335,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 logger.Trace($"=== PauseMeeting Meeting Id = {OpenedMeeting.Id} ===");
                 pr = await Service<ICoCoSService>.UseAsync(async service => await service.SetMeetingStateAsync(OpenedMeeting.Id, MeetingStatus.Paused));
-                if (pr.State != ProcessorState.OK)
+                if (pr.State != ProcessorState.Ok)
                 {
                     logger.Warn("Could not pause meeting: " + pr.State.ToString());
                     await UIDispatcher.BeginInvoke(new Action(() => OnMessageBox(LocalTextHelper.GetLocText("MeetingStateCannotChange") + pr.Message, "", MessageBoxButton.OK, MessageBoxImage.Error)));
@@ -372,7 +372,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     // call.
                     ProcessorResult pr = service.SetMeetingState(OpenedMeeting.Id, MeetingStatus.Ended);
 
-                    if (pr.State != ProcessorState.OK)
+                    if (pr.State != ProcessorState.Ok)
                     {
                         logger.Info("Could not stop meeting: " + pr.State.ToString() + pr.Message);
                         string text;
@@ -405,7 +405,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                 ProcessorResult pr = Service<ICoCoSService>.Use(service => service.SetMeetingState(OpenedMeeting.Id, MeetingStatus.Ended));
                 // End is set to now only after the server confirms the meeting has ended.
-                if (pr != null && pr.State == ProcessorState.OK)
+                if (pr != null && pr.State == ProcessorState.Ok)
                 {
                     if (OpenedMeeting != null)
                     {

@@ -21,7 +21,7 @@ namespace UniCosPlugin.Ers
 {
     /// <summary>
     /// Links the host to the room server: on connect it asks for API versions, subscribes to the
-    /// returned modules and only then reports the link as Normal.
+    /// returned modules and only then reports the link as Connected.
     /// </summary>
     public class ErsCommunication
     {
@@ -101,18 +101,18 @@ namespace UniCosPlugin.Ers
                     return;
                 }
 
-                // The subscribe result is ignored, so Normal is reported even when the
+                // The subscribe result is ignored, so Connected is reported even when the
                 // subscription is not confirmed.
                 SubscribeModules(results);
                 logger.Info("Embedded Room Server Connected...");
-                OnConnectionStateChanged(CommunicationState.Success);
+                OnConnectionStateChanged(CommunicationState.Connected);
             });
         }
 
         public void Disconnected(object sender, EventArgs e)
         {
             logger.Info("Embedded Room Server Disconnected.");
-            OnConnectionStateChanged(CommunicationState.Failure);
+            OnConnectionStateChanged(CommunicationState.Disconnected);
             // Only CloseClient clears this flag, so any other close triggers a reconnect after a
             // one second pause on the event thread.
             if (_shouldReconnect)

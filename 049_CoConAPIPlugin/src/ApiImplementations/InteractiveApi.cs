@@ -429,13 +429,13 @@ namespace CoConAPIPlugin.ApiImplementations
 
                 if (seat != null)
                 {
-                    if (status == (int)CoConServiceState.Active)
+                    if (status == (int)CoConServiceState.InProgress)
                     {
                         // Activating is refused when this seat already has the same service
                         // active, so a second identical request is never created.
                         if (PluginHost.GetServiceRequests().Any(o =>
                                 o.SeatId == seatId && o.ServiceId == serviceId &&
-                                o.Status == CoConServiceState.Active))
+                                o.Status == CoConServiceState.InProgress))
                             return Failed;
 
                         // The seat is looked up by seat id, but the host is addressed by the

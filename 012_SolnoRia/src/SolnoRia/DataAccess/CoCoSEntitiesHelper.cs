@@ -123,8 +123,8 @@ namespace SolnoRia.DataAccess
         }
 
         /// <summary>
-        /// Existed when the database answers, None when only its server does (no database yet),
-        /// UnExist when the server cannot be reached.
+        /// OK when the database answers, NOT_EXISTING when only its server does (no database yet),
+        /// ERROR when the server cannot be reached.
         /// </summary>
         public DatabaseState CheckIfDatabaseExists()
         {
@@ -133,12 +133,12 @@ namespace SolnoRia.DataAccess
                 try
                 {
                     context.DatabaseInfoSet.FirstOrDefault();
-                    return DatabaseState.Existed;
+                    return DatabaseState.OK;
                 }
                 catch (Exception x)
                 {
                     logger.Info("Database not accessible: " + x.Message);
-                    return !IsSqlServer(context) || context.GetPermissions().Length > 0 ? DatabaseState.None : DatabaseState.UnExist;
+                    return !IsSqlServer(context) || context.GetPermissions().Length > 0 ? DatabaseState.NOT_EXISTING : DatabaseState.ERROR;
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace SolnoRia.DataAccess
             {
                 using (var context = new CoCoSEntities(ConnectionString))
                     context.DatabaseInfoSet.FirstOrDefault();
-                return DatabaseState.DB_ACCESSIBLE;
+                return DatabaseState.OK;
             }
             catch (Exception x)
             {

@@ -323,7 +323,7 @@ namespace SolnoRia.DataAccess
 
         public void UpdateUnitState(FaultState faultState)
         {
-            State = faultState == FaultState.NoFaultAssigned ? UnitState.Faulty : UnitState.Online;
+            State = faultState == FaultState.Active ? UnitState.Faulty : UnitState.Online;
         }
         #region WCF Client methods
 

@@ -57,13 +57,13 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                         // When a meeting is active, the conference state setter informs clients;
                         // otherwise clients are notified directly, with a trimmed Meeting carrying
                         // only id, state and title.
-                        if (_dealer.Data.ConferenceState == ConferenceStatus.MeetingActive)
+                        if (_dealer.Data.ConferenceState == ConferenceStatus.MeetingActivated)
                         {
-                            _dealer.Data.SetActiveConferenceState(ConferenceStatus.NotAvailable, meeting);
+                            _dealer.Data.SetActiveConferenceState(ConferenceStatus.NoMeetingActive, meeting);
                         }
                         else
                         {
-                            _dealer.NotifyToClients.ConferenceStateChanged(meeting.Id, new Meeting { Id = meeting.Id, State = meeting.State, Title = meeting.Title }, ConferenceStatus.NotAvailable);
+                            _dealer.NotifyToClients.ConferenceStateChanged(meeting.Id, new Meeting { Id = meeting.Id, State = meeting.State, Title = meeting.Title }, ConferenceStatus.NoMeetingActive);
                         }
 
                         _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Stopped);
@@ -89,7 +89,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Ended));
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Idle, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.NoMeetingActive, meeting);
 
                 _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Stopped);
 

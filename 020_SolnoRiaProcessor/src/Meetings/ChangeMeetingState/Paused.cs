@@ -99,7 +99,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                 {
                     StartTime = DateTime.Now,
                     EndTime = DateTime.Now,
-                    State = Enum.GetName(typeof(TimeStampState), TimeStampState.Paused),
+                    State = Enum.GetName(typeof(TimeStampState), TimeStampState.Running),
                 };
 
                 meeting.PausedTimeStamps.Add(timestamp);
@@ -130,7 +130,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 EventAggregatorUtility.GetInstance().Publish(new MeetingStateChanged(meetingId, MeetingStatus.Paused));
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Idle, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.NoMeetingActive, meeting);
 
                 _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Paused);
                 EventAggregatorUtility.GetInstance().Publish(new EventMeetingStopped(meeting));

@@ -230,9 +230,9 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     _dealer.NameplateManager.SendNameplatesOf(meeting);
                 }
 
-                // A prepared meeting sits in the Prepared conference state until Running switches
-                // it to the Running one.
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Prepared, meeting);
+                // A prepared meeting sits in the MeetingPrepared conference state until Running
+                // switches it to the MeetingActivated one.
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.MeetingPrepared, meeting);
 
                 #region Meeting Identify
                 // A missing authentication mode falls back to RFID card and PIN.

@@ -76,12 +76,12 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     // Only the first still-open pause entry is closed; if none is found, no
                     // pause-time update is sent.
                     var pausedTimeStamps =
-                        meeting.PausedTimeStamps.FirstOrDefault(y => y.State == Enum.GetName(typeof(TimeStampState), TimeStampState.Paused));
+                        meeting.PausedTimeStamps.FirstOrDefault(y => y.State == Enum.GetName(typeof(TimeStampState), TimeStampState.Running));
 
                     if (pausedTimeStamps != null)
                     {
                         pausedTimeStamps.EndTime = DateTime.Now;
-                        pausedTimeStamps.State = Enum.GetName(typeof(TimeStampState), TimeStampState.Resumed);
+                        pausedTimeStamps.State = Enum.GetName(typeof(TimeStampState), TimeStampState.Complete);
                     }
 
                     resumedTimeStamp = pausedTimeStamps;
@@ -123,7 +123,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     Task.Run(() => { _dealer.DocumentManager.NotifyFilesToNFS(meeting.Id); });
                 }
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Running, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.MeetingActivated, meeting);
 
                 //this goes to eventbroker with the EventAggregatorUtility - not to forget!! :-)))
                 EventAggregatorUtility.GetInstance()

@@ -31,7 +31,7 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState
                 SendFingerprintDataFactory.Create(_dealer.NotifyToSystem, meeting).Clear();
             }
 
-            _dealer.DocumentManager.NotifyDocumentSyncStateChangeToClient(DocumentSyncState.Unsynchronized);
+            _dealer.DocumentManager.NotifyDocumentSyncStateChangeToClient(DocumentSyncState.None);
 
             // Closed is reported first, then seats are released, then deactivated is reported.
             _dealer.NotifyToSystem.NotifyMeetingStatusToMulticos(message.MeetingId,

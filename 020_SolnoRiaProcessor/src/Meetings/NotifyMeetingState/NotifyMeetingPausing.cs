@@ -47,7 +47,7 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState
                 }
             }
 
-            _dealer.DocumentManager.NotifyDocumentSyncStateChangeToClient(DocumentSyncState.Unsynchronized);
+            _dealer.DocumentManager.NotifyDocumentSyncStateChangeToClient(DocumentSyncState.None);
             _dealer.NotifyToSystem.NotifyMeetingStatusToMulticos(message.MeetingId, message.Status);
             _dealer.MessageManagement.NotifyRemoveAllOperatorsToCd();
         }

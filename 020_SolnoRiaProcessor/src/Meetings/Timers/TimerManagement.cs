@@ -133,7 +133,7 @@ namespace SolnoRia.Processor.Meetings.Timers
         {
             if (sender.Context != null)
             {
-                _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Agenda, sender.Context.ToString(), paused, sender);
+                _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.AgendaItem, sender.Context.ToString(), paused, sender);
                 _dealer.TimerToCdMgt.UpdateAgendaItemTimers();
             }
         }
@@ -153,7 +153,7 @@ namespace SolnoRia.Processor.Meetings.Timers
 
                 else
                 {
-                    _dealer.NotifyToClients.SpeechTimeTimeRemainingEvent(SpeechTimeType.Agenda, sender.Context.ToString(), sender);
+                    _dealer.NotifyToClients.SpeechTimeTimeRemainingEvent(SpeechTimeType.AgendaItem, sender.Context.ToString(), sender);
                 }
             }
         }
@@ -264,7 +264,7 @@ namespace SolnoRia.Processor.Meetings.Timers
         {
             try
             {
-                if (Data.ConferenceState == ConferenceStatus.Running)
+                if (Data.ConferenceState == ConferenceStatus.MeetingActivated)
                 {
                     if (MeetingSpeechTimer != null && CurrentMeetingSpeechTimeSettings != null)
                     {
@@ -275,7 +275,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     {
                         if (CurrentAgendaItemSpeechTimeSettings.IsEnabled && AgendaTimer.Context != null)
                         {
-                            _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Agenda, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
+                            _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.AgendaItem, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
                         }
                     }
 
@@ -421,14 +421,14 @@ namespace SolnoRia.Processor.Meetings.Timers
                         }
                         break;
 
-                    case SpeechTimeType.Agenda:
+                    case SpeechTimeType.AgendaItem:
                         singleAction(AgendaTimer);
                         break;
-                    case SpeechTimeType.Voting:
+                    case SpeechTimeType.VotingAgendaItem:
                         singleAction(Data.Dealer.VotingManager.VotingTimer);
                         break;
 
-                    case SpeechTimeType.Agent:
+                    case SpeechTimeType.Speakers:
                         foreach (var speaker in _dealer.MicrophoneManager.GetSpeakers().GetSeats())
                         {
                             SpeechTimePauseResume(SpeechTimeType.Seat, speaker.Id.ToString(), pause);
@@ -541,12 +541,12 @@ namespace SolnoRia.Processor.Meetings.Timers
                         }
                         break;
 
-                    case SpeechTimeType.Agenda:
+                    case SpeechTimeType.AgendaItem:
                         AgendaTimer.Reset();
-                        _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Agenda, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
+                        _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.AgendaItem, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
                         break;
 
-                    case SpeechTimeType.Agent:
+                    case SpeechTimeType.Speakers:
                         foreach (var speaker in _dealer.MicrophoneManager.GetSpeakers().GetSeats())
                         {
                             SpeechTimeRestart(SpeechTimeType.Seat, speaker.Id.ToString());
@@ -704,7 +704,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                                 }
                                 _dealer.Data.Meetings.IsMeetingTimersEnabled = enable;
                                 break;
-                            case SpeechTimeType.Agenda:
+                            case SpeechTimeType.AgendaItem:
                                 if (string.IsNullOrEmpty(id))
                                 {
                                     var aid = Data.GetActiveAgenda();
@@ -727,7 +727,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                                                     ai.AgendaItemSpeechTimeSettings.IsRunning = !AgendaTimer.IsPaused;
                                                     AgendaTimer.IsPaused = true;
                                                 }
-                                                _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Agenda, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
+                                                _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.AgendaItem, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
                                             }
                                             ai.AgendaItemSpeechTimeSettings.HasBeenDisabled = !enable;
                                             var setting = context.SpeechTimeSettingsSet.OfType<AgendaItemSpeechTimeSettings>().FirstOrDefault(x => x.Id == ai.AgendaItemSpeechTimeSettings.Id);
@@ -960,18 +960,18 @@ namespace SolnoRia.Processor.Meetings.Timers
 
                         if (AgendaTimer.IsPaused == !sts.IsRunning)
                         {
-                            _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Agenda, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
+                            _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.AgendaItem, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
                         }
 
                         AgendaTimer.IsPaused = !sts.IsRunning;
                     }
 
-                    _dealer.NotifyToClients.SpeechTimeUpdated(SpeechTimeType.Agenda, string.Empty, agendaItemId, AgendaTimer.IsPaused, sts.SpeechTime, sts.SpeechTimeUsed, sts);
+                    _dealer.NotifyToClients.SpeechTimeUpdated(SpeechTimeType.AgendaItem, string.Empty, agendaItemId, AgendaTimer.IsPaused, sts.SpeechTime, sts.SpeechTimeUsed, sts);
                     
                 }
                 else if (sts is VotingAgendaTimeSettings)
                 {
-                    _dealer.NotifyToClients.SpeechTimeUpdated(SpeechTimeType.Voting, string.Empty, agendaItemId, true, sts.SpeechTime, TimeSpan.FromSeconds(0), sts);
+                    _dealer.NotifyToClients.SpeechTimeUpdated(SpeechTimeType.VotingAgendaItem, string.Empty, agendaItemId, true, sts.SpeechTime, TimeSpan.FromSeconds(0), sts);
                 }
             }
             catch (Exception ex)
@@ -998,7 +998,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     CurrentAgendaItemSpeechTimeSettings.UpdateToCoConTimer(AgendaTimer, false);
                     if (!AgendaTimer.IsPaused)
                     {
-                        _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Agenda, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
+                        _dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.AgendaItem, AgendaTimer.Context.ToString(), AgendaTimer.IsPaused, AgendaTimer);
                     }
                     AgendaTimer.IsPaused = false;
                 }
@@ -1043,7 +1043,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                                     ? _dealer.LoginData.FetchSeat(meetingSeat.Id)?.OnSeatMeetingUser != null : true;          //if off microphone or roam mode, pause;
 
                         timerFromCache.IsPaused = isPaused;
-                        _dealer.NotifyToClients.SpeechTimeUpdated(SpeechTimeType.SeatInDelegatesList, meetingSeat.Id.ToString(), 0, timerFromCache.IsPaused, timerFromCache.SpeechTime, timerFromCache.SpeechTimeUsed, speechTimeSettings);
+                        _dealer.NotifyToClients.SpeechTimeUpdated(SpeechTimeType.Seat, meetingSeat.Id.ToString(), 0, timerFromCache.IsPaused, timerFromCache.SpeechTime, timerFromCache.SpeechTimeUsed, speechTimeSettings);
                     }
                 }
                 CurrentIndividualSpeechTimeSettings = CurrentIndividualSpeechTimeSettings ?? new IndividualSpeechTimeSettings();

@@ -22,16 +22,16 @@ namespace SolnoRia.Processor.Meetings.XmlImport
         /// <returns>Instance of XMLMeetingPlugin</returns>
         public static XMLMeetingPlugin CreateNewInstance(MeetingXMLType type)
         {
-            // Any MeetingXMLType value other than ReadableXML, including values outside the enum,
+            // Any MeetingXMLType value other than Readable, including values outside the enum,
             // gets the generated-format loader.
             switch (type)
             {
-                case MeetingXMLType.XML:
+                case MeetingXMLType.Generated:
                 default:
                     return new GeneratedMeetingXMLPlugin();
 
-                // ReadableXML is the only type that selects the readable-format loader.
-                case MeetingXMLType.ReadableXML:
+                // Readable is the only type that selects the readable-format loader.
+                case MeetingXMLType.Readable:
                     return new ReadableMeetingXMLPlugin();
             }
         }

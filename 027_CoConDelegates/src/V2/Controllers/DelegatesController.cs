@@ -178,10 +178,10 @@ namespace CoCon.Delegates.V2.Controllers
         [HttpPut]
         public void UpdateDelegateNameplateLayout(string id, string nameplateLayoutId)
         {
-            // Any state other than Success is turned into an exception, and the service's state
+            // Any state other than Ok is turned into an exception, and the service's state
             // and message are carried into its text.
             var updateUserNameplateLayout = _coCoSService.UpdateUserNameplateLayout(Int32.Parse(id), nameplateLayoutId);
-            if(updateUserNameplateLayout.State != SolnoRia.ProcessorState.OK)
+            if(updateUserNameplateLayout.State != SolnoRia.ProcessorState.Ok)
                 throw new ApplicationException($"Failed to update nameplate layout for delegate ({updateUserNameplateLayout.State}): {updateUserNameplateLayout.Message}");
         }
         

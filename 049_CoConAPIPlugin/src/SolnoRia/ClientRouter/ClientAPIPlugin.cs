@@ -246,7 +246,7 @@ namespace SolnoRia.ClientRouter
 
             switch (type)
             {
-                case SpeechTimeType.Summary:
+                case SpeechTimeType.Meeting:
 
                     // The meeting timer is sent only when it is enabled. The other timer types are
                     // sent whether or not they are enabled.
@@ -259,12 +259,12 @@ namespace SolnoRia.ClientRouter
 
                     break;
 
-                case SpeechTimeType.ActiveAgendaItem:
+                case SpeechTimeType.AgendaItem:
                     _speechTimeTimeRemainingRoot = new APIParamList("ActiveAgendaItemTimerEvent", new APIParamList("ActiveAgendaItemTimer", new APIBaseObjectTimerData(timer)));
                     ApiClientConnection.FireEvent(_speechTimeTimeRemainingRoot.ParseToJson(), Scheme.SubscribeMode.Timer);
                     break;
 
-                case SpeechTimeType.Voting:
+                case SpeechTimeType.VotingAgendaItem:
                     _speechTimeTimeRemainingRoot = new APIParamList("VotingTimerEvent", new APIParamList("VotingTimer", new APIBaseObjectTimerData(timer)));
                     ApiClientConnection.FireEvent(_speechTimeTimeRemainingRoot.ParseToJson(), Scheme.SubscribeMode.Timer);
                     break;
@@ -721,12 +721,12 @@ namespace SolnoRia.ClientRouter
         }
 
         /// <summary>
-        /// The first Started state with no current item loads the active agenda item. An item
+        /// The first MeetingActivated state with no current item loads the active agenda item. An item
         /// already set is never replaced here.
         /// </summary>
         public void ConferenceStateChanged(int meetingId, Meeting meeting, ConferenceStatus state)
         {
-            if (ConferenceStatus.Started == state && _currentAgendaItem == null)
+            if (ConferenceStatus.MeetingActivated == state && _currentAgendaItem == null)
             {
                 _currentAgendaItem = PluginHost.GetAgendaItem(PluginHost.GetActiveAgendaItem());
             }
@@ -774,7 +774,7 @@ namespace SolnoRia.ClientRouter
         }
         
         /// <summary>
-        /// Only conference unit faults are forwarded. Fault states other than Faulty and Ok send
+        /// Only conference unit faults are forwarded. Fault states other than Active and Resolved send
         /// nothing.
         /// </summary>
         public void FaultEvent(Fault fault)
@@ -788,11 +788,11 @@ namespace SolnoRia.ClientRouter
                     ConferenceUnitFault unitFault = fault as ConferenceUnitFault;
                     var error = "";
 
-                    if (unitFault.State == FaultState.Faulty)
+                    if (unitFault.State == FaultState.Active)
                     {
                         error = "Error";
                     }
-                    else if (unitFault.State == FaultState.Ok)
+                    else if (unitFault.State == FaultState.Resolved)
                     {
                         error = "OK";
                     }
@@ -1055,7 +1055,7 @@ namespace SolnoRia.ClientRouter
 
             switch (type)
             {
-                case SpeechTimeType.Summary:
+                case SpeechTimeType.Meeting:
 
                     APIBaseObjectTimerData meetingTimerData = new APIBaseObjectTimerData(timer);
                     _speechTimePauseResume = new APIParamList("Paused", paused , "Enabled", timer.IsEnable, "MeetingTimer", meetingTimerData);
@@ -1065,7 +1065,7 @@ namespace SolnoRia.ClientRouter
 
                     break;
 
-                case SpeechTimeType.ActiveAgendaItem:
+                case SpeechTimeType.AgendaItem:
                     APIBaseObjectTimerData activeAgendaItemTimerData = new APIBaseObjectTimerData(timer);
                     _speechTimePauseResume = new APIParamList("Paused", paused, "Enabled", timer.IsEnable, "ActiveAgendaItemTimer", activeAgendaItemTimerData);
                     _speechTimePauseResumeRoot = new APIParamList("ActiveAgendaItemTimerPauseResumed", _speechTimePauseResume);
@@ -1073,7 +1073,7 @@ namespace SolnoRia.ClientRouter
 
                     break;
 
-                case SpeechTimeType.Voting:
+                case SpeechTimeType.VotingAgendaItem:
                     APIBaseObjectTimerData votingTimerData = new APIBaseObjectTimerData(timer);
                     _speechTimePauseResume = new APIParamList("Paused", paused, "Enabled", timer.IsEnable, "VotingTimer", votingTimerData);
                     _speechTimePauseResumeRoot = new APIParamList("VotingTimerPauseResumed", _speechTimePauseResume);
@@ -1303,7 +1303,7 @@ namespace SolnoRia.ClientRouter
         }
 
         /// <summary>
-        /// Only seat and delegate-sequence timers send an update, and it carries only the
+        /// Only seat timers send an update, and it carries only the
         /// IncludeChairmen setting.
         /// </summary>
         public void SpeechTimeUpdated(SpeechTimeType speechTimeType, string seatid, int hostId, bool paused, TimeSpan speechTime,
@@ -1314,7 +1314,6 @@ namespace SolnoRia.ClientRouter
             switch (speechTimeType)
             {
                 case SpeechTimeType.Seat:
-                case SpeechTimeType.DelegateSequence:
                     var delegateTimerData = new APIParamList("IncludeChairmen", speechtimesettings.IncludeChairman);
 
                     var delegateTimerUpdatedRoot = new APIParamList("DelegateTimerUpdate", delegateTimerData);

@@ -207,7 +207,7 @@ namespace SolnoRia.ClientRouter
         {
             if (!CuConnectState) LostCuConnectionCode();
 
-            var unitErrorList = ((IDataSet)PluginHost).GetAllFaults().OfType<ConferenceUnitFault>().Where(x => x.State == FaultState.Unresolved).Select(x => new
+            var unitErrorList = ((IDataSet)PluginHost).GetAllFaults().OfType<ConferenceUnitFault>().Where(x => x.State == FaultState.Active).Select(x => new
             {
                 SystemUnitId = x.SystemUnitId
             });
@@ -261,7 +261,7 @@ namespace SolnoRia.ClientRouter
                         }
                     }
 
-                    if (((IDataSet)PluginHost).SetMeetingState(meetingId, meetingState).State != ProcessorState.OK)
+                    if (((IDataSet)PluginHost).SetMeetingState(meetingId, meetingState).State != ProcessorState.Ok)
                     {
                         return FAILED;
                     }
@@ -634,7 +634,7 @@ namespace SolnoRia.ClientRouter
                         Start = DateTime.Now,
                         End = DateTime.Now
                     });
-                    if (create.State == ProcessorState.OK)
+                    if (create.State == ProcessorState.Ok)
                     {
                         meetingID = create.Id;
                         var meetingApi = new MeetingsApi();
@@ -642,7 +642,7 @@ namespace SolnoRia.ClientRouter
                         meetingApi.MeetingsChangeMeetingState(meetingID.ToString(), MeetingStatus.Prepared.ToString());
 
                         var status = PluginHost.SetMeetingState(meetingID, MeetingStatus.Running);
-                        if (status.State == ProcessorState.OK)
+                        if (status.State == ProcessorState.Ok)
                         {
                             result = true;
                         }
@@ -1057,7 +1057,7 @@ namespace SolnoRia.ClientRouter
 
                 if (((IDataSet)PluginHost).GetAllDelegatesInMeeting(meetingId).FirstOrDefault(x => x.UserId == delegateId) != null) return SUCCESS;
 
-                if (PluginHost.AddDelegateToMeeting(meetingId, delegateId).State != ProcessorState.OK) return result;
+                if (PluginHost.AddDelegateToMeeting(meetingId, delegateId).State != ProcessorState.Ok) return result;
 
                 result = SUCCESS;
             }
@@ -1122,7 +1122,7 @@ namespace SolnoRia.ClientRouter
                 }
                 ids.RemoveAll(t => ExistUserList.Contains(t));
 
-                if (((IDataSet)PluginHost).AddDelegatesToMeeting(meetingId, ids).State != ProcessorState.OK) return result;
+                if (((IDataSet)PluginHost).AddDelegatesToMeeting(meetingId, ids).State != ProcessorState.Ok) return result;
 
                 if (NoUserList.Count != 0)
                 {
@@ -1173,12 +1173,12 @@ namespace SolnoRia.ClientRouter
                     return SUCCESS;
                 }
 
-                if (meetingDel.Seat != null && PluginHost.RemoveMeetingUserFromSeat(meetingId, meetingDel.Seat.Number.GetValueOrDefault()).State != ProcessorState.OK)
+                if (meetingDel.Seat != null && PluginHost.RemoveMeetingUserFromSeat(meetingId, meetingDel.Seat.Number.GetValueOrDefault()).State != ProcessorState.Ok)
                 {
                     return FAILED;
                 }
 
-                if (PluginHost.RemoveUsersFromMeeting(meetingId, new List<int> { delegateId }).State != ProcessorState.OK)
+                if (PluginHost.RemoveUsersFromMeeting(meetingId, new List<int> { delegateId }).State != ProcessorState.Ok)
                 {
                     return FAILED;
                 }
@@ -1250,7 +1250,7 @@ namespace SolnoRia.ClientRouter
 
                 if (PluginHost.GetShortMeetingUser(meetingId, delegateId) == null)
                 {
-                    if (PluginHost.AddDelegateToMeeting(meetingId, delegateId).State != ProcessorState.OK)
+                    if (PluginHost.AddDelegateToMeeting(meetingId, delegateId).State != ProcessorState.Ok)
                     {
                         return FAILED;
                     }
@@ -1318,7 +1318,7 @@ namespace SolnoRia.ClientRouter
                 var meetingDels = PluginHost.GetMeetingUsers(meetingId);
                 foreach (var delegateId in dels)
                 {
-                    if (meetingDels.SingleOrDefault(x => x.UserId == delegateId) == null && PluginHost.AddDelegateToMeeting(meetingId, delegateId).State != ProcessorState.OK)
+                    if (meetingDels.SingleOrDefault(x => x.UserId == delegateId) == null && PluginHost.AddDelegateToMeeting(meetingId, delegateId).State != ProcessorState.Ok)
                     {
                         nonExistDelegate.Add(delegateId);
                         delsSeats.Remove(delegateId);
@@ -1393,7 +1393,7 @@ namespace SolnoRia.ClientRouter
                 var meetingDel = PluginHost.GetMeetingUser(meetingId, delegateId);
                 if (meetingDel != null && meetingDel.Seat != null)
                 {
-                    if (PluginHost.RemoveMeetingUserFromSeat(meetingId, meetingDel.Seat.Number.GetValueOrDefault()).State != ProcessorState.OK)
+                    if (PluginHost.RemoveMeetingUserFromSeat(meetingId, meetingDel.Seat.Number.GetValueOrDefault()).State != ProcessorState.Ok)
                     {
                         return FAILED;
                     }
@@ -1517,7 +1517,7 @@ namespace SolnoRia.ClientRouter
                 }
 
                 var result = PluginHost.SetMeetingState(activeMeeting, MeetingStatus.Ended);
-                if (result.State != ProcessorState.OK)
+                if (result.State != ProcessorState.Ok)
                 {
                     return "End active meeting failed!";
                 }
@@ -2468,7 +2468,7 @@ namespace SolnoRia.ClientRouter
                     }
                 }
 
-                return PluginHost.EditDelegate(copyDelegate).State == ProcessorState.OK ? SUCCESS : FAILED;
+                return PluginHost.EditDelegate(copyDelegate).State == ProcessorState.Ok ? SUCCESS : FAILED;
             }
             catch (Exception ex)
             {
@@ -2569,11 +2569,11 @@ namespace SolnoRia.ClientRouter
                 if (((IDataSet)PluginHost).GetCurrentActiveMeeting() == 0) return FAILED;
 
                 var result = PluginHost.SendActiveMeetingInfoToCu();
-                if (result.State == ProcessorState.OK)
+                if (result.State == ProcessorState.Ok)
                 {
                     return SUCCESS;
                 }
-                else if (result.State == ProcessorState.Error)
+                else if (result.State == ProcessorState.ExecutionError)
                 {
                     return EXCEPTION;
                 }

@@ -208,7 +208,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
           // Clients get the remaining time only when the microphone comes on. The notice uses the
           // timer state set just above.
           this.Dealer.TimerToCdMgt.UpdateDelegateTimers();
-          ((IMicrophoneEvents) this.Dealer.NotifyToClients).SpeechTimeTimeRemainingEvent(SpeechTimeType.INDIVIDUAL, string.Format("{0}&delegateId={1}", (object) message.MeetingUser.SeatId,(object) message.MeetingUser.UserId), coConTimer);
+          ((IMicrophoneEvents) this.Dealer.NotifyToClients).SpeechTimeTimeRemainingEvent(SpeechTimeType.Individual, string.Format("{0}&delegateId={1}", (object) message.MeetingUser.SeatId,(object) message.MeetingUser.UserId), coConTimer);
         }
       }
     }
@@ -420,7 +420,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
         MeetingUser meetingUser = (uow.Context).MeetingUserSet.SingleOrDefault<MeetingUser>((System.Linq.Expressions.Expression<Func<MeetingUser, bool>>) (o => o.Id == (int) timer.Context));
         if (meetingUser?.Seat == null)
           return;
-        ((IMicrophoneEvents) this.Dealer.NotifyToClients).SpeechTimeTimeRemainingEvent(SpeechTimeType.INDIVIDUAL, string.Format("{0}&delegateId={1}", (object) meetingUser.Seat.Id, (object) meetingUser.UserId), timer);
+        ((IMicrophoneEvents) this.Dealer.NotifyToClients).SpeechTimeTimeRemainingEvent(SpeechTimeType.Individual, string.Format("{0}&delegateId={1}", (object) meetingUser.Seat.Id, (object) meetingUser.UserId), timer);
         MeetingSeat meetingSeat = this.Dealer.LoginData.FetchSeat(meetingUser.Seat.Id);
         if (meetingSeat == null)
           return;

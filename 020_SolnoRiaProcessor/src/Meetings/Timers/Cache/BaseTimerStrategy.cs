@@ -231,7 +231,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                 context = meetingUser.Seat.Id + "&delegateId=" + meetingUser.UserId;
             }
 
-            this.Dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Delegate, context, paused, timer);
+            this.Dealer.NotifyToClients.SpeechTimePauseResumed(SpeechTimeType.Individual, context, paused, timer);
             // Clients are told about the pause or resume before the delegate timers are pushed
             // through TimerToCdMgt.
             this.Dealer.TimerToCdMgt.UpdateDelegateTimers();
