@@ -47,7 +47,7 @@ namespace SolnoRia.Processor.Meetings
                                                            new IndividualSpeechTimeSettings().ApplyDefaultSetting() as
                                                                IndividualSpeechTimeSettings;
 
-                    meeting.MeetingUsers = meeting.MeetingUsers ?? new EntityCollection<MeetingUser>();
+                    if (meeting.MeetingUsers == null) meeting.MeetingUsers = new EntityCollection<MeetingUser>();
                     // The meeting is passed by ref, so validateMeeting may replace the instance
                     // that gets saved below.
                     validateMeeting(ref meeting);

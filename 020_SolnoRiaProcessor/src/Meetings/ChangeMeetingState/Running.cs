@@ -68,8 +68,9 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                 TimeStamp resumedTimeStamp = null;
 
                 // The state recorded by Prepared decides between a resume and a fresh start, with
-                // the comparison ignoring case.
-                if (_dealer.MeetingManager.StateBeforeMeetingPrepared.Equals(MeetingStatus.Paused.ToString(), StringComparison.CurrentCultureIgnoreCase))
+                // the comparison ignoring case; none is recorded when a running meeting is restored
+                // at the server's start without being prepared, which is a fresh start.
+                if (string.Equals(_dealer.MeetingManager.StateBeforeMeetingPrepared, MeetingStatus.Paused.ToString(), StringComparison.CurrentCultureIgnoreCase))
                 {
                     meeting.PausedTimeStamps.Load();
 
