@@ -3,12 +3,18 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.ServiceModel;
 using System.ServiceProcess;
 using System.Threading;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
+using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.DataAccess;
+using SolnoRia.Processor.Extensions;
 using SolnoRia.Processor.SystemToProcessor;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumCaculate;
 using SolnoRia.SystemRouter;
@@ -157,6 +163,108 @@ namespace SolnoRia.Processor.Tests
             Assert.Equal(ProcessorState.Ok, Client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
 
             Assert.Equal(saved.Id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+            // The tools read the room's conference state under the first commit's names.
+            _server.Clients.Verify(c => c.ConferenceStateChanged(saved.Id, It.IsAny<Meeting>(), ConferenceStatus.MeetingPrepared));
+            _server.Clients.Verify(c => c.ConferenceStateChanged(saved.Id, It.IsAny<Meeting>(), ConferenceStatus.MeetingActivated));
+            Free(saved.Id);
+        }
+
+        /// <summary>The room service's discussion service as far as an empty meeting asks it: the room's default settings.</summary>
+        [ServiceContract(Name = "IDiscussionService", Namespace = "http://tempuri.org/")]
+        public interface IDiscussionDefaults
+        {
+            [OperationContract]
+            RoomConferenceSettings GetDefaultRoomConferenceSettings();
+        }
+
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+        public class DiscussionDefaults : IDiscussionDefaults
+        {
+            public RoomConferenceSettings GetDefaultRoomConferenceSettings() => new RoomConferenceSettings { MaximumNumberOfSpeakers = 4 };
+        }
+
+        [Fact]
+        public void AnEmptyMeetingIsSavedPreparedAndStartedInOneCall()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var address = $"net.tcp://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/Discussion";
+            probe.Stop();
+            var roomService = Service<IDiscussionService>.ChannelFactory;
+            using (var host = new ServiceHost(new DiscussionDefaults()))
+            {
+                host.AddServiceEndpoint(typeof(IDiscussionDefaults), new NetTcpBinding(SecurityMode.None), address);
+                host.Open();
+                Service<IDiscussionService>.ChannelFactory = new ChannelFactory<IDiscussionService>(new NetTcpBinding(SecurityMode.None), address);
+                try
+                {
+                    Assert.True(Client.StartEmptyMeeting(out var id, "Empty", DateTime.Now, DateTime.Now.AddHours(1), 0, 0, 0));
+
+                    Assert.Equal(id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+                    Free(id);
+                }
+                finally
+                {
+                    Service<IDiscussionService>.ChannelFactory = roomService;
+                }
+            }
+        }
+
+        [Fact]
+        public void AMeetingLeftRunningIsStartedAgainWhenTheServerStarts()
+        {
+            var saved = Client.SaveMeeting(new Meeting { Title = "Left running", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
+            using (var context = new CoCoSEntities())
+            {
+                context.MeetingSet.Single(m => m.Id == saved.Id).State = MeetingStatus.Running.ToString();
+                context.SaveChanges();
+            }
+            // A server just started has prepared nothing.
+            _server.Dealer.MeetingManager.StateBeforeMeetingPrepared = null;
+
+            // What the server's start (028's SetMeetingHandler) does with it.
+            var left = _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom();
+            Assert.Equal(saved.Id, left?.Id);
+            Assert.Equal(ProcessorState.Ok, _server.Dealer.MeetingManager.SetMeetingState(left.Id, left.MeetingState).State);
+
+            _server.Clients.Verify(c => c.ConferenceStateChanged(saved.Id, It.IsAny<Meeting>(), ConferenceStatus.MeetingActivated));
+            Free(saved.Id);
+        }
+
+        /// <summary>
+        /// The room free again for the next test: the meeting stored as ended and the conference state reset, as the
+        /// processor's reset leaves them (ending it through the processor needs the room service, not running here).
+        /// </summary>
+        private void Free(int meetingId)
+        {
+            using (var context = new CoCoSEntities())
+            {
+                context.MeetingSet.Single(m => m.Id == meetingId).State = MeetingStatus.Ended.ToString();
+                context.SaveChanges();
+            }
+            typeof(ConferenceData).GetMethod("ResetConferenceState", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_server.Dealer.Data, null);
+        }
+
+        [Fact]
+        public void AUnitThatDropsOutIsAFaultAndOfflineUntilItComesBack()
+        {
+            using (var context = new CoCoSEntities())
+            {
+                context.UnitSet.AddObject(new ChannelSelectorUnit
+                {
+                    Id = Guid.NewGuid(), RoomId = context.RoomSet.Single(r => r.ServerGUID == _server.ServerGuid).Id, UnitFamilyInfo = "",
+                    UnitTypeInfo = "", SerialNumber = "7", SystemUnitType = "", SystemUnitId = 7, UnitCapabilitiesInfo = "I"
+                });
+                context.SaveChanges();
+            }
+            _server.Dealer.Data.Rooms.Cache();
+            var centralUnit = (IMicrophoneControlChanged)_server.Dealer.GetSystemToProcessor();
+
+            centralUnit.UnitUpdated(new UnitDetail { SystemUnitId = 7, Status = UnitState.OFFLINE });
+            Assert.Equal(FaultState.Active, _server.Dealer.GetUnitFault(7));
+            Assert.True(_server.Dealer.Data.Rooms.GetUnitFromCache(7).IsOffline);
+            centralUnit.UnitUpdated(new UnitDetail { SystemUnitId = 7, Status = UnitState.ONLINE });
+            Assert.False(_server.Dealer.Data.Rooms.GetUnitFromCache(7).IsOffline);
         }
 
         [Fact]
