@@ -4,7 +4,10 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.ServiceModel;
 using System.ServiceProcess;
 using System.Threading;
 using CoConServiceApiClient.Api;
@@ -12,7 +15,9 @@ using AuthorityInfo = CoConServiceApiClient.Model.AuthorityInfo;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
+using SolnoRia.ClientFramework.Services.Discussion;
 using SolnoRia.DataAccess;
+using SolnoRia.Processor.Extensions;
 using SolnoRia.Processor.Mapping;
 using SolnoRia.Processor.Processors;
 using SolnoRia.Processor.SystemToProcessor;
@@ -81,11 +86,34 @@ namespace SolnoRia.Processor.Tests
         {
             // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
             var saved = client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
-            Assert.Equal(ProcessorState.OK, saved.State);
+            Assert.Equal(ProcessorState.Ok, saved.State);
 
-            Assert.Equal(ProcessorState.Accepted, client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
-            Assert.Equal(ProcessorState.Accepted, client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
+            Assert.Equal(ProcessorState.Ok, client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
+            Assert.Equal(ProcessorState.Ok, client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
             return saved.Id;
+        }
+
+        /// <summary>
+        /// The room free again: the meeting stored as ended and the conference state reset, as the processor's reset
+        /// leaves them (ending it through the processor needs the room service, not running here).
+        /// </summary>
+        public void Free(int meetingId)
+        {
+            using (var context = new CoCoSEntities())
+            {
+                context.MeetingSet.Single(m => m.Id == meetingId).State = MeetingStatus.Ended.ToString();
+                context.SaveChanges();
+            }
+            typeof(ConferenceData).GetMethod("ResetConferenceState", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Dealer.Data, null);
+            if (meetingId == _runningMeetingId)
+                _runningMeetingId = null;
+        }
+
+        /// <summary>The room free of the tests' running meeting, for a test that starts one of its own.</summary>
+        public void FreeRoom()
+        {
+            if (_runningMeetingId is int id)
+                Free(id);
         }
     }
 
@@ -215,6 +243,9 @@ namespace SolnoRia.Processor.Tests
         public void AMeetingStartedThroughTheProcessorIsFoundRunningInTheRoom()
         {
             Assert.Equal(_server.RunningMeetingId, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+            // The tools read the room's conference state under the first commit's names.
+            _server.Clients.Verify(c => c.ConferenceStateChanged(_server.RunningMeetingId, It.IsAny<Meeting>(), ConferenceStatus.MeetingPrepared));
+            _server.Clients.Verify(c => c.ConferenceStateChanged(_server.RunningMeetingId, It.IsAny<Meeting>(), ConferenceStatus.MeetingActivated));
         }
 
         [Fact]
@@ -316,15 +347,6 @@ namespace SolnoRia.Processor.Tests
         }
 
         [Fact]
-        public void AUnitTheCentralUnitReportsOfflineIsBrokenForTheClients()
-        {
-            var centralUnit = CentralUnit();
-
-            centralUnit.UnitUpdated(new UnitDetail { SystemUnitId = 21, Status = UnitState.OFFLINE, Properties = new UnitProperties() });
-            Within(() => _server.Clients.Verify(c => c.UnitStateChanged(It.Is<Unit>(u => u.SystemUnitId == 21), UnitState.BROKEN, It.IsAny<int>(), It.IsAny<int>(), It.IsAny<int>())));
-        }
-
-        [Fact]
         public void ASynopticAskedForWithItsUnitsCarriesTheSeatsUnits()
         {
             int roomId, synopticId;
@@ -355,13 +377,99 @@ namespace SolnoRia.Processor.Tests
 
                 Assert.Contains(_server.Dealer.VotingManager.GetMeetingUsersOnSeat(), mu => mu.Seat.Number == 1);
             });
+
+        /// <summary>The room service's discussion service as far as an empty meeting asks it: the room's default settings.</summary>
+        [ServiceContract(Name = "IDiscussionService", Namespace = "http://tempuri.org/")]
+        public interface IDiscussionDefaults
+        {
+            [OperationContract]
+            RoomConferenceSettings GetDefaultRoomConferenceSettings();
+        }
+
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+        public class DiscussionDefaults : IDiscussionDefaults
+        {
+            public RoomConferenceSettings GetDefaultRoomConferenceSettings() => new RoomConferenceSettings { MaximumNumberOfSpeakers = 4 };
+        }
+
+        [Fact]
+        public void AnEmptyMeetingIsSavedPreparedAndStartedInOneCall()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var address = $"net.tcp://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/Discussion";
+            probe.Stop();
+            var roomService = Service<IDiscussionService>.ChannelFactory;
+            using (var host = new ServiceHost(new DiscussionDefaults()))
+            {
+                host.AddServiceEndpoint(typeof(IDiscussionDefaults), new NetTcpBinding(SecurityMode.None), address);
+                host.Open();
+                Service<IDiscussionService>.ChannelFactory = new ChannelFactory<IDiscussionService>(new NetTcpBinding(SecurityMode.None), address);
+                try
+                {
+                    _server.FreeRoom();
+                    Assert.True(Client.StartEmptyMeeting(out var id, "Empty", DateTime.Now, DateTime.Now.AddHours(1), 0, 0, 0));
+
+                    Assert.Equal(id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+                    _server.Free(id);
+                }
+                finally
+                {
+                    Service<IDiscussionService>.ChannelFactory = roomService;
+                }
+            }
+        }
+
+        [Fact]
+        public void AMeetingLeftRunningIsStartedAgainWhenTheServerStarts()
+        {
+            _server.FreeRoom();
+            var saved = Client.SaveMeeting(new Meeting { Title = "Left running", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
+            using (var context = new CoCoSEntities())
+            {
+                context.MeetingSet.Single(m => m.Id == saved.Id).State = MeetingStatus.Running.ToString();
+                context.SaveChanges();
+            }
+            // A server just started has prepared nothing.
+            _server.Dealer.MeetingManager.StateBeforeMeetingPrepared = null;
+
+            // What the server's start (028's SetMeetingHandler) does with it.
+            var left = _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom();
+            Assert.Equal(saved.Id, left?.Id);
+            Assert.Equal(ProcessorState.Ok, _server.Dealer.MeetingManager.SetMeetingState(left.Id, left.MeetingState).State);
+
+            _server.Clients.Verify(c => c.ConferenceStateChanged(saved.Id, It.IsAny<Meeting>(), ConferenceStatus.MeetingActivated));
+            _server.Free(saved.Id);
+        }
+
+        [Fact]
+        public void AUnitThatDropsOutIsAFaultAndOfflineUntilItComesBack()
+        {
+            using (var context = new CoCoSEntities())
+            {
+                context.UnitSet.AddObject(new ChannelSelectorUnit
+                {
+                    Id = Guid.NewGuid(), RoomId = context.RoomSet.Single(r => r.ServerGUID == _server.ServerGuid).Id, UnitFamilyInfo = "",
+                    UnitTypeInfo = "", SerialNumber = "7", SystemUnitType = "", SystemUnitId = 7, UnitCapabilitiesInfo = "I"
+                });
+                context.SaveChanges();
+            }
+            _server.Dealer.Data.Rooms.Cache();
+            var centralUnit = (IMicrophoneControlChanged)_server.Dealer.GetSystemToProcessor();
+
+            centralUnit.UnitUpdated(new UnitDetail { SystemUnitId = 7, Status = UnitState.OFFLINE, Properties = new UnitProperties() });
+            _server.Clients.Verify(c => c.UnitStateChanged(It.Is<Unit>(u => u.SystemUnitId == 7), UnitState.BROKEN, It.IsAny<int>(), It.IsAny<int>(), It.IsAny<int>()));
+            Assert.Equal(FaultState.Active, _server.Dealer.GetUnitFault(7));
+            Assert.True(_server.Dealer.Data.Rooms.GetUnitFromCache(7).IsOffline);
+            centralUnit.UnitUpdated(new UnitDetail { SystemUnitId = 7, Status = UnitState.ONLINE, Properties = new UnitProperties() });
+            Assert.False(_server.Dealer.Data.Rooms.GetUnitFromCache(7).IsOffline);
         }
 
         [Fact]
         public void NoLicenceIsLoadedSoEveryModuleIsRefused()
         {
             Assert.Null(Client.GetLicense());
-            Assert.Equal(ProcessorState.Error, Client.GetLicenseModule("Voting").State);
+            Assert.Equal(ProcessorState.ExecutionError, Client.GetLicenseModule("Voting").State);
             Client.getLicenseParameters("Documents", out var valid);
             Assert.False(valid);
         }

@@ -92,10 +92,6 @@ namespace SolnoRia {
 		Ok,
 		ValidationError,
 		ExecutionError,
-		Error,
-		Failure,
-		OK,
-		Success,
 	}
 
 	#endregion
@@ -119,33 +115,6 @@ namespace SolnoRia {
 		ValidationError,
 		TcastFail,
 		ExecutionError,
-		Accepted,
-		BackendError,
-		ConnectionToDbFailed,
-		ERROR,
-		EXCEPTION,
-		Error,
-		Failed,
-		Failure,
-		INVALID_PARAMETERS,
-		InternalError,
-		InvalidRequest,
-		NOK_INVALID_DATA,
-		OK,
-		ObjectInvalid,
-		ObjectNotFound,
-		ProcessorError,
-		Rejected,
-		ServerError,
-		Success,
-		Successful,
-		Task_Done,
-		Task_Failed,
-		USER_NOT_FOUND,
-		UnhandledError,
-		Unknown,
-		Unsuccessful,
-		Warning,
 	}
 
 	#endregion
@@ -274,15 +243,6 @@ namespace SolnoRia {
 		VotingAgendaItem,
 		RequestSession,
 		Seat,
-		ActiveAgendaItem,
-		Agenda,
-		Agent,
-		Delegate,
-		DelegateSequence,
-		INDIVIDUAL,
-		SeatInDelegatesList,
-		Summary,
-		Voting,
 	}
 
 	#endregion
@@ -311,8 +271,6 @@ namespace SolnoRia {
 	public enum TimeStampState {
 		[EnumMember] Running,
 		[EnumMember] Complete,
-		[EnumMember] Paused,
-		[EnumMember] Resumed,
 	}
 
 	#endregion

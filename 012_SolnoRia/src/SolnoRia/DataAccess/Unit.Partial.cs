@@ -323,7 +323,7 @@ namespace SolnoRia.DataAccess
 
         public void UpdateUnitState(FaultState faultState)
         {
-            State = faultState == FaultState.NoFaultAssigned ? UnitState.BROKEN : UnitState.ONLINE;
+            State = faultState == FaultState.Active ? UnitState.BROKEN : UnitState.ONLINE;
         }
         #region WCF Client methods
 

@@ -68,20 +68,21 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                 TimeStamp resumedTimeStamp = null;
 
                 // The state recorded by Prepared decides between a resume and a fresh start, with
-                // the comparison ignoring case.
-                if (_dealer.MeetingManager.StateBeforeMeetingPrepared.Equals(MeetingStatus.Paused.ToString(), StringComparison.CurrentCultureIgnoreCase))
+                // the comparison ignoring case; none is recorded when a running meeting is restored
+                // at the server's start without being prepared, which is a fresh start.
+                if (string.Equals(_dealer.MeetingManager.StateBeforeMeetingPrepared, MeetingStatus.Paused.ToString(), StringComparison.CurrentCultureIgnoreCase))
                 {
                     meeting.PausedTimeStamps.Load();
 
                     // Only the first still-open pause entry is closed; if none is found, no
                     // pause-time update is sent.
                     var pausedTimeStamps =
-                        meeting.PausedTimeStamps.FirstOrDefault(y => y.State == Enum.GetName(typeof(TimeStampState), TimeStampState.Paused));
+                        meeting.PausedTimeStamps.FirstOrDefault(y => y.State == Enum.GetName(typeof(TimeStampState), TimeStampState.Running));
 
                     if (pausedTimeStamps != null)
                     {
                         pausedTimeStamps.EndTime = DateTime.Now;
-                        pausedTimeStamps.State = Enum.GetName(typeof(TimeStampState), TimeStampState.Resumed);
+                        pausedTimeStamps.State = Enum.GetName(typeof(TimeStampState), TimeStampState.Complete);
                     }
 
                     resumedTimeStamp = pausedTimeStamps;
@@ -123,7 +124,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     Task.Run(() => { _dealer.DocumentManager.NotifyFilesToNFS(meeting.Id); });
                 }
 
-                _dealer.Data.SetActiveConferenceState(ConferenceStatus.Running, meeting);
+                _dealer.Data.SetActiveConferenceState(ConferenceStatus.MeetingActivated, meeting);
 
                 //this goes to eventbroker with the EventAggregatorUtility - not to forget!! :-)))
                 EventAggregatorUtility.GetInstance()
