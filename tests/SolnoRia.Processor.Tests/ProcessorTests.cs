@@ -377,6 +377,7 @@ namespace SolnoRia.Processor.Tests
 
                 Assert.Contains(_server.Dealer.VotingManager.GetMeetingUsersOnSeat(), mu => mu.Seat.Number == 1);
             });
+        }
 
         /// <summary>The room service's discussion service as far as an empty meeting asks it: the room's default settings.</summary>
         [ServiceContract(Name = "IDiscussionService", Namespace = "http://tempuri.org/")]

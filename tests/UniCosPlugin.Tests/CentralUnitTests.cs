@@ -86,7 +86,7 @@ namespace UniCosPlugin.Tests
                 unit.Start();
                 var ers = new ErsCommunication(_host, "127.0.0.1", unit.Port);
                 var connected = new ManualResetEventSlim();
-                ers.ConnectionStateChanged += state => { if (state == CommunicationState.Success) connected.Set(); };
+                ers.ConnectionStateChanged += state => { if (state == CommunicationState.Connected) connected.Set(); };
                 ers.OpenClient();
                 try
                 {
