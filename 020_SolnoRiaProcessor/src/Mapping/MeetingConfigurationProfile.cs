@@ -37,7 +37,7 @@ namespace SolnoRia.Processor.Mapping
                         // NotSet means the microphone is only installed.
                         case AudioInputState.NotSet:
                             return MicrophoneState.Installed;
-                        case AudioInputState.Requesting:
+                        case AudioInputState.Request:
                             return MicrophoneState.Request;
                         case AudioInputState.ReOpenMicrophone:
                         case AudioInputState.OtherExclusiveInputAvailable:

@@ -142,7 +142,7 @@ global::Caliburn.Micro.IHandle<MeetingUserJoined>
             if (Dealer.Data.ActiveMeetingId == 0)
                 return;
 
-            if (message.State == AudioInputState.Requested)
+            if (message.State == AudioInputState.Request)
             {
                 using (var device = new CoCoSEntities())
                 {
@@ -169,7 +169,7 @@ global::Caliburn.Micro.IHandle<MeetingUserJoined>
                     }
                 }
             }
-            else if (message.State == AudioInputState.Enabled)
+            else if (message.State == AudioInputState.On)
             {
                 using (var device = new CoCoSEntities())
                 {

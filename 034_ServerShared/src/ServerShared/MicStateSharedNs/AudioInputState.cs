@@ -27,22 +27,13 @@ namespace ServerShared.MicStateSharedNs {
 		RequestOn = 3,
 		Reply = 4,
 		ReplyRequest = 5,
-		Active,
 		CompaqOpened,
-		Enabled,
 		Error,
-		MANUAL_ON,
 		MutedByDevice,
 		MutedBySystem,
 		NotSet,
-		NotUsed,
-		OFF,
-		ON,
 		OtherExclusiveInputAvailable,
 		ReOpenMicrophone,
-		Requested,
-		Requesting,
-		Standby,
 	}
 
 	#endregion

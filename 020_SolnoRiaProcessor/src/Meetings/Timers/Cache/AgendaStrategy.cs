@@ -195,15 +195,15 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
         // The timer pauses when the microphone is not on, or when the seat has chairman priority
         // (10 or more) and chairmen are left out. Otherwise it resumes only if it may go negative
         // or has not yet run over.
-        if (message.State != AudioInputState.ON && message.State != AudioInputState.MANUAL_ON || seatBySeatNumber.SpeakPriority >= 10 && !delegateSpeechTimer.IncludeChairman)
+        if (message.State != AudioInputState.On || seatBySeatNumber.SpeakPriority >= 10 && !delegateSpeechTimer.IncludeChairman)
           coConTimer.Pause();
         else if (delegateSpeechTimer.CanGoNegative || !coConTimer.HasBeenExceeded)
           coConTimer.Resume();
         // Resetting after turn-off comes after the pause, so the timer stops before its count is
         // cleared.
-        if (message.State == AudioInputState.OFF && delegateSpeechTimer.ResetAfterTurnOff)
+        if (message.State == AudioInputState.Off && delegateSpeechTimer.ResetAfterTurnOff)
           coConTimer.Reset();
-        if (message.State == AudioInputState.ON || message.State == AudioInputState.MANUAL_ON)
+        if (message.State == AudioInputState.On)
         {
           // Clients get the remaining time only when the microphone comes on. The notice uses the
           // timer state set just above.

@@ -175,8 +175,8 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
             }
 
             if (meetingUser == null) {
-                // A seat with no meeting user has its desk timer set to Standby.
-                this.Dealer.TimerManager.ChangeSeatTimer(seat.Number.GetValueOrDefault(), AudioInputState.Standby);
+                // A seat with no meeting user has its desk timer set to On.
+                this.Dealer.TimerManager.ChangeSeatTimer(seat.Number.GetValueOrDefault(), AudioInputState.On);
                 return;
             }
 
@@ -213,9 +213,9 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
 
 
             var delegateTimer = this.DelegateTimers.TryGetAndReturn(message.MeetingUser.Id);
-            // States other than Standby and Active stop the count. Chairman seats stop it as well
+            // States other than On stop the count. Chairman seats stop it as well
             // unless the settings include the chairman.
-            if ((message.State != AudioInputState.Standby && message.State != AudioInputState.Active) ||
+            if (message.State != AudioInputState.On ||
                         (seat.SpeakPriority >= 10 && !message.MeetingUser.IndividualSpeechTimeSettings.IncludeChairman)) {
                 delegateTimer.Pause();
             }
@@ -224,11 +224,11 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
             }
             // This runs after the pause, so the reset starts the next turn from the full
             // allowance.
-            if (message.State == AudioInputState.NotUsed && message.MeetingUser.IndividualSpeechTimeSettings.ResetAfterTurnOff) {
+            if (message.State == AudioInputState.Off && message.MeetingUser.IndividualSpeechTimeSettings.ResetAfterTurnOff) {
                 delegateTimer.Reset();
             }
 
-            if ((message.State == AudioInputState.Standby || message.State == AudioInputState.Active)) {
+            if (message.State == AudioInputState.On) {
                 this.Dealer.TimerToCdMgt.UpdateDelegateTimers();
                 this.Dealer.NotifyToClients.SpeechTimeTimeRemainingEvent(SpeechTimeType.Individual, $"{message.MeetingUser.SeatId}&delegateId={message.MeetingUser.UserId}", delegateTimer);
             }
