@@ -444,12 +444,11 @@ namespace SolnoRia.App.OperatorsTool
             {
                 ViewModel.Microphone.Settings.ConferenceMode.Mode = MicMode.Vox;
 
-                // Vox alone does not set ActivatedType on the microphone settings, but its stored
-                // ActivationType is Vox rather than Voice.
+                // Vox alone does not set ActivatedType on the microphone settings.
                 ViewModel.MeetingData.OpenedMeeting.ConferenceSettings = new ConferenceSettings
                 {
                     Mode = MicMode.Vox.ToString(),
-                    ActivationType = (int)ActivatedType.Vox,
+                    ActivationType = (int)ActivatedType.Voice,
                     NumberOfSpeakers = ViewModel.Microphone.Settings.ConferenceMode.MaximumAllowedActive
                 };
             }

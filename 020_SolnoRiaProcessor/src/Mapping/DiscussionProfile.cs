@@ -134,7 +134,7 @@ namespace SolnoRia.Processor.Mapping
                 case MicrophoneActivationType.Push:
                     return ActivationTypeModel.Push;
                 case MicrophoneActivationType.Vox:
-                    return ActivationTypeModel.Vox;
+                    return ActivationTypeModel.Voice;
                 case MicrophoneActivationType.Toggle:
                 default:
                     // Any unknown activation type becomes Toggle.
@@ -148,7 +148,7 @@ namespace SolnoRia.Processor.Mapping
             {
                 case ActivationTypeModel.Push:
                     return MicrophoneActivationType.Push;
-                case ActivationTypeModel.Vox:
+                case ActivationTypeModel.Voice:
                     return MicrophoneActivationType.Vox;
                 case ActivationTypeModel.Toggle:
                 default:

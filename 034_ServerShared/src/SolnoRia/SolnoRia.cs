@@ -503,7 +503,6 @@ namespace SolnoRia
 		/// </summary>
 		[EnumMember] All = ToggleOrPush | Voice,
 		[EnumMember] FirstComeFirstServe = 1 << 3,
-		[EnumMember] Vox = 1 << 4,
 	}
 
 	[DataContract]

@@ -22,6 +22,9 @@ namespace SolnoRia.ClientFramework.Service {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         All = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FirstComeFirstServe = 8,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

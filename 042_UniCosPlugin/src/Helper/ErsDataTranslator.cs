@@ -141,7 +141,7 @@ namespace UniCosPlugin.Helper
                 case "push":
                     return SolnoRia.ActivatedType.Push;
                 case "vox":
-                    return SolnoRia.ActivatedType.Vox;
+                    return SolnoRia.ActivatedType.Voice;
             }
 
             return SolnoRia.ActivatedType.Toggle;
@@ -187,7 +187,7 @@ namespace UniCosPlugin.Helper
                     return "toggle";
                 case SolnoRia.ActivatedType.Push:
                     return "push";
-                case SolnoRia.ActivatedType.Vox:
+                case SolnoRia.ActivatedType.Voice:
                     return "vox";
             }
 

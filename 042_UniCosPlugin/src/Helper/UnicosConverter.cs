@@ -171,7 +171,7 @@ namespace UniCosPlugin.Helper
                 case "push":
                     return ActivatedType.Push;
                 case "vox":
-                    return ActivatedType.Vox;
+                    return ActivatedType.Voice;
                 default:
                     return ActivatedType.Toggle;
             }
