@@ -291,26 +291,26 @@ namespace SolnoRia.Processor.UnitCache
 
             List<BaseVoiceUnit> units = new List<BaseVoiceUnit>();
 
-            // FIALL and QUEUE together return every unit that is not Off. Otherwise the first
-            // matching flag wins, in the order FIALL, QUEUE, REPLY, so REPLY is ignored when
+            // Speakers and Requests together return every unit that is not Off. Otherwise the first
+            // matching flag wins, in the order Speakers, Requests, Reply, so Reply is ignored when
             // either of the others is set. With no flag the result is empty. The lists are not
             // sorted by time.
-            if (listType.HasFlag(MicrophoneListType.FIALL) && listType.HasFlag(MicrophoneListType.QUEUE))
+            if (listType.HasFlag(MicrophoneListType.Speakers) && listType.HasFlag(MicrophoneListType.Requests))
             {
                 units = AllMicUnits.Where(y => y.MicState != MicrophoneState.Off).ToList();
             }
-            else if (listType.HasFlag(MicrophoneListType.FIALL))
+            else if (listType.HasFlag(MicrophoneListType.Speakers))
             {
                 units = AllMicUnits.Where(y => y.MicState == MicrophoneState.On || y.MicState == MicrophoneState.DuplexRequest)
                                     .ToList();
             }
-            else if (listType.HasFlag(MicrophoneListType.QUEUE))
+            else if (listType.HasFlag(MicrophoneListType.Requests))
             {
-                // Units in a duplex state show up in both the QUEUE list and the REPLY list.
+                // Units in a duplex state show up in both the Requests list and the Reply list.
                 units = AllMicUnits.Where(y => y.MicState == MicrophoneState.Request || y.MicState == MicrophoneState.DuplexWait || y.IsDuplexState)
                                      .ToList();
             }
-            else if (listType.HasFlag(MicrophoneListType.REPLY))
+            else if (listType.HasFlag(MicrophoneListType.Reply))
             {
                 units = AllMicUnits.Where(y => y.MicState == MicrophoneState.ReplyRequest || y.IsDuplexState)
                                      .ToList();

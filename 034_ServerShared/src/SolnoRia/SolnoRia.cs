@@ -233,9 +233,6 @@ namespace SolnoRia
 		/// gives 19.
 		/// </summary>
 		[EnumMember] All = Speakers | Requests | Reply,
-		[EnumMember] FIALL = 32,
-		[EnumMember] QUEUE = 64,
-		[EnumMember] REPLY = 128,
 	}
 
 	[DataContract]
