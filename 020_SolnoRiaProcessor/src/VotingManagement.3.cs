@@ -316,7 +316,7 @@ namespace SolnoRia.Processor
                 case QuorumCheckingOption.TotalPresentBadge:
                     // Badge quorum uses a variant without authentication only when both the
                     // meeting and the conference system run without authentication.
-                    if (Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.NoAuthentication
+                    if (Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FixedSeatNoAuthentication
                         && Data.ActiveCoconAuthenticationMethod == CoconAuthenticationMethod.NoAuthentication)
                     {
                         quorumCtx.SetQuorumContext(new QuorumNoAuthMeetingBadgeControl(Dealer));

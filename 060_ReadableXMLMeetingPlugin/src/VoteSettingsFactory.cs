@@ -29,7 +29,7 @@ namespace ReadableXMLMeetingPlugin
         private static readonly Dictionary<MeetingAuthenticationMode, ICollection<VoteJoinOption>> VoteSettings = new Dictionary<MeetingAuthenticationMode, ICollection<VoteJoinOption>>()
         {
             {
-                MeetingAuthenticationMode.BadgeCode,
+                MeetingAuthenticationMode.FixedSeatAuthenticateSelf,
                 new List<VoteJoinOption>
                 {
                     VoteJoinOption.WithBadge,
@@ -39,7 +39,7 @@ namespace ReadableXMLMeetingPlugin
                 }
             },
             {
-                MeetingAuthenticationMode.CameraClick,
+                MeetingAuthenticationMode.FixedSeatNoAuthentication,
                 new List<VoteJoinOption>
                 {
                     VoteJoinOption.AllocatedSeat,
@@ -47,7 +47,7 @@ namespace ReadableXMLMeetingPlugin
                 }
             },
             {
-                MeetingAuthenticationMode.Manual,
+                MeetingAuthenticationMode.FreeSeat,
                 new List<VoteJoinOption>
                 {
                     VoteJoinOption.WithBadge,

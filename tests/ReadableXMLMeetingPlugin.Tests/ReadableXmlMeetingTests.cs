@@ -32,8 +32,9 @@ public class ReadableXmlMeetingTests
     [Fact]
     public void A_voting_item_keeps_only_the_badge_option_its_login_mode_allows()
     {
-        Assert.Equal((int)VoteJoinOption.WithBadgeAndAllocatedSeat, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.BadgeCode, (int)VoteJoinOption.WithBadgeAndAllocatedSeat));
-        Assert.Equal((int)VoteJoinOption.All, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.Manual, (int)VoteJoinOption.AllocatedSeat));
-        Assert.Equal((int)VoteJoinOption.All, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.FreeSeat, (int)VoteJoinOption.WithBadge));
+        // The login method as the tools store it: 0 fixed seat with authentication, 2 free seat.
+        Assert.Equal((int)VoteJoinOption.WithBadgeAndAllocatedSeat, VoteSettingsFactory.CreateVoteSettings((MeetingAuthenticationMode)0, (int)VoteJoinOption.WithBadgeAndAllocatedSeat));
+        Assert.Equal((int)VoteJoinOption.All, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.FreeSeat, (int)VoteJoinOption.AllocatedSeat));
+        Assert.Equal((int)VoteJoinOption.WithBadge, VoteSettingsFactory.CreateVoteSettings((MeetingAuthenticationMode)2, (int)VoteJoinOption.WithBadge));
     }
 }

@@ -313,15 +313,15 @@ namespace SolnoRia.Processor.Meetings
                 // zeros.
                 switch (Data.ActiveMeetingIdentifyOption)
                 {
-                    case MeetingAuthenticationMode.Badge:
+                    case MeetingAuthenticationMode.FreeSeat:
                         delegateNumberWithVotingRight = GetMeetingUserNumberWithVotingRightForFreeSeat();
                         totalMeetingUserNumber = GetTotalMeetingUserNumber();
                         break;
-                    case MeetingAuthenticationMode.FixSeatWithLearning:
+                    case MeetingAuthenticationMode.FixedSeatAuthenticateSelf:
                         delegateNumberWithVotingRight = GetMeetingUserNumberWithVotingRightForFixSeatWithBadge();
                         totalMeetingUserNumber = GetTotalMeetingUserNumberForFixSeatWithBadge();
                         break;
-                    case MeetingAuthenticationMode.FixSeat:
+                    case MeetingAuthenticationMode.FixedSeatNoAuthentication:
                         delegateNumberWithVotingRight = GetMeetingUserNumberWithVotingRightForFixSeatWithoutBadge();
                         totalMeetingUserNumber = GetTotalMeetingUserNumber();
                         break;

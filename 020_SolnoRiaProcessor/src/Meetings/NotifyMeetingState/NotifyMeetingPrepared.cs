@@ -65,8 +65,8 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState
                 .OrderBy(g => g.Name)
                 .ToList(), meeting.MeetingUsers.Select(meetingDelegate => MeetingTranslator.TranslateMeetingDelegateToUnicosDelegateData(meetingDelegate,
                         _dealer.LoginData.FetchSeatByMeetingDelegateId(meetingDelegate.Id),
-                        meeting.MeetingAuthenticationMod.Value == (int)MeetingAuthenticationMode.FixedSeatingAllDelegateSeats ||
-                        meeting.CoconAuthenticationMode == (int)MeetingAuthenticationMode.FixedSeatingAllDelegateSeats)
+                        meeting.MeetingAuthenticationMod.Value == (int)MeetingAuthenticationMode.FixedSeatNoAuthentication ||
+                        meeting.CoconAuthenticationMode == (int)MeetingAuthenticationMode.FixedSeatNoAuthentication)
                     ).OrderBy(x => x.Name).ToList(),
                     _dealer.Data.Meetings.GetUnitWithSeats().Select(x => MeetingTranslator.TranslateUnitToUnicosUnit(x.SystemUnitId, _dealer.LoginData.FetchSeatBySystemUnitId(x.SystemUnitId))).ToList());
 

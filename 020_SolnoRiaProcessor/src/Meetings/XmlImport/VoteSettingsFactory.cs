@@ -15,16 +15,16 @@ namespace SolnoRia.Processor.Meetings.XmlImport
             <MeetingAuthenticationMode, ICollection<VoteJoinOption>>
         {
             {
-                MeetingAuthenticationMode.BadgeCode, new List<VoteJoinOption>() { VoteJoinOption.WithBadge,
+                MeetingAuthenticationMode.FixedSeatAuthenticateSelf, new List<VoteJoinOption>() { VoteJoinOption.WithBadge,
                 VoteJoinOption.AllocatedSeat,
                 VoteJoinOption.WithBadgeAndAllocatedSeat,
                 VoteJoinOption.All}
             },
             {
-                MeetingAuthenticationMode.CameraClick, new List<VoteJoinOption>() { VoteJoinOption.AllocatedSeat, VoteJoinOption.All }
+                MeetingAuthenticationMode.FixedSeatNoAuthentication, new List<VoteJoinOption>() { VoteJoinOption.AllocatedSeat, VoteJoinOption.All }
             },
             {
-                MeetingAuthenticationMode.Manual, new List<VoteJoinOption>() { VoteJoinOption.WithBadge, VoteJoinOption.All }
+                MeetingAuthenticationMode.FreeSeat, new List<VoteJoinOption>() { VoteJoinOption.WithBadge, VoteJoinOption.All }
             }
         };
 
@@ -38,7 +38,7 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                 var voteOptions = VoteSettings[meetingAuthenticationMode];
                 if (voteOptions != null && voteOptions.Contains(option))
                 {
-                    // The requested option is kept only when the mode lists it, e.g. Manual with
+                    // The requested option is kept only when the mode lists it, e.g. FreeSeat with
                     // AllocatedSeat returns All instead.
                     return option;
                 }

@@ -42,16 +42,16 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
             {
                 switch (_dealer.Data.ActiveMeetingIdentifyOption)
                 {
-                    case SolnoRia.MeetingAuthenticationMode.AuthenticateSelf:
+                    case SolnoRia.MeetingAuthenticationMode.FixedSeatAuthenticateSelf:
                         LogOutInFixedSeatAuthenticateSelfMod(seat, DelegateLoggedOutFactory.Create(true));
                        
                         break;
-                    case SolnoRia.MeetingAuthenticationMode.NoAuthentication:
+                    case SolnoRia.MeetingAuthenticationMode.FixedSeatNoAuthentication:
                         LogOutInFixedSeatNoAuthenticationMod(seat);
                         break;
                     // In free seating, only an unscheduled user's nameplate is cleared. A
                     // scheduled user keeps the nameplate because they keep the seat.
-                    case SolnoRia.MeetingAuthenticationMode.Free:
+                    case SolnoRia.MeetingAuthenticationMode.FreeSeat:
                         if (seat.OnSeatMeetingUser != null)
                         {
                             if (!seat.OnSeatMeetingUser.IsScheduled.GetValueOrDefault())

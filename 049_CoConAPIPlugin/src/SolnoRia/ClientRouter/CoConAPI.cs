@@ -691,7 +691,7 @@ namespace SolnoRia.ClientRouter
             {
                 if (!IsIncommingRequestContainsParameter("LoginMethod"))
                 {
-                    loginMethod = (int)MeetingAuthenticationMode.FreeSeating;
+                    loginMethod = (int)MeetingAuthenticationMode.FreeSeat;
                 }
 
                 if (!IsIncommingRequestContainsParameter("AuthenticationMode"))
@@ -919,13 +919,13 @@ namespace SolnoRia.ClientRouter
 
                     switch (mode)
                     {
-                        case MeetingAuthenticationMode.FreeSeating:
+                        case MeetingAuthenticationMode.FreeSeat:
                             paramlist = new APIParamList("GetLoginMethodForMeeting", "FreeSeating");
                             break;
-                        case MeetingAuthenticationMode.FixedSeatingWithoutAuthentication:
+                        case MeetingAuthenticationMode.FixedSeatNoAuthentication:
                             paramlist = new APIParamList("GetLoginMethodForMeeting", "FixedSeatWithoutBadge");
                             break;
-                        case MeetingAuthenticationMode.FixedSeatingWithAuthentication:
+                        case MeetingAuthenticationMode.FixedSeatAuthenticateSelf:
                             paramlist = new APIParamList("GetLoginMethodForMeeting", "FixedSeatWithBadge");
                             break;
                     }
@@ -1575,7 +1575,7 @@ namespace SolnoRia.ClientRouter
                 {
                     SeatId = x.SeatNumber,
                     DelegateId = x.MeetingDelegateId,
-                    LoginState = meetingAuthenticationMode != MeetingAuthenticationMode.FixedSeatingWithoutAuthentication
+                    LoginState = meetingAuthenticationMode != MeetingAuthenticationMode.FixedSeatNoAuthentication
                         ? x.Status == DelegateOnSeatStatus.Present || x.Status == DelegateOnSeatStatus.SeatMICForced
                         : x.MeetingDelegateId != 0
                 });

@@ -15,9 +15,8 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState.Fingerprints
         {
             // MeetingAuthenticationMod must have a value when the first condition is false, since
             // .Value is read.
-            if (meeting.CoconAuthenticationMode == (int) MeetingAuthenticationMode.FixedSeatingAllDelegateSeats ||
-                meeting.MeetingAuthenticationMod.Value == (int) MeetingAuthenticationMode.FreeSeatingAssignedSeats ||
-                meeting.MeetingAuthenticationMod.Value == (int) MeetingAuthenticationMode.FreeSeating)
+            if (meeting.CoconAuthenticationMode == (int) MeetingAuthenticationMode.FixedSeatNoAuthentication ||
+                meeting.MeetingAuthenticationMod.Value == (int) MeetingAuthenticationMode.FreeSeat)
             {
                 return new SendOfFixedSeatingMeeting(notifyToSystem,meeting.Id);
             }

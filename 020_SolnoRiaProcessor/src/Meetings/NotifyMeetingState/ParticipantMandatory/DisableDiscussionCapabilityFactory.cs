@@ -25,14 +25,13 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState.ParticipantMandatory
 
             // The meeting mode decides only when the other mode is free seating; any other value
             // takes the fixed seating path.
-            if (meeting.CoconAuthenticationMode == (int) MeetingAuthenticationMode.FreeSeating)
+            if (meeting.CoconAuthenticationMode == (int) MeetingAuthenticationMode.FreeSeat)
             {
                 switch ((MeetingAuthenticationMode) meeting.MeetingAuthenticationMod.Value)
                 {
-                    case MeetingAuthenticationMode.FreeSeating:
-                    case MeetingAuthenticationMode.FreeSeatingAssignedSeats:
+                    case MeetingAuthenticationMode.FreeSeat:
                         return new DisableDiscussionCapabilityOfFreeSeatingMeeting(dealer);
-                    case MeetingAuthenticationMode.FixedSeatingAllDelegateSeats:
+                    case MeetingAuthenticationMode.FixedSeatNoAuthentication:
                         return new DisableDiscussionCapabilityOfFixedSeatingMeeting(dealer);
                     default:
                         return new DisableDiscussionOfOtherMeeting();

@@ -52,13 +52,13 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
 
             if (Dealer.Data.CanBadgeLoginAuthenticationAllowed)
             {
-                if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.AuthenticateWithinSpecifiedSeat)
+                if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FixedSeatAuthenticateSelf)
                 {
                     ValidBadgeInFixSeatAuthenticationSelfMod(seat, _request.BadgeNumber);
 
                     Dealer.Data.Meetings.NotifyDelegateNumberWithVotingRight();
                 }
-                else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.AuthenticateWithinAnyVacantSeat)
+                else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FreeSeat)
                 if (ValidBadgeInFreeSeatMod(seat, _request.BadgeNumber)) //authenticate within any vacant seat
                     Dealer.Data.Meetings.NotifyDelegateNumberWithVotingRight();
 

@@ -48,12 +48,12 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
 
                 // In fixed mode the voting-right count is always republished; in free mode only
                 // when the free-seat path returns true.
-                if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.Fixed)
+                if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FixedSeatAuthenticateSelf)
                 {
                     ValidFingerprintInFixSeatAuthenticationSelfMod(seat, _request.MeetingDelegateId);
                     Dealer.Data.Meetings.NotifyDelegateNumberWithVotingRight();
                 }
-                else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.Free)
+                else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FreeSeat)
                 {
                     if (ValidFingerprintInFreeSeatMod(seat, _request.MeetingDelegateId))
                     {

@@ -64,12 +64,12 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                     return;
                 }
 
-                if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.Fixed)
+                if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FixedSeatAuthenticateSelf)
                 {
                     ValidKeypadInFixSeatAuthenticationSelfMod(seat, @delegate);
                     Dealer.Data.Meetings.NotifyDelegateNumberWithVotingRight();
                 }
-                else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.Free)
+                else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FreeSeat)
                 {
                     if (ValidKeypadInFreeSeatMod(seat, @delegate))
                     {

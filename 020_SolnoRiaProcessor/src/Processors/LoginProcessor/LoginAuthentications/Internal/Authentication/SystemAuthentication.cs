@@ -42,9 +42,9 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                 return;
             }
 
-            // CIU is free seating, Manual is fixed seats that are checked against the delegate,
-            // and any other mode seats the delegate without checking.
-            if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.CIU)
+            // Free seating, fixed seats that are checked against the delegate, and any other mode
+            // seats the delegate without checking.
+            if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FreeSeat)
             {
                 // The voting count is only refreshed when the free-seat path reports true.
                 if (ValidInFreeSeatMod(seat, _request.DelegateId))
@@ -53,7 +53,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
                 }
 
             }
-            else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.Manual)
+            else if (Dealer.Data.ActiveMeetingIdentifyOption == MeetingAuthenticationMode.FixedSeatAuthenticateSelf)
             {
                 ValidInFixSeatAuthenticationSelfMod(seat, _request.DelegateId);
                 Dealer.Data.Meetings.NotifyDelegateNumberWithVotingRight();
