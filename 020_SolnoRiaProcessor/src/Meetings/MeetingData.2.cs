@@ -56,7 +56,7 @@ namespace SolnoRia.Processor.Meetings
                     using (var context = new CoCoSEntities())
                     {
                         context.ContextOptions.LazyLoadingEnabled = false;
-                        var srcMeeting = GetMeeting(meeting.Id, MeetingOptions.WithAgenda | MeetingOptions.WithAgendaItems | MeetingOptions.WithMeetingUsers | MeetingOptions.WithServices);
+                        var srcMeeting = GetMeeting(meeting.Id, MeetingOptions.Agenda | MeetingOptions.MeetingUsers);
 
                         // Attached so its services belong to this context and can be linked to the
                         // copy without being inserted again.

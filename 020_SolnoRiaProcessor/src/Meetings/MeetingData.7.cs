@@ -467,15 +467,15 @@ namespace SolnoRia.Processor.Meetings
                 }
 
                 // Ensure meeting online related data is loaded
-                if (options.HasFlag(MeetingOptions.IncludeOnlineData))
+                if (options.HasFlag(MeetingOptions.MeetingUsersDetails))
                 {
-                    options |= MeetingOptions.IncludeMeetingUsers;
+                    options |= MeetingOptions.MeetingUsers;
                 }
 
                 // Get basic meeting, yet based on settings
                 var result = GetBasicMeeting(meetingId);
                 // With no options, only the basic meeting and its seat details are returned.
-                if (result == null || options == MeetingOptions.None)
+                if (result == null || options == MeetingOptions.NoOptions)
                 {
                     return result;
                 }
@@ -485,19 +485,19 @@ namespace SolnoRia.Processor.Meetings
                 LoadAdditional(result);
 
                 // Get agenda
-                if (options.HasFlag(MeetingOptions.IncludeAgenda))
+                if (options.HasFlag(MeetingOptions.Agenda))
                 {
                     LoadAgenda(result);
                 }
 
                 // Get meeting users
-                if (options.HasFlag(MeetingOptions.IncludeMeetingUsers))
+                if (options.HasFlag(MeetingOptions.MeetingUsers))
                 {
                     LoadMeetingUsers(result);
                 }
 
                 // Get meeting room
-                if (options.HasFlag(MeetingOptions.IncludeRoom))
+                if (options.HasFlag(MeetingOptions.Rooms))
                 {
                     LoadMeetingRoom(result);
                 }

@@ -509,7 +509,7 @@ namespace SolnoRia.Processor.Meetings
         {
             try
             {
-                var meeting = GetMeeting(Data.ActiveMeetingId, MeetingOptions.Users | MeetingOptions.Groups);
+                var meeting = GetMeeting(Data.ActiveMeetingId, MeetingOptions.MeetingUsers);
                 if (meeting != null)
                 {
                     Data.Dealer.NotifyToSystem.NotifyAllDelegateInfoToCd(
@@ -553,9 +553,9 @@ namespace SolnoRia.Processor.Meetings
                     ctx.ContextOptions.LazyLoadingEnabled = false;
 
                     IQueryable<Meeting> meetings;
-                    // Previous, Current and Templates together are handled like All.
-                    if ((filter.HasFlag(MeetingFilter.Previous) && filter.HasFlag(MeetingFilter.Current) &&
-                        filter.HasFlag(MeetingFilter.Templates)) || filter == MeetingFilter.All)
+                    // Allocated, unallocated and template meetings together are handled like all meetings.
+                    if ((filter.HasFlag(MeetingFilter.IncludeAllocatedMeeting) && filter.HasFlag(MeetingFilter.IncludeUnallocatedMeetings) &&
+                        filter.HasFlag(MeetingFilter.IncludeTemplateMeetings)) || filter == MeetingFilter.IncludeAllMeetings)
                     {
                         // get ALL meetings of this room, which fall inside the specified period
                         // check on the starttime, because end time is not relevant in the pickdialog
@@ -571,15 +571,15 @@ namespace SolnoRia.Processor.Meetings
                                 (m.Start >= fromDate && m.Start <= tillDate || m.Start == null));
                         }
                     }
-                    else if (filter.HasFlag(MeetingFilter.Previous))
+                    else if (filter.HasFlag(MeetingFilter.IncludeAllocatedMeeting))
                     {
-                        if (filter.HasFlag(MeetingFilter.Current))
+                        if (filter.HasFlag(MeetingFilter.IncludeUnallocatedMeetings))
                         {
                             meetings = ctx.MeetingSet.Where(m => !m.IsTemplateMeeting &&
                                  (m.MeetingRooms.FirstOrDefault() != null && m.MeetingRooms.Where(x => x.Room.Id == roomId).Count() > 0) || m.MeetingRooms.FirstOrDefault() == null &&
                                 m.Start >= fromDate && m.Start <= tillDate);
                         }
-                        else if (filter.HasFlag(MeetingFilter.Templates))
+                        else if (filter.HasFlag(MeetingFilter.IncludeTemplateMeetings))
                         {
                             meetings = ctx.MeetingSet.Where(m =>
                                 m.IsTemplateMeeting || (m.MeetingRooms.FirstOrDefault() != null && m.MeetingRooms.Where(x => x.Room.Id == roomId).Count() > 0 &&
@@ -603,9 +603,9 @@ namespace SolnoRia.Processor.Meetings
                             }
                         }
                     }
-                    else if (filter.HasFlag(MeetingFilter.Current))
+                    else if (filter.HasFlag(MeetingFilter.IncludeUnallocatedMeetings))
                     {
-                        if (filter.HasFlag(MeetingFilter.Templates))
+                        if (filter.HasFlag(MeetingFilter.IncludeTemplateMeetings))
                         {
                             meetings = ctx.MeetingSet.Where(m =>
                                 m.IsTemplateMeeting || (m.MeetingRooms.FirstOrDefault() == null &&
@@ -618,7 +618,7 @@ namespace SolnoRia.Processor.Meetings
                                 m.Start >= fromDate && m.Start <= tillDate);
                         }
                     }
-                    else if (filter.HasFlag(MeetingFilter.Templates))
+                    else if (filter.HasFlag(MeetingFilter.IncludeTemplateMeetings))
                     {
                         // Templates alone returns template meetings of the given room, in the
                         // period or without a start time.

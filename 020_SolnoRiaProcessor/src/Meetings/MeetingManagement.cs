@@ -186,7 +186,7 @@ namespace SolnoRia.Processor.Meetings
 
                 _dealer.UnicosInterfaceLanguageManagement.NotifyUnicosInterfaceLanguage();
 
-                var meeting = _dealer.Data.Meetings.GetMeeting(_dealer.Data.ActiveMeetingId, MeetingOptions.All);
+                var meeting = _dealer.Data.Meetings.GetMeeting(_dealer.Data.ActiveMeetingId, MeetingOptions.AllOptionsWithLanguage);
 
                 if (meeting != null && meeting.IsFingerprintEnabled)
                 {

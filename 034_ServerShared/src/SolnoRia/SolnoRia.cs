@@ -381,12 +381,7 @@ namespace SolnoRia
 		[EnumMember] IncludeAllocatedMeeting = 1 << 0,
 		[EnumMember] IncludeUnallocatedMeetings = 1 << 1,
 		[EnumMember] IncludeTemplateMeetings = 1 << 2,
-		[EnumMember] IncludeAllMeetings = IncludeAllocatedMeeting | IncludeUnallocatedMeetings | IncludeTemplateMeetings,
-		[EnumMember] All = Current | Previous | Templates,
-		[EnumMember] Current = 1 << 3,
-		[EnumMember] Previous = 1 << 4,
-		[EnumMember] Templates = 1 << 5,
-		[EnumMember] ToDay = 1 << 6,
+		[EnumMember] IncludeAllMeetings = IncludeAllocatedMeeting | IncludeUnallocatedMeetings | IncludeTemplateMeetings
 	}
 
 	/// <summary>
@@ -405,21 +400,7 @@ namespace SolnoRia
 		/// AllOptions (15) leaves out Language; AllOptionsWithLanguage is 31.
 		/// </summary>
 		[EnumMember] AllOptions = Rooms | Agenda | MeetingUsers | MeetingUsersDetails,
-		[EnumMember] AllOptionsWithLanguage = AllOptions | Language,
-		[EnumMember] All = ~None,
-		[EnumMember] BasicInfo = 1 << 5,
-		[EnumMember] Groups = 1 << 6,
-		[EnumMember] IncludeAgenda = 1 << 7,
-		[EnumMember] IncludeMeetingUsers = 1 << 8,
-		[EnumMember] IncludeOnlineData = 1 << 9,
-		[EnumMember] IncludeRoom = 1 << 10,
-		[EnumMember] MeetingGroups = 1 << 11,
-		[EnumMember] None = 0,
-		[EnumMember] Users = 1 << 12,
-		[EnumMember] WithAgenda = 1 << 13,
-		[EnumMember] WithAgendaItems = 1 << 14,
-		[EnumMember] WithMeetingUsers = 1 << 15,
-		[EnumMember] WithServices = 1 << 16,
+		[EnumMember] AllOptionsWithLanguage = AllOptions | Language
 	}
 
 	[DataContract]

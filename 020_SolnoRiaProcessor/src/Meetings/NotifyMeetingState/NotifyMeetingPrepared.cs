@@ -23,8 +23,7 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState
         public void Send(NotifyMeetingStatusChangedToUniCos message)
         {
             Meeting meeting = _dealer.Data.Meetings.GetMeeting(message.MeetingId,
-                MeetingOptions.BasicInfo | MeetingOptions.Agenda | MeetingOptions.MeetingUsers |
-                MeetingOptions.MeetingGroups);
+                MeetingOptions.Agenda | MeetingOptions.MeetingUsers);
 
             if (meeting == null)
             {

@@ -21,8 +21,7 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState
         {
             // The meeting is used without a null check, so the id must exist.
             Meeting meeting = _dealer.Data.Meetings.GetMeeting(message.MeetingId,
-                MeetingOptions.BasicInfo | MeetingOptions.Agenda | MeetingOptions.MeetingUsers |
-                MeetingOptions.MeetingGroups);
+                MeetingOptions.Agenda | MeetingOptions.MeetingUsers);
             _dealer.NotifyToSystem.NotifyMeetingStatusToMulticos(message.MeetingId, message.Status);
 
             // Only top level items are kept in the agenda before sorting and sending.

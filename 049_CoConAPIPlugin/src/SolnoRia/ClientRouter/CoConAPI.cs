@@ -285,7 +285,7 @@ namespace SolnoRia.ClientRouter
 
             try
             {
-                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.ToDay, DateTime.Today, DateTime.Today.AddDays(1));
+                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.IncludeAllMeetings, DateTime.Today, DateTime.Today.AddDays(1));
 
                 var meetings = new List<APIMeetingData>();
                 if (result != null)
@@ -322,7 +322,7 @@ namespace SolnoRia.ClientRouter
 
             try
             {
-                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.ToDay, time, time.AddDays(1));
+                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.IncludeAllMeetings, time, time.AddDays(1));
 
                 var meetings = new List<APIMeetingData>();
                 if (result != null)
