@@ -623,12 +623,12 @@ namespace SolnoRia.Processor
 
                         if (Data.IsMeetingPrepared)
                         {
-                            Data.Meetings.NotifyMeetingStatusChangedToUniCos(Data.ActiveMeetingId, MultiCosMeetingState.PREPARED);
+                            Data.Meetings.NotifyMeetingStatusChangedToUniCos(Data.ActiveMeetingId, MultiCosMeetingState.SessionConfiguring);
                         }
                         else if (Data.IsMeetingRunning)
                         {
-                            Data.Meetings.NotifyMeetingStatusChangedToUniCos(Data.ActiveMeetingId, MultiCosMeetingState.PREPARED);
-                            Data.Meetings.NotifyMeetingStatusChangedToUniCos(Data.ActiveMeetingId, MultiCosMeetingState.RUNNING);
+                            Data.Meetings.NotifyMeetingStatusChangedToUniCos(Data.ActiveMeetingId, MultiCosMeetingState.SessionConfiguring);
+                            Data.Meetings.NotifyMeetingStatusChangedToUniCos(Data.ActiveMeetingId, MultiCosMeetingState.SessionOpening);
                         }
                         else
                         {

@@ -235,7 +235,7 @@ namespace SolnoRia.Processor.Meetings
 
                 // The started status goes out last, after all the meeting data has been sent.
                 _dealer.NotifyToSystem.NotifyMeetingStatusToMulticos(_dealer.Data.ActiveMeetingId,
-                    MultiCosMeetingState.Started, _dealer.BadgeManager.RfidCardType, _dealer.BadgeManager.DataBlock);
+                    MultiCosMeetingState.SessionOpen, _dealer.BadgeManager.RfidCardType, _dealer.BadgeManager.DataBlock);
                 return new ProcessorResult(ProcessorState.Accepted);
             }
             catch (Exception e)

@@ -8,17 +8,9 @@ namespace SolnoRia
     public enum MultiCosMeetingState
     {
         NotSet = 0,
-        Prepared,
         Running,
         Pause,
-        Paused,
-        Resumed,
         Stop = 6,
-        Stopped,
-        Started,
-        InProgress,
-        PREPARED,
-        RUNNING,
         SessionOpening,
         SessionOpen,
         SessionResuming,

@@ -66,7 +66,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                             _dealer.NotifyToClients.ConferenceStateChanged(meeting.Id, new Meeting { Id = meeting.Id, State = meeting.State, Title = meeting.Title }, ConferenceStatus.NotAvailable);
                         }
 
-                        _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Stopped);
+                        _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.SessionClosed);
                         EventAggregatorUtility.GetInstance().Publish(new EventMeetingStopped(meeting));
                         _logger.Info("Timestamp: SetMeetingState STOP");
                         return;
@@ -91,7 +91,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 _dealer.Data.SetActiveConferenceState(ConferenceStatus.Idle, meeting);
 
-                _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Stopped);
+                _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.SessionClosed);
 
                 // Load agenda items
                 meeting.AgendaReference.LoadWithRetry();

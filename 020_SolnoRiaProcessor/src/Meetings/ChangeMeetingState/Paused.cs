@@ -132,7 +132,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 _dealer.Data.SetActiveConferenceState(ConferenceStatus.Idle, meeting);
 
-                _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.Paused);
+                _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id, MultiCosMeetingState.SessionPausing);
                 EventAggregatorUtility.GetInstance().Publish(new EventMeetingStopped(meeting));
             }
         }

@@ -251,7 +251,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 // notify meeting-status to API - if any
                 _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id,
-                   MultiCosMeetingState.Prepared);
+                   MultiCosMeetingState.SessionConfiguring);
 
                 //backup previous state for use later if meeting is started.
                 _dealer.MeetingManager.StateBeforeMeetingPrepared = currentState;

@@ -147,12 +147,12 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                     MeetingStatus.Paused.ToString())
                 {
                     _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id,
-                        MultiCosMeetingState.InProgress);
+                        MultiCosMeetingState.SessionOpening);
                 }
                 else
                 {
                     _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id,
-                        MultiCosMeetingState.Resumed);
+                        MultiCosMeetingState.SessionResuming);
                 }
                 _dealer.TimerManager.NotifySpeechTimeStates();
                 // The meeting-started event is published on a background task after every other
