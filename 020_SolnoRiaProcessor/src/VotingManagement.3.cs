@@ -298,7 +298,7 @@ namespace SolnoRia.Processor
                     self_voting_right = userInfo.VotingRight,
                     authority_voting_rights = AllJoinVotingUserInfo.Where(
                         x => x.IsAuthorityVote
-                             && x.Type == AuthorityRegistrationType.Vote
+                             && x.Type == AuthorityRegistrationType.VoteDuplication
                              && x.AuthorizedUserId == userInfo.ID).Select(x => x.MeetingDelegateId.ToString()
                     ).ToArray()
                 });
@@ -392,7 +392,7 @@ namespace SolnoRia.Processor
                         ID = x.OnSeatMeetingUser.UserId, //userid
                         MeetingDelegateId = x.OnSeatMeetingUser.Id,
                         IsAuthorityVote = true,
-                        Type = AuthorityRegistrationType.Assigned,
+                        Type = AuthorityRegistrationType.PreRegistrationViaAuthorityBadge,
                         Name = x.OnSeatMeetingUser.User.AuthorityFullName,
                         SystemUnitId = x.MulticosUnitId,
                         SeatId = x.Id,
@@ -407,7 +407,7 @@ namespace SolnoRia.Processor
         {
             var authorityMeetingUsers = Dealer.LoginData.AuthorizedMeetingUsersInMeeting.Where(
                 au =>
-                    au.VoteAuthority.Type != AuthorityRegistrationType.Assigned &&
+                    au.VoteAuthority.Type != AuthorityRegistrationType.PreRegistrationViaAuthorityBadge &&
                     userInfos.Any(r => r.ID == au.VoteAuthority.AuthorityToDelegateId));
 
             var authorityMeetingDelegates = new List<UserInfo>();

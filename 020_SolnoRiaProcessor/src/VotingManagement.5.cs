@@ -549,7 +549,7 @@ namespace SolnoRia.Processor
                     {
                         if (existUser == null)
                         {
-                            _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.OnOff, LedBlink.Off, true);
+                            _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.Blink, LedBlink.Off, true);
                         }
                         else
                         {
@@ -581,7 +581,7 @@ namespace SolnoRia.Processor
 
             var authoritiesOfDelegates = Dealer.AuthorityManager
                 .GetAuthoritiesByDelegateTo(delegateId)
-                .Where(x => x.Type != AuthorityRegistrationType.VoteDelegateBadge);
+                .Where(x => x.Type != AuthorityRegistrationType.PreRegistrationViaAuthorityBadge);
 
             foreach (var item in authoritiesOfDelegates)
             {
@@ -632,7 +632,7 @@ namespace SolnoRia.Processor
         {
             // Authorities held by this user follow the user to the new unit.
             foreach (var item in AllJoinVotingUserInfo
-                .Where(x => x.IsAuthorityVote && x.Type != AuthorityRegistrationType.VoteDelegateBadge && x.AuthorizedUserId == badgeUser.Id))
+                .Where(x => x.IsAuthorityVote && x.Type != AuthorityRegistrationType.PreRegistrationViaAuthorityBadge && x.AuthorizedUserId == badgeUser.Id))
             {
                 item.SystemUnitId = systemUnitId;
 
@@ -692,7 +692,7 @@ namespace SolnoRia.Processor
             }
             else
             {
-                _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.OnOff, LedBlink.Off, true);
+                _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.Blink, LedBlink.Off, true);
             }
         }
 
@@ -717,7 +717,7 @@ namespace SolnoRia.Processor
                     AuthorizedUserId = meetingUser.VoteAuthority.AuthorityToDelegateId,
                     AuthorizedMeetingDelegateId = isAssigner?.Id,
                     IsAuthorityVote = true,
-                    Type = AuthorityRegistrationType.VoteDelegateBadge,
+                    Type = AuthorityRegistrationType.PreRegistrationViaAuthorityBadge,
                     Name = meetingUser.User.AuthorityFullName,
                     SystemUnitId = systemUnitId,
                     VotingRight = meetingUser.User.HaveVotingRight ?? default,
@@ -740,7 +740,7 @@ namespace SolnoRia.Processor
                     AuthorizedUserId = null,
                     AuthorizedMeetingDelegateId = null,
                     IsAuthorityVote = true,
-                    Type = AuthorityRegistrationType.VoteDelegateBadge,
+                    Type = AuthorityRegistrationType.PreRegistrationViaAuthorityBadge,
                     Name = meetingUser.User.AuthorityFullName,
                     SystemUnitId = systemUnitId,
                     VotingRight = meetingUser.User.HaveVotingRight ?? default,
@@ -791,7 +791,7 @@ namespace SolnoRia.Processor
 
                     // Copied to a list before the loop. Only the unit of each entry changes.
                     foreach (var item in AllJoinVotingUserInfo.Where(y => y.IsAuthorityVote
-                        && y.Type != AuthorityRegistrationType.VoteDelegateBadge
+                        && y.Type != AuthorityRegistrationType.PreRegistrationViaAuthorityBadge
                         && y.AuthorizedUserId == delegateId)
                         .ToList())
                     {
@@ -820,7 +820,7 @@ namespace SolnoRia.Processor
                     }
                     else
                     {
-                        _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.OnOff, LedBlink.Off, true);
+                        _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.Blink, LedBlink.Off, true);
                     }
                 }
                 else
@@ -856,7 +856,7 @@ namespace SolnoRia.Processor
 
                     Dealer.NotifyToClients.ReponseTempVoteUser(voteUserInfo);
 
-                    _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.OnOff, LedBlink.Off, true);
+                    _votePanelManagement.ResetUnitVotePanel(systemUnitId, VoteButtonState.Off, LedBlink.Blink, LedBlink.Off, true);
                 }
             }
             catch (Exception ex)

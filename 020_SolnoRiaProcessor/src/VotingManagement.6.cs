@@ -58,7 +58,7 @@ namespace SolnoRia.Processor
                 }
 
                 //Reset the Leds and buttons ( 4001-4008)                   
-                _votePanelManagement.ResetUnitVotePanel(unitId, VoteButtonState.Idle, LedBlink.StopBlink, LedBlink.StopBlink, false);
+                _votePanelManagement.ResetUnitVotePanel(unitId, VoteButtonState.Idle, LedBlink.Off, LedBlink.Off, false);
 
                 //Remove the vote user from the joined unit list
                 var joinedUnit = AllJoinVotingUnits.FirstOrDefault(x => x.SystemUnitId == unitId);

@@ -73,7 +73,7 @@ namespace SolnoRia.Processor
                         // In AllocatedSeat mode the panel goes idle and the unit is dropped, while
                         // the user entry stays with SystemUnitId 0 so any choice already made is
                         // kept and can move to another seat.
-                        _votePanelManagement.ResetUnitVotePanel(seat.MulticosUnitId, VoteButtonState.Idle, LedBlink.StopBlink, LedBlink.StopBlink, false);
+                        _votePanelManagement.ResetUnitVotePanel(seat.MulticosUnitId, VoteButtonState.Idle, LedBlink.Off, LedBlink.Off, false);
                         var unit = AllJoinVotingUnits.SingleOrDefault(u => u.SystemUnitId == seat.MulticosUnitId);
                         if (unit != null)
                         {
@@ -160,7 +160,7 @@ namespace SolnoRia.Processor
                                         // anyone who holds their proxy.
                                         if (vote.MeetingDelegateId == null && vote.VoteForMeetingDelegateId == null)
                                         {
-                                            var chairsInUnit = AllJoinVotingUserInfo.Where(x => x.SystemUnitId == vote.SystemUnitId && x.IsAuthorityVote && x.Type == AuthorityRegistrationType.CHAIRMAN);
+                                            var chairsInUnit = AllJoinVotingUserInfo.Where(x => x.SystemUnitId == vote.SystemUnitId && x.IsAuthorityVote && x.Type == AuthorityRegistrationType.CharimanRegistration);
                                             if (chairsInUnit.Any())
                                             {
                                                 foreach (var chairMan in chairsInUnit)
@@ -183,7 +183,7 @@ namespace SolnoRia.Processor
                                                     // The userInfo.ID != 0 test keeps a vacated seat,
                                                     // whose ID was reset to 0, from matching proxies
                                                     // that have no authorizing user.
-                                                    var representatives = AllJoinVotingUserInfo.Where(x => userInfo.ID != 0 && x.VotingRight && x.IsAuthorityVote && x.Type == AuthorityRegistrationType.USER && x.AuthorizedUserId == userInfo.ID);
+                                                    var representatives = AllJoinVotingUserInfo.Where(x => userInfo.ID != 0 && x.VotingRight && x.IsAuthorityVote && x.Type == AuthorityRegistrationType.VoteDuplication && x.AuthorizedUserId == userInfo.ID);
                                                     lock (VotingChoiceDicLock)
                                                     {
                                                         UpdateVoteChoiceDic(userInfo, vote.VoteButton);
@@ -307,7 +307,7 @@ namespace SolnoRia.Processor
                                 ID = meetingUser.UserId,
                                 MeetingDelegateId = meetingUser.Id,
                                 IsAuthorityVote = false,
-                                Type = AuthorityRegistrationType.NONE,
+                                Type = AuthorityRegistrationType.None,
                                 Name = meetingUser.User.FullName,
                                 SystemUnitId = seat.MulticosUnitId,
                                 VotingRight = meetingUser.User.HaveVotingRight ?? false,

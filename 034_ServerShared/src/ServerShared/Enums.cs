@@ -7,15 +7,9 @@ namespace ServerShared {
         VoteDuplication = 1,
         PreRegistration = 2,
         PreRegistrationViaAuthorityBadge = 3,
-        Assigned,
-        CHAIRMAN,
         CharimanRegistration,
         GuestsRegistration,
         MEETINGDELEGATE,
-        NONE,
-        USER,
-        Vote,
-        VoteDelegateBadge,
     }
 
     /// <summary>
@@ -28,10 +22,6 @@ namespace ServerShared {
         Medium = 3,
         Fast = 4,
         Blink,
-        BlinkFast,
-        Normal,
-        OnOff,
-        StopBlink,
     }
 
     public enum LedColor {

@@ -42,6 +42,15 @@ namespace SolnoRia.ClientFramework.Service {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         PreRegistrationViaAuthorityBadge = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CharimanRegistration = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GuestsRegistration = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MEETINGDELEGATE = 6,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

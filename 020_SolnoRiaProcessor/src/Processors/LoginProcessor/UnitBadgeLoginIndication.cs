@@ -52,7 +52,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                 ? LedColor.Red
                 : LedColor.Green);
 
-            const LedBlink swBlink = LedBlink.OnOff;
+            const LedBlink swBlink = LedBlink.Blink;
 
             var state = new VoteLedStatus()
             {

@@ -128,7 +128,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
                     // 所有代表都可投票
                     var allVotingOptions = this.VotingOptions.ToList();
                     this.InitVotePanel(VoteSelectorManagement.ALL_UNIT, allVotingOptions,
-                        enabledLedStatus: LedBlink.BlinkFast, disabledLedStatus: LedBlink.Off, updateDisabledLed: true);
+                        enabledLedStatus: LedBlink.Fast, disabledLedStatus: LedBlink.Off, updateDisabledLed: true);
                 }
                 else if (status == SetVotingStatus.VotingPresentChecking)
                 {
@@ -138,7 +138,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
                         // Position 2 is the fixed attendance button. Only present units get it;
                         // other units keep their current state.
                         _voteSelectorManagement.SetVoteBtnStatus(unit.SystemUnitId, 2, true);
-                        _voteSelectorManagement.SetVoteLedStatus(unit.SystemUnitId, 2, LedBlink.BlinkFast);
+                        _voteSelectorManagement.SetVoteLedStatus(unit.SystemUnitId, 2, LedBlink.Fast);
                     }
                 }
                 else if (status == SetVotingStatus.VotingPause)
@@ -200,7 +200,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
                         if (votingOptions.Contains(i))
                         {
                             allVoteBtns.Add(i, true);
-                            allVoteLeds.Add(i, LedBlink.BlinkFast);
+                            allVoteLeds.Add(i, LedBlink.Fast);
                         }
                         else
                         {
@@ -225,7 +225,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
 
         public void EnableSelectorInPresenceChecking(int unitId, bool isEnabled)
         {
-            var leds = (isEnabled) ? LedBlink.BlinkFast : LedBlink.Off;
+            var leds = (isEnabled) ? LedBlink.Fast : LedBlink.Off;
             var controlIndex = 2; // 出席的按鈕目前固定2
             this._voteSelectorManagement.SetVoteBtnStatus(unitId, controlIndex, isEnabled);
             this._voteSelectorManagement.SetVoteLedStatus(unitId, controlIndex, leds);
@@ -271,7 +271,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
                 else
                 {
                     ResetUnitVotePanel(vote.SystemUnitID,
-                        VoteButtonState.Ready, LedBlink.BlinkFast, updateDisableLeds: true);
+                        VoteButtonState.Ready, LedBlink.Fast, updateDisableLeds: true);
                 }
             }
         }

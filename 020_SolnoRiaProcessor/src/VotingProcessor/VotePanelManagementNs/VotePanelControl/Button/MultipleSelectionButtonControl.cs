@@ -95,7 +95,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                 {
                     foreach (var b in optionBtns)
                     {
-                        result.Add(b, LedBlink.Normal);
+                        result.Add(b, LedBlink.On);
                     }
                 }
             }
@@ -110,7 +110,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     }
                     else if (cEvent.AllowSelect)
                     {
-                        led = LedBlink.Normal;
+                        led = LedBlink.On;
                     }
 
                     result.Add(b, led);
@@ -134,7 +134,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
             {
                 foreach (var b in optionBtns)
                 {
-                    result.Add(b, LedBlink.Normal);
+                    result.Add(b, LedBlink.On);
                 }
             }
             else if (canSeeVotingIndication)
@@ -148,7 +148,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     }
                     else if (buttonNumbers.Length < allowMultipleSelectionNumber)
                     {
-                        led = LedBlink.Normal;
+                        led = LedBlink.On;
                     }
 
                     result.Add(b, led);
@@ -165,7 +165,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
             {
                 foreach (var b in optionBtns)
                 {
-                    result.Add(b, LedBlink.Normal);
+                    result.Add(b, LedBlink.On);
                 }
             }
             return result;

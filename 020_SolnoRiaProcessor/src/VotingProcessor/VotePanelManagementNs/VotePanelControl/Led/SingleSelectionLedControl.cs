@@ -54,7 +54,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
             {
                 foreach (var b in optionBtns)
                 {
-                    result.Add(b, LedBlink.Normal);
+                    result.Add(b, LedBlink.On);
                 }
             }
             else if (this.seeVotingIndividualResults == SeeVotingIndividualResults.Yes || this.votingIndication == VotingIndication.VariableByAuthority)
@@ -77,7 +77,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
             {
                 foreach (var b in optionBtns)
                 {
-                    result.Add(b, LedBlink.Normal);
+                    result.Add(b, LedBlink.On);
                 }
             }
 
