@@ -643,10 +643,10 @@ namespace UniCosPlugin
                     break;
                 case CU2CO_AUTHORITY_VOTE_EVENT:
                     {
-                        // An unknown or missing "voting_button" becomes NotSet before it is
+                        // An unknown or missing "voting_button" becomes None before it is
                         // converted to int. The numeric ids default to 0 when absent.
                         PluginHoster.AuthorityVoted(int.Parse(paramList.GetValue("unit_id", "0")),
-                                                        (int)paramList.GetValue("voting_button", "").CastEnumerationValue(UnicosVotingButtonLedName.NotSet),
+                                                        (int)paramList.GetValue("voting_button", "").CastEnumerationValue(UnicosVotingButtonLedName.None),
                                                         int.Parse(paramList.GetValue("delegate_id", "0")),
                                                         int.Parse(paramList.GetValue("voting_for_delegate_id", "0")));
                     }

@@ -552,7 +552,7 @@ namespace SolnoRia.App.OperatorsTool
                 return;
             }
 
-            if (message.Progress == MeetingProgress.BeingStarted)
+            if (message.Progress == MeetingProgress.SendingNameplateToCenterUnit)
             {
                 ShowBusy(true, 
                     $"{"Operator_Sending_Nameplate".GetLocText()}");

@@ -98,7 +98,7 @@ namespace SolnoRia.ClientRouter
         {
             if (!CanLoginWithVersion(clientVersion, _solnoriaServiceVersion))
             {
-                return new LoginResult(LoginState.VERSION_CONLICT, 0, "Server version is " + _solnoriaServiceVersion);
+                return new LoginResult(LoginState.WrongVersion, 0, "Server version is " + _solnoriaServiceVersion);
             }
 
             // CONFIGSIGNAGE clients skip the plugin permission check, but they still pass the
@@ -110,7 +110,7 @@ namespace SolnoRia.ClientRouter
                 {
                     // not allowed
                     _logger.Info("Login of clientType " + clientType + ", clientName " + clientName + " failed. ClientManager didn't allow it.");
-                    return new LoginResult(LoginState.INTERNAL_ERROR, 0);
+                    return new LoginResult(LoginState.Error, 0);
                 }
 
             }
@@ -126,7 +126,7 @@ namespace SolnoRia.ClientRouter
                 ClientName = clientName
             };
             PluginHost.ClientConnectionAdded(newConn);
-            return new LoginResult(LoginState.LOGIN_OK, PluginHost.GetServerRoom());
+            return new LoginResult(LoginState.Ok, PluginHost.GetServerRoom());
         }
 
         private bool CanLoginWithVersion(string clientVersion, string serverVersion)

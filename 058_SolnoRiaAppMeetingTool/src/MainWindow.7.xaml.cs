@@ -55,7 +55,7 @@ namespace SolnoRia.App.MeetingTool
 							Reference = "",
 							Agenda = ViewModel.MeetingData.OpenedMeeting.Agenda,
 							Children = new ObservableCollection<AgendaItem>(),
-							CoCoSEditState = ObjectState.Add,
+							CoCoSEditState = ObjectState.Added,
 						};
 						newAgendaItem.PropertyChanged += ViewModel.MeetingData.AgendaItemPropertyChanged;
 						break;
@@ -71,7 +71,7 @@ namespace SolnoRia.App.MeetingTool
 							Reference = "",
 							Agenda = ViewModel.MeetingData.OpenedMeeting.Agenda,
 							Children = new ObservableCollection<AgendaItem>(),
-							CoCoSEditState = ObjectState.Add,
+							CoCoSEditState = ObjectState.Added,
 						};
 						newAgendaItem.PropertyChanged += ViewModel.MeetingData.AgendaItemPropertyChanged;
 
@@ -102,7 +102,7 @@ namespace SolnoRia.App.MeetingTool
 							Reference = "",
 							Agenda = ViewModel.MeetingData.OpenedMeeting.Agenda,
 							Children = new ObservableCollection<AgendaItem>(),
-							CoCoSEditState = ObjectState.Add,
+							CoCoSEditState = ObjectState.Added,
 						};
 
 						var votingAgendaItem = newAgendaItem as VotingAgendaItem;
@@ -157,7 +157,7 @@ namespace SolnoRia.App.MeetingTool
 					};
 				}
 
-				newAgendaItem.CoCoSEditState = ObjectState.Add;
+				newAgendaItem.CoCoSEditState = ObjectState.Added;
 
 				// Picks the lowest Id from 1 upward that GetAgendaItem does not find. For example,
 				// with Ids 1, 2 and 4 taken, the new item gets 3. With an empty or missing agenda

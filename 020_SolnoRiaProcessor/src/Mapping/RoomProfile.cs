@@ -36,7 +36,7 @@ namespace SolnoRia.Processor.Mapping
                             return SeatCapability.Video;
                         case RoomConfigurationModel.Capability.Voting:
                             // Voting maps to the member named VotingCapability.
-                            return SeatCapability.VotingCapability;
+                            return SeatCapability.Voting;
                         default:
                             // A capability with no case here throws instead of being dropped
                             // without notice, so a new member needs its own case.

@@ -86,7 +86,7 @@ namespace SolnoRia.Processor.Processors
         {
             var defaultBytes = GetDefaultNameplateData();
 
-            foreach (var seat in Data.Dealer.LoginData.SeatsInActiveMeeting.Where(s => s.Capabilities.Contains(ServerShared.Room.SeatCapability.CAN_DISPLAY_NAMEPLATE_CAPABILITY_6)))
+            foreach (var seat in Data.Dealer.LoginData.SeatsInActiveMeeting.Where(s => s.Capabilities.Contains(ServerShared.Room.SeatCapability.Nameplate)))
             {
                 var meetingUser = Data.Meetings.GetMeetingUserFromSeat(seat.Id, meeting.Id);
 

@@ -8,11 +8,7 @@ namespace SolnoRia
 		LoginFail,
 		LoginNotAllowed,
 		Error,
-		WrongVersion,
-		// The event publisher's names for the same answers (the clients know the ones above).
-		INTERNAL_ERROR = Error,
-		LOGIN_OK = Ok,
-		VERSION_CONLICT = WrongVersion,
+		WrongVersion
 	}
 
 	/// <summary>

@@ -23,9 +23,7 @@ namespace SolnoRia.DataAccess
         /// <summary>
         /// Entity was deleted from database
         /// </summary>
-        Deleted = 3,
-        /// <summary>The name the meeting tool gives Added.</summary>
-        Add = Added,
+        Deleted = 3
     }
 
     /// <summary>

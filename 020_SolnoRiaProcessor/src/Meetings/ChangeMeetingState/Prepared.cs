@@ -224,7 +224,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                     if (meeting.MeetingUsers.Any())
                     {
-                        _dealer.NotifyToClients.MeetingProgressChanged(meetingId, MeetingProgress.OnGoing);
+                        _dealer.NotifyToClients.MeetingProgressChanged(meetingId, MeetingProgress.SendingNameplateToCenterUnit);
                     }
 
                     _dealer.NameplateManager.SendNameplatesOf(meeting);

@@ -126,7 +126,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
                 }
                 else
                 {
-                    result.EnabledButtons = VoteEnabledSelector.None;
+                    result.EnabledButtons = VoteEnabledSelector.Disabled;
                 }
                 allVoteBtnStaus.Add(result);
             }

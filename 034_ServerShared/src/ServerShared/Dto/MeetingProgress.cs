@@ -4,8 +4,5 @@ namespace ServerShared.Dto {
 	/// </summary>
 	public enum MeetingProgress {
 		SendingNameplateToCenterUnit = 0,
-		OnGoing,
-		/// <summary>The name the operators tool gives the first step.</summary>
-		BeingStarted = SendingNameplateToCenterUnit,
 	}
 }

@@ -14,9 +14,7 @@ namespace ServerShared.Room
 		Intercom = 4,
 		Record = 5,
 		Nameplate = 6,
-		Voting = 7,
-		CAN_DISPLAY_NAMEPLATE_CAPABILITY_6 = Nameplate,
-		VotingCapability = Voting,
+		Voting = 7
 	}
 
 	#endregion SEAT_CAPABILITY

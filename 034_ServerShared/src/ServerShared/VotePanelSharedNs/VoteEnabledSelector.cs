@@ -24,7 +24,6 @@ namespace ServerShared.VotePanelSharedNs {
 		Vote8    = Vote7 << 1,
 		Vote9    = Vote8 << 1,
 		Vote10   = Vote9 << 1,
-		None = Disabled,
 	}
 
 	#endregion VOTE_ENABLED_SELECTOR

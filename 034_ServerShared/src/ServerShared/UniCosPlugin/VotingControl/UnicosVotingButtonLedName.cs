@@ -21,7 +21,6 @@ namespace ServerShared.UniCosPlugin.VotingControl
 		Vote13,
 		Vote14,
 		Vote15,
-		Vote16,
-		NotSet,
+		Vote16
 	}
 }
