@@ -37,8 +37,16 @@ namespace SolnoRia.Processor.Mapping
                         // NotSet means the microphone is only installed.
                         case AudioInputState.NotSet:
                             return MicrophoneState.Installed;
+                        case AudioInputState.On:
+                            return MicrophoneState.On;
+                        case AudioInputState.Off:
+                            return MicrophoneState.Off;
                         case AudioInputState.Request:
+                        case AudioInputState.RequestOn:
                             return MicrophoneState.Request;
+                        case AudioInputState.Reply:
+                        case AudioInputState.ReplyRequest:
+                            return MicrophoneState.ReplyRequest;
                         case AudioInputState.ReOpenMicrophone:
                         case AudioInputState.OtherExclusiveInputAvailable:
                             return MicrophoneState.OtherAudioInputOpened;

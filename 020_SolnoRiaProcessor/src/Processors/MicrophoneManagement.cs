@@ -17,8 +17,8 @@ namespace SolnoRia.Processor
 {
     /// <summary>
     /// The discussion: the speaker, request, reply and broken lists as the central unit reports the seats'
-    /// microphones, told to the managers (SeatMicrophoneStateChanged, DelegateMicrophoneStateChanged) and the clients
-    /// (MicEvent); microphone commands, conference settings and volumes go to the room service's discussion service.
+    /// microphones, told to the managers (SeatMicrophoneStateChanged, DelegateMicrophoneStateChanged), the clients
+    /// (MicEvent, MicUnitEvent, CoConApiMicStateChangedInRunningMeeting) and the camera; microphone commands, conference settings and volumes go to the room service's discussion service.
     /// </summary>
     public class MicrophoneManagement
     {
@@ -97,6 +97,12 @@ namespace SolnoRia.Processor
             var meetingUser = _dealer.LoginData.SeatsInActiveMeeting.FirstOrDefault(s => s.Number == seatNumber)?.OnSeatMeetingUser;
             if (meetingUser != null)
                 events.Publish(new DelegateMicrophoneStateChanged { MeetingUser = meetingUser, SeatNumber = seatNumber, State = state });
+            var micState = state.Translate<MicrophoneState>();
+            foreach (var unit in seat.Units.Where(u => u.CanMicrophoneCapability))
+                _dealer.NotifyToClients?.MicUnitEvent(unit.SystemUnitId, micState);
+            if (meetingUser != null && _dealer.Data.IsMeetingRunning)
+                _dealer.NotifyToClients?.CoConApiMicStateChangedInRunningMeeting(meetingUser, seat, micState);
+            _dealer.CameraManager?.Send2CameraSystem(micState, seat);
             RefreshClients();
         }
 
