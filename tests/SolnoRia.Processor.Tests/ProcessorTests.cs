@@ -30,6 +30,13 @@ namespace SolnoRia.Processor.Tests
         public readonly Mock<INotifyToClients> Clients = new Mock<INotifyToClients>();
         public readonly Mock<INotifyToSystem> System = new Mock<INotifyToSystem>();
         public readonly bool Associated;
+        private readonly Lazy<Meeting> _running;
+
+        /// <summary>
+        /// A meeting with a delegate on seat 1 and individual speech time, in the fixed-seat login method as the tools
+        /// store it (1), prepared and started through the processor the first time a test asks for it.
+        /// </summary>
+        public Meeting RunningMeeting => _running.Value;
 
         public ServerFixture()
         {
@@ -60,6 +67,30 @@ namespace SolnoRia.Processor.Tests
                 context.SaveChanges();
             }
             Associated = Dealer.AssociateRoom(ServerGuid);
+            _running = new Lazy<Meeting>(StartMeeting);
+        }
+
+        private Meeting StartMeeting()
+        {
+            var meeting = new Meeting
+            {
+                Title = "Running", State = "New", MeetingAuthenticationMod = 1, DefaultLanguage = new Language { Name = "English" },
+                ConferenceSettings = new ConferenceSettings(), Agenda = new Agenda { Title = "A", State = "New" },
+                IndividualSpeechTimeSettings = IndividualSpeechTimeSettings.CreateIndividualSpeechTimeSettings(0, TimeSpan.FromMinutes(5), TimeSpan.FromMinutes(1), false, TimeSpan.Zero, TimeSpan.Zero, false),
+            };
+            meeting.IndividualSpeechTimeSettings.IsEnabled = true;
+            using (var context = new CoCoSEntities())
+            {
+                var user = User.CreateUser(0, "Delegate", "One", Guid.NewGuid(), DateTime.Today, "1", "", "");
+                meeting.MeetingUsers.Add(new MeetingUser { User = user, SeatId = Dealer.Data.Rooms.GetSeatBySeatNumber(1).Id });
+                meeting.MeetingRooms.Add(new MeetingRoom { Room = context.RoomSet.Single(r => r.ServerGUID == ServerGuid) });
+                context.MeetingSet.AddObject(meeting);
+                context.SaveChanges();
+            }
+            var client = Dealer.GetClientsToProcessor();
+            Assert.Equal(ProcessorState.Accepted, client.SetMeetingState(meeting.Id, MeetingStatus.Prepared).State);
+            Assert.Equal(ProcessorState.Accepted, client.SetMeetingState(meeting.Id, MeetingStatus.Running).State);
+            return meeting;
         }
     }
 
@@ -186,16 +217,46 @@ namespace SolnoRia.Processor.Tests
         }
 
         [Fact]
-        public void AMeetingStartedThroughTheProcessorIsFoundRunningInTheRoom()
+        public void AMeetingStartedThroughTheProcessorIsFoundRunningInTheRoomAndOpenedOnTheCentralUnit()
         {
             // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
             var saved = Client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
             Assert.Equal(ProcessorState.OK, saved.State);
+            var id = _server.RunningMeeting.Id;
 
-            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
-            Assert.Equal(ProcessorState.Accepted, Client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
+            Assert.Equal(id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+            // The meeting's start reaches the central unit with its agenda.
+            _server.System.Verify(s => s.NotifyMeetingStatusToMulticos(id, MultiCosMeetingState.SessionOpening));
+            _server.System.Verify(s => s.NotifyAgendaToCd(It.IsAny<Agenda>()));
+        }
 
-            Assert.Equal(saved.Id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+        [Fact]
+        public void AMeetingAsTheToolsFetchItComesWithItsAgendaAndDelegates()
+        {
+            // As 036's MeetingDataVm asks. (The pick list's query needs SQL Server: SQLite has no APPLY join.)
+            var meeting = Client.GetMeeting(_server.RunningMeeting.Id, MeetingOptions.AllOptions);
+            Assert.NotNull(meeting.Agenda);
+            Assert.Single(meeting.MeetingUsers);
+            // The fixed-seat meeting counts its seated delegate.
+            _server.Clients.Verify(c => c.DelegateNumberWithVotingRight(1, It.IsAny<int>()));
+        }
+
+        [Fact]
+        public void TheCentralUnitsMicrophoneOfADelegateIsLoggedRunsTheSpeechTimerAndReachesTheApi()
+        {
+            var meeting = _server.RunningMeeting;
+            var microphones = (IMicrophoneControlChanged)_server.Dealer.GetSystemToProcessor();
+            var delegateId = _server.Dealer.LoginData.FetchSeat(1).OnSeatMeetingUser.Id;
+            var timer = _server.Dealer.TimerManager.TimersForDelegates[delegateId];
+
+            microphones.MicStateChanged(1, AudioInputState.Request);
+            _server.Clients.Verify(c => c.MeetingMicrophoneRequestUpdated(meeting.Id, It.IsAny<MicrophoneRequest>()));
+            microphones.MicStateChanged(1, AudioInputState.On);
+            Assert.False(timer.IsPaused);
+            _server.Clients.Verify(c => c.MeetingMicrophoneSpeakBehaviorUpdated(meeting.Id, It.IsAny<MicrophoneSpeakBehavior>()));
+            _server.Clients.Verify(c => c.CoConApiMicStateChangedInRunningMeeting(It.Is<MeetingUser>(u => u.Id == delegateId), It.IsAny<Seat>(), MicrophoneState.On));
+            microphones.MicStateChanged(1, AudioInputState.Off);
+            Assert.True(timer.IsPaused);
         }
 
         [Fact]
