@@ -79,8 +79,8 @@ namespace UniCosPlugin.Tests
         [Fact]
         public void ErsMicrophoneModes_ReachTheProcessorUnderTheToolsNames()
         {
-            var modes = new BlockingCollection<MicMode>();
-            _microphones.Setup(m => m.DiscussionSettingsChanged(It.IsAny<OperationMode>())).Callback((OperationMode mode) => modes.Add(mode.Mode));
+            var modes = new BlockingCollection<OperationMode>();
+            _microphones.Setup(m => m.DiscussionSettingsChanged(It.IsAny<OperationMode>())).Callback((OperationMode mode) => modes.Add(mode));
             using (var unit = new ErsServer(0))
             {
                 unit.Start();
@@ -92,13 +92,14 @@ namespace UniCosPlugin.Tests
                 {
                     Assert.True(connected.Wait(10000));
                     foreach (var micm in new[] { "direct_access", "request", "group", "other" })
-                        unit.Push("discussion", "disc_settings", new { mic_mode_sett = new { micm, maxm = 4, actt = "toggle" } });
+                        unit.Push("discussion", "disc_settings", new { mic_mode_sett = new { micm, maxm = 4, actt = "vox" } });
 
                     // The modes the clients and the tools compare (036's MicrophoneVm, 044, 058).
                     foreach (var expected in new[] { MicMode.DirectSpeak, MicMode.OnlyRequest, MicMode.Request, MicMode.Operator })
                     {
                         Assert.True(modes.TryTake(out var mode, 5000));
-                        Assert.Equal(expected, mode);
+                        Assert.Equal(expected, mode.Mode);
+                        Assert.Equal(ActivatedType.Voice, mode.ActivatedType);
                     }
                 }
                 finally
