@@ -39,7 +39,6 @@ namespace SolnoRia.Processor.Tests
         public readonly Mock<INotifyToClients> Clients = new Mock<INotifyToClients>();
         public readonly Mock<INotifyToSystem> System = new Mock<INotifyToSystem>();
         public readonly bool Associated;
-
         public ServerFixture()
         {
             File.Delete(Path.Combine(SettingsHelper.CONFIGFILEFOLDER, "Dalvator_CoCoS.db"));
@@ -74,23 +73,38 @@ namespace SolnoRia.Processor.Tests
             Associated = Dealer.AssociateRoom(ServerGuid);
         }
 
-        private int? _runningMeetingId;
+        private Meeting _running;
 
         /// <summary>
-        /// The meeting the tests run in, prepared and started through the processor by the first that asks: one meeting
-        /// runs at a time, and ending one needs the room service.
+        /// The meeting the tests run in: a delegate on seat 1, an agenda and individual speech time, in the fixed-seat
+        /// login method as the tools store it (1), prepared and started through the processor by the first test that
+        /// asks; one meeting runs at a time, and ending one needs the room service.
         /// </summary>
-        public int RunningMeetingId => _runningMeetingId ??= StartMeeting(Dealer.GetClientsToProcessor());
+        public Meeting RunningMeeting => _running ??= StartMeeting();
 
-        private static int StartMeeting(IClientsToProcessor client)
+        public int RunningMeetingId => RunningMeeting.Id;
+
+        private Meeting StartMeeting()
         {
-            // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
-            var saved = client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
-            Assert.Equal(ProcessorState.Ok, saved.State);
-
-            Assert.Equal(ProcessorState.Ok, client.SetMeetingState(saved.Id, MeetingStatus.Prepared).State);
-            Assert.Equal(ProcessorState.Ok, client.SetMeetingState(saved.Id, MeetingStatus.Running).State);
-            return saved.Id;
+            var meeting = new Meeting
+            {
+                Title = "Running", State = "New", MeetingAuthenticationMod = 1, DefaultLanguage = new Language { Name = "English" },
+                ConferenceSettings = new ConferenceSettings(), Agenda = new Agenda { Title = "A", State = "New" },
+                IndividualSpeechTimeSettings = IndividualSpeechTimeSettings.CreateIndividualSpeechTimeSettings(0, TimeSpan.FromMinutes(5), TimeSpan.FromMinutes(1), false, TimeSpan.Zero, TimeSpan.Zero, false),
+            };
+            meeting.IndividualSpeechTimeSettings.IsEnabled = true;
+            using (var context = new CoCoSEntities())
+            {
+                var user = User.CreateUser(0, "Delegate", "One", Guid.NewGuid(), DateTime.Today, "1", "", "");
+                meeting.MeetingUsers.Add(new MeetingUser { User = user, SeatId = Dealer.Data.Rooms.GetSeatBySeatNumber(1).Id });
+                meeting.MeetingRooms.Add(new MeetingRoom { Room = context.RoomSet.Single(r => r.ServerGUID == ServerGuid) });
+                context.MeetingSet.AddObject(meeting);
+                context.SaveChanges();
+            }
+            var client = Dealer.GetClientsToProcessor();
+            Assert.Equal(ProcessorState.Ok, client.SetMeetingState(meeting.Id, MeetingStatus.Prepared).State);
+            Assert.Equal(ProcessorState.Ok, client.SetMeetingState(meeting.Id, MeetingStatus.Running).State);
+            return meeting;
         }
 
         /// <summary>
@@ -105,15 +119,15 @@ namespace SolnoRia.Processor.Tests
                 context.SaveChanges();
             }
             typeof(ConferenceData).GetMethod("ResetConferenceState", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Dealer.Data, null);
-            if (meetingId == _runningMeetingId)
-                _runningMeetingId = null;
+            if (meetingId == _running?.Id)
+                _running = null;
         }
 
         /// <summary>The room free of the tests' running meeting, for a test that starts one of its own.</summary>
         public void FreeRoom()
         {
-            if (_runningMeetingId is int id)
-                Free(id);
+            if (_running != null)
+                Free(_running.Id);
         }
     }
 
@@ -240,12 +254,49 @@ namespace SolnoRia.Processor.Tests
         }
 
         [Fact]
-        public void AMeetingStartedThroughTheProcessorIsFoundRunningInTheRoom()
+        public void AMeetingStartedThroughTheProcessorIsFoundRunningInTheRoomAndOpenedOnTheCentralUnit()
         {
-            Assert.Equal(_server.RunningMeetingId, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
+            // With its conference settings, as the tools save a meeting (else they are the room service's, not running here).
+            var saved = Client.SaveMeeting(new Meeting { Title = "Started", ConferenceSettings = new ConferenceSettings(), CoCoSEditState = ObjectState.Added });
+            Assert.Equal(ProcessorState.Ok, saved.State);
+            var id = _server.RunningMeetingId;
+
+            Assert.Equal(id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
             // The tools read the room's conference state under the first commit's names.
-            _server.Clients.Verify(c => c.ConferenceStateChanged(_server.RunningMeetingId, It.IsAny<Meeting>(), ConferenceStatus.MeetingPrepared));
-            _server.Clients.Verify(c => c.ConferenceStateChanged(_server.RunningMeetingId, It.IsAny<Meeting>(), ConferenceStatus.MeetingActivated));
+            _server.Clients.Verify(c => c.ConferenceStateChanged(id, It.IsAny<Meeting>(), ConferenceStatus.MeetingPrepared));
+            _server.Clients.Verify(c => c.ConferenceStateChanged(id, It.IsAny<Meeting>(), ConferenceStatus.MeetingActivated));
+            // The meeting's start reaches the central unit with its agenda.
+            _server.System.Verify(s => s.NotifyMeetingStatusToMulticos(id, MultiCosMeetingState.SessionOpening));
+            _server.System.Verify(s => s.NotifyAgendaToCd(It.IsAny<Agenda>()));
+        }
+
+        [Fact]
+        public void AMeetingAsTheToolsFetchItComesWithItsAgendaAndDelegates()
+        {
+            // As 036's MeetingDataVm asks. (The pick list's query needs SQL Server: SQLite has no APPLY join.)
+            var meeting = Client.GetMeeting(_server.RunningMeeting.Id, MeetingOptions.AllOptions);
+            Assert.NotNull(meeting.Agenda);
+            Assert.Single(meeting.MeetingUsers);
+            // The fixed-seat meeting counts its seated delegate.
+            _server.Clients.Verify(c => c.DelegateNumberWithVotingRight(1, It.IsAny<int>()));
+        }
+
+        [Fact]
+        public void TheCentralUnitsMicrophoneOfADelegateIsLoggedRunsTheSpeechTimerAndReachesTheApi()
+        {
+            var meeting = _server.RunningMeeting;
+            var microphones = (IMicrophoneControlChanged)_server.Dealer.GetSystemToProcessor();
+            var delegateId = _server.Dealer.LoginData.FetchSeat(1).OnSeatMeetingUser.Id;
+            var timer = _server.Dealer.TimerManager.TimersForDelegates[delegateId];
+
+            microphones.MicStateChanged(1, AudioInputState.Request);
+            _server.Clients.Verify(c => c.MeetingMicrophoneRequestUpdated(meeting.Id, It.IsAny<MicrophoneRequest>()));
+            microphones.MicStateChanged(1, AudioInputState.On);
+            Assert.False(timer.IsPaused);
+            _server.Clients.Verify(c => c.MeetingMicrophoneSpeakBehaviorUpdated(meeting.Id, It.IsAny<MicrophoneSpeakBehavior>()));
+            _server.Clients.Verify(c => c.CoConApiMicStateChangedInRunningMeeting(It.Is<MeetingUser>(u => u.Id == delegateId), It.IsAny<Seat>(), MicrophoneState.On));
+            microphones.MicStateChanged(1, AudioInputState.Off);
+            Assert.True(timer.IsPaused);
         }
 
         [Fact]

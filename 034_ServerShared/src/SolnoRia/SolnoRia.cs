@@ -76,28 +76,10 @@ namespace SolnoRia
 		[EnumMember] AddMeetingUserUponRegistration,
 		[EnumMember] AssignedSeat,
 		[EnumMember] AuthenticateMeetingUser,
-		[EnumMember] AuthenticateSelf,
-		[EnumMember] AuthenticateWithinAnyVacantSeat,
-		[EnumMember] AuthenticateWithinSpecifiedSeat,
-		[EnumMember] Badge,
-		[EnumMember] BadgeCode,
 		[EnumMember] BadgeOnly,
-		[EnumMember] CIU,
-		[EnumMember] CameraClick,
 		[EnumMember] Cocon,
 		[EnumMember] DeviceAuthorize,
-		[EnumMember] FixSeat,
-		[EnumMember] FixSeatWithLearning,
-		[EnumMember] Fixed,
-		[EnumMember] FixedSeatingAllDelegateSeats,
-		[EnumMember] FixedSeatingWithAuthentication,
-		[EnumMember] FixedSeatingWithoutAuthentication,
-		[EnumMember] Free,
-		[EnumMember] FreeSeating,
-		[EnumMember] FreeSeatingAssignedSeats,
 		[EnumMember] InputDevice,
-		[EnumMember] Manual,
-		[EnumMember] NoAuthentication,
 		[EnumMember] RfidCardAndPin,
 		[EnumMember] SeatNumberOnly,
 	}
@@ -178,9 +160,6 @@ namespace SolnoRia
 		/// gives 19.
 		/// </summary>
 		[EnumMember] All = Speakers | Requests | Reply,
-		[EnumMember] FIALL = 32,
-		[EnumMember] QUEUE = 64,
-		[EnumMember] REPLY = 128,
 	}
 
 	[DataContract]
@@ -317,12 +296,7 @@ namespace SolnoRia
 		[EnumMember] IncludeAllocatedMeeting = 1 << 0,
 		[EnumMember] IncludeUnallocatedMeetings = 1 << 1,
 		[EnumMember] IncludeTemplateMeetings = 1 << 2,
-		[EnumMember] IncludeAllMeetings = IncludeAllocatedMeeting | IncludeUnallocatedMeetings | IncludeTemplateMeetings,
-		[EnumMember] All = Current | Previous | Templates,
-		[EnumMember] Current = 1 << 3,
-		[EnumMember] Previous = 1 << 4,
-		[EnumMember] Templates = 1 << 5,
-		[EnumMember] ToDay = 1 << 6,
+		[EnumMember] IncludeAllMeetings = IncludeAllocatedMeeting | IncludeUnallocatedMeetings | IncludeTemplateMeetings
 	}
 
 	/// <summary>
@@ -341,21 +315,7 @@ namespace SolnoRia
 		/// AllOptions (15) leaves out Language; AllOptionsWithLanguage is 31.
 		/// </summary>
 		[EnumMember] AllOptions = Rooms | Agenda | MeetingUsers | MeetingUsersDetails,
-		[EnumMember] AllOptionsWithLanguage = AllOptions | Language,
-		[EnumMember] All = ~None,
-		[EnumMember] BasicInfo = 1 << 5,
-		[EnumMember] Groups = 1 << 6,
-		[EnumMember] IncludeAgenda = 1 << 7,
-		[EnumMember] IncludeMeetingUsers = 1 << 8,
-		[EnumMember] IncludeOnlineData = 1 << 9,
-		[EnumMember] IncludeRoom = 1 << 10,
-		[EnumMember] MeetingGroups = 1 << 11,
-		[EnumMember] None = 0,
-		[EnumMember] Users = 1 << 12,
-		[EnumMember] WithAgenda = 1 << 13,
-		[EnumMember] WithAgendaItems = 1 << 14,
-		[EnumMember] WithMeetingUsers = 1 << 15,
-		[EnumMember] WithServices = 1 << 16,
+		[EnumMember] AllOptionsWithLanguage = AllOptions | Language
 	}
 
 	[DataContract]
@@ -389,7 +349,6 @@ namespace SolnoRia
 		/// </summary>
 		[EnumMember] All = ToggleOrPush | Voice,
 		[EnumMember] FirstComeFirstServe = 1 << 3,
-		[EnumMember] Vox = 1 << 4,
 	}
 
 	[DataContract]

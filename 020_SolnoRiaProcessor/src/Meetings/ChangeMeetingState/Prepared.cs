@@ -224,7 +224,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                     if (meeting.MeetingUsers.Any())
                     {
-                        _dealer.NotifyToClients.MeetingProgressChanged(meetingId, MeetingProgress.OnGoing);
+                        _dealer.NotifyToClients.MeetingProgressChanged(meetingId, MeetingProgress.SendingNameplateToCenterUnit);
                     }
 
                     _dealer.NameplateManager.SendNameplatesOf(meeting);
@@ -251,7 +251,7 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
 
                 // notify meeting-status to API - if any
                 _dealer.Data.Meetings.NotifyMeetingStatusChangedToUniCos(meeting.Id,
-                   MultiCosMeetingState.Prepared);
+                   MultiCosMeetingState.SessionConfiguring);
 
                 //backup previous state for use later if meeting is started.
                 _dealer.MeetingManager.StateBeforeMeetingPrepared = currentState;

@@ -285,7 +285,7 @@ namespace SolnoRia.ClientRouter
 
             try
             {
-                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.ToDay, DateTime.Today, DateTime.Today.AddDays(1));
+                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.IncludeAllMeetings, DateTime.Today, DateTime.Today.AddDays(1));
 
                 var meetings = new List<APIMeetingData>();
                 if (result != null)
@@ -322,7 +322,7 @@ namespace SolnoRia.ClientRouter
 
             try
             {
-                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.ToDay, time, time.AddDays(1));
+                var result = ((IDataSet)PluginHost).GetMeetingPickList(0, MeetingFilter.IncludeAllMeetings, time, time.AddDays(1));
 
                 var meetings = new List<APIMeetingData>();
                 if (result != null)
@@ -691,7 +691,7 @@ namespace SolnoRia.ClientRouter
             {
                 if (!IsIncommingRequestContainsParameter("LoginMethod"))
                 {
-                    loginMethod = (int)MeetingAuthenticationMode.FreeSeating;
+                    loginMethod = (int)MeetingAuthenticationMode.FreeSeat;
                 }
 
                 if (!IsIncommingRequestContainsParameter("AuthenticationMode"))
@@ -919,13 +919,13 @@ namespace SolnoRia.ClientRouter
 
                     switch (mode)
                     {
-                        case MeetingAuthenticationMode.FreeSeating:
+                        case MeetingAuthenticationMode.FreeSeat:
                             paramlist = new APIParamList("GetLoginMethodForMeeting", "FreeSeating");
                             break;
-                        case MeetingAuthenticationMode.FixedSeatingWithoutAuthentication:
+                        case MeetingAuthenticationMode.FixedSeatNoAuthentication:
                             paramlist = new APIParamList("GetLoginMethodForMeeting", "FixedSeatWithoutBadge");
                             break;
-                        case MeetingAuthenticationMode.FixedSeatingWithAuthentication:
+                        case MeetingAuthenticationMode.FixedSeatAuthenticateSelf:
                             paramlist = new APIParamList("GetLoginMethodForMeeting", "FixedSeatWithBadge");
                             break;
                     }
@@ -1575,7 +1575,7 @@ namespace SolnoRia.ClientRouter
                 {
                     SeatId = x.SeatNumber,
                     DelegateId = x.MeetingDelegateId,
-                    LoginState = meetingAuthenticationMode != MeetingAuthenticationMode.FixedSeatingWithoutAuthentication
+                    LoginState = meetingAuthenticationMode != MeetingAuthenticationMode.FixedSeatNoAuthentication
                         ? x.Status == DelegateOnSeatStatus.DelegatePresent || x.Status == DelegateOnSeatStatus.DelegatePresentViaAuthorityBadge
                         : x.MeetingDelegateId != 0
                 });
