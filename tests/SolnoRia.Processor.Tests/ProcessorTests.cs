@@ -430,18 +430,26 @@ namespace SolnoRia.Processor.Tests
             });
         }
 
-        /// <summary>The room service's discussion service as far as an empty meeting asks it: the room's default settings.</summary>
+        /// <summary>
+        /// The room service's discussion service as far as an empty meeting asks it: the room's default settings, and the
+        /// prepared meeting's settings sent to it.
+        /// </summary>
         [ServiceContract(Name = "IDiscussionService", Namespace = "http://tempuri.org/")]
         public interface IDiscussionDefaults
         {
             [OperationContract]
             RoomConferenceSettings GetDefaultRoomConferenceSettings();
+
+            [OperationContract]
+            void ChangeRoomConferenceSettings(RoomConferenceSettings settings);
         }
 
         [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
         public class DiscussionDefaults : IDiscussionDefaults
         {
             public RoomConferenceSettings GetDefaultRoomConferenceSettings() => new RoomConferenceSettings { MaximumNumberOfSpeakers = 4 };
+
+            public void ChangeRoomConferenceSettings(RoomConferenceSettings settings) { }
         }
 
         [Fact]
