@@ -232,20 +232,8 @@ namespace SolnoRia.Processor.Tests
         [Fact]
         public void TheCentralUnitsConnectionRunsTheConnectJobThroughTheSystemRouter()
         {
-            var plugin = new Mock<ICommPlugin>();
-            plugin.SetupGet(p => p.PluginName).Returns("Plixus Engine");
-            plugin.SetupProperty(p => p.PluginHoster);
-            var container = new CompositionContainer(new TypeCatalog(typeof(SystemManager)));
-            container.ComposeExportedValue("CentralUnitCommunicationPlugin", plugin.Object);
-            container.GetExportedValue<SystemManager>("SystemRouter").RegisterSystemToProcessorObject(_server.Dealer.GetSystemToProcessor());
-            // The connect job waits for the room service (a Windows service) and its link to the central unit.
-            var roomService = _server.Dealer.RoomServiceManagement;
-            typeof(RoomServiceManagement).GetProperty("RoomServiceStatus").SetValue(roomService, ServiceControllerStatus.Running);
-            typeof(RoomServiceManagement).GetProperty("RoomServiceErsConnection").SetValue(roomService, true);
-            typeof(RoomServiceManagement).GetProperty("IsRoomServiceReadyToConnect").SetValue(roomService, true);
-
             // What the central-unit plug-in (042) reports once its PRIDEREN and ERS channels are up.
-            plugin.Object.PluginHoster.NotifyPluginState(PluginState.Connected);
+            CentralUnit().NotifyPluginState(PluginState.Connected);
 
             for (int i = 0; i < 100 && _server.Dealer.SystemPluginState != PluginState.Connected; i++)
                 Thread.Sleep(100);
@@ -336,7 +324,10 @@ namespace SolnoRia.Processor.Tests
             Assert.NotEqual(0, Client.GetRetrieveVotingResult().Id);
         }
 
-        /// <summary>The system router's host, as the central-unit plug-in (042) reports to the processor through it.</summary>
+        /// <summary>
+        /// The system router's host, as the central-unit plug-in (042) reports to the processor through it; the connect job
+        /// waits for the room service (a Windows service) and its link to the central unit, marked ready.
+        /// </summary>
         private ICommPluginHost CentralUnit()
         {
             var plugin = new Mock<ICommPlugin>();
