@@ -208,12 +208,13 @@ namespace PrintRequestListPlugin
             if (dialogResult == true)
             {
                 // The queue is matched by the name picked in the combo box. The printer chosen
-                // inside the dialog only supplies the print ticket.
+                // inside the dialog otherwise only supplies the print ticket.
                 var printQueue =
                     new LocalPrintServer()
-                        .GetPrintQueues()
-                        .FirstOrDefault((p) => p.Name == PrintList.SelectedItem.ToString());
-                // If no queue has that name, printQueue is null.
+                        .GetPrintQueues(new[] {EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections})
+                        .FirstOrDefault((p) => p.Name == PrintList.SelectedItem?.ToString())
+                    ?? printDialog1.PrintQueue;
+                // If no queue has that name, the queue chosen in the dialog is used.
                 var pp = PrintQueue.CreateXpsDocumentWriter(printQueue);
                 pp.Write(Printfile, printDialog1.PrintTicket);
             }
