@@ -5,6 +5,7 @@ using System.ComponentModel.Composition.Hosting;
 
 namespace SolnoRia.Processor.Implementations
 {
+    [PartNotDiscoverable]
     public class GlobleProcessor: IGlobleProcessor
     {
         
