@@ -564,7 +564,7 @@ namespace prideren
                                     case PRIDEREN_PACKET_TYPE_DATA:
                                         if (PRIDEREN_PACKET_TYPE_IDENTIFY == hdr.Type || PRIDEREN_PACKET_TYPE_CONNECT == hdr.Type)
                                         {
-                                            PRIDERENIdentification idy = new PRIDERENIdentification(m_parser.Body.GetElementValue("typ", null), m_parser.Body.GetElementValue("nam", null), m_parser.Body.GetElementValue("inf", null), m_parser.Body.GetElementValue("vpr", null), m_parser.Body.GetElementValue("vap", null), m_parser.Body.GetElementValue("ver", null), int.Parse(m_parser.Body.GetElementValue("svr", null)),"");
+                                            PRIDERENIdentification idy = new PRIDERENIdentification(m_parser.Body.GetElementValue("typ", null), m_parser.Body.GetElementValue("nam", null), m_parser.Body.GetElementValue("inf", null), m_parser.Body.GetElementValue("vpr", null), m_parser.Body.GetElementValue("vap", null), m_parser.Body.GetElementValue("ver", null), int.TryParse(m_parser.Body.GetElementValue("svr", null), out var svr) ? svr : 0,"");
 
                                             // check the reply from the callback
                                             if (PRIDEREN_PACKET_TYPE_IDENTIFY == hdr.Type)
@@ -1760,6 +1760,11 @@ namespace prideren
                                         }
                                     } // if reply event occurred
 
+                                    lock (m_replyList)
+                                    {
+                                        m_replyList.Remove(reply);
+                                    }
+
                                     return false;
                                 } // if else
                             }
@@ -1949,6 +1954,11 @@ namespace prideren
                                         }
                                     } // if reply event occurred
 
+                                    lock (m_replyList)
+                                    {
+                                        m_replyList.Remove(reply);
+                                    }
+
                                     return false;
                                 } // if else
                             }
@@ -2011,7 +2021,7 @@ namespace prideren
                         {
                             hdr.TxProperty = 1;
                             string s = body.Substring(pos, 1300);
-                            b &= SendJson(hdr, s, reply, 2);
+                            b &= SendJson(hdr, s, null, 2);
 
                         }
                         else
@@ -2066,6 +2076,11 @@ namespace prideren
 
                             }
                         } // if reply event occurred
+
+                        lock (m_replyList)
+                        {
+                            m_replyList.Remove(reply);
+                        }
 
                         return false;
                     } // if else
