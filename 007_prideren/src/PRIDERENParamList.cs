@@ -70,7 +70,7 @@ namespace prideren
 			try{
 				// With b_has2BeUnique false the name is never looked up, so duplicates are allowed
 				// and the indexer will return the first match.
-				if(!b_has2BeUnique || this[name] == null)
+				if(!b_has2BeUnique || !this.ContainsName(name))
 				{
                     PRIDERENParam param = new PRIDERENParam(name, value);
                     this.Add(param);
