@@ -502,10 +502,10 @@ namespace prideren
             bool b = m.type.Equals(type);
             // With one rep null and the other not, the right side is evaluated on a null m.rep or
             // compares against null; each list comparison below follows the same pattern.
-            b = b && (m.rep == null && rep == null || m.rep.Equals(rep));
-            b = b && (m.attributes == null && attributes == null || m.attributes.Equals(attributes));
-            b = b && (m.elements == null && elements == null || m.elements.Equals(elements));
-            b = b && (m.parameters == null && parameters == null || m.parameters.Equals(parameters));
+            b = b && (m.rep == null ? rep == null : m.rep.Equals(rep));
+            b = b && (m.attributes == null ? attributes == null : m.attributes.Equals(attributes));
+            b = b && (m.elements == null ? elements == null : m.elements.Equals(elements));
+            b = b && (m.parameters == null ? parameters == null : m.parameters.Equals(parameters));
 
             return b;
         }
@@ -863,6 +863,8 @@ namespace prideren
 
 				// start PRIDEREN
 				Start();
+
+				return true;
 			}
 			catch (Exception ex)
 			{
@@ -1118,7 +1120,8 @@ namespace prideren
 				// Polls every 3 s; clearing m_b_reConnect stops the loop within one sleep.
 				while (m_b_reConnect)
 				{
-					if (!client.IsConnected())
+					client = m_tcp as FtpClient;
+					if (client != null && !client.IsConnected())
 					{
 						client.Open(m_ip, m_port);
 					}
@@ -1162,6 +1165,12 @@ namespace prideren
 				m_ip = ip;
 				m_port = port;
 
+				FtpClient oldClient = m_tcp as FtpClient;
+				if (oldClient != null && oldClient.IsConnected())
+				{
+					oldClient.Close();
+				}
+
 				m_tcp = null;
 				// Null encoding falls back to ASCII.
 				FtpClient client = new FtpClient { Encoding = encodingToUse ?? Encoding.ASCII };
@@ -1173,12 +1182,14 @@ namespace prideren
 				// The flag must be set before the thread starts, or the loop exits at once.
 				m_b_reConnect = true;
 				// A still-running thread from an earlier open is reused rather than duplicated; it
-				// reads m_tcp again only when restarted, so it keeps the client it captured.
+				// reads m_tcp on each pass, so it picks up the new client.
 				if (m_threadConnect == null || !m_threadConnect.IsAlive)
 				{
 					m_threadConnect = new Thread(ThreadConnect);
 					m_threadConnect.Start();
 				}
+
+				b_ok = true;
 			}
 			catch (Exception ex)
 			{
