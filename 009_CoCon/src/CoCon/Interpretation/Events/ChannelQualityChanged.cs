@@ -17,15 +17,14 @@ namespace CoCon.Interpretation.Events
         public string RoomId { get; set; }
 
         /// <summary>
-        /// EmitDefaultValue false together with IsRequired means channel 0 is not written, which a
-        /// strict reader would reject.
+        /// Channel number; channel 0 (the floor channel) is always written.
         /// </summary>
-        [DataMember(Name = "channel", Order = 2, IsRequired = true, EmitDefaultValue = false)]
+        [DataMember(Name = "channel", Order = 2, IsRequired = true, EmitDefaultValue = true)]
         public int Channel { get; set; }
         /// <summary>
-        /// The same applies to quality 0.
+        /// Channel quality; quality 0 is always written.
         /// </summary>
-        [DataMember(Name = "quality", Order = 3, IsRequired = true, EmitDefaultValue = false)]
+        [DataMember(Name = "quality", Order = 3, IsRequired = true, EmitDefaultValue = true)]
         public int Quality { get; set; }
     }
 }
