@@ -709,7 +709,7 @@ namespace SolnoRia.DataAccess
             this.IsShowReference = agendaItem.IsShowReference;
             // The settings are copied through CopyThisInstance rather than assigned by reference,
             // so the two items each get their own settings instance.
-            this.AgendaItemSpeechTimeSettings = agendaItem.AgendaItemSpeechTimeSettings.CopyThisInstance();
+            this.AgendaItemSpeechTimeSettings = agendaItem.AgendaItemSpeechTimeSettings == null ? null : agendaItem.AgendaItemSpeechTimeSettings.CopyThisInstance();
             // Only the template id is carried over, so both items point at the same template.
             // Delegate timers, group timers and sessions are not copied.
             this.AdvancedSpeechTimerTemplateId = agendaItem.AdvancedSpeechTimerTemplateId;
@@ -786,7 +786,7 @@ namespace SolnoRia.DataAccess
             // string.Equals treats two null types as equal. Decimal comparison ignores scale, so a
             // Sequence of 1.0 equals 1.00. The settings are compared with their own Equals.
             if (this.AgendaId == o.AgendaId && string.Equals(this.Type, o.Type) && this.Sequence == o.Sequence &&
-               this.ParentId == o.ParentId && this.AgendaItemSpeechTimeSettings.Equals(o.AgendaItemSpeechTimeSettings))
+               this.ParentId == o.ParentId && object.Equals(this.AgendaItemSpeechTimeSettings, o.AgendaItemSpeechTimeSettings))
                 return true;
 
             return false;
