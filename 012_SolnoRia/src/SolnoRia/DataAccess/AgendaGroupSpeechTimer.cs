@@ -24,22 +24,19 @@ namespace SolnoRia.DataAccess
 
         private int _AgendaItemId;
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public new event PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; }
+            remove { base.PropertyChanged -= value; }
+        }
 
         /// <summary>
-        /// The handler is copied to a local first, so a subscriber that detaches between the null
-        /// check and the call cannot cause a null invocation. The setters in this class report
-        /// through ReportPropertyChanged instead, so this event fires only when the method is
-        /// called explicitly.
+        /// Raised through the base class, which the setters in this class reach through
+        /// ReportPropertyChanged as well.
         /// </summary>
         protected void RaisePropertyChanged(string propertyName)
         {
-            PropertyChangedEventHandler handler = PropertyChanged;
-
-            if (handler != null)
-            {
-                handler(this, new PropertyChangedEventArgs(propertyName));
-            }
+            base.OnPropertyChanged(propertyName);
         }
 
         /// <summary>

@@ -231,14 +231,15 @@ namespace SolnoRia.DataAccess {
         #endregion
 
         #region INotifyPropertyChanged
-        public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        public new event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; }
+            remove { base.PropertyChanged -= value; }
+        }
         protected void RaisePropertyChanged(string propertyName)
         {
-            // Null check avoids throwing when nothing is subscribed.
-            if (this.PropertyChanged != null)
-            {
-                this.PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
+            // The base class avoids throwing when nothing is subscribed.
+            base.OnPropertyChanged(propertyName);
         }
 
         #endregion

@@ -1271,7 +1271,11 @@ namespace SolnoRia.DataAccess
         }
 
         #region INotifyPropertyChanged Members
-        public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        public new event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; }
+            remove { base.PropertyChanged -= value; }
+        }
 
         /// <summary>
         /// Raises the PropertyChanged event.
@@ -1279,13 +1283,7 @@ namespace SolnoRia.DataAccess
         /// <param name="propertyName">The name of the property that changed.</param>
         protected void RaisePropertyChanged(string propertyName)
         {
-            // Same local-copy pattern as the other entities: the check and the invocation use one
-            // delegate.
-            global::System.ComponentModel.PropertyChangedEventHandler propertyChanged = PropertyChanged;
-            if ((propertyChanged != null))
-            {
-                propertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
+            base.OnPropertyChanged(propertyName);
         }
         #endregion
     }
