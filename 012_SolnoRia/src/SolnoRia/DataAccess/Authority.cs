@@ -295,14 +295,15 @@ namespace SolnoRia.DataAccess {
         #endregion
 
         #region INotifyPropertyChanged
-        public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        public new event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; }
+            remove { base.PropertyChanged -= value; }
+        }
         protected void RaisePropertyChanged(string propertyName)
         {
-            // Null check so raising the event with no subscribers does nothing.
-            if (this.PropertyChanged != null)
-            {
-                this.PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
+            // Raised through the base class, so raising the event with no subscribers does nothing.
+            this.OnPropertyChanged(propertyName);
         }
 
         #endregion
