@@ -293,7 +293,8 @@ namespace SolnoRia.DataAccess
                 SystemUnitId = this.SystemUnitId,
                 IsAuthorityVote = this.IsAuthorityVote,
                 AuthorityByUserId = this.AuthorityByUserId,
-                Weight = this.Weight
+                Weight = this.Weight,
+                VoteTime = this.VoteTime
             };
         }
 
