@@ -84,6 +84,7 @@ namespace SolnoRia.DataAccess
                 // true.
                 _AuthorityBadgeNum = StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("AuthorityBadgeNum");
+                this.RaisePropertyChanged("AuthorityBadgeNum");
             }
         }
         private string _AuthorityBadgeNum;
@@ -104,6 +105,7 @@ namespace SolnoRia.DataAccess
                 this.ReportPropertyChanging("AuthoritiedUserId");
                 _AuthoritiedUserId = StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("AuthoritiedUserId");
+                this.RaisePropertyChanged("AuthoritiedUserId");
             }
         }
         private Nullable<global::System.Int32> _AuthoritiedUserId;
@@ -124,6 +126,7 @@ namespace SolnoRia.DataAccess
                 this.ReportPropertyChanging("UseBadge");
                 _UseBadge = StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("UseBadge");
+                this.RaisePropertyChanged("UseBadge");
             }
         }
         private Nullable<global::System.Boolean> _UseBadge;
