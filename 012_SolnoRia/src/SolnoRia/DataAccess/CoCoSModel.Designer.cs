@@ -68,6 +68,7 @@ public class VotingWeight : global::System.Data.Objects.DataClasses.EntityObject
                 this.ReportPropertyChanging("Id");
                 _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Id");
+                this.RaisePropertyChanged("Id");
             }
         }
     }
@@ -86,6 +87,7 @@ public class VotingWeight : global::System.Data.Objects.DataClasses.EntityObject
             this.ReportPropertyChanging("Count");
             _Count = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
             this.ReportPropertyChanged("Count");
+            this.RaisePropertyChanged("Count");
         }
     }
     private global::System.Int32 _Count;
@@ -103,6 +105,7 @@ public class VotingWeight : global::System.Data.Objects.DataClasses.EntityObject
             this.ReportPropertyChanging("Weight");
             _Weight = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
             this.ReportPropertyChanged("Weight");
+            this.RaisePropertyChanged("Weight");
         }
     }
     private global::System.Double _Weight;
