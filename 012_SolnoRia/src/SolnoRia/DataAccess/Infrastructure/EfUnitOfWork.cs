@@ -40,12 +40,12 @@ namespace SolnoRia.DataAccess.Infrastructure
         }
 
         /// <summary>
-        /// Throws if called after Commit and before Context has been read again, since _context is
-        /// null then.
+        /// Applies to the current context, creating a new one if Commit has dropped the previous
+        /// one.
         /// </summary>
         public void SetLazyLoadingEnabled(bool isEnabled)
         {
-            _context.ContextOptions.LazyLoadingEnabled = isEnabled;
+            Context.ContextOptions.LazyLoadingEnabled = isEnabled;
         }
     }
 }
