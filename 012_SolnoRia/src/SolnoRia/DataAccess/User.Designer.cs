@@ -1203,13 +1203,15 @@ namespace SolnoRia.DataAccess
         public string AuthorityFullName { get { return Name + " " + FirstName + " [A]"; } }
 
         /// <summary> User-Event </summary>
-        public event PropertyChangedEventHandler PropertyChanged;
+        public new event PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; }
+            remove { base.PropertyChanged -= value; }
+        }
 
         protected void RaisePropertyChanged(string propertyName)
         {
-            PropertyChangedEventHandler handlers = PropertyChanged;
-            if (handlers != null)
-                handlers(this, new PropertyChangedEventArgs(propertyName));
+            OnPropertyChanged(propertyName);
         }
 
         /// <summary> Create instance </summary>
