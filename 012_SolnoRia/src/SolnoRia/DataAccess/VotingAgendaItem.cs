@@ -36,6 +36,16 @@ namespace SolnoRia.DataAccess
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        /// <summary>
+        /// Passes each change reported by the setters on to this class's own PropertyChanged event
+        /// as well.
+        /// </summary>
+        protected override void OnPropertyChanged(string property)
+        {
+            base.OnPropertyChanged(property);
+            RaisePropertyChanged(property);
+        }
         
         /// <summary>
         /// Create a new VotingAgendaItem object.
@@ -1313,6 +1323,7 @@ namespace SolnoRia.DataAccess
             instance.QuorumFailedMsg = this.QuorumFailedMsg;
             instance.MajorityOption = this.MajorityOption;
             instance.IsIncludingVotingWeight = this.IsIncludingVotingWeight;
+            instance.IsMajorityAchievedDetailsEnabled = this.IsMajorityAchievedDetailsEnabled;
             instance.IsUnanimous = this.IsUnanimous;
             instance.VotingStartTime = this.VotingStartTime;
             instance.VotingEndTime = this.VotingEndTime;
@@ -1389,7 +1400,7 @@ namespace SolnoRia.DataAccess
                     && IsUnanimous == target.IsUnanimous && IsMultipleSelectionEnabled == target.IsMultipleSelectionEnabled
                     && MultipleSelectionNumber == target.MultipleSelectionNumber
                     && IsReLoginBeforeVote == target.IsReLoginBeforeVote
-                    && VotingAgendaTimeSetting.Equals(target.VotingAgendaTimeSetting)
+                    && Equals(VotingAgendaTimeSetting, target.VotingAgendaTimeSetting)
                     && IsVotingOptionsEquals(VotingOptions, target.VotingOptions))
                 {              
                     return true;
