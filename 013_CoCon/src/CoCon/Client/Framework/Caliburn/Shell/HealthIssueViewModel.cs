@@ -34,14 +34,15 @@ namespace CoCon.Client.Framework.Caliburn.Shell
         public bool IsResolved => ResolvedDateTime.HasValue;
 
         /// <summary>
-        /// Replaces the wrapped issue with the resolved copy; only ResolvedDateTime is raised, so
-        /// bindings to IsResolved are not refreshed by this call.
+        /// Replaces the wrapped issue with the resolved copy; ResolvedDateTime and IsResolved are raised, so
+        /// bindings to both are refreshed by this call.
         /// </summary>
         internal void Resolve(HealthIssue healthIssue)
         {
             HealthIssue = healthIssue;
             
             NotifyOfPropertyChange(() => ResolvedDateTime);
+            NotifyOfPropertyChange(() => IsResolved);
         }
     }
 }
