@@ -153,11 +153,11 @@ namespace CoCon.Client.Framework.Caliburn.Shell
             try
             {
                 _eventPublisherService.KeepAlive();
+                _numberOfFailedKeepAliveAttempts = 0;
             }
             catch (Exception)
             {
-                // The counter resets only on a successful reconnect, not on a successful
-                // keep-alive.
+                // The counter resets on a successful reconnect and on a successful keep-alive.
                 _numberOfFailedKeepAliveAttempts++;
                 if (_numberOfFailedKeepAliveAttempts >= MaxNumberOfKeepAliveAttempts)
                 {
