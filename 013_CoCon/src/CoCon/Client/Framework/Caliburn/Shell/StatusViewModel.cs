@@ -41,6 +41,9 @@ namespace CoCon.Client.Framework.Caliburn.Shell
                 catch (CommunicationException)
                 {
                 }
+                catch (AggregateException ex) when (ex.InnerException is CommunicationException)
+                {
+                }
 
                 // Server counts as reachable whenever any status came back; the other two rows
                 // read the flags from that status.
