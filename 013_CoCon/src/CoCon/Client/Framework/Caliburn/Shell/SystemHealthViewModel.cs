@@ -53,16 +53,36 @@ namespace CoCon.Client.Framework.Caliburn.Shell
         public async void ClearAll()
         {
             IsBusy = true;
-            await _systemHealthService.ClearAsync(false);
-            IsBusy = false;
+            try
+            {
+                await _systemHealthService.ClearAsync(false);
+            }
+            catch (Exception)
+            {
+                TelerikWindowManager.Alert($"Error", $"Failed to clear health issues");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         public async void ClearResolved()
         {
             IsBusy = true;
             // True limits clearing to issues that already have a resolved event.
-            await _systemHealthService.ClearAsync(true);
-            IsBusy = false;
+            try
+            {
+                await _systemHealthService.ClearAsync(true);
+            }
+            catch (Exception)
+            {
+                TelerikWindowManager.Alert($"Error", $"Failed to clear resolved health issues");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         /// <summary>
