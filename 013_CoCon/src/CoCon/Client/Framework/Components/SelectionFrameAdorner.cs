@@ -68,8 +68,8 @@ namespace CoCon.Client.Framework.Components
             if (adornerLayer != null)
                 adornerLayer.Remove(this);
 
-            // Reports only the last point seen while the button was held.
-            NotifyEndOfSelection?.Invoke(this.endPoint.Value);
+            // Reports the last point seen while the button was held, or the release point if none was seen.
+            NotifyEndOfSelection?.Invoke(this.endPoint ?? e.GetPosition(this));
         }
 
         protected override Size ArrangeOverride(Size arrangeBounds)
