@@ -1117,14 +1117,14 @@ namespace ftpclient {
       if (m_b_useAsTcpIPOnly)
         return FTP_ERR.OK;
 
-      m_fileLocal   = fileLocal;
-      m_fileRemote  = fileRemote;
       m_err         = FTP_ERR.OK;      
 
       try {
-        // The lock is taken after m_fileLocal and m_fileRemote are set, so a concurrent call can
-        // overwrite them before this call holds the lock.
+        // m_fileLocal and m_fileRemote are set only while the lock is held, so a concurrent call
+        // cannot overwrite them during this transfer.
         lock (this) {  // forbid multiple threads to use this method at a time
+          m_fileLocal   = fileLocal;
+          m_fileRemote  = fileRemote;
           // check if file local exist ...
           if (File.Exists (fileLocal) == false)
             return Error (m_connection, FTP_ERR.FILE, "Can't open local file '" + fileLocal + "'.", null);
@@ -1244,12 +1244,12 @@ namespace ftpclient {
       if (m_b_useAsTcpIPOnly)
         return FTP_ERR.OK;
 
-      m_fileLocal   = FileLocal;
-      m_fileRemote  = FileRemote;
       m_err         = FTP_ERR.OK;      
       
       try {
         lock (this) { // forbid multiple threads to use this method at a time
+          m_fileLocal   = FileLocal;
+          m_fileRemote  = FileRemote;
           // clear list
           ClearReceiveList ();
 
