@@ -51,6 +51,10 @@ namespace CameraControlSimulation.Service
             {
                 server1.Close();
             }
+            else if (newsock != null)
+            {
+                newsock.Close();
+            }
         }
 
         public void Listen()
@@ -99,8 +103,12 @@ namespace CameraControlSimulation.Service
                 try
                 {
                     // Receive blocks on the accept callback's thread; closing Client in ShutDown
-                    // makes it throw and the loop re-checks serviceEnabled.
+                    // makes it throw and the loop ends.
                     int length = Client.Receive(buf);
+                    if (length == 0)
+                    {
+                        break;
+                    }
                     // ISO-8859-1 maps each byte to one character, so binary protocol bytes reach
                     // the log unchanged in count.
                     string stringReceived = Encoding.GetEncoding("iso-8859-1").GetString(buf, 0, length);
@@ -112,6 +120,7 @@ namespace CameraControlSimulation.Service
                 }
                 catch (Exception  )
                 {
+                    break;
                 }
             }
         }
