@@ -110,8 +110,7 @@ namespace CoCon.Meeting.Agenda
         {
             SolnoRia.ClientFramework.Service.AgendaItem legacyAgendaItem = _coCoSService.GetAgendaItemById(int.Parse(ExtractAgendaItemId(id)));
 
-            // Lecturers is left unset, so after a lecturer PATCH the list is empty unless the
-            // patch sets it.
+            // Lecturers is left unset; a lecturer PATCH fills them from the stored item.
             return new LecturerAgendaItem { Id = id, Title = legacyAgendaItem.Title, Description = legacyAgendaItem.Description };
         }
 
@@ -139,6 +138,11 @@ namespace CoCon.Meeting.Agenda
         public LecturerAgendaItem PatchLecturerAgendaItemDetails(string id, JsonPatchDocument<LecturerAgendaItemData> patchData)
         {
             LecturerAgendaItemData data = Mapper.Map<LecturerAgendaItemData>(GetLecturerAgendaItemDetails(id));
+            SolnoRia.ClientFramework.Service.LecturerAgendaItem stored = _coCoSService.GetAgendaItem(id) as SolnoRia.ClientFramework.Service.LecturerAgendaItem;
+            if (stored != null && stored.Users != null)
+            {
+                data.Lecturers = stored.Users.Select(u => u.Id.ToString()).ToList();
+            }
             patchData.ApplyTo(data);
             return ChangeLecturerAgendaItemDetails(id, data);
         }
