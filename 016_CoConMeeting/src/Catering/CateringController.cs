@@ -67,9 +67,8 @@ namespace CoCon.Meeting.Catering
             // collection already see it.
             _cateringOrderRepository.Insert(order);
 
-            // The published event leaves SeatNumber unset, so receivers get 0 rather than the
-            // delegate's seat.
-            _eventPublisher.Publish(new CateringRequested{MeetingId = meetingId, DelegateId = delegateId, OrderLines = orderLines});
+            // The published event carries the delegate's seat number.
+            _eventPublisher.Publish(new CateringRequested{MeetingId = meetingId, DelegateId = delegateId, SeatNumber = meetingDelegate.SeatNumber.Value, OrderLines = orderLines});
 
             return order;
         }
