@@ -109,9 +109,8 @@ namespace CoCon.Meeting.Timing
                     // Only Meeting and AgendaItem can be changed here; a VotingSession type falls
                     // to the default branch and throws.
                     AgendaItemSpeechTimeSettings itemSetting;
-                    // Unlike the getter, only null selects the meeting-wide defaults; "0" is
-                    // treated as an item id.
-                    if (targetId == null)
+                    // As in the getter, both null and "0" select the meeting-wide defaults.
+                    if (targetId == null || targetId == "0")
                     {
                         itemSetting = _coCoSService.GetAgendaItemSpeechTimeSettings(Int32.Parse(meetingId));
                         _meetingTranslator.UpdateAgendaItemSpeechTimeSettings(itemSetting, settings);
