@@ -54,13 +54,14 @@ namespace TMSImporter
                 writer.Close();
                 writer.Dispose();
                 logger.Trace("Serialization worked, closing down...");
-                // Only reached on success. On an exception the catch below just logs and does not
-                // close the window.
+                // Only reached on success. On an exception the catch below logs and then
+                // closes the window.
                 this.Close();
             }
             catch (Exception ex)
             {
                 logger.ErrorException("Error while trying to convert tms delegates", ex);
+                this.Close();
             }
         }
     }
