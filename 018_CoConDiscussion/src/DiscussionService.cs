@@ -382,12 +382,14 @@ namespace CoCon.Discussion
         }
 
         /// <summary>
-        /// async void is forced by the void contract: the caller cannot await it, and an exception
-        /// from either awaited call goes unobserved by the caller. The event is published only
-        /// after the device call completes.
+        /// The void contract cannot return a task, so this waits for both awaited calls and an
+        /// exception from either reaches the caller. The event is published only after the device
+        /// call completes.
         /// </summary>
-        public async void ChangeSeatPriority(SeatPriorityState seatPriorityState)
+        public void ChangeSeatPriority(SeatPriorityState seatPriorityState)
         {
+            Task.Run(async () =>
+            {
             await Module.SetSeatPriority(new SeatPropertiesInfo
             {
                 Seat_Id = seatPriorityState.SeatId,
@@ -400,6 +402,7 @@ namespace CoCon.Discussion
                 SeatId = seatPriorityState.SeatId,
                 Role = seatPriorityState.Role
             });
+            }).GetAwaiter().GetResult();
         }
 
         /// <summary>
