@@ -220,21 +220,20 @@ namespace CoCon.Framework.Connection
             // Continuations run asynchronously, so code after await does not run on the socket
             // receive thread inside SetResult.
             var tcs = new TaskCompletionSource<Payload>(TaskCreationOptions.RunContinuationsAsynchronously);
-            // If an equal request is already pending, nothing is sent and this call waits on its
-            // own completion source, which is never completed.
-            if (_taskCompletionSources.TryAdd(request, tcs))
-            {
+            // If an equal request is already pending, nothing is sent and this call waits for the
+            // reply to that request.
+            var pending = _taskCompletionSources.GetOrAdd(request, tcs);
+            if (pending == tcs)
                 Execute(request, settings);
-                // If no reply arrives within request.Timeout, the entry is removed and a
-                // TimeoutException is thrown.
-                var first = await Task.WhenAny(tcs.Task, Task.Delay(request.Timeout));
-                if (first != tcs.Task)
-                {
-                    _taskCompletionSources.TryRemove(request, out tcs);
-                    throw new TimeoutException("Timeout while sending request");
-                }
+            // If no reply arrives within request.Timeout, the entry is removed and a
+            // TimeoutException is thrown.
+            var first = await Task.WhenAny(pending.Task, Task.Delay(request.Timeout));
+            if (first != pending.Task)
+            {
+                _taskCompletionSources.TryRemove(request, out tcs);
+                throw new TimeoutException("Timeout while sending request");
             }
-            return await tcs.Task;
+            return await pending.Task;
         }      
     }
 }
