@@ -312,7 +312,7 @@ namespace SolnoRia.Processor
                 {
                     if (_serialConnection != null && _serialConnection.isInited()) 
                         _serialConnection.ShutDown();
-                    if (_tcpipListening != null && _tcpipListening.ServiceConnected) 
+                    if (_tcpipListening != null && _tcpipListening.ServiceEnabled) 
                         _tcpipListening.ShutDown();
                     if (_zalrorenUdp != null && _zalrorenUdp.isInited()) 
                         _zalrorenUdp.ShutDown();
