@@ -899,7 +899,7 @@ namespace SolnoRia.Processor
                         // Existing vote time settings are updated in place when they differ from
                         // the incoming ones. When none exist yet, a new settings row is created
                         // from the incoming values.
-                        if (votingInDatabase.VotingAgendaTimeSettingReference != null && votingAgendaItem.VotingAgendaTimeSetting != null &&
+                        if (votingInDatabase.VotingAgendaTimeSetting != null && votingAgendaItem.VotingAgendaTimeSetting != null &&
                             votingInDatabase.VotingAgendaTimeSettingReference.Value !=
                             votingAgendaItem.VotingAgendaTimeSetting)
                         {
@@ -911,7 +911,7 @@ namespace SolnoRia.Processor
                                 votingAgenda.Copy(((VotingAgendaItem)item1).VotingAgendaTimeSetting);
                             }
                         }
-                        else if (votingInDatabase.VotingAgendaTimeSettingReference == null)
+                        else if (votingInDatabase.VotingAgendaTimeSetting == null && votingAgendaItem.VotingAgendaTimeSetting != null)
                         {
                             votingInDatabase.VotingAgendaTimeSetting = new VotingAgendaTimeSettings();
                             votingInDatabase.VotingAgendaTimeSetting.Copy(((VotingAgendaItem)item).VotingAgendaTimeSetting);
