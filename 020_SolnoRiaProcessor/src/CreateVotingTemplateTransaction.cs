@@ -486,13 +486,16 @@ namespace SolnoRia.Processor
         }
 
         /// <summary>
-        /// The default minutes set the starting value of result. TryParse then always writes to
+        /// The default minutes are returned when the string cannot be parsed. TryParse always writes to
         /// result through its out parameter.
         /// </summary>
         private TimeSpan ParseTimeSpan(string timeSpanString, int defaultMinites)
         {
-            TimeSpan result = TimeSpan.FromMinutes(defaultMinites);
-            TimeSpan.TryParse(timeSpanString, out result);
+            TimeSpan result;
+            if (!TimeSpan.TryParse(timeSpanString, out result))
+            {
+                result = TimeSpan.FromMinutes(defaultMinites);
+            }
             return result;
         }
     }
