@@ -52,9 +52,9 @@ namespace SolnoRia.Processor.DataModels
             get
             {
                 // This lazy reload can still leave the cache null: Cache() sets nothing while
-                // ActiveRoom is 0 or the room has no master synoptic. CurrentBooths and
-                // CurrentSeats read RoomNodes straight from this value, so they need a loaded
-                // cache.
+                // ActiveRoom is 0 or the room has no master synoptic. CurrentBooths reads
+                // RoomNodes straight from this value, so it needs a loaded cache. CurrentSeats
+                // returns null without one.
                 if (m_CurrentSynopticCache == null)
                 {
                     Cache();
@@ -93,7 +93,7 @@ namespace SolnoRia.Processor.DataModels
         {
             get
             {
-                return CurrentSynopticCache.RoomNodes.Select(o => o.RoomNode).OfType<Seat>().ToList();
+                return CurrentSynopticCache?.RoomNodes.Select(o => o.RoomNode).OfType<Seat>().ToList();
             }
         }
 
@@ -406,6 +406,8 @@ namespace SolnoRia.Processor.DataModels
                 default:
                     unitFault = new ConferenceUnitFault(unit.SystemUnitId, unitType);
                     unitFault.UnitId = unit.Id;
+                    Dealer.HandleFault(unitFault);
+                    Dealer.NotifyToClients.UnitStateChanged(new Unit() { SystemUnitId = unit.SystemUnitId, SystemUnitType = unit.SystemUnitType }, UnitState.BROKEN, batteryState, snr, packetLoss);
                     break;
             }
         }
@@ -899,7 +901,7 @@ namespace SolnoRia.Processor.DataModels
                         if (res.State == ProcessorState.Ok)
                         {
                             _logger.Trace($"=====>New synoptic{syop}");
-                            syop.Id = syop.Id + 1;
+                            syop.Id = ctx.RoomSynopticSet.First(x => x.RoomId == ActiveRoom && x.IsMasterSynoptic).Id;
                             return syop;
                         }
                     }
