@@ -272,7 +272,7 @@ namespace SolnoRia.Processor
                 {
                     user.HaveVotingRight = true;
                     if (user.VotingWeight == null || user.VotingWeight.Equals(0.0))
-                        user.VotingWeight = 0.0;
+                        user.VotingWeight = 1.0;
                 }
                 else if (user.HaveVotingRight.HasValue && user.HaveVotingRight == false)
                 {
@@ -605,6 +605,11 @@ namespace SolnoRia.Processor
                                 AddUsersToGroup(new List<User> { delegateDB }, group.Id);
                             }
                         }
+                        var previousActiveUntil = delegateDB.ActiveUntil;
+                        var previousUserId = delegateDB.UserId;
+                        var previousBadgeNumber = delegateDB.BadgeNumber;
+                        var previousBackupBadgeNumber = delegateDB.BackupBadgeNumber;
+                        var previousAuthorityBadgeNumber = delegateDB.AuthorityBadgeNumber;
                         delegateDB.ActiveUntil = DateTime.Now;
                         delegateDB.UserId = Guid.Empty;
                         delegateDB.BadgeNumber = string.Empty;
@@ -621,6 +626,13 @@ namespace SolnoRia.Processor
                         if (AddDelegateToDatabase(dDelegate) == null)
                         {
                             logger.Error("Error while adding a new delegate as replacement of an existing one");
+                            delegateDB.ActiveUntil = previousActiveUntil;
+                            delegateDB.UserId = previousUserId;
+                            delegateDB.BadgeNumber = previousBadgeNumber;
+                            delegateDB.BackupBadgeNumber = previousBackupBadgeNumber;
+                            delegateDB.AuthorityBadgeNumber = previousAuthorityBadgeNumber;
+                            ctx.Context.SaveChanges();
+                            return new ProcessorResult(ProcessorState.ExecutionError);
                         }
                         else
                         {
@@ -1335,17 +1347,28 @@ namespace SolnoRia.Processor
                     }
                     else
                     {
+                        var previousActiveUntil = oldGroup.ActiveUntil;
                         oldGroup.ActiveUntil = DateTime.Now;
 
                         // prevent double add group
-                        foreach (var user in ctx.UserSet.Include("Groups").Where(x => x.Groups.Any(y => y.Id == oldGroup.Id)).ToList())
+                        var previousUsers = ctx.UserSet.Include("Groups").Where(x => x.Groups.Any(y => y.Id == oldGroup.Id)).ToList();
+                        foreach (var user in previousUsers)
                         {
                             user.Groups.Remove(oldGroup);
                         }
                         oldGroup.Users.Clear();
                         ctx.SaveChanges();
 
-                        AddGroup(groupToEdit);
+                        if (AddGroup(groupToEdit) == null)
+                        {
+                            oldGroup.ActiveUntil = previousActiveUntil;
+                            foreach (var user in previousUsers)
+                            {
+                                user.Groups.Add(oldGroup);
+                            }
+                            ctx.SaveChanges();
+                            return false;
+                        }
                         newGroup = groupToEdit;
 
                         //Detach object from meeting component
@@ -2031,8 +2054,8 @@ namespace SolnoRia.Processor
                         .FirstOrDefault(
                             o =>
                                 o.ActiveUntil == null &&
-                                (o.BadgeNumber.Equals(badgeNumber, StringComparison.InvariantCultureIgnoreCase) || 
-                                 o.BackupBadgeNumber.Equals(badgeNumber, StringComparison.InvariantCultureIgnoreCase)));
+                                (o.BadgeNumber.ToUpper() == badgeNumber.ToUpper() || 
+                                 o.BackupBadgeNumber.ToUpper() == badgeNumber.ToUpper()));
                 }
             }
             catch (Exception e)
