@@ -42,7 +42,7 @@ namespace SolnoRia.Processor.Extensions
         }
 
         /// <summary>
-        /// Every exception is swallowed, so callers cannot tell whether the call succeeded.
+        /// Exceptions from the code block reach the caller.
         /// </summary>
         public static void Use(Action<TChannel> codeBlock)
         {
@@ -55,7 +55,7 @@ namespace SolnoRia.Processor.Extensions
             }
             catch
             {
-                // ignored
+                throw;
             }
             finally
             {
@@ -67,7 +67,7 @@ namespace SolnoRia.Processor.Extensions
         }
 
         /// <summary>
-        /// Exceptions from the awaited call are swallowed, as in the synchronous Action overload.
+        /// Exceptions from the awaited call reach the caller, as in the synchronous Action overload.
         /// </summary>
         public static async Task UseAsync(Func<TChannel, Task> codeBlock)
         {
@@ -80,7 +80,7 @@ namespace SolnoRia.Processor.Extensions
             }
             catch
             {
-                // ignored
+                throw;
             }
             finally
             {
@@ -93,7 +93,7 @@ namespace SolnoRia.Processor.Extensions
         }
 
         /// <summary>
-        /// Unlike UseAsync without a result, exceptions reach the caller.
+        /// As in UseAsync without a result, exceptions reach the caller.
         /// </summary>
         public static async Task<TReturn> UseAsync<TReturn>(Func<TChannel, Task<TReturn>> codeBlock)
         {
