@@ -151,12 +151,12 @@ namespace SolnoRia.Processor.Meetings.ChangeMeetingState
                         .Where(x => x.Agenda.Meeting.Id == meetingId)
                         .ToList();
                 //Update SpeakPriorities on meetingSeats
-                var roomSeats = _dealer.Data.Rooms.CurrentSeats.ToDictionary(x => x.Number);
+                var roomSeats = _dealer.Data.Rooms.CurrentSeats.Where(x => x.Number != null).ToDictionary(x => x.Number);
                 // Speak priorities come from the cached room seats; database seats missing from
                 // the current room keep their stored value.
                 foreach (Seat meetingseat in meetingSeats)
                 {
-                    if (roomSeats.ContainsKey(meetingseat.Number))
+                    if (meetingseat.Number != null && roomSeats.ContainsKey(meetingseat.Number))
                     {
                         meetingseat.SpeakPriority = roomSeats[meetingseat.Number].SpeakPriority;
                     }
