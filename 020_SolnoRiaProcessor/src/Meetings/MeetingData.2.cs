@@ -118,6 +118,8 @@ namespace SolnoRia.Processor.Meetings
                     Data.Dealer.NotifyToClients.MeetingsUpdated();
                     return added;
                 case ObjectState.Modified:
+                    var unregistered = new List<Authority>();
+                    var removed = false;
 
                     try
                     {
@@ -126,6 +128,7 @@ namespace SolnoRia.Processor.Meetings
                         foreach (var authority in authorities)
                         {
                             _authoritiesApi.AuthoritiesUnregisterAuthority(authority.Id.ToString());
+                            unregistered.Add(authority);
                         }
 
                         // The old row is deleted before the new one is inserted, so an AddMeeting
@@ -133,6 +136,7 @@ namespace SolnoRia.Processor.Meetings
                         // unregistered; the caught exception only covers throws, not a Failed
                         // result from AddMeeting.
                         RemoveMeeting(meeting.Id);
+                        removed = true;
 
                         // AddMeeting and validateMeeting see the meeting as new; the entity graph
                         // is inserted again rather than updated.
@@ -163,6 +167,17 @@ namespace SolnoRia.Processor.Meetings
                     catch (Exception e)
                     {
                         logger.Error(e, "Error while deleting old meeting to save new meeting");
+                        if (!removed)
+                        {
+                            try
+                            {
+                                RegisterAuthorities(unregistered, meeting.Id);
+                            }
+                            catch (Exception re)
+                            {
+                                logger.Error(re, re.Message);
+                            }
+                        }
                         return new ProcessorResult(ProcessorState.ExecutionError);
                     }
 
@@ -170,6 +185,28 @@ namespace SolnoRia.Processor.Meetings
                     return new ProcessorResult(ProcessorState.ExecutionError);
             }
 
+        }
+
+
+
+        private void RegisterAuthorities(List<Authority> authorities, int meetingId)
+        {
+            foreach (var authority in authorities)
+            {
+                _authoritiesApi.AuthoritiesRegisterAuthority(
+                    new CoConServiceApiClient.Model.AuthorityData()
+                    {
+                        IsTimePeriod = authority.IsTimePeriod,
+                        BadgeNumber = authority.BadgeNumber,
+                        StartTime = authority.StartTime ?? DateTime.Now,
+                        EndTime = authority.EndTime ?? DateTime.Now,
+                        MeetingId = meetingId.ToString(),
+                        DelegateFromId = authority.UserFrom.Id.ToString(),
+                        DelegateToId = authority.UserTo.Id.ToString(),
+                        Type =
+                            (CoConServiceApiClient.Model.AuthorityData.TypeEnum)authority.Type
+                    });
+            }
         }
 
 
