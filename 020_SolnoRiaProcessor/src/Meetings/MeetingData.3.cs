@@ -464,7 +464,7 @@ namespace SolnoRia.Processor.Meetings
                 // one item in the active agenda is active, and 0 is returned when none is.
                 var item =
                     db.AgendaItemSet.Where(x => x.AgendaId == Data.ActiveAgendaId)
-                        .SingleOrDefault(x => x.State.Equals("active", StringComparison.InvariantCultureIgnoreCase));
+                        .SingleOrDefault(x => x.State.ToLower() == "active");
                 return item?.Id ?? 0;
             }
         }
