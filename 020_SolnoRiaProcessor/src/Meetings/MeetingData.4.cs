@@ -341,6 +341,14 @@ namespace SolnoRia.Processor.Meetings
 
                         Data.Dealer.NotifyToClients.RelatedChangesByAgendaItemAction(dict);
                     }
+                    else
+                    {
+                        context.SaveChangesWithRetry(3);
+                    }
+                }
+                else
+                {
+                    context.SaveChangesWithRetry(3);
                 }
 
 
