@@ -280,7 +280,7 @@ namespace SolnoRia.Processor.Meetings
                     }
 
                     // Notifiy clients
-                    Data.Dealer.NotifyToClients.GroupsInMeetingRemoved(meeting.Id, updatedMeetingGroups);
+                    Data.Dealer.NotifyToClients.GroupsInMeetingRemoved(meeting.Id, meetingGroups);
                 }
             }
             catch (System.Exception e)
