@@ -576,7 +576,7 @@ namespace SolnoRia.Processor.Meetings
                         if (filter.HasFlag(MeetingFilter.IncludeUnallocatedMeetings))
                         {
                             meetings = ctx.MeetingSet.Where(m => !m.IsTemplateMeeting &&
-                                 (m.MeetingRooms.FirstOrDefault() != null && m.MeetingRooms.Where(x => x.Room.Id == roomId).Count() > 0) || m.MeetingRooms.FirstOrDefault() == null &&
+                                 ((m.MeetingRooms.FirstOrDefault() != null && m.MeetingRooms.Where(x => x.Room.Id == roomId).Count() > 0) || m.MeetingRooms.FirstOrDefault() == null) &&
                                 m.Start >= fromDate && m.Start <= tillDate);
                         }
                         else if (filter.HasFlag(MeetingFilter.IncludeTemplateMeetings))
