@@ -211,7 +211,7 @@ namespace SolnoRia.Processor.Meetings
                 // either authentication mode equals 1.
                 _dealer.NotifyToSystem.NotifyAllDelegateInfoToCd(meeting.MeetingGroups.Select(MeetingTranslator.TranslateMeetingGroupToUnicosGroupData).OrderBy(g => g.Name).ToList(),
                     meeting.MeetingUsers.Select(meetingDelegate => MeetingTranslator.TranslateMeetingDelegateToUnicosDelegateData(meetingDelegate, _dealer.LoginData.FetchSeatByMeetingDelegateId(meetingDelegate.Id),
-                        meeting.MeetingAuthenticationMod.Value == 1 || meeting.CoconAuthenticationMode == 1)).OrderBy(x => x.Name).ToList(),
+                        meeting.MeetingAuthenticationMod.GetValueOrDefault() == 1 || meeting.CoconAuthenticationMode == 1)).OrderBy(x => x.Name).ToList(),
                     _dealer.Data.Meetings.GetUnitWithSeats().Select(x => MeetingTranslator.TranslateUnitToUnicosUnit(x.SystemUnitId, _dealer.LoginData.FetchSeatBySystemUnitId(x.SystemUnitId))).ToList());
                 _dealer.NotifyToSystem.NotifyAgendaToCd(meeting.Agenda);
                 // The agenda item is selected after the agenda has been sent, so the units already
@@ -437,7 +437,7 @@ namespace SolnoRia.Processor.Meetings
                 }
 
                 var activeAgendaItem = db.AgendaItemSet.SingleOrDefault(a =>
-                    a.AgendaId == _dealer.Data.ActiveAgendaId && a.State.Equals("active", StringComparison.CurrentCultureIgnoreCase));
+                    a.AgendaId == _dealer.Data.ActiveAgendaId && a.State.ToLower() == "active");
 
                 // Switching away from a voting item is blocked while a vote is in progress. A
                 // finished result is cleared before the new item is activated.
