@@ -610,7 +610,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
     protected virtual AgendaDelegateSpeechTimer GetDelegateSpeechTimer(AgendaAdvancedSpeechTimerRepository repository, int meetingUserId)
     {
       if (repository == null)
-        repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) new EfUnitOfWork());
+      {
+        using (EfUnitOfWork uow = new EfUnitOfWork())
+          return this.GetDelegateSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingUserId);
+      }
       AgendaItem agendaItem = repository.Get(this.AgendaItemId);
       if (agendaItem == null)
         return (AgendaDelegateSpeechTimer) null;
@@ -633,7 +636,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
     protected virtual AgendaGroupSpeechTimer GetGroupSpeechTimer(AgendaAdvancedSpeechTimerRepository repository, int meetingGroupId)
     {
       if (repository == null)
-        repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) new EfUnitOfWork());
+      {
+        using (EfUnitOfWork uow = new EfUnitOfWork())
+          return this.GetGroupSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingGroupId);
+      }
       AgendaItem agendaItem = repository.Get(this.AgendaItemId);
       if (agendaItem == null)
         return (AgendaGroupSpeechTimer) null;
