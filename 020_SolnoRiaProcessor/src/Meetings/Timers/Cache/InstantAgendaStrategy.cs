@@ -158,11 +158,11 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                         this.DelegateTimers.TryAdd(meetingUser.Id, this.CreateDelegateTimer(meetingUser.Id, speechTimer));
 
                         // Group settings are added from the template for every group of the
-                        // joining user that has a template entry.
+                        // joining user that has a template entry and no setting yet.
                         foreach (var meetingGroup in meetingUser.MeetingGroups)
                         {
                             var groupTimerSettings = advTemplate.GroupSpeechTimerSettings.SingleOrDefault(o => o.GroupId == meetingGroup.GroupId);
-                            if (groupTimerSettings == null)
+                            if (groupTimerSettings == null || this._advGroupSpeechTimerSettings.Any(o => o.MeetingGroupId == meetingGroup.Id))
                             {
                                 continue;
                             }
