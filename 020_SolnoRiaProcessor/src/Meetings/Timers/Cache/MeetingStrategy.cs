@@ -304,6 +304,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                     }
                     // Update group CoConTimer                    
                     var groupTimer = this.GroupTimers.TryGetAndReturn(meetingGroup.GroupId);
+                    if (meetingGroup.GroupSpeechTimeSettings == null) continue;
                     meetingGroup.GroupSpeechTimeSettings.UpdateToCoConTimer(groupTimer, false);
 
                     // Check for pause or resume
@@ -352,12 +353,12 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
             // A new timer is started right away, but it only counts down while unpaused; callers
             // set the pause state afterwards.
             var groupTimer = new CoConGroupTimer(true, groupId, SystemConfiguration.TimerEventIntervalSeconds) {
-                IncludeChairmen = settings.IncludeChairman,
-                CountForEverySpeaker = settings.CountForEverySpeaker
+                IncludeChairmen = settings != null && settings.IncludeChairman,
+                CountForEverySpeaker = settings != null && settings.CountForEverySpeaker
             };
             // Values are applied before the handlers are attached and before Start, so the first
             // tick already sees the stored time used.
-            settings.UpdateToCoConTimer(groupTimer, true);
+            settings?.UpdateToCoConTimer(groupTimer, true);
 
             SubscribeGroupTimerEvent(groupTimer);
             groupTimer.Start();
@@ -514,7 +515,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                 if (!meetingGroup.CanTimerExceeded) {
                     timer.Pause();
                 }
-                if (meetingGroup.GroupSpeechTimeSettings.AutoSwitchOff) {
+                if (meetingGroup.GroupSpeechTimeSettings?.AutoSwitchOff == true) {
                     var speakerSeats = Dealer.MicrophoneManager.GetSpeakers().List.Select(o => o.Value.Seat.Id);
                     var reachAutoOffMeetingUsers = meetingGroup.MeetingUsers.Where(o => speakerSeats.Contains(o.SeatId.GetValueOrDefault()) && o.MeetingGroups.Any(mg => mg.Id == meetingGroup.Id)).ToList();
 
