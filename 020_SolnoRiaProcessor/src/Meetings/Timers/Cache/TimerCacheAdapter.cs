@@ -204,6 +204,11 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                             MeetingStrategy.Pause();
                             AgendaStrategy.Resume();
                         }
+                        else
+                        {
+                            AgendaStrategy = null;
+                            MeetingStrategy?.Resume();
+                        }
                     }
 
                     #endregion
@@ -224,8 +229,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                             if (itemSpeechTimer == null)
                             {
                                 // With no timer row for the resolved ancestor, this returns early.
-                                // The old strategy has already been closed, but AgendaStrategy
-                                // still references it.
+                                // The old strategy has already been closed, so the reference is
+                                // cleared and the meeting timers resume.
+                                AgendaStrategy = null;
+                                MeetingStrategy?.Resume();
                                 return;
                             }
                             if (itemSpeechTimer.HasAdvancedTimerTemplate)
@@ -267,6 +274,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                     {
                         // 没有需要启动的定时器配置，关闭当前项议程的定时器
                         AgendaStrategy = null;
+                        MeetingStrategy?.Resume();
                     }
                     #endregion
                 }
