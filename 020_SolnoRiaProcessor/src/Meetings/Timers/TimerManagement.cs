@@ -563,8 +563,8 @@ namespace SolnoRia.Processor.Meetings.Timers
         private void CleanUpAllSpeechTimers()
         {
 
-            MeetingSpeechTimer.CleanUp();
-            AgendaTimer.CleanUp();
+            MeetingSpeechTimer?.CleanUp();
+            AgendaTimer?.CleanUp();
 
             foreach (var speakingTimer in TimersForDelegates)
             {
@@ -1346,6 +1346,7 @@ namespace SolnoRia.Processor.Meetings.Timers
 
             foreach (var kvp in updatedSettings)
             {
+                if (kvp.Value == null) continue;
                 kvp.Value.SpeechTime = settings.SpeechTime;
                 kvp.Value.WarningTime = settings.WarningTime;
                 kvp.Value.IsDifferent = settings.IsDifferent;
@@ -1359,7 +1360,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                 UpdateSpecificDelegateSpeechTime(new List<int> { kvp.Key }, kvp.Value, true);
             }
 
-            return updatedSettings.First().Value;
+            return updatedSettings.Values.FirstOrDefault(v => v != null);
         }
 
         public SpeechTimeSettings UpdateOverallSeatSpeechTimersForApi(SpeechTimeSettings settings)
