@@ -255,7 +255,7 @@ namespace SolnoRia.Processor.Processors
                     }
                     context.SaveChanges();
 
-                    Dealer.NotifyToClients.DocumentEdited(context.DetachObjectGraph(document));
+                    Dealer.NotifyToClients.DocumentEdited(context.DetachObjectGraph(doc));
                     return true;
                 }
             }
