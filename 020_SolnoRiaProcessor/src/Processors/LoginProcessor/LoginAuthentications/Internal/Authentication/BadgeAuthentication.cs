@@ -244,10 +244,9 @@ namespace SolnoRia.Processor.Processors.LoginProcessor.LoginAuthentications.Inte
             {
                 var authorityDelegate = Dealer.LoginData.GetMeetingUserByDelegateId(authority.FromDelegateId);
 
-                // authorityDelegate is dereferenced here before the null-conditional call below,
-                // so a valid authority whose source delegate is not a meeting user throws at this
-                // line.
-                if (Dealer.LoginManagement.AllocateMeetingUserOnSeat(authorityDelegate.Id, seat.Id)) //add proxy-delegate if delegate is registered in meeting
+                // A valid authority whose source delegate is not a meeting user is handled as a
+                // wrong credential, like a refused allocation.
+                if (authorityDelegate != null && Dealer.LoginManagement.AllocateMeetingUserOnSeat(authorityDelegate.Id, seat.Id)) //add proxy-delegate if delegate is registered in meeting
                 {
                     authorityDelegate?.SetAuthority(authority);
                     InviteAuthorityDelegateToSeat(authorityDelegate, seat);
