@@ -499,9 +499,9 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
             if (activeMeetingDelegate != null)
             {
                 var meetingSeat = FetchSeat(activeMeetingDelegate.SeatId.GetValueOrDefault());
-                // When no seat matches, including when SeatId is null, the password is not changed
-                // and nothing is sent.
-                if (meetingSeat is null) return;
+                // When SeatId is set but no seat matches, the password is not changed and nothing
+                // is sent.
+                if (meetingSeat is null && activeMeetingDelegate.SeatId != null) return;
                 activeMeetingDelegate.User.Password = password;
                 _dealer.NotifyToSystem.NotifyEditedDelegateToCd(activeMeetingDelegate.Id,
                     activeMeetingDelegate.User.Password,
@@ -708,7 +708,7 @@ namespace SolnoRia.Processor.Processors.LoginProcessor
                     MeetingUser meetingUser = null;
                     // When the seated user has a vote authority, the Id of the meeting user behind
                     // AuthorityToDelegateId goes out as the last argument. Without one it is null.
-                    if (message.Seat.OnSeatMeetingUser.VoteAuthority != null)
+                    if (message.Seat.OnSeatMeetingUser?.VoteAuthority != null)
                     {
                         meetingUser = _dealer.LoginData.GetMeetingUserByDelegateId(
                             message.Seat.OnSeatMeetingUser.VoteAuthority.AuthorityToDelegateId);
