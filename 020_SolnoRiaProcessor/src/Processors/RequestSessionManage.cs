@@ -64,6 +64,7 @@ namespace SolnoRia.Processor.Processors
         /// </summary>
         public void EnableRequestSessionMode()
         {
+            bool wasEnabled = _isRequestSessionModeEnable;
             _isRequestSessionModeEnable = true;
 
             _requestSessionRequestDic.Clear();
@@ -71,7 +72,10 @@ namespace SolnoRia.Processor.Processors
             Service<IDiscussionService>.Use(service =>
                 {
                     var roomConferenceSettings = service.GetRoomConferenceSettings();
-                    _microphoneModeBeforeRequestSession = roomConferenceSettings.MicrophoneMode;
+                    if (!wasEnabled)
+                    {
+                        _microphoneModeBeforeRequestSession = roomConferenceSettings.MicrophoneMode;
+                    }
 
                     if (roomConferenceSettings.MicrophoneMode != MicrophoneMode.Request)
                     {
