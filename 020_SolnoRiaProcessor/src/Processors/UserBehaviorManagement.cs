@@ -150,9 +150,9 @@ global::Caliburn.Micro.IHandle<MeetingUserJoined>
                     var meeting = device.MeetingSet.Include(x => x.Requests).SingleOrDefault(x => x.Id == Dealer.Data.ActiveMeetingId);
                     if (meeting != null)
                     {
-                        // A new request closes every speaking record of this user on this seat,
-                        // including ones already ended, whose EndTime is overwritten.
-                        foreach (var spk in meeting.SpeakBehaviors.Where(x => x.MeetingUserId == message.MeetingUser?.Id && x.SeatNumber == message.SeatNumber).ToList())
+                        // A new request closes every open speaking record of this user on this seat;
+                        // records that already ended keep their EndTime.
+                        foreach (var spk in meeting.SpeakBehaviors.Where(x => x.MeetingUserId == message.MeetingUser?.Id && x.SeatNumber == message.SeatNumber && x.EndTime == null).ToList())
                         {
                             spk.EndTime = DateTime.Now;
                         }
