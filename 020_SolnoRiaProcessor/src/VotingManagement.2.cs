@@ -382,9 +382,9 @@ namespace SolnoRia.Processor
 
                     #region Voted
 
-                    // Sums the weight of every key in VoteChoiceDic, including entries with no
-                    // choice yet, unlike the count at line 333 which skips empty choices.
-                    VotingResultSummaryCache.Voted.Weight = VoteChoiceDic.Sum(x => x.Key.Weight);
+                    // Sums the weight of every key in VoteChoiceDic with at least one choice,
+                    // matching the voted count above which skips empty choices.
+                    VotingResultSummaryCache.Voted.Weight = VoteChoiceDic.Where(x => x.Value.Length > 0).Sum(x => x.Key.Weight);
                     #endregion Voted
 
                     #region NotVoted
