@@ -526,13 +526,13 @@ namespace SolnoRia.Processor
                 }
                 else
                 {
-                    // Without a quorum check before voting the session is only closed here and
-                    // voting starts straight away.
+                    // Without a quorum check before voting, voting is already running; the
+                    // session stays open and is judged when voting stops.
                     ClearQuorumMessage();
-                    StartVoting();
+                    return true;
                 }
 
-                // The quorum context is disposed on every path, including when no session exists,
+                // The quorum context is disposed on the other paths, including when no session exists,
                 // so each vote needs a new InitQuorumContext.
                 quorumCtx.Dispose();
                 return true;
