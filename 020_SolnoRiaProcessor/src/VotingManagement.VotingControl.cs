@@ -56,8 +56,8 @@ namespace SolnoRia.Processor
                     }
                 }
 
-                // With AllocateAbstainOption 2, abstain tallies come out of the base. Only
-                // VotingWeight.Weight is subtracted, even when the base was built from counts.
+                // With AllocateAbstainOption 2, abstain tallies come out of the base, as weights
+                // or counts to match how the base was built.
                 if (stoppedAgendaItem.AllocateAbstainOption == 2)
                 {
                     foreach (var votingOption in stoppedAgendaItem.VotingOptions)
@@ -69,7 +69,7 @@ namespace SolnoRia.Processor
                             var voteResultByWeight = VotingResultSummaryCache.VotingOptionVoteDetails.FirstOrDefault(y => y.VotingOption.Id == votingOption.Id);
                             if (voteResultByWeight != null)
                             {
-                                votingOptionWeight = voteResultByWeight.VotingWeight.Weight;
+                                votingOptionWeight = CurrentVotingAgendaItem.IsIncludingVotingWeight ? voteResultByWeight.VotingWeight.Weight : voteResultByWeight.VotingWeight.Count;
                                 votedVotingWeight = votedVotingWeight - votingOptionWeight;
                             }
                         }
@@ -219,6 +219,7 @@ namespace SolnoRia.Processor
 
                         Dealer.NotifyToClients.VotingResultChanged(affirmativeMsg, votingOption.ClearForSerilize());
                         SaveVotingResult(stoppedAgendaItem, affirmativeMsg, votingOption);
+                        this.NotifyOutcomeMsgToMulticos(stoppedAgendaItem.PassMsg);
                     }
                     VotingStatusChanged(SolnoRia.VotingStatus.VotingStopped);
                     Dealer.NotifyToClients.HungVotingStopped();
