@@ -112,6 +112,10 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
             if (unitId == VoteSelectorManagement.ALL_UNIT)
             {
                 allVoteBtnStaus = new BlockingCollection<VoteButtonStatus>();
+                if (result != null)
+                {
+                    allVoteBtnStaus.Add(result);
+                }
             }
             if (result == null)
             {
