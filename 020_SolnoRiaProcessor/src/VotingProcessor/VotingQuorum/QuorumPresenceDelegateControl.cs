@@ -50,8 +50,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
         var voteItem = unitOfWork.Context.AgendaItemSet.OfType<VotingAgendaItem>().Include("VoteParticipants").SingleOrDefault(x => x.Id == this.dealer.VotingManager.CurrentVotingAgendaItem.Id);
         if (voteItem != null)
         {
-          // Only existing participant rows are updated; presses by users without a row are not
-          // saved.
+          // Existing participant rows are updated; users without a row get a new present row.
           foreach (KeyValuePair<int, int> res in this.PresenceMeetingUsers)
           {
             var part = voteItem.VoteParticipants.SingleOrDefault(x => x.MeetingUserId == res.Key);
@@ -60,6 +59,17 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
               part.SeatNumber = res.Value;
               part.IsPresent = true;
               part.IsQuorumPresent = true;
+            }
+            else
+            {
+              voteItem.VoteParticipants.Add(new VoteParticipant()
+              {
+                IsPresent = true,
+                IsQuorumPresent = true,
+                MeetingUserId = res.Key,
+                SeatNumber = res.Value,
+                VotingAgendaItemId = voteItem.Id
+              });
             }
           }
 
