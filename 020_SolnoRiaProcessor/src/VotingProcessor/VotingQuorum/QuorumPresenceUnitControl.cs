@@ -82,9 +82,9 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
 
         foreach (int seatNumber in this.PresenceSeats)
         {
-          // Anonymous seats are matched by seat number. A second row with the same seat makes
-          // SingleOrDefault throw.
-          var part = voteItem.VoteParticipants.SingleOrDefault(x => x.SeatNumber == seatNumber);
+          // Anonymous seats are matched by seat number among rows without a meeting user. A second
+          // anonymous row with the same seat makes SingleOrDefault throw.
+          var part = voteItem.VoteParticipants.SingleOrDefault(x => x.MeetingUserId == null && x.SeatNumber == seatNumber);
           if (part != null)
           {
             part.IsPresent = true;
