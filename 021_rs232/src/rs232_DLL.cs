@@ -350,6 +350,13 @@ namespace rs232
 
                         while (buffer != null)
                         {
+                            if (RS232_PROTOCOL_TYPE.TELEVIC == m_protocolRX.Type || RS232_PROTOCOL_TYPE.TELEVIC_POS_CRC == m_protocolRX.Type)
+                            {
+                                uint ackStart = 0;
+                                uint ackLength = buffer.Index;
+                                if (m_protocolRX.UseACK && Decode(buffer.Buffer, ref ackStart, ref ackLength) != null)
+                                    Write(m_protocolRX.ACK);
+                            }
                             string retVal = CreateDataIn(buffer, false);
                             string retValHex = CreateDataIn(buffer, true);
                             m_iRS232.DataIn(this, buffer, retVal, retValHex);
@@ -552,11 +559,7 @@ namespace rs232
                             while (found != -1 && start <= stop)
                             {
                                 // On the receive side, each complete framed message is
-                                // acknowledged straight away, before the host has decoded or
-                                // checked it.
-                                if (RS232_PROTOCOL_TYPE.TELEVIC == m_protocolRX.Type || RS232_PROTOCOL_TYPE.TELEVIC_POS_CRC == m_protocolRX.Type)
-                                    if (m_protocolRX.UseACK)
-                                        Write(m_protocolRX.ACK);
+                                // acknowledged by the worker thread once its checksum is checked.
                                 b_process = true;
                                 m_bufferList.Write(data, start, (uint)found - start + 1, true, out b_overflow, out b_overwrite);
                                 if (b_overflow)
@@ -808,6 +811,7 @@ namespace rs232
                             m_b_ack = false;
                             do
                             {
+                                m_protocolTX.TimeoutEvent.Reset();
                                 m_protocolTX.Wait4Echo = true;
                                 retry++;
                                 Write(send, (int)offset + i, 1);
@@ -834,6 +838,7 @@ namespace rs232
                             m_protocolTX.IsFree = false;
                             do
                             {
+                                m_protocolTX.TimeoutEvent.Reset();
                                 m_protocolTX.Wait4ACK = true;
                                 Write(send, (int)offset, (int)count);
                                 retry++;
@@ -859,8 +864,8 @@ namespace rs232
                 if (!m_b_isClosing)
                     m_iRS232.Error(this, "Exception error", e.ToString());
             }
-            // Also returns true when the port is not open or an exception was caught.
-            return true;
+            // Returns false when the port is not open or an exception was caught.
+            return false;
         }
 
         private void Write(byte send)
@@ -904,6 +909,20 @@ namespace rs232
                     return false;
                 if (IsOpen)
                 {
+                    if (b_hex)
+                    {
+                        byte[] raw = Format2Buffer(command, true);
+                        if (raw == null)
+                        {
+                            m_iRS232.Error(this, "Error during hex formatting. Can't send data.", null);
+                            return false;
+                        }
+                        char[] chars = new char[raw.Length];
+                        for (int i = 0; i < raw.Length; i++)
+                            chars[i] = (char)raw[i];
+                        command = new string(chars);
+                        b_hex = false;
+                    }
                     if ((command = Encode(command)) == null)
                     {
                         m_iRS232.Error(this, "Error during protocol encoding. Can't send data.", null);
