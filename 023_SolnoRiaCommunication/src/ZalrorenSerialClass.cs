@@ -156,14 +156,13 @@ namespace SolnoRia.Communication
                     serialLog.AutoFlush = true;
             }
 
-            // Signals the previous worker to stop. The 100 ms sleep does not wait for that thread
-            // to end.
+            // Signals the previous worker to stop and waits for that thread to end.
             if (_myTread != null)
             {
                 _stopThread = true;
                 _timeoutObject.Set();
+                _myTread.Join();
                 _myTread = null;
-                System.Threading.Thread.Sleep(100);
             }
 
             _ts = new System.Threading.ThreadStart(MyThread);
@@ -223,7 +222,7 @@ namespace SolnoRia.Communication
                             if (OnConnecting != null)
                                 OnConnecting(this);
                             _serialPort = new SerialPort(_portName, _baudRate, _parity, _dataBits, _stopBits);
-                            _serialPort.Handshake = Handshake.None;
+                            _serialPort.Handshake = _handshake;
                             // The handler is attached only if NeedRead is true at open time.
                             if (_needRead)
                                 _serialPort.DataReceived += new SerialDataReceivedEventHandler(_serialPort_DataReceived);
@@ -378,7 +377,8 @@ namespace SolnoRia.Communication
                         // ASCII maps one byte to one char, so byte positions are string positions.
                         // Without a prefix, "AB<suffix>" gives terminatorPos 2 and the message
                         // "AB".
-                        var strm = m_encoding.GetString(_serialPort_buffer).Substring(_serialPort_buffer[0] == CommandPrefix ? 1 : 0, terminatorPos);
+                        int startPos = _serialPort_buffer[0] == CommandPrefix ? 1 : 0;
+                        var strm = m_encoding.GetString(_serialPort_buffer).Substring(startPos, terminatorPos - startPos);
                         // Bytes after the suffix are kept for the next event. "AB<suffix>C" leaves
                         // "C".
                         byte[] remainingBuf = new byte[_serialPort_buffer.Length - terminatorPos - 1];
