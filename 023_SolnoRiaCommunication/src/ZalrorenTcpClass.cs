@@ -16,12 +16,11 @@ namespace SolnoRia.Communication
     {
         #region Variables
         /// <summary>
-        /// Static, so every instance shares one connect signal, result flag and last exception; two
-        /// instances connecting at once can read each other's outcome.
+        /// Per instance, so each instance has its own connect signal, result flag and last exception.
         /// </summary>
-        private static readonly ManualResetEvent _timeoutObject = new ManualResetEvent(false);
-        private static bool _isConnectionSuccessful;
-        private static Exception _socketexception;
+        private readonly ManualResetEvent _timeoutObject = new ManualResetEvent(false);
+        private bool _isConnectionSuccessful;
+        private Exception _socketexception;
         /// <summary>
         /// ISO-8859-1 maps every byte to one character, so logged and appended text never loses or
         /// merges bytes.
@@ -43,6 +42,7 @@ namespace SolnoRia.Communication
         private NetworkStream _ns;
         private ComStateEnum _prevState;
         private volatile bool _stopThread;
+        private readonly object _stateLock = new object();
         private ThreadStart _ts;
         #endregion
 
@@ -228,7 +228,7 @@ namespace SolnoRia.Communication
                             {
                                 logger.Debug("Making connection to " + _ipAddress + ":" + _ipPort);
                                 _mClient.BeginConnect(_ipAddress, _ipPort, CallBackBeginConnectMethod, _mClient);
-                                SetCurrentState(ComStateEnum.COMSTATE_WAIT4CONNECTED);
+                                SetStateFrom(ComStateEnum.COMSTATE_MAKE_CONNECTION, ComStateEnum.COMSTATE_WAIT4CONNECTED);
                             }
                             catch
                             {
@@ -245,11 +245,10 @@ namespace SolnoRia.Communication
                                 if (_isConnectionSuccessful)
                                 {
                                     logger.Debug("Connection succeeded to " + _ipAddress + ":" + _ipPort);
-                                    SetCurrentState(ComStateEnum.COMSTATE_CONNECTED);
+                                    SetStateFrom(ComStateEnum.COMSTATE_WAIT4CONNECTED, ComStateEnum.COMSTATE_CONNECTED);
                                     _ns = _mClient.GetStream();
                                     // All received data goes into this 1536 byte buffer. Each read
-                                    // starts at TotalBytes, so once the buffer is full the next
-                                    // read asks for zero bytes.
+                                    // fills it from its start.
                                     _cs = new ClientState(_ns, new byte[1536]);
                                     if(OnConnected != null) OnConnected();
                                 }
@@ -289,8 +288,8 @@ namespace SolnoRia.Communication
                                                 _swAsyncRead = true;
                                                 _swCloseConection = false;
                                                 _socketexception = null;
-                                                _ns.BeginRead(_cs.ByteBuffer, _cs.TotalBytes,
-                                                    _cs.ByteBuffer.Length - _cs.TotalBytes, CallBackBeginReadMethod, _cs);
+                                                _ns.BeginRead(_cs.ByteBuffer, 0,
+                                                    _cs.ByteBuffer.Length, CallBackBeginReadMethod, _cs);
                                             }
                                             catch (Exception ex)
                                             {
@@ -341,8 +340,8 @@ namespace SolnoRia.Communication
         }
 
         /// <summary>
-        /// Runs on an I/O thread. Data is stored at TotalBytes, yet the text is read from offset 0
-        /// for i bytes; both match only while TotalBytes was zero before this read.
+        /// Runs on an I/O thread. Each read stores its data from offset 0, and the text is read
+        /// from offset 0 for i bytes.
         /// </summary>
         private void CallBackBeginReadMethod(IAsyncResult asyncResult)
         {
@@ -374,15 +373,17 @@ namespace SolnoRia.Communication
         }
 
         /// <summary>
-        /// Always signals the waiting thread, even on failure, so the wait ends before its timeout;
-        /// _isConnectionSuccessful says which way it went.
+        /// Signals the waiting thread for the current attempt, even on failure, so the wait ends
+        /// before its timeout; _isConnectionSuccessful says which way it went.
         /// </summary>
-        private static void CallBackBeginConnectMethod(IAsyncResult asyncresult)
+        private void CallBackBeginConnectMethod(IAsyncResult asyncresult)
         {
+            TcpClient client = asyncresult.AsyncState as TcpClient;
+            // A callback from an earlier attempt belongs to a client that is no longer current.
+            if (client != _mClient) return;
             try
             {
                 _isConnectionSuccessful = false;
-                TcpClient client = asyncresult.AsyncState as TcpClient;
                 // Client is null once the TcpClient has been closed, e.g. after the connect timed
                 // out.
                 if (client.Client != null)
@@ -425,13 +426,25 @@ namespace SolnoRia.Communication
         }
 
         /// <summary>
-        /// Called from both the caller's thread and the worker thread with no lock; the last write
-        /// wins.
+        /// Called from both the caller's thread and the worker thread; the last write wins.
         /// </summary>
         private void SetCurrentState(ComStateEnum state)
         {
-            _prevState = _currentState;
-            _currentState = state;
+            lock (_stateLock)
+            {
+                _prevState = _currentState;
+                _currentState = state;
+            }
+        }
+
+        private void SetStateFrom(ComStateEnum expected, ComStateEnum state)
+        {
+            lock (_stateLock)
+            {
+                if (_currentState != expected) return;
+                _prevState = _currentState;
+                _currentState = state;
+            }
         }
 
         #endregion
