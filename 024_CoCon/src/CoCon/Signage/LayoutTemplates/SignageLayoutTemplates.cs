@@ -419,7 +419,7 @@ namespace CoCon.Signage.LayoutTemplates
                             Row = 0,
                             Column = 3,
                             RowSpan = 0,
-                            ColumnSpan = 3,
+                            ColumnSpan = 0,
                             PropertyValues = PageComponentsCommonProperties.CreateAllPageComponentsCommonProperties()
                         },
                         // Row 1
