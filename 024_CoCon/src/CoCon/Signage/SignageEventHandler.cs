@@ -313,7 +313,10 @@ namespace CoCon.Signage
 
             // Pictures are synced only while a meeting is running or paused, because the finish
             // handler deletes them anyway.
-            if (room.State == SignageState.MeetingRunning || room.State == SignageState.MeetingPaused)
+            if (room.State == SignageState.MeetingRunning || room.State == SignageState.MeetingPaused
+                || room.State == SignageState.MeetingRunningActiveAgendaItem
+                || room.State == SignageState.MeetingRunningVotingOngoing
+                || room.State == SignageState.MeetingRunningVotingEnded)
             {
                 // The list of stored files is read once, before the loop. Files uploaded in this
                 // pass are not in it.
@@ -372,7 +375,10 @@ namespace CoCon.Signage
         {
             var room = this.GetSignageRoom();
 
-            if (room.State == SignageState.MeetingRunning || room.State == SignageState.MeetingPaused)
+            if (room.State == SignageState.MeetingRunning || room.State == SignageState.MeetingPaused
+                || room.State == SignageState.MeetingRunningActiveAgendaItem
+                || room.State == SignageState.MeetingRunningVotingOngoing
+                || room.State == SignageState.MeetingRunningVotingEnded)
             {
                 var picturesData = this._storage.FindAll().ToList();
 
