@@ -276,10 +276,17 @@ namespace SolnoRia.ClientControls.AuthorityOverview
             // new row can never be created against a null Authorities collection.
             Task.Run(async () =>
             {
-                await FetchMeetings();
-                await FetchAuthorities();
+                try
+                {
+                    await FetchMeetings();
+                    await FetchAuthorities();
 
-                this.CanAddNewItem = true;
+                    this.CanAddNewItem = true;
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
+                }
             });
         }
 
@@ -702,7 +709,16 @@ namespace SolnoRia.ClientControls.AuthorityOverview
                     // event that arrives during the call cannot meet a second copy of the same
                     // authority.
                     this.Authorities.Remove(authority);
-                    await this.ViewModel.Authority.CreateAuthority(this.CreateAuthorityData(authority));
+                    try
+                    {
+                        await this.ViewModel.Authority.CreateAuthority(this.CreateAuthorityData(authority));
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Error(ex);
+                        this.Authorities.Add(authority);
+                        authority.ShowWarningIndication = true;
+                    }
                 }
                 else
                 {
