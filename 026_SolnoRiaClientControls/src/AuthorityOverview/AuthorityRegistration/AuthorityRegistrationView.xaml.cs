@@ -80,7 +80,7 @@ namespace SolnoRia.ClientControls.AuthorityOverview.AuthorityRegistration
 
       // Subscribes to the row's close request only while the view is visible, so a hidden view
       // never reacts to another row's trigger. If Authority changes while the view is visible, the
-      // old row keeps its subscription.
+      // subscription moves to the new row.
       IsVisibleChanged += (sender, e) =>
       {
         bool isVisible;
@@ -114,6 +114,19 @@ namespace SolnoRia.ClientControls.AuthorityOverview.AuthorityRegistration
         if (view == null)
         {
           return;
+        }
+
+        if (view.IsVisible)
+        {
+          var oldAuthority = e.OldValue as AuthorityModel;
+          if (oldAuthority != null)
+          {
+            oldAuthority.TriggerClosingEvent -= view.CloseWithSaving;
+          }
+          if (view.Authority != null)
+          {
+            view.Authority.TriggerClosingEvent += view.CloseWithSaving;
+          }
         }
 
         // Each new Authority gets a fresh working copy, so edits are not written into the row
