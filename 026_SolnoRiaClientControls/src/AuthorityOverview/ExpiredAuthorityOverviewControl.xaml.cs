@@ -106,11 +106,18 @@ namespace SolnoRia.ClientControls.AuthorityOverview
             // present. Handlers that arrive before loading ends find Authorities still null.
             Task.Run(async () =>
             {
-                await FetchMeetings();
-                // Meetings must be loaded first, because CreateAuthorityModel looks up each
-                // meeting title in Meetings; if this order is swapped, Meetings is still null when
-                // the titles are built.
-                await FetchAuthorities();
+                try
+                {
+                    await FetchMeetings();
+                    // Meetings must be loaded first, because CreateAuthorityModel looks up each
+                    // meeting title in Meetings; if this order is swapped, Meetings is still null when
+                    // the titles are built.
+                    await FetchAuthorities();
+                }
+                catch (Exception ex)
+                {
+                    Dispatcher.Invoke(() => { MessageBox.Show(this, ex.Message); });
+                }
             });
         }
 
@@ -274,6 +281,11 @@ namespace SolnoRia.ClientControls.AuthorityOverview
             // An update is added only if it is expired and its Id is not already listed. Updates
             // to entries that are already shown are ignored. SingleOrDefault throws if two listed
             // entries share the same Id.
+            if (Authorities == null)
+            {
+                return;
+            }
+
             if (Authorities.SingleOrDefault(x => x.Id == message.Id) == null && message.UpdatedAuthority.IsExpired)
             {
                 var updatedAuthority = message.UpdatedAuthority.Translate<AuthorityInfo>();
