@@ -215,9 +215,9 @@ namespace SolnoRia.ClientControls
                 }
             }
             OnSelectionChanged();
-            // Needs ItemsSource to be non-null; each Size goes through Convert.ToInt64, so a null
+            // A null ItemsSource gives 0; each Size goes through Convert.ToInt64, so a null
             // Size counts as 0.
-            TotalSize = ItemsSource.Sum(s => Convert.ToInt64(s.Size));
+            TotalSize = ItemsSource == null ? 0 : ItemsSource.Sum(s => Convert.ToInt64(s.Size));
             // Raised again even when the total is unchanged so that bindings still refresh.
             RaisePropertyChanged("TotalSize");
         }
