@@ -451,7 +451,8 @@ namespace SolnoRia.ClientControls
                 TimeSpan span = from - DateTime.Parse("00:00:00");
                 // Picks the first slot from now up to 15 minutes later. At 10:07 that is 10:15,
                 // since 10:15 lies between 10:07 and 10:22. After 23:45 no later slot exists, so
-                // no slot matches and both offsets keep their previous values.
+                // no slot matches and both offsets keep their previous values, or take the last
+                // slot if none was set yet.
                 if ((span >= new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, 0))
                     && (span <= new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute + 15, 0)))
                 {
@@ -462,6 +463,12 @@ namespace SolnoRia.ClientControls
                     SetCurrentValue(TillOffsetProperty, (from + new TimeSpan(1, 0, 0)).ToShortTimeString());
                     break;
                 }
+            }
+            if (FromOffset == null || TillOffset == null)
+            {
+                string lastValue = FromDayTimes.Last();
+                SetCurrentValue(FromOffsetProperty, lastValue);
+                SetCurrentValue(TillOffsetProperty, (DateTime.Parse(lastValue) + new TimeSpan(1, 0, 0)).ToShortTimeString());
             }
             SetCurrentValue(FromDateNewProperty, DateTime.Now.Date);
             SetCurrentValue(TillDateNewProperty, DateTime.Now.Date);
