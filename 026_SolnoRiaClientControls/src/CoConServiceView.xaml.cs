@@ -172,7 +172,7 @@ namespace SolnoRia.ClientControls
                         ConferenceService data = item as ConferenceService;
                         // Case-insensitive substring match; items that are not ConferenceService
                         // are always hidden.
-                        if (data != null && data.Name.ToLower().Contains(SearchText.ToLower()))
+                        if (data != null && (data.Name ?? "").ToLower().Contains((SearchText ?? "").ToLower()))
                         {
                             return true;
                         }

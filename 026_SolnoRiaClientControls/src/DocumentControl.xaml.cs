@@ -188,9 +188,9 @@ namespace SolnoRia.ClientControls
         {
             this.InitializeComponent();
             // Runs on a thread-pool thread: it stops itself, then sets the filter on the UI
-            // thread. Failures while filtering, such as a null document Name, are swallowed, so
-            // the filter is left as before.
-            _filterTimer = new Timer(a => {_filterTimer.Change(-1,-1); this.Dispatcher.BeginInvoke(new Action(() => { try { DocumentCollectionView.Filter = new Predicate<object>(item => { Document doc = item as Document; return doc != null && doc.Name.ToLower().Contains(SearchText.ToLower()); }) ; }catch (Exception ) { } }), null); return; });
+            // thread. A null document Name or search text is treated as empty; other failures
+            // while filtering are swallowed, so the filter is left as before.
+            _filterTimer = new Timer(a => {_filterTimer.Change(-1,-1); this.Dispatcher.BeginInvoke(new Action(() => { try { DocumentCollectionView.Filter = new Predicate<object>(item => { Document doc = item as Document; return doc != null && (doc.Name ?? "").ToLower().Contains((SearchText ?? "").ToLower()); }) ; }catch (Exception ) { } }), null); return; });
         }
 
         public void SelectAll()

@@ -213,7 +213,7 @@ namespace SolnoRia.ClientControls
                         {
                             var group = item as MeetingGroup;
                             // Case-insensitive substring match on the group name.
-                            if (group != null && group.Group.Name.ToLower().Contains(SearchText.ToLower()))
+                            if (group != null && (group.Group.Name ?? "").ToLower().Contains((SearchText ?? "").ToLower()))
                             {
                                 return true;
                             }

@@ -271,7 +271,7 @@ namespace SolnoRia.ClientControls {
                             Group o = item as Group;
                             // Matches names case-insensitively as substrings; an empty search text
                             // matches every group.
-                            if(o != null && o.Name.ToLower().Contains(SearchText.ToLower())) {
+                            if(o != null && (o.Name ?? "").ToLower().Contains((SearchText ?? "").ToLower())) {
                                 return true;
                             }
                             return false;

@@ -203,12 +203,12 @@ namespace SolnoRia.ClientControls
                 {
                     try
                     {
-                        // Match is case-insensitive substring; "Sal" keeps "Sales Team". Groups
-                        // with a null Name throw here and are caught below.
+                        // Match is case-insensitive substring; "Sal" keeps "Sales Team". A null
+                        // Name or search text is treated as empty.
                         GroupCollectionView.Filter = new Predicate<object>((item) =>
                         {
                             var group = item as Group;
-                            if (group != null && group.Name.ToLower().Contains(SearchText.ToLower()))
+                            if (group != null && (group.Name ?? "").ToLower().Contains((SearchText ?? "").ToLower()))
                             {
                                 return true;
                             }
