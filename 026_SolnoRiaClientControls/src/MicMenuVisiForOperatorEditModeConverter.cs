@@ -25,6 +25,7 @@ namespace SolnoRia.ClientControls
             // A seat with speak priority 10 gets no request entries.
             if (seat.SpeakPriority == 10 && parameter.ToString().Contains("request")) return Visibility.Collapsed;
 
+            if (!(values[3] is ApplicationMode)) return Visibility.Collapsed;
             var appMode = (ApplicationMode)values[3];
             // An unset or null meeting status counts as Closed, which hides the menu.
             var meetingStatus = values[4] == null || values[4] == DependencyProperty.UnsetValue ? MeetingStatus.Closed : (MeetingStatus)values[4];
