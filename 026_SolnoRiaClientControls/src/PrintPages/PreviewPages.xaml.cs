@@ -257,11 +257,11 @@ namespace SolnoRia.ClientControls.PrintPages
     }
     /// <summary>
     /// Rebuilds the document with the new sort but reuses the height measured in the constructor,
-    /// so the page count does not change. Elect and Discussion are not rebuilt here.
+    /// so the page count does not change.
     /// </summary>
     void PreviewPages_SelectedSortIndexChanged()
         {
-            if (TypeOfPrint == PrintType.Vote)
+            if (TypeOfPrint == PrintType.Vote || TypeOfPrint == PrintType.Elect || TypeOfPrint == PrintType.Discussion)
             {
                 VoteResultPrintPage print = new VoteResultPrintPage(ViewModel, (ResultSortType)SelectedSortIndex, TypeOfPrint);
                 Printfile = splitpages(print, _height);
