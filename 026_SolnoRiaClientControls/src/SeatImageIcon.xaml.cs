@@ -413,8 +413,8 @@ namespace SolnoRia.ClientControls
                     case NodeEditType.Edit:
                         if (ViewModel.RoomData.MakeSeatsByClick)
                         {
-                            Seat seat = this.SynopticNode.SeatNode;
-                            MeetingUser user = ViewModel.MeetingData.OpenedMeeting.MeetingUsers.FirstOrDefault(y => y.IsSelected);
+                            Seat seat = this.SynopticNode?.SeatNode;
+                            MeetingUser user = ViewModel.MeetingData.OpenedMeeting?.MeetingUsers.FirstOrDefault(y => y.IsSelected);
                             if (seat != null && seat.MeetingUsers.Count == 0 && user is not null && user.Seat is null)
                             {
                                 ViewModel.MeetingData.AssignMeetingUserToSeatNode_Local(seat, user);
