@@ -325,7 +325,7 @@ namespace SolnoRia.ClientControls
             this.defaultRoomServer = this.GetDefaultRoomServer();
 
             //Remember Room Server setting: if used manual setting last time, login to server with saved ip/name without user interaction
-            if (this.rememberRoomServerUsingManual && defaultRoomServer != null && !defaultRoomServer.Equals(string.Empty))
+            if (!directLogin && this.rememberRoomServerUsingManual && defaultRoomServer != null && !defaultRoomServer.Equals(string.Empty))
             {
                 this.ManualSettings.IsChecked = true;
                 this.RoomHost = defaultRoomServer;
