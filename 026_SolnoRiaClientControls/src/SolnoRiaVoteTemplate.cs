@@ -222,9 +222,8 @@ namespace SolnoRia.ClientControls
             }
 
             if (ViewModel.Voting.AgendaItemTemplate == null) return;
-            // The name that is compared is the template's own Title. The one actually saved is
-            // combox1.Text, read further down.
-            if (ViewModel.Voting.VotingTemplateTitles.Any(y => y.EqualsIgnoreCase(ViewModel.Voting.AgendaItemTemplate.Title)))
+            // The name that is compared is combox1.Text, the same one that is saved further down.
+            if (ViewModel.Voting.VotingTemplateTitles.Any(y => y.EqualsIgnoreCase(combox1.Text)))
             {
                 MessageBoxResult mResult = CoCosMessageBox.Show(LocalTextHelper.GetLocText("SameNameWaring"), "", MessageButtonOption.YesNo, MessageType.Warning);
                 if (mResult == MessageBoxResult.No)
@@ -368,9 +367,8 @@ namespace SolnoRia.ClientControls
             else
             {
                 // This uses the original stored object, not a copy, unlike
-                // combox1_SelectionChanged. It also matches on the edited Title, so a renamed
-                // title finds nothing and yields null.
-                ViewModel.Voting.AgendaItemTemplate = ViewModel.Voting.VotingTemplates.FirstOrDefault(s => s.Title == ViewModel.Voting.AgendaItemTemplate.Title);
+                // combox1_SelectionChanged. It matches on the selected stored title.
+                ViewModel.Voting.AgendaItemTemplate = ViewModel.Voting.VotingTemplates.FirstOrDefault(s => s.Title == title);
             }
         }
 
