@@ -10,9 +10,10 @@ namespace SolnoRia.ClientControls
     {
         public int Compare(object x, object y)
         {
-            // Never returns 0: equal Ids count as less.
+            // Equal Ids compare as equal.
             if ((x as Document).Id > (y as Document).Id) { return 1; }
-            else { return -1; }
+            else if ((x as Document).Id < (y as Document).Id) { return -1; }
+            else { return 0; }
         }
     }
 }
