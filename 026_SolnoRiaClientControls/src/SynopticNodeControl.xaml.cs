@@ -71,7 +71,7 @@ namespace SolnoRia.ClientControls
                 new PropertyMetadata(Colors.LightGray, OnNodeColorChanged));
 
         public static readonly DependencyProperty IsGroupIndicatorShownProperty
-            = DependencyProperty.Register("IsGroupIndicator", typeof (bool), typeof (SynopticNodeControl),
+            = DependencyProperty.Register("IsGroupIndicatorShown", typeof (bool), typeof (SynopticNodeControl),
                 new PropertyMetadata(true, OnIsGroupIndicatorShown));
 
         public static readonly DependencyProperty GroupColorsProperty
