@@ -17,22 +17,22 @@ namespace SolnoRia.ClientControls
         {
             //convert role to enum
             var role = SeatRoleType.Delegate;
-            if (values[0] != DependencyProperty.UnsetValue && !string.IsNullOrEmpty(values[0].ToString()))
+            if (values[0] != null && values[0] != DependencyProperty.UnsetValue && !string.IsNullOrEmpty(values[0].ToString()))
                 role = EnumExtensions.Parse<SeatRoleType>(values[0].ToString(), SeatRoleType.Delegate);
 
             // is operational
             var show = false;
-            if (values[1] != DependencyProperty.UnsetValue)
+            if (values[1] != null && values[1] != DependencyProperty.UnsetValue)
                 bool.TryParse(values[1].ToString(), out show);
 
             //both chairman and deputy
             var isChairmanOrDeputyTimer = false;
-            if (values[2] != DependencyProperty.UnsetValue)
+            if (values[2] != null && values[2] != DependencyProperty.UnsetValue)
                 bool.TryParse(values[2].ToString(), out isChairmanOrDeputyTimer);
 
             //include self or chairman
             var includeChairman = false;
-            if (values[3] != DependencyProperty.UnsetValue)
+            if (values[3] != null && values[3] != DependencyProperty.UnsetValue)
                 bool.TryParse(values[3].ToString(), out includeChairman);
 
             // If values[4] is unset, the timer is always hidden, whatever the other inputs say.
