@@ -305,7 +305,7 @@ namespace SolnoRia.ClientControls
                         int templatequality = createEnrollTemplateResult.Template.Quality;
                         byte[] res = context.SaveTemplate(createEnrollTemplateResult.Template);
                         bool b = false;
-                        if (ViewModel.Delegate.AllDelegates.Any(x => x.Fingerprints != null || x.Fingerprints.Count != 0))
+                        if (ViewModel.Delegate.AllDelegates.Any(x => x.Fingerprints != null && x.Fingerprints.Count != 0))
                         {
                             foreach (User user in ViewModel.Delegate.AllDelegates)
                             {
@@ -315,6 +315,10 @@ namespace SolnoRia.ClientControls
                                 if (createEnrollTemplateResult.Template == null)
                                 {
                                     break;
+                                }
+                                if (user.Fingerprints == null)
+                                {
+                                    continue;
                                 }
                                 foreach (FingerprintData finger in user.Fingerprints)
                                 {
@@ -396,14 +400,13 @@ namespace SolnoRia.ClientControls
                         }
                         else
                         {
-                           NBbiometricsStatus = LocalTextHelper.GetLocText("Done");
-                                IsFinishFingerPrint = true;
+                           // The call also enables Save and switches to Rescan when the
+                           // quality is low, in which case the print is not marked done.
+                           bool lowQuality = res != null && GetDefaultQuality(templatequality) > templatequality;
+                           NBbiometricsStatus = lowQuality ? "" : LocalTextHelper.GetLocText("Done");
+                                IsFinishFingerPrint = !lowQuality;
                                 if(res!=null)
                                 {
-                                // The return value is ignored. The call is made for its side
-                                // effects of enabling Save and switching to Rescan when the
-                                // quality is low.
-                                GetDefaultQuality(templatequality);
                                 string NBDevicefingerstring = BitConverter.ToString(res).Replace("-", string.Empty);
                                 TransfEventLeftIndex((NBDevicefingerstring), (int)fingerprintindex);
                                  context.Dispose();

@@ -471,16 +471,14 @@ namespace SolnoRia.ClientControls
                         else
                         {
                             // No stored prints exist to compare against, so the print is treated
-                            // as finished straight away.
-                            NBbiometricsStatus = LocalTextHelper.GetLocText("Done");
-                            IsFinishFingerPrint = true;
+                            // as finished straight away, unless the quality check (which also
+                            // enables Save and switches to Rescan) finds the quality low.
+                            bool lowQuality = serializedTemplate != null && GetDefaultQuality(templateQuality) > templateQuality;
+                            NBbiometricsStatus = lowQuality ? "" : LocalTextHelper.GetLocText("Done");
+                            IsFinishFingerPrint = !lowQuality;
 
                             if (serializedTemplate != null)
                             {
-                                // Called for its side effect of updating the button state. The
-                                // returned threshold is not used here.
-                                int defaultQuality = GetDefaultQuality(templateQuality);
-
                                 string hex = BitConverter.ToString(serializedTemplate).Replace("-", string.Empty);
                                 TransfEventRight(hex, (int)fingerprintindex);
                                 nBBiometricsContext.Dispose();
