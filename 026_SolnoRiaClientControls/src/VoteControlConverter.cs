@@ -17,7 +17,7 @@ namespace SolnoRia.ClientControls
             try
             {
                 // UnsetValue is tested first because casting it to bool would throw. A null in [4]
-                // also throws, and the catch then enables the controls.
+                // also throws, and the catch then disables the controls.
                 if (values[4] == DependencyProperty.UnsetValue || (bool)values[4] == false)
                 {
                     return false;
@@ -47,7 +47,7 @@ namespace SolnoRia.ClientControls
                     }
                 }
 
-                // If [6] is unbound, this throws and the catch returns true.
+                // If [6] is unbound, this throws and the catch returns false.
                 if ((bool)values[6])
                 {
                     return false;
@@ -76,8 +76,8 @@ namespace SolnoRia.ClientControls
             }
             catch (Exception)
             {
-                // A failure in any check enables the controls.
-                return true;
+                // A failure in any check disables the controls.
+                return false;
             }
         }
 
