@@ -16,7 +16,7 @@ namespace SolnoRia.ClientControls
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // Any exception in the checks below, such as a failed cast, falls through to the catch
-            // and enables the button.
+            // and disables the button.
             try
             {
                 // If any value is UnsetValue, return false
@@ -44,7 +44,7 @@ namespace SolnoRia.ClientControls
                 if (values.Length >= 5 && values[4] != null && parameter != null)
                 {
                     // This direct cast throws if the bound value is not a VotingStatus, and the
-                    // catch then returns true.
+                    // catch then returns false.
                     var votingStatus = (VotingStatus)values[4];
 
                     // The parameter names the command. Each case lists the statuses in which that
@@ -107,7 +107,7 @@ namespace SolnoRia.ClientControls
                 }
 
                 // This cast is not type-checked as values[5] is. A null or non-bool value throws,
-                // and the catch then enables the button.
+                // and the catch then disables the button.
                 if (values.Length > 6 && (bool)values[6])
                 {
                     return false;
@@ -137,8 +137,8 @@ namespace SolnoRia.ClientControls
             }
             catch (Exception)
             {
-                // A failure here enables the button rather than disabling it.
-                return true;
+                // A failure here disables the button rather than enabling it.
+                return false;
             }
         }
 
