@@ -14,12 +14,16 @@ namespace SolnoRia.ClientControls
     {
         public static readonly DependencyProperty voterinfoProperty = DependencyProperty.Register("voterinfo", typeof(Dictionary<UserInfo, int>), typeof(VoterItemsInPrint));
         /// <summary>
-        /// No change callback is registered, so setting this list does not itself add cells to the
+        /// A change callback is registered, so setting this list adds its cells to the
         /// grid.
         /// </summary>
-        public static readonly DependencyProperty UserinfolistProperty = DependencyProperty.Register("Userinfolist", typeof(List<UserInfo>), typeof(VoterItemsInPrint));
+        public static readonly DependencyProperty UserinfolistProperty = DependencyProperty.Register("Userinfolist", typeof(List<UserInfo>), typeof(VoterItemsInPrint), new PropertyMetadata((d, e) => ((VoterItemsInPrint)d).FillRows()));
         public VoterItemsInPrint() {
             InitializeComponent();
+        }
+
+        private void FillRows() {
+            grid.Children.Clear();
             // Both properties are registered without a default, so they read null until a value is
             // set.
             if (Userinfolist == null) {
