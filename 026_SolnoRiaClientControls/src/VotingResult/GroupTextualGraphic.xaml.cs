@@ -128,6 +128,10 @@ namespace SolnoRia.ClientControls.VotingResult
         /// </summary>
         private void MoveScrollViewer()
         {
+            if (this.timer == null)
+            {
+                return;
+            }
             //只有当滚动条还可以继续运动（内容超过了显示控件）
             if (this.groupTextualViewer.ActualWidth - this.groupTextualViewer.ExtentWidth < 0)
             {
