@@ -140,6 +140,10 @@ namespace SolnoRia.ClientControls.VotingResult
         /// </summary>
         private void MoveScrollViewer()
         {
+            if (this.timer == null)
+            {
+                return;
+            }
             //只有当滚动条还可以继续运动（内容超过了显示控件）
             if (this.stdTexualViewer.ActualWidth - this.stdTexualViewer.ExtentWidth < 0)
             {
