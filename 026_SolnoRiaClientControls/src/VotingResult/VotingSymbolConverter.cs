@@ -36,7 +36,7 @@ namespace SolnoRia.ClientControls.VotingResult
 
             // values[1] is the voter's choice index, or null when the voter has not chosen, which
             // gives an empty string. The index must be below the number of options.
-            int? selectIndex = (int?)values[1];
+            int? selectIndex = values[1] as int?;
             if (selectIndex == null)
             {
                 return string.Empty;
