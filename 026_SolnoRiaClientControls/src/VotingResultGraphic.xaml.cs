@@ -591,6 +591,9 @@ namespace SolnoRia.ClientControls
         {
             // The selection handler is attached after InitializeComponent because listBox1 only
             // exists once that call has run.
+            this.SetValue(VotingResultGraphic.ItemsProperty, new ObservableCollection<VoteLabelInfo>());
+            this.SetValue(VotingResultGraphic.VoteritemsProperty, new Dictionary<int, int>());
+            this.SetValue(VotingResultGraphic.columnDataProperty, new ObservableCollection<ColumnData>());
             this.InitializeComponent();
             this.listBox1.SelectionChanged += new SelectionChangedEventHandler(listBox1_SelectionChanged);
         }
@@ -705,6 +708,7 @@ namespace SolnoRia.ClientControls
                         VoteItems.Add(item.unitid, Items.Count - 1);
                     }
                 }
+                ReindexVoteItems();
             }
             catch (Exception ex)
             {
@@ -712,6 +716,29 @@ namespace SolnoRia.ClientControls
             }
         }
         #endregion
+
+        /// <summary>
+        /// Points each recorded unit at its current row in Items.
+        /// </summary>
+        private void ReindexVoteItems()
+        {
+            ObservableCollection<VoteLabelInfo> items = Items;
+            lock (VoteItems)
+            {
+                foreach (int unitId in VoteItems.Keys.ToList())
+                {
+                    int row = -1;
+                    for (int i = 0; i < items.Count; i++)
+                    {
+                        if (items[i].unitid == unitId) { row = i; break; }
+                    }
+                    if (row == -1)
+                        VoteItems.Remove(unitId);
+                    else
+                        VoteItems[unitId] = row;
+                }
+            }
+        }
 
         #region Item移除
         /// <summary>
@@ -739,6 +766,7 @@ namespace SolnoRia.ClientControls
                         VoteItems.Remove(userInfo.SystemUnitId);
                     }
                 }
+                ReindexVoteItems();
             }
             catch (Exception ex)
             {
@@ -1306,7 +1334,7 @@ namespace SolnoRia.ClientControls
                     lock (VoteItems)
                     {
                         //在Items中找到相应项。作更新操作
-                        if (Items.Where(y => y.unitid == userInfo.SystemUnitId).Count() == 1 && VoteItems.ContainsKey(userInfo.SystemUnitId))
+                        if (iteminfo != null && Items.Where(y => y.unitid == userInfo.SystemUnitId).Count() == 1 && VoteItems.ContainsKey(userInfo.SystemUnitId))
                         {
                             int index = VoteItems[userInfo.SystemUnitId];
                             Items[index] = iteminfo;
