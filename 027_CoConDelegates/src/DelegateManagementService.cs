@@ -110,6 +110,10 @@ namespace CoCon.Delegates
                         user.Title = delegateData.Title;
 
                         var editResult = _coCoSService.EditDelegate(user);
+                        if (editResult.State != SolnoRia.ProcessorState.Ok)
+                        {
+                            throw new ApplicationException("Failed to import delegate");
+                        }
                         // An edit can give the delegate a new id, so the stored record is reloaded
                         // under that id.
                         if (editResult.State == SolnoRia.ProcessorState.Ok && editResult.Id != user.Id)
@@ -293,7 +297,7 @@ namespace CoCon.Delegates
                     MiddleName = data.MiddleName,
                     FirstName = data.FirstName,
                     Street = data.Address?.Street,
-                    StreetNumber = data.Address?.StreetNumber == null ? default(int?) : int.Parse(data.Address?.StreetNumber),
+                    StreetNumber = ParseStreetNumber(data.Address?.StreetNumber),
                     PostCode = data.Address?.PostalCode,
                     City = data.Address?.City,
                     Country = data.Address?.Country,
@@ -313,7 +317,7 @@ namespace CoCon.Delegates
             user.MiddleName = data.MiddleName;
             user.FirstName = data.FirstName;
             user.Street = data.Address?.Street;
-            user.StreetNumber = data.Address?.StreetNumber == null ? default(int?) : int.Parse(data.Address?.StreetNumber);
+            user.StreetNumber = ParseStreetNumber(data.Address?.StreetNumber);
             user.PostCode = data.Address?.PostalCode;
             user.City = data.Address?.City;
             user.Country = data.Address?.Country;
@@ -321,6 +325,12 @@ namespace CoCon.Delegates
             user.VotingWeight = data.VotingWeight;
             // Marks the record as modified so that EditDelegate updates it instead of adding it.
             user.CoCoSEditState = ObjectState.Modified;
+        }
+
+        private static int? ParseStreetNumber(string value)
+        {
+            int number;
+            return int.TryParse(value, out number) ? number : default(int?);
         }
 
         private bool CompareStringIgnoreCase(string text1, string text2)
