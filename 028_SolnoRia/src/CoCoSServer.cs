@@ -192,7 +192,8 @@ namespace SolnoRia
             }
 
             //Server must have a GUID
-            if (_settingsHelper.GetSetting("GUID") == null || Guid.Parse(_settingsHelper.GetSetting("GUID")) == Guid.Empty)
+            Guid serverGuid;
+            if (_settingsHelper.GetSetting("GUID") == null || !Guid.TryParse(_settingsHelper.GetSetting("GUID"), out serverGuid) || serverGuid == Guid.Empty)
             {
                 _settingsHelper.ChangeSetting("GUID", Guid.NewGuid().ToString());
                 return false;
