@@ -51,13 +51,13 @@ namespace SolnoRia.Processor
             {
                 // A setting that is missing or not a boolean is written back as false, so the next
                 // read parses cleanly. Any exception also yields false.
-                var showVotingResultIn3ColumnValue = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("ShowVotingResultIn3Column");
+                var showVotingResultIn3ColumnValue = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).GetSetting("ShowVotingResultIn3Column");
                 bool showVotingResultIn3Column;
                 if (Boolean.TryParse(showVotingResultIn3ColumnValue, out showVotingResultIn3Column))
                 {
                     return showVotingResultIn3Column;
                 }
-                SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").ChangeSetting("ShowVotingResultIn3Column", (false).ToString());
+                SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).ChangeSetting("ShowVotingResultIn3Column", (false).ToString());
                 return false;
             }
             catch (Exception ex)

@@ -1078,10 +1078,9 @@ namespace SolnoRia
                                 this.VotingOption.SelectedIndex = 0;
                             }
 
-                            // The following settings use the helper instance keyed by this literal
-                            // string. The field _serverSettingsHelper uses the
-                            // SettingsHelper.CONFIGSERVER constant instead.
-                            string result = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("ShowVotingResultIn3Column");
+                            // The following settings use the same helper instance that Finish
+                            // writes to, _serverSettingsHelper.
+                            string result = _serverSettingsHelper.GetSetting("ShowVotingResultIn3Column");
                             bool showVoterResultIn3Columns = false;
                             if (Boolean.TryParse(result, out showVoterResultIn3Columns))
                             {
@@ -1089,11 +1088,11 @@ namespace SolnoRia
                             }
                             else
                             {
-                                SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").ChangeSetting("ShowVotingResultIn3Column", (false).ToString());
+                                _serverSettingsHelper.ChangeSetting("ShowVotingResultIn3Column", (false).ToString());
                                 VotingResultShow.IsChecked = false;
                             }
 
-							string enablePortableHeadphone = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("EnableHeadphoneSetting");
+							string enablePortableHeadphone = _serverSettingsHelper.GetSetting("EnableHeadphoneSetting");
                             bool enableHeadphone = false;
                             if (Boolean.TryParse(enablePortableHeadphone, out enableHeadphone))
                             {
@@ -1101,12 +1100,12 @@ namespace SolnoRia
                             }
                             else
                             {
-                                SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").ChangeSetting("EnableHeadphoneSetting", "False");
+                                _serverSettingsHelper.ChangeSetting("EnableHeadphoneSetting", "False");
                                 EnableHeadphoneSetting.IsChecked = false;
                             }
 
                             //EnableSpecialGroupDiscussion
-                            string enableGD = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("EnableSpecialGroupDiscussion");
+                            string enableGD = _serverSettingsHelper.GetSetting("EnableSpecialGroupDiscussion");
                             bool enableCheck = false;
                             if (Boolean.TryParse(enableGD, out enableCheck))
                             {
@@ -1115,13 +1114,13 @@ namespace SolnoRia
                             }
                             else
                             {
-                                SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").ChangeSetting("EnableSpecialGroupDiscussion", "False");
+                                _serverSettingsHelper.ChangeSetting("EnableSpecialGroupDiscussion", "False");
                                 enableCheck = false;
                                 EnableSpecialGroupDiscussion.IsChecked = enableCheck;
                                 SpeakerNumberInAGroup.IsEnabled = enableCheck;
                             }
                             //SpeakerNumberInAGroup MaxSpeakerInGroup 
-                            var maxSpeakerSetup = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("MaxSpeakerInGroup");
+                            var maxSpeakerSetup = _serverSettingsHelper.GetSetting("MaxSpeakerInGroup");
                             int maxSpeakerInOneGroup = 1;
                             if (!int.TryParse(maxSpeakerSetup, out maxSpeakerInOneGroup))
                             {
@@ -1134,16 +1133,16 @@ namespace SolnoRia
 
                             SetReplyFunctionStatus();
                             //reply button description
-                            var replyBtnDesc = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("ReplyBtnDesc");
+                            var replyBtnDesc = _serverSettingsHelper.GetSetting("ReplyBtnDesc");
                             // An empty or missing description is replaced by "Reply" and saved.
                             if (String.IsNullOrEmpty(replyBtnDesc))
                             {
-                                SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").ChangeSetting("ReplyBtnDesc", "Reply");
+                                _serverSettingsHelper.ChangeSetting("ReplyBtnDesc", "Reply");
                                 replyBtnDesc = "Reply";
                             }
                             ReplyBtnDesc.Text = replyBtnDesc;
                             //reply High Priority
-                            var replyHighPriority = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("ReplyButton");
+                            var replyHighPriority = _serverSettingsHelper.GetSetting("ReplyButton");
                             // Only the exact, case-sensitive text "Prior" selects the priority
                             // entry. Anything else selects Normal.
                             if ("Prior".Equals(replyHighPriority))
@@ -1229,10 +1228,10 @@ namespace SolnoRia
         /// </summary>
         private void SetReplyFunctionStatus()
         {
-            string replyFunValue = SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").GetSetting("EnableReply");
+            string replyFunValue = _serverSettingsHelper.GetSetting("EnableReply");
             if (replyFunValue == null)
             {
-                SettingsHelper.GetInstance("SettingsHelper.CONFIGSERVER").ChangeSetting("EnableReply", "True");
+                _serverSettingsHelper.ChangeSetting("EnableReply", "True");
                 EnableReplyFun.IsChecked = true;
             }
             else
@@ -1531,16 +1530,27 @@ namespace SolnoRia
             }
 
             // The COM speed is stored as the baud value, not the combo index. For example, index 3
-            // maps through speeds to 19200.
+            // maps through speeds to 19200. Fields that cannot be read keep the stored values.
+            var storedCameraSettings = this.CoCoSServer.Processor.CameraManager.GetCameraControlSettings();
+            int tcpPort;
+            if (!int.TryParse(CameraTCPPortTextBox.Text, out tcpPort))
+            {
+                tcpPort = storedCameraSettings.TCPPort;
+            }
+            int udpPort;
+            if (!int.TryParse(CameraUDPPortTextBox.Text, out udpPort))
+            {
+                udpPort = storedCameraSettings.UDPPort;
+            }
             this.CoCoSServer.Processor.CameraManager.SaveCameraSettingsToXml(new CameraControlSettings
             {
                 CameraOnOff = CameraStatusComboBox.SelectedIndex,
                 Type = CameraCommunicationProtocolComboBox.SelectedIndex,
                 Protocol = CameraControlProtocolComboBox.SelectedIndex,
                 COMPort2500 = CameraCOMPortTextBox.Text,
-                TCPPort = int.Parse(CameraTCPPortTextBox.Text),
-                UDPPort = int.Parse(CameraUDPPortTextBox.Text),
-                COMSpeed = speeds[CameraCOMSpeedComboBox.SelectedIndex],
+                TCPPort = tcpPort,
+                UDPPort = udpPort,
+                COMSpeed = CameraCOMSpeedComboBox.SelectedIndex >= 0 ? speeds[CameraCOMSpeedComboBox.SelectedIndex] : storedCameraSettings.COMSpeed,
                 TCPAddress = "",
                 UDPIPAddress = CameraUDPIPAddressTextBox.Text
             });
@@ -1867,8 +1877,8 @@ namespace SolnoRia
         /// This page commits in two passes. The first pass cancels navigation, sets the flag and
         /// queues the database check at Background priority, so the page repaints before the
         /// possibly slow login check runs. When the check succeeds, the queued action navigates
-        /// explicitly and clears the flag. When the login check fails, only a message is shown and
-        /// the flag stays set.
+        /// explicitly and clears the flag. When the login check fails, a message is shown and the
+        /// flag is cleared, so the next Next runs the check again.
         /// </summary>
         private void wpRoomServerDatabaseSetup2_Commit(object sender, WizardPageConfirmEventArgs e)
         {
@@ -1915,6 +1925,7 @@ namespace SolnoRia
                     else
                     {
                         MessageBox.Show("This user does not have the correct permissions or cannot login.", "Validation", MessageBoxButton.OK, MessageBoxImage.Error);
+                        _alreadyCancelledwpRoomServerDatabaseSetup2 = false;
                     }
                 }),DispatcherPriority.Background);
             }
