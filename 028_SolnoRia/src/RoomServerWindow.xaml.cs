@@ -483,8 +483,10 @@ namespace SolnoRia
 
         private void ButtonVote_Click(object sender, RoutedEventArgs e)
         {
-            // int.Parse throws on empty or non-numeric input, and nothing here catches it.
-            Server?.Processor?.VotingManager.VoteButtonPushDown(int.Parse(TbSystemUnitId.Text), int.Parse(TbVoteNumber.Text), int.Parse(TbMeetingDelegateId.Text), int.Parse(TbVoteForMeetingDelegateId.Text));
+            // Empty or non-numeric input sends nothing.
+            if (!int.TryParse(TbSystemUnitId.Text, out var systemUnitId) || !int.TryParse(TbVoteNumber.Text, out var voteNumber) || !int.TryParse(TbMeetingDelegateId.Text, out var meetingDelegateId) || !int.TryParse(TbVoteForMeetingDelegateId.Text, out var voteForMeetingDelegateId))
+                return;
+            Server?.Processor?.VotingManager.VoteButtonPushDown(systemUnitId, voteNumber, meetingDelegateId, voteForMeetingDelegateId);
         }
     }
 }
