@@ -587,6 +587,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
                     }
 
                     InputGroups.Remove(SelectedInputGroup);
+                    NotifyOfPropertyChange(() => InputGroupsForAutoCompleteBox);
                     SelectedInputGroup = null;
 
                     if (_parentConfiguration.ConfigurationInfo.IsActivated) {
@@ -600,14 +601,19 @@ namespace CoCon.AudioApplication.Configuration.Routing
         public void DeleteOutputGroup()
         {
             TelerikWindowManager.Confirm("Confirm", "Do you really want to delete the OutputGroup: " + SelectedOutputGroup.OutputGroupName + " ?",
-                () => {
+                async () => {
                     // The column is removed by name while its list index still matches the group,
                     // and the column must go before the group is removed.
                     VerticalChannelViewModel vp = VerticalChannels.First(x => x.OutputGroupName.Equals(SelectedOutputGroup.OutputGroupName));
                     VerticalChannels.Remove(vp);
 
                     OutputGroups.Remove(SelectedOutputGroup);
+                    NotifyOfPropertyChange(() => OutputGroupsForAutoCompleteBox);
                     SelectedOutputGroup = null;
+
+                    if (_parentConfiguration.ConfigurationInfo.IsActivated) {
+                        await _eventAggregator.PublishOnUIThreadAsync(new ActivatedConfigChangesSaved());
+                    }
                 },
                 null
             );
@@ -687,8 +693,8 @@ namespace CoCon.AudioApplication.Configuration.Routing
         }
 
         /// <summary>
-        /// This swallows its own failure after the alert. OnNodeMixValueChanged then still saves
-        /// the configuration and does not roll the slider back.
+        /// This rethrows its own failure after the alert. OnNodeMixValueChanged then skips the
+        /// save and rolls the slider back.
         /// </summary>
         private async Task SetAudioRoutingInputNodeMixValue(int mixValue)
         {
@@ -701,6 +707,7 @@ namespace CoCon.AudioApplication.Configuration.Routing
             }
             catch (Exception) {
                 TelerikWindowManager.Alert("Error", "Execute SetAudioRoutingInputNodeMixValue failed!");
+                throw;
             }
         }
 
