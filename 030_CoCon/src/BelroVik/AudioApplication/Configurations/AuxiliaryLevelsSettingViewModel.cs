@@ -127,7 +127,14 @@ namespace CoCon.AudioApplication.Configurations
                 {
                     // On failure all three input levels are reloaded, so the sliders return to the
                     // device's state rather than keeping the rejected value.
-                    await UpdateInputLevels();
+                    try
+                    {
+                        await UpdateInputLevels();
+                    }
+                    catch (Exception)
+                    {
+                        TelerikWindowManager.Alert("Error", "Execute GetAudioInputEntryLevel failed!");
+                    }
                 }
                 finally
                 {
@@ -156,7 +163,14 @@ namespace CoCon.AudioApplication.Configurations
                 catch (Exception)
                 {
                     // Restores all three outputs from the service after a failed read or write.
-                    await UpdateOutputLevels();
+                    try
+                    {
+                        await UpdateOutputLevels();
+                    }
+                    catch (Exception)
+                    {
+                        TelerikWindowManager.Alert("Error", "Execute GetAudioOutputEntryLevel failed!");
+                    }
                 }
                 finally
                 {
