@@ -246,16 +246,18 @@ namespace CoCon.AudioApplication.Configuration
         }
 
         /// <summary>
-        /// The dialog result arrives later, but changes are cleared right away; dirty state is
-        /// therefore gone before the user picks save or discard.
+        /// The dialog result arrives later, but changes are cleared right away; the configuration
+        /// and the old name are therefore read before the prompt.
         /// </summary>
         private void ProcessConfigurationChanges()
         {
+            var configuration = GetAudioRoutingConfiguration();
+            var oldValue = ConfigurationInfo.GetDirtiedProperty("Name");
             TelerikWindowManager.Confirm("Confirm", "Current configuration has changed, do you want to save it?", async () =>
              {
                  try
                  {
-                     await _audioRoutingService.UpdateAudioRoutingConfigurationAsync(GetAudioRoutingConfiguration());
+                     await _audioRoutingService.UpdateAudioRoutingConfigurationAsync(configuration);
                  }
                  catch (Exception)
                  {
@@ -266,7 +268,6 @@ namespace CoCon.AudioApplication.Configuration
              {
                  // On discard, only the name is restored from the recorded old value; routing
                  // edits are not reverted here.
-                 var oldValue = ConfigurationInfo.GetDirtiedProperty("Name");
                  if (oldValue != null)
                      ConfigurationInfo.Name = oldValue.ToString();
              });
