@@ -441,15 +441,14 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                 TelerikWindowManager.Confirm("Confirm", "Saving the changes will interrupt the audio. Do you want to continue?", () =>
                 {
                     SetDialogResultToTrue(sender);
+                    ClearGroupChanges();
+                    TryClose();
 
                     if (_parentConfiguration.ConfigurationInfo.IsActivated)
                     {
                         _eventAggregator.PublishOnUIThreadAsync(new ActivatedConfigChangesConfirmed());
                     }
                 }, null);
-
-                ClearGroupChanges();
-                TryClose();
             }
             else
             {
@@ -613,6 +612,11 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         {
             if (e.OriginalSource is TextBlock)
             {
+                if (!CanRemoveAudioInputs)
+                {
+                    return;
+                }
+
                 RemoveSelectedAudioPutFromCurrentGroup();
             }
         }
