@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using CoCon.Legacy.ApiModels;
@@ -81,23 +82,26 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
             {
                 // To Legacy
                 var request2 = new HttpRequestMessage(HttpMethod.Get,
-                    request.RequestUri.AbsoluteUri.Replace(guid.ToString(), apiClient.GuidToCoConLegacy.ToString()));
+                    Regex.Replace(request.RequestUri.AbsoluteUri, Regex.Escape(guid.ToString()), apiClient.GuidToCoConLegacy.ToString(), RegexOptions.IgnoreCase));
                 var responseOfPlixus = await _legacyCoConHandler.HandleHttpRequest(request2, cancellationToken);
                 result = responseOfPlixus;
             }
-            // When both lists match, this block runs last, so the Plixus response is the one
-            // returned and the legacy response is dropped.
+            // When both lists match, this block runs last; a legacy failure is kept unless the
+            // Plixus response is also a failure.
             if (legacyApiRequest.QueryContains("Model") && IsErsModule(legacyApiRequest.QueryNameValues["Model"]))
             {
                 // To Plixus
                 var request1 = new HttpRequestMessage(HttpMethod.Get,
-                    request.RequestUri.AbsoluteUri.Replace(guid.ToString(), apiClient.GuidToPlixusCore.ToString()));
+                    Regex.Replace(request.RequestUri.AbsoluteUri, Regex.Escape(guid.ToString()), apiClient.GuidToPlixusCore.ToString(), RegexOptions.IgnoreCase));
                 var responseOfPlixus = await _plixusCoreHandler.HandleHttpRequest(request1, cancellationToken);
                 if (responseOfPlixus.ResponseMessage.StatusCode != HttpStatusCode.OK)
                 {
                     result = responseOfPlixus;
                 }
-                result = responseOfPlixus;
+                else if (result == null || result.ResponseMessage.StatusCode == HttpStatusCode.OK)
+                {
+                    result = responseOfPlixus;
+                }
             }
 
             return result;
