@@ -341,7 +341,7 @@ namespace CoCon.Legacy
 					_eventPublisher.Publish(new CoT.DelegateTimerSettingUpdate
 					{
 						MeetingId = activeMeetingIdCache,
-						IncludeChairmen = !(bool)data["DelegateTimerUpdate"]["IncludeChairmen"],
+						IncludeChairmen = (bool)data["DelegateTimerUpdate"]["IncludeChairmen"],
 					});
 
 				}
