@@ -41,9 +41,12 @@ namespace CoCon.Voting
         [Route("{id}")]
         public VotingSessionDetails GetVotingSessionDetails(string id)
         {
-            // No null check here: an unknown or non-voting item makes the property reads below
-            // throw NullReferenceException.
+            // An unknown or non-voting item results in a not-found response.
             var agendaItem = _coCoSService.GetAgendaItemById(int.Parse(_translator.ExtractAgendaItemId(id))) as VotingAgendaItem;
+            if (agendaItem == null)
+            {
+                throw new HttpResponseException(HttpStatusCode.NotFound);
+            }
 
             var votingSession = new VotingSessionDetails
             {
