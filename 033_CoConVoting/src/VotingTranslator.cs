@@ -79,15 +79,17 @@ namespace CoCon.Voting
             agendaItem.IsMultipleSelectionEnabled = data.IsMultipleVoting;
             agendaItem.MultipleSelectionNumber = data.MaxOfMultipleVote;
             // A null IndicationSettings, QuorumSettings or MajoritySettings leaves the matching
-            // legacy fields null, which the reverse mapping reads back as defaults.
+            // legacy fields null; a null QuorumSettings or MajoritySettings also clears its enable flag.
             agendaItem.IsOperatorIndicate = data.IndicationSettings?.IsEnabledForOperator ?? null;
             agendaItem.IsSignageIndicate = data.IndicationSettings?.IsEnabledForSignage ?? null;
             agendaItem.VotePanelIndicateChoice = CreateVotePanelIndicateChoice(data.IndicationSettings?.Type ?? null);
+            agendaItem.IsQuorumEnable = data.QuorumSettings != null;
             agendaItem.QuorumValue = data.QuorumSettings?.Quorum ?? null;
             agendaItem.IsQuorumAbsolute = data.QuorumSettings?.IsQuorumAbsolute ?? null;
             agendaItem.QuorumFailedMsg = data.QuorumSettings?.QuorumMessage ?? null;
             agendaItem.IsEnableQuorumMsg = data.QuorumSettings?.IsQuorumMessageEnabled ?? null;
             agendaItem.QuorumDeterminedBy = CreateQuorumDeterminedBy(data.QuorumSettings?.Type ?? null);
+            agendaItem.IsMajorityEnable = data.MajoritySettings != null;
             agendaItem.MajorityValue = data.MajoritySettings?.Majority ?? null;
             agendaItem.IsMajorityAbsolute = data.MajoritySettings?.IsMajorityAbsolute ?? null;
             // This is the only majority field that becomes false instead of null when
