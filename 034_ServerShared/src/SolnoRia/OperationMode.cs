@@ -243,7 +243,7 @@ namespace SolnoRia
             set
             {
                 m_Nextpersonspeak = value;
-                RaisePropertyChanged("NextPersonSpeak");
+                RaisePropertyChanged("Nextpersonspeak");
 
             }
         }
