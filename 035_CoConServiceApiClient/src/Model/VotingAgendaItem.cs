@@ -527,9 +527,8 @@ namespace CoConServiceApiClient.Model
                 // Id.GetHashCode(), which is 2419 plus the string hash. Reordering these steps
                 // changes every hash value.
                 int hashCode = 41;
-                // Uses List's own GetHashCode.
                 if (this.VotingOptions != null)
-                    hashCode = hashCode * 59 + this.VotingOptions.GetHashCode();
+                    hashCode = hashCode * 59 + this.VotingOptions.Aggregate(17, (h, o) => h * 59 + (o == null ? 0 : o.GetHashCode()));
                 if (this.AbstainVoteType != null)
                     hashCode = hashCode * 59 + this.AbstainVoteType.GetHashCode();
                 if (this.AbstainVotingOption != null)

@@ -518,7 +518,7 @@ namespace CoConServiceApiClient.Model
                 // for fields that are set. The position of a field in the result therefore depends
                 // on how many earlier fields are non-null.
                 if (this.VotingOptions != null)
-                    hashCode = hashCode * 59 + this.VotingOptions.GetHashCode();
+                    hashCode = hashCode * 59 + this.VotingOptions.Aggregate(17, (h, o) => h * 59 + (o == null ? 0 : o.GetHashCode()));
                 // A nullable enum hashes through its underlying int, which is 1 or more for every
                 // declared member.
                 if (this.AbstainVoteType != null)
