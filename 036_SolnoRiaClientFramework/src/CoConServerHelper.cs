@@ -11,9 +11,10 @@ namespace SolnoRia.ClientFramework
 
         private CoConServerHelper()
         {
-            // Writes to the static HostName, so creating the instance clears any host name set
+            // Gives the static HostName an empty default only when no host name was set
             // earlier.
-            HostName = "";
+            if (HostName == null)
+                HostName = "";
 
         }
         public static CoConServerHelper GetInstance()
