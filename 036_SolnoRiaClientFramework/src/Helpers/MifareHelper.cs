@@ -143,7 +143,8 @@ namespace SolnoRia.ClientFramework.Helpers
 						{
 							lock(_lockObj)
 							{
-								var reader = new SCardReader(_context);
+								using (var reader = new SCardReader(_context))
+								{
 								var err = reader.Connect(SelectedReader, SCardShareMode.Shared,
 									SCardProtocol.Any);
 								if (err == SCardError.Success)
@@ -154,11 +155,13 @@ namespace SolnoRia.ClientFramework.Helpers
 												   out byte[] atr);
 									var push_service_running = err == SCardError.Success;
 									IsCardInserted = push_service_running;
+									reader.Disconnect(SCardReaderDisposition.Leave);
 
 								}
 								else
 								{
 									IsCardInserted = false;
+								}
 								}
 
 							}
@@ -238,11 +241,13 @@ namespace SolnoRia.ClientFramework.Helpers
 					ref receiveBuffer); // data buffer
 
 
-				// A failed transmit is only logged; the code carries on and parses whatever the
-				// buffer holds.
+				// A failed transmit is logged and the method returns without parsing the buffer.
 				if (err != SCardError.Success)
 				{
 					_logger.Warn("Error: " + SCardHelper.StringifyError(err));
+					reader.EndTransaction(SCardReaderDisposition.Leave);
+					reader.Disconnect(SCardReaderDisposition.Reset);
+					return false;
 				}
 
 				var response = new ResponseApdu(receiveBuffer, IsoCase.Case2Short, reader.ActiveProtocol);
