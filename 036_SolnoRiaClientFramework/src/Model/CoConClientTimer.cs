@@ -205,14 +205,14 @@ namespace SolnoRia.ClientFramework.Model {
 		}
 
 		/// <summary>
-		/// Only clears the pause flag; if the timer was stopped by Pause, no ticks are scheduled
-		/// again here.
+		/// Clears the pause flag and schedules ticks again, so a timer stopped by Pause runs on.
 		/// </summary>
 		public void Resume() {
             try
             {
                 if (_timer != null && IsPaused == true )
                 {
+                    _timer.Change( _interval, _interval );
                     IsPaused = false;
                 }
             }
