@@ -162,6 +162,7 @@ namespace SolnoRia.ClientFramework.Model
                 if (ViewModel.MeetingData.OpenedMeeting == null || ViewModel.MeetingData.OpenedMeeting.MeetingUsers == null) return;
                 // Copies the updated data under the message Id so it takes the same path as a new
                 // registration.
+                RemoveMeetingDelegateAuthority(message.Id);
                 SetAuthority(new AuthorityInfo
                 {
                     Id = message.Id,
