@@ -306,30 +306,30 @@ namespace SolnoRia.ClientFramework.Model.Statistic
     }
 
     /// <summary>
-    /// A column with no value set returns null from its field, so calling ToString on it throws;
+    /// A column with no value set gives an empty string;
     /// columns outside 1 to 5 give an empty string.
     /// </summary>
     public string GetValue(int column)
     {
       if (column == 1)
       {
-        return FirstField.ToString();
+        return FirstField?.ToString() ?? string.Empty;
       }
       else if (column == 2)
       {
-        return SecondField.ToString();
+        return SecondField?.ToString() ?? string.Empty;
       }
       else if (column == 3)
       {
-        return ThirdField.ToString();
+        return ThirdField?.ToString() ?? string.Empty;
       }
       else if (column == 4)
       {
-        return ForthField.ToString();
+        return ForthField?.ToString() ?? string.Empty;
       }
       else if (column == 5)
       {
-        return FifthField.ToString();
+        return FifthField?.ToString() ?? string.Empty;
       }
       return string.Empty;
     }
