@@ -991,7 +991,7 @@ namespace SolnoRia.ClientFramework.Print
                         {
                             var user = new VoteParticipantInfo
                             {
-                                SystemUnitId = seat?.VoteUnit?.SystemUnitId ?? seat.Units.FirstOrDefault().SystemUnitId,
+                                SystemUnitId = seat != null ? seat?.VoteUnit?.SystemUnitId ?? seat.Units.FirstOrDefault().SystemUnitId : 0,
                                 VotingChoiceSymbol = string.Empty,
                                 VoteChoiceString = string.Empty,
                                 IsPresent = voteParticipant.IsPresent,
@@ -1019,7 +1019,7 @@ namespace SolnoRia.ClientFramework.Print
                     {
                         var user = new VoteParticipantInfo
                         {
-                            SystemUnitId = seat?.VoteUnit?.SystemUnitId ?? seat.Units.FirstOrDefault().SystemUnitId,
+                            SystemUnitId = seat != null ? seat?.VoteUnit?.SystemUnitId ?? seat.Units.FirstOrDefault().SystemUnitId : 0,
                             VotingChoiceSymbol = string.Empty,
                             VoteChoiceString = string.Empty,
                             IsPresent = voteParticipant.IsPresent,
