@@ -193,7 +193,7 @@ namespace SolnoRia.ClientFramework.Print
 
         private bool IsArabicText(string text)
         {
-            foreach (char c in text)
+            foreach (char c in text ?? string.Empty)
             {
                 // Any character in the Arabic block U+0600 to U+06FF marks the whole text as
                 // Arabic.
