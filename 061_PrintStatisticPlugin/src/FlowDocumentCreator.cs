@@ -1178,7 +1178,7 @@ namespace PrintStatisticPlugin
                         // Options are listed by their Index. Each one adds "weight description"
                         // plus two spaces; for example, weights 12 and 3 for "Yes" and "No" give
                         // "12 Yes  3 No  ".
-                        foreach (var info in detail.OrderBy(d=>d.VotingOption.Index))
+                        foreach (var info in detail.OrderBy(d=>d.VotingOption?.Index))
                         {
                             try
                             {

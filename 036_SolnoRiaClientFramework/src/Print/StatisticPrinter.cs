@@ -330,7 +330,7 @@ namespace SolnoRia.ClientFramework.Print
 
                 // Options are listed in their index order, so the overall result reads the same
                 // way each time regardless of how the details arrive.
-                foreach (var detail in votingAgendaItem.VotingAgendaItemResult?.VotingOptionVoteDetails.OrderBy(d => d.VotingOption.Index))
+                foreach (var detail in votingAgendaItem.VotingAgendaItemResult?.VotingOptionVoteDetails.OrderBy(d => d.VotingOption?.Index))
                 {
                     // A detail that throws while formatting, such as one without a weight or
                     // option, adds a single space instead of aborting the whole agenda export.
