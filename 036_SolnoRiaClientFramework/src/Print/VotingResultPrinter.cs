@@ -121,7 +121,7 @@ namespace SolnoRia.ClientFramework.Print
                             for (int i = 0; i < result.Count; i++)
                             {
                                 var votingOption = result.ElementAt(i).VotingOption;
-                                if (votingOption.OptionChoice.HasValue)
+                                if (votingOption.OptionChoice.HasValue && votingOption.OptionChoice.Value >= 0)
                                 {
                                     int optionChoice = votingOption.OptionChoice.GetValueOrDefault();
                                     // OptionChoice is used directly as an index into the symbol
@@ -412,7 +412,7 @@ namespace SolnoRia.ClientFramework.Print
                         {
                             var voteInfo = new VoteParticipantInfo()
                             {
-                                SystemUnitId = seat?.VoteUnit?.SystemUnitId ??  seat.Units.FirstOrDefault().SystemUnitId,
+                                SystemUnitId = seat != null ? seat?.VoteUnit?.SystemUnitId ?? seat.Units.FirstOrDefault().SystemUnitId : 0,
                                 VotingChoiceSymbol = string.Empty,
                                 VoteChoiceString = string.Empty,
                                 IsPresent = voteParticipant.IsPresent,
@@ -446,7 +446,7 @@ namespace SolnoRia.ClientFramework.Print
                     {
                         var voteInfo = new VoteParticipantInfo()
                         {
-                            SystemUnitId = seat?.VoteUnit?.SystemUnitId ?? seat.Units.FirstOrDefault().SystemUnitId,
+                            SystemUnitId = seat != null ? seat?.VoteUnit?.SystemUnitId ?? seat.Units.FirstOrDefault().SystemUnitId : 0,
                             VotingChoiceSymbol = string.Empty,
                             VoteChoiceString = string.Empty,
                             IsPresent = voteParticipant.IsPresent,

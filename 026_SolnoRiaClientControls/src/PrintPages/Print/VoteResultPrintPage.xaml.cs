@@ -292,7 +292,7 @@ namespace SolnoRia.ClientControls.PrintPages.Print
                         {
                             var voteItem = new VoteAndResultItem();
                             var votingOption = votingOptionVoteDetails.ElementAt(i).VotingOption;
-                            if (votingOption.OptionChoice != null)
+                            if (votingOption.OptionChoice != null && votingOption.OptionChoice >= 0)
                             {
                                 var index = votingOption.OptionChoice ?? 0;
                                 var choice = optionlist[index];
