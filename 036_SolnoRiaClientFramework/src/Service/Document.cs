@@ -128,6 +128,8 @@ namespace SolnoRia.ClientFramework.Service
         public void OnDeserialized(StreamingContext context)
         {
             TempID = Guid.NewGuid();
+            if (AgendaItems == null)
+                AgendaItemsField = new ObservableCollection<AgendaItem>();
             IsEnable = AgendaItems.Any();
             AgendaItems.CollectionChanged += AgendaItems_CollectionChanged;
             RetrieveFileFromServer();
