@@ -59,7 +59,7 @@ namespace SolnoRia.ClientFramework.Service
                 var strb = new StringBuilder();
                 // With no receivers there is no trailing separator to strip, so an empty string is
                 // returned before the Substring below would go out of range.
-                if (!Receiver.Any())
+                if (Receiver == null || !Receiver.Any())
                 {
                     return "";
                 }
