@@ -263,7 +263,7 @@ namespace SolnoRia.ClientFramework.Service
             for (int i = 1; i <= 4; i++)
             {
                 System.Windows.Media.Imaging.BitmapSource namePlateImage = null;
-                NameplateBitmap tmp = NameplateBitmaps.FirstOrDefault(o => o.Order == i);
+                NameplateBitmap tmp = NameplateBitmaps?.FirstOrDefault(o => o.Order == i);
                 if (tmp != null && tmp.BitmapPath != null)
                 {
                     string id;
