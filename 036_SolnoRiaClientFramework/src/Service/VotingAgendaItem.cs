@@ -598,7 +598,7 @@ namespace SolnoRia.ClientFramework.Service
                     this._choiceDescriptions = VotingOptionFactory.GetAvailableOptionDescs(this.NrOfVotingOption.Value);
                 }
                 return new ObservableCollection<VotingChoiceDesc>(from x in this._choiceDescriptions
-                                                                  where !x.IsAssigned || (x == this._beingModifiedOption.VotingChoiceDesc)
+                                                                  where !x.IsAssigned || ((this._beingModifiedOption != null) && (x == this._beingModifiedOption.VotingChoiceDesc))
                                                                   select x);
             }
         }
@@ -710,9 +710,11 @@ namespace SolnoRia.ClientFramework.Service
             this.IsOutcomeEnable = target.IsOutcomeEnable;
             this.WithBadge = target.WithBadge;
             this.IsQuorumEnable = target.IsQuorumEnable;
+            this.IsQuorumAbsolute = target.IsQuorumAbsolute;
             this.QuorumValue = target.QuorumValue;
             this.QuorumDeterminedBy = target.QuorumDeterminedBy;
             this.IsMajorityEnable = target.IsMajorityEnable;
+            this.IsMajorityAbsolute = target.IsMajorityAbsolute;
             this.MajorityValue = target.MajorityValue;
             this.HungVoteSetting = target.HungVoteSetting;
             this.BadgeOption = target.BadgeOption;
@@ -742,6 +744,7 @@ namespace SolnoRia.ClientFramework.Service
             base.AdvancedSpeechTimerTemplateId = target.AdvancedSpeechTimerTemplateId;
             base.UseParentAdvancedSpeechTimer = target.UseParentAdvancedSpeechTimer;
             this.IsUnanimous = target.IsUnanimous;
+            this.IsReLoginBeforeVote = target.IsReLoginBeforeVote;
             base.IsIgnorChanges = false;
             return this;
         }
