@@ -47,7 +47,7 @@ namespace SolnoRia.ClientFramework.Service
                     _choiceDescriptions = VotingOptionFactory.GetAvailableOptionDescs((int)this.NrOfVotingOption);
 
                 }
-                return new ObservableCollection<VotingChoiceDesc>(_choiceDescriptions.Where(x => !x.IsAssigned || x == _beingModifiedOption.VotingChoiceDesc));
+                return new ObservableCollection<VotingChoiceDesc>(_choiceDescriptions.Where(x => !x.IsAssigned || (_beingModifiedOption != null && x == _beingModifiedOption.VotingChoiceDesc)));
             }
         }
 
@@ -461,7 +461,10 @@ namespace SolnoRia.ClientFramework.Service
                     return;
                 }
                 _SelectedVotingOption = value;
-                this.AllocateAbstainVoteIndex = value.Index;
+                if (value != null)
+                {
+                    this.AllocateAbstainVoteIndex = value.Index;
+                }
                 this.RaisePropertyChanged("SelectedVotingOption");
             }
         }
