@@ -455,6 +455,10 @@ namespace SolnoRia.ClientFramework.Service {
 
         public bool IsMirrorMode = false;
         public bool ConverteFlag = false;
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public void ImageMirrorConvert()
         {
             if (this.BackgroundImage != null)
@@ -475,7 +479,16 @@ namespace SolnoRia.ClientFramework.Service {
                         MirrorImageBitamp.SetPixel(nLocationXForImage - i - 1, j, TempColor);                    //完成水平镜向
                     }
                 }
-                BitmapSource newBitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(MirrorImageBitamp.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                IntPtr hBitmap = MirrorImageBitamp.GetHbitmap();
+                BitmapSource newBitmapSource;
+                try
+                {
+                    newBitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
                 ConverteFlag = true;
                 BackgroundMirrorImage = newBitmapSource;
             }
