@@ -28,12 +28,10 @@ namespace SolnoRia.ClientControls
                     // that into a null image.
                     MemoryStream memoryStream = new MemoryStream((byte[])value) { Position = 0 };
                     Image image = Image.FromStream(memoryStream);
-                    // The stream is closed before the bitmap is copied, so image formats that read
-                    // lazily from the stream can fail and give null.
-                    memoryStream.Close();
-                    memoryStream.Dispose();
                     // The cast assumes a raster bitmap; a metafile throws and also yields null.
                     convertedImage = ToBitmapSource((Bitmap)image);
+                    memoryStream.Close();
+                    memoryStream.Dispose();
                 }
                 catch (Exception)
                 {

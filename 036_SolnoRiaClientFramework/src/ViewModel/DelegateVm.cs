@@ -380,8 +380,8 @@ namespace SolnoRia.ClientFramework.ViewModel
         }
 
         /// <summary>
-        /// Every path ends at the final return, so callers always get false, even when the server
-        /// reports success. Failure is shown through the dispatched warning instead.
+        /// Returns the server's result, or false when the call throws. Failure is also shown
+        /// through the dispatched warning.
         /// </summary>
         public bool AddDelegateList(IEnumerable<User> users)
         {
@@ -413,6 +413,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         // method can run off the UI thread.
                         UIDispatcher.BeginInvoke(new Action(() => OnMessageBox(msg, "", MessageBoxButton.OK, MessageBoxImage.Warning)));
                     }
+                    return success;
                 }
                 else
                 {
@@ -425,6 +426,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                         UIDispatcher.BeginInvoke(new Action(() => OnMessageBox(msg, "", MessageBoxButton.OK, MessageBoxImage.Warning)));
                     }
+                    return success;
                 }
             }
             catch (Exception ex)
@@ -1018,13 +1020,12 @@ namespace SolnoRia.ClientFramework.ViewModel
                 if (user.PictureData != null && (user.PictureData.Data != null && user.PictureData.Data.Count() > 0))
                 {
                     // The image is decoded before the stream is disposed. GDI+ images can depend
-                    // on their source stream, so ToBitmapSource running after Close relies on the
-                    // converter tolerating that.
+                    // on their source stream, so ToBitmapSource runs before Close.
                     var stream = new MemoryStream(user.PictureData.Data) { Position = 0 };
                     var image = Image.FromStream(stream);
+                    user.Picture = Base64StringToImageConverter.ToBitmapSource((Bitmap)image);
                     stream.Close();
                     stream.Dispose();
-                    user.Picture = Base64StringToImageConverter.ToBitmapSource((Bitmap)image);
                 }
                 else
                 {
@@ -1190,9 +1191,9 @@ namespace SolnoRia.ClientFramework.ViewModel
                     {
                         var stream = new MemoryStream(user.PictureData.Data) { Position = 0 };
                         var image = Image.FromStream(stream);
+                        user.Picture = Base64StringToImageConverter.ToBitmapSource((Bitmap)image);
                         stream.Close();
                         stream.Dispose();
-                        user.Picture = Base64StringToImageConverter.ToBitmapSource((Bitmap)image);
                     }
                     else
                     {

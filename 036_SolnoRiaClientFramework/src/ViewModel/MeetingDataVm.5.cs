@@ -120,15 +120,14 @@ namespace SolnoRia.ClientFramework.ViewModel
                 if (picture != null && picture.Data != null && picture.Data.Length != 0)
                 {
 
-                    // The stream is closed right after FromStream; the bitmap is turned into a
-                    // BitmapSource afterwards.
+                    // The bitmap is turned into a BitmapSource before the stream is closed.
                     MemoryStream memoryStream = new MemoryStream(user.PictureData.Data);
                     memoryStream.Position = 0;
 
                     System.Drawing.Image temp = System.Drawing.Image.FromStream(memoryStream);
+                    user.Picture = Base64StringToImageConverter.ToBitmapSource((Bitmap)temp);
                     memoryStream.Close();
                     memoryStream.Dispose();
-                    user.Picture = Base64StringToImageConverter.ToBitmapSource((Bitmap)temp);
                 }
                 else
                 {
