@@ -19,6 +19,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         private readonly string _host;
         private Guid _clientId;
         private readonly Timer _connectionTimer;
+        private bool _disconnected;
         private bool _wasConnected;
 
        
@@ -34,8 +35,27 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void Disconnect()
         {
-            _connectionTimer.Stop();
-            EventPublisherServiceClient.Close();
+            lock (_connectionTimer)
+            {
+                _disconnected = true;
+                _connectionTimer.Stop();
+            }
+            var client = EventPublisherServiceClient;
+            if (client != null)
+            {
+                try
+                {
+                    client.Close();
+                }
+                catch (CommunicationException)
+                {
+                    client.Abort();
+                }
+                catch (TimeoutException)
+                {
+                    client.Abort();
+                }
+            }
             _clientId = Guid.NewGuid();
         }
 
@@ -73,7 +93,13 @@ namespace SolnoRia.ClientFramework.ViewModel
             }
             finally
             {
-                _connectionTimer.Start();
+                lock (_connectionTimer)
+                {
+                    if (!_disconnected)
+                    {
+                        _connectionTimer.Start();
+                    }
+                }
             }
         }
 
