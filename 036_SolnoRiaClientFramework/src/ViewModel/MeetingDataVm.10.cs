@@ -88,6 +88,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                                         // group list is rebuilt by that method.
                                         auMeetingUser.MeetingGroups.Remove(mg);
                                         auMeetingUser.AddMeetingGroup(mg);
+                                        i--;
                                     }
                                 }
                             }
@@ -316,6 +317,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void UpdateSelectedItem(AgendaItem SelectedItem, bool isSilent = false)
         {
+            bool changeBegun = false;
             try
             {
                 if (ViewModel.AdvancedSpeechTimer.IsLicensed)
@@ -342,6 +344,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 // Every path after this call must reach OnAgendaItemChangeEnd, which is why each
                 // early return below calls it first.
                 OnAgendaItemChangeBegin();
+                changeBegun = true;
                 SelectedItem.HasChanged = false;
 
                 if (SelectedItem is VotingAgendaItem)
@@ -382,6 +385,10 @@ namespace SolnoRia.ClientFramework.ViewModel
             catch (Exception ex)
             {
                 logger.Error(ex);
+                if (changeBegun)
+                {
+                    OnAgendaItemChangeEnd();
+                }
             }
         }
 
@@ -514,10 +521,9 @@ namespace SolnoRia.ClientFramework.ViewModel
                         meetingDelegate.AuthorityDelegate = new AuthorityDelegate(meetingAuthority.Id, authorityFromUser);
                     }
 
-                    // The "hh" format is the 12-hour clock without AM/PM, so 14:30 is shown as
-                    // 02:30.
+                    // The "HH" format is the 24-hour clock, so 14:30 is shown as 14:30.
                     if (meetingAuthority.IsTimePeriod == true)
-                        meetingDelegate.AuthorityExpired = meetingAuthority.EndTime.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm");
+                        meetingDelegate.AuthorityExpired = meetingAuthority.EndTime.GetValueOrDefault().ToString("yyyy/MM/dd HH:mm");
                     else
                         meetingDelegate.AuthorityExpired = "- -";
                 }
