@@ -484,8 +484,13 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             UIDispatcher.BeginInvoke(new System.Action(() =>
             {
-                // If no meeting or agenda is open, this throws on the dispatcher thread; there is
-                // no catch here. An unknown id returns without calling OnAgendaItemChangeEnd.
+                // If no meeting or agenda is open, the notice is ignored. An unknown id returns
+                // without calling OnAgendaItemChangeEnd.
+                if (OpenedMeeting == null || OpenedMeeting.Agenda == null || OpenedMeeting.Agenda.AgendaItems == null)
+                {
+                    return;
+                }
+
                 var deleteditem = this.GetAgendaItem(Id, this.OpenedMeeting.Agenda.AgendaItems);
 
                 if (deleteditem == null)
@@ -587,8 +592,8 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             UIDispatcher.BeginInvoke(new System.Action(() =>
             {
-                // Notices for another meeting are ignored. If no meeting is open, this throws.
-                if (this.OpenedMeeting.Id != meetingId) { return; }
+                // Notices for another meeting, or while no meeting is open, are ignored.
+                if (this.OpenedMeeting == null || this.OpenedMeeting.Id != meetingId) { return; }
                 this.OpenedMeeting.Agenda.AgendaItems.Clear();
                 this.OpenedMeeting.Agenda.ActiveAgendaItem = null;
                 this.OpenedMeeting.Agenda.ActiveVotingAgendaItem = null;
