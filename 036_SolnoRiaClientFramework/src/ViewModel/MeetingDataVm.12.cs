@@ -48,10 +48,10 @@ namespace SolnoRia.ClientFramework.ViewModel
                         foreach (var userGroup in usersGroups)
                         {
                             var user = OpenedMeeting.MeetingUsers.FirstOrDefault(x => x.Id == userGroup.Key);
-                            if (user == null) return;
+                            if (user == null) continue;
 
                             var group = OpenedMeeting.MeetingGroups.FirstOrDefault(x => x.Id == userGroup.Value);
-                            if (group == null) return;
+                            if (group == null) continue;
 
                             user.MeetingGroups.Remove(group);
                             group.MeetingUsers.Remove(user);
@@ -419,6 +419,8 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 UIDispatcher.BeginInvoke(new Action(() =>
                 {
+                    try
+                    {
                     // Lecture user lists are kept up to date only in MeetingManager.
                     if (ViewModel.AppMod.Equals(ApplicationMode.MeetingManager))
                     {
@@ -433,6 +435,11 @@ namespace SolnoRia.ClientFramework.ViewModel
                         // Single throws if the added user is not among all delegates.
                         var userAtIndex = ViewModel.Delegate.AllDelegates.Single(o => o.Id == addedUserId);
                         lectureAgendaItem.Users.Add(userAtIndex);
+                    }
+                    }
+                    catch (Exception e)
+                    {
+                        logger.Error(e, e.Message);
                     }
                 }));
             }
