@@ -443,11 +443,10 @@ namespace SolnoRia.ClientFramework.ViewModel
                         VotingStatus votingStatus = service.GetVotingStatus();
 
                         // ViewModel.Voting.ChangeVotingStatus is called only when the server
-                        // reports a status other than VotingStarted, VotingStopped or
-                        // VotingPaused.
-                        if (votingStatus != VotingStatus.VotingStarted &&
-                            votingStatus != VotingStatus.VotingStopped &&
-                            votingStatus != VotingStatus.VotingPaused)
+                        // reports VotingStarted, VotingStopped or VotingPaused.
+                        if (votingStatus == VotingStatus.VotingStarted ||
+                            votingStatus == VotingStatus.VotingStopped ||
+                            votingStatus == VotingStatus.VotingPaused)
                         ViewModel.Voting.ChangeVotingStatus(votingStatus);
                     }
 
