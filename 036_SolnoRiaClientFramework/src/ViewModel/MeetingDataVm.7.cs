@@ -137,7 +137,11 @@ namespace SolnoRia.ClientFramework.ViewModel
         int count = num - votingItem.VotingOptions.Count;
         for (int index = 0; index < count; ++index)
         {
-          VotingOption votingOption = new VotingOption();
+          VotingOption votingOption = new VotingOption()
+          {
+            VotingAgendaItems = new ObservableCollection<VotingAgendaItem>()
+          };
+          votingOption.VotingAgendaItems.Add(votingItem);
           // New options get the same change handler as the rest, so later edits to them still mark
           // the item changed and keep choices unique.
           votingOption.PropertyChanged += new PropertyChangedEventHandler(this.VotingOptionPropertyChanged);
