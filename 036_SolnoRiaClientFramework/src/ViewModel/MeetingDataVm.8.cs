@@ -339,17 +339,8 @@ namespace SolnoRia.ClientFramework.ViewModel
 
             ProcessorResult result = null;
 
-            //刪除現場電腦電腦已存檔的會議
             m.Id = idNu;
             m.CoCoSEditState = ObjectState.Added;
-
-            if(idNu != 0)
-            {
-                Service<ICoCoSService>.Use(service =>
-                {
-                    service.DeleteMeeting(idNu);
-                });
-            }
 
             if(m.Documents != null)
             {
@@ -565,6 +556,15 @@ namespace SolnoRia.ClientFramework.ViewModel
                 result = Service<ICoCoSService>.Use(service => service.SaveMeeting(m));
 
                 copyOpenMeeting.HasBeenSaved = true;
+
+                //刪除現場電腦電腦已存檔的會議
+                if (idNu != 0 && result != null && result.State == ProcessorState.Ok && result.Id != idNu)
+                {
+                    Service<ICoCoSService>.Use(service =>
+                    {
+                        service.DeleteMeeting(idNu);
+                    });
+                }
             }
             catch (System.Exception ex)
             {
