@@ -748,13 +748,17 @@ namespace SolnoRia.ClientFramework.ViewModel
             switch (contact.Type)
             {
                 case MessageTargetType.Operator:
-                    // First throws when the contact is no longer in the list, for example after a
-                    // refresh; group receivers only leave the message and have no list entry to
+                    // A contact that is no longer in the list, for example after a refresh, is
+                    // skipped; group receivers only leave the message and have no list entry to
                     // untick.
-                    AvailableOperators.First(s => s.ContactID == contact.ID).IsSelectAsContact = false;
+                    var opContact = AvailableOperators.FirstOrDefault(s => s.ContactID == contact.ID);
+                    if (opContact != null)
+                        opContact.IsSelectAsContact = false;
                     break;
                 case MessageTargetType.Delegate:
-                    AvailableDelegates.First(s => s.ContactID == contact.ID).IsSelectAsContact = false;
+                    var dlgContact = AvailableDelegates.FirstOrDefault(s => s.ContactID == contact.ID);
+                    if (dlgContact != null)
+                        dlgContact.IsSelectAsContact = false;
                     break;
             }
             // Removal is by reference, so contact has to be the same instance held in Receiver, as
