@@ -75,7 +75,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                         // UpdateSpeakerNumber uses SeatPriority instead.
                         NumberOfDelegatesSpeaking = _SpeakersList.Count(x => x.SpeakPriority < 10);
                         NumberOfPresidentsSpeaking = _SpeakersList.Count(x => x.SpeakPriority == 10);
-                        value.CollectionChanged += RequestListCollectionChanged;
+                        value.CollectionChanged += SpeakersList_CollectionChanged;
                     }
                     RaisePropertyChanged("SpeakersList");
                 }
@@ -973,14 +973,21 @@ namespace SolnoRia.ClientFramework.ViewModel
             {
                 UIDispatcher.BeginInvoke(new System.Action(() =>
                 {
-                    RefreshMicrophoneGlobalSettings();
-                    RefreshMicrophoneStates();
-                    RefreshMeetingTimer();
-                    RefreshAgendaTimer();
-                    RefreshSeatTimers();
-                    RefreshDelegateTimers();
-                    RefreshGroupTimers();
-                    IntercomErsViewModel.UpdateIntercomConverstion();
+                    try
+                    {
+                        RefreshMicrophoneGlobalSettings();
+                        RefreshMicrophoneStates();
+                        RefreshMeetingTimer();
+                        RefreshAgendaTimer();
+                        RefreshSeatTimers();
+                        RefreshDelegateTimers();
+                        RefreshGroupTimers();
+                        IntercomErsViewModel.UpdateIntercomConverstion();
+                    }
+                    catch (Exception ex)
+                    {
+                        logger.Error(ex);
+                    }
                 }));
             }
             catch (Exception ex)
@@ -1174,7 +1181,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
         public void UpdateRequestTimeSetting()
         {
-            Extensions.Service<ICoCoSService>.Use(service => service.ChangeRequestTimeSetting(RequestTimerSetting.TotalTime, RequestTimerSetting.WarningTime, true));
+            Extensions.Service<ICoCoSService>.Use(service => service.ChangeRequestTimeSetting(RequestTimerSetting.TotalTime, RequestTimerSetting.WarningTime, RequestTimerSetting.CountDown));
         }
         public Dictionary<Guid, DateTime> GetRequestListWithRequestTime(bool isRequestSessionList)
         {
@@ -1814,10 +1821,9 @@ namespace SolnoRia.ClientFramework.ViewModel
                             var atLeastOneMeetingUser = false;
                             foreach (var id in ids)
                             {
-                                // Because && binds tighter than ||, this matches any seat with
-                                // null MeetingUsers whatever its id, or a seat with no users and
-                                // the given id.
-                                var seat = ViewModel.RoomData.SeatNodesInCurrentRoomSynoptic.FirstOrDefault(s => s.MeetingUsers == null || s.MeetingUsers.Count == 0 && s.Id.ToString() == id);
+                                // Matches the seat with the given id when it has null or no
+                                // meeting users.
+                                var seat = ViewModel.RoomData.SeatNodesInCurrentRoomSynoptic.FirstOrDefault(s => (s.MeetingUsers == null || s.MeetingUsers.Count == 0) && s.Id.ToString() == id);
                                 if (seat != null && (!atLeastOneMeetingUser))
                                 {
                                     atLeastOneMeetingUser = true;
