@@ -106,7 +106,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         }
         public ObservableCollection<RoomSynoptic> CurrentRoomSynoptics
         {
-            get { return this.CurrentRoom.RoomSynoptics; }
+            get { return this.CurrentRoom?.RoomSynoptics; }
         }
 
         public RoomSynoptic CurrentRoomSynoptic
@@ -824,12 +824,14 @@ namespace SolnoRia.ClientFramework.ViewModel
                         // then the seats and units are taken from it, the chosen plan's layout is
                         // applied over it, and only then are the seat caches rebuilt.
                         RoomSynoptic synoptic = this.LoadRoomSynoptic(this.CurrentRoom.Id, model.Id, SynopticOptions.IncludeAll);
+                        if (synoptic == null)
+                            return;
                         UpdateCurrentRoomSynoptic(synoptic);
                         AllSeats = synoptic.RoomNodes.Select(o => o.RoomNode).OfType<Seat>().ToList();
                         UpdateUnitsInCurrentRoom(CurrentRoomSynoptic, SynopticOptions.IncludeAll);
                         // When the chosen synoptic differs from the master, its positions and
                         // labels are applied to the master's nodes.
-                        if (model.Id != CurrentChoosedSynoptic.Id)
+                        if (CurrentChoosedSynoptic != null && model.Id != CurrentChoosedSynoptic.Id)
                         {
                             LoadChoosedSynoptic();
                         }
