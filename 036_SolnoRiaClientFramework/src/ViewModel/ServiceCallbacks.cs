@@ -523,9 +523,11 @@ namespace SolnoRia.ClientFramework.ViewModel
                         {
                             foreach (var item in clientCore.Delegate.AllDelegates.Where(x => x.Groups.Any(g => ids.Contains(g.Id))).ToList())
                             {
-                                // Only the first matching group is removed per delegate. A
-                                // delegate in several of the removed groups keeps the rest.
-                                item.Groups.Remove(item.Groups.Where(g => ids.Contains(g.Id)).FirstOrDefault());
+                                // Every removed group is unlinked from the delegate.
+                                foreach (var removed in item.Groups.Where(g => ids.Contains(g.Id)).ToList())
+                                {
+                                    item.Groups.Remove(removed);
+                                }
                             }
                         }
 
