@@ -169,7 +169,8 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             try
             {
-                logger.Info("Found " + e.Result.Endpoints.Count + " SolnoRia servers");
+                if (!e.Cancelled && e.Error == null && e.Result != null)
+                    logger.Info("Found " + e.Result.Endpoints.Count + " SolnoRia servers");
 
                 if (!e.Cancelled && e.Error == null)
                 {
