@@ -405,8 +405,8 @@ namespace SolnoRia.ClientFramework.ViewModel
                     {
                         existingService.Name = conferenceService.Name;
                         existingService.IconData = conferenceService.IconData;
-                        // The bitmap is rebuilt on the fetched object, not on existingService.
-                        conferenceService.GetBitmapPicture();
+                        // The bitmap is rebuilt on the listed instance so the shown icon updates.
+                        existingService.GetBitmapPicture();
                     }
 
 
