@@ -1609,9 +1609,9 @@ namespace SolnoRia.ClientFramework.ViewModel
                                     }
                                 }
 
-                                // Deduplicates by ID. Every anonymous or seat-only entry has ID 0,
-                                // so only the first of them is kept.
-                                if (!AllVoteUserInfo.Any(o => o.ID == userInfo.ID))
+                                // Deduplicates by ID. Anonymous or seat-only entries have ID 0,
+                                // so each of them is kept.
+                                if (userInfo.ID == 0 || !AllVoteUserInfo.Any(o => o.ID == userInfo.ID))
                                 {
                                     AllVoteUserInfo.Add(userInfo);
                                 }
@@ -2459,6 +2459,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             catch (Exception e)
             {
                 logger.Error(e);
+                return false;
             }
             finally
             {
@@ -3015,9 +3016,9 @@ namespace SolnoRia.ClientFramework.ViewModel
                         {
                             var votingItem = ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem;
 
-                            // Dereferences the active item without a null check; the condition
-                            // above checks only Meeting and Agenda.
-                            if (votingItem.VotingAgendaItemResult != null)
+                            // The condition above checks only Meeting and Agenda; a missing
+                            // active item is skipped here.
+                            if (votingItem?.VotingAgendaItemResult != null)
                             {
                                 VotingOption = votingItem.VotingAgendaItemResult.VotingResultOption;
                                 OutComeMsg = votingItem.VotingAgendaItemResult.Message;
