@@ -209,13 +209,14 @@ namespace SolnoRia.SystemRouter
         }
 
         /// <summary>
-        /// Only raises the stop flag. The worker exits after it next wakes from Take.
+        /// Raises the stop flag and completes the queue, which wakes a worker blocked in Take so it exits.
         /// </summary>
         public void Dispose()
         {
             if (mode == DispatchMode.QueueOnSingleThread)
             {
                 _stopThread = true;
+                StopQueueOperations();
             }
         }
     }
