@@ -113,9 +113,30 @@ namespace UniCosPlugin.Ers
 
         public void Dispose()
         {
-            // Clears the reference without closing the socket, so IsConnected reads false
-            // afterwards.
+            // Detaches handlers, closes and disposes the socket, then clears the reference so
+            // IsConnected reads false afterwards.
+            var client = _client;
             _client = null;
+            if (client == null)
+            {
+                return;
+            }
+
+            client.Error -= WebSocketError;
+            client.MessageReceived -= WebSocketClientMessageReceived;
+            try
+            {
+                if (client.State == WebSocketState.Open || client.State == WebSocketState.Connecting)
+                {
+                    client.Close();
+                }
+
+                client.Dispose();
+            }
+            catch (Exception e)
+            {
+                _logger.Error(e);
+            }
         }
     }
 }
