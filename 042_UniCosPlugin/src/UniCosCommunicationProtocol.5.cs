@@ -535,9 +535,10 @@ namespace UniCosPlugin
                     break;
                 case CU2PC_EVT_SYSTEM_ROUTING_GROUP_UPDATED:
                     {
-                        // Unlike the neighbouring cases, this indexes without ContainsKey. The key
-                        // must already be registered, or the dictionary indexer throws
-                        // KeyNotFoundException.
+                        // Like the neighbouring cases, the update only wakes a waiter when a
+                        // request has registered this key.
+                        if (!_audioRoutingPackDic.ContainsKey(CU2PC_EVT_SYSTEM_ROUTING_GROUP_UPDATED))
+                            break;
                         _audioRoutingPackDic[CU2PC_EVT_SYSTEM_ROUTING_GROUP_UPDATED].Object = paramList;
                         _audioRoutingPackDic[CU2PC_EVT_SYSTEM_ROUTING_GROUP_UPDATED].Event.Set();
                     }
