@@ -131,7 +131,7 @@ namespace SolnoRia.Processor.Tests
         }
     }
 
-    public class ProcessorTests : IClassFixture<ServerFixture>
+    public partial class ProcessorTests : IClassFixture<ServerFixture>
     {
         private readonly ServerFixture _server;
         private IClientsToProcessor Client => _server.Dealer.GetClientsToProcessor();

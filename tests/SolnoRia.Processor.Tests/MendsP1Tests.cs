@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Moq;
+using SolnoRia.DataAccess;
+using Xunit;
+
+namespace SolnoRia.Processor.Tests
+{
+    public partial class ProcessorTests
+    {
+        [Fact]
+        public void AVotingItemSavedWithAVoteTimeKeepsItWhenItHadNoneYet()
+        {
+            int itemId;
+            using (var context = new CoCoSEntities())
+            {
+                var meeting = new Meeting { Title = "M", State = "New", DefaultLanguage = new Language { Name = "English" } };
+                var item = new VotingAgendaItem { Title = "Vote", Description = "", State = "New", VoteState = "New", Sequence = 1, SequenceString = "1", MajorityValue = 50, AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings() };
+                item.Agenda = new Agenda { Title = "A", State = "New", Meeting = meeting };
+                context.AgendaItemSet.AddObject(item);
+                context.SaveChanges();
+                itemId = item.Id;
+            }
+
+            // As the tools send an edited voting item: its vote time set.
+            Client.UpdateAgendaItem(itemId, new VotingAgendaItem
+            {
+                Id = itemId, Title = "Vote", Description = "", State = "New", VoteState = "New", Sequence = 1, SequenceString = "1", MajorityValue = 50,
+                VotingAgendaTimeSetting = VotingAgendaTimeSettings.CreateVotingAgendaTimeSettings(0, TimeSpan.FromMinutes(2), TimeSpan.FromMinutes(1), false, TimeSpan.Zero, TimeSpan.Zero),
+            });
+
+            using (var context = new CoCoSEntities())
+            {
+                var stored = context.AgendaItemSet.OfType<VotingAgendaItem>().Include("VotingAgendaTimeSetting").Single(i => i.Id == itemId);
+                Assert.Equal(TimeSpan.FromMinutes(2), stored.VotingAgendaTimeSetting?.SpeechTime);
+            }
+        }
+
+        [Fact]
+        public void TheClientsAreToldWhichGroupsLeftAMeeting()
+        {
+            int meetingId, groupId, meetingGroupId;
+            using (var context = new CoCoSEntities())
+            {
+                var meeting = new Meeting { Title = "With a group", State = "New", DefaultLanguage = new Language { Name = "English" } };
+                var meetingGroup = new MeetingGroup { Group = Group.CreateGroup(0, "Group", DateTime.Today), Meeting = meeting };
+                context.MeetingGroupSet.AddObject(meetingGroup);
+                context.SaveChanges();
+                meetingId = meeting.Id;
+                groupId = meetingGroup.Group.Id;
+                meetingGroupId = meetingGroup.Id;
+            }
+
+            Assert.Equal(ProcessorState.Ok, Client.RemoveGroupsFromMeeting(meetingId, new List<int> { groupId }).State);
+
+            _server.Clients.Verify(c => c.GroupsInMeetingRemoved(meetingId, It.Is<List<MeetingGroup>>(groups => groups.Select(g => g.Id).SequenceEqual(new[] { meetingGroupId }))));
+        }
+    }
+}
