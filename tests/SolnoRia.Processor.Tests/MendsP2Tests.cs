@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading;
+using Moq;
+using ServerShared;
+using ServerShared.MicStateSharedNs;
+using ServerShared.VotePanelSharedNs;
+using SolnoRia.ClientFramework.Services.Discussion;
+using SolnoRia.DataAccess;
+using SolnoRia.Processor.Extensions;
+using SolnoRia.Processor.InternalEventShared.MeetingEvents;
+using SolnoRia.Processor.Processors;
+using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
+using Xunit;
+
+namespace SolnoRia.Processor.Tests
+{
+    /// <summary>The processor's microphone log, vote buttons and request mode, in the fixture's server.</summary>
+    public partial class ProcessorTests
+    {
+        [Fact]
+        public void ARequestAgainKeepsTheEndOfTheSpeechesAlreadyEnded()
+        {
+            InAMeeting(meetingId =>
+            {
+                MeetingUser meetingUser;
+                using (var context = new CoCoSEntities())
+                    meetingUser = context.MeetingUserSet.OrderBy(mu => mu.Id).First(mu => mu.MeetingId == meetingId);
+                // As the microphone manager reports a delegate on seat 1 (another test may have emptied the seat).
+                void Microphone(AudioInputState state) => _server.Dealer.BehaviorManagement.Handle(
+                    new DelegateMicrophoneStateChanged { MeetingUser = meetingUser, SeatNumber = 1, State = state });
+                Dictionary<int, DateTime?> Ended()
+                {
+                    using (var context = new CoCoSEntities())
+                        return context.MeetingSet.Include("SpeakBehaviors").Single(m => m.Id == meetingId).SpeakBehaviors
+                            .Where(s => s.SeatNumber == 1 && s.MeetingUserId == meetingUser.Id && s.EndTime != null).ToDictionary(s => s.Id, s => s.EndTime);
+                }
+                Microphone(AudioInputState.Request);
+                Microphone(AudioInputState.On);
+                Microphone(AudioInputState.Off);
+                var ended = Ended();
+                Assert.NotEmpty(ended);
+
+                Thread.Sleep(1100);
+                Microphone(AudioInputState.Request);
+
+                Assert.Equal(ended, Ended());
+            });
+        }
+
+        [Fact]
+        public void AUnitWithoutButtonsOfItsOwnTakesTheButtonsLastSentToAllUnits()
+        {
+            var selectors = new VoteSelectorManagement(_server.Dealer);
+            selectors.SetVoteBtnStatus(VoteSelectorManagement.ALL_UNIT, 0, true);
+            selectors.SetVoteBtnStatus(VoteSelectorManagement.ALL_UNIT, 1, true);
+
+            selectors.SetVoteBtnStatus(21, 2, true);
+
+            _server.System.Verify(s => s.SetVoteButtonStatus(It.IsAny<int>(), It.Is<VoteButtonStatus>(b =>
+                b.uid == 21 && b.EnabledButtons == (VoteEnabledSelector.Vote1 | VoteEnabledSelector.Vote2 | VoteEnabledSelector.Vote3))));
+        }
+
+        /// <summary>The room service's discussion service as far as the request-session mode asks it.</summary>
+        [ServiceContract(Name = "IDiscussionService", Namespace = "http://tempuri.org/")]
+        public interface IDiscussionModes
+        {
+            [OperationContract]
+            RoomConferenceSettings GetRoomConferenceSettings();
+
+            [OperationContract]
+            void ChangeRoomConferenceSettings(RoomConferenceSettings settings);
+
+            [OperationContract]
+            void ChangeRequestSessionStatus(bool close);
+        }
+
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+        public class DiscussionModes : IDiscussionModes
+        {
+            public MicrophoneMode Mode = MicrophoneMode.Direct_Access;
+
+            public RoomConferenceSettings GetRoomConferenceSettings() => new RoomConferenceSettings { MicrophoneMode = Mode };
+
+            public void ChangeRoomConferenceSettings(RoomConferenceSettings settings) => Mode = settings.MicrophoneMode;
+
+            public void ChangeRequestSessionStatus(bool close) { }
+        }
+
+        [Fact]
+        public void TheRequestSessionModeTurnedOnTwiceGivesTheRoomItsModeBackWhenTurnedOff()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var address = $"net.tcp://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/Discussion";
+            probe.Stop();
+            var roomService = Service<IDiscussionService>.ChannelFactory;
+            var discussion = new DiscussionModes();
+            using (var host = new ServiceHost(discussion))
+            {
+                host.AddServiceEndpoint(typeof(IDiscussionModes), new NetTcpBinding(SecurityMode.None), address);
+                host.Open();
+                Service<IDiscussionService>.ChannelFactory = new ChannelFactory<IDiscussionService>(new NetTcpBinding(SecurityMode.None), address);
+                try
+                {
+                    var requestSession = new RequestSessionManage(_server.Dealer);
+                    requestSession.EnableRequestSessionMode();
+                    Assert.Equal(MicrophoneMode.Request, discussion.Mode);
+                    requestSession.EnableRequestSessionMode();
+                    requestSession.DisableRequestSessionMode();
+
+                    Assert.Equal(MicrophoneMode.Direct_Access, discussion.Mode);
+                }
+                finally
+                {
+                    Service<IDiscussionService>.ChannelFactory = roomService;
+                }
+            }
+        }
+    }
+}
