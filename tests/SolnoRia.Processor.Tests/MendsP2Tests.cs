@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
+using CoConServiceApiClient.Api;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
@@ -16,10 +18,11 @@ using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Processors;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
 using Xunit;
+using AuthorityInfo = CoConServiceApiClient.Model.AuthorityInfo;
 
 namespace SolnoRia.Processor.Tests
 {
-    /// <summary>The processor's microphone log, vote buttons and request mode, in the fixture's server.</summary>
+    /// <summary>The processor's microphone log, votes and request mode, in the fixture's server.</summary>
     public partial class ProcessorTests
     {
         [Fact]
@@ -63,6 +66,44 @@ namespace SolnoRia.Processor.Tests
 
             _server.System.Verify(s => s.SetVoteButtonStatus(It.IsAny<int>(), It.Is<VoteButtonStatus>(b =>
                 b.uid == 21 && b.EnabledButtons == (VoteEnabledSelector.Vote1 | VoteEnabledSelector.Vote2 | VoteEnabledSelector.Vote3))));
+        }
+
+        [Fact]
+        public void StoppingPresenceDetectionDuringAVoteWhoseQuorumIsItsVotesLeavesTheQuorumToTheVotesEnd()
+        {
+            int itemId;
+            using (var context = new CoCoSEntities())
+            {
+                var item = new VotingAgendaItem
+                {
+                    Title = "Vote with a quorum of votes", Description = "", State = "New", VoteState = "New", Sequence = 2, SequenceString = "2", MajorityValue = 50,
+                    AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings(), IsQuorumEnable = true, QuorumDeterminedBy = (int)QuorumCheckingOption.NumberOfVotes,
+                    IsQuorumAbsolute = true, QuorumValue = 1,
+                };
+                item.Agenda = context.MeetingSet.Include("Agenda").Single(m => m.Id == _server.RunningMeetingId).Agenda;
+                item.VotingOptions.Add(new VotingOption { Name = "Yes", Description = "", Index = 0, OptionChoice = 0, LedColor = "green", IsAbstain = false });
+                item.VotingOptions.Add(new VotingOption { Name = "No", Description = "", Index = 1, OptionChoice = 1, LedColor = "red", IsAbstain = false });
+                context.AgendaItemSet.AddObject(item);
+                context.SaveChanges();
+                itemId = item.Id;
+            }
+            Client.ActivateSelectedItem(itemId);
+            // No proxies: the room service is not running here.
+            var authorities = typeof(AuthorityManagement);
+            authorities.GetField("_authoritiesApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
+                Mock.Of<IAuthoritiesApi>(a => a.AuthoritiesGetAllActiveAuthoritiesByTime() == new List<AuthorityInfo>()));
+            authorities.GetField("_meetingsApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
+                Mock.Of<IMeetingsApi>(m => m.MeetingsGetAuthoritiesForMeeting(It.IsAny<string>()) == new List<AuthorityInfo>()));
+            Client.StartVoting();
+            Assert.Equal(VotingStatus.VotingStarted, Client.GetVotingStatus());
+
+            Client.StopPresenceDetection();
+            Client.StopVoting(true);
+
+            // Nobody voted, so the quorum of one vote is judged at the end, stored, and not reached.
+            using (var context = new CoCoSEntities())
+                Assert.NotNull(context.AgendaItemSet.OfType<VotingAgendaItem>().Include("QuorumResult").Single(i => i.Id == itemId).QuorumResult);
+            Assert.Equal(VotingStatus.VotingIdle, Client.GetVotingStatus());
         }
 
         /// <summary>The room service's discussion service as far as the request-session mode asks it.</summary>
