@@ -72,4 +72,17 @@ public class MendsC2Tests
 
         Assert.False(helper.IsConnected);
     }
+
+    [Fact]
+    public void An_operator_receiver_missing_from_the_refreshed_operator_list_can_be_removed_from_the_message()
+    {
+        var hub = (ClientViewModel)FormatterServices.GetUninitializedObject(typeof(ClientViewModel));
+        var messages = new MessageVm(Dispatcher.CurrentDispatcher, hub);
+        var receiver = new SolnoRia.MessageTarget { ID = "3", Name = "Operator 3", Type = SolnoRia.MessageTargetType.Operator };
+        messages.SelectedMessage.Receiver.Add(receiver);
+
+        messages.RemoveSingleContactCmd.Execute(receiver);
+
+        Assert.Empty(messages.SelectedMessage.Receiver);
+    }
 }
