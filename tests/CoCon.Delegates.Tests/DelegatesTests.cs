@@ -70,6 +70,15 @@ namespace CoCon.Delegates.Tests
         }
 
         [Fact]
+        public async Task Delegate_WithALetterInItsStreetNumberIsRegistered()
+        {
+            var address = new JObject { ["street"] = "Main Street", ["streetNumber"] = "12a", ["city"] = "Oslo" };
+            var id = (string)(await Send("POST", "v2/delegates", new JObject { ["firstName"] = "Cy", ["lastName"] = "Ng", ["address"] = address }))["id"];
+
+            Assert.Equal(("Main Street", "Oslo"), (Stored(id).Street, Stored(id).City));
+        }
+
+        [Fact]
         public async Task V1Delegate_IsRegisteredWithVotingRightAndWeightOne()
         {
             var details = await Send("POST", "v1/delegates", new JObject { ["firstName"] = "Bo", ["lastName"] = "Ek" });
