@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using SolnoRia.DataAccess.Infrastructure;
@@ -280,6 +282,29 @@ namespace SolnoRia.DataAccess.Tests
                 Assert.Equal("Parent", copy.Agenda.AgendaItems.Single(i => i.Title == "Child").Parent.Title);
                 Assert.Equal(2, copy.Agenda.AgendaItems.Count);
             }
+        }
+
+        [Fact]
+        public void AnAgendaItemWithoutSpeechTimeSettingsIsCopied()
+        {
+            var item = new AgendaItem { Title = "Item", Description = "", State = "New" };
+
+            var copy = item.CopyNewInstance(new Agenda(), new Meeting());
+
+            Assert.Equal("Item", copy.Title);
+            Assert.Null(copy.AgendaItemSpeechTimeSettings);
+        }
+
+        [Fact]
+        public void ASpeechTimerBoundThroughItsChangeInterfaceHearsItsChanges()
+        {
+            var timer = new AgendaDelegateSpeechTimer();
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)timer).PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            timer.IsRunning = true;
+
+            Assert.Equal(new[] { "IsRunning" }, changed);
         }
     }
 }
