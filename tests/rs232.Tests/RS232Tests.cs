@@ -127,6 +127,23 @@ namespace rs232.Tests
         }
 
         [Fact]
+        public void AFrameWithABadChecksumIsNotAcknowledged()
+        {
+            Start(RS232_PROTOCOL_TYPE.TELEVIC, "37,13,6,21,100");
+            Write("%XY0000\r");
+            NextDataIn();
+            Assert.Equal("", Read(1));
+        }
+
+        [Fact]
+        public void HexSendWithTheTerminatorProtocolKeepsTheTerminator()
+        {
+            Start(RS232_PROTOCOL_TYPE.TERMINATOR, "10");
+            Assert.True(port.Send("4142", true));
+            Assert.Equal("AB\n", Read(3));
+        }
+
+        [Fact]
         public async Task EchoProtocolSendsByteByByteAndEchoesWhatArrives()
         {
             Start(RS232_PROTOCOL_TYPE.ECHO, "500");
