@@ -48,6 +48,35 @@ namespace CameraControlSimulation.Tests
         }
 
         [Fact]
+        public void PassiveTcpLogsNothingMoreWhenTheCallerHangsUp()
+        {
+            var vm = new MainWindowViewModel();
+            vm.CameraSimulationSettings.IPPort = FreePort();
+            vm.ApplySettings();
+            try
+            {
+                TcpClient caller = null;
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    try { caller = new TcpClient("127.0.0.1", vm.CameraSimulationSettings.IPPort); return true; }
+                    catch (SocketException) { return false; }
+                }, 10000));
+                using (caller)
+                {
+                    caller.GetStream().Write(new byte[] { 0x81, 0x01, 0xFF }, 0, 3);
+                    Assert.True(SpinWait.SpinUntil(() => vm.CommInfo.Count == 1, 5000));
+                }
+                Thread.Sleep(300);
+                Assert.Single(vm.CommInfo);
+            }
+            finally
+            {
+                vm.CameraOnOrOff = 1;
+                vm.ApplySettings();
+            }
+        }
+
+        [Fact]
         public void ActiveTcpConnectsOutAndAcknowledgesEachMessage()
         {
             var listening = new TCPIPListeningClass { IPPort = FreePort() };
