@@ -17,6 +17,7 @@ namespace prideren.Tests
             public readonly BlockingCollection<Tuple<string, PRIDERENParamList>> Events = new BlockingCollection<Tuple<string, PRIDERENParamList>>();
             public readonly BlockingCollection<PRIDEREN_STATE> States = new BlockingCollection<PRIDEREN_STATE>();
             public PRIDERENParamList FunctionReply;
+            public bool AcceptConnect;
             public bool OnEvent(PRIDEREN p, PRIDERENPacketHeader h, string name, PRIDERENParamList list) { Events.Add(Tuple.Create(name, list)); return true; }
             public bool OnFunction(PRIDEREN p, PRIDERENPacketHeader h, string name, PRIDERENParamList listIn, out PRIDERENParamList listOut, out string state, out string stateInfo)
             {
@@ -33,7 +34,7 @@ namespace prideren.Tests
             public void IsConnected(bool b_connected) { }
             public bool OnIdentify(PRIDEREN p, PRIDERENPacketHeader h, PRIDERENIdentification idy, out string state, out string stateInfo) { state = stateInfo = ""; return false; }
             public bool OnHelp(PRIDEREN p, PRIDERENPacketHeader h, out string help, out string state, out string stateInfo) { help = state = stateInfo = ""; return false; }
-            public bool OnConnect(PRIDEREN p, PRIDERENPacketHeader h, PRIDERENIdentification idy, out string state, out string stateInfo) { state = stateInfo = ""; return false; }
+            public bool OnConnect(PRIDEREN p, PRIDERENPacketHeader h, PRIDERENIdentification idy, out string state, out string stateInfo) { state = stateInfo = ""; return AcceptConnect; }
             public bool OnCall(PRIDEREN p, PRIDERENPacketHeader h, string name, PRIDERENParamList list) => false;
             public bool OnProcess(PRIDEREN p, PRIDERENPacketHeader h, string name, PRIDERENParamList listIn, out PRIDERENParamList listOut, out string state, out string stateInfo) { listOut = null; state = stateInfo = ""; return false; }
             public bool OnSet(PRIDEREN p, PRIDERENPacketHeader h, string name, PRIDERENParamList list) => false;
@@ -121,6 +122,27 @@ namespace prideren.Tests
             Assert.Equal("-6", reply.GetValue("gain", null));
             Assert.Equal("0", state);
             Assert.Equal("done", info);
+        }
+
+        [Fact]
+        public void XmlConnect_WithoutAServerVersion_IsAnsweredAndConnects()
+        {
+            var receiver = Receiver(new Recorder { AcceptConnect = true }, 1, BODY_TYPE.XML);
+            var recorder = new Recorder();
+            var caller = Receiver(recorder, 1, BODY_TYPE.XML);
+            caller.OnSendData += (p, e) => { receiver.ReceiveData(((OnSendDataEventArgs)e).Data); return true; };
+            receiver.OnSendData += (p, e) => { caller.ReceiveData(((OnSendDataEventArgs)e).Data); return true; };
+            try
+            {
+                caller.ConnectPRIDEREN();
+                PRIDEREN_STATE state;
+                do Assert.True(recorder.States.TryTake(out state, 5000)); while (state != PRIDEREN_STATE.CONNECTED);
+                Assert.Equal(PRIDEREN_STATE.CONNECTED, receiver.State);
+            }
+            finally
+            {
+                caller.Disconnect();
+            }
         }
 
         [Fact]
