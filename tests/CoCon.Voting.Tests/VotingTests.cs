@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.ServiceModel;
+using System.Text;
 using System.Threading.Tasks;
 using BelroVik.Nameplates;
 using CoCon.AudioRouting;
@@ -27,6 +28,8 @@ namespace CoCon.Voting.Tests
     {
         [OperationContract] bool CommonLicenseModelState(string modelName);
         [OperationContract] AgendaItem GetAgendaItemById(int id);
+        [OperationContract] AgendaItem GetAgendaItem(int meetingId, int agendaItemId);
+        [OperationContract] void UpdateAgendaItem(int itemId, AgendaItem item);
         [OperationContract] VotingStatus GetVotingStatus();
         [OperationContract] int GetActiveAgendaItem();
         [OperationContract] void StartVoting();
@@ -44,7 +47,7 @@ namespace CoCon.Voting.Tests
         public int ActiveItem { get; set; } = 4;
         public string Calls { get; private set; } = "";
 
-        public VotingAgendaItem Item { get; } = new VotingAgendaItem
+        public VotingAgendaItem Item { get; private set; } = new VotingAgendaItem
         {
             Id = 4, Title = "Budget", State = "active", VoteState = "New", VotingStartTime = new DateTime(2026, 5, 4, 10, 0, 0),
             IsQuorumEnable = true, QuorumValue = 12, QuorumDeterminedBy = 3,
@@ -57,6 +60,8 @@ namespace CoCon.Voting.Tests
 
         public bool CommonLicenseModelState(string modelName) => Licensed && modelName == "Voting";
         public AgendaItem GetAgendaItemById(int id) => id == Item.Id ? Item : null;
+        public AgendaItem GetAgendaItem(int meetingId, int agendaItemId) => meetingId == 7 ? GetAgendaItemById(agendaItemId) : null;
+        public void UpdateAgendaItem(int itemId, AgendaItem item) => Item = (VotingAgendaItem)item;
         public VotingStatus GetVotingStatus() => Status;
         public int GetActiveAgendaItem() => ActiveItem;
         public void StartVoting() => Calls += "start ";
@@ -126,6 +131,12 @@ namespace CoCon.Voting.Tests
         }
 
         [Fact]
+        public async Task VotingSession_OfAnUnknownAgendaItem_IsNotFound()
+        {
+            Assert.Equal(HttpStatusCode.NotFound, (await _http.GetAsync("sessions/7_9")).StatusCode);
+        }
+
+        [Fact]
         public async Task VotingAgendaItem_ReadWithItsQuorumAndOrderedOptions()
         {
             var item = await Get("agendaitems/7_4");
@@ -133,6 +144,20 @@ namespace CoCon.Voting.Tests
             Assert.Equal(("delegatesOnSeat", 12m), ((string)item["quorumSettings"]["type"], (decimal)item["quorumSettings"]["quorum"]));
             Assert.Equal(new[] { "Yes", "No" }, item["votingOptions"].Select(o => (string)o["description"]));
             Assert.Equal("green", (string)item["votingOptions"][0]["ledColor"]);
+        }
+
+        [Fact]
+        public async Task VotingAgendaItem_PutWithoutQuorumSettings_TurnsTheQuorumOff()
+        {
+            var item = (JObject)await Get("agendaitems/7_4");
+            item["quorumSettings"] = null;
+
+            var response = await _http.PutAsync("agendaitems/7_4", new StringContent(item.ToString(), Encoding.UTF8, "application/json"));
+            var text = await response.Content.ReadAsStringAsync();
+
+            Assert.True(response.IsSuccessStatusCode, text);
+            Assert.False(_legacy.Item.IsQuorumEnable);
+            Assert.Equal(JTokenType.Null, JObject.Parse(text)["quorumSettings"]?.Type ?? JTokenType.Null);
         }
 
         [Fact]
