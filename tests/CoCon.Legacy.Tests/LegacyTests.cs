@@ -21,6 +21,7 @@ using CoCon.Legacy.RoomInitialization;
 using CoCon.Meeting;
 using CoCon.Meeting.Events;
 using CoCon.Meeting.Models;
+using CoCon.Meeting.Timing;
 using CoCon.Resources;
 using CoCon.RoomManagement;
 using CoCon.RoomManagement.Events;
@@ -84,6 +85,21 @@ namespace CoCon.Legacy.Tests
                 Assert.Equal(("7", MeetingState.Running), (changed.MeetingId, changed.State));
                 // The poll that timed out first (408) was repeated in the same session.
                 Assert.Equal(1, api.Connects);
+            }
+        }
+
+        [Fact]
+        public async Task LegacyDelegateTimerUpdate_IsPublishedWithItsIncludeChairmenSetting()
+        {
+            using (new LegacyApi("{\"DelegateTimerUpdate\":{\"IncludeChairmen\":true}}"))
+            {
+                var published = _room.Published<DelegateTimerSettingUpdate>();
+                var notifications = _room.Resolve<LegacyNotificationModule>();
+                notifications.Subscribe();
+
+                var update = await Within(published);
+                notifications.Unsubscribe();
+                Assert.True(update.IncludeChairmen);
             }
         }
 
