@@ -144,22 +144,7 @@ namespace SolnoRia.Processor.Meetings
                         var result = AddMeeting(meeting);
 
                         //Register stored badge authorities
-                        foreach (var authority in authorities)
-                        {
-                            _authoritiesApi.AuthoritiesRegisterAuthority(
-                                new CoConServiceApiClient.Model.AuthorityData()
-                                {
-                                    IsTimePeriod = authority.IsTimePeriod,
-                                    BadgeNumber = authority.BadgeNumber,
-                                    StartTime = authority.StartTime ?? DateTime.Now,
-                                    EndTime = authority.EndTime ?? DateTime.Now,
-                                    MeetingId = result.Id.ToString(),
-                                    DelegateFromId = authority.UserFrom.Id.ToString(),
-                                    DelegateToId = authority.UserTo.Id.ToString(),
-                                    Type =
-                                        (CoConServiceApiClient.Model.AuthorityData.TypeEnum)authority.Type
-                                });
-                        }
+                        RegisterAuthorities(authorities, result.Id);
 
                         Data.Dealer.NotifyToClients.MeetingsUpdated();
                         return result;
