@@ -127,7 +127,8 @@ namespace prideren.Tests
         [Fact]
         public void XmlConnect_WithoutAServerVersion_IsAnsweredAndConnects()
         {
-            var receiver = Receiver(new Recorder { AcceptConnect = true }, 1, BODY_TYPE.XML);
+            var accepting = new Recorder { AcceptConnect = true };
+            var receiver = Receiver(accepting, 1, BODY_TYPE.XML);
             var recorder = new Recorder();
             var caller = Receiver(recorder, 1, BODY_TYPE.XML);
             caller.OnSendData += (p, e) => { receiver.ReceiveData(((OnSendDataEventArgs)e).Data); return true; };
@@ -137,7 +138,7 @@ namespace prideren.Tests
                 caller.ConnectPRIDEREN();
                 PRIDEREN_STATE state;
                 do Assert.True(recorder.States.TryTake(out state, 5000)); while (state != PRIDEREN_STATE.CONNECTED);
-                Assert.Equal(PRIDEREN_STATE.CONNECTED, receiver.State);
+                do Assert.True(accepting.States.TryTake(out state, 5000)); while (state != PRIDEREN_STATE.CONNECTED);
             }
             finally
             {
