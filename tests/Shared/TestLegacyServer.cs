@@ -1,8 +1,10 @@
 // Test helper: the legacy server's WCF endpoint (net.tcp .../CoCoS) on a free port of 127.0.0.1, serving the
 // operations that a test's own contract declares (named as the proxy's ICoCoSService), and the module that
-// registers the room service's ICoCoSService client of it, closed with its lifetime scope as 031's is (with the container, which 031 registers too).
+// registers the room service's ICoCoSService client of it (with the container, which 031 registers too).
 // Under Mono a channel connects when it is created, and a Mono ServiceHost waits for that connection's first
-// bytes before it accepts the next one: the client here opens its channel at its first call.
+// bytes before it accepts the next one: the client here opens its channel at its first call. 031 opens a channel a
+// lifetime scope; here all share one, calls taking turns, closed with the container: under load a Mono host now and then
+// never answers a new connection, and a request then hung until the HTTP client's 100 s timeout.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -47,7 +49,7 @@ namespace CoCon.Tests
 
             protected override void Load(ContainerBuilder builder)
             {
-                builder.Register(c => new LazyChannel(_factory)).OnRelease(channel => channel.Close());
+                builder.Register(c => new LazyChannel(_factory)).SingleInstance().OnRelease(channel => channel.Close());
                 builder.Register(c => (ICoCoSService)c.Resolve<LazyChannel>().GetTransparentProxy());
                 builder.Register(c => Context.Container).As<IContainer>().SingleInstance();
             }
@@ -63,14 +65,18 @@ namespace CoCon.Tests
             public override IMessage Invoke(IMessage message)
             {
                 var call = (IMethodCallMessage)message;
-                _channel = _channel ?? _factory.CreateChannel();
-                try
+                lock (_factory)
                 {
-                    return new ReturnMessage(call.MethodBase.Invoke(_channel, call.Args), null, 0, call.LogicalCallContext, call);
-                }
-                catch (TargetInvocationException e)
-                {
-                    return new ReturnMessage(e.InnerException, call);
+                    if (_channel == null || ((ICommunicationObject)_channel).State == CommunicationState.Faulted)
+                        _channel = _factory.CreateChannel();
+                    try
+                    {
+                        return new ReturnMessage(call.MethodBase.Invoke(_channel, call.Args), null, 0, call.LogicalCallContext, call);
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        return new ReturnMessage(e.InnerException, call);
+                    }
                 }
             }
 

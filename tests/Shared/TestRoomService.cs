@@ -67,7 +67,7 @@ namespace CoCon.Tests
 
         public static async Task<T> Within<T>(Task<T> task)
         {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(30000)));
             return await task;
         }
 
@@ -86,7 +86,7 @@ namespace CoCon.Tests
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
-                if (watch.ElapsedMilliseconds > 5000)
+                if (watch.ElapsedMilliseconds > 30000)
                     return false;
                 Thread.Sleep(20);
             }
