@@ -50,34 +50,21 @@ namespace CoCon.Client.Framework.Caliburn.Shell
         /// Passing false clears every issue; the list itself is refreshed only when a
         /// HealthIssuesUpdated event arrives.
         /// </summary>
-        public async void ClearAll()
-        {
-            IsBusy = true;
-            try
-            {
-                await _systemHealthService.ClearAsync(false);
-            }
-            catch (Exception)
-            {
-                TelerikWindowManager.Alert($"Error", $"Failed to clear health issues");
-            }
-            finally
-            {
-                IsBusy = false;
-            }
-        }
+        public void ClearAll() => Clear(false, "Failed to clear health issues");
 
-        public async void ClearResolved()
+        // True limits clearing to issues that already have a resolved event.
+        public void ClearResolved() => Clear(true, "Failed to clear resolved health issues");
+
+        private async void Clear(bool onlyResolved, string failure)
         {
             IsBusy = true;
-            // True limits clearing to issues that already have a resolved event.
             try
             {
-                await _systemHealthService.ClearAsync(true);
+                await _systemHealthService.ClearAsync(onlyResolved);
             }
             catch (Exception)
             {
-                TelerikWindowManager.Alert($"Error", $"Failed to clear resolved health issues");
+                TelerikWindowManager.Alert($"Error", failure);
             }
             finally
             {
