@@ -69,8 +69,9 @@ namespace CoCon.Tests
             var binding = new NetTcpBinding(SecurityMode.None, false) { SendTimeout = TimeSpan.FromSeconds(3) };
             builder.Register(c => new ChannelFactory<ICoCoSService>(binding, new EndpointAddress(_address))).SingleInstance();
             // Opened as it is created: Mono's ServiceHost serves no other client while a channel is connected but unopened.
+            // One for the container, as TestLegacyServer's: under load a Mono host now and then never answers a new connection.
             builder.Register(c => c.Resolve<ChannelFactory<ICoCoSService>>().CreateChannel()).As<ICoCoSService>()
-                .OnActivated(e => ((ICommunicationObject)e.Instance).Open()).UseWcfSafeRelease();
+                .OnActivated(e => ((ICommunicationObject)e.Instance).Open()).UseWcfSafeRelease().SingleInstance();
             builder.Register(c => Context.Container).As<IContainer>().SingleInstance();
         }
 
