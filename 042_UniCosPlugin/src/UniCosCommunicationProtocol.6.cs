@@ -67,8 +67,7 @@ namespace UniCosPlugin
                 if (prideren.SendFNC(PC2CU_ADD_INPUT_ROUTING_GROUP, 0, "O", "C", 0, 0, packet))
                 {
                     // The wait is bounded by _shortWaitTime; on timeout the out value stays the
-                    // empty group created above, yet the method still returns true, so callers
-                    // cannot tell a timeout from success by the return value.
+                    // empty group created above and the method returns false.
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
                         mre.Event.Reset();
@@ -76,6 +75,7 @@ namespace UniCosPlugin
                         // returnInPutGroup null rather than throwing.
                         var p = _audioRoutingPackDic[CU2PC_EVT_INPUT_ROUTING_GROUP_ADDED].Object as UnicosData.UnicosInputRoutingGroup;
                         returnInPutGroup = p;
+                        return true;
                     }
                 }
             }
@@ -89,7 +89,7 @@ namespace UniCosPlugin
                     _audioRoutingPackDic.Remove(CU2PC_EVT_INPUT_ROUTING_GROUP_ADDED);
                 }
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -118,14 +118,15 @@ namespace UniCosPlugin
                 //send the packet to unit and waits for response
                 if (prideren.SendFNC(PC2CU_ADD_OUTPUT_ROUTING_GROUP, 0, "O", "C", 0, 0, packet))
                 {
-                    // Returns true after a timeout as well; only a failed connection check reports
-                    // false.
+                    // Returns false after a timeout or a failed send, as after a failed connection
+                    // check.
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
                         mre.Event.Reset();
                         // A reply of another type makes returnGroup null here.
                         var p = _audioRoutingPackDic[CU2PC_EVT_OUTPUT_ROUTING_GROUP_ADDED].Object as UnicosData.UnicosOutputRoutingGroup;
                         returnGroup = p;
+                        return true;
                     }
                 }
             }
@@ -137,7 +138,7 @@ namespace UniCosPlugin
                 }
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -167,7 +168,7 @@ namespace UniCosPlugin
                 //send the packet to unit and waits for response
                 if (prideren.SendFNC(PC2CU_ADD_SYSTEM_ROUTING_GROUP, 0, "O", "C", 0, 0, packet))
                 {
-                    // After a timeout the empty group from the top is returned together with true.
+                    // After a timeout the empty group from the top is returned together with false.
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
                         mre.Event.Reset();
@@ -175,6 +176,7 @@ namespace UniCosPlugin
                         var p = _audioRoutingPackDic[CU2PC_EVT_SYSTEM_ROUTING_GROUP_ADDED].Object as UnicosData.UnicosSystemRoutingGroup;
 
                         returnGroup = p;
+                        return true;
                     }
                 }
             }
@@ -185,7 +187,7 @@ namespace UniCosPlugin
                     _audioRoutingPackDic.Remove(CU2PC_EVT_SYSTEM_ROUTING_GROUP_ADDED);
                 }
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -341,8 +343,7 @@ namespace UniCosPlugin
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
                         mre.Event.Reset();
-                        // Only a reply naming this gid counts as success; a timeout returns false,
-                        // unlike the add methods.
+                        // Only a reply naming this gid counts as success; a timeout returns false.
                         var pList = _audioRoutingPackDic[CU2PC_EVT_SYSTEM_ROUTING_GROUP_DELETED].Object as PRIDERENParamList;
 
                         if (pList != null && (Convert.ToInt32(pList.GetValue("gid", "0"))) == gpId)
@@ -559,6 +560,7 @@ namespace UniCosPlugin
                                 }
                             }
                         }
+                        return true;
                     }
                 }
             }
@@ -569,9 +571,8 @@ namespace UniCosPlugin
                     _audioRoutingPackDic.Remove(CU2PC_REP_ALL_INPUT_ROUTING_GROUPS);
                 }
             }
-            // Also returned after a timeout, with an empty list, so an empty result does not prove
-            // the unit has no groups.
-            return true;
+            // Reached after a failed send or a timeout, with an empty list.
+            return false;
         }
 
         /// <summary>
@@ -632,6 +633,7 @@ namespace UniCosPlugin
                                 }
                             }
                         }
+                        return true;
                     }
                 }
             }
@@ -642,7 +644,7 @@ namespace UniCosPlugin
                     _audioRoutingPackDic.Remove(CU2PC_REP_ALL_OUTPUT_ROUTING_GROUPS);
                 }
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -702,6 +704,7 @@ namespace UniCosPlugin
                                 }
                             }
                         }
+                        return true;
                     }
                 }
             }
@@ -713,8 +716,8 @@ namespace UniCosPlugin
                     _audioRoutingPackDic.Remove(CU2PC_REP_ALL_SYSTEM_ROUTING_GROUPS);
                 }
             }
-            // True even after a timeout; the list is then empty.
-            return true;
+            // Reached after a failed send or a timeout, with an empty list.
+            return false;
         }
 
         #endregion
