@@ -566,6 +566,8 @@ namespace UniCosPlugin
 
             ManualResetObject po = new ManualResetObject();
             _audioRoutingPackDic.Add(CU2PC_EVT_CARD_READER_ENABLE_EVENT, po);
+            try
+            {
 
             PRIDERENParamList payload = new PRIDERENParamList("uid", unitId, "bttns", buttons);
             if (prideren.SendSET(PC2CU_SET_CARD_READER_ENABLED, 0, payload))
@@ -600,7 +602,11 @@ namespace UniCosPlugin
                     }
                 }
             }
-            _audioRoutingPackDic.Remove(CU2PC_EVT_CARD_READER_ENABLE_EVENT);
+            }
+            finally
+            {
+                _audioRoutingPackDic.Remove(CU2PC_EVT_CARD_READER_ENABLE_EVENT);
+            }
 
             return result;
         }
