@@ -57,7 +57,7 @@ namespace UniCosPlugin
         /// <summary>
         /// The echo thread checks this flag on every pass as its stop signal. Stop echo sets it.
         /// </summary>
-        private bool stopEchoThread;
+        private volatile bool stopEchoThread;
         private Thread echoThread;
         private List<MeetingGroup> echoMeetingGroups;
         private List<MeetingUser> echoMeetingUsers;
@@ -511,7 +511,7 @@ namespace UniCosPlugin
             this.stopEchoThread = false;
             this.echoThread = null;
             // A separate thread keeps the UI thread responsive while frames are sent continuously.
-            this.echoThread = new Thread(this.echoLoop) { Priority = ThreadPriority.Highest };
+            this.echoThread = new Thread(this.echoLoop) { Priority = ThreadPriority.Highest, IsBackground = true };
             this.echoThread.Start();
             // Disabling Start while a loop runs ensures only one echo thread is started from this
             // window at a time.
