@@ -116,7 +116,7 @@ namespace UniCosPlugin
         public void TimersChanged(CoConTimer meetingTimer, List<CoConTimer> delegateTimers, List<CoConGroupTimer> groupTimer, List<CoConTimer> agendaItemTimers, List<CoConTimer> votingItemTimer)
         {
             // check is all timer are reset
-            if (meetingTimer.SpeechTime.TotalMilliseconds < 1 && delegateTimers.Count == 0 && groupTimer.Count == 0 && agendaItemTimers.Count == 0)
+            if (meetingTimer.SpeechTime.TotalMilliseconds < 1 && delegateTimers.Count == 0 && groupTimer.Count == 0 && agendaItemTimers.Count == 0 && votingItemTimer.Count == 0)
             {
                 return;
             }
