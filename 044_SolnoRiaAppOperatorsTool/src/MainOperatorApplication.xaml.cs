@@ -73,6 +73,8 @@ namespace SolnoRia.App.OperatorsTool
             Dispatcher?.BeginInvoke(new Action(() =>
             {
                 GetAdvancedSpeechTimerTemplates();
+                if (ViewModel.MeetingData.OpenedMeeting == null)
+                    return;
                 foreach (var agendaItem in ViewModel.MeetingData.OpenedMeeting.Agenda.GetAllAgendaItems())
                 {
                     agendaItem.LoadSelectedAdvancedSpeechTimerTemplate(_AdvancedSpeechTimerTemplates, ViewModel.RoomData.LoggedInRoomId);

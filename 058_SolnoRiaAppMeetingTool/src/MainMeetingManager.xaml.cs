@@ -170,6 +170,8 @@ namespace SolnoRia.App.MeetingTool
             Dispatcher.BeginInvoke(new Action(() =>
             {
                 GetAdvancedSpeechTimerTemplates();
+                if (ViewModel.MeetingData.OpenedMeeting == null)
+                    return;
                 foreach (var agendaItem in ViewModel.MeetingData.OpenedMeeting.Agenda.GetAllAgendaItems())
                 {
                     agendaItem.LoadSelectedAdvancedSpeechTimerTemplate(_advancedSpeechTimerTemplates, ViewModel.RoomData.LoggedInRoomId);
