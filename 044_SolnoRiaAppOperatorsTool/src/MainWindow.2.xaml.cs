@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Printing;
 using System.Reflection;
@@ -76,7 +77,7 @@ namespace SolnoRia.App.OperatorsTool
 
                 splashScreen = new SplashScreen(true);
                 splashScreen.Version = "v 6.9";
-                Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
+                Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                 {
                     splashScreen.Show();
                 }));
@@ -246,7 +247,8 @@ namespace SolnoRia.App.OperatorsTool
                         {
                             CoCoSFileHelper.CopyFolder(Environment.CurrentDirectory + "\\PDFJS", CoCoSFileHelper.PdfFilePath + "\\PDFJS");
                             var tmpClient = new UdpClient(0);
-                            var portNum = tmpClient.Ttl;
+                            var portNum = ((IPEndPoint)tmpClient.Client.LocalEndPoint).Port;
+                            tmpClient.Close();
                             StartServer(portNum);
                             BindPdfViewer();
                         });
@@ -366,6 +368,8 @@ namespace SolnoRia.App.OperatorsTool
                 }
 
                 logger.Fatal("ReflectionTypeLoadException: " + errorMessage);
+                Application.Current.Shutdown();
+                Process.GetCurrentProcess().Kill();
             }
             catch (Exception e)
             {

@@ -124,7 +124,7 @@ namespace SolnoRia.App.MeetingTool
                 });
 
                 splashScreen = new SplashScreen(true) { Version = "v 6.9" };
-                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)(() =>
+                Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)(() =>
                 {
                     splashScreen.Show();
                 }));
