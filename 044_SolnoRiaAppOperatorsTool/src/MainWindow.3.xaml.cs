@@ -483,6 +483,7 @@ namespace SolnoRia.App.OperatorsTool
             {
                 logger.Info($"====>!ViewModel.IsDatabaseConnected && !databaseWasDisconnected");
                 setConferenceStateChangeButtonsEnabled(false);
+                databaseWasDisconnected = true;
 
                 //some one may manually operate the conference, need nothing to do. when the operator login, the state will refresh.
                 if (ViewModel.MeetingData.ConferenceInRoomState != ConferenceStatus.MeetingActivated)
@@ -490,7 +491,6 @@ namespace SolnoRia.App.OperatorsTool
                     logger.Warn("MainOperatorApplication database connection lost. Trying to reconnect...");
                     // database/server connection has been lost:
                     // set control to waiting state if host lost connection
-                    databaseWasDisconnected = true;
                     ShowBusy(true);
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
