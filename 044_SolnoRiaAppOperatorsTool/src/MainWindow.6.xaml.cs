@@ -420,6 +420,13 @@ namespace SolnoRia.App.OperatorsTool
                                         "", (current, group) => current + "[" + group.Group.Name + "]");
                         weight = votingDetail.VoteUser.User.VotingWeight;
                     }
+                    else
+                    {
+                        name = "";
+                        firstName = "";
+                        mGroup = "";
+                        weight = 0;
+                    }
 
                     // Only details with a voted option produce a User element; units without a
                     // vote are skipped.
