@@ -357,8 +357,9 @@ namespace SolnoRia.App.OperatorsTool
             }
             else
             {
-                // The busy indicator was already shown above and is not cleared on this path.
+                // The busy indicator was already shown above and is cleared on this path.
                 logger.Warn("selected agenda item is null.");
+                ShowBusy(false);
             }
         }
 
@@ -381,6 +382,7 @@ namespace SolnoRia.App.OperatorsTool
             else
             {
                 logger.Warn("selected agenda item is null.");
+                ShowBusy(false);
             }
         }
 
@@ -403,6 +405,7 @@ namespace SolnoRia.App.OperatorsTool
             else
             {
                 logger.Warn("selected agenda item is null.");
+                ShowBusy(false);
             }
         }
 
@@ -428,6 +431,7 @@ namespace SolnoRia.App.OperatorsTool
             else
             {
                 logger.Warn("selected agenda item is null.");
+                ShowBusy(false);
             }
         }
 
@@ -633,17 +637,24 @@ namespace SolnoRia.App.OperatorsTool
 
         public async void PrintBadgeLog(object sender, RoutedEventArgs routedEventArgs)
         {
-            logger.Info("=====>Print badge log button clicked");
-
-            // Badge logs are requested before the printer is built. This handler has no try/catch,
-            // so an exception here escapes the async void handler.
-            ViewModel.Badge.GetUserBadgeLogs();
-            using (var badgeLogPrinter = new BadgeLog(ViewModel, ViewModel.CurrentCultureString))
+            try
             {
-                string originalFileName = ViewModel.MeetingData.OpenedMeeting?.Title ?? string.Empty;
-                originalFileName += "-BadgeLog";
+                logger.Info("=====>Print badge log button clicked");
 
-                await SaveAsPdf(originalFileName, true, badgeLogPrinter);
+                // Badge logs are requested before the printer is built. Exceptions are caught and
+                // logged below.
+                ViewModel.Badge.GetUserBadgeLogs();
+                using (var badgeLogPrinter = new BadgeLog(ViewModel, ViewModel.CurrentCultureString))
+                {
+                    string originalFileName = ViewModel.MeetingData.OpenedMeeting?.Title ?? string.Empty;
+                    originalFileName += "-BadgeLog";
+
+                    await SaveAsPdf(originalFileName, true, badgeLogPrinter);
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error(e);
             }
         }
 

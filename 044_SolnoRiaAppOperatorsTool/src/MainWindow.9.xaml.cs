@@ -499,14 +499,21 @@ namespace SolnoRia.App.OperatorsTool
 
         private async void ButtonBase_OnClick(object sender, RoutedEventArgs e)
         {
-            logger.Info("Present delegates print button clicked");
-
-            using (var presentDelegate = new PresentDelegateResolver(ViewModel, ViewModel.CurrentCultureString))
+            try
             {
-                // A missing meeting title gives the file name "-PresentDelegate". The resolver is
-                // disposed once the save has completed.
-                var defaultFileName = (ViewModel.MeetingData.OpenedMeeting?.Title ?? string.Empty) + "-PresentDelegate";
-                await SaveAsPdf(defaultFileName, true, presentDelegate);
+                logger.Info("Present delegates print button clicked");
+
+                using (var presentDelegate = new PresentDelegateResolver(ViewModel, ViewModel.CurrentCultureString))
+                {
+                    // A missing meeting title gives the file name "-PresentDelegate". The resolver is
+                    // disposed once the save has completed.
+                    var defaultFileName = (ViewModel.MeetingData.OpenedMeeting?.Title ?? string.Empty) + "-PresentDelegate";
+                    await SaveAsPdf(defaultFileName, true, presentDelegate);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex);
             }
         }
 
