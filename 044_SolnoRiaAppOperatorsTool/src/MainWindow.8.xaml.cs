@@ -84,9 +84,9 @@ namespace SolnoRia.App.OperatorsTool
                 // voting items.
                 ViewModel.MeetingData.CorrectVotingDetailInVotingAgenda(new[] { votingAgendaItem });
 
-                // This re-reads ActiveVotingAgendaItem without null checks; it relies on the
-                // active item still being set after the awaits above.
-                if (ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.IsPrint.GetValueOrDefault() && IsWithoutPreviewPrinterEnabled)
+                // This uses the captured item, so it does not depend on the active item still
+                // being set after the awaits above.
+                if (votingAgendaItem.IsPrint.GetValueOrDefault() && IsWithoutPreviewPrinterEnabled)
                 {
                     // With a vote master configured, only the vote master machine prints, so a
                     // result is not printed once per operator console. Without one, every console
@@ -102,12 +102,12 @@ namespace SolnoRia.App.OperatorsTool
                             // the result is saved as a PDF file instead of being spooled.
                             if (selectedPrinter.FullName.Contains("PDF"))
                             {
-                                using (var printer = new VotingResultPrinter(ViewModel, (ResultSortType)PrintSortedBy, ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem))
+                                using (var printer = new VotingResultPrinter(ViewModel, (ResultSortType)PrintSortedBy, votingAgendaItem))
                                 {
                                     // The file title is "<meeting title>-<item sequence>", for
                                     // example "Board-3.2"; a missing part becomes empty, giving
                                     // e.g. "Board-".
-                                    string title = (ViewModel.MeetingData.OpenedMeeting?.Title ?? string.Empty) + "-" + (ViewModel.MeetingData.OpenedMeeting?.Agenda?.ActiveVotingAgendaItem?.SequenceString ?? string.Empty);
+                                    string title = (ViewModel.MeetingData.OpenedMeeting?.Title ?? string.Empty) + "-" + (votingAgendaItem.SequenceString ?? string.Empty);
                                     await SaveAsPdf(title, false, printer);
                                 }
                             }
@@ -116,7 +116,7 @@ namespace SolnoRia.App.OperatorsTool
                                 // For a real printer the PDF is first written to a generated path
                                 // and then that file is sent to the printer.
                                 var path = SendToPrinter.CreateFilePath();
-                                using (var printer = new VotingResultPrinter(ViewModel, (ResultSortType)PrintSortedBy, ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem))
+                                using (var printer = new VotingResultPrinter(ViewModel, (ResultSortType)PrintSortedBy, votingAgendaItem))
                                 {
                                     // The PDF is created inside the using block so the printer is
                                     // disposed before the file is handed to the spooler.
