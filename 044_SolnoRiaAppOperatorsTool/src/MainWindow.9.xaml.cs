@@ -541,11 +541,12 @@ namespace SolnoRia.App.OperatorsTool
                 Task.Factory.StartNew(() =>
                 {
                     ViewModel.RoomData.LoadChoosedSynoptic();
-                    SynopticEditor.BackgroundImagePath = ViewModel.RoomData.CurrentRoomSynoptic.BackgroundImage;
+                    Dispatcher.Invoke(new Action(() =>
+                        SynopticEditor.BackgroundImagePath = ViewModel.RoomData.CurrentRoomSynoptic.BackgroundImage));
                 }).ContinueWith(t =>
                 {
                     ShowBusy(false);
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
 
