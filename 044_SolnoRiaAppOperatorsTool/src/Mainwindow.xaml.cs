@@ -140,10 +140,19 @@ namespace SolnoRia.App.OperatorsTool
             // called off the UI thread.
             Task.Factory.StartNew(() => {
                 logger.Info("=============>Resend meeting infomation task startup");
-                // If the resend throws, the exception stays inside the task and the
-                // ShowBusy(false) below is skipped.
-                ViewModel.MeetingData.ReSendMeetingInfomation();
-                ShowBusy(false);
+                // If the resend throws, the exception is logged and ShowBusy(false) still runs.
+                try
+                {
+                    ViewModel.MeetingData.ReSendMeetingInfomation();
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex, "ReSendMeetingInfo failed!");
+                }
+                finally
+                {
+                    ShowBusy(false);
+                }
             });                                         
         }
 
