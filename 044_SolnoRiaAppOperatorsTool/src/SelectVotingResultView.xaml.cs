@@ -37,7 +37,7 @@ namespace SolnoRia.App.OperatorsTool
         }
 
         /// <summary>
-        /// Stays -1 unless set from outside; while it is -1, closing always reports "no choice".
+        /// Stays -1 unless set from outside or by Ok; while it is -1, closing always reports "no choice".
         /// </summary>
         public int resultOptionId = -1;
 
@@ -77,6 +77,7 @@ namespace SolnoRia.App.OperatorsTool
                 else
                 {
                     ViewModel.Voting.ReponseOperatorChoice(selected.Id);
+                    resultOptionId = selected.Id;
 
                     // Do this to prevent Option being selected again locally when other window reflash this list.
                     selected.OperatorChoice = false;
@@ -99,8 +100,8 @@ namespace SolnoRia.App.OperatorsTool
 
 
         /// <summary>
-        /// Runs on every close, including after Ok, so with resultOptionId at -1 a second -1
-        /// response follows any selection sent by Ok.
+        /// Runs on every close, including after Ok; a -1 response is sent only while
+        /// resultOptionId is still -1, so a selection sent by Ok is not followed by one.
         /// </summary>
         private void ThisControl_Closing(object sender, CancelEventArgs e)
         {
