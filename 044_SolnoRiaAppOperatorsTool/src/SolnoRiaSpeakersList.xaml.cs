@@ -108,7 +108,7 @@ namespace SolnoRia.App.OperatorsTool
 
         private void TurnOffSpeaker(object sender, RoutedEventArgs e)
         {
-            ViewModel.Microphone.SetMicrophoneState(((Seat)((FrameworkElement)sender).DataContext).Number.Value, MicrophoneState.On);
+            ViewModel.Microphone.SetMicrophoneState(((Seat)((FrameworkElement)sender).DataContext).Number.Value, MicrophoneState.Off);
         }
 
         private void PauseResumeSeatSpeechTimer(Seat seat)
