@@ -100,11 +100,10 @@ namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
 
             foreach (ISelectable item in SelectedItems)
             {
-                if (!ItemsSource.Contains(item))
+                // Match by Equals, then swap only when the matching entry is a different instance.
+                var correspondingItem = ItemsSource.FirstOrDefault(x => Equals(x, item));
+                if (correspondingItem != null && !ReferenceEquals(correspondingItem, item))
                 {
-                    // Single uses reference equality here, so it only finds the very instance that
-                    // Contains just failed on (Contains uses Equals).
-                    var correspondingItem = ItemsSource.Single(x => x == item);
                     int index = ItemsSource.IndexOf(correspondingItem);
                     ItemsSource.Remove(correspondingItem);
                     ItemsSource.Insert(index, item);
