@@ -221,10 +221,20 @@ namespace CoCon.InterpreterApplication.Configuration
                 Channels = new LanguageChannel[] { },
                 DeskConfigurations = new InterpretationDeskConfiguration[] { },
             };
-            var viewModel = await CreateConfigurationViewmodel(config);
+            try
+            {
+                var viewModel = await CreateConfigurationViewmodel(config);
 
-            ActivateItem(viewModel);
-            IsBusy = false;
+                ActivateItem(viewModel);
+            }
+            catch (Exception)
+            {
+                TelerikWindowManager.Alert("Error", "Creating configuration failed");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         private async Task<InterpretationConfigurationViewModel> CreateConfigurationViewmodel(Client.Framework.Services.Interpretation.InterpretationConfiguration config)
@@ -309,18 +319,29 @@ namespace CoCon.InterpreterApplication.Configuration
 
             IsBusy = true;
 
-            // SaveConfiguration is async void and is not awaited, so the clone is taken from the
-            // in-memory item and may be created before the save on the server has finished.
-            SaveConfiguration();
+            try
+            {
+                // The item is saved and awaited first when it can be, so the clone is created
+                // after the save on the server has finished.
+                var maximumNumberOfChannels = await _audioRoutingService.GetMaximumNumberOfLanguageChannelsAsync();
+                if (!ActiveItem.IsLocked && ActiveItem.CanSave(maximumNumberOfChannels))
+                    await ActiveItem.Save();
 
-            // The clone gets the first unused "ConfigurationN" name among the loaded items, so it
-            // never collides with a name shown in this screen.
-            var config = ActiveItem.Clone(GenerateConfigurationName());
-            var saved = await _interpretationService.CreateInterpretationConfigurationAsync(config);
+                // The clone gets the first unused "ConfigurationN" name among the loaded items, so it
+                // never collides with a name shown in this screen.
+                var config = ActiveItem.Clone(GenerateConfigurationName());
+                var saved = await _interpretationService.CreateInterpretationConfigurationAsync(config);
 
-            ActivateItem(new InterpretationConfigurationViewModel(CreateConfigurationDescription(saved), _interpretationService, _audioRoutingService, _room.Booths));
-
-            IsBusy = false;
+                ActivateItem(new InterpretationConfigurationViewModel(CreateConfigurationDescription(saved), _interpretationService, _audioRoutingService, _room.Booths));
+            }
+            catch (Exception)
+            {
+                TelerikWindowManager.Alert("Error", "Cloning configuration failed");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         public bool CanActivateConfiguration => ActiveItem != null;
@@ -409,7 +430,7 @@ namespace CoCon.InterpreterApplication.Configuration
                 var descriptions = await _interpretationService.GetInterpretationConfigurationsAsync();
 
                 // The busy flag is cleared before the item list is rebuilt; the finally block
-                // clears it again, so it also ends up false when a FaultException is thrown.
+                // clears it again, so it also ends up false when a call fails.
                 IsBusy = false;
                 Items.Clear();
                 // Items are ordered by Id so the tab order stays stable across reloads. Only the
@@ -422,12 +443,10 @@ namespace CoCon.InterpreterApplication.Configuration
                     }));
 
                 // The active configuration is preferred; otherwise the first item is shown.
-                // SingleOrDefault throws if two items carry the active flag, and the catch only
-                // handles FaultException.
                 if (Items.Any())
                     ActivateItem(Items.SingleOrDefault(c => c.IsActiveConfiguration) ?? Items.First());
             }
-            catch (FaultException)
+            catch (Exception)
             {
                 TelerikWindowManager.Alert("Error", "Getting configuration failed.");
             }
