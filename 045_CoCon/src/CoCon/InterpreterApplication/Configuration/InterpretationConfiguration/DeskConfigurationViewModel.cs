@@ -126,9 +126,8 @@ namespace CoCon.InterpreterApplication.Configuration.InterpretationConfiguration
     {
       foreach (var c in OutputChannels)
       {
-        // Channel A's order is kept selected when it was previously unselected, though a selected
-        // A that is missing from selected is dropped. The && binds tighter than the ||.
-        c.IsSelected = selected != null && selected.OfType<AllowedOutputChannelViewModel>().Contains(c) || (c.Order == _channelA && !c.IsSelected);
+        // Channel A's order is always kept selected. The && binds tighter than the ||.
+        c.IsSelected = selected != null && selected.OfType<AllowedOutputChannelViewModel>().Contains(c) || c.Order == _channelA;
 
         if(c.Order == _channelB && !c.IsSelected)
           _channelB = _channelA;
