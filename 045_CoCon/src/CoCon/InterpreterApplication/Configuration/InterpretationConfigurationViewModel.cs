@@ -361,9 +361,9 @@ namespace CoCon.InterpreterApplication.Configuration
             }
 
             var index = 0;
-            // Orders are renumbered 0, 1, 2 and so on, in collection order. Floor was added first,
-            // so it keeps 0 as long as it stays first.
-            var channels = Channels.ToList();
+            // Orders are renumbered 0, 1, 2 and so on, following the current Order. Floor has the
+            // lowest Order, so it keeps 0.
+            var channels = Channels.OrderBy(c => c.Order).ToList();
             foreach (var channel in channels)
             {
                 channel.Order = index;
