@@ -26,11 +26,12 @@ namespace CoCon.InterpreterApplication.Languages
     public partial class LanguagesView : UserControl, IHandle<NewLanguageCommand>
     {
         /// <summary>
-        /// This constructor does not call InitializeComponent, so MyLanguages stays null and Handle
-        /// would throw if this instance receives the command.
+        /// This constructor calls InitializeComponent so MyLanguages is available when Handle
+        /// receives the command.
         /// </summary>
         public LanguagesView(IEventAggregator eventAggregator)
         {
+            InitializeComponent();
             eventAggregator.Subscribe(this);
         }
 
