@@ -128,15 +128,24 @@ namespace CoCon.InterpreterApplication.Messaging
         public bool CanSendMessage => Booths.Any(b => b.IsSelected) && !string.IsNullOrEmpty(Text);
 
         /// <summary>
-        /// async void: a failure in SendMessageAsync is not caught here and IsBusy then stays true.
+        /// async void: a failure in SendMessageAsync is caught here and shown as an alert; IsBusy is always reset.
         /// </summary>
         public async void SendMessage()
         {
             IsBusy = true;
 
-            await _interpretationService.SendMessageAsync(Text, AudibleBeep, Booths.Where(b => b.IsSelected).Select(b => b.Booth.Number).ToArray());
-
-            IsBusy = false;
+            try
+            {
+                await _interpretationService.SendMessageAsync(Text, AudibleBeep, Booths.Where(b => b.IsSelected).Select(b => b.Booth.Number).ToArray());
+            }
+            catch (Exception)
+            {
+                TelerikWindowManager.Alert("Error", "Failed to send message");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         #endregion Send Message
