@@ -36,6 +36,7 @@ namespace CoCon.InterpreterApplication.Monitoring
         private readonly IEventAggregator _eventAggregator;
         private string _activeConfigurationName;
         private bool _isBusy;
+        private int _activationVersion;
 
         public IObservableCollection<ChannelStateViewModel> Channels { get; set; }
         public IObservableCollection<BoothStateViewModel> Booths { get; private set; }
@@ -95,11 +96,13 @@ namespace CoCon.InterpreterApplication.Monitoring
 
         /// <summary>
         /// Rebuilds everything from a fresh snapshot. It also runs again on every Interactio
-        /// connection change, so it clears the lists first. Being async void, exceptions from the
-        /// awaited calls are not observed by the caller, and the finally still resets IsBusy.
+        /// connection change, so it clears the lists again after the reads, and a run overtaken by
+        /// a newer one drops its snapshot. Failures are caught here and shown as an alert; the
+        /// latest run resets IsBusy.
         /// </summary>
         protected override async void OnActivate()
         {
+            var version = ++_activationVersion;
             try
             {
                 IsBusy = true;
@@ -113,6 +116,14 @@ namespace CoCon.InterpreterApplication.Monitoring
                 var deskStates = await _interpretationService.GetDeskStatesAsync();
                 var qualities = await _interpretationService.GetChannelQualitiesAsync();
                 var listeners = await _interpretationService.GetChannelListenersAsync();
+
+                if (version != _activationVersion)
+                {
+                    return;
+                }
+
+                Booths.Clear();
+                Channels.Clear();
 
                 ActiveConfigurationName = config.Name;
 
@@ -147,9 +158,16 @@ namespace CoCon.InterpreterApplication.Monitoring
 
                 _eventAggregator.Subscribe(this);
             }
+            catch (Exception)
+            {
+                TelerikWindowManager.Alert("Error", "Getting monitoring data failed.");
+            }
             finally
             {
-                IsBusy = false;
+                if (version == _activationVersion)
+                {
+                    IsBusy = false;
+                }
             }
         }
 
@@ -279,9 +297,8 @@ namespace CoCon.InterpreterApplication.Monitoring
 
                 foreach (var boothNumber in channel.Booths)
                 {
-                    // SingleOrDefault throws if a booth has more than one desk state in this read.
-                    var question = states.SingleOrDefault(x => x.Booth == boothNumber);
-                    if (question != null)
+                    // Every desk state of the booth in this read is applied.
+                    foreach (var question in states.Where(x => x.Booth == boothNumber))
                     {
                         Booths
                             .SingleOrDefault(x => x.Booth == boothNumber)?
