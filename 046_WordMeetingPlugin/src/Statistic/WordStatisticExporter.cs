@@ -419,9 +419,8 @@ namespace WordMeetingPlugin.Statistic
             VotingAgendaItem voteAgendaItem = agendaItem as VotingAgendaItem;
             if (voteAgendaItem != null)
             {
-                // This filters by type only, ignoring IsExport, so every listed setting gets a row
-                // even when it is not selected for export.
-                meetingAgendaExports = exportSettings.AgendaExports.Where(x => VOTE_EXPORTS.Contains(x.Type)).ToList();
+                // This filters by type and IsExport, so only settings selected for export get a row.
+                meetingAgendaExports = exportSettings.AgendaExports.Where(x => VOTE_EXPORTS.Contains(x.Type) && x.IsExport).ToList();
 
                 // An authority vote adds three rows (registered, present, voted) to the table. It
                 // only does so when the item has authority votes and that export is enabled. If
@@ -433,9 +432,8 @@ namespace WordMeetingPlugin.Statistic
             }
             else
             {
-                // This filters by type only, as the voting branch does; IsExport is not consulted
-                // for these rows.
-                meetingAgendaExports = exportSettings.AgendaExports.Where(x => NON_VOTE_EXPORTS.Contains(x.Type)).ToList();
+                // This filters by type and IsExport, as the voting branch does.
+                meetingAgendaExports = exportSettings.AgendaExports.Where(x => NON_VOTE_EXPORTS.Contains(x.Type) && x.IsExport).ToList();
 
                 rowCount = meetingAgendaExports.Count;
             }
