@@ -1266,7 +1266,7 @@ namespace QuasaVo.Biometrics
                                                                                           scanFormatInfo,
                                                                                           buffer,
                                                                                           fingerDetections);
-                previewEvent(new NBBiometricsContext(hBiometricsContext, false), e);
+                if (previewEvent != null) previewEvent(new NBBiometricsContext(hBiometricsContext, false), e);
                 // The handler may change ScanStatus, and the new value is written back through the
                 // ref argument for native code to see.
                 peStatus = e.ScanStatus;
