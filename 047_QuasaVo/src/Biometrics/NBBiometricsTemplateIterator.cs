@@ -102,8 +102,9 @@ namespace QuasaVo.Biometrics
         {
             try
             {
-                // Frees the last pin; Terminate called twice would free an already freed handle.
+                // Frees the last pin and clears the field, so later calls find nothing to free.
                 _currentHandle?.Free();
+                _currentHandle = null;
                 return NBErrors.Ok;
             }
             catch (Exception ex)
