@@ -1111,7 +1111,7 @@ namespace QuasaVo.Devices
 		
 		public static NBDevice ConnectToSpi(string spiName, int awakePin, int resetPin)
 		{
-			return ConnectToSpi(spiName, awakePin, resetPin, 0);
+			return ConnectToSpi(spiName, awakePin, resetPin, 0u);
 		}
 
 		/// <summary>
