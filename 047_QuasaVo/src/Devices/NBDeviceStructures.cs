@@ -63,9 +63,9 @@ namespace QuasaVo.Devices
 			this._eSecurityModel = _eSecurityModel;
 			this._bSupportsExtractOnDevice = _bSupportsExtractOnDevice;
 			this._iDefaultUserImageType = _iDefaultUserImageType;
-			// The marshaler needs exactly 50 elements for a ByValArray. An empty array here does
-			// not fill that size when the struct is marshaled.
-			Reserved = new sbyte[] { };
+			// The marshaler needs exactly 50 elements for a ByValArray, so the array is allocated
+			// at that size.
+			Reserved = new sbyte[50];
 		}
 	};
 
