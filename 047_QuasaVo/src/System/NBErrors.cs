@@ -207,7 +207,7 @@ namespace QuasaVo.System
 				else if (typeof(OutOfMemoryException) == hType)
 					iErrorCode = ErrorOutOfMemory;
 
-				else if (typeof(ExternalException) == hType)
+				else if (typeof(ExternalException) == hType || typeof(COMException) == hType || typeof(Win32Exception) == hType)
 				{
 					// Starts from the HRESULT-style ErrorCode; the Win32 branch may replace it
 					// below.
