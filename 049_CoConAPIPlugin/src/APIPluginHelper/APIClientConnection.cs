@@ -29,17 +29,17 @@ namespace CoConAPIPlugin.APIPluginHelper
         /// </summary>
         public bool TryAddClient(string id)
         {
-            if(!this.ConnectedClients.ContainsKey(id))
+            lock (lockObj)
             {
-                var client = new CoConAPIClient(id);                
-                lock (lockObj)
+                if(!this.ConnectedClients.ContainsKey(id))
                 {
+                    var client = new CoConAPIClient(id);                
                     ConnectedClients.Add(id, client);
+                    // A client removes itself from this map once its 180-second silence timeout fires.
+                    // That call arrives on a timer thread.
+                    client.ApiClientConnectionLost += HandleApiClientConnectionLost;
+                    return true;
                 }
-                // A client removes itself from this map once its 180-second silence timeout fires.
-                // That call arrives on a timer thread.
-                client.ApiClientConnectionLost += HandleApiClientConnectionLost;
-                return true;
             }
             return false;
         }
@@ -129,9 +129,12 @@ namespace CoConAPIPlugin.APIPluginHelper
                 logger.Trace(message);
                 lock (lockObj)
                 {
-                    // First throws InvalidOperationException when no connected client has this id.
-                    var client = this.ConnectedClients.First(x => x.Key == id).Value;
-                    client.EnQueue(message);
+                    // Nothing is sent when no connected client has this id.
+                    CoConAPIClient client;
+                    if (this.ConnectedClients.TryGetValue(id, out client))
+                    {
+                        client.EnQueue(message);
+                    }
                 }
             }
         }
