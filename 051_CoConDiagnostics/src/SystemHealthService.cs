@@ -34,7 +34,8 @@ public class SystemHealthService : ISystemHealthService,
     /// </summary>
     public ICollection<HealthIssue> GetHealthIssues()
     {
-        return new List<HealthIssue>(_healthIssues);
+        lock (_healthIssues)
+            return new List<HealthIssue>(_healthIssues);
     }
 
         /// <summary>
@@ -43,7 +44,8 @@ public class SystemHealthService : ISystemHealthService,
         /// </summary>
         public void Clear(bool resolvedOnly)
         {
-            _healthIssues.RemoveAll(hi => !resolvedOnly || hi.IsResolved);
+            lock (_healthIssues)
+                _healthIssues.RemoveAll(hi => !resolvedOnly || hi.IsResolved);
             _eventPublisher.Publish(new HealthIssuesUpdated());
         }
 
@@ -89,6 +91,8 @@ public class SystemHealthService : ISystemHealthService,
             /// </summary>
             public Task Handle(CentralUnitConnectionChanged connectionChanged)
             {
+              lock (_healthIssues)
+              {
                 // Add CentralUnitConnectionLost
                 if (!connectionChanged.IsConnected && _healthIssues.OfType<CentralUnitConnectionLost>().All(hi => hi.IsResolved))
                     AddHealdIssue(new CentralUnitConnectionLost
@@ -111,6 +115,7 @@ public class SystemHealthService : ISystemHealthService,
                         });
                     }
                 }
+              }
 
                 return Task.CompletedTask;
             }
