@@ -37,6 +37,11 @@ namespace ftp
         byte[] m_buffer;
 
         /// <summary>
+        /// Text received after the last LF, kept until the rest of its line arrives.
+        /// </summary>
+        string m_pending = "";
+
+        /// <summary>
         /// Cleared by Dispose and on any send, receive or handling failure. Both worker loops exit
         /// once it is false.
         /// </summary>
@@ -310,7 +315,7 @@ namespace ftp
             m_threadRX = new Thread(ThreadRX);
             m_threadRX.Start();
 
-            m_queueTX = new Queue(100);
+            m_queueTX = Queue.Synchronized(new Queue(100));
             m_eventTX = new ManualResetEvent(false);
             m_threadTX = new Thread(ThreadTX);
             m_threadTX.Start();
@@ -688,7 +693,7 @@ namespace ftp
         #region HandleReceivedString
         /// <summary>
         /// Splits on LF and removes every CR, so "USER a\r\nPASS b\r\n" yields "USER a" and "PASS
-        /// b". The empty tail after the last LF is skipped.
+        /// b". Text after the last LF waits in m_pending for the rest of its line.
         /// </summary>
         public void HandleReceivedString(string data)
         {
@@ -699,6 +704,11 @@ namespace ftp
             {
                 if (!m_ftp.UseAsTcpIpOnly)
                 {
+                    data = m_pending + data;
+                    int last = data.LastIndexOf((char)10);
+                    m_pending = data.Substring(last + 1);
+                    data = data.Substring(0, last + 1);
+
                     foreach (string command in data.Split(sep))
                     {
                         if (null != command && "" != command)
