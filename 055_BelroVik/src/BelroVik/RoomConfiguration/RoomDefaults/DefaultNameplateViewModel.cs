@@ -75,10 +75,17 @@ namespace CoCon.RoomConfiguration.RoomDefaults
 
             // The bitmap is saved first and shown only after the save succeeds; a failing save
             // leaves the old image.
-            BitmapImage data = new BitmapImage(new System.Uri(dialog.FileName));
-            await _roomConfigurationService.SaveDefaultNameplateAsync(ImageBytesConverter.GetDataFromImage(data));
+            try
+            {
+                BitmapImage data = new BitmapImage(new System.Uri(dialog.FileName));
+                await _roomConfigurationService.SaveDefaultNameplateAsync(ImageBytesConverter.GetDataFromImage(data));
 
-            NameplateBitmap = data;
+                NameplateBitmap = data;
+            }
+            catch (System.Exception e)
+            {
+                _log.Error(e);
+            }
         }
 
         /// <summary>
@@ -88,8 +95,15 @@ namespace CoCon.RoomConfiguration.RoomDefaults
 
         public async void ClearNameplate()
         {
-            await _roomConfigurationService.RemoveDefaultNameplateAsync();
-            NameplateBitmap = null;
+            try
+            {
+                await _roomConfigurationService.RemoveDefaultNameplateAsync();
+                NameplateBitmap = null;
+            }
+            catch (System.Exception e)
+            {
+                _log.Error(e);
+            }
         }
 
         private void OpenFileDialog_FileOk(object sender, CancelEventArgs e)
@@ -100,9 +114,16 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 return;
             }
 
-            if (IsImageValid(dialog.FileName))
+            try
             {
-                return;
+                if (IsImageValid(dialog.FileName))
+                {
+                    return;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                _log.Error(ex);
             }
 
             TelerikWindowManager.Alert("Error", "The selected file is not suited for displaying on an electronic nameplate.\r\n Please ensure to select a black-and-white bitmap of resolution 300x1440$#");
