@@ -404,13 +404,13 @@ namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
       }
       else
       {
-        // The stride assumes 4 bytes per pixel.
-        var width = sourceWidth * 4;
+        // The stride follows the source's bits per pixel.
+        var width = (sourceWidth * source.Format.BitsPerPixel + 7) / 8;
         var pixels = new byte[width * sourceHeight];
         source.CopyPixels(pixels, width, 0);
 
         bt = BitmapSource.Create(sourceWidth, sourceHeight, standardDpi, standardDpi,
-          source.Format, null, pixels, width);
+          source.Format, source.Palette, pixels, width);
       }
 
       var result = new TransformedBitmap(
