@@ -13,8 +13,8 @@ namespace CoCon.RoomConfiguration.RoomDefaults
     {
         #region EventsHandling
         /// <summary>
-        /// Color setters invoke this without a null check, so a handler must be attached before
-        /// TextColor or Background is assigned through the property.
+        /// Color setters invoke this only when a handler is attached, so TextColor or Background
+        /// may be assigned through the property before a handler is attached.
         /// </summary>
         public EventHandler OnStandbyScreenColorsChanged;
         public EventHandler OnStandbyScreenDateTimeChanged;
@@ -49,7 +49,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
                 this.NotifyOfPropertyChange(() => this.TextColor);
                 // Fires after the property notification so the bound view already shows the new
                 // colour when the update is scheduled.
-                this.OnStandbyScreenColorsChanged(this, EventArgs.Empty);
+                this.OnStandbyScreenColorsChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -69,7 +69,7 @@ namespace CoCon.RoomConfiguration.RoomDefaults
 
                 this._background = value;
                 this.NotifyOfPropertyChange(() => this.Background);
-                this.OnStandbyScreenColorsChanged(this, EventArgs.Empty);
+                this.OnStandbyScreenColorsChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
