@@ -173,8 +173,16 @@ namespace CoCon.RoomConfiguration.RoomDefaults
         {
             if (this.colorUpdateTask != null)
             {
-                await this.colorUpdateTask;
+                try
+                {
+                    await this.colorUpdateTask;
+                }
+                catch (Exception)
+                {
+                }
                 this.colorsUpdateToken.Dispose();
+                this.colorsUpdateToken = null;
+                this.colorUpdateTask = null;
             }
             if (StandbyScreenSettings != null)
             {
