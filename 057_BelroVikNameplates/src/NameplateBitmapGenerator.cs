@@ -43,6 +43,7 @@ namespace BelroVik.Nameplates
                             using (generateImage.Item1)
                             {
                                 generateImage.Item1.Write(updatedBitmapStream);
+                                updatedBitmapStream.Position = 0;
                                 using (Image image = Image.FromStream(updatedBitmapStream))
                                 {
                                     gfx.DrawImage(image, rect.Location);
