@@ -34,7 +34,7 @@ namespace BelroVik.Nameplates
                 if (source.Contains(fontFamilyName[i]))
                 {
                     var styles = fontFamilyName[i].Split(' ');
-                    source = GetFontName(font, styles[0], styles[1]);
+                    source = GetFontName(source, styles[0], styles[1]);
                 }
             }
             string[] fontStyles = source.Split(' ');
