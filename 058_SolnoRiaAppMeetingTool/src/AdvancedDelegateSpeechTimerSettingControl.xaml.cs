@@ -42,8 +42,7 @@ namespace SolnoRia.App.MeetingTool
         }
 
         /// <summary>
-        /// Replacing AllDelegates appends rows for the new set to AllDelegateSettings without
-        /// clearing the existing ones.
+        /// Replacing AllDelegates rebuilds AllDelegateSettings with rows for the new set.
         /// </summary>
         private static void OnAllDelegatesPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -260,6 +259,7 @@ namespace SolnoRia.App.MeetingTool
         /// </summary>
         public void GenerateAllDelegateSettings()
         {
+            AllDelegateSettings.Clear();
             foreach (var d in AllDelegates.OrderBy(d => d.Name))
             {
                 AllDelegateSettings.Add(new AdvancedDelegateSpeechTimerSettingsEx(d, OnGroupsSelectionChanged));
