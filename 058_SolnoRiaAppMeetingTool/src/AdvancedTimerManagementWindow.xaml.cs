@@ -264,32 +264,42 @@ namespace SolnoRia.App.MeetingTool
 
         private async void ListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Only the first added item is taken; an empty selection yields null and clears the
-            // detail collections below.
-            SelectedTemplate = e.AddedItems.OfType<AdvancedSpeechTimerTemplate>().FirstOrDefault();
-
-            if (SelectedTemplate != null)
+            try
             {
-                // The detail fetch runs after SelectedTemplate is set, so a fast second selection
-                // can finish first and be overwritten by this older result.
-                var template = await ViewModel.AdvancedSpeechTimer.GetTemplateDetail(SelectedTemplate.Id);
-                // Replacing the collections rather than filling them gives the controls the
-                // fetched instances, which Save later sends back as they are.
-                GroupSettings = template.GroupSpeechTimerSettings;
-                DelegateSettings = template.DelegateSpeechTimerSettings;
-            }
-            else
-            {
-                // Clear keeps the current instances, which may be the ones last fetched from a
-                // template detail.
-                GroupSettings.Clear();
-                DelegateSettings.Clear();
-            }
+                // Only the first added item is taken; an empty selection yields null and clears the
+                // detail collections below.
+                SelectedTemplate = e.AddedItems.OfType<AdvancedSpeechTimerTemplate>().FirstOrDefault();
 
-            // CanTemplateSelected and CanMakeDefault are computed, so bindings refresh only when
-            // these names are raised.
-            RaisePropertyChanged(nameof(CanTemplateSelected));
-            RaisePropertyChanged(nameof(CanMakeDefault));
+                if (SelectedTemplate != null)
+                {
+                    // The detail fetch runs after SelectedTemplate is set; a result that arrives
+                    // after a newer selection is discarded.
+                    var selected = SelectedTemplate;
+                    var template = await ViewModel.AdvancedSpeechTimer.GetTemplateDetail(selected.Id);
+                    if (selected != SelectedTemplate)
+                        return;
+                    // Replacing the collections rather than filling them gives the controls the
+                    // fetched instances, which Save later sends back as they are.
+                    GroupSettings = template.GroupSpeechTimerSettings;
+                    DelegateSettings = template.DelegateSpeechTimerSettings;
+                }
+                else
+                {
+                    // Clear keeps the current instances, which may be the ones last fetched from a
+                    // template detail.
+                    GroupSettings.Clear();
+                    DelegateSettings.Clear();
+                }
+
+                // CanTemplateSelected and CanMakeDefault are computed, so bindings refresh only when
+                // these names are raised.
+                RaisePropertyChanged(nameof(CanTemplateSelected));
+                RaisePropertyChanged(nameof(CanMakeDefault));
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
         }
 
         private async void Cancel_Click(object sender, RoutedEventArgs e)
@@ -423,12 +433,20 @@ namespace SolnoRia.App.MeetingTool
             // handler; this guard skips the service call when the template is already instant.
             var setInstant = !(SelectedTemplate.IsInstant ?? false);
 
-            if (setInstant)
-                setInstant = await _viewModel.AdvancedSpeechTimer.SetInstantTemplate(SelectedTemplate.Id, true);
+            try
+            {
+                if (setInstant)
+                    setInstant = await _viewModel.AdvancedSpeechTimer.SetInstantTemplate(SelectedTemplate.Id, true);
 
-            if (setInstant)
-                foreach (var template in Templates)
-                    template.IsInstant = template.Id == SelectedTemplate.Id;
+                if (setInstant)
+                    foreach (var template in Templates)
+                        template.IsInstant = template.Id == SelectedTemplate.Id;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                RaisePropertyChanged(nameof(SelectedTemplate));
+            }
         }
 
         private async void SetInstant_OnUnchecked(object sender, RoutedEventArgs e)
@@ -439,11 +457,19 @@ namespace SolnoRia.App.MeetingTool
             // A null IsInstant counts as not instant, so unchecking then makes no call.
             var unsetInstant = SelectedTemplate.IsInstant ?? false;
 
-            if (unsetInstant)
-                unsetInstant = await _viewModel.AdvancedSpeechTimer.SetInstantTemplate(SelectedTemplate.Id, false);
+            try
+            {
+                if (unsetInstant)
+                    unsetInstant = await _viewModel.AdvancedSpeechTimer.SetInstantTemplate(SelectedTemplate.Id, false);
 
-            if (unsetInstant)
-                SelectedTemplate.IsInstant = false;
+                if (unsetInstant)
+                    SelectedTemplate.IsInstant = false;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                RaisePropertyChanged(nameof(SelectedTemplate));
+            }
         }
     }
 }
