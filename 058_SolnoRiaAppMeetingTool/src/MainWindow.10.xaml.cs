@@ -414,17 +414,20 @@ namespace SolnoRia.App.MeetingTool
                             if (meetingUser.Seat != null)
                             {
                                 // Offline seats may arrive without a collection. Each seat is
-                                // cleared and then given only this meeting user.
+                                // cleared once and then given every meeting user that references it.
                                 if (meetingUser.Seat.MeetingUsers == null)
                                 {
                                     meetingUser.Seat.MeetingUsers = new ObservableCollection<MeetingUser>();
                                 }
 
-                                meetingUser.Seat.MeetingUsers.Clear();
+                                if (!OfflineSeatCollection.Contains(meetingUser.Seat))
+                                {
+                                    meetingUser.Seat.MeetingUsers.Clear();
+                                    // Each seat is added only once to the offline seat collection.
+                                    OfflineSeatCollection.Add(meetingUser.Seat);
+                                }
+
                                 meetingUser.Seat.MeetingUsers.Add(meetingUser);
-                                // If two meeting users reference the same seat object, the seat is
-                                // added once per user and keeps only the last of them.
-                                OfflineSeatCollection.Add(meetingUser.Seat);
                             }
                         }
                     }
