@@ -70,8 +70,9 @@ namespace SolnoRia.App.MeetingTool
         private async void btnOpenExistingMeeting_Click(object sender, RoutedEventArgs e)
         {
             var meeting = (Meeting) lstMeetingSelection.SelectedItem;
-            // The selected item is read before any null check, so with nothing selected this line
-            // throws. The later "meeting != null" tests never see a null here.
+            // With nothing selected the handler returns at once, so the later "meeting != null"
+            // tests never see a null here.
+            if (meeting == null) return;
             if ((meeting.State == MeetingStatus.Prepared.ToString()) || 
                 (meeting.State == MeetingStatus.Running.ToString()) || 
                 (meeting.State.Equals(MeetingStatus.New.ToString(), StringComparison.InvariantCultureIgnoreCase)))
