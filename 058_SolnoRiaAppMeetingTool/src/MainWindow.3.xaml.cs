@@ -331,8 +331,8 @@ namespace SolnoRia.App.MeetingTool
             #endregion Delegate integrity
 
 
-            // In the async path IsBusy is only reset when the save returns without throwing; an
-            // exception is logged and leaves it set.
+            // In the async path IsBusy is reset when the save returns; an exception is logged,
+            // reported to the user and also resets it.
             IsBusy = true;
             if (assync)
             {
@@ -373,6 +373,14 @@ namespace SolnoRia.App.MeetingTool
                     catch (Exception ex)
                     {
                         _logger.Error(ex, ex.Message);
+                        IsBusy = false;
+                        Dispatcher.Invoke((Action)(() =>
+                        {
+                            string msg, caption;
+                            new LocTextExtension("Localization:Clients:MeetingSaveError").ResolveLocalizedValue(out msg);
+                            new LocTextExtension("Localization:Clients:Error").ResolveLocalizedValue(out caption);
+                            CoCosMessageBox.Show(msg, caption, MessageButtonOption.OK, MessageType.Warning, Title);
+                        }));
                     }
                 }).ContinueWith((result) =>
                 {
@@ -419,6 +427,10 @@ namespace SolnoRia.App.MeetingTool
                     catch (Exception ex)
                     {
                         _logger.Error(ex, ex.Message);
+                    }
+                    finally
+                    {
+                        IsBusy = false;
                     }
                 }), System.Windows.Threading.DispatcherPriority.Background);
             }
@@ -488,10 +500,9 @@ namespace SolnoRia.App.MeetingTool
 
                 try
                 {
-                    // The plugin save runs on the UI thread through BeginInvoke, so exceptions
-                    // thrown inside it are not caught by the surrounding try, and IsBusy is
-                    // cleared before the save itself has run.
-                    Dispatcher.BeginInvoke((Action)delegate ()
+                    // The plugin save runs on the UI thread through Invoke, which blocks until it
+                    // completes, so exceptions thrown inside it reach the surrounding try.
+                    Dispatcher.Invoke((Action)delegate ()
                     {
                         selectedplugin.SaveMeeting(ViewModel.MeetingData.OpenedMeeting, dialog.FileName);
                     });
