@@ -309,9 +309,9 @@ namespace SolnoRia.App.MeetingTool
 
             AreLecturersMissing(ViewModel.MeetingData.OpenedMeeting.Agenda.AgendaItems, ref missingLecturers);
 
-            // Missing groups alone do not prompt the user; they are only removed together with
-            // missing users or lecturers. Answering No cancels the whole save.
-            if (missingUsers.Count > 0 || missingLecturers.Count > 0)
+            // Missing users, groups or lecturers each prompt the user. Answering No cancels the
+            // whole save.
+            if (missingUsers.Count > 0 || missingGroups.Count > 0 || missingLecturers.Count > 0)
             {
                 if (CoCosMessageBox.Show(LocalTextHelper.GetLocText("MeetingSaveMissingDelegates"), "", MessageButtonOption.YesNo, MessageType.Question, Title)
                         == MessageBoxResult.Yes)

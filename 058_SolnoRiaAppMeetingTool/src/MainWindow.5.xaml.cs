@@ -124,9 +124,8 @@ namespace SolnoRia.App.MeetingTool
             }
             //verify Lecturers
             AreLecturersMissing(ViewModel.MeetingData.OpenedMeeting.Agenda.AgendaItems, ref missingLecturers);
-            // Missing groups alone never trigger the prompt. They are only removed when missing
-            // users or lecturers are found as well.
-            if (missingMeetingUsers.Count > 0 || missingLecturers.Count > 0)
+            // Missing users, groups or lecturers each trigger the prompt.
+            if (missingMeetingUsers.Count > 0 || missingMeetingGroups.Count > 0 || missingLecturers.Count > 0)
             {
                 string strText;
                 new LocTextExtension("Localization:Clients:MeetingSaveMissingDelegates").ResolveLocalizedValue(out strText);
@@ -305,8 +304,16 @@ namespace SolnoRia.App.MeetingTool
                                 });
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            _logger.Error(ex, ex.Message);
+                            this.Dispatcher.BeginInvoke((Action)delegate
+                            {
+                                string strErrorText = LocalTextHelper.GetLocText("MeetingSaveError");
+                                string strCaption = LocalTextHelper.GetLocText("Error");
+                                CoCosMessageBox.Show(strErrorText, strCaption, MessageButtonOption.Ok, MessageType.Warn,
+                                    this.Title);
+                            });
                         }
 
                         // IsBusy is cleared after the try block, so the busy state ends even when
@@ -601,11 +608,9 @@ namespace SolnoRia.App.MeetingTool
                         // into the TimeSpan below with negative components.
                         TimeSpan timeSpan = this.ViewModel.MeetingData.OpenedMeeting.End.Value - this.ViewModel.MeetingData.OpenedMeeting.Start.Value;
 
-                        // Only Hours, Minutes and Seconds of the difference are kept and Days are
-                        // dropped, so the result always stays under 24 hours. For example, a start
-                        // of 09:00 on day 1 and an end of 10:30 on day 3 gives 2.01:30:00, which
-                        // becomes 01:30:00.
-                        this.ViewModel.MeetingData.OpenedMeeting.MeetingSpeechTimeSettings.SpeechTime = new TimeSpan(timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+                        // Days, Hours, Minutes and Seconds of the difference are kept. For example,
+                        // a start of 09:00 on day 1 and an end of 10:30 on day 3 gives 2.01:30:00.
+                        this.ViewModel.MeetingData.OpenedMeeting.MeetingSpeechTimeSettings.SpeechTime = new TimeSpan(timeSpan.Days, timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
                     }
                 }
             }
