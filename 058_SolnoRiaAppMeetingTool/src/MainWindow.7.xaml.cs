@@ -195,6 +195,16 @@ namespace SolnoRia.App.MeetingTool
 								agendaItem.Sequence++;
 							}
 
+							newAgendaItem.Parent = relatedItem.Parent;
+							newAgendaItem.SequenceString = relatedItem.Parent != null
+								? relatedItem.Parent.SequenceString + "." + newAgendaItem.Sequence.ToString()
+								: newAgendaItem.Sequence.ToString();
+							newAgendaItem.SetSelectedAdvancedSpeechTimerTemplate(_advancedSpeechTimerTemplates, ViewModel.RoomData.LoggedInRoomId);
+							var siblingItems = relatedItem.Parent != null
+								? relatedItem.Parent.Children
+								: ViewModel.MeetingData.OpenedMeeting.Agenda.AgendaItems;
+							siblingItems.Insert(siblingItems.IndexOf(relatedItem) + 1, newAgendaItem);
+
 							break;
 						// The parent is looked up by Id in the agenda rather than taken from
 						// relatedItem directly.
@@ -498,7 +508,7 @@ namespace SolnoRia.App.MeetingTool
 				};
 			}
 
-			int deleteCount = ViewModel.CoConService.SelectedServices.Count;
+			int deleteCount = ViewModel.CoConService.SelectedServices == null ? 0 : ViewModel.CoConService.SelectedServices.Count;
 			// Nothing is selected, so no confirmation is shown.
 			if (deleteCount < 1)
 			{
