@@ -223,7 +223,7 @@ namespace SolnoRia.App.MeetingTool
                 ViewModel.Document.SelectedDocuments = new ObservableCollection<Document> { ViewModel.Document.SelectedDocument };
             }
 
-            var count = ViewModel.Document.SelectedDocuments.Count;
+            var count = ViewModel.Document.SelectedDocuments?.Count ?? 0;
 
             // Nothing selected means there is no prompt and no change.
             if (count < 1) return;
@@ -657,7 +657,11 @@ namespace SolnoRia.App.MeetingTool
                 Task.Factory.StartNew(() =>
                 {
                     this.ViewModel.RoomData.LoadChoosedSynoptic();
-                    this.SynopticEditor.BackgroundImagePath = this.ViewModel.RoomData.CurrentRoomSynoptic.BackgroundImage;
+                    var backgroundImage = this.ViewModel.RoomData.CurrentRoomSynoptic.BackgroundImage;
+                    this.Dispatcher.Invoke(new Action(() =>
+                    {
+                        this.SynopticEditor.BackgroundImagePath = backgroundImage;
+                    }));
                 }).ContinueWith((r) =>
                 {
                     this.Dispatcher.Invoke(this.SynopticLoadedCompleted);
