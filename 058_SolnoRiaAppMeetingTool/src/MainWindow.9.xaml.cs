@@ -16,6 +16,7 @@ using SolnoRia.App.MeetingTool.Event;
 using Helpers.Common.Helpers;
 using System.Windows.Media.Animation;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using NLog;
 using ClientPluginShared;
 #pragma warning disable 4014
@@ -101,7 +102,7 @@ namespace SolnoRia.App.MeetingTool
         {
             // check if it's collapsed default return after max of sequence 
             if (item.IsCollapsed) return true;
-            if (item.NextAgendaItems != null)
+            if (item.NextAgendaItems != null && item.NextAgendaItems.Count > 0)
             {
                 int i;
                 AgendaItem relatedItem;
@@ -197,9 +198,9 @@ namespace SolnoRia.App.MeetingTool
             decimal prevMax = prevItem.Sequence;
 
             if (nextItem.Id != 0 && (prevItem.Id == i.Id || (nextItem.Sequence - i.Sequence) < 1))
-                decimal.TryParse((prevMax + 1).ToString("0.000000E+000"), out i.Sequence);
+                decimal.TryParse((prevMax + 1).ToString("0.000000E+000"), NumberStyles.Float, CultureInfo.CurrentCulture, out i.Sequence);
             else
-                decimal.TryParse(((prevMax + nextItem.Sequence) / 2).ToString("0.000000E+000"), out i.Sequence);
+                decimal.TryParse(((prevMax + nextItem.Sequence) / 2).ToString("0.000000E+000"), NumberStyles.Float, CultureInfo.CurrentCulture, out i.Sequence);
         }
         void RecalcRenumber(AgendaItem i)
         {
@@ -271,8 +272,8 @@ namespace SolnoRia.App.MeetingTool
                 item.Parent.NextAgendaItems = new ObservableCollection<AgendaItem>(
                     item.Parent.NextAgendaItems.OrderBy(x => x.Sequence));
 
-                var myList = ViewModel.AgendaItems.ViewModelList.FirstOrDefault(vm => vm.RepresentingObject.Id == item.Id).Children;
-                int index = myList.IndexOf(ViewModel.AgendaItems.SelectedItem);
+                var myList = item.Parent.NextAgendaItems;
+                int index = myList.IndexOf(item);
                 // A zero sequence would make the comparisons meaningless. All siblings get
                 // descending values 10 apart, starting below the parent, or below the first
                 // top-level item at the root. A parent at 100 gives 90, 80, 70.
@@ -289,10 +290,10 @@ namespace SolnoRia.App.MeetingTool
 
                 var relatedItem = item.Parent;
 
-                // While the item is first among its siblings, moving up means leaving the parent.
-                // The item is reinserted right after its old parent, one level higher, and this
-                // repeats as long as it stays first.
-                while ((item.Parent != null) && (index == 0))
+                // While the item is first among its siblings below the top level, moving up means
+                // leaving the parent. The item is reinserted right after its old parent, one level
+                // higher, and this repeats as long as it stays first.
+                while ((item.Parent != null) && (item.Parent.Parent != null) && (index == 0))
                 {
                     item.Parent.NextAgendaItems.Remove(item);
 
@@ -435,8 +436,8 @@ namespace SolnoRia.App.MeetingTool
                     item.Parent.NextAgendaItems = new ObservableCollection<AgendaItem>(
                         item.Parent.NextAgendaItems.OrderBy(x => x.Sequence));
                 }
-                var myList = ViewModel.AgendaItems.ViewModelList.FirstOrDefault(vm => vm.RepresentingObject.Id == item.Id).Children;
-                int index = myList.IndexOf(ViewModel.AgendaItems.SelectedItem);
+                var myList = item.Parent.NextAgendaItems;
+                int index = myList.IndexOf(item);
                 // This uses the same zero-sequence renumbering as moving up: siblings are set 10
                 // apart, counting down from the parent's sequence.
                 if (item.Sequence == 0)
@@ -471,9 +472,10 @@ namespace SolnoRia.App.MeetingTool
                     }
                     index = relatedItem.NextAgendaItems.IndexOf(item);
                 }
-                else
+                else if (index < relatedItem.NextAgendaItems.Count - 1)
                 {
-                    // Otherwise the item moves one position down among the same siblings.
+                    // Otherwise the item moves one position down among the same siblings; the last
+                    // top-level item stays.
                     item.Parent.NextAgendaItems.Remove(item);
                     relatedItem.NextAgendaItems.Insert(index + 1, item);
                 }
@@ -926,7 +928,7 @@ namespace SolnoRia.App.MeetingTool
             var ai = ViewModel.AgendaItems.SelectedItem;
             // The element being renamed is remembered, so the loop can tell when the selection
             // changed during the dialog.
-            _orgRenameElement = (AgendaItem)ViewModel.AgendaItems.SelectedItem.RepresentingObject;
+            _orgRenameElement = (AgendaItem)ai?.RepresentingObject;
             
             if ( ! string.IsNullOrEmpty(lang))
             {
@@ -934,7 +936,7 @@ namespace SolnoRia.App.MeetingTool
                 // other value leaves lang2 null, and the dialog loop does not run.
                 if (lang == "translation")
                 {
-                    _orgRenameElement = (AgendaItem)ViewModel.AgendaItems.SelectedItem.RepresentingObject;
+                    _orgRenameElement = (AgendaItem)ai?.RepresentingObject;
                     lang = ViewModel.MeetingData.PrimaryPresenterLanguage;
                     lang2 = ViewModel.MeetingData.PrimaryInterpretationLanguage;
                 }
@@ -948,7 +950,7 @@ namespace SolnoRia.App.MeetingTool
                     ViewModel.AgendaItems.SelectedItem=ViewModel.AgendaItems.ViewModelList[0].Children[0];
 
                 ai = ViewModel.AgendaItems.SelectedItem;
-                _orgRenameElement = (AgendaItem)ViewModel.AgendaItems.SelectedItem.RepresentingObject;
+                _orgRenameElement = (AgendaItem)ai?.RepresentingObject;
             }
             
             if (!IsDialogVisible)
@@ -1356,14 +1358,14 @@ namespace SolnoRia.App.MeetingTool
                        ((ViewModel.AgendaItems.SelectedItem.RepresentingObject is Separator)))
                     {
                         forcepoint = true;
-                        if (!(ViewModel.ActiveAgendaItem?.ParentChildren[index] is Separator))
+                        if (!(ViewModel.ActiveAgendaItem?.ParentChildren[index + 1] is Separator))
                         {
                             break;
                         }
                         if (index < ViewModel.ActiveAgendaItem.ParentChildren.Count - 1)
                         {
                             ViewModel.AgendaItems.SelectedItem = ViewModel.ActiveAgendaItem.ParentChildren[index + 1];
-                            index = ViewModel.ActiveAgendaItem.ParentChildren.IndexOf(ViewModel.ActiveAgendaItem);
+                            index = ViewModel.ActiveAgendaItem.ParentChildren.IndexOf(ViewModel.AgendaItems.SelectedItem);
                         }
                     }
                     if (forcepoint)
@@ -1378,6 +1380,7 @@ namespace SolnoRia.App.MeetingTool
                             // At the end of the list, the active item is set to the sibling at
                             // that index.
                             ViewModel.ActiveAgendaItem = ViewModel.ActiveAgendaItem.ParentChildren[index];
+                            break;
                         }
                     } else
                         ViewModel.ActiveAgendaItem = ViewModel.AgendaItems.SelectedItem;
