@@ -360,7 +360,7 @@ namespace SolnoRia.App.MeetingTool
                     CoCoSFileHelper.CopyFolder(Environment.CurrentDirectory + "\\PDFJS", CoCoSFileHelper.PdfFilePath + "\\PDFJS");
                     
                     UdpClient localUdpPort = new UdpClient(0);
-                    int port = localUdpPort.Ttl;
+                    int port = ((System.Net.IPEndPoint)localUdpPort.Client.LocalEndPoint).Port;
                     StartServer(port);
                     BindPdfViewer("");
                 });
