@@ -310,7 +310,7 @@ namespace SolnoRia.App.MeetingTool
                         {
                             foreach (var user in group.Users)
                             {
-                                if (ViewModel.Delegate.OfflineDelegates.Where(x => x.Id == user.Id && x.Name == user.Name && x.FirstName == user.FirstName).Count() <= 0)
+                                if (user != null && ViewModel.Delegate.OfflineDelegates.Where(x => x.Id == user.Id && x.Name == user.Name && x.FirstName == user.FirstName).Count() <= 0)
                                 {
                                     ViewModel.Delegate.OfflineDelegates.Add(user);
                                 }
