@@ -572,7 +572,7 @@ namespace SolnoRia.App.OperatorsTool
                 // Keeps the first plugin for each ApplicationName and drops this operator
                 // application itself, so it does not list itself on its own home screen.
                 var tempCollection = new ObservableCollection<IClientApplicationPlugin>();
-                foreach (var plugin in ClientApplicationPlugins)
+                foreach (var plugin in ClientApplicationPlugins ?? new ObservableCollection<IClientApplicationPlugin>())
                 {
                     if (tempCollection.Where(x => x.ApplicationName.Equals(plugin.ApplicationName)).FirstOrDefault() == null && !plugin.ApplicationName.Equals("Operator Application"))
                     {

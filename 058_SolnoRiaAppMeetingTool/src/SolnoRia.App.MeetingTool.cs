@@ -714,7 +714,7 @@ namespace SolnoRia.App.MeetingTool
                 }
 
                 var tempCollection = new ObservableCollection<IClientApplicationPlugin>();
-                foreach (var plugin in ClientApplicationPlugins)
+                foreach (var plugin in ClientApplicationPlugins ?? new ObservableCollection<IClientApplicationPlugin>())
                 {
                     // The first plugin seen for each application name is kept, and the entry for
                     // this application itself is left out by name.
