@@ -71,9 +71,8 @@ namespace XMLMeetingPlugin
                 dlIcon.IconData.Data = new byte[0];
             }
 
-            // Agenda is dereferenced without a null check, so a meeting without an Agenda throws
-            // here.
-            if (MeetingToSave.Agenda.AgendaItems != null)
+            // A meeting without an Agenda has no agenda items to strip.
+            if (MeetingToSave.Agenda != null && MeetingToSave.Agenda.AgendaItems != null)
             {
                 // Indexed loop rather than foreach: RemoveIdsFromAgendaItem can append to
                 // AgendaItems, which would invalidate a foreach enumerator. Items appended during
