@@ -86,6 +86,27 @@ namespace ftpclient.Tests
         }
 
         [Fact]
+        public void FtpModeJoinsALineSplitAcrossTwoReads()
+        {
+            var client = new FtpClient();
+            var sink = new Sink();
+            client.CatchEvent(sink);
+            var connection = new FtpConnection(client, new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp), 1024);
+            try
+            {
+                connection.HandleReceivedString("220 re");
+                connection.HandleReceivedString("ady\r\n331 need password\r\n");
+                Assert.Equal(new[] { "220 ready", "331 need password" }, sink.Received.ToArray());
+            }
+            finally
+            {
+                connection.Dispose();
+                connection.Socket.Close();
+                client.Dispose();
+            }
+        }
+
+        [Fact]
         public async Task FtpModeLogsInAndListsOverActiveDataConnection()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
