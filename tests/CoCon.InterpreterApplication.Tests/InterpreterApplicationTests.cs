@@ -5,6 +5,8 @@ using Caliburn.Micro;
 using CoCon.Interpretation;
 using CoCon.InterpreterApplication.Languages;
 using CoCon.InterpreterApplication.Messaging;
+using CoCon.InterpreterApplication.Monitoring;
+using CoCon.InterpreterApplication.Monitoring.Monitoring;
 using CoCon.Tests;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -15,8 +17,9 @@ namespace CoCon.InterpreterApplication.Tests
     /// <summary>
     /// The interpreter application's screens against the room service's interpretation service, hosted on net.tcp over
     /// the central unit's stand-in. The room's booths come from the room-configuration service (004, not in the build):
-    /// the messaging screen gets booth 1 as that service describes it. The configuration and monitoring screens are not
-    /// tested: they need that service, and the configuration's view model holds Telerik grids (WPF, not on Mono).
+    /// the messaging and monitoring screens get booth 1 as that service describes it. The configuration screen and the
+    /// monitoring screen's activation are not tested: they need that service, and the configuration's view model holds
+    /// Telerik grids (WPF, not on Mono).
     /// </summary>
     public class InterpreterApplicationTests : IDisposable
     {
@@ -75,6 +78,24 @@ namespace CoCon.InterpreterApplication.Tests
             Assert.Equal("Slower please", (string)sent["text"]);
             Assert.True((bool)sent["beep"]);
             Assert.Equal(11, (int)sent["seats"].Single());
+        }
+
+        [Fact]
+        public void Monitoring_AChannelStatusChangeRefreshesEveryDeskOfTheChannelsBooth()
+        {
+            const string states = "[ {{ desk: {{ booth: 1, desk: 1 }}, active_out: 0, out_presets: [ 1 ], active_relay: 0, relay_presets: [ 0 ], mic: '{0}' }},"
+                                + "  {{ desk: {{ booth: 1, desk: 2 }}, active_out: 0, out_presets: [ 1 ], active_relay: 0, relay_presets: [ 0 ], mic: '{0}' }} ]";
+            _room.Unit.Push("interpretation", "states", JArray.Parse(string.Format(states, "off")));
+            var channel = new Svc.Interpretation.LanguageChannel { Order = 1, Language = "English", DisplayText = "English", Booths = new[] { 1 } };
+            var config = new Svc.Interpretation.InterpretationConfiguration { Channels = new[] { channel } };
+            var monitoring = new MonitoringViewModel(_interpretation, null, _events);
+            monitoring.Booths.Add(new BoothStateViewModel(config, _interpretation.GetDeskStates(), _events));
+            monitoring.Channels.Add(new ChannelStateViewModel(channel, channel.Booths, null, null));
+
+            _room.Unit.Push("interpretation", "states", JArray.Parse(string.Format(states, "on")));
+            monitoring.Handle(new Svc.EventPublisher.InteractioChannelStatusChanged { DestinationChannel = 1 });
+
+            Assert.All(monitoring.Booths.Single().Desks, d => Assert.Equal(Svc.Interpretation.DeskMicrophoneState.On, d.MicrophoneState));
         }
 
         private static async Task WaitFor(Func<bool> condition)
