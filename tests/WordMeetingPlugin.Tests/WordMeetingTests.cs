@@ -58,4 +58,23 @@ public class WordMeetingTests
         }
         File.Delete(file);
     }
+
+    [Fact]
+    public void The_agenda_table_leaves_out_the_settings_not_chosen()
+    {
+        var item = new AgendaItem { Title = "Budget", Description = "Draft 2", NrMicActivation = 7 };
+        var settings = new StatisticExportSettings
+        {
+            AgendaExports = new[] { new AgendaStatisticExportInformation(AgendaStatisticExp.AgendaItemDescriptionExport, true), new AgendaStatisticExportInformation(AgendaStatisticExp.NumberOfActivationExport, false) },
+        };
+        var document = new XWPFDocument();
+
+        typeof(WordStatisticExporter).GetMethod("ExportAgendaItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+            .Invoke(null, new object[] { document, null, new Meeting(), item, settings });
+
+        var stream = new MemoryStream();
+        document.Write(stream);
+        var row = Assert.Single(new XWPFDocument(new MemoryStream(stream.ToArray())).Tables.Single().Rows);
+        Assert.Equal("Draft 2", row.GetCell(1).GetText());
+    }
 }
