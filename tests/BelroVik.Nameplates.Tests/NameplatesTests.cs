@@ -142,5 +142,15 @@ namespace BelroVik.Nameplates.Tests
             Assert.Equal(("Arial Narrow", SKFontStyleWeight.Bold, SKFontStyleWidth.Normal), (narrow.FontFamily, narrow.FontWeight, narrow.FontWidth));
             Assert.Equal(("Roboto", SKFontStyleWeight.Light, SKFontStyleWidth.ExtraCondensed), (condensed.FontFamily, condensed.FontWeight, condensed.FontWidth));
         }
+
+        [Fact]
+        public void FontStyle_KeepsBothWidthAndWeightPhrasesOfOneName()
+        {
+            Start();
+
+            var style = _room.Resolve<NameplateFontStyleManager>().GetFontStyle("Roboto Ext Condensed Extra Bold");
+
+            Assert.Equal(("Roboto", SKFontStyleWeight.ExtraBold, SKFontStyleWidth.ExtraCondensed), (style.FontFamily, style.FontWeight, style.FontWidth));
+        }
     }
 }
