@@ -124,7 +124,7 @@ namespace SolnoRia.App.MeetingTool
                 });
 
                 splashScreen = new SplashScreen(true) { Version = "v 6.9" };
-                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)(() =>
+                Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)(() =>
                 {
                     splashScreen.Show();
                 }));
@@ -360,7 +360,7 @@ namespace SolnoRia.App.MeetingTool
                     CoCoSFileHelper.CopyFolder(Environment.CurrentDirectory + "\\PDFJS", CoCoSFileHelper.PdfFilePath + "\\PDFJS");
                     
                     UdpClient localUdpPort = new UdpClient(0);
-                    int port = localUdpPort.Ttl;
+                    int port = ((System.Net.IPEndPoint)localUdpPort.Client.LocalEndPoint).Port;
                     StartServer(port);
                     BindPdfViewer("");
                 });
