@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
-using CoConServiceApiClient.Api;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
@@ -18,7 +16,6 @@ using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Processors;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
 using Xunit;
-using AuthorityInfo = CoConServiceApiClient.Model.AuthorityInfo;
 
 namespace SolnoRia.Processor.Tests
 {
@@ -71,29 +68,12 @@ namespace SolnoRia.Processor.Tests
         [Fact]
         public void StoppingPresenceDetectionDuringAVoteWhoseQuorumIsItsVotesLeavesTheQuorumToTheVotesEnd()
         {
-            int itemId;
-            using (var context = new CoCoSEntities())
+            var itemId = ActivateVote(new VotingAgendaItem
             {
-                var item = new VotingAgendaItem
-                {
-                    Title = "Vote with a quorum of votes", Description = "", State = "New", VoteState = "New", Sequence = 2, SequenceString = "2", MajorityValue = 50,
-                    AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings(), IsQuorumEnable = true, QuorumDeterminedBy = (int)QuorumCheckingOption.NumberOfVotes,
-                    IsQuorumAbsolute = true, QuorumValue = 1,
-                };
-                item.Agenda = context.MeetingSet.Include("Agenda").Single(m => m.Id == _server.RunningMeetingId).Agenda;
-                item.VotingOptions.Add(new VotingOption { Name = "Yes", Description = "", Index = 0, OptionChoice = 0, LedColor = "green", IsAbstain = false });
-                item.VotingOptions.Add(new VotingOption { Name = "No", Description = "", Index = 1, OptionChoice = 1, LedColor = "red", IsAbstain = false });
-                context.AgendaItemSet.AddObject(item);
-                context.SaveChanges();
-                itemId = item.Id;
-            }
-            Client.ActivateSelectedItem(itemId);
-            // No proxies: the room service is not running here.
-            var authorities = typeof(AuthorityManagement);
-            authorities.GetField("_authoritiesApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
-                Mock.Of<IAuthoritiesApi>(a => a.AuthoritiesGetAllActiveAuthoritiesByTime() == new List<AuthorityInfo>()));
-            authorities.GetField("_meetingsApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
-                Mock.Of<IMeetingsApi>(m => m.MeetingsGetAuthoritiesForMeeting(It.IsAny<string>()) == new List<AuthorityInfo>()));
+                Title = "Vote with a quorum of votes", Description = "", State = "New", VoteState = "New", Sequence = 2, SequenceString = "2", MajorityValue = 50,
+                AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings(), IsQuorumEnable = true, QuorumDeterminedBy = (int)QuorumCheckingOption.NumberOfVotes,
+                IsQuorumAbsolute = true, QuorumValue = 1,
+            });
             Client.StartVoting();
             Assert.Equal(VotingStatus.VotingStarted, Client.GetVotingStatus());
 

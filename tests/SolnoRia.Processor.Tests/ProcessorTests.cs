@@ -290,24 +290,7 @@ namespace SolnoRia.Processor.Tests
         [Fact]
         public void AVoteStartedPausedAndStoppedThroughTheProcessorReachesTheClientsUnderTheirNames()
         {
-            int itemId;
-            using (var context = new CoCoSEntities())
-            {
-                var item = new VotingAgendaItem { Title = "Vote", Description = "", State = "New", VoteState = "New", Sequence = 1, SequenceString = "1", MajorityValue = 50, AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings() };
-                item.Agenda = context.MeetingSet.Include("Agenda").Single(m => m.Id == _server.RunningMeetingId).Agenda;
-                item.VotingOptions.Add(new VotingOption { Name = "Yes", Description = "", Index = 0, OptionChoice = 0, LedColor = "green", IsAbstain = false });
-                item.VotingOptions.Add(new VotingOption { Name = "No", Description = "", Index = 1, OptionChoice = 1, LedColor = "red", IsAbstain = false });
-                context.AgendaItemSet.AddObject(item);
-                context.SaveChanges();
-                itemId = item.Id;
-            }
-            Client.ActivateSelectedItem(itemId);
-            // The vote takes its proxies (authorities) from the room service, not running here: it has none.
-            var authorities = typeof(AuthorityManagement);
-            authorities.GetField("_authoritiesApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
-                Mock.Of<IAuthoritiesApi>(a => a.AuthoritiesGetAllActiveAuthoritiesByTime() == new List<AuthorityInfo>()));
-            authorities.GetField("_meetingsApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
-                Mock.Of<IMeetingsApi>(m => m.MeetingsGetAuthoritiesForMeeting(It.IsAny<string>()) == new List<AuthorityInfo>()));
+            ActivateVote(new VotingAgendaItem { Title = "Vote", Description = "", State = "New", VoteState = "New", Sequence = 1, SequenceString = "1", MajorityValue = 50, AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings() });
 
             Client.StartVoting();
             Assert.Equal(VotingStatus.VotingStarted, Client.GetVotingStatus());
@@ -322,6 +305,29 @@ namespace SolnoRia.Processor.Tests
                 _server.Clients.Verify(c => c.VotingStatusChanged(status, It.IsAny<string>()));
             // The result stored when the vote stopped (nobody voted), not the running count.
             Assert.NotEqual(0, Client.GetRetrieveVotingResult().Id);
+        }
+
+        /// <summary>
+        /// Saves a voting item with a Yes and a No option in the running meeting's agenda and activates it. The vote takes
+        /// its proxies (authorities) from the room service, not running here: it has none.
+        /// </summary>
+        private int ActivateVote(VotingAgendaItem item)
+        {
+            using (var context = new CoCoSEntities())
+            {
+                item.Agenda = context.MeetingSet.Include("Agenda").Single(m => m.Id == _server.RunningMeetingId).Agenda;
+                item.VotingOptions.Add(new VotingOption { Name = "Yes", Description = "", Index = 0, OptionChoice = 0, LedColor = "green", IsAbstain = false });
+                item.VotingOptions.Add(new VotingOption { Name = "No", Description = "", Index = 1, OptionChoice = 1, LedColor = "red", IsAbstain = false });
+                context.AgendaItemSet.AddObject(item);
+                context.SaveChanges();
+            }
+            Client.ActivateSelectedItem(item.Id);
+            var authorities = typeof(AuthorityManagement);
+            authorities.GetField("_authoritiesApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
+                Mock.Of<IAuthoritiesApi>(a => a.AuthoritiesGetAllActiveAuthoritiesByTime() == new List<AuthorityInfo>()));
+            authorities.GetField("_meetingsApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_server.Dealer.AuthorityManager,
+                Mock.Of<IMeetingsApi>(m => m.MeetingsGetAuthoritiesForMeeting(It.IsAny<string>()) == new List<AuthorityInfo>()));
+            return item.Id;
         }
 
         /// <summary>
