@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Windows.Threading;
@@ -34,17 +32,9 @@ public class MendsC2Tests
     [Fact]
     public void Request_timer_settings_saved_with_the_countdown_off_reach_the_server_with_the_countdown_off()
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var address = $"net.tcp://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/CoCoS";
-        probe.Stop();
         var server = new RequestTimeServer();
-        using (var host = new ServiceHost(server))
+        using (ScreenControlTests.HostCoCoS<IRequestTimeServer>(server))
         {
-            host.AddServiceEndpoint(typeof(IRequestTimeServer), new NetTcpBinding(SecurityMode.None, false), address);
-            host.Open();
-            Service<Proxy.ICoCoSService>.ChannelFactory =
-                new ChannelFactory<Proxy.ICoCoSService>(new NetTcpBinding(SecurityMode.None, false), new EndpointAddress(address));
             try
             {
                 // The hub's view models hold WPF types (PresentationCore), which Mono does not have: the hub is made without them.

@@ -33,20 +33,27 @@ public class ScreenControlTests
         }
     }
 
-    [Fact]
-    public void A_screen_picked_in_the_screens_list_is_the_one_shown_on_the_units()
+    /// <summary>Hosts a part of the legacy server's contract on a free port and points the client's channel factory at it.</summary>
+    internal static ServiceHost HostCoCoS<TContract>(object server)
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         var address = $"net.tcp://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/CoCoS";
         probe.Stop();
+        var host = new ServiceHost(server);
+        host.AddServiceEndpoint(typeof(TContract), new NetTcpBinding(SecurityMode.None, false), address);
+        host.Open();
+        Service<Proxy.ICoCoSService>.ChannelFactory =
+            new ChannelFactory<Proxy.ICoCoSService>(new NetTcpBinding(SecurityMode.None, false), new EndpointAddress(address));
+        return host;
+    }
+
+    [Fact]
+    public void A_screen_picked_in_the_screens_list_is_the_one_shown_on_the_units()
+    {
         var server = new ScreenServer();
-        using (var host = new ServiceHost(server))
+        using (HostCoCoS<IScreenServer>(server))
         {
-            host.AddServiceEndpoint(typeof(IScreenServer), new NetTcpBinding(SecurityMode.None, false), address);
-            host.Open();
-            Service<Proxy.ICoCoSService>.ChannelFactory =
-                new ChannelFactory<Proxy.ICoCoSService>(new NetTcpBinding(SecurityMode.None, false), new EndpointAddress(address));
             // The hub's mapping of the screens (MeetingMappingProfile, whose other maps hold WPF types).
             Mapper.Reset();
             Mapper.Initialize(cfg => cfg.CreateMap<SolnoRia.CoConScreen, Proxy.CoConScreen>());
