@@ -84,30 +84,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
                                  .Include(x => x.VoteParticipants)
                                  .SingleOrDefault(x => x.Id == dealer.VotingManager.CurrentVotingAgendaItem.Id);
                 if (agendaItem != null) {
-                    foreach (var keyValuePair in introducedBadgeList) {
-                        // SingleOrDefault throws if the database holds duplicate participants for
-                        // one user.
-                        var voteParticipant = agendaItem.VoteParticipants.SingleOrDefault(x => x.MeetingUserId == keyValuePair.Key);
-                        if (voteParticipant != null)
-                        {
-                            // Existing participants are overwritten with the latest seat number
-                            // and marked present.
-                            voteParticipant.SeatNumber = keyValuePair.Value;
-                            voteParticipant.IsPresent = true;
-                            voteParticipant.IsQuorumPresent = true;
-                        }
-                        else
-                        {
-                            agendaItem.VoteParticipants.Add(new VoteParticipant()
-                            {
-                                IsPresent = true,
-                                IsQuorumPresent = true,
-                                MeetingUserId = keyValuePair.Key,
-                                SeatNumber = keyValuePair.Value,
-                                VotingAgendaItemId = agendaItem.Id
-                            });
-                        }
-                    }
+                    MarkPresent(agendaItem, introducedBadgeList);
 
                     unitOfWork.Commit();
                 }

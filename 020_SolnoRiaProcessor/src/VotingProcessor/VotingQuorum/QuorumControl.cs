@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using SolnoRia.DataAccess;
 using SolnoRia.DataAccess.Infrastructure;
 using SolnoRia.Processor.VotingProcessor.VotingQuorum.QuorumCaculate;
@@ -68,6 +70,30 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
         /// </summary>
         public virtual void Login(MeetingSeat seat) { }
         public virtual void LogOut(MeetingSeat seat) { }
+
+        /// <summary>
+        /// Marks the meeting users (id, seat number) present on the vote item: an existing participant row is overwritten
+        /// with the latest seat number, a user without one gets a new row. SingleOrDefault throws if the database holds
+        /// duplicate participants for one user.
+        /// </summary>
+        protected static void MarkPresent(VotingAgendaItem voteItem, Dictionary<int, int> seatsByMeetingUser) {
+            foreach (var res in seatsByMeetingUser) {
+                var part = voteItem.VoteParticipants.SingleOrDefault(x => x.MeetingUserId == res.Key);
+                if (part != null) {
+                    part.SeatNumber = res.Value;
+                    part.IsPresent = true;
+                    part.IsQuorumPresent = true;
+                } else {
+                    voteItem.VoteParticipants.Add(new VoteParticipant() {
+                        IsPresent = true,
+                        IsQuorumPresent = true,
+                        MeetingUserId = res.Key,
+                        SeatNumber = res.Value,
+                        VotingAgendaItemId = voteItem.Id
+                    });
+                }
+            }
+        }
     }
     //----------------------------------------------------------------------------------
 }

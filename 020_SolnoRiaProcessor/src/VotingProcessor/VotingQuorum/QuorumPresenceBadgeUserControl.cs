@@ -62,27 +62,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
         {
           // Existing participant rows are updated in place; missing ones are added, so each
           // present user ends with one row per agenda item.
-          foreach (KeyValuePair<int, int> res in this.PresenceMeetingUsers)
-          {
-            var part = voteItem.VoteParticipants.SingleOrDefault(x => x.MeetingUserId == res.Key);
-            if (part != null)
-            {
-              part.SeatNumber = res.Value;
-              part.IsPresent = true;
-              part.IsQuorumPresent = true;
-            }
-            else
-            {
-              voteItem.VoteParticipants.Add(new VoteParticipant()
-              {
-                IsPresent = true,
-                IsQuorumPresent = true,
-                MeetingUserId = res.Key,
-                SeatNumber = res.Value,
-                VotingAgendaItemId = voteItem.Id
-              });
-            }
-          }
+          MarkPresent(voteItem, this.PresenceMeetingUsers);
         }
 
         // Commit runs even when the agenda item is not found, and then saves nothing.

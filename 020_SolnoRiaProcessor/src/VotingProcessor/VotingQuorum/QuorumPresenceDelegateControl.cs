@@ -50,28 +50,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotingQuorum
         var voteItem = unitOfWork.Context.AgendaItemSet.OfType<VotingAgendaItem>().Include("VoteParticipants").SingleOrDefault(x => x.Id == this.dealer.VotingManager.CurrentVotingAgendaItem.Id);
         if (voteItem != null)
         {
-          // Existing participant rows are updated; users without a row get a new present row.
-          foreach (KeyValuePair<int, int> res in this.PresenceMeetingUsers)
-          {
-            var part = voteItem.VoteParticipants.SingleOrDefault(x => x.MeetingUserId == res.Key);
-            if (part != null)
-            {
-              part.SeatNumber = res.Value;
-              part.IsPresent = true;
-              part.IsQuorumPresent = true;
-            }
-            else
-            {
-              voteItem.VoteParticipants.Add(new VoteParticipant()
-              {
-                IsPresent = true,
-                IsQuorumPresent = true,
-                MeetingUserId = res.Key,
-                SeatNumber = res.Value,
-                VotingAgendaItemId = voteItem.Id
-              });
-            }
-          }
+          MarkPresent(voteItem, this.PresenceMeetingUsers);
 
           // Delegates who logged in but have no row get one with IsPresent false and no seat. Rows
           // just updated as present are left alone.
