@@ -250,7 +250,7 @@ namespace SolnoRia.Processor.Tests
             var id = _server.RunningMeetingId;
 
             Assert.Equal(id, _server.Dealer.Data.Meetings.CheckForRunningMeetingInRoom()?.Id);
-            // The tools read the room's conference state under the first commit's names.
+            // The tools read the room's conference state: prepared, then activated.
             _server.Clients.Verify(c => c.ConferenceStateChanged(id, It.IsAny<Meeting>(), ConferenceStatus.MeetingPrepared));
             _server.Clients.Verify(c => c.ConferenceStateChanged(id, It.IsAny<Meeting>(), ConferenceStatus.MeetingActivated));
             // The meeting's start reaches the central unit with its agenda.
