@@ -64,7 +64,7 @@ namespace UniCosPlugin
                 _audioRoutingPackDic.Add(CU2PC_EVT_INPUT_ROUTING_GROUP_ADDED, mre);
 
                 //send the packet to unit and waits for response
-                if (prideren.SendFNC(PC2CU_ADD_INPUT_ROUTING_GROUP, 0, "O", "C", 0, 0, packet))
+                if (prideren.SendFNC(PC2CU_ADD_INPUT_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, packet))
                 {
                     // The wait is bounded by _shortWaitTime; on timeout the out value stays the
                     // empty group created above and the method returns false.
@@ -116,7 +116,7 @@ namespace UniCosPlugin
                 var packet = new PRIDERENParamList("desc", gpDescription);
 
                 //send the packet to unit and waits for response
-                if (prideren.SendFNC(PC2CU_ADD_OUTPUT_ROUTING_GROUP, 0, "O", "C", 0, 0, packet))
+                if (prideren.SendFNC(PC2CU_ADD_OUTPUT_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, packet))
                 {
                     // Returns false after a timeout or a failed send, as after a failed connection
                     // check.
@@ -166,7 +166,7 @@ namespace UniCosPlugin
                 _audioRoutingPackDic.Add(CU2PC_EVT_SYSTEM_ROUTING_GROUP_ADDED, mre);
 
                 //send the packet to unit and waits for response
-                if (prideren.SendFNC(PC2CU_ADD_SYSTEM_ROUTING_GROUP, 0, "O", "C", 0, 0, packet))
+                if (prideren.SendFNC(PC2CU_ADD_SYSTEM_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, packet))
                 {
                     // After a timeout the empty group from the top is returned together with false.
                     if (mre.Event.WaitOne(_shortWaitTime, true))
@@ -208,7 +208,7 @@ namespace UniCosPlugin
 
             // The connection check runs first, so nothing is sent while disconnected.
             if (this.CheckConnectionState() &&
-                prideren.SendFNC(PC2CU_ADD_INPUTGROUP_TO_SYSTEM_GROUP, 0, "O", "C", 0, 0, parm))
+                prideren.SendFNC(PC2CU_ADD_INPUTGROUP_TO_SYSTEM_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, parm))
             {
                 result = true;
             }
@@ -243,7 +243,7 @@ namespace UniCosPlugin
                 // Registered before sending so an early reply is not lost.
                 _audioRoutingPackDic.Add(CU2PC_EVT_INPUT_ROUTING_GROUP_DELETED, mre);
 
-                if (prideren.SendFNC(PC2CU_DELETE_INPUT_ROUTING_GROUP, 0, "O", "C", 0, 0, pListToDeleteRoutingGroup))
+                if (prideren.SendFNC(PC2CU_DELETE_INPUT_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, pListToDeleteRoutingGroup))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -290,7 +290,7 @@ namespace UniCosPlugin
             {
                 _audioRoutingPackDic.Add(CU2PC_EVT_OUTPUT_ROUTING_GROUP_DELETED, mre);
 
-                if (prideren.SendFNC(PC2CU_DELETE_OUTPUT_ROUTING_GROUP, 0, "O", "C", 0, 0, pListToDeleteRoutingGroup))
+                if (prideren.SendFNC(PC2CU_DELETE_OUTPUT_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, pListToDeleteRoutingGroup))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -338,7 +338,7 @@ namespace UniCosPlugin
             {
                 _audioRoutingPackDic.Add(CU2PC_EVT_SYSTEM_ROUTING_GROUP_DELETED, mre);
 
-                if (prideren.SendFNC(PC2CU_DELETE_SYSTEM_ROUTING_GROUP, 0, "O", "C", 0, 0, pListToDeleteRoutingGroup))
+                if (prideren.SendFNC(PC2CU_DELETE_SYSTEM_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, pListToDeleteRoutingGroup))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -383,7 +383,7 @@ namespace UniCosPlugin
 
                 var pList = new PRIDERENParamList("gid", gid, "uid", uid, "exttype", exttype);
 
-                if (prideren.SendFNC(PC2CU_DELETE_INPUT_FROM_ROUTING_GROUP, 0, "O", "C", 0, 0, pList))
+                if (prideren.SendFNC(PC2CU_DELETE_INPUT_FROM_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, pList))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -431,7 +431,7 @@ namespace UniCosPlugin
 
             // Fire-and-forget version of the delete above: true means the packet was sent, not
             // that the unit removed the input.
-            if (CheckConnectionState() && prideren.SendFNC(PC2CU_DELETE_INPUT_FROM_ROUTING_GROUP, 0, "O", "C", 0, 0, pList))
+            if (CheckConnectionState() && prideren.SendFNC(PC2CU_DELETE_INPUT_FROM_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, pList))
                 isSucess = true;
 
             return isSucess;
@@ -461,7 +461,7 @@ namespace UniCosPlugin
                 // from "igid".
                 var pList = new PRIDERENParamList("gid", systemGroupId, "aigid", audioInputGroupId);
 
-                if (prideren.SendFNC(PC2CU_DELETE_INPUTGROUP_FROM_SYSTEM_GROUP, 0, "O", "C", 0, 0, pList))
+                if (prideren.SendFNC(PC2CU_DELETE_INPUTGROUP_FROM_SYSTEM_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, pList))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -519,7 +519,7 @@ namespace UniCosPlugin
 
                 _audioRoutingPackDic.Add(CU2PC_REP_ALL_INPUT_ROUTING_GROUPS, mre);
 
-                if (prideren.SendSET(PC2CU_GET_ALL_INPUT_ROUTING_GROUPS, 0, p))
+                if (prideren.SendSET(PC2CU_GET_ALL_INPUT_ROUTING_GROUPS, QoS_L, p))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -596,7 +596,7 @@ namespace UniCosPlugin
 
                 _audioRoutingPackDic.Add(CU2PC_REP_ALL_OUTPUT_ROUTING_GROUPS, mre);
 
-                if (prideren.SendSET(PC2CU_GET_ALL_OUTPUT_ROUTING_GROUPS, 0, p))
+                if (prideren.SendSET(PC2CU_GET_ALL_OUTPUT_ROUTING_GROUPS, QoS_L, p))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -669,7 +669,7 @@ namespace UniCosPlugin
 
                 _audioRoutingPackDic.Add(CU2PC_REP_ALL_SYSTEM_ROUTING_GROUPS, mre);
 
-                if (prideren.SendSET(PC2CU_GET_ALL_SYSTEM_ROUTING_GROUPS, 0, p))
+                if (prideren.SendSET(PC2CU_GET_ALL_SYSTEM_ROUTING_GROUPS, QoS_L, p))
                 {
                     if (mre.Event.WaitOne(_shortWaitTime, true))
                     {
@@ -741,7 +741,7 @@ namespace UniCosPlugin
             var param = new PRIDERENParamList("gid", gid, "desc", desc, "grcur", gainReductionCurve);
 
             if (prideren != null &&
-                prideren.SendSET(PC2CU_SET_INPUT_ROUTING_GROUP, 0, param))
+                prideren.SendSET(PC2CU_SET_INPUT_ROUTING_GROUP, QoS_L, param))
             {
                 isSucess = true;
             }
@@ -765,7 +765,7 @@ namespace UniCosPlugin
             var param = new PRIDERENParamList("gid", gid, "desc", desc, "en", isEnable, "syschid", syschid);
 
             if (prideren != null &&
-                prideren.SendSET(PC2CU_SET_OUTPUT_ROUTING_GROUP, 0, param))
+                prideren.SendSET(PC2CU_SET_OUTPUT_ROUTING_GROUP, QoS_L, param))
             {
                 isSucess = true;
             }
@@ -798,7 +798,7 @@ namespace UniCosPlugin
                 // Only a null prideren reference is not checked here; the waiter is registered after
                 // sending, so a reply arriving before the Add is not seen and the call times out
                 // with false.
-                if (prideren.SendSET(PC2CU_SET_SYSTEM_ROUTING_GROUP, 0, param))
+                if (prideren.SendSET(PC2CU_SET_SYSTEM_ROUTING_GROUP, QoS_L, param))
                 {
                     var mre = new ManualResetObject();
 
@@ -856,7 +856,7 @@ namespace UniCosPlugin
             var parm = new PRIDERENParamList("gid", systemGroupId, "entry", entry);
 
             if (prideren != null &&
-                prideren.SendSET(PC2CU_SET_INPUTGROUP_MIXGAIN, 0, parm))
+                prideren.SendSET(PC2CU_SET_INPUTGROUP_MIXGAIN, QoS_L, parm))
             {
                 isSucess = true;
             }
@@ -875,7 +875,7 @@ namespace UniCosPlugin
             var param = new PRIDERENParamList("aore", aore, "ogs", ogs, "ogd", ogd);
 
             if (prideren != null &&
-                prideren.SendFNC(PC2CU_MOVE_OUTPUT_ROUTING_GROUP, 0, "O", "C", 0, 0, param))
+                prideren.SendFNC(PC2CU_MOVE_OUTPUT_ROUTING_GROUP, QoS_L, COCON, CENTRALUNIT, 0, 0, param))
             {
                 isSucess = true;
             }
@@ -898,7 +898,7 @@ namespace UniCosPlugin
             PRIDERENParamList param = new PRIDERENParamList("uid", uid, "exttype", exttype, "status", status, MUTE_BUTTON_NAME, isMute);
 
             if (prideren != null &&
-                prideren.SendSET(PC2CU_SET_AUDIO_INPUT_STATUS, 0, param))
+                prideren.SendSET(PC2CU_SET_AUDIO_INPUT_STATUS, QoS_L, param))
             {
                 isSucess = true;
             }
@@ -915,7 +915,7 @@ namespace UniCosPlugin
             {
                 PRIDERENParamList param = new PRIDERENParamList("uid", uid, "bttns", buttons);
 
-                isSucess = prideren.SendSET(PC2CU_SET_BUTTON_ENABLE, 0, param);
+                isSucess = prideren.SendSET(PC2CU_SET_BUTTON_ENABLE, QoS_L, param);
             }
 
             return isSucess;

@@ -814,30 +814,30 @@ namespace UniCosPlugin
 			if (securityLevel != null)
 				tcpParamList.Add("seclvl", securityLevel);
 
-			this.prideren.SendEVT(CO2CD_EVT_DELEGATE_ON_SEAT_STATUS, 2, "O", "D", 0, 99999, tcpParamList);
+			this.prideren.SendEVT(CO2CD_EVT_DELEGATE_ON_SEAT_STATUS, QoS_H, COCON, CONFERENCEDESK, 0, 99999, tcpParamList);
 		}
 
 		public void NotifyAddedDelegateToCd(UnicosDelegateData delegateData)
 		{
-			this.prideren.SendEVT(CO2CD_EVT_ADD_DELEGATE, 2, "O", "D", 0, 99999,
+			this.prideren.SendEVT(CO2CD_EVT_ADD_DELEGATE, QoS_H, COCON, CONFERENCEDESK, 0, 99999,
 				new PRIDERENParamList { { "del", new DelegateData(delegateData) } });
 		}
 
 		public void NotifyAddGroupToCd(UnicosGroupData group)
 		{
-			this.prideren.SendEVT(CO2CD_EVT_ADD_GROUP, 2, "O", "D", 0, 99999,
+			this.prideren.SendEVT(CO2CD_EVT_ADD_GROUP, QoS_H, COCON, CONFERENCEDESK, 0, 99999,
 				new PRIDERENParamList { { "grp", new GroupData(group) } });
 		}
 
 		public void NotifyUpdateGroupToCd(UnicosGroupData group)
 		{
-			this.prideren.SendEVT(CO2CD_EVT_CHANGE_GROUP, 2, "O", "D", 0, 99999,
+			this.prideren.SendEVT(CO2CD_EVT_CHANGE_GROUP, QoS_H, COCON, CONFERENCEDESK, 0, 99999,
 				new PRIDERENParamList { { "grp", new GroupData(group) } });
 		}
 
 		public void NotifyEditedDelegateToCd(int delegateId, string password, int uid)
 		{
-			this.prideren.SendEVT(CO2CD_EVT_EDIT_DELEGATE, 2, "O", "D", 0, 99999,
+			this.prideren.SendEVT(CO2CD_EVT_EDIT_DELEGATE, QoS_H, COCON, CONFERENCEDESK, 0, 99999,
 				new PRIDERENParamList
 				{
 					{ "id", delegateId.ToString() },
@@ -856,7 +856,7 @@ namespace UniCosPlugin
 					{ "msg", new MultiLingualString(msg) }
 			};
 
-			this.prideren.SendEVT(cmd, 0, "O", "D", 0, 99999, paramList);
+			this.prideren.SendEVT(cmd, QoS_L, COCON, CONFERENCEDESK, 0, 99999, paramList);
 		}
 
 		public void SetNextButtonLedStatus(int chairmanUnitId, string status)
@@ -1010,7 +1010,7 @@ namespace UniCosPlugin
 				};
 					
 
-				this.prideren.SendEVT(PC2DU_EVT_MEETINGSTATUS, 0, "O", "Q", 0, 0, tcpParamList);
+				this.prideren.SendEVT(PC2DU_EVT_MEETINGSTATUS, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 0, tcpParamList);
 
 				// After state 5 all seats are reported empty by passing unit 0.
 				if(meetingState == 5)
@@ -1046,7 +1046,7 @@ namespace UniCosPlugin
 
 			priderenParamList.Add("msg", message.Content);
 
-			this.prideren.SendEVT(CO28_EVT_MSG, 0, "O", "D", 0, 0, priderenParamList);
+			this.prideren.SendEVT(CO28_EVT_MSG, QoS_L, COCON, CONFERENCEDESK, 0, 0, priderenParamList);
 
 			if (CanLoggingMessage)
 			{
@@ -1056,7 +1056,7 @@ namespace UniCosPlugin
 
 		public void NotifyVoteStatusToCd(int voteItemId, VotingStatusForCu status)
 		{
-			this.prideren.SendEVT(PC2CU_EVT_VOTESTATUS, 2, "O", "D", 0, 99999,
+			this.prideren.SendEVT(PC2CU_EVT_VOTESTATUS, QoS_H, COCON, CONFERENCEDESK, 0, 99999,
 				new PRIDERENParamList { 
 					{ "itid", voteItemId.ToString() }, 
 					{ "stat", ((int)status).ToString("00")} ,

@@ -447,25 +447,25 @@ namespace UniCosPlugin
         public void SetVotingButtonsEnabledForUnit(int uid, List<UnicosButton> buttons)
         {
             PRIDERENParamList payload = new PRIDERENParamList("uid", uid, "bttns", buttons);
-            prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, 0, payload);
+            prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, QoS_L, payload);
         }
 
         public void SetVotingButtonsEnabledForRoom(List<UnicosButton> buttons)
         {
             PRIDERENParamList payload = new PRIDERENParamList("bttns", buttons);
-            prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, 0, payload);
+            prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, QoS_L, payload);
         }
 
         public void SetVotingLEDsEnabledForUnit(int uid, List<UnicosLED> LEDs)
         {
             PRIDERENParamList payload = new PRIDERENParamList("uid", uid, "leds", LEDs);
-            prideren.SendSET(SET_LED_STATUS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, 0, payload);
+            prideren.SendSET(SET_LED_STATUS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, QoS_L, payload);
         }
 
         public void SetVotingLEDsEnabledForRoom(List<UnicosLED> LEDs)
         {
             PRIDERENParamList payload = new PRIDERENParamList("leds", LEDs);
-            prideren.SendSET(SET_LED_STATUS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, 0, payload);
+            prideren.SendSET(SET_LED_STATUS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, QoS_L, payload);
         }
 
         public void SetVotingButtonsAndLEDsForUnit(int uid, List<UnicosButton> buttons, List<UnicosLED> LEDs)
@@ -475,13 +475,13 @@ namespace UniCosPlugin
             if (buttons.Count() > 0)
             {
                 PRIDERENParamList payload1 = new PRIDERENParamList("uid", uid, "bttns", buttons);
-                prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, 0, payload1);
+                prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, QoS_L, payload1);
             }
 
             if (LEDs.Count() > 0)
             {
                 PRIDERENParamList payload2 = new PRIDERENParamList("uid", uid, "leds", LEDs);
-                prideren.SendSET(SET_LED_STATUS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, 0, payload2);
+                prideren.SendSET(SET_LED_STATUS_FOR_THE_VOTING_BUTTON_BOARD_IN_A_UNIT, QoS_L, payload2);
             }
         }
 
@@ -491,13 +491,13 @@ namespace UniCosPlugin
             if (buttons.Count() > 0)
             {
                 PRIDERENParamList payload1 = new PRIDERENParamList("bttns", buttons);
-                prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, 0, payload1);
+                prideren.SendSET(SET_ENABLED_BUTTON_EVENTS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, QoS_L, payload1);
             }
 
             if (LEDs.Count() > 0)
             {
                 PRIDERENParamList payload2 = new PRIDERENParamList("leds", LEDs);
-                prideren.SendSET(SET_LED_STATUS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, 0, payload2);
+                prideren.SendSET(SET_LED_STATUS_FOR_ALL_VOTING_BUTTON_BOARDS_IN_THE_ROOM, QoS_L, payload2);
             }
         }
 
@@ -523,7 +523,7 @@ namespace UniCosPlugin
                 // central unit has a place to land.
                 _normalPackDic.Add(CU2PC_EVT_CARD_ID_EVENT, po);
 
-                if (prideren.SendSET(PC2CU_GET_CARD_ID, 0, payload))
+                if (prideren.SendSET(PC2CU_GET_CARD_ID, QoS_L, payload))
                 {
                     // On timeout, on a failed send, or when the reply carries another unit id, the
                     // result stays the empty string.
@@ -570,7 +570,7 @@ namespace UniCosPlugin
             {
 
             PRIDERENParamList payload = new PRIDERENParamList("uid", unitId, "bttns", buttons);
-            if (prideren.SendSET(PC2CU_SET_CARD_READER_ENABLED, 0, payload))
+            if (prideren.SendSET(PC2CU_SET_CARD_READER_ENABLED, QoS_L, payload))
             {
                 if (po.Event.WaitOne(_shortWaitTime, true))
                 {
@@ -615,7 +615,7 @@ namespace UniCosPlugin
         {
             PRIDERENParamList payload = new PRIDERENParamList("bttns", buttons);
 
-            prideren.SendSET(PC2CU_SET_ALL_CARD_READER_ENABLED, 0, payload);
+            prideren.SendSET(PC2CU_SET_ALL_CARD_READER_ENABLED, QoS_L, payload);
         }
 
         public void SetEnableButtonEventForAllCardReadersInRoom(List<UnicosButton> buttons, SolnoRia.RFIDCardType cardType, List<int> dataBlock)
@@ -630,7 +630,7 @@ namespace UniCosPlugin
                 payload.Add("dblocks", dataBlock);
             }
 
-            prideren.SendSET(PC2CU_SET_ALL_CARD_READER_ENABLED, 0, payload);
+            prideren.SendSET(PC2CU_SET_ALL_CARD_READER_ENABLED, QoS_L, payload);
         }
 
         public void EnableAllBadgeReadersInRoom()
@@ -708,14 +708,14 @@ namespace UniCosPlugin
             PRIDERENParamList payload = new PRIDERENParamList();
             payload.Add("path", path);
 
-            prideren.SendEVT(PC2CU_SYNCDOC, 0, payload);
+            prideren.SendEVT(PC2CU_SYNCDOC, QoS_L, payload);
         }
 
         public void DeleteDocumentOnIDC(string path)
         {
             PRIDERENParamList payload = new PRIDERENParamList("path", path);
 
-            prideren.SendSET(PC2CD_DELETE_DOCUMENT, 0, "O", "D", 0, 99999, payload);
+            prideren.SendSET(PC2CD_DELETE_DOCUMENT, QoS_L, COCON, CONFERENCEDESK, 0, 99999, payload);
         }
         
         #endregion Document
@@ -724,7 +724,7 @@ namespace UniCosPlugin
 
         public void SetUnicosInterfaceLanguage(int id)
         {
-            prideren.SendSET(CHANGE_INTERFACE_LANGUAGE, 0, "O", "D", 0, 0, new PRIDERENParamList("uid", 0, "lang", id));
+            prideren.SendSET(CHANGE_INTERFACE_LANGUAGE, QoS_L, COCON, CONFERENCEDESK, 0, 0, new PRIDERENParamList("uid", 0, "lang", id));
         }
         #endregion Regional Settings
 
@@ -732,7 +732,7 @@ namespace UniCosPlugin
 
         public void ChangeDelegateInfo(UnicosDelegateData delegateData)
         {
-            prideren.SendEVT(CO2CD_EVT_CHANGE_DELEGATE, 2, "O", "D", 0, 99999, new PRIDERENParamList("del", new DelegateData(delegateData)));
+            prideren.SendEVT(CO2CD_EVT_CHANGE_DELEGATE, QoS_H, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("del", new DelegateData(delegateData)));
         }
         #endregion Delegate Profile
 
@@ -755,7 +755,7 @@ namespace UniCosPlugin
             }
 
             var payload = new PRIDERENParamList("uid", 0, "keyb", regionalSettingId);
-            prideren.SendSET(CHANGE_REGIONAL_SETTINGS, 0, "O", "D", 0, 0, payload);
+            prideren.SendSET(CHANGE_REGIONAL_SETTINGS, QoS_L, COCON, CONFERENCEDESK, 0, 0, payload);
         }
         #endregion Regional Settings
 
@@ -763,7 +763,7 @@ namespace UniCosPlugin
         {
             PRIDERENParamList payload = new PRIDERENParamList("cac", audioChannel);
 
-            prideren.SendFNC(PC2CU_SET_CONFERENCE_AUDIO_CHANNELS, 0, "O", "C", 0, 0, payload);
+            prideren.SendFNC(PC2CU_SET_CONFERENCE_AUDIO_CHANNELS, QoS_L, COCON, CENTRALUNIT, 0, 0, payload);
         }
 
         public UnicosChannelSelectorRouting GetSelectorRouting(int unitId, UnicosChannelSelectorID selectorId)
@@ -795,7 +795,7 @@ namespace UniCosPlugin
 
                 // Returns null when prideren is missing, when the send fails, or when no reply arrives
                 // within _shortWaitTime.
-                if (prideren.SendFNC(PC2CU_GET_SELECTOR_ROUTING, 0, "O", "C", 0, 0, payload))
+                if (prideren.SendFNC(PC2CU_GET_SELECTOR_ROUTING, QoS_L, COCON, CENTRALUNIT, 0, 0, payload))
                 {
                     //send message success
                     if (po.Event.WaitOne(_shortWaitTime, true))
@@ -846,7 +846,7 @@ namespace UniCosPlugin
 
                 AddObjectToMicPackDic(replyObject, po);
 
-                if (prideren.SendFNC(PC2CU_SET_SELECTOR_ROUTING, 0, "O", "C", 0, 0, payload))
+                if (prideren.SendFNC(PC2CU_SET_SELECTOR_ROUTING, QoS_L, COCON, CENTRALUNIT, 0, 0, payload))
                 {
                     //send message success
                     if (po.Event.WaitOne(_shortWaitTime, true))
@@ -891,7 +891,7 @@ namespace UniCosPlugin
             var payload = new PRIDERENParamList("uid", unitId, "csid", channelSelectorId.ToString(), "csr", channelSelectorRouting);
 
             // There is no null check on prideren here, unlike the other async senders.
-            if (prideren.SendFNC(PC2CU_SET_SELECTOR_ROUTING, 0, "O", "C", 0, 0, payload))
+            if (prideren.SendFNC(PC2CU_SET_SELECTOR_ROUTING, QoS_L, COCON, CENTRALUNIT, 0, 0, payload))
             {
                 result = true;
             }
@@ -907,7 +907,7 @@ namespace UniCosPlugin
 
             // In all the async senders, false means either that there is no connection object or
             // that the send failed. No reply from the unit is checked.
-            if (prideren != null && prideren.SendFNC(PC2CU_SET_SELECTABLE_OUTPUT_CHANNELS, 0, "O", "C", 0, 0, payload))
+            if (prideren != null && prideren.SendFNC(PC2CU_SET_SELECTABLE_OUTPUT_CHANNELS, QoS_L, COCON, CENTRALUNIT, 0, 0, payload))
             {
                 result = true;
             }
@@ -920,7 +920,7 @@ namespace UniCosPlugin
             var result = false;
 
             var payload = new PRIDERENParamList("uid", unitId, "socl", socl, "soc", soc, "acsl", acsl, "acs", acs);
-            if (prideren != null && prideren.SendFNC(PC2CU_SET_OUTPUT_CHANNEL_ROUTING, 0, "O", "C", 0, 0, payload))
+            if (prideren != null && prideren.SendFNC(PC2CU_SET_OUTPUT_CHANNEL_ROUTING, QoS_L, COCON, CENTRALUNIT, 0, 0, payload))
             {
                 result = true;
             }
@@ -941,7 +941,7 @@ namespace UniCosPlugin
 
             var payload = new PRIDERENParamList("uid", unitId, "ocl", ledName);
 
-            if (prideren != null && prideren.SendFNC(PC2CU_SET_OUTPUT_CHANNEL_LED, 0, "O", "C", 0, 0, payload))
+            if (prideren != null && prideren.SendFNC(PC2CU_SET_OUTPUT_CHANNEL_LED, QoS_L, COCON, CENTRALUNIT, 0, 0, payload))
             {
                 result = true;
             }
@@ -954,7 +954,7 @@ namespace UniCosPlugin
 
             var payload = new PRIDERENParamList("uid", uid, "leds", leds);
 
-            if (prideren != null && prideren.SendSET(PC2CU_SET_LED_ONE_UNIT, 0, payload))
+            if (prideren != null && prideren.SendSET(PC2CU_SET_LED_ONE_UNIT, QoS_L, payload))
             {
                 result = true;
             }

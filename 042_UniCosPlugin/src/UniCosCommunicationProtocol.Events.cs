@@ -707,7 +707,7 @@ namespace UniCosPlugin
             PRIDERENParamList parameters = new PRIDERENParamList("gid", gid, "aire", entry);
 
             // The && short-circuits, so nothing is sent when CheckConnectionState fails.
-            if (CheckConnectionState() && prideren.SendFNC(PC2CU_ADD_INPUT_TO_ROUTING_GROUP, 0, PriderenConstants.AckTypeOblige_O, PriderenConstants.SequenceTypeCheck_C, 0, 0, parameters))
+            if (CheckConnectionState() && prideren.SendFNC(PC2CU_ADD_INPUT_TO_ROUTING_GROUP, QoS_L, PriderenConstants.AckTypeOblige_O, PriderenConstants.SequenceTypeCheck_C, 0, 0, parameters))
             {
                 result = true;
             }

@@ -171,7 +171,7 @@ namespace UniCosPlugin {
             // and reports as connected. Otherwise the call does nothing.
             if (prideren != null && prideren.IsConnected) {
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_EMPTY_NAMEPLATE, 0, "O", "C", 0, 99999,
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_EMPTY_NAMEPLATE, QoS_L, COCON, CENTRALUNIT, 0, 99999,
                     new prideren.PRIDERENParamList(
                                 "black", black
                                 )
@@ -187,7 +187,7 @@ namespace UniCosPlugin {
                     return;
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_NAMEPLATE_BITMAPS, 0, "O", "C", 0, 99999,
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_NAMEPLATE_BITMAPS, QoS_L, COCON, CENTRALUNIT, 0, 99999,
                     new prideren.PRIDERENParamList(
                                 "show", show,
                                 "both", bothSide,
@@ -217,7 +217,7 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_NAMEPLATE_BITMAPS, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_NAMEPLATE_BITMAPS, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
@@ -232,7 +232,7 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(PC2CU_SET_UNICOS_STARTUP_SCREEN, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(PC2CU_SET_UNICOS_STARTUP_SCREEN, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
@@ -266,14 +266,14 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_EMPATY_NAMEPLATE, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_EMPATY_NAMEPLATE, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
         public void ShowNameplateForRoom() {
             if (prideren != null && prideren.IsConnected) {
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_ROOM, 0, "O", "C", 0, 99999, null);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_ROOM, QoS_L, COCON, CENTRALUNIT, 0, 99999, null);
             }
         }
 
@@ -284,7 +284,7 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_UNIT, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_UNIT, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
@@ -327,7 +327,7 @@ namespace UniCosPlugin {
                 sendlist.Add("enabled_events", tmp);
 
                 //send command
-                success = prideren.SendFNC(PC2CU_SET_CUSTOM_BUTTON_ON_UNIT, 0, "O", "Q", 0, 0, sendlist);
+                success = prideren.SendFNC(PC2CU_SET_CUSTOM_BUTTON_ON_UNIT, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 0, sendlist);
             }
 
             return success;
@@ -358,7 +358,7 @@ namespace UniCosPlugin {
                 sendlist.Add("enabled_events", tmp);
 
                 //send command
-                success = prideren.SendSET(PC2CU_SET_CUSTOM_BUTTON_ON_ROOM, 0, "O", "Q", 0, 99999, sendlist);
+                success = prideren.SendSET(PC2CU_SET_CUSTOM_BUTTON_ON_ROOM, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 99999, sendlist);
             }
 
             return success;
@@ -383,7 +383,7 @@ namespace UniCosPlugin {
                 sendlist.Add("lid", customLabel.LabelId);
 
                 //send command
-                success = prideren.SendSET(PC2CU_SET_CUSTOM_LABEL_ON_UNIT, 0, "O", "Q", 0, 0, sendlist);
+                success = prideren.SendSET(PC2CU_SET_CUSTOM_LABEL_ON_UNIT, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 0, sendlist);
             }
 
             return success;
@@ -406,7 +406,7 @@ namespace UniCosPlugin {
                 sendlist.Add("lid", customLabel.LabelId);
 
                 //send command
-                success = prideren.SendEVT(PC2CU_SET_CUSTOM_LABEL_ON_ROOM, 0, "O", "Q", 0, 99999, sendlist);
+                success = prideren.SendEVT(PC2CU_SET_CUSTOM_LABEL_ON_ROOM, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 99999, sendlist);
             }
 
             return success;
@@ -433,7 +433,7 @@ namespace UniCosPlugin {
                 sendlist.Add("fullscreen", customScreen.Fullscreen);
 
                 //send command
-                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_UNIT, 0, "O", "Q", 0, 0, sendlist);
+                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_UNIT, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 0, sendlist);
             }
 
             return success;
@@ -458,7 +458,7 @@ namespace UniCosPlugin {
                 sendlist.Add("fullscreen", customScreen.Fullscreen);
 
                 //send command
-                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_ROOM, 0, "O", "Q", 0, 99999, sendlist);
+                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_ROOM, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 99999, sendlist);
             }
 
             return success;
@@ -553,9 +553,9 @@ namespace UniCosPlugin {
 
                 success = prideren.SendFNC(
                     PC2CU_EVT_EXTERNAL_CONVERSATION_INITIATED,
-                    0,
-                    "O",
-                    "C",
+                    QoS_L,
+                    COCON,
+                    CENTRALUNIT,
                     0,
                     0,
                     sendlist);
@@ -614,9 +614,9 @@ namespace UniCosPlugin {
                                                         "vsid", selectorID,
                                                         "vsr", routing);
 
-            const int mptyp = 0;
-            const string msrc = "O";
-            const string mdest = "C";
+            const int mptyp = QoS_L;
+            const string msrc = COCON;
+            const string mdest = CENTRALUNIT;
             bool answer = false;
 
             // This checks only for a null connection. The method returns false when there is no
@@ -641,9 +641,9 @@ namespace UniCosPlugin {
         public void SendDelegateFingerprints(IEnumerable<ServerShared.DelegateFingerprint> delegateFingerprints) {
             // The null-conditional operator makes this a silent no-op when there is no connection.
             prideren?.SendEVT(CO2CD_EVT_FINGERPRINTS,
-                                0,
-                                "O",
-                                "Q",
+                                QoS_L,
+                                COCON,
+                                CONFERENCEDESK_SOFTWARE,
                                 0,
                                 99999,
                                 new prideren.PRIDERENParamList("del", delegateFingerprints.Select(data => new prideren.src.Data.UniCosData.UnicosDelegateFingerprint {
@@ -655,9 +655,9 @@ namespace UniCosPlugin {
 
         public void DisableDelegateScreen(bool isDisabled) {
             prideren?.SendEVT(CO2CU_SET_DISABLE_UNICOS_SCREEN,
-                                0,
-                                "O",
-                                "C",
+                                QoS_L,
+                                COCON,
+                                CENTRALUNIT,
                                 0, 99999,
                                 new prideren.PRIDERENParamList("disable", isDisabled)
                             );
@@ -671,9 +671,9 @@ namespace UniCosPlugin {
             // The null-conditional operator makes this a silent no-op when there is no connection.
             // VOTE_ALL_UNITS addresses the whole room.
             prideren?.SendSET(CO2CU_SET_VOTING_RIGHTS,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList("delegate_voting_rights", authorityVotingRights)
                                     );
@@ -681,9 +681,9 @@ namespace UniCosPlugin {
 
         public void ClearVotingIndicationsForAllSeatsAndDelegates() {
             prideren?.SendSET(CO2CU_CLEAR_ALL_VOTING_INDICATIONS,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList()
                                     );
@@ -691,9 +691,9 @@ namespace UniCosPlugin {
 
         public void SetVotingIndications(ICollection<ServerShared.UniCosPlugin.VotingControl.UnicosDelegateVotingIndications> votingIndications) {
             prideren?.SendSET(CO2CU_SET_VOTING_INDICATIONS,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList("delegate_indications", votingIndications)
                                 );
@@ -701,9 +701,9 @@ namespace UniCosPlugin {
 
         public void SetVotingIndicationsForDelegate(ServerShared.UniCosPlugin.VotingControl.UnicosDelegateVotingIndications delegateVotingIndications) {
             prideren?.SendSET(CO2CU_SET_VOTING_INDICATIONS_FOR_DELEGATE,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList(
                                         "delegate_id", delegateVotingIndications.delegate_id,

@@ -49,7 +49,7 @@ namespace UniCosPlugin
                 detail.pct = (s.Value / voted) * 100;
                 return detail;
             }).ToList();
-            this.prideren.SendEVT(CO2CD_EVT_VOTERESULTS, 2, "O", "D", 0, 99999, new PRIDERENParamList("itid", itemId, "res", new VotingResultData[] { resultData }));
+            this.prideren.SendEVT(CO2CD_EVT_VOTERESULTS, QoS_H, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("itid", itemId, "res", new VotingResultData[] { resultData }));
         }
 
         public void NotifyOperatorToAll(List<ClientConnection> operators)
@@ -57,7 +57,7 @@ namespace UniCosPlugin
             // ClientName is turned into text with ToString. The third OperatorData field is always
             // sent empty.
             PRIDERENParamList param = new PRIDERENParamList("oper", operators.Select(s => new OperatorData(s.Id, s.ClientName.ToString(), "")).ToList());
-            this.prideren.SendEVT(CO2CD_EVT_OPERS, 1, "O", "D", 0, 99999, param);
+            this.prideren.SendEVT(CO2CD_EVT_OPERS, QoS_M, COCON, CONFERENCEDESK, 0, 99999, param);
         }
 
         public void NotifyOperatorAddedToAll(List<ClientConnection> operators)
@@ -67,7 +67,7 @@ namespace UniCosPlugin
             foreach (ClientConnection cc in operators )
             {
                 PRIDERENParamList param = new PRIDERENParamList("oper", new OperatorData(cc.Id, cc.ClientName.ToString(), ""));
-                this.prideren.SendEVT(CO2CD_EVT_ADDOPER, 1, "O", "D", 0, 99999, param);
+                this.prideren.SendEVT(CO2CD_EVT_ADDOPER, QoS_M, COCON, CONFERENCEDESK, 0, 99999, param);
             }
         }
         public void NotifyOperatorRemovedToAll(List<ClientConnection> operators)
@@ -77,7 +77,7 @@ namespace UniCosPlugin
                 // Removal sends only the operator id, so the desk must match it against ids it got
                 // from earlier add or list events.
                 PRIDERENParamList param = new PRIDERENParamList("id", cc.Id);
-                this.prideren.SendEVT(CO2CD_EVT_REMOVE_OPER, 1, "O", "D", 0, 99999, param);
+                this.prideren.SendEVT(CO2CD_EVT_REMOVE_OPER, QoS_M, COCON, CONFERENCEDESK, 0, 99999, param);
             }
         }
 
@@ -86,30 +86,30 @@ namespace UniCosPlugin
         {
             // This event is addressed to one desk by number. Most events here use 99999 to reach
             // every desk.
-            this.prideren.SendEVT(CO2CD_EVT_GOTOSCREEN, 0, "O", "D", 0, deskNumber,
+            this.prideren.SendEVT(CO2CD_EVT_GOTOSCREEN, QoS_L, COCON, CONFERENCEDESK, 0, deskNumber,
                 new PRIDERENParamList("lck", isLocked, "go", isGoto,"show",isShow, "scr", (int)screen, "uid", options.seatId, "opt", UnicosScreenControlOptions.Converter(options)));
         }
 
         public void NotifyRemoveScreenLockToCd(int deskNumber)
         {
-            this.prideren.SendEVT(CO2CD_EVT_REMOVE_SCREEN_LOCK, 0, "O", "D", 0, deskNumber, new PRIDERENParamList());
+            this.prideren.SendEVT(CO2CD_EVT_REMOVE_SCREEN_LOCK, QoS_L, COCON, CONFERENCEDESK, 0, deskNumber, new PRIDERENParamList());
         }
 
         public void ResetDisplay(int micId)
         {
             // This is addressed with "C" and 0, not to desks, and the unit is given by "uid".
-            this.prideren.SendEVT(CO2CD_EVT_RESETDISPLAY, 1, "O", "C", 0, 0, new PRIDERENParamList("uid", micId));
+            this.prideren.SendEVT(CO2CD_EVT_RESETDISPLAY, QoS_M, COCON, CENTRALUNIT, 0, 0, new PRIDERENParamList("uid", micId));
         }
 
         public void TemplatePropertyChanged(string name, string value)
         {
-            this.prideren.SendEVT(CO2CD_EVT_PROPERTY_CHANGED, 0, "O", "D", 0, 99999,
+            this.prideren.SendEVT(CO2CD_EVT_PROPERTY_CHANGED, QoS_L, COCON, CONFERENCEDESK, 0, 99999,
                 new PRIDERENParamList("prop", name, "val", value));
         }
 
         public void NotificationReceived(string unitId, string type, string message)
         {
-            this.prideren.SendEVT("notify", 0, "O", "D", 0, 99999,
+            this.prideren.SendEVT("notify", QoS_L, COCON, CONFERENCEDESK, 0, 99999,
                 new PRIDERENParamList("uid", unitId, "typ", type, "msg",new MultiLingualString(message)));
         }
 
@@ -185,7 +185,7 @@ namespace UniCosPlugin
             // The payload is built before the connection check. When the link is down that work is
             // done and then thrown away.
             if (CheckConnectionState())
-                this.prideren.SendEVT("timers", 0, "O", "D", 0, 99999, param);
+                this.prideren.SendEVT("timers", QoS_L, COCON, CONFERENCEDESK, 0, 99999, param);
         }
 
         public void NotifyAllDelegateInfo(ICollection<UnicosGroupData> groups, ICollection<UnicosDelegateData> delegates, ICollection<UnicosUnitData> units)
@@ -198,7 +198,7 @@ namespace UniCosPlugin
                 List<DelegateData> delegateDataList = delegates.Select(d => new DelegateData(d)).ToList();
                 List<Unit_MultiCosData> unitDataList = units.Select(unit => new Unit_MultiCosData(unit)).ToList();
 
-                this.prideren.SendEVT(CO2CD_EVT_DELEGATEINFO, 0, "O", "D", 0, 99999,
+                this.prideren.SendEVT(CO2CD_EVT_DELEGATEINFO, QoS_L, COCON, CONFERENCEDESK, 0, 99999,
                                                       new PRIDERENParamList("g", groupDataList, "d", delegateDataList, "u", unitDataList));
             }
         }
@@ -207,7 +207,7 @@ namespace UniCosPlugin
         {
             if (this.CheckConnectionState())
             {
-                this.prideren.SendEVT(CO2CD_EVT_MEETINGINFO, 0, "O", "D", 0, 99999, new PRIDERENParamList("ti", new MultiLingualString(title), "des", new MultiLingualString(description),
+                this.prideren.SendEVT(CO2CD_EVT_MEETINGINFO, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("ti", new MultiLingualString(title), "des", new MultiLingualString(description),
                                                                                                                   "amod", authenticationMod, "atyp", authenticationType, "authtyp", loginAuthType));
             }
         }
@@ -216,7 +216,7 @@ namespace UniCosPlugin
         {
             if (this.prideren != null && this.prideren.IsConnected) {
                 // Only English with id 1 is ever announced, whatever languages the meeting holds.
-                this.prideren.SendEVT(CO2CD_EVT_LANGUAGES, 1, "O", "D", 0, 99999, new PRIDERENParamList("lang",
+                this.prideren.SendEVT(CO2CD_EVT_LANGUAGES, QoS_M, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("lang",
                                                           new List<LanguageData>() { new LanguageData(1, "English", "", "") }));
             }
         }
@@ -226,7 +226,7 @@ namespace UniCosPlugin
             if (this.prideren != null && this.prideren.IsConnected) {
                 // These agenda events are addressed with VOTE_ALL_UNITS, not with the literal
                 // 99999 used by the other broadcasts.
-                this.prideren.SendEVT(CO2CD_EVT_PATCHAGENDAITEM, 0, "O", "D", 0, VOTE_ALL_UNITS,
+                this.prideren.SendEVT(CO2CD_EVT_PATCHAGENDAITEM, QoS_L, COCON, CONFERENCEDESK, 0, VOTE_ALL_UNITS,
                                   new PRIDERENParamList("id", id.ToString(), "title", new MultiLingualString(title), "description", new MultiLingualString(description)));
             }
         }
@@ -234,7 +234,7 @@ namespace UniCosPlugin
         public void NotifyAgendaToCd(SolnoRia.DataAccess.Agenda agenda)
         {
             if (this.prideren != null && this.prideren.IsConnected) {
-                this.prideren.SendEVT(CO2CD_EVT_AGENDA, 0, "O", "D", 0, VOTE_ALL_UNITS, new PRIDERENParamList("ag", new AgendaData(agenda)));
+                this.prideren.SendEVT(CO2CD_EVT_AGENDA, QoS_L, COCON, CONFERENCEDESK, 0, VOTE_ALL_UNITS, new PRIDERENParamList("ag", new AgendaData(agenda)));
             }
         }
         public void NotifyAgendaItemStateToCd(List<SolnoRia.DataAccess.AgendaItem> changedAgendaItems)
@@ -247,14 +247,14 @@ namespace UniCosPlugin
                 // the raw items. The three lists stay index-aligned with "it".
                 List<int> agStatus = itemsDataList.Select(item => item.stat).ToList();
                 List<MultiLingualString> agCstatus = itemsDataList.Select(item => item.cstat).ToList();
-                this.prideren.SendEVT("aistat", 0, "O", "D", 0, 99999, new PRIDERENParamList("it", itemsIdList, "stat", agStatus, "cstat", agCstatus));
+                this.prideren.SendEVT("aistat", QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("it", itemsIdList, "stat", agStatus, "cstat", agCstatus));
             }
         }
         public void NotifySelectAgendaItemToCd(int itemId, bool Lock, bool fullscreen)
         {
             if (this.CheckConnectionState())
             {
-                this.prideren.SendEVT(CO2CD_EVT_SELECTAGENDAITEM, 0, "O", "D", 0, 99999, new PRIDERENParamList("id", itemId.ToString(), "lck", Lock, "fs", fullscreen));
+                this.prideren.SendEVT(CO2CD_EVT_SELECTAGENDAITEM, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("id", itemId.ToString(), "lck", Lock, "fs", fullscreen));
             }
         }
 
@@ -265,13 +265,13 @@ namespace UniCosPlugin
                 // The documents are passed as a lazy sequence and not a list. They are only
                 // enumerated when the parameters are serialized, and each enumeration builds new
                 // DocumentData objects.
-                this.prideren.SendEVT(CO2CD_EVT_DOCUMENTLIST, 1, "O", "D", 0, 99999, new PRIDERENParamList("doc", documents.Select(document => new DocumentData(document))));
+                this.prideren.SendEVT(CO2CD_EVT_DOCUMENTLIST, QoS_M, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("doc", documents.Select(document => new DocumentData(document))));
             }
         }
 
         public void NotifyAddDocumentToCd(SolnoRia.DataAccess.Document document)
         {
-            this.prideren.SendEVT(CO2CD_EVT_ADDDOCUMENT, 0, "O", "D", 0, 99999, new PRIDERENParamList("doc", new DocumentData(document)));
+            this.prideren.SendEVT(CO2CD_EVT_ADDDOCUMENT, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("doc", new DocumentData(document)));
         }
 
         public void NotifyUpdateDocumentToCd(List<SolnoRia.DataAccess.Document> documents)
@@ -279,7 +279,7 @@ namespace UniCosPlugin
             // Edits and deletes go out as one event per document. An empty list sends nothing.
             foreach (SolnoRia.DataAccess.Document document in documents)
             {
-                this.prideren.SendEVT(CO2CD_EVT_EDITDOCUMENT, 0, "O", "D", 0, 99999, new PRIDERENParamList("doc", new DocumentData(document)));
+                this.prideren.SendEVT(CO2CD_EVT_EDITDOCUMENT, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("doc", new DocumentData(document)));
             }
         }
 
@@ -287,7 +287,7 @@ namespace UniCosPlugin
         {
             foreach (int id in docId)
             {
-                this.prideren.SendEVT(CO2CD_EVT_REMOVEDOCUMENT, 0, "O", "D", 0, 99999, new PRIDERENParamList("id", id.ToString()));
+                this.prideren.SendEVT(CO2CD_EVT_REMOVEDOCUMENT, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("id", id.ToString()));
             }
         }
 
@@ -295,7 +295,7 @@ namespace UniCosPlugin
         {
             if (this.prideren != null && this.prideren.IsConnected) {
                 List<ServiceData> servData = serviceList.Select(service => new ServiceData(service)).ToList();
-                this.prideren.SendEVT(CO2CD_EVT_SERVICELIST, 0, "O", "D", 0, 99999, new PRIDERENParamList("serv", servData));
+                this.prideren.SendEVT(CO2CD_EVT_SERVICELIST, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("serv", servData));
             }
         }
 
@@ -318,24 +318,24 @@ namespace UniCosPlugin
                 default:
                     break;
             }
-            this.prideren.SendEVT(CO2CD_EVT_SERVICESTATECHANGED, 0, "O", "D", 0, 99999, new PRIDERENParamList("uid", unitId, "id", serviceId, "stat", intstate));
+            this.prideren.SendEVT(CO2CD_EVT_SERVICESTATECHANGED, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("uid", unitId, "id", serviceId, "stat", intstate));
         }
 
         public void NotifySelectDocumentToCd(int documentId, bool Lock, bool fullscreen)
         {
-            this.prideren.SendEVT(CO2CD_EVT_SELECTDOCUMENT, 0, "O", "D", 0, 99999, new PRIDERENParamList("id", documentId.ToString(), "lck", Lock, "fs", fullscreen));
+            this.prideren.SendEVT(CO2CD_EVT_SELECTDOCUMENT, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("id", documentId.ToString(), "lck", Lock, "fs", fullscreen));
         }
 
         public void NotifySelectWebsiteToCd(int webId, bool Lock, bool fullscreen)
         {
-            this.prideren.SendEVT(CO2CD_EVT_SELECTWEBSITE, 0, "O", "D", 0, 99999, new PRIDERENParamList("id", webId.ToString(), "lck", Lock, "fs", fullscreen));
+            this.prideren.SendEVT(CO2CD_EVT_SELECTWEBSITE, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("id", webId.ToString(), "lck", Lock, "fs", fullscreen));
         }
 
         public void NotifyMicStateChangedToCd(int unitId, int state)
         {
             // Unit id and state are sent as strings here, while other events send numeric ids.
             // Desks parse by key, so the type must stay as it is.
-            this.prideren.SendEVT(CO2CD_EVT_MICSTATECHANGED, 0, "O", "D", 0, 0, new PRIDERENParamList("uid", unitId.ToString(), "stat", state.ToString()));
+            this.prideren.SendEVT(CO2CD_EVT_MICSTATECHANGED, QoS_L, COCON, CONFERENCEDESK, 0, 0, new PRIDERENParamList("uid", unitId.ToString(), "stat", state.ToString()));
         }
 
         public void NotifyMicStatesChanged(List<int> speakers, List<int> requests, List<int> reply = null)
@@ -348,11 +348,11 @@ namespace UniCosPlugin
             {
                 param.Add("reply",reply);
             }
-            this.prideren.SendEVT(CO2CD_EVT_MICSTATESCHANGED, 0, "O", "D", 0, 0, param);
+            this.prideren.SendEVT(CO2CD_EVT_MICSTATESCHANGED, QoS_L, COCON, CONFERENCEDESK, 0, 0, param);
         }
         public void AddStreamToCd(StreamData stream)
         {
-            this.prideren.SendEVT(CO2CD_EVT_AddSTREAM, 0, "O", "D", 0, 99999, new PRIDERENParamList("str", stream));
+            this.prideren.SendEVT(CO2CD_EVT_AddSTREAM, QoS_L, COCON, CONFERENCEDESK, 0, 99999, new PRIDERENParamList("str", stream));
         }
     }
 }

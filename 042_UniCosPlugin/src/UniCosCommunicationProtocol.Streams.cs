@@ -13,25 +13,25 @@ namespace UniCosPlugin
         {
             // Every stream event addresses the receiver as 99999 rather than a single unit, unlike
             // the echo and command events, which take the caller's id.
-            prideren.SendEVT(CO2CD_EVT_EDITSTREAM, 0, "O", "D", 0,
+            prideren.SendEVT(CO2CD_EVT_EDITSTREAM, QoS_L, COCON, CONFERENCEDESK, 0,
                 99999, new PRIDERENParamList("str", stream));
         }
 
         public void RemoveStreamToCd(int streamId)
         {
-            prideren.SendEVT(CO2CD_EVT_REMOVESTREAM, 0, "O", "D", 0,
+            prideren.SendEVT(CO2CD_EVT_REMOVESTREAM, QoS_L, COCON, CONFERENCEDESK, 0,
                 99999, new PRIDERENParamList("id", streamId.ToString()));
         }
 
         public void NotifyStreamPreviewChangedToCd(int streamId, string pictureUrl)
         {
-            prideren.SendEVT(CO2CD_EVT_STREAM_PREVIEW_CHANGED, 0, "O", "D", 0,
+            prideren.SendEVT(CO2CD_EVT_STREAM_PREVIEW_CHANGED, QoS_L, COCON, CONFERENCEDESK, 0,
                 99999, new PRIDERENParamList("id", streamId.ToString(), "pic", pictureUrl));
         }
 
         public void NotifySelectStreamToCd(int streamId, bool fullscreen, bool Lock)
         {
-            prideren.SendEVT(CO2CD_EVT_SELECTSTREAM, 0, "O", "D", 0,
+            prideren.SendEVT(CO2CD_EVT_SELECTSTREAM, QoS_L, COCON, CONFERENCEDESK, 0,
                 99999, new PRIDERENParamList("id", streamId.ToString(), "lck", Lock, "fs", fullscreen));
         }
 
@@ -40,12 +40,12 @@ namespace UniCosPlugin
             // Echo frames are sent with a literal event name and 2 in the second argument, where
             // every other event here passes 0, and they carry the caller's counter and time text
             // unchanged.
-            prideren.SendEVT("echo", 2, "O", "D", 0, delegateId, new PRIDERENParamList("num", counter, "ots", CoTime));
+            prideren.SendEVT("echo", QoS_H, COCON, CONFERENCEDESK, 0, delegateId, new PRIDERENParamList("num", counter, "ots", CoTime));
         }
 
         public void NotifyFunctionCommandToCd(int unitId, string function)
         {
-            prideren.SendEVT(CO2CD_EVT_COMMAND, 0, "O", "D", 0, unitId, new PRIDERENParamList("func", function));
+            prideren.SendEVT(CO2CD_EVT_COMMAND, QoS_L, COCON, CONFERENCEDESK, 0, unitId, new PRIDERENParamList("func", function));
         }
 
         public void NotifyCurrentVolumeToCd(int volume)

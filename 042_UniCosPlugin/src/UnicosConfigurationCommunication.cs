@@ -527,7 +527,7 @@ namespace UniCosPlugin
                 // reach OnEvent with no slot and be dropped.
                 _normalPackDic.Add(CU2PC_NETWORK_DEVICE_NAMES, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_NETWORK_DEVICE_NAMES, 2, COCON, CENTRALUNIT, 0, 0, new PRIDERENParamList()))
+                if (_tcp.SendSET(PC2CU_GET_NETWORK_DEVICE_NAMES, QoS_H, COCON, CENTRALUNIT, 0, 0, new PRIDERENParamList()))
                 {
                     // Waits at most SHORTWAITTIME ms. On timeout or a failed send the method falls
                     // through and returns null.
@@ -563,7 +563,7 @@ namespace UniCosPlugin
                 ManualResetObject obj = new ManualResetObject();
                 _normalPackDic.Add(CU2PC_IP_CONFIGURATION, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_IP_CONFIGURATION, 0, param))
+                if (_tcp.SendSET(PC2CU_GET_IP_CONFIGURATION, QoS_L, param))
                 {
                     if (obj.Event.WaitOne(SHORTWAITTIME, true))
                     {
@@ -597,7 +597,7 @@ namespace UniCosPlugin
                 ManualResetObject obj = new ManualResetObject();
                 _normalPackDic.Add(CU2PC_EVT_ALL_SHORT_ROOMS, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_ALL_SHORT_ROOMS, 2, COCON, CENTRALUNIT, 0, 0, param)) {
+                if (_tcp.SendSET(PC2CU_GET_ALL_SHORT_ROOMS, QoS_H, COCON, CENTRALUNIT, 0, 0, param)) {
                     if (obj.Event.WaitOne(LONGWAITTIME, true)) {
                         obj.Event.Reset();
 
@@ -722,7 +722,7 @@ namespace UniCosPlugin
         {
             // Sends local time with no zone or offset in the text.
             var param = new PRIDERENParamList("time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-            _tcp.SendSET(PC2CU_SYNC_TIME, 0, param);
+            _tcp.SendSET(PC2CU_SYNC_TIME, QoS_L, param);
         }
 
         /// <summary>
@@ -732,7 +732,7 @@ namespace UniCosPlugin
         public void Reboot()
         {
             // Sent as a function call without waiting for a reply.
-            _tcp.SendFNC(CO2CD_EVT_REBOOTSYSTEM, 0, COCON, CENTRALUNIT, 0, 0, new PRIDERENParamList());
+            _tcp.SendFNC(CO2CD_EVT_REBOOTSYSTEM, QoS_L, COCON, CENTRALUNIT, 0, 0, new PRIDERENParamList());
         }
 
         /// <summary>
@@ -747,7 +747,7 @@ namespace UniCosPlugin
                 ManualResetObject obj = new ManualResetObject();
                 _normalPackDic.Add(CU2PC_EVT_ALL_ROOMS, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_ALL_ROOMS, 2, COCON, CENTRALUNIT, 0, 0, param)) {
+                if (_tcp.SendSET(PC2CU_GET_ALL_ROOMS, QoS_H, COCON, CENTRALUNIT, 0, 0, param)) {
                     if (obj.Event.WaitOne(LONGWAITTIME, true)) {
                         obj.Event.Reset();
 
@@ -977,7 +977,7 @@ namespace UniCosPlugin
         /// sent as 0.
         /// </summary>
         public void NotifyCurrentVolumeToCd(int volume) {
-            _tcp.SendSET(PC2CU_SET_SPEAKER_VOLUME_OFFSET, 0, new PRIDERENParamList("svo", TransferToDB(volume)));
+            _tcp.SendSET(PC2CU_SET_SPEAKER_VOLUME_OFFSET, QoS_L, new PRIDERENParamList("svo", TransferToDB(volume)));
         }
 
         /// <summary>
@@ -1002,7 +1002,7 @@ namespace UniCosPlugin
                 ManualResetObject obj = new ManualResetObject();
                 _normalPackDic.Add(CU2PC_SPEAKER_VOLUME_UPDATED_EVENT, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_SPEAKER_VOLUME_OFFSET, 0, param)) {
+                if (_tcp.SendSET(PC2CU_GET_SPEAKER_VOLUME_OFFSET, QoS_L, param)) {
                     if (obj.Event.WaitOne(SHORTWAITTIME, true)) {
                         obj.Event.Reset();
 
@@ -1052,7 +1052,7 @@ namespace UniCosPlugin
                 ManualResetObject obj = new ManualResetObject();
                 _normalPackDic.Add(CU2PC_EVT_ALL_ROOMS, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_ALL_ROOMS, 2, COCON, CENTRALUNIT, 0, 0, param)) {
+                if (_tcp.SendSET(PC2CU_GET_ALL_ROOMS, QoS_H, COCON, CENTRALUNIT, 0, 0, param)) {
                     if (obj.Event.WaitOne(LONGWAITTIME, true)) {
                         obj.Event.Reset();
 
@@ -1080,7 +1080,7 @@ namespace UniCosPlugin
 
         public void RestartErs() {
             var param = new PRIDERENParamList("name", "ers");
-            _tcp.SendSET(PC2CU_SET_RESTART_ERS, 0, param);
+            _tcp.SendSET(PC2CU_SET_RESTART_ERS, QoS_L, param);
         }
 
         /// <summary>
@@ -1094,7 +1094,7 @@ namespace UniCosPlugin
                 ManualResetObject obj = new ManualResetObject();
                 _normalPackDic.Add(CU2PC_SERVICE_STATE, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_SERVICE_STATE, 2, COCON, CENTRALUNIT, 0, 0, param)) {
+                if (_tcp.SendSET(PC2CU_GET_SERVICE_STATE, QoS_H, COCON, CENTRALUNIT, 0, 0, param)) {
                     if (obj.Event.WaitOne(SHORTWAITTIME, true)) {
                         obj.Event.Reset();
 
@@ -1123,7 +1123,7 @@ namespace UniCosPlugin
         /// </summary>
         public void StartService(string serviceName) {
             var param = new PRIDERENParamList("name", serviceName);
-            _tcp.SendSET(PC2CU_START_SERVICE, 2, COCON, CENTRALUNIT, 0, 0, param);
+            _tcp.SendSET(PC2CU_START_SERVICE, QoS_H, COCON, CENTRALUNIT, 0, 0, param);
         }
 
         /// <summary>
@@ -1135,7 +1135,7 @@ namespace UniCosPlugin
                 ManualResetObject obj = new ManualResetObject();
                 _normalPackDic.Add(CU2PC_EVT_ROOM_REPLY, obj);
 
-                if (_tcp.SendSET(PC2CU_GET_ROOM, 2, COCON, CENTRALUNIT, 0, 0, new PRIDERENParamList("rid", roomId))) {
+                if (_tcp.SendSET(PC2CU_GET_ROOM, QoS_H, COCON, CENTRALUNIT, 0, 0, new PRIDERENParamList("rid", roomId))) {
                     if (obj.Event.WaitOne(SHORTWAITTIME, true))
                     {
                         obj.Event.Reset();
