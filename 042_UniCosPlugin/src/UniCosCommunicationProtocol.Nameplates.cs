@@ -76,16 +76,16 @@ namespace UniCosPlugin {
             // then holds only the type/state word.
             if (source == "vox") {
                 // Bit 31 sets the sign bit, so the vox word is a negative int.
-                EventParameters.Add((int)1 << 31);
+                EventParameters.Add(1 << 31);
             }
             if (source == "next") {
-                EventParameters.Add((int)1 << 2);
+                EventParameters.Add(1 << 2);
             }
             if (source == "prior") {
-                EventParameters.Add((int)1 << 1);
+                EventParameters.Add(1 << 1);
             }
             if (source == "mic") {
-                EventParameters.Add((int)1 << 0);
+                EventParameters.Add(1 << 0);
             }
 
             return EventParameters;
@@ -143,7 +143,7 @@ namespace UniCosPlugin {
             // so the value 1 << 4 = 16 is inserted at index 1, giving [typeState, 16, 0]. For
             // voteButton 34: a 0 is added first, then 1 << 0 = 1 is inserted at index 2, giving
             // [typeState, 0, 1].
-            EventParameters.Insert((voteButton / 33) + 1, ((int)1 << ((voteButton % 33) - 1)));
+            EventParameters.Insert((voteButton / 33) + 1, (1 << ((voteButton % 33) - 1)));
             // For buttons below 33 the bit word goes first, and this adds the zero second word
             // after it.
             if (voteButton < 33) {
