@@ -37,8 +37,8 @@ namespace prideren.src.Data
             // An empty description falls back to the factory caption for this choice and option
             // count.
             String str = string.IsNullOrEmpty(option.Description) == true ? SolnoRia.VotingChoiceFactory.GetOptionChoice(totalOptionCount, option.OptionChoice.GetValueOrDefault()) : option.Description;
-            this.des = new MultiLingualString((string)str); 
-            this.nam = new MultiLingualString((string)str);         
+            this.des = new MultiLingualString(str); 
+            this.nam = new MultiLingualString(str);         
 
             this.stat = 0;
             // Name must be at least 3 characters or Substring throws; for example "A12B" gives
