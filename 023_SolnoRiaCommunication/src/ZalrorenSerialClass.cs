@@ -56,7 +56,7 @@ namespace SolnoRia.Communication
         bool _useCommandBytes = false;
         byte[] _serialPort_buffer = new byte[0];
         List<string> _linesReceived = new List<string>();
-        object lo = new object();
+        object sendLock = new object();
         bool _needRead = true;
 
         public string PortName { get { return _portName; } set { _portName = value; } }
@@ -378,15 +378,15 @@ namespace SolnoRia.Communication
                         // Without a prefix, "AB<suffix>" gives terminatorPos 2 and the message
                         // "AB".
                         int startPos = _serialPort_buffer[0] == CommandPrefix ? 1 : 0;
-                        var strm = m_encoding.GetString(_serialPort_buffer).Substring(startPos, terminatorPos - startPos);
+                        var receivedLine = m_encoding.GetString(_serialPort_buffer).Substring(startPos, terminatorPos - startPos);
                         // Bytes after the suffix are kept for the next event. "AB<suffix>C" leaves
                         // "C".
                         byte[] remainingBuf = new byte[_serialPort_buffer.Length - terminatorPos - 1];
                         for (int i = terminatorPos + 1; i < _serialPort_buffer.Length; i++)
                             remainingBuf[i - terminatorPos - 1] = _serialPort_buffer[i];
                         _serialPort_buffer = remainingBuf;
-                        Log(PortName, SERIAL_EVENT_TYPE.RECEIVE, strm);
-                        _linesReceived.Add(strm);
+                        Log(PortName, SERIAL_EVENT_TYPE.RECEIVE, receivedLine);
+                        _linesReceived.Add(receivedLine);
                     }
                 }
                 else
@@ -395,9 +395,9 @@ namespace SolnoRia.Communication
                     // are not restored.
                     byte[] buf = new byte[_serialPort.BytesToRead];
                     int read = _serialPort.Read(buf, 0, buf.Length);
-                    string strl = m_encoding.GetString(buf, 0, read);
-                    Log(PortName, SERIAL_EVENT_TYPE.RECEIVE, strl);
-                    LinesReceived.Add(strl);
+                    string receivedText = m_encoding.GetString(buf, 0, read);
+                    Log(PortName, SERIAL_EVENT_TYPE.RECEIVE, receivedText);
+                    LinesReceived.Add(receivedText);
 
                 }
 
@@ -449,12 +449,12 @@ namespace SolnoRia.Communication
             try
             {
                 // The lock keeps writes from different callers from interleaving.
-                lock (lo)
+                lock (sendLock)
                 {
                     if (buf.Length > 2)  // don't log ACKs
                     {
-                        var oo = m_encoding.GetString(buf);
-                        logger.Debug("Sending: " + oo);
+                        var sentText = m_encoding.GetString(buf);
+                        logger.Debug("Sending: " + sentText);
                         Log(PortName, SERIAL_EVENT_TYPE.SEND, m_encoding.GetString(buf, 0, buf.Length));
                     }
                     _serialPort.Write(buf, 0, buf.Length);
@@ -472,7 +472,7 @@ namespace SolnoRia.Communication
         {
             try
             {
-                lock (lo)
+                lock (sendLock)
                 {
                     Log(PortName, SERIAL_EVENT_TYPE.SEND, m_encoding.GetString(buf, 0, length));
                     _serialPort.Write(buf, 0, length);

@@ -341,24 +341,24 @@ namespace SolnoRia.Communication
 
         /// <summary>
         /// Runs on an I/O thread. Each read stores its data from offset 0, and the text is read
-        /// from offset 0 for i bytes.
+        /// from offset 0 for the bytes read.
         /// </summary>
         private void CallBackBeginReadMethod(IAsyncResult asyncResult)
         {
             try
             {
                 var cs = (ClientState) asyncResult.AsyncState;
-                int i = cs.NetStream.EndRead(asyncResult);
-                if (i > 0)
+                int bytesRead = cs.NetStream.EndRead(asyncResult);
+                if (bytesRead > 0)
                 {
-                    cs.AddToTotalBytes(i);
-                    string s = m_encoding.GetString(cs.ByteBuffer, 0, i);
-                    cs.AppendResponse(s);
-                    Log(_ipAddress.ToString(), FTP_EVENT_TYPE.RECEIVE, s);
+                    cs.AddToTotalBytes(bytesRead);
+                    string received = m_encoding.GetString(cs.ByteBuffer, 0, bytesRead);
+                    cs.AppendResponse(received);
+                    Log(_ipAddress.ToString(), FTP_EVENT_TYPE.RECEIVE, received);
                     if (OnDataArrival != null)
                         OnDataArrival(asyncResult);
                 }
-                else if (i == 0)
+                else if (bytesRead == 0)
                 {
                     _swCloseConection = true;
                 }
