@@ -477,7 +477,7 @@ namespace UniCosPlugin {
             var ledsStatus = new List<prideren.Data.UniCosData.UnicosLED>();
             // Only mask bits 0 to 15 are looked at. Bit i maps to LED index i + 1, so mask 0x5
             // selects LEDs 1 and 3. LedsBlink and LedsColor must have an entry for every set bit.
-            for (var i = 0; i < 16; i++) {
+            for (var i = 0; i < MAXINUM_OF_VOTES; i++) {
                 //check if it is enabled
                 if ((((mask >> i) & 1) == 1)) {
                     var voteLed = new prideren.Data.UniCosData.UnicosLED();
@@ -506,7 +506,7 @@ namespace UniCosPlugin {
             var buttonsStatus = new List<prideren.Data.UniCosData.UnicosButton>();
             // Bit i of mask chooses which buttons are reported, and bit i of EnabledButtons
             // chooses whether each one reacts to "down".
-            for (var i = 0; i < 16; i++) {
+            for (var i = 0; i < MAXINUM_OF_VOTES; i++) {
                 //check if it is enabled
                 if ((((mask >> i) & 1) == 1)) {
                     var votingButton = new prideren.Data.UniCosData.UnicosButton();
