@@ -318,11 +318,11 @@ namespace UniCosPlugin
 		#endregion
 
 		#region Window
-		private void LogText(string p, LogLevel level, bool isIncoming = false)
+		private void LogText(string text, LogLevel level, bool isIncoming = false)
 		{
 			if (CanLoggingMessage)
 			{
-				m_gui.LogCommunication(p, isIncoming);
+				m_gui.LogCommunication(text, isIncoming);
 			}
 		}
 		#endregion
@@ -335,8 +335,8 @@ namespace UniCosPlugin
 		/// </summary>
 		public PluginResult LoadSystemPlugin()
 		{
-			int i;
-			if (!int.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).GetSetting("UniCos_RoomId"), out i))
+			int roomId;
+			if (!int.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).GetSetting("UniCos_RoomId"), out roomId))
 			{
 				SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).ChangeSetting("UniCos_RoomId", "1");
 			}

@@ -216,11 +216,11 @@ namespace UniCosPlugin
                             // Each data block string is trimmed at its ends and then joined. For
                             // example, ["0A1B", " 2C "] becomes "0A1B2C" and then goes to
                             // ParseHexString.
-                            List<string> x = new JavaScriptSerializer().ConvertToType<List<string>>(paramList["dblocks"].val);
+                            List<string> dataBlockTexts = new JavaScriptSerializer().ConvertToType<List<string>>(paramList["dblocks"].val);
                             string hexValue = "";
-                            if (x != null && x.Count > 0)
+                            if (dataBlockTexts != null && dataBlockTexts.Count > 0)
                             {
-                                foreach (var item in x)
+                                foreach (var item in dataBlockTexts)
                                 {
                                     hexValue += item.Trim();
                                 }
