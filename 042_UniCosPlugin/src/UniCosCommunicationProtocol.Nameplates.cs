@@ -76,16 +76,16 @@ namespace UniCosPlugin {
             // then holds only the type/state word.
             if (source == "vox") {
                 // Bit 31 sets the sign bit, so the vox word is a negative int.
-                EventParameters.Add((int)1 << 31);
+                EventParameters.Add(1 << 31);
             }
             if (source == "next") {
-                EventParameters.Add((int)1 << 2);
+                EventParameters.Add(1 << 2);
             }
             if (source == "prior") {
-                EventParameters.Add((int)1 << 1);
+                EventParameters.Add(1 << 1);
             }
             if (source == "mic") {
-                EventParameters.Add((int)1 << 0);
+                EventParameters.Add(1 << 0);
             }
 
             return EventParameters;
@@ -143,7 +143,7 @@ namespace UniCosPlugin {
             // so the value 1 << 4 = 16 is inserted at index 1, giving [typeState, 16, 0]. For
             // voteButton 34: a 0 is added first, then 1 << 0 = 1 is inserted at index 2, giving
             // [typeState, 0, 1].
-            EventParameters.Insert((voteButton / 33) + 1, ((int)1 << ((voteButton % 33) - 1)));
+            EventParameters.Insert((voteButton / 33) + 1, (1 << ((voteButton % 33) - 1)));
             // For buttons below 33 the bit word goes first, and this adds the zero second word
             // after it.
             if (voteButton < 33) {
@@ -171,7 +171,7 @@ namespace UniCosPlugin {
             // and reports as connected. Otherwise the call does nothing.
             if (prideren != null && prideren.IsConnected) {
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_EMPTY_NAMEPLATE, 0, "O", "C", 0, 99999,
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_EMPTY_NAMEPLATE, QoS_L, COCON, CENTRALUNIT, 0, 99999,
                     new prideren.PRIDERENParamList(
                                 "black", black
                                 )
@@ -187,7 +187,7 @@ namespace UniCosPlugin {
                     return;
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_NAMEPLATE_BITMAPS, 0, "O", "C", 0, 99999,
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_ALL_NAMEPLATE_BITMAPS, QoS_L, COCON, CENTRALUNIT, 0, 99999,
                     new prideren.PRIDERENParamList(
                                 "show", show,
                                 "both", bothSide,
@@ -217,7 +217,7 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_NAMEPLATE_BITMAPS, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_NAMEPLATE_BITMAPS, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
@@ -232,7 +232,7 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(PC2CU_SET_UNICOS_STARTUP_SCREEN, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(PC2CU_SET_UNICOS_STARTUP_SCREEN, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
@@ -266,14 +266,14 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_EMPATY_NAMEPLATE, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SET_EMPATY_NAMEPLATE, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
         public void ShowNameplateForRoom() {
             if (prideren != null && prideren.IsConnected) {
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_ROOM, 0, "O", "C", 0, 99999, null);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_ROOM, QoS_L, COCON, CENTRALUNIT, 0, 99999, null);
             }
         }
 
@@ -284,7 +284,7 @@ namespace UniCosPlugin {
                                 );
 
                 //send command
-                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_UNIT, 0, "O", "C", 0, 99999, sendlist);
+                var cmd = prideren.SendEVT(UniCosCommunicationProtocol.PC2CU_SHOW_NAMEPLATE_UNIT, QoS_L, COCON, CENTRALUNIT, 0, 99999, sendlist);
             }
         }
 
@@ -327,7 +327,7 @@ namespace UniCosPlugin {
                 sendlist.Add("enabled_events", tmp);
 
                 //send command
-                success = prideren.SendFNC(PC2CU_SET_CUSTOM_BUTTON_ON_UNIT, 0, "O", "Q", 0, 0, sendlist);
+                success = prideren.SendFNC(PC2CU_SET_CUSTOM_BUTTON_ON_UNIT, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 0, sendlist);
             }
 
             return success;
@@ -358,7 +358,7 @@ namespace UniCosPlugin {
                 sendlist.Add("enabled_events", tmp);
 
                 //send command
-                success = prideren.SendSET(PC2CU_SET_CUSTOM_BUTTON_ON_ROOM, 0, "O", "Q", 0, 99999, sendlist);
+                success = prideren.SendSET(PC2CU_SET_CUSTOM_BUTTON_ON_ROOM, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 99999, sendlist);
             }
 
             return success;
@@ -383,7 +383,7 @@ namespace UniCosPlugin {
                 sendlist.Add("lid", customLabel.LabelId);
 
                 //send command
-                success = prideren.SendSET(PC2CU_SET_CUSTOM_LABEL_ON_UNIT, 0, "O", "Q", 0, 0, sendlist);
+                success = prideren.SendSET(PC2CU_SET_CUSTOM_LABEL_ON_UNIT, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 0, sendlist);
             }
 
             return success;
@@ -406,7 +406,7 @@ namespace UniCosPlugin {
                 sendlist.Add("lid", customLabel.LabelId);
 
                 //send command
-                success = prideren.SendEVT(PC2CU_SET_CUSTOM_LABEL_ON_ROOM, 0, "O", "Q", 0, 99999, sendlist);
+                success = prideren.SendEVT(PC2CU_SET_CUSTOM_LABEL_ON_ROOM, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 99999, sendlist);
             }
 
             return success;
@@ -433,7 +433,7 @@ namespace UniCosPlugin {
                 sendlist.Add("fullscreen", customScreen.Fullscreen);
 
                 //send command
-                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_UNIT, 0, "O", "Q", 0, 0, sendlist);
+                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_UNIT, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 0, sendlist);
             }
 
             return success;
@@ -458,7 +458,7 @@ namespace UniCosPlugin {
                 sendlist.Add("fullscreen", customScreen.Fullscreen);
 
                 //send command
-                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_ROOM, 0, "O", "Q", 0, 99999, sendlist);
+                success = prideren.SendEVT(PC2CU_SET_CUSTOM_SCREEN_ON_ROOM, QoS_L, COCON, CONFERENCEDESK_SOFTWARE, 0, 99999, sendlist);
             }
 
             return success;
@@ -477,7 +477,7 @@ namespace UniCosPlugin {
             var ledsStatus = new List<prideren.Data.UniCosData.UnicosLED>();
             // Only mask bits 0 to 15 are looked at. Bit i maps to LED index i + 1, so mask 0x5
             // selects LEDs 1 and 3. LedsBlink and LedsColor must have an entry for every set bit.
-            for (var i = 0; i < 16; i++) {
+            for (var i = 0; i < MAXINUM_OF_VOTES; i++) {
                 //check if it is enabled
                 if ((((mask >> i) & 1) == 1)) {
                     var voteLed = new prideren.Data.UniCosData.UnicosLED();
@@ -506,7 +506,7 @@ namespace UniCosPlugin {
             var buttonsStatus = new List<prideren.Data.UniCosData.UnicosButton>();
             // Bit i of mask chooses which buttons are reported, and bit i of EnabledButtons
             // chooses whether each one reacts to "down".
-            for (var i = 0; i < 16; i++) {
+            for (var i = 0; i < MAXINUM_OF_VOTES; i++) {
                 //check if it is enabled
                 if ((((mask >> i) & 1) == 1)) {
                     var votingButton = new prideren.Data.UniCosData.UnicosButton();
@@ -553,9 +553,9 @@ namespace UniCosPlugin {
 
                 success = prideren.SendFNC(
                     PC2CU_EVT_EXTERNAL_CONVERSATION_INITIATED,
-                    0,
-                    "O",
-                    "C",
+                    QoS_L,
+                    COCON,
+                    CENTRALUNIT,
                     0,
                     0,
                     sendlist);
@@ -614,9 +614,9 @@ namespace UniCosPlugin {
                                                         "vsid", selectorID,
                                                         "vsr", routing);
 
-            const int mptyp = 0;
-            const string msrc = "O";
-            const string mdest = "C";
+            const int mptyp = QoS_L;
+            const string msrc = COCON;
+            const string mdest = CENTRALUNIT;
             bool answer = false;
 
             // This checks only for a null connection. The method returns false when there is no
@@ -641,9 +641,9 @@ namespace UniCosPlugin {
         public void SendDelegateFingerprints(IEnumerable<ServerShared.DelegateFingerprint> delegateFingerprints) {
             // The null-conditional operator makes this a silent no-op when there is no connection.
             prideren?.SendEVT(CO2CD_EVT_FINGERPRINTS,
-                                0,
-                                "O",
-                                "Q",
+                                QoS_L,
+                                COCON,
+                                CONFERENCEDESK_SOFTWARE,
                                 0,
                                 99999,
                                 new prideren.PRIDERENParamList("del", delegateFingerprints.Select(data => new prideren.src.Data.UniCosData.UnicosDelegateFingerprint {
@@ -655,9 +655,9 @@ namespace UniCosPlugin {
 
         public void DisableDelegateScreen(bool isDisabled) {
             prideren?.SendEVT(CO2CU_SET_DISABLE_UNICOS_SCREEN,
-                                0,
-                                "O",
-                                "C",
+                                QoS_L,
+                                COCON,
+                                CENTRALUNIT,
                                 0, 99999,
                                 new prideren.PRIDERENParamList("disable", isDisabled)
                             );
@@ -671,9 +671,9 @@ namespace UniCosPlugin {
             // The null-conditional operator makes this a silent no-op when there is no connection.
             // VOTE_ALL_UNITS addresses the whole room.
             prideren?.SendSET(CO2CU_SET_VOTING_RIGHTS,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList("delegate_voting_rights", authorityVotingRights)
                                     );
@@ -681,9 +681,9 @@ namespace UniCosPlugin {
 
         public void ClearVotingIndicationsForAllSeatsAndDelegates() {
             prideren?.SendSET(CO2CU_CLEAR_ALL_VOTING_INDICATIONS,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList()
                                     );
@@ -691,9 +691,9 @@ namespace UniCosPlugin {
 
         public void SetVotingIndications(ICollection<ServerShared.UniCosPlugin.VotingControl.UnicosDelegateVotingIndications> votingIndications) {
             prideren?.SendSET(CO2CU_SET_VOTING_INDICATIONS,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList("delegate_indications", votingIndications)
                                 );
@@ -701,9 +701,9 @@ namespace UniCosPlugin {
 
         public void SetVotingIndicationsForDelegate(ServerShared.UniCosPlugin.VotingControl.UnicosDelegateVotingIndications delegateVotingIndications) {
             prideren?.SendSET(CO2CU_SET_VOTING_INDICATIONS_FOR_DELEGATE,
-                                        0,
-                                        "O",
-                                        "C",
+                                        QoS_L,
+                                        COCON,
+                                        CENTRALUNIT,
                                         0, VOTE_ALL_UNITS,
                                         new prideren.PRIDERENParamList(
                                         "delegate_id", delegateVotingIndications.delegate_id,

@@ -216,11 +216,11 @@ namespace UniCosPlugin
                             // Each data block string is trimmed at its ends and then joined. For
                             // example, ["0A1B", " 2C "] becomes "0A1B2C" and then goes to
                             // ParseHexString.
-                            List<string> x = new JavaScriptSerializer().ConvertToType<List<string>>(paramList["dblocks"].val);
+                            List<string> dataBlockTexts = new JavaScriptSerializer().ConvertToType<List<string>>(paramList["dblocks"].val);
                             string hexValue = "";
-                            if (x != null && x.Count > 0)
+                            if (dataBlockTexts != null && dataBlockTexts.Count > 0)
                             {
-                                foreach (var item in x)
+                                foreach (var item in dataBlockTexts)
                                 {
                                     hexValue += item.Trim();
                                 }
@@ -707,7 +707,7 @@ namespace UniCosPlugin
             PRIDERENParamList parameters = new PRIDERENParamList("gid", gid, "aire", entry);
 
             // The && short-circuits, so nothing is sent when CheckConnectionState fails.
-            if (CheckConnectionState() && prideren.SendFNC(PC2CU_ADD_INPUT_TO_ROUTING_GROUP, 0, PriderenConstants.AckTypeOblige_O, PriderenConstants.SequenceTypeCheck_C, 0, 0, parameters))
+            if (CheckConnectionState() && prideren.SendFNC(PC2CU_ADD_INPUT_TO_ROUTING_GROUP, QoS_L, PriderenConstants.AckTypeOblige_O, PriderenConstants.SequenceTypeCheck_C, 0, 0, parameters))
             {
                 result = true;
             }
