@@ -269,12 +269,12 @@ namespace SolnoRia.App.MeetingTool
                         IsConnectedToServer = false;
                         var LoginResult = loginDlg.getLastResult();
                         _logger.Info("Login failed: " + LoginResult.ToString());
-                        string t1 = "";
-                        string t2 = "";
+                        string detailText = "";
+                        string titleText = "";
                         var shutDown = false;
                         switch (LoginResult)
                         {
-                            // OK and AUTH_FAILED shut down without a message, because t2 stays
+                            // OK and AUTH_FAILED shut down without a message, because titleText stays
                             // empty for them.
                             case ClientCoreResult.Result.OK:
                             case ClientCoreResult.Result.AUTH_FAILED:
@@ -284,23 +284,23 @@ namespace SolnoRia.App.MeetingTool
                                 break;
                             case ClientCoreResult.Result.VALIDATION_FAILED:
                                 {
-                                    new LocTextExtension("Localization:Clients:ValidationFailed").ResolveLocalizedValue(out t2);
-                                    new LocTextExtension("Localization:Clients:ValidationFailedDetail").ResolveLocalizedValue(out t1);
+                                    new LocTextExtension("Localization:Clients:ValidationFailed").ResolveLocalizedValue(out titleText);
+                                    new LocTextExtension("Localization:Clients:ValidationFailedDetail").ResolveLocalizedValue(out detailText);
                                     loggedIn = false;
                                 }
                                 break;
                             case ClientCoreResult.Result.NOT_ALLOWED:
                                 {
-                                    new LocTextExtension("Localization:Clients:NotAllowed").ResolveLocalizedValue(out t2);
-                                    new LocTextExtension("Localization:Clients:NotAllowedDetail").ResolveLocalizedValue(out t1);
+                                    new LocTextExtension("Localization:Clients:NotAllowed").ResolveLocalizedValue(out titleText);
+                                    new LocTextExtension("Localization:Clients:NotAllowedDetail").ResolveLocalizedValue(out detailText);
                                     loggedIn = true;
                                     shutDown = loggedIn = true;
                                 }
                                 break;
                             case ClientCoreResult.Result.WRONG_VERSION:
                                 {
-                                    new LocTextExtension("Localization:Clients:WrongVersion").ResolveLocalizedValue(out t2);
-                                    new LocTextExtension("Localization:Clients:WrongVersionDetail").ResolveLocalizedValue(out t1);
+                                    new LocTextExtension("Localization:Clients:WrongVersion").ResolveLocalizedValue(out titleText);
+                                    new LocTextExtension("Localization:Clients:WrongVersionDetail").ResolveLocalizedValue(out detailText);
                                     loggedIn = true;
                                     shutDown = loggedIn = true;
                                 }
@@ -309,10 +309,10 @@ namespace SolnoRia.App.MeetingTool
                         }
 
                         // A message is shown only when a title was resolved. That happens only in
-                        // the cases that fill t2.
-                        if (!t2.Equals(""))
+                        // the cases that fill titleText.
+                        if (!titleText.Equals(""))
                         {
-                            CoCosMessageBox.Show(t1, t2, MessageButtonOption.Ok, MessageType.Information, Title);
+                            CoCosMessageBox.Show(detailText, titleText, MessageButtonOption.Ok, MessageType.Information, Title);
                         }
                         if (shutDown)
                         {
