@@ -75,18 +75,18 @@ namespace SolnoRia.App.OperatorsTool
             var reqList = ViewModel.Microphone.GetRequestListWithRequestTime(true);
             if (reqList == null) return;
             var tempList = new List<RequestItem>();
-            foreach (var reqKair in reqList)
+            foreach (var requestEntry in reqList)
             {
-                var sda = ViewModel.RoomData.SeatNodesInCurrentRoomSynoptic.FirstOrDefault(y => y.Id == reqKair.Key);
-                if (sda != null)
+                var seatNode = ViewModel.RoomData.SeatNodesInCurrentRoomSynoptic.FirstOrDefault(y => y.Id == requestEntry.Key);
+                if (seatNode != null)
                 {
-                    if (sda.MeetingUsers != null && sda.MeetingUsers.Count > 0)
+                    if (seatNode.MeetingUsers != null && seatNode.MeetingUsers.Count > 0)
                     {
-                        User meetingUser = sda.MeetingUsers[0].User;
-                        tempList.Add(new RequestItem(meetingUser.Name + " " + meetingUser.FirstName, reqKair.Value));
+                        User meetingUser = seatNode.MeetingUsers[0].User;
+                        tempList.Add(new RequestItem(meetingUser.Name + " " + meetingUser.FirstName, requestEntry.Value));
                     }
                     else
-                        tempList.Add(new RequestItem(sda.Name, reqKair.Value));
+                        tempList.Add(new RequestItem(seatNode.Name, requestEntry.Value));
                 }
             }
 
@@ -104,33 +104,33 @@ namespace SolnoRia.App.OperatorsTool
             // non-empty list here.
             SortAndCheckRequestList(tempList); //Sort list & add offset
 
-            var button1 = sender as Button;
-            if (button1 != null)
+            var button = sender as Button;
+            if (button != null)
             {
-                var clk = button1.DataContext as ClientPlugin;
-                if (clk != null)
+                var clientPlugin = button.DataContext as ClientPlugin;
+                if (clientPlugin != null)
                 {
                     String excelText = "";
                     String printText = "";
                     new LocTextExtension("Localization:Clients:Excel").ResolveLocalizedValue(out excelText);
                     new LocTextExtension("Localization:Clients:Print").ResolveLocalizedValue(out printText);
 
-                    var plg = clk.PluginObject as IRequestListPlugin;
-                    if (plg != null)
+                    var plugin = clientPlugin.PluginObject as IRequestListPlugin;
+                    if (plugin != null)
                     {
                         // The plugin type is matched against localized text, and only to pick the
                         // log line. Every plugin found is still asked to print whatever its type
                         // is.
-                        if (excelText == plg.Type)
+                        if (excelText == plugin.Type)
                         {
                             logger.Info("export all the request list to " + excelText);
                         }
-                        if (printText == plg.Type)
+                        if (printText == plugin.Type)
                         {
                             logger.Info("export all the request list to " + printText);
                         }
                         
-                        if (!plg.PrintRequestList(tempList, true, ViewModel.MeetingData.OpenedMeeting, "RequestList"))
+                        if (!plugin.PrintRequestList(tempList, true, ViewModel.MeetingData.OpenedMeeting, "RequestList"))
                         {
                             CoCosMessageBox.Show(LocalTextHelper.GetLocText("ExcelReportError"), Title);
                         }
@@ -152,7 +152,7 @@ namespace SolnoRia.App.OperatorsTool
                 tempList[i].Order = i + 1;
             // DateTime.MaxValue means no tie run is open. It is never a real request time, so a
             // run can only match a time that was actually seen twice.
-            DateTime tempDatex = DateTime.MaxValue;
+            DateTime tieRunTime = DateTime.MaxValue;
             DateTime presetTime = tempList[0].RequestTime;
             for (int i = 1; i < tempList.Count; i++)
             {
@@ -162,19 +162,19 @@ namespace SolnoRia.App.OperatorsTool
                 // then moves this item just past it.
                 if (tempList[i].RequestTime.Equals(tempList[i - 1].RequestTime)) //current RequestTime is as same as the previous one
                 {
-                    tempDatex = tempList[i].RequestTime;
+                    tieRunTime = tempList[i].RequestTime;
                     presetTime = tempList[i].RequestTime;
                 }
                 // Later items in the same run still carry the original tied time. Each one gets a
                 // further 200 ticks on top of the last shifted value. The first time that differs
                 // closes the run.
-                if (tempList[i].RequestTime.Equals(tempDatex))
+                if (tempList[i].RequestTime.Equals(tieRunTime))
                 {
                     presetTime = presetTime.AddTicks(200);
                     tempList[i].RequestTime = presetTime;
                 }
                 else
-                    tempDatex = DateTime.MaxValue;
+                    tieRunTime = DateTime.MaxValue;
             }
         }
 
@@ -189,20 +189,20 @@ namespace SolnoRia.App.OperatorsTool
             var reqList = ViewModel.Microphone.GetRequestListWithRequestTime(false);
             if (reqList == null) return;
             var tempList = new List<RequestItem>();
-            foreach (var reqKair in reqList)
+            foreach (var requestEntry in reqList)
             {
-                var sda =
+                var seatNode =
                     ViewModel.RoomData.SeatNodesInCurrentRoomSynoptic.FirstOrDefault(
-                        y => y.Id == reqKair.Key);
-                if (sda != null)
+                        y => y.Id == requestEntry.Key);
+                if (seatNode != null)
                 {
-                    if (sda.MeetingUsers != null && sda.MeetingUsers.Count > 0)
+                    if (seatNode.MeetingUsers != null && seatNode.MeetingUsers.Count > 0)
                     {
-                        User meetingUser = sda.MeetingUsers[0].User;
-                        tempList.Add(new RequestItem(meetingUser.Name + " " + meetingUser.FirstName, reqKair.Value));
+                        User meetingUser = seatNode.MeetingUsers[0].User;
+                        tempList.Add(new RequestItem(meetingUser.Name + " " + meetingUser.FirstName, requestEntry.Value));
                     }
                     else
-                        tempList.Add(new RequestItem(sda.Name, reqKair.Value));
+                        tempList.Add(new RequestItem(seatNode.Name, requestEntry.Value));
                 }
             }
 
@@ -217,30 +217,30 @@ namespace SolnoRia.App.OperatorsTool
 
             SortAndCheckRequestList(tempList); //Sort list & add offset
 
-            var button1 = sender as Button;
-            if (button1 != null)
+            var button = sender as Button;
+            if (button != null)
             {
-                var clk = button1.DataContext as ClientPlugin;
-                if (clk != null)
+                var clientPlugin = button.DataContext as ClientPlugin;
+                if (clientPlugin != null)
                 {
                     String excelText = "";
                     String printText = "";
                     new LocTextExtension("Localization:Clients:Excel").ResolveLocalizedValue(out excelText);
                     new LocTextExtension("Localization:Clients:Print").ResolveLocalizedValue(out printText);
 
-                    var plg = clk.PluginObject as IRequestListPlugin;
-                    if (plg != null)
+                    var plugin = clientPlugin.PluginObject as IRequestListPlugin;
+                    if (plugin != null)
                     {
-                        if (excelText == plg.Type)
+                        if (excelText == plugin.Type)
                         {
                             logger.Info("export all the rest request list to " + excelText);
                         }
-                        if (printText == plg.Type)
+                        if (printText == plugin.Type)
                         {
                             logger.Info("export all the rest request list to " + printText);
                         }
                         
-                        plg.PrintRequestList(tempList, false, ViewModel.MeetingData.OpenedMeeting, "RequestList");
+                        plugin.PrintRequestList(tempList, false, ViewModel.MeetingData.OpenedMeeting, "RequestList");
                     }
                 }
             }
