@@ -520,7 +520,7 @@ namespace SolnoRia.App.MeetingTool
                 {
                     Number = newNumber,
                 };
-                ((RoomNode)seat).Name = $"Seat {newNumber}";
+                seat.Name = $"Seat {newNumber}";
 
                 OfflineSeatCollection.Add(seat);
             }
