@@ -497,7 +497,7 @@ namespace SolnoRia.App.OperatorsTool
             return doc;
         }
 
-        private async void ButtonBase_OnClick(object sender, RoutedEventArgs e)
+        private async void PrintPresentDelegates_Click(object sender, RoutedEventArgs e)
         {
             try
             {

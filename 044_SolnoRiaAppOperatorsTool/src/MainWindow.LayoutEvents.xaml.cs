@@ -137,7 +137,7 @@ namespace SolnoRia.App.OperatorsTool
             showAuthoritiesButton.Click += ShowAuthorities;
             showExpiredAuthoritiesButton.Click += ShowExpiredAuthorities;
             showDelegatesButton.Click += ShowDelegates;
-            delegateTabButton.Click += ButtonBase_OnClick;
+            delegateTabButton.Click += PrintPresentDelegates_Click;
             // The ribbon button and the "all delegates" and "all groups" panel buttons open
             // management through one handler. That handler cannot tell which of the three was
             // pressed except by its sender argument.
@@ -237,7 +237,7 @@ namespace SolnoRia.App.OperatorsTool
             statisticsStartPauseButton2.Click += btnStartPause_Click;
 
             // Voting result view
-            voteGraphicTab.SelectionChanged += TabControl_SelectionChanged_1;
+            voteGraphicTab.SelectionChanged += VoteGraphicTab_SelectionChanged;
             voteResultStartPauseButton1.Click += btnStartPause_Click;
             voteResultStartPauseButton2.Click += btnStartPause_Click;
 

@@ -378,7 +378,7 @@ namespace SolnoRia.App.OperatorsTool
         /// The charts are refreshed only when their tab becomes selected, so they draw with the
         /// correct size.
         /// </summary>
-        private void TabControl_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
+        private void VoteGraphicTab_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             logger.Info("===>Agenda TabControl selection changed");
             if (e.AddedItems.Count > 0)
