@@ -133,11 +133,11 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             });
           }
         }
-        AgendaDelegateSpeechTimer speechTimerSetting1 = this.GetDelegateSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingUser.Id);
-        if (speechTimerSetting1 != null)
+        AgendaDelegateSpeechTimer delegateSpeechTimerSetting = this.GetDelegateSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingUser.Id);
+        if (delegateSpeechTimerSetting != null)
         {
           if (!this.DelegateTimers.ContainsKey(meetingUser.Id))
-            this.DelegateTimers.TryAdd(meetingUser.Id, this.CreateDelegateTimer(meetingUser.Id, speechTimerSetting1));
+            this.DelegateTimers.TryAdd(meetingUser.Id, this.CreateDelegateTimer(meetingUser.Id, delegateSpeechTimerSetting));
           // Only a user who is already speaking has the timer resumed. Anyone else keeps the
           // paused state the timer was created with.
           if (this.Dealer.MicrophoneManager.GetSpeakers().GetSeats().Any<Seat>((System.Func<Seat, bool>) (sp =>
@@ -148,7 +148,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
               return false;
             return seatId.GetValueOrDefault() == id;
           })))
-              this.ResumeMicrophoneState(meetingUser.SeatId.GetValueOrDefault(), meetingUser.Id, speechTimerSetting1);
+              this.ResumeMicrophoneState(meetingUser.SeatId.GetValueOrDefault(), meetingUser.Id, delegateSpeechTimerSetting);
         }
       }
     }
@@ -254,11 +254,11 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
               Seat seatById = this.Dealer.Data.Rooms.GetSeatById(meetingUser.SeatId.GetValueOrDefault());
               if (seatById != null)
               {
-                bool flag = this.Dealer.MicrophoneManager.GetSpeakers().Contains(seatById.Id);
+                bool isSpeaking = this.Dealer.MicrophoneManager.GetSpeakers().Contains(seatById.Id);
                 // The timer runs only if the seat is in the speaker list and is either below
                 // chairman priority or the setting includes chairmen.
-                bool num = seatById.SpeakPriority < 10 || speechTimer.IncludeChairman;
-                timer.IsPaused = !(flag & num);
+                bool isCounted = seatById.SpeakPriority < 10 || speechTimer.IncludeChairman;
+                timer.IsPaused = !(isSpeaking & isCounted);
                 // Only an exact priority of 10 switches the timer on or off from the user's
                 // individual IncludeChairman setting.
                 if (seatById.SpeakPriority == 10)
@@ -298,13 +298,13 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
               List<Seat> seats = this.Dealer.MicrophoneManager.GetSpeakers().GetSeats();
               // Chairman seats (priority 10 or more) are counted as speakers only when the group
               // setting includes chairmen.
-              int num1 = this.NumberOfSpeakers(speechTimerSetting.IncludeChairman ? seats : seats.Where<Seat>((Func<Seat, bool>) (o => o.SpeakPriority < 10)).ToList<Seat>(), meetingGroup.Id);
+              int numberOfSpeakers = this.NumberOfSpeakers(speechTimerSetting.IncludeChairman ? seats : seats.Where<Seat>((Func<Seat, bool>) (o => o.SpeakPriority < 10)).ToList<Seat>(), meetingGroup.Id);
               // With CountForEverySpeaker set, the group timer counts one second per active
               // speaker each second. Three speaking members use up three seconds per second.
               // Otherwise it counts one second per second.
-              timer.SecondsToCountDownPerSecond = speechTimerSetting.CountForEverySpeaker ? num1 : 1;
+              timer.SecondsToCountDownPerSecond = speechTimerSetting.CountForEverySpeaker ? numberOfSpeakers : 1;
               // The group timer runs only while at least one counted member is speaking.
-              timer.IsPaused = num1 == 0;
+              timer.IsPaused = numberOfSpeakers == 0;
               this.Dealer.NotifyToClients.SpeechGroupTimePauseResumed(timer.Context.ToString(), timer.IsPaused, timer);
             }
           }
@@ -326,15 +326,15 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
           // restarted here.
           if (speechTimer.CanGoNegative || !speechTimer.IsExceed)
           {
-            int num1 = this.NumberOfSpeakers(speechTimer.IncludeChairman ? seats : seats.Where<Seat>((Func<Seat, bool>) (o => o.SpeakPriority < 10)).ToList<Seat>(), meetingGroup.Id);
+            int numberOfSpeakers = this.NumberOfSpeakers(speechTimer.IncludeChairman ? seats : seats.Where<Seat>((Func<Seat, bool>) (o => o.SpeakPriority < 10)).ToList<Seat>(), meetingGroup.Id);
             if (this.GroupTimers.ContainsKey(meetingGroup.GroupId))
             {
               CoConGroupTimer timer = this.GroupTimers.TryGetAndReturn<int, CoConGroupTimer>(meetingGroup.GroupId);
               if (timer != null)
-                Extensions.UpdateCoConTimerCountPerSecond(timer, speechTimer.CountForEverySpeaker, num1);
+                Extensions.UpdateCoConTimerCountPerSecond(timer, speechTimer.CountForEverySpeaker, numberOfSpeakers);
               // This runs after the null check above, so it relies on the key found by ContainsKey
               // still being present.
-              timer.IsPaused = num1 == 0;
+              timer.IsPaused = numberOfSpeakers == 0;
             }
           }
         }
