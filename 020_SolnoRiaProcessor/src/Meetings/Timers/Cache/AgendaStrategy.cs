@@ -39,7 +39,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        AgendaItem agendaItem = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow).Get(this.AgendaItemId);
+        AgendaItem agendaItem = new AgendaAdvancedSpeechTimerRepository(uow).Get(this.AgendaItemId);
         // TryAdd keeps the first timer for a key. A duplicate setting would create a timer that is
         // started and subscribed but never stored.
         foreach (AgendaDelegateSpeechTimer speechTimerSetting in agendaItem.DelegateSpeechTimers)
@@ -48,7 +48,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
         {
           // Group timers are keyed by GroupId, not by the MeetingGroup row id used in the setting.
           // A missing group row is skipped.
-          MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>((System.Linq.Expressions.Expression<Func<MeetingGroup, bool>>) (mg => mg.Id == timer.MeetingGroupId));
+          MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>(mg => mg.Id == timer.MeetingGroupId);
           if (meetingGroup != null)
             this.GroupTimers.TryAdd(meetingGroup.GroupId, this.CreateGroupTimer(meetingGroup.GroupId, timer));
         }
@@ -66,7 +66,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       }
       foreach (KeyValuePair<int, CoConGroupTimer> groupTimer in this.GroupTimers)
       {
-        this.UnsubscribeGroupTimerEvent((CoConTimer) groupTimer.Value);
+        this.UnsubscribeGroupTimerEvent(groupTimer.Value);
         groupTimer.Value.CleanUp();
       }
       this.DelegateTimers?.Clear();
@@ -80,13 +80,13 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow);
-        foreach (Guid speakerSeat in this.Dealer.MicrophoneManager.GetSpeakersNotBroken().Select<Seat, Guid>((Func<Seat, Guid>) (s => s.Id)))
+        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository(uow);
+        foreach (Guid speakerSeat in this.Dealer.MicrophoneManager.GetSpeakersNotBroken().Select<Seat, Guid>(s => s.Id))
         {
           MeetingUser meetingUserBySeatId = this.Dealer.LoginData.FetMeetingUserBySeatId(speakerSeat);
           if (meetingUserBySeatId != null)
           {
-            MeetingUser meetingUser = new MeetingDelegateRepository((IDatabaseUnitOfWork) uow).Query((Specification<MeetingUser>) new MeetingDelegateByIdSpec(meetingUserBySeatId.Id));
+            MeetingUser meetingUser = new MeetingDelegateRepository(uow).Query(new MeetingDelegateByIdSpec(meetingUserBySeatId.Id));
             if (meetingUser != null)
             {
               AgendaDelegateSpeechTimer speechTimer = this.GetDelegateSpeechTimer(repository, meetingUser.Id);
@@ -96,7 +96,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                 // A speaker already past the warning time on resume gets the blinking microphone
                 // back right away, if the setting allows it.
                 if (timer != null && this.IsWarningTimeExceed(timer) && meetingUser.CanAdvancedTimerIndicateWarningOnMicrophone(speechTimer))
-                  this.Dealer.LoginData.SeatsInActiveMeeting.SingleOrDefault<MeetingSeat>((Func<MeetingSeat, bool>) (seat => seat.Id == speakerSeat))?.SetMicrophoneBlinking(true);
+                  this.Dealer.LoginData.SeatsInActiveMeeting.SingleOrDefault<MeetingSeat>(seat => seat.Id == speakerSeat)?.SetMicrophoneBlinking(true);
                 this.ResumeMicrophoneState(speakerSeat, meetingUser.Id, speechTimer);
               }
               // Group timers are updated for every known speaker, even one with no individual
@@ -113,41 +113,41 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow);
+        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository(uow);
         // The user's delegate setting is created and committed before the lookups below, so
         // GetDelegateSpeechTimer can find it.
         repository.CreateDelegateSpeechTimer(this.Dealer.Data.ActiveMeetingId, this.AgendaItemId, meetingUser.Id);
         uow.Commit();
         foreach (MeetingGroup meetingGroup in meetingUser.MeetingGroups)
         {
-          AgendaGroupSpeechTimer speechTimerSetting = this.GetGroupSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingGroup.Id);
+          AgendaGroupSpeechTimer speechTimerSetting = this.GetGroupSpeechTimer(new AgendaAdvancedSpeechTimerRepository(uow), meetingGroup.Id);
           if (speechTimerSetting != null)
           {
             // The key is checked first so an existing group timer, and its event subscriptions,
             // are not replaced.
             if (!this.GroupTimers.ContainsKey(meetingGroup.GroupId))
               this.GroupTimers.TryAdd(meetingGroup.GroupId, this.CreateGroupTimer(meetingGroup.GroupId, speechTimerSetting));
-            this.HandleMeetingGroupTimers((ICollection<MeetingGroup>) new List<MeetingGroup>()
+            this.HandleMeetingGroupTimers(new List<MeetingGroup>()
             {
               meetingGroup
             });
           }
         }
-        AgendaDelegateSpeechTimer delegateSpeechTimerSetting = this.GetDelegateSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingUser.Id);
+        AgendaDelegateSpeechTimer delegateSpeechTimerSetting = this.GetDelegateSpeechTimer(new AgendaAdvancedSpeechTimerRepository(uow), meetingUser.Id);
         if (delegateSpeechTimerSetting != null)
         {
           if (!this.DelegateTimers.ContainsKey(meetingUser.Id))
             this.DelegateTimers.TryAdd(meetingUser.Id, this.CreateDelegateTimer(meetingUser.Id, delegateSpeechTimerSetting));
           // Only a user who is already speaking has the timer resumed. Anyone else keeps the
           // paused state the timer was created with.
-          if (this.Dealer.MicrophoneManager.GetSpeakers().GetSeats().Any<Seat>((System.Func<Seat, bool>) (sp =>
+          if (this.Dealer.MicrophoneManager.GetSpeakers().GetSeats().Any<Seat>(sp =>
           {
             Guid? seatId = meetingUser.SeatId;
             Guid id = sp.Id;
             if (!seatId.HasValue)
               return false;
             return seatId.GetValueOrDefault() == id;
-          })))
+          }))
               this.ResumeMicrophoneState(meetingUser.SeatId.GetValueOrDefault(), meetingUser.Id, delegateSpeechTimerSetting);
         }
       }
@@ -158,7 +158,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       // A delegate who has run over and may not go negative stays paused.
       if (!speechTimer.CanGoNegative && speechTimer.IsExceed)
           return;
-      Seat seat = ((IEnumerable<Seat>) this.Dealer.MicrophoneManager.GetSpeakers().GetSeats()).SingleOrDefault<Seat>((Func<Seat, bool>) (y => y.Id == seatId));
+      Seat seat = this.Dealer.MicrophoneManager.GetSpeakers().GetSeats().SingleOrDefault<Seat>(y => y.Id == seatId);
       if (seat == null)
           return;
       // Seats with priority below 10 always count. Chairman seats count only when the setting
@@ -181,7 +181,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         // An agenda item that no longer exists is ignored.
-        if ((new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow)).Get(this.AgendaItemId) == null)
+        if ((new AgendaAdvancedSpeechTimerRepository(uow)).Get(this.AgendaItemId) == null)
           return;
         this.HandleMeetingGroupTimers(message.MeetingUser.MeetingGroups);
         // Group timers are updated even for users without a delegate timer, so every group
@@ -208,7 +208,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
           // Clients get the remaining time only when the microphone comes on. The notice uses the
           // timer state set just above.
           this.Dealer.TimerToCdMgt.UpdateDelegateTimers();
-          ((IMicrophoneEvents) this.Dealer.NotifyToClients).SpeechTimeTimeRemainingEvent(SpeechTimeType.Individual, string.Format("{0}&delegateId={1}", (object) message.MeetingUser.SeatId,(object) message.MeetingUser.UserId), coConTimer);
+          this.Dealer.NotifyToClients.SpeechTimeTimeRemainingEvent(SpeechTimeType.Individual, string.Format("{0}&delegateId={1}", message.MeetingUser.SeatId,message.MeetingUser.UserId), coConTimer);
         }
       }
     }
@@ -233,15 +233,15 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        AgendaItem agendaItem = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow).Get(this.AgendaItemId);
+        AgendaItem agendaItem = new AgendaAdvancedSpeechTimerRepository(uow).Get(this.AgendaItemId);
         if (agendaItem == null)
           return;
-        foreach (int meetingUserId in (IEnumerable<int>) meetingUserIds)
+        foreach (int meetingUserId in meetingUserIds)
         {
-          AgendaDelegateSpeechTimer speechTimer = agendaItem.DelegateSpeechTimers.SingleOrDefault<AgendaDelegateSpeechTimer>((Func<AgendaDelegateSpeechTimer, bool>) (t => t.MeetingUserId == meetingUserId));
+          AgendaDelegateSpeechTimer speechTimer = agendaItem.DelegateSpeechTimers.SingleOrDefault<AgendaDelegateSpeechTimer>(t => t.MeetingUserId == meetingUserId);
           if (speechTimer != null)
           {
-            MeetingUser meetingUser = (uow.Context).MeetingUserSet.SingleOrDefault<MeetingUser>((System.Linq.Expressions.Expression<Func<MeetingUser, bool>>) (o => o.Id == meetingUserId));
+            MeetingUser meetingUser = (uow.Context).MeetingUserSet.SingleOrDefault<MeetingUser>(o => o.Id == meetingUserId);
             if (meetingUser != null)
             {
               if (!this.DelegateTimers.ContainsKey(meetingUserId))
@@ -275,15 +275,15 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        AgendaItem agendaItem = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow).Get(this.AgendaItemId);
+        AgendaItem agendaItem = new AgendaAdvancedSpeechTimerRepository(uow).Get(this.AgendaItemId);
         if (agendaItem == null)
           return;
-        foreach (int meetingGroupId in (IEnumerable<int>) meetingGroupIds)
+        foreach (int meetingGroupId in meetingGroupIds)
         {
-          AgendaGroupSpeechTimer speechTimerSetting = agendaItem.GroupSpeechTimers.SingleOrDefault<AgendaGroupSpeechTimer>((Func<AgendaGroupSpeechTimer, bool>) (t => t.MeetingGroupId == meetingGroupId));
+          AgendaGroupSpeechTimer speechTimerSetting = agendaItem.GroupSpeechTimers.SingleOrDefault<AgendaGroupSpeechTimer>(t => t.MeetingGroupId == meetingGroupId);
           if (speechTimerSetting != null)
           {
-            MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>((System.Linq.Expressions.Expression<Func<MeetingGroup, bool>>) (o => o.Id == meetingGroupId));
+            MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>(o => o.Id == meetingGroupId);
             if (meetingGroup != null)
             {
               if (!this.GroupTimers.ContainsKey(meetingGroup.GroupId))
@@ -298,7 +298,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
               List<Seat> seats = this.Dealer.MicrophoneManager.GetSpeakers().GetSeats();
               // Chairman seats (priority 10 or more) are counted as speakers only when the group
               // setting includes chairmen.
-              int numberOfSpeakers = this.NumberOfSpeakers(speechTimerSetting.IncludeChairman ? seats : seats.Where<Seat>((Func<Seat, bool>) (o => o.SpeakPriority < 10)).ToList<Seat>(), meetingGroup.Id);
+              int numberOfSpeakers = this.NumberOfSpeakers(speechTimerSetting.IncludeChairman ? seats : seats.Where<Seat>(o => o.SpeakPriority < 10).ToList<Seat>(), meetingGroup.Id);
               // With CountForEverySpeaker set, the group timer counts one second per active
               // speaker each second. Three speaking members use up three seconds per second.
               // Otherwise it counts one second per second.
@@ -314,10 +314,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
 
     protected void HandleMeetingGroupTimers(ICollection<MeetingGroup> meetingGroups)
     {
-      if (meetingGroups == null || !((IEnumerable<MeetingGroup>) meetingGroups).Any<MeetingGroup>())
+      if (meetingGroups == null || !meetingGroups.Any<MeetingGroup>())
         return;
       List<Seat> seats = this.Dealer.MicrophoneManager.GetSpeakers().GetSeats();
-      foreach (MeetingGroup meetingGroup in (IEnumerable<MeetingGroup>) meetingGroups)
+      foreach (MeetingGroup meetingGroup in meetingGroups)
       {
         AgendaGroupSpeechTimer speechTimer = this.GetGroupSpeechTimer(meetingGroup.Id);
         if (speechTimer != null)
@@ -326,7 +326,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
           // restarted here.
           if (speechTimer.CanGoNegative || !speechTimer.IsExceed)
           {
-            int numberOfSpeakers = this.NumberOfSpeakers(speechTimer.IncludeChairman ? seats : seats.Where<Seat>((Func<Seat, bool>) (o => o.SpeakPriority < 10)).ToList<Seat>(), meetingGroup.Id);
+            int numberOfSpeakers = this.NumberOfSpeakers(speechTimer.IncludeChairman ? seats : seats.Where<Seat>(o => o.SpeakPriority < 10).ToList<Seat>(), meetingGroup.Id);
             if (this.GroupTimers.ContainsKey(meetingGroup.GroupId))
             {
               CoConGroupTimer timer = this.GroupTimers.TryGetAndReturn<int, CoConGroupTimer>(meetingGroup.GroupId);
@@ -345,7 +345,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
     {
       // New timers start with the saved used time, so time already spent on this agenda item
       // carries over.
-      CoConTimer delegateTimer = new CoConTimer(true, (object) meetingUserId, SystemConfiguration.TimerEventIntervalSeconds)
+      CoConTimer delegateTimer = new CoConTimer(true, meetingUserId, SystemConfiguration.TimerEventIntervalSeconds)
       {
         SpeechTime = settings.SpeechTime,
         WarningTime = settings.WarningTime,
@@ -379,7 +379,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
 
     protected virtual CoConGroupTimer CreateGroupTimer(int groupId, AgendaGroupSpeechTimer settings)
     {
-      CoConGroupTimer groupTimer = new CoConGroupTimer(true, (object) groupId, SystemConfiguration.TimerEventIntervalSeconds)
+      CoConGroupTimer groupTimer = new CoConGroupTimer(true, groupId, SystemConfiguration.TimerEventIntervalSeconds)
       {
         SpeechTime = settings.SpeechTime,
         WarningTime = settings.WarningTime,
@@ -417,14 +417,14 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        MeetingUser meetingUser = (uow.Context).MeetingUserSet.SingleOrDefault<MeetingUser>((System.Linq.Expressions.Expression<Func<MeetingUser, bool>>) (o => o.Id == (int) timer.Context));
+        MeetingUser meetingUser = (uow.Context).MeetingUserSet.SingleOrDefault<MeetingUser>(o => o.Id == (int) timer.Context);
         if (meetingUser?.Seat == null)
           return;
-        ((IMicrophoneEvents) this.Dealer.NotifyToClients).SpeechTimeTimeRemainingEvent(SpeechTimeType.Individual, string.Format("{0}&delegateId={1}", (object) meetingUser.Seat.Id, (object) meetingUser.UserId), timer);
+        this.Dealer.NotifyToClients.SpeechTimeTimeRemainingEvent(SpeechTimeType.Individual, string.Format("{0}&delegateId={1}", meetingUser.Seat.Id, meetingUser.UserId), timer);
         MeetingSeat meetingSeat = this.Dealer.LoginData.FetchSeat(meetingUser.Seat.Id);
         if (meetingSeat == null)
           return;
-        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow);
+        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository(uow);
         // Used time is saved on every tick before the overrun checks, so a switch-off or pause
         // does not lose it.
         this.UpdateDelegateSpeechTimer(repository, timer, meetingUser);
@@ -441,7 +441,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             // Only the pause depends on that setting.
             if (!meetingUser.CanAdvancedTimerExceed(delegateSpeechTimer))
               timer.Pause();
-            ((ISetMultiCosControl) this.Dealer.NotifyToSystem).NotifyNotificationToCd(NotificationToCuType.DelegateTimerExceeded, (string) null, new List<int>()
+            this.Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.DelegateTimerExceeded, null, new List<int>()
             {
               meetingSeat.MulticosUnitId
             }, false);
@@ -479,10 +479,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        MeetingUser meetingUser = (uow.Context).MeetingUserSet.SingleOrDefault<MeetingUser>((System.Linq.Expressions.Expression<Func<MeetingUser, bool>>) (o => o.Id == (int) timer.Context));
+        MeetingUser meetingUser = (uow.Context).MeetingUserSet.SingleOrDefault<MeetingUser>(o => o.Id == (int) timer.Context);
         if (meetingUser == null)
           return;
-        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow);
+        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository(uow);
         this.UpdateDelegateSpeechTimer(repository, timer, meetingUser);
         uow.Commit();
         this.NotifyIndividualTimer(timer, meetingUser, paused);
@@ -496,13 +496,13 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
         uow.SetLazyLoadingEnabled(true);
         int groupId = (int) timer.Context;
         CoConGroupTimer coConGroupTimer = timer as CoConGroupTimer;
-        ((IMicrophoneEvents) this.Dealer.NotifyToClients).SpeechGroupTimeTimeRemainingEvent(groupId.ToString(), coConGroupTimer);
+        this.Dealer.NotifyToClients.SpeechGroupTimeTimeRemainingEvent(groupId.ToString(), coConGroupTimer);
         // The group is looked up by GroupId within the active meeting, because the timer context
         // holds GroupId, not the MeetingGroup row id.
-        MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>((System.Linq.Expressions.Expression<Func<MeetingGroup, bool>>) (o => o.Meeting.Id == this.Dealer.Data.ActiveMeetingId && o.GroupId == groupId));
+        MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>(o => o.Meeting.Id == this.Dealer.Data.ActiveMeetingId && o.GroupId == groupId);
         if (meetingGroup == null)
           return;
-        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow);
+        AgendaAdvancedSpeechTimerRepository repository = new AgendaAdvancedSpeechTimerRepository(uow);
         this.UpdateGroupSpeechTimer(repository , timer, meetingGroup.Id);
         uow.Commit();
         AgendaGroupSpeechTimer groupSpeechTimer = this.GetGroupSpeechTimer(repository, meetingGroup.Id);
@@ -516,10 +516,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
           timer.Pause();
         if (groupSpeechTimer.AutoSwitchOff)
         {
-          IEnumerable<Guid> speakerSeats = this.Dealer.MicrophoneManager.GetSpeakers().List.Select<KeyValuePair<Guid, SpeakerListItem>, Guid>((Func<KeyValuePair<Guid, SpeakerListItem>, Guid>) (o => o.Value.Seat.Id));
+          IEnumerable<Guid> speakerSeats = this.Dealer.MicrophoneManager.GetSpeakers().List.Select<KeyValuePair<Guid, SpeakerListItem>, Guid>(o => o.Value.Seat.Id);
           // Only members whose seat is in the speaker list and who belong to this group are
           // switched off.
-          foreach (Guid guid in meetingGroup.MeetingUsers.Where<MeetingUser>((Func<MeetingUser, bool>) (o => speakerSeats.Contains<Guid>(o.SeatId.GetValueOrDefault()) && o.MeetingGroups.Any<MeetingGroup>((Func<MeetingGroup, bool>) (mg => mg.Id == meetingGroup.Id)))).Select<MeetingUser, Guid>((Func<MeetingUser, Guid>) (o => o.SeatId.GetValueOrDefault())).ToList<Guid>())
+          foreach (Guid guid in meetingGroup.MeetingUsers.Where<MeetingUser>(o => speakerSeats.Contains<Guid>(o.SeatId.GetValueOrDefault()) && o.MeetingGroups.Any<MeetingGroup>(mg => mg.Id == meetingGroup.Id)).Select<MeetingUser, Guid>(o => o.SeatId.GetValueOrDefault()).ToList<Guid>())
           {
             MeetingSeat meetingSeat = this.Dealer.LoginData.FetchSeat(guid);
             if (meetingSeat != null)
@@ -530,7 +530,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             }
           }
         }
-        ((ISetMultiCosControl) this.Dealer.NotifyToSystem).NotifyNotificationToCd(NotificationToCuType.GroupTimerExceeded, (string) null, meetingGroup.MeetingUsers.Where<MeetingUser>((Func<MeetingUser, bool>) (mu => mu.SeatId.HasValue)).SelectMany<MeetingUser, Unit>((Func<MeetingUser, IEnumerable<Unit>>) (mu => (IEnumerable<Unit>) mu.Seat.Units)).Select<Unit, int>((Func<Unit, int>) (u => u.SystemUnitId)).ToList<int>(), false);
+        this.Dealer.NotifyToSystem.NotifyNotificationToCd(NotificationToCuType.GroupTimerExceeded, null, meetingGroup.MeetingUsers.Where<MeetingUser>(mu => mu.SeatId.HasValue).SelectMany<MeetingUser, Unit>(mu => mu.Seat.Units).Select<Unit, int>(u => u.SystemUnitId).ToList<int>(), false);
       }
     }
 
@@ -539,10 +539,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       using (EfUnitOfWork uow = new EfUnitOfWork())
       {
         uow.SetLazyLoadingEnabled(true);
-        MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>((System.Linq.Expressions.Expression<Func<MeetingGroup, bool>>) (o => o.Meeting.Id == this.Dealer.Data.ActiveMeetingId && o.GroupId == (int) timer.Context));
+        MeetingGroup meetingGroup = (uow.Context).MeetingGroupSet.SingleOrDefault<MeetingGroup>(o => o.Meeting.Id == this.Dealer.Data.ActiveMeetingId && o.GroupId == (int) timer.Context);
         if (meetingGroup == null)
           return;
-        this.UpdateGroupSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), timer, meetingGroup.Id);
+        this.UpdateGroupSpeechTimer(new AgendaAdvancedSpeechTimerRepository(uow), timer, meetingGroup.Id);
         uow.Commit();
       }
       // Clients are told about the change after the unit of work has been disposed, so the saved
@@ -565,9 +565,9 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       // Without a repository a new unit of work is made. Changes made through it are not committed
       // by this method.
       if (repository == null)
-        repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) new EfUnitOfWork());
+        repository = new AgendaAdvancedSpeechTimerRepository(new EfUnitOfWork());
       AgendaItem agendaItem = repository.Get(this.AgendaItemId);
-      AgendaDelegateSpeechTimer speechTimerSetting = agendaItem?.DelegateSpeechTimers.SingleOrDefault<AgendaDelegateSpeechTimer>((Func<AgendaDelegateSpeechTimer, bool>) (o => o.MeetingUserId == meetingUser.Id));
+      AgendaDelegateSpeechTimer speechTimerSetting = agendaItem?.DelegateSpeechTimers.SingleOrDefault<AgendaDelegateSpeechTimer>(o => o.MeetingUserId == meetingUser.Id);
       if (speechTimerSetting == null)
         return;
       // A missing total is set to zero first, so the sum below always has a value and is never
@@ -593,9 +593,9 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
     protected virtual void UpdateGroupSpeechTimer(AgendaAdvancedSpeechTimerRepository repository, CoConTimer timer, int meetingGroupId)
     {
       if (repository == null)
-        repository = new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) new EfUnitOfWork());
+        repository = new AgendaAdvancedSpeechTimerRepository(new EfUnitOfWork());
       AgendaItem agendaItem = repository.Get(this.AgendaItemId);
-      AgendaGroupSpeechTimer speechTimerSetting = agendaItem?.GroupSpeechTimers.SingleOrDefault<AgendaGroupSpeechTimer>((Func<AgendaGroupSpeechTimer, bool>) (o => o.MeetingGroupId == meetingGroupId));
+      AgendaGroupSpeechTimer speechTimerSetting = agendaItem?.GroupSpeechTimers.SingleOrDefault<AgendaGroupSpeechTimer>(o => o.MeetingGroupId == meetingGroupId);
       if (speechTimerSetting == null)
         return;
       speechTimerSetting.SpeechTimeUsed = timer.SpeechTimeUsed;
@@ -604,7 +604,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
 
     private AgendaDelegateSpeechTimer GetDelegateSpeechTimer(int meetingUserId)
     {
-      return this.GetDelegateSpeechTimer((AgendaAdvancedSpeechTimerRepository) null, meetingUserId);
+      return this.GetDelegateSpeechTimer(null, meetingUserId);
     }
 
     protected virtual AgendaDelegateSpeechTimer GetDelegateSpeechTimer(AgendaAdvancedSpeechTimerRepository repository, int meetingUserId)
@@ -612,12 +612,12 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       if (repository == null)
       {
         using (EfUnitOfWork uow = new EfUnitOfWork())
-          return this.GetDelegateSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingUserId);
+          return this.GetDelegateSpeechTimer(new AgendaAdvancedSpeechTimerRepository(uow), meetingUserId);
       }
       AgendaItem agendaItem = repository.Get(this.AgendaItemId);
       if (agendaItem == null)
-        return (AgendaDelegateSpeechTimer) null;
-      return agendaItem.DelegateSpeechTimers.SingleOrDefault<AgendaDelegateSpeechTimer>((Func<AgendaDelegateSpeechTimer, bool>) (o => o.MeetingUserId == meetingUserId));
+        return null;
+      return agendaItem.DelegateSpeechTimers.SingleOrDefault<AgendaDelegateSpeechTimer>(o => o.MeetingUserId == meetingUserId);
     }
 
     /// <summary>
@@ -630,7 +630,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
 
     private AgendaGroupSpeechTimer GetGroupSpeechTimer(int meetingGroupId)
     {
-      return this.GetGroupSpeechTimer((AgendaAdvancedSpeechTimerRepository) null, meetingGroupId);
+      return this.GetGroupSpeechTimer(null, meetingGroupId);
     }
 
     protected virtual AgendaGroupSpeechTimer GetGroupSpeechTimer(AgendaAdvancedSpeechTimerRepository repository, int meetingGroupId)
@@ -638,12 +638,12 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       if (repository == null)
       {
         using (EfUnitOfWork uow = new EfUnitOfWork())
-          return this.GetGroupSpeechTimer(new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow), meetingGroupId);
+          return this.GetGroupSpeechTimer(new AgendaAdvancedSpeechTimerRepository(uow), meetingGroupId);
       }
       AgendaItem agendaItem = repository.Get(this.AgendaItemId);
       if (agendaItem == null)
-        return (AgendaGroupSpeechTimer) null;
-      return agendaItem.GroupSpeechTimers.SingleOrDefault<AgendaGroupSpeechTimer>((Func<AgendaGroupSpeechTimer, bool>) (o => o.MeetingGroupId == meetingGroupId));
+        return null;
+      return agendaItem.GroupSpeechTimers.SingleOrDefault<AgendaGroupSpeechTimer>(o => o.MeetingGroupId == meetingGroupId);
     }
 
     protected virtual void BuildGroupSpeechTimer(AgendaGroupSpeechTimer groupSpeechTimer, CoConTimer timer)
@@ -655,13 +655,13 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       // This fails if the agenda item is missing, because the result of Get is used without a null
       // check.
       using (EfUnitOfWork uow = new EfUnitOfWork())
-        return (new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow)).Get(this.AgendaItemId).DelegateSpeechTimers;
+        return (new AgendaAdvancedSpeechTimerRepository(uow)).Get(this.AgendaItemId).DelegateSpeechTimers;
     }
 
     public override ICollection<AgendaGroupSpeechTimer> GetGroupSpeechTimerSettings()
     {
       using (EfUnitOfWork uow = new EfUnitOfWork())
-        return (new AgendaAdvancedSpeechTimerRepository((IDatabaseUnitOfWork) uow)).Get(this.AgendaItemId).GroupSpeechTimers;
+        return (new AgendaAdvancedSpeechTimerRepository(uow)).Get(this.AgendaItemId).GroupSpeechTimers;
     }
   }
 }
