@@ -140,14 +140,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             this.DelegateTimers.TryAdd(meetingUser.Id, this.CreateDelegateTimer(meetingUser.Id, delegateSpeechTimerSetting));
           // Only a user who is already speaking has the timer resumed. Anyone else keeps the
           // paused state the timer was created with.
-          if (this.Dealer.MicrophoneManager.GetSpeakers().GetSeats().Any<Seat>(sp =>
-          {
-            Guid? seatId = meetingUser.SeatId;
-            Guid id = sp.Id;
-            if (!seatId.HasValue)
-              return false;
-            return seatId.GetValueOrDefault() == id;
-          }))
+          if (this.Dealer.MicrophoneManager.GetSpeakers().GetSeats().Any<Seat>(sp => meetingUser.SeatId == sp.Id))
               this.ResumeMicrophoneState(meetingUser.SeatId.GetValueOrDefault(), meetingUser.Id, delegateSpeechTimerSetting);
         }
       }
@@ -574,18 +567,10 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
       // left null.
       if (!meetingUser.TotalSpeechTimeUsed.HasValue)
         meetingUser.TotalSpeechTimeUsed = new TimeSpan?(new TimeSpan(0L));
-      MeetingUser meetingUser1 = meetingUser;
-      TimeSpan? totalSpeechTimeUsed = meetingUser1.TotalSpeechTimeUsed;
       // Only the growth since the last save is added to the user's total. Example: stored setting
       // total 00:02:00, timer total 00:02:30, user total 00:10:00 gives a new user total of
       // 00:10:30.
-      TimeSpan timeSpan = timer.TotalSpeechTimeUsed - speechTimerSetting.TotalSpeechTimeUsed;
-      TimeSpan? nullable;
-      if (!totalSpeechTimeUsed.HasValue)
-        nullable = new TimeSpan?();
-      else
-        nullable = new TimeSpan?(totalSpeechTimeUsed.GetValueOrDefault() + timeSpan);
-      meetingUser1.TotalSpeechTimeUsed = nullable;
+      meetingUser.TotalSpeechTimeUsed += timer.TotalSpeechTimeUsed - speechTimerSetting.TotalSpeechTimeUsed;
       speechTimerSetting.SpeechTimeUsed = timer.SpeechTimeUsed;
       speechTimerSetting.TotalSpeechTimeUsed = timer.TotalSpeechTimeUsed;
     }
