@@ -645,7 +645,7 @@ namespace SolnoRia.Processor
                                  .Select(votingDetailCach => new { votingDetailCach, unit = AllJoinVotingUnits.FirstOrDefault(y => y.SystemUnitId == votingDetailCach.SystemUnitID) })
                                  .Where(a => a.unit != null)
                                  .Select(a => new { a, seat = Data.Rooms.GetSeatBySystemUnitId(a.unit.SystemUnitId) })
-                                 .Where(a => a.seat != null && a.seat.SpeakPriority == 10 && a.seat.SeatRole == SeatRoleType.Chairman)
+                                 .Where(a => a.seat != null && a.seat.SpeakPriority == (int)SeatUnitSpeakPriority.ByPass && a.seat.SeatRole == SeatRoleType.Chairman)
                                  .Sum(a => a.a.votingDetailCach.Weight);
                         votingOptionIdValue.Add(votingOption.Key, val);
                     }

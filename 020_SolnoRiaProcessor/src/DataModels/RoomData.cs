@@ -958,7 +958,7 @@ namespace SolnoRia.Processor.DataModels
                         // A chairman gets speak priority 10 and anyone else gets 1. After the
                         // save, the cached seat and the login seat are given the same priority so
                         // all three agree.
-                        seat.SpeakPriority = isChairman ? 10 : 1;
+                        seat.SpeakPriority = isChairman ? (int)SeatUnitSpeakPriority.ByPass : (int)SeatUnitSpeakPriority.Normal;
                         // The save is attempted up to 3 times before the exception reaches the
                         // catch below.
                         ctx.SaveChangesWithRetry(3);
@@ -997,7 +997,7 @@ namespace SolnoRia.Processor.DataModels
                     {
                         // The delegate role maps to priority 1, and every other role maps to 10. The role
                         // name is parsed into SeatRoleType ignoring case.
-                        seat.SpeakPriority = priorityState.Role == SolnoRia.ClientFramework.Services.Discussion.SeatRoleType.Delegate ? 1 : 10;
+                        seat.SpeakPriority = priorityState.Role == SolnoRia.ClientFramework.Services.Discussion.SeatRoleType.Delegate ? (int)SeatUnitSpeakPriority.Normal : (int)SeatUnitSpeakPriority.ByPass;
                         seat.SeatRole = (SeatRoleType)Enum.Parse(typeof(SeatRoleType), priorityState.Role.ToString(), true);
                     }
                 }
@@ -1022,7 +1022,7 @@ namespace SolnoRia.Processor.DataModels
             var pr = SeatRoleType.Delegate.ToString();
             // Role "Delegate" in any case gives priority 1, and every other role gives 10. This
             // applies only to the cached seat, not to the database.
-            seat.SpeakPriority = pr.Equals(role, StringComparison.InvariantCultureIgnoreCase) ? 1 : 10;
+            seat.SpeakPriority = pr.Equals(role, StringComparison.InvariantCultureIgnoreCase) ? (int)SeatUnitSpeakPriority.Normal : (int)SeatUnitSpeakPriority.ByPass;
             seat.SeatRole = (SeatRoleType)Enum.Parse(typeof(SeatRoleType), role, true);
         }
 

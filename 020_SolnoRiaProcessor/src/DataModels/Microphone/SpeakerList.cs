@@ -127,7 +127,7 @@ namespace SolnoRia.Processor.DataModels.Microphone
         {
             lock (typeof(SpeakerListItem))
             {
-                return List.Values.Where(x => x.Seat.SpeakPriority != 10).OrderBy(x => x.Timestamp).Select(x => x.Seat.Id).ToArray();
+                return List.Values.Where(x => x.Seat.SpeakPriority != (int)SeatUnitSpeakPriority.ByPass).OrderBy(x => x.Timestamp).Select(x => x.Seat.Id).ToArray();
             }
         }
 

@@ -393,7 +393,7 @@ namespace SolnoRia.Processor.Meetings.Domain
         public bool IsChairman
         {
             // Priority 10 is the chairman level.
-            get { return SpeakPriority == 10; }
+            get { return SpeakPriority == (int)SeatUnitSpeakPriority.ByPass; }
         }
 
         public bool CanNameplateCapability

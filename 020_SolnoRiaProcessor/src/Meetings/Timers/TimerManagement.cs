@@ -236,7 +236,7 @@ namespace SolnoRia.Processor.Meetings.Timers
 
         private bool ValidateSpeakPriority(MeetingSeat seat)
         {
-            return CurrentIndividualSpeechTimeSettings.IncludeChairman || seat.SpeakPriority < 10;
+            return CurrentIndividualSpeechTimeSettings.IncludeChairman || seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass;
         }
 
         private void IndicateWarningOnMicrophone(MeetingSeat seat, bool canIndicateWarningOnMicrophone)
@@ -635,7 +635,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                                 });
                         var speakers = _dealer.MicrophoneManager.GetSpeakers().GetSeats();
                         var groupTimer = TimersForGroups.TryGetAndReturn(meetingGroup.GroupId);
-                        int actualSpeakers = NumberOfSpeakers(meetingGroup.GroupSpeechTimeSettings.IncludeChairman ? speakers : speakers.Where(o => o.SpeakPriority < 10).ToList(), meetingGroup.Id);
+                        int actualSpeakers = NumberOfSpeakers(meetingGroup.GroupSpeechTimeSettings.IncludeChairman ? speakers : speakers.Where(o => o.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass).ToList(), meetingGroup.Id);
                         if (groupTimer != null)
                         {
                             groupTimer.SecondsToCountDownPerSecond = meetingGroup.GroupSpeechTimeSettings.CountForEverySpeaker ? actualSpeakers : 1;
@@ -763,7 +763,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                                                 {
                                                     if (mu.Seat != null && _dealer.MicrophoneManager.GetSpeakers().List.ContainsKey(mu.Seat.Id))
                                                     {
-                                                        if (mu.Seat.SpeakPriority != 10 || mu.IndividualSpeechTimeSettings.IncludeChairman)
+                                                        if (mu.Seat.SpeakPriority != (int)SeatUnitSpeakPriority.ByPass || mu.IndividualSpeechTimeSettings.IncludeChairman)
                                                         {
                                                             timerForDelegate.Value.IsPaused = false;
                                                         }
@@ -779,7 +779,7 @@ namespace SolnoRia.Processor.Meetings.Timers
 
 
                                                     // enable only if it's not a chairmen timer and chairmen is set to ignore.
-                                                    if (mu.Seat != null && mu.Seat.SpeakPriority == 10 && !mu.IndividualSpeechTimeSettings.IncludeChairman)
+                                                    if (mu.Seat != null && mu.Seat.SpeakPriority == (int)SeatUnitSpeakPriority.ByPass && !mu.IndividualSpeechTimeSettings.IncludeChairman)
                                                     {
                                                         timerForDelegate.Value.IsEnable = false;
                                                     }
@@ -823,7 +823,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                                             {
                                                 timerForSeat.Value.IsPaused = false;
 
-                                                if (seatInListVisualMode.SpeakPriority == 10 && !CurrentIndividualSpeechTimeSettings.IncludeChairman)
+                                                if (seatInListVisualMode.SpeakPriority == (int)SeatUnitSpeakPriority.ByPass && !CurrentIndividualSpeechTimeSettings.IncludeChairman)
                                                 {
                                                     timerForSeat.Value.IsPaused = true;
                                                 }
@@ -1036,7 +1036,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     if (timerFromCache != null)
                     {
                         speechTimeSettings.UpdateToCoConTimer(timerFromCache,false);
-                        var isPaused = speechTimeSettings.IsEnabled && (meetingSeat.SpeakPriority < 10 || speechTimeSettings.IncludeChairman)
+                        var isPaused = speechTimeSettings.IsEnabled && (meetingSeat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass || speechTimeSettings.IncludeChairman)
                                     && _dealer.MicrophoneManager.GetSpeakers().Contains(meetingSeat.Id)
                                     ? _dealer.LoginData.FetchSeat(meetingSeat.Id)?.OnSeatMeetingUser != null : true;          //if off microphone or roam mode, pause;
 
@@ -1207,7 +1207,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                         }
                         else
                         {
-                            actualSpeakers = GetNumberOfSpeakers(speakingSeats.Where(o => o.SpeakPriority < 10).ToList(), mGroup.Id);
+                            actualSpeakers = GetNumberOfSpeakers(speakingSeats.Where(o => o.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass).ToList(), mGroup.Id);
                         }
                         var groupTimer = TimersForGroups.TryGetAndReturn(mGroup.GroupId);
                         if(groupTimer != null && groupTimer.IsEnable)
@@ -1798,7 +1798,7 @@ namespace SolnoRia.Processor.Meetings.Timers
             {
                 if (CurrentIndividualSpeechTimeSettings.IsEnabled)
                 {
-                    if (state != AudioInputState.On || CurrentIndividualSpeechTimeSettings.IncludeChairman || seat.SpeakPriority < 10)
+                    if (state != AudioInputState.On || CurrentIndividualSpeechTimeSettings.IncludeChairman || seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass)
                     {
                         var seatTimer = TimersForSeats.TryGetAndReturn(seat.Id);
                         if (seatTimer != null)
@@ -1835,7 +1835,7 @@ namespace SolnoRia.Processor.Meetings.Timers
                     {
                         var speakingSeat =
                         _dealer.MicrophoneManager.GetSpeakers().GetSeats().FirstOrDefault(y => y.Id == seatId);
-                        if (speakingSeat != null && speakingSeat.SpeakPriority < 10)
+                        if (speakingSeat != null && speakingSeat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass)
                         {
                             seatTimer.Reset();
                             seatTimer.IsPaused = !CurrentIndividualSpeechTimeSettings.IsEnabled;
@@ -1867,7 +1867,7 @@ namespace SolnoRia.Processor.Meetings.Timers
             foreach (var seat in _dealer.MicrophoneManager.GetSpeakers().GetSeats())
             {
                 var seatInListVisualMode = _dealer.Data.Rooms.GetSeatBySeatNumber(seat.Number.GetValueOrDefault());
-                if (CurrentIndividualSpeechTimeSettings.IncludeChairman || seatInListVisualMode.SpeakPriority < 10)
+                if (CurrentIndividualSpeechTimeSettings.IncludeChairman || seatInListVisualMode.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass)
                 {
                     //automatically resume
                     TimersForSeats.TryGetAndReturn(seatInListVisualMode.Id)?.Resume();

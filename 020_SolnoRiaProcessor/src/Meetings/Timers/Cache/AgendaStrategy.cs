@@ -156,7 +156,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
           return;
       // Seats with priority below 10 always count. Chairman seats count only when the setting
       // includes chairmen.
-      if (seat.SpeakPriority < 10 || speechTimer.IncludeChairman)
+      if (seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass || speechTimer.IncludeChairman)
       {
         this.DelegateTimers.TryGetAndReturn<int, CoConTimer>(meetingUserId)?.Resume();
       }
@@ -188,7 +188,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
         // The timer pauses when the microphone is not on, or when the seat has chairman priority
         // (10 or more) and chairmen are left out. Otherwise it resumes only if it may go negative
         // or has not yet run over.
-        if (message.State != AudioInputState.On || seatBySeatNumber.SpeakPriority >= 10 && !delegateSpeechTimer.IncludeChairman)
+        if (message.State != AudioInputState.On || seatBySeatNumber.SpeakPriority >= (int)SeatUnitSpeakPriority.ByPass && !delegateSpeechTimer.IncludeChairman)
           coConTimer.Pause();
         else if (delegateSpeechTimer.CanGoNegative || !coConTimer.HasBeenExceeded)
           coConTimer.Resume();
@@ -250,11 +250,11 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
                 bool isSpeaking = this.Dealer.MicrophoneManager.GetSpeakers().Contains(seatById.Id);
                 // The timer runs only if the seat is in the speaker list and is either below
                 // chairman priority or the setting includes chairmen.
-                bool isCounted = seatById.SpeakPriority < 10 || speechTimer.IncludeChairman;
+                bool isCounted = seatById.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass || speechTimer.IncludeChairman;
                 timer.IsPaused = !(isSpeaking & isCounted);
                 // Only an exact priority of 10 switches the timer on or off from the user's
                 // individual IncludeChairman setting.
-                if (seatById.SpeakPriority == 10)
+                if (seatById.SpeakPriority == (int)SeatUnitSpeakPriority.ByPass)
                   timer.IsEnable = meetingUser.IndividualSpeechTimeSettings.IncludeChairman;
               }
             }
@@ -291,7 +291,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
               List<Seat> seats = this.Dealer.MicrophoneManager.GetSpeakers().GetSeats();
               // Chairman seats (priority 10 or more) are counted as speakers only when the group
               // setting includes chairmen.
-              int numberOfSpeakers = this.NumberOfSpeakers(speechTimerSetting.IncludeChairman ? seats : seats.Where<Seat>(o => o.SpeakPriority < 10).ToList<Seat>(), meetingGroup.Id);
+              int numberOfSpeakers = this.NumberOfSpeakers(speechTimerSetting.IncludeChairman ? seats : seats.Where<Seat>(o => o.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass).ToList<Seat>(), meetingGroup.Id);
               // With CountForEverySpeaker set, the group timer counts one second per active
               // speaker each second. Three speaking members use up three seconds per second.
               // Otherwise it counts one second per second.
@@ -319,7 +319,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
           // restarted here.
           if (speechTimer.CanGoNegative || !speechTimer.IsExceed)
           {
-            int numberOfSpeakers = this.NumberOfSpeakers(speechTimer.IncludeChairman ? seats : seats.Where<Seat>(o => o.SpeakPriority < 10).ToList<Seat>(), meetingGroup.Id);
+            int numberOfSpeakers = this.NumberOfSpeakers(speechTimer.IncludeChairman ? seats : seats.Where<Seat>(o => o.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass).ToList<Seat>(), meetingGroup.Id);
             if (this.GroupTimers.ContainsKey(meetingGroup.GroupId))
             {
               CoConGroupTimer timer = this.GroupTimers.TryGetAndReturn<int, CoConGroupTimer>(meetingGroup.GroupId);
@@ -518,7 +518,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache
             if (meetingSeat != null)
             {
               // Chairman seats stay on unless the group setting includes chairmen.
-              if (meetingSeat.SpeakPriority < 10 || groupSpeechTimer.IncludeChairman)
+              if (meetingSeat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass || groupSpeechTimer.IncludeChairman)
                 this.Dealer.MicrophoneManager.SetSeatMicrophone(meetingSeat.Number, MicrophoneState.Off);
             }
           }

@@ -134,7 +134,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                 // counted only when the settings include the chairman.
                 numberOfSpeaker = mg.GroupSpeechTimeSettings.IncludeChairman
                     ? mg.MeetingUsers.Count(mu => Dealer.MicrophoneManager.GetSpeakers().List.Any(sp => sp.Key == mu.SeatId))
-                    : mg.MeetingUsers.Count(mu => Dealer.MicrophoneManager.GetSpeakers().List.Any(sp => sp.Key == mu.SeatId && sp.Value.Seat.SpeakPriority < 10));
+                    : mg.MeetingUsers.Count(mu => Dealer.MicrophoneManager.GetSpeakers().List.Any(sp => sp.Key == mu.SeatId && sp.Value.Seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass));
             }
             if ((mg.GroupSpeechTimeSettings != null) && mg.GroupSpeechTimeSettings.CountForEverySpeaker) {
                 // The speaker count can be 0. The timer is then paused below, so a rate of zero is
@@ -182,7 +182,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
 
             // The individual timer counts only if timing applies to this delegate. Chairman seats
             // (priority 10 and above) count only when IncludeChairman is set.
-            if (meetingUser.CanIndividualSpeechTimerSettings && ((meetingUser.IndividualSpeechTimeSettings.IncludeChairman) || (seat.SpeakPriority < 10))) {
+            if (meetingUser.CanIndividualSpeechTimerSettings && ((meetingUser.IndividualSpeechTimeSettings.IncludeChairman) || (seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass))) {
                 //Resume
 
                 var delegateTimer = this.DelegateTimers.TryGetAndReturn(meetingUser.Id);
@@ -216,7 +216,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
             // States other than On stop the count. Chairman seats stop it as well
             // unless the settings include the chairman.
             if (message.State != AudioInputState.On ||
-                        (seat.SpeakPriority >= 10 && !message.MeetingUser.IndividualSpeechTimeSettings.IncludeChairman)) {
+                        (seat.SpeakPriority >= (int)SeatUnitSpeakPriority.ByPass && !message.MeetingUser.IndividualSpeechTimeSettings.IncludeChairman)) {
                 delegateTimer.Pause();
             }
             else if (message.MeetingUser.CanTimerExceeded || !delegateTimer.HasBeenExceeded) {
@@ -274,7 +274,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                     if (seat == null) return;
 
                     var isListed = Dealer.MicrophoneManager.GetSpeakers().Contains(seat.Id);
-                    var hasAuthority = meetingUser.IndividualSpeechTimeSettings.IsEnabled && (seat.SpeakPriority < 10 || meetingUser.IndividualSpeechTimeSettings.IncludeChairman);
+                    var hasAuthority = meetingUser.IndividualSpeechTimeSettings.IsEnabled && (seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass || meetingUser.IndividualSpeechTimeSettings.IncludeChairman);
 
                     // The timer counts only when the seat is on the speaker list and the settings
                     // allow this seat priority.
@@ -283,7 +283,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
 
                     // Only seats with priority exactly 10 have their timer enabled or disabled by
                     // IncludeChairman here.
-                    if (meetingUser.IndividualSpeechTimeSettings.IsEnabled && seat.SpeakPriority == 10) {
+                    if (meetingUser.IndividualSpeechTimeSettings.IsEnabled && seat.SpeakPriority == (int)SeatUnitSpeakPriority.ByPass) {
                         delegateTimer.IsEnable = meetingUser.IndividualSpeechTimeSettings.IncludeChairman;
                     }
                 }
@@ -314,7 +314,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                     // The timer is paused when group timing is off, when no member is speaking, or
                     // when only chairman seats are speaking and the chairman is excluded.
                     groupTimer.IsPaused = !meetingGroup.GroupSpeechTimeSettings.IsEnabled || !speakingMeetingUsers.Any() ||
-                                                (!meetingGroup.GroupSpeechTimeSettings.IncludeChairman && !speakingMeetingUsers.Any(s => s.Seat.SpeakPriority < 10));
+                                                (!meetingGroup.GroupSpeechTimeSettings.IncludeChairman && !speakingMeetingUsers.Any(s => s.Seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass));
                 }
             }
         }
@@ -338,7 +338,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                 }
                 // Chairman seats (priority 10 and above) are counted only when the group settings
                 // include the chairman.
-                var numberOfSpeaker = NumberOfSpeakers(groupSpeechTimeSettings.IncludeChairman ? seats : seats.Where(o => o.SpeakPriority < 10).ToList(), meetingGroup.Id);
+                var numberOfSpeaker = NumberOfSpeakers(groupSpeechTimeSettings.IncludeChairman ? seats : seats.Where(o => o.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass).ToList(), meetingGroup.Id);
                 // With CountForEverySpeaker, the group timer drains once for each speaking member.
                 // Example: 3 members speaking means 3 seconds are used per second. Otherwise it
                 // drains at 1 per second whenever at least one member speaks.
@@ -523,7 +523,7 @@ namespace SolnoRia.Processor.Meetings.Timers.Cache {
                         var seat = Dealer.LoginData.FetchSeat(meetingUser.SeatId.GetValueOrDefault());
                         // Chairman seats are switched off only when the group settings include the
                         // chairman.
-                        if (seat != null && (seat.SpeakPriority < 10 || meetingGroup.GroupSpeechTimeSettings.IncludeChairman)) {
+                        if (seat != null && (seat.SpeakPriority < (int)SeatUnitSpeakPriority.ByPass || meetingGroup.GroupSpeechTimeSettings.IncludeChairman)) {
                             this.Dealer.MicrophoneManager.SetSeatMicrophone(seat.Number, MicrophoneState.Off);
                         }
                     }
