@@ -96,7 +96,7 @@ namespace SolnoRia.Processor
 
         public int GetMaxVotingButtonNumber()
         {
-            return 16;
+            return VoteSelectorManagement.MAXIMUM_VOTE_BTNS;
         }
 
         //The chairman doesn't need to wait the end of voting.

@@ -310,9 +310,9 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs
             LedBlink disabledLedStatus = LedBlink.Off, bool updateDisableLeds = false)
         {
             var allVoteLeds = new Dictionary<int, LedBlink>();
-            // 16 equals MAXIMUM_VOTE_BTNS. Disabled positions are written only when
-            // updateDisableLeds is set; otherwise they keep their state.
-            for (int i = 0; i < 16; i++)
+            // Disabled positions are written only when updateDisableLeds is set; otherwise they
+            // keep their state.
+            for (int i = 0; i < VoteSelectorManagement.MAXIMUM_VOTE_BTNS; i++)
             {
                 var isEnabled = _enabledSelectorIndexList.Any(x => x == i);
                 var status = (isEnabled) ? enabledLedStatus : disabledLedStatus;
