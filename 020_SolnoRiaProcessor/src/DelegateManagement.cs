@@ -2114,8 +2114,8 @@ namespace SolnoRia.Processor
 
         private void UpdateNameplateImage(User user, int order, byte[] data)
         {
-            var o1 = user.NameplateBitmaps.SingleOrDefault(o => o.Order == order);
-            if (o1 == null)
+            var nameplateBitmap = user.NameplateBitmaps.SingleOrDefault(o => o.Order == order);
+            if (nameplateBitmap == null)
             {
                 user.NameplateBitmaps.Add(new NameplateBitmap
                 {
@@ -2128,9 +2128,9 @@ namespace SolnoRia.Processor
             }
             else
             {
-                o1.BitmapDataReference.Load();
-                o1.BitmapData.Data = data;
-                o1.BitmapData.Type = "[bmp]";
+                nameplateBitmap.BitmapDataReference.Load();
+                nameplateBitmap.BitmapData.Data = data;
+                nameplateBitmap.BitmapData.Type = "[bmp]";
             }
         }
 

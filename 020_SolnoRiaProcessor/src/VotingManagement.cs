@@ -69,10 +69,10 @@ namespace SolnoRia.Processor
         private VotePanelManagement _votePanelManagement;
         private readonly object lock_ChairmanVoting = new object();
         private List<int> _registeredAuthorityDelegates;
-        private readonly object O = new object();
+        private readonly object operatorDecisionLock = new object();
         /// <summary>
         /// -1 means the operator chose no option. DecidedByOperator and GetVotingResultFromOperator
-        /// read and write it under O.
+        /// read and write it under operatorDecisionLock.
         /// </summary>
         private int votingResultDecidedByOperator = -1;
         private readonly Dictionary<UserInfo, int> votingChoicesToClients = new Dictionary<UserInfo, int>();
@@ -641,13 +641,13 @@ namespace SolnoRia.Processor
                         // contributes its detail Weight to every option its vote detail contains.
                         // A unit missing from AllJoinVotingUnits, or one without a seat, adds
                         // nothing.
-                        var val = VotingDetails.Where(votingDetailCach => votingDetailCach.VotingOptions.Select(o => o.VotingOption).Contains(votingOptionId))
+                        var chairmenWeight = VotingDetails.Where(votingDetailCach => votingDetailCach.VotingOptions.Select(o => o.VotingOption).Contains(votingOptionId))
                                  .Select(votingDetailCach => new { votingDetailCach, unit = AllJoinVotingUnits.FirstOrDefault(y => y.SystemUnitId == votingDetailCach.SystemUnitID) })
                                  .Where(a => a.unit != null)
                                  .Select(a => new { a, seat = Data.Rooms.GetSeatBySystemUnitId(a.unit.SystemUnitId) })
                                  .Where(a => a.seat != null && a.seat.SpeakPriority == (int)SeatUnitSpeakPriority.ByPass && a.seat.SeatRole == SeatRoleType.Chairman)
                                  .Sum(a => a.a.votingDetailCach.Weight);
-                        votingOptionIdValue.Add(votingOption.Key, val);
+                        votingOptionIdValue.Add(votingOption.Key, chairmenWeight);
                     }
                 }
                 if (votingOptionIdValue.Count == 0)
@@ -694,7 +694,7 @@ namespace SolnoRia.Processor
         }
         public void DecidedByOperator(int optionId)
         {
-            lock (O)
+            lock (operatorDecisionLock)
             {
                 // A second decision for the same hung vote is ignored, as is any decision once the
                 // vote is Stopped.
@@ -706,8 +706,8 @@ namespace SolnoRia.Processor
                 {
                     return;
                 }
-                // The choice is stored before the flag is raised, all under O. When the waiting
-                // loop sees the flag and takes O, the choice is already in place.
+                // The choice is stored before the flag is raised, all under operatorDecisionLock. When the waiting
+                // loop sees the flag and takes operatorDecisionLock, the choice is already in place.
                 this.votingResultDecidedByOperator = optionId;
                 Thread.Sleep(200);
                 this.alreadyGetVotingResult = true;
@@ -732,7 +732,7 @@ namespace SolnoRia.Processor
                 } while (!alreadyGetVotingResult);
 
 
-                lock (O)
+                lock (operatorDecisionLock)
                 {
                     // -1 means no option was chosen, so the vote is saved as hung.
                     if (this.votingResultDecidedByOperator == -1)

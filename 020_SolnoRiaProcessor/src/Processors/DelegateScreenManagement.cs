@@ -89,15 +89,15 @@ namespace SolnoRia.Processor.Processors
 
                     // The list-visibility flags always come from the stored Discussion option,
                     // overriding whatever the caller sent.
-                    var tmp = _allScreenParameters.SingleOrDefault(x => x.Screen == CoConScreen.Discussion)?.Option as DiscussionControl;
-                    if (tmp != null)
+                    var storedDiscussionControl = _allScreenParameters.SingleOrDefault(x => x.Screen == CoConScreen.Discussion)?.Option as DiscussionControl;
+                    if (storedDiscussionControl != null)
                     {
-                        discussionControl.DelegateShowSpeakerList = tmp.DelegateShowSpeakerList;
-                        discussionControl.DelegateShowRequestList = tmp.DelegateShowRequestList;
-                        discussionControl.DelegateShowReplyList = tmp.DelegateShowReplyList;
-                        discussionControl.ChairpersonShowSpeakerList = tmp.ChairpersonShowSpeakerList;
-                        discussionControl.ChairpersonShowRequestList = tmp.ChairpersonShowRequestList;
-                        discussionControl.ChairpersonShowReplyList = tmp.ChairpersonShowReplyList;
+                        discussionControl.DelegateShowSpeakerList = storedDiscussionControl.DelegateShowSpeakerList;
+                        discussionControl.DelegateShowRequestList = storedDiscussionControl.DelegateShowRequestList;
+                        discussionControl.DelegateShowReplyList = storedDiscussionControl.DelegateShowReplyList;
+                        discussionControl.ChairpersonShowSpeakerList = storedDiscussionControl.ChairpersonShowSpeakerList;
+                        discussionControl.ChairpersonShowRequestList = storedDiscussionControl.ChairpersonShowRequestList;
+                        discussionControl.ChairpersonShowReplyList = storedDiscussionControl.ChairpersonShowReplyList;
 
                     }
                 }
