@@ -1,4 +1,4 @@
-// The data contracts of the system-health proxy that SystemHealth.Designer.cs refers to, written from the room
+// The data contracts of the system-health proxy that SystemHealth.Designer.cs refers to, following the room
 // service's contracts (019, 051, 004): wire names and namespaces as the service sends them; members the processor
 // does not read are kept in ExtensionData.
 namespace SolnoRia.Processor.Services.SystemHealth {
