@@ -22,18 +22,18 @@ namespace SolnoRia.ClientFramework.ViewModel
       // The change-begin notice is raised on the caller's thread before the removal runs in the
       // background. A service failure is only traced.
       this.OnAgendaItemChangeBegin();
-      Task.Factory.StartNew((Action) (() =>
+      Task.Factory.StartNew(() =>
       {
         try
         {
           ViewModelBase.logger.Trace("=== RemoveAllAgendaItems ===");
-          Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.RemoveAllAgendaItems(this.OpenedMeeting.Id)));
+          Service<ICoCoSService>.Use(service => service.RemoveAllAgendaItems(this.OpenedMeeting.Id));
         }
         catch (Exception ex)
         {
           ViewModelBase.logger.Trace(ex, "=== RemoveAllAgendaItems Error ===");
         }
-      }));
+      });
     }
 
     /// <summary>
@@ -70,7 +70,7 @@ namespace SolnoRia.ClientFramework.ViewModel
       this.SetAgendaItem(newItem, this.OpenedMeeting.Agenda.AgendaItems);
       // The root collection is swapped for a fresh copy, so bindings to AgendaItems see a new
       // collection.
-      ObservableCollection<AgendaItem> observableCollection = new ObservableCollection<AgendaItem>((IEnumerable<AgendaItem>) this.OpenedMeeting.Agenda.AgendaItems);
+      ObservableCollection<AgendaItem> observableCollection = new ObservableCollection<AgendaItem>(this.OpenedMeeting.Agenda.AgendaItems);
       this.OpenedMeeting.Agenda.AgendaItems = new ObservableCollection<AgendaItem>();
       foreach (AgendaItem agenda in observableCollection)
         this.OpenedMeeting.Agenda.AgendaItems.Add(agenda);
@@ -78,7 +78,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
     public async Task<int> AddAgendaItem(AgendaItem item, int relatedItemId, bool isChild, int OpenedMeetingId)
     {
-      return await Service<ICoCoSService>.UseAsync<int>((Func<ICoCoSService, Task<int>>) (async service => await service.SaveAddedAgendaItemAsync(item, relatedItemId, isChild, OpenedMeetingId)));
+      return await Service<ICoCoSService>.UseAsync<int>(async service => await service.SaveAddedAgendaItemAsync(item, relatedItemId, isChild, OpenedMeetingId));
     }
 
     public void AutoAdaptVotingOptionFromTemplate(VotingAgendaItem votingItem)
@@ -103,10 +103,10 @@ namespace SolnoRia.ClientFramework.ViewModel
         14,
         15,
         16
-      }.Where<int>((Func<int, bool>) (s => s <= this.ViewModel.Voting.MaxVotingButtonNumber)).ToList<int>();
+      }.Where<int>(s => s <= this.ViewModel.Voting.MaxVotingButtonNumber).ToList<int>();
       if (list.Count == 0)
       {
-        ViewModelBase.logger.Warn("MaxVotingButtonNumber is too low: " + (object) this.ViewModel.Voting.MaxVotingButtonNumber);
+        ViewModelBase.logger.Warn("MaxVotingButtonNumber is too low: " + this.ViewModel.Voting.MaxVotingButtonNumber);
       }
       else
       {
@@ -129,7 +129,7 @@ namespace SolnoRia.ClientFramework.ViewModel
           else if (voteOptNo > max)
             num = max;
           else
-            num = list.Where<int>((Func<int, bool>) (s => s < voteOptNo)).Max();
+            num = list.Where<int>(s => s < voteOptNo).Max();
         }
         // Existing options beyond the new count are dropped, keeping the first ones in order; any
         // shortfall is filled with blank options below.
@@ -360,12 +360,12 @@ namespace SolnoRia.ClientFramework.ViewModel
           if (e.PropertyName == "OptionChoice" && option.OptionChoice.HasValue)
           {
             int optionChoice = option.OptionChoice.Value;
-            foreach (VotingOption votingOption in Enumerable.ToList<VotingOption>(Enumerable.Where<VotingOption>((IEnumerable<VotingOption>) votingAgendaItem.VotingOptions, (Func<VotingOption, bool>) (x =>
+            foreach (VotingOption votingOption in Enumerable.ToList<VotingOption>(Enumerable.Where<VotingOption>(votingAgendaItem.VotingOptions, x =>
             {
               if (x.OptionChoice.HasValue && x.OptionChoice.Value == optionChoice)
                 return x != option;
               return false;
-            }))))
+            })))
               votingOption.OptionChoice = new int?();
           }
           List<string> stringList = new List<string>()
@@ -408,13 +408,13 @@ namespace SolnoRia.ClientFramework.ViewModel
         return;
       for (int index = 1; index <= items.Count; ++index)
       {
-        items[index - 1].Sequence = (Decimal) index;
+        items[index - 1].Sequence = index;
         if (items[index - 1].Parent != null)
           items[index - 1].SequenceString = items[index - 1].Parent.SequenceString + "." + index.ToString();
         else
           items[index - 1].SequenceString = index.ToString() ?? "";
         if (items[index - 1].Children != null)
-          this.ResetAgendaSequences(Enumerable.ToList<AgendaItem>((IEnumerable<AgendaItem>) Enumerable.OrderBy<AgendaItem, Decimal>((IEnumerable<AgendaItem>) items[index - 1].Children, (Func<AgendaItem, Decimal>) (x => x.Sequence))));
+          this.ResetAgendaSequences(Enumerable.ToList<AgendaItem>(Enumerable.OrderBy<AgendaItem, Decimal>(items[index - 1].Children, x => x.Sequence)));
       }
     }
 
@@ -474,7 +474,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         else if (this.OpenedMeeting.Agenda.ActiveVotingAgendaItem == null)
         {
           // With no running vote the service is called straight away on the caller's thread.
-          Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id)));
+          Service<ICoCoSService>.Use(service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id));
         }
         else
         {
@@ -482,24 +482,24 @@ namespace SolnoRia.ClientFramework.ViewModel
           // move is abandoned; otherwise the background task waits, polling every 200 ms with no
           // time limit, until voting is offline before asking the service to move.
           string localText = LocalTextHelper.GetLocText("VotingSessionStarted");
-          Task.Factory.StartNew((Action) (() =>
+          Task.Factory.StartNew(() =>
           {
             if (!this.ViewModel.Voting.SwitchVotingState(localText))
               return;
             try
             {
-              ViewModelBase.logger.Trace(string.Format("=== GoToPreviousAgendaItem AgendaItem Id = {0} ===", (object) this.OpenedMeeting.Agenda.Id));
+              ViewModelBase.logger.Trace(string.Format("=== GoToPreviousAgendaItem AgendaItem Id = {0} ===", this.OpenedMeeting.Agenda.Id));
               while (this.ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle)
               {
                 Thread.Sleep(200);
               }
-              Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id)));
+              Service<ICoCoSService>.Use(service => service.GoToPreviousAgendaItem(this.OpenedMeeting.Agenda.Id));
             }
             catch (Exception ex)
             {
-              ViewModelBase.logger.Trace(ex, string.Format("=== GoToPreviousAgendaItem Error, AgendaItem Id = {0} ===", (object) this.OpenedMeeting.Agenda.Id));
+              ViewModelBase.logger.Trace(ex, string.Format("=== GoToPreviousAgendaItem Error, AgendaItem Id = {0} ===", this.OpenedMeeting.Agenda.Id));
             }
-          }));
+          });
         }
       }
       catch (Exception ex)
@@ -523,29 +523,29 @@ namespace SolnoRia.ClientFramework.ViewModel
         }
         else if (this.OpenedMeeting.Agenda.ActiveVotingAgendaItem == null)
         {
-          Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id)));
+          Service<ICoCoSService>.Use(service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id));
         }
         else
         {
           string localText = LocalTextHelper.GetLocText("VotingSessionStarted");
-          Task.Factory.StartNew((Action) (() =>
+          Task.Factory.StartNew(() =>
           {
             if (!this.ViewModel.Voting.SwitchVotingState(localText))
               return;
             try
             {
-              ViewModelBase.logger.Trace(string.Format("=== GoToNextAgendaItem AgendaItem Id = {0}", (object) this.OpenedMeeting.Agenda.Id));
+              ViewModelBase.logger.Trace(string.Format("=== GoToNextAgendaItem AgendaItem Id = {0}", this.OpenedMeeting.Agenda.Id));
               while (this.ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle)
               {
                 Thread.Sleep(200);
               }
-              Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id)));
+              Service<ICoCoSService>.Use(service => service.GoToNextAgendaItem(this.OpenedMeeting.Agenda.Id));
             }
             catch (Exception ex)
             {
-              ViewModelBase.logger.Error(ex, string.Format("=== GoToNextAgendaItem Error, AgendaItem Id = {0}", (object) this.OpenedMeeting.Agenda.Id));
+              ViewModelBase.logger.Error(ex, string.Format("=== GoToNextAgendaItem Error, AgendaItem Id = {0}", this.OpenedMeeting.Agenda.Id));
             }
-          }));
+          });
         }
       }
       catch (Exception ex)
@@ -579,24 +579,24 @@ namespace SolnoRia.ClientFramework.ViewModel
           // The item is captured before the background task, so its Id is read inside that task.
           AgendaItem activateItem = (AgendaItem) item;
           string localText = LocalTextHelper.GetLocText("VotingSessionStarted");
-          Task.Factory.StartNew((Action) (() =>
+          Task.Factory.StartNew(() =>
           {
             if (!this.ViewModel.Voting.SwitchVotingState(localText))
               return;
             try
             {
-              ViewModelBase.logger.Trace(string.Format("ActivateSelectedItem AgendaItem Id = {0}", (object) activateItem.Id));
+              ViewModelBase.logger.Trace(string.Format("ActivateSelectedItem AgendaItem Id = {0}", activateItem.Id));
               while (this.ViewModel.Voting.VotingStatus != VotingStatus.VotingIdle)
               {
                 Thread.Sleep(200);
               }
-              Service<ICoCoSService>.Use((Action<ICoCoSService>) (service => service.ActivateSelectedItem(activateItem.Id)));
+              Service<ICoCoSService>.Use(service => service.ActivateSelectedItem(activateItem.Id));
             }
             catch (Exception ex)
             {
-              ViewModelBase.logger.Trace(ex, string.Format("ActivateSelectedItem Error, AgendaItem Id = {0}", (object) activateItem.Id));
+              ViewModelBase.logger.Trace(ex, string.Format("ActivateSelectedItem Error, AgendaItem Id = {0}", activateItem.Id));
             }
-          }));
+          });
         }
       }
       catch (Exception ex)
