@@ -70,9 +70,9 @@ namespace SolnoRia.ClientFramework.ViewModel
       this.SetAgendaItem(newItem, this.OpenedMeeting.Agenda.AgendaItems);
       // The root collection is swapped for a fresh copy, so bindings to AgendaItems see a new
       // collection.
-      ObservableCollection<AgendaItem> observableCollection = new ObservableCollection<AgendaItem>(this.OpenedMeeting.Agenda.AgendaItems);
+      ObservableCollection<AgendaItem> agendaItems = new ObservableCollection<AgendaItem>(this.OpenedMeeting.Agenda.AgendaItems);
       this.OpenedMeeting.Agenda.AgendaItems = new ObservableCollection<AgendaItem>();
-      foreach (AgendaItem agenda in observableCollection)
+      foreach (AgendaItem agenda in agendaItems)
         this.OpenedMeeting.Agenda.AgendaItems.Add(agenda);
     }
 
@@ -85,7 +85,7 @@ namespace SolnoRia.ClientFramework.ViewModel
     {
       // Candidate option counts are 1..16, kept only where they do not exceed the hardware's
       // button limit; e.g. a limit of 5 leaves [1,2,3,4,5].
-      List<int> list = new List<int>()
+      List<int> allowedCounts = new List<int>()
       {
         1,
         2,
@@ -104,7 +104,7 @@ namespace SolnoRia.ClientFramework.ViewModel
         15,
         16
       }.Where<int>(s => s <= this.ViewModel.Voting.MaxVotingButtonNumber).ToList<int>();
-      if (list.Count == 0)
+      if (allowedCounts.Count == 0)
       {
         ViewModelBase.logger.Warn("MaxVotingButtonNumber is too low: " + this.ViewModel.Voting.MaxVotingButtonNumber);
       }
@@ -112,29 +112,29 @@ namespace SolnoRia.ClientFramework.ViewModel
       {
         // A missing option count reads as 0, which is never in the list, so it is always adapted.
         int voteOptNo = votingItem.NrOfVotingOption.GetValueOrDefault();
-        if (list.Contains(voteOptNo))
+        if (allowedCounts.Contains(voteOptNo))
           return;
         LocalTextHelper.Alert("VotingOptNotAppliedInTemplate");
         // With a single allowed count, that count is used whatever was requested.
-        int num = list[0];
-        if (list.Count > 1)
+        int optionCount = allowedCounts[0];
+        if (allowedCounts.Count > 1)
         {
-          int min = list.Min();
-          int max = list.Max();
+          int min = allowedCounts.Min();
+          int max = allowedCounts.Max();
           // Out-of-range requests clamp to the nearest end; an in-range count missing from the
           // list falls to the largest allowed value below it. With the contiguous list built above
           // this branch only runs when the request is below 1 or above the limit.
           if (voteOptNo < min)
-            num = min;
+            optionCount = min;
           else if (voteOptNo > max)
-            num = max;
+            optionCount = max;
           else
-            num = list.Where<int>(s => s < voteOptNo).Max();
+            optionCount = allowedCounts.Where<int>(s => s < voteOptNo).Max();
         }
         // Existing options beyond the new count are dropped, keeping the first ones in order; any
         // shortfall is filled with blank options below.
-        votingItem.VotingOptions = new ObservableCollection<VotingOption>(votingItem.VotingOptions.Take<VotingOption>(num));
-        int count = num - votingItem.VotingOptions.Count;
+        votingItem.VotingOptions = new ObservableCollection<VotingOption>(votingItem.VotingOptions.Take<VotingOption>(optionCount));
+        int count = optionCount - votingItem.VotingOptions.Count;
         for (int index = 0; index < count; ++index)
         {
           VotingOption votingOption = new VotingOption()
@@ -152,13 +152,13 @@ namespace SolnoRia.ClientFramework.ViewModel
         for (int index = 0; index < votingItem.VotingOptions.Count; ++index)
         {
           votingItem.VotingOptions[index].Index = index;
-          votingItem.VotingOptions[index].OptionChoice = new int?(this.ViewModel.Voting.GetOptionChoice(index, num));
+          votingItem.VotingOptions[index].OptionChoice = new int?(this.ViewModel.Voting.GetOptionChoice(index, optionCount));
           if (string.IsNullOrWhiteSpace(votingItem.VotingOptions[index].Name))
             votingItem.VotingOptions[index].Name = VotingTemplate.VotingColors[index].ToString();
         }
         // Set last, after the options already match, so the stored count always equals the option
         // list length.
-        votingItem.NrOfVotingOption = new int?(num);
+        votingItem.NrOfVotingOption = new int?(optionCount);
       }
     }
 
@@ -248,12 +248,12 @@ namespace SolnoRia.ClientFramework.ViewModel
         if (!e.PropertyName.Equals("Title") && !e.PropertyName.Equals("Description"))
           votingAgendaItem.VotingTemplateTitle = "";
       }
-      string str = e.PropertyName;
-      if (!(str == "NrOfVotingOption"))
+      string propertyName = e.PropertyName;
+      if (!(propertyName == "NrOfVotingOption"))
       {
-        if (!(str == "VotingAgendaTimeSetting"))
+        if (!(propertyName == "VotingAgendaTimeSetting"))
         {
-          if (!(str == "AgendaItemSpeechTimeSettings"))
+          if (!(propertyName == "AgendaItemSpeechTimeSettings"))
             return;
         }
         else
@@ -273,15 +273,13 @@ namespace SolnoRia.ClientFramework.ViewModel
         // switches the item to numbered choices.
         votingAgendaItem.AllocateAbstainOption = new int?(1);
         int? nrOfVotingOption = votingAgendaItem.NrOfVotingOption;
-        int num1 = 5;
-        if (nrOfVotingOption.GetValueOrDefault() > num1 & nrOfVotingOption.HasValue)
+        if (nrOfVotingOption.GetValueOrDefault() > 5 & nrOfVotingOption.HasValue)
           votingAgendaItem.IsVotingChoiceNumber = new bool?(true);
         nrOfVotingOption = votingAgendaItem.NrOfVotingOption;
-        int num2 = 1;
         // The count is clamped to the range 1..MaxVotingButtonNumber before options are rebuilt;
         // each clamp assigns the property again and so re-enters this handler. A null count stays
         // null and builds an empty list.
-        if (nrOfVotingOption.GetValueOrDefault() < num2 & nrOfVotingOption.HasValue)
+        if (nrOfVotingOption.GetValueOrDefault() < 1 & nrOfVotingOption.HasValue)
           votingAgendaItem.NrOfVotingOption = new int?(1);
         nrOfVotingOption = votingAgendaItem.NrOfVotingOption;
         int maxVotingButtonNumber = this.ViewModel.Voting.MaxVotingButtonNumber;
@@ -316,7 +314,7 @@ namespace SolnoRia.ClientFramework.ViewModel
       VotingAgendaItem item)
     {
       List<string> availableOptionDescs = VotingOptionFactory.GetAvailableOptionDescs(noOfOptions).Select(o => o.OptionDesc).ToList();
-      ObservableCollection<VotingOption> observableCollection = new ObservableCollection<VotingOption>();
+      ObservableCollection<VotingOption> votingOptions = new ObservableCollection<VotingOption>();
       if (noOfOptions > 0)
       {
         for (int index = 0; index < noOfOptions; ++index)
@@ -336,10 +334,10 @@ namespace SolnoRia.ClientFramework.ViewModel
           // entry of this list to find the item.
           votingOption.VotingAgendaItems.Add(item);
           votingOption.PropertyChanged += new PropertyChangedEventHandler(this.VotingOptionPropertyChanged);
-          observableCollection.Add(votingOption);
+          votingOptions.Add(votingOption);
         }
       }
-      return observableCollection;
+      return votingOptions;
     }
 
     public void VotingOptionPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -368,7 +366,7 @@ namespace SolnoRia.ClientFramework.ViewModel
             })))
               votingOption.OptionChoice = new int?();
           }
-          List<string> stringList = new List<string>()
+          List<string> editFields = new List<string>()
           {
             "Description",
             "OptionChoice",
@@ -380,7 +378,7 @@ namespace SolnoRia.ClientFramework.ViewModel
           };
           // Only these option fields count as edits. They mark the item changed, detach it from
           // its template and flag the meeting as unsaved.
-          if (!votingAgendaItem.IsIgnorChanges && stringList.Contains(e.PropertyName))
+          if (!votingAgendaItem.IsIgnorChanges && editFields.Contains(e.PropertyName))
           {
             votingAgendaItem.VotingTemplateTitle = "";
             votingAgendaItem.HasChanged = true;

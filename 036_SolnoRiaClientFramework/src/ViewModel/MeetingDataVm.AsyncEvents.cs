@@ -672,17 +672,17 @@ namespace SolnoRia.ClientFramework.ViewModel
             NumberOfMeetingUsers = mu;
             MeetingUsersWithVotingRight = muWithVR;
 
-            var s = "";
-            var s1 = "";
+            var presentLabel = "";
+            var votingRightLabel = "";
 
             // The labels are read in the current UI culture, so the tooltip follows the active
             // language only when this method is called again.
-            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUser").ResolveLocalizedValue(out s);
-            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUserWithVotingRight").ResolveLocalizedValue(out s1);
+            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUser").ResolveLocalizedValue(out presentLabel);
+            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUserWithVotingRight").ResolveLocalizedValue(out votingRightLabel);
 
             // With labels "Present" and "With voting right", counts 12 and 9 give "Present 12 /
             // With voting right 9 ".
-            NumberOfMeetingUsersToolTip = String.Format(s+ " {0} / "+s1+" {1} ", mu, muWithVR);
+            NumberOfMeetingUsersToolTip = String.Format(presentLabel+ " {0} / "+votingRightLabel+" {1} ", mu, muWithVR);
         }
 
         /// <summary>
