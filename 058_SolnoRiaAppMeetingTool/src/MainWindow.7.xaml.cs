@@ -112,7 +112,7 @@ namespace SolnoRia.App.MeetingTool
 						ViewModel.MeetingData.AutoAdaptVotingOptionFromTemplate(votingAgendaItem);
 						ViewModel.MeetingData.AutoAdaptBadgeOptionFromTemplate(votingAgendaItem);
 
-						newAgendaItem.PropertyChanged += ViewModel.MeetingData.i_PropertyChanged;
+						newAgendaItem.PropertyChanged += ViewModel.MeetingData.VotingAgendaItem_PropertyChanged;
 						newAgendaItem.PropertyChanged += ViewModel.MeetingData.AgendaItemPropertyChanged;
 
 						if (votingAgendaItem.AgendaItemSpeechTimeSettings != null)

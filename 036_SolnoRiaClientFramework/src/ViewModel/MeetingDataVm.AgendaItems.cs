@@ -234,7 +234,7 @@ namespace SolnoRia.ClientFramework.ViewModel
       }
     }
 
-    public void i_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    public void VotingAgendaItem_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
       VotingAgendaItem votingAgendaItem = sender as VotingAgendaItem;
       if (votingAgendaItem == null || votingAgendaItem.IsIgnorChanges)

@@ -46,7 +46,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     item.PropertyChanged -= VotingOptionPropertyChanged;
                 }
 
-                voting.PropertyChanged -= i_PropertyChanged;
+                voting.PropertyChanged -= VotingAgendaItem_PropertyChanged;
                 if (voting.AgendaItemSpeechTimeSettings != null)
                 {
                     voting.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -224,7 +224,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                 // Handlers are attached again only after every field is set. Each one is removed
                 // before it is added, so repeated calls never leave a handler subscribed twice.
-                voting.PropertyChanged += i_PropertyChanged;
+                voting.PropertyChanged += VotingAgendaItem_PropertyChanged;
                 if (voting.AgendaItemSpeechTimeSettings != null)
                 {
                     voting.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -339,7 +339,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                             if (iai != null)
                             {
                                 //Update Voting Agenda Item
-                                iai.PropertyChanged -= i_PropertyChanged;
+                                iai.PropertyChanged -= VotingAgendaItem_PropertyChanged;
                                 if (iai.AgendaItemSpeechTimeSettings != null)
                                 {
                                     iai.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -440,7 +440,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                                 iai.VotingDetails = ia.VotingDetails;
                                 iai.VotingAgendaItemResult = ia.VotingAgendaItemResult;
 
-                                iai.PropertyChanged += i_PropertyChanged;
+                                iai.PropertyChanged += VotingAgendaItem_PropertyChanged;
                                 if (iai.AgendaItemSpeechTimeSettings != null)
                                 {
                                     iai.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;

@@ -477,8 +477,8 @@ namespace SolnoRia.ClientFramework.ViewModel
                     // Each subscription is removed first and then added. Repeated calls, such as
                     // one from Children_CollectionChanged on every change, therefore leave exactly
                     // one handler per event, never a stacked duplicate.
-                    itemVoting.PropertyChanged -= i_PropertyChanged;
-                    itemVoting.PropertyChanged += i_PropertyChanged;
+                    itemVoting.PropertyChanged -= VotingAgendaItem_PropertyChanged;
+                    itemVoting.PropertyChanged += VotingAgendaItem_PropertyChanged;
                     if (itemVoting.AgendaItemSpeechTimeSettings != null)
                     {
                         itemVoting.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -590,7 +590,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                 if (item is VotingAgendaItem)
                 {
                     var itemVoting = item as VotingAgendaItem;
-                    itemVoting.PropertyChanged -= i_PropertyChanged;
+                    itemVoting.PropertyChanged -= VotingAgendaItem_PropertyChanged;
                     if (itemVoting.AgendaItemSpeechTimeSettings != null)
                     {
                         itemVoting.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
