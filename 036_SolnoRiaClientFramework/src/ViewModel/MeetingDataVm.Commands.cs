@@ -726,49 +726,49 @@ namespace SolnoRia.ClientFramework.ViewModel
         {
             // The command parameter must be a string; any other type makes this cast throw, and
             // the method has no catch for it.
-            var str = (String)o;
-            logger.Debug("show agenda type of " + str);
+            var mode = (String)o;
+            logger.Debug("show agenda type of " + mode);
 
             // The meeting manager shows or hides the agenda type locally. The operator and signage
             // applications are reached through the service instead.
-            if(str == "MeetingManager")
+            if(mode == "MeetingManager")
             {
                 // The flag has already been changed by the binding when the command runs, so a
                 // true value means the type has just been switched on and should now be shown.
                 if (IsShowAgendaTypeInMeetingManagement)
                 {
-                    ShowAgendaType(str);
+                    ShowAgendaType(mode);
                 } else
                 {
-                    HideAgendaType(str);
+                    HideAgendaType(mode);
                 }
 
                 
-            } else if(str == "OperatorApplication")
+            } else if(mode == "OperatorApplication")
             {
                 Service<ICoCoSService>.Use(service =>
                {
                    if (IsShowAgendaTypeInOperator)
                    {
-                       service.ShowAgendaType(str);
+                       service.ShowAgendaType(mode);
                    }
                    else
                    {
-                       service.HideAgendaType(str);
+                       service.HideAgendaType(mode);
                    }
                });
 
-            } else if(str == "SignageApplication")
+            } else if(mode == "SignageApplication")
             {
                 Service<ICoCoSService>.Use(service =>
                 {
                     if (IsShowAgendaTypeInSignage)
                     {
-                        service.ShowAgendaType(str);
+                        service.ShowAgendaType(mode);
                     }
                     else
                     {
-                        service.HideAgendaType(str);
+                        service.HideAgendaType(mode);
                     }
                 });
             }
