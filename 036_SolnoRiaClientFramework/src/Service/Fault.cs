@@ -55,7 +55,7 @@ namespace SolnoRia.ClientFramework.Service
             get => _TranslatedDescription;
             set
             {
-                if (_TranslatedDescription is not null && (bool)_TranslatedDescription.Equals(value))
+                if (_TranslatedDescription is not null && _TranslatedDescription.Equals(value))
                     return;
                 _TranslatedDescription = value;
                 this.RaisePropertyChanged("TranslatedDescription");

@@ -43,7 +43,7 @@ namespace SolnoRia.ClientFramework.Service
             get => _SpeechTimer;
             set
             {
-                if (_SpeechTimer is not null && (bool)_SpeechTimer.Equals(value))
+                if (_SpeechTimer is not null && _SpeechTimer.Equals(value))
                     return;
                 _SpeechTimer = value;
 
