@@ -39,9 +39,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
     public AgendaStatisticExportInformation(AgendaStatisticExp type, bool isExport = false)
     {
       Type = type;
-      string tmp = Enum.GetName(typeof(AgendaStatisticExp), Type);
+      string typeName = Enum.GetName(typeof(AgendaStatisticExp), Type);
       bool tmpBoolExp;
-      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsExported"),
+      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsExported"),
                         out tmpBoolExp))
       {
         IsExport = tmpBoolExp;
@@ -57,9 +57,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
     /// </summary>
     protected override string GetDisplayName()
     {
-      string tmp = Enum.GetName(typeof(AgendaStatisticExp), Type);
+      string typeName = Enum.GetName(typeof(AgendaStatisticExp), Type);
       string localizedValue;
-      new LocTextExtension("Localization:Clients:" + tmp).ResolveLocalizedValue(out localizedValue);
+      new LocTextExtension("Localization:Clients:" + typeName).ResolveLocalizedValue(out localizedValue);
       return localizedValue;
     }
 
@@ -602,9 +602,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
     public ExportIndividualResultInformation(IndividualResultExp type, bool isExport = false)
     {
       Type = type;
-      string tmp = Enum.GetName(typeof(IndividualResultExp), Type);
+      string typeName = Enum.GetName(typeof(IndividualResultExp), Type);
       bool tmpBoolExp;
-      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsExported"),
+      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsExported"),
                         out tmpBoolExp))
       {
         IsExport = tmpBoolExp;
@@ -621,12 +621,12 @@ namespace SolnoRia.ClientFramework.Model.Statistic
       // Direction is only read when a sort flag was stored; with no direction stored it defaults
       // to ascending.
       bool tmpBoolSortBy;
-      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsSortby"),
+      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsSortby"),
                         out tmpBoolSortBy))
       {
         SortingOption.IsSortBy = tmpBoolSortBy;
         bool tmpBoolSortByAsc;
-        if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsAscending"),
+        if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsAscending"),
                           out tmpBoolSortByAsc))
         {
           SortingOption.IsAscending = tmpBoolSortByAsc;
@@ -644,9 +644,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
 
     protected override string GetDisplayName()
     {
-      string tmp = Enum.GetName(typeof(IndividualResultExp), Type);
+      string typeName = Enum.GetName(typeof(IndividualResultExp), Type);
       string localizedValue;
-      new LocTextExtension("Localization:Clients:" + tmp).ResolveLocalizedValue(out localizedValue);
+      new LocTextExtension("Localization:Clients:" + typeName).ResolveLocalizedValue(out localizedValue);
       return localizedValue;
     }
 
@@ -688,9 +688,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
     public GroupStatisticExportInformation(GroupStatisticExp type, bool isExport = false)
     {
       Type = type;
-      string tmp = Enum.GetName(typeof(GroupStatisticExp), Type);
+      string typeName = Enum.GetName(typeof(GroupStatisticExp), Type);
       bool tmpBoolExp;
-      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsExported"),
+      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsExported"),
                         out tmpBoolExp))
       {
         IsExport = tmpBoolExp;
@@ -703,12 +703,12 @@ namespace SolnoRia.ClientFramework.Model.Statistic
         SortingOption = new Sorting();
 
       bool tmpBoolSortBy;
-      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsSortby"),
+      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsSortby"),
                         out tmpBoolSortBy))
       {
         SortingOption.IsSortBy = tmpBoolSortBy;
         bool tmpBoolSortByAsc;
-        if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsAscending"),
+        if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsAscending"),
                           out tmpBoolSortByAsc))
         {
           SortingOption.IsAscending = tmpBoolSortByAsc;
@@ -726,9 +726,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
 
     protected override string GetDisplayName()
     {
-      string tmp = Enum.GetName(typeof(GroupStatisticExp), Type);
+      string typeName = Enum.GetName(typeof(GroupStatisticExp), Type);
       string localizedValue;
-      new LocTextExtension("Localization:Clients:" + tmp).ResolveLocalizedValue(out localizedValue);
+      new LocTextExtension("Localization:Clients:" + typeName).ResolveLocalizedValue(out localizedValue);
       return localizedValue;
     }
 
@@ -766,9 +766,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
     public MeetingStatisticExportInformation(MeetingStatisticExp type, bool isExport = false)
     {
       Type = type;
-      string tmp = Enum.GetName(typeof(MeetingStatisticExp), Type);
+      string typeName = Enum.GetName(typeof(MeetingStatisticExp), Type);
       bool tmpBoolExp;
-      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(tmp + "_IsExported"),
+      if (bool.TryParse(SettingsHelper.GetInstance(SettingsHelper.CONFIGOPERATORSTOOL).GetSetting(typeName + "_IsExported"),
                         out tmpBoolExp))
       {
         IsExport = tmpBoolExp;
@@ -781,9 +781,9 @@ namespace SolnoRia.ClientFramework.Model.Statistic
 
     protected override string GetDisplayName()
     {
-      string tmp = Enum.GetName(typeof(MeetingStatisticExp), Type);
+      string typeName = Enum.GetName(typeof(MeetingStatisticExp), Type);
       string localizedValue;
-      new LocTextExtension("Localization:Clients:" + tmp).ResolveLocalizedValue(out localizedValue);
+      new LocTextExtension("Localization:Clients:" + typeName).ResolveLocalizedValue(out localizedValue);
       return localizedValue;
     }
 
