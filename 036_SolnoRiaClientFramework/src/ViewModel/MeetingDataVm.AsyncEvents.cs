@@ -46,7 +46,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                     item.PropertyChanged -= VotingOptionPropertyChanged;
                 }
 
-                voting.PropertyChanged -= i_PropertyChanged;
+                voting.PropertyChanged -= VotingAgendaItem_PropertyChanged;
                 if (voting.AgendaItemSpeechTimeSettings != null)
                 {
                     voting.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -224,7 +224,7 @@ namespace SolnoRia.ClientFramework.ViewModel
 
                 // Handlers are attached again only after every field is set. Each one is removed
                 // before it is added, so repeated calls never leave a handler subscribed twice.
-                voting.PropertyChanged += i_PropertyChanged;
+                voting.PropertyChanged += VotingAgendaItem_PropertyChanged;
                 if (voting.AgendaItemSpeechTimeSettings != null)
                 {
                     voting.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -339,7 +339,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                             if (iai != null)
                             {
                                 //Update Voting Agenda Item
-                                iai.PropertyChanged -= i_PropertyChanged;
+                                iai.PropertyChanged -= VotingAgendaItem_PropertyChanged;
                                 if (iai.AgendaItemSpeechTimeSettings != null)
                                 {
                                     iai.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -440,7 +440,7 @@ namespace SolnoRia.ClientFramework.ViewModel
                                 iai.VotingDetails = ia.VotingDetails;
                                 iai.VotingAgendaItemResult = ia.VotingAgendaItemResult;
 
-                                iai.PropertyChanged += i_PropertyChanged;
+                                iai.PropertyChanged += VotingAgendaItem_PropertyChanged;
                                 if (iai.AgendaItemSpeechTimeSettings != null)
                                 {
                                     iai.AgendaItemSpeechTimeSettings.PropertyChanged -= AgendaItemSpeechTimeSettings_PropertyChanged;
@@ -672,17 +672,17 @@ namespace SolnoRia.ClientFramework.ViewModel
             NumberOfMeetingUsers = mu;
             MeetingUsersWithVotingRight = muWithVR;
 
-            var s = "";
-            var s1 = "";
+            var presentLabel = "";
+            var votingRightLabel = "";
 
             // The labels are read in the current UI culture, so the tooltip follows the active
             // language only when this method is called again.
-            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUser").ResolveLocalizedValue(out s);
-            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUserWithVotingRight").ResolveLocalizedValue(out s1);
+            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUser").ResolveLocalizedValue(out presentLabel);
+            new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:PresentMeetingUserWithVotingRight").ResolveLocalizedValue(out votingRightLabel);
 
             // With labels "Present" and "With voting right", counts 12 and 9 give "Present 12 /
             // With voting right 9 ".
-            NumberOfMeetingUsersToolTip = String.Format(s+ " {0} / "+s1+" {1} ", mu, muWithVR);
+            NumberOfMeetingUsersToolTip = String.Format(presentLabel+ " {0} / "+votingRightLabel+" {1} ", mu, muWithVR);
         }
 
         /// <summary>
