@@ -534,7 +534,7 @@ namespace SolnoRia.DataAccess
         /// or more passes only when the settings include the chairman.
         /// </summary>
         private bool HasValidSpeakPriority
-        { get { return IndividualSpeechTimeSettings.IncludeChairman || Seat.SpeakPriority < 10; } }
+        { get { return IndividualSpeechTimeSettings.IncludeChairman || Seat.SpeakPriority < (int)MicrophonePriorityLevel.Chairman; } }
 
         /// <summary>
         /// Depends only on the timer; the participant's own settings play no part. Throws if timer
@@ -558,7 +558,7 @@ namespace SolnoRia.DataAccess
         /// be loaded, or this throws.
         /// </summary>
         private bool AdvancedTimerHasValidSpeakPriority(AgendaDelegateSpeechTimer timer)
-        { return timer.IncludeChairman || Seat.SpeakPriority < 10; }
+        { return timer.IncludeChairman || Seat.SpeakPriority < (int)MicrophonePriorityLevel.Chairman; }
 
 
         public Group CopyGroup(Group groupToCopy)
@@ -838,7 +838,7 @@ namespace SolnoRia.DataAccess
                 // property returns false rather than throwing when no seat is loaded.
                 return CanIndividualSpeechTimerSettings &&
                     Seat != null &&
-                    (Seat.SpeakPriority == 10 && IndividualSpeechTimeSettings.IncludeChairman || Seat.SpeakPriority != 10);
+                    (Seat.SpeakPriority == (int)MicrophonePriorityLevel.Chairman && IndividualSpeechTimeSettings.IncludeChairman || Seat.SpeakPriority != (int)MicrophonePriorityLevel.Chairman);
             }
         }
 

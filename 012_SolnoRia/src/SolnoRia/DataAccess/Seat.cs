@@ -302,7 +302,7 @@ namespace SolnoRia.DataAccess
     {
       // Priority 10 is the value that marks the chairman; any other priority counts as not
       // chairman.
-      get { return SpeakPriority == 10; }
+      get { return SpeakPriority == (int)MicrophonePriorityLevel.Chairman; }
     }
 
     public void SetCapabilities(SeatCapability[] value)
