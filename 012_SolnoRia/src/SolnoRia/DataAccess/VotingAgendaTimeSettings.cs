@@ -198,20 +198,20 @@ namespace SolnoRia.DataAccess
         {
             if (obj == null) return false;
 
-            var obj2 = obj as VotingAgendaTimeSettings;
-            if (obj2 == null) return false;
+            var other = obj as VotingAgendaTimeSettings;
+            if (other == null) return false;
 
             // The Id is part of the comparison, so an unsaved copy with Id 0 is not equal to a
             // stored original holding the same settings.
-            if (this.Id == obj2.Id && 
-                this.IsEnabled == obj2.IsEnabled &&
-                this.SpeechTime.Equals(obj2.SpeechTime) &&
-                this.WarningTime.Equals(obj2.WarningTime) &&
-                this.AutoSwitchOff == obj2.AutoSwitchOff &&
-                this.IncludeChairman == obj2.IncludeChairman &&
-                this.CanGoNegative == obj2.CanGoNegative &&
-                this.ResetAfterTurnOff == obj2.ResetAfterTurnOff && 
-                this.CountDown == obj2.CountDown)
+            if (this.Id == other.Id && 
+                this.IsEnabled == other.IsEnabled &&
+                this.SpeechTime.Equals(other.SpeechTime) &&
+                this.WarningTime.Equals(other.WarningTime) &&
+                this.AutoSwitchOff == other.AutoSwitchOff &&
+                this.IncludeChairman == other.IncludeChairman &&
+                this.CanGoNegative == other.CanGoNegative &&
+                this.ResetAfterTurnOff == other.ResetAfterTurnOff && 
+                this.CountDown == other.CountDown)
                 return true;
 
             return false;
