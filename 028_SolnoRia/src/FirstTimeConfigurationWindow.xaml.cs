@@ -1317,7 +1317,7 @@ namespace SolnoRia
         /// </summary>
         private bool CameraSettingInputCheck()
         {
-            var flag = true;
+            var isValid = true;
             if (CameraStatusComboBox.SelectedIndex == 1)
             {
                 if (CameraCommunicationProtocolComboBox.SelectedIndex == 0)
@@ -1325,12 +1325,12 @@ namespace SolnoRia
                     if (string.IsNullOrEmpty(CameraCOMPortTextBox.Text) || !checkComPort(CameraCOMPortTextBox.Text))
                     {
                         CameraCOMPortTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     if (CameraCOMSpeedComboBox.SelectedItem == null)
                     {
                         CameraCOMSpeedComboBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     
 	            }
@@ -1339,7 +1339,7 @@ namespace SolnoRia
                     if (string.IsNullOrEmpty(CameraTCPPortTextBox.Text))
                     {
                         CameraTCPPortTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                 }
                 else if (CameraCommunicationProtocolComboBox.SelectedIndex == 2)
@@ -1347,12 +1347,12 @@ namespace SolnoRia
                     if (string.IsNullOrEmpty(CameraUDPPortTextBox.Text))
                     {
                         CameraUDPPortTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     if (string.IsNullOrEmpty(CameraUDPIPAddressTextBox.Text.Trim()))
                     {
                         CameraUDPIPAddressTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     else
                     {
@@ -1360,12 +1360,12 @@ namespace SolnoRia
                         if (!IPAddress.TryParse(CameraUDPIPAddressTextBox.Text.Trim(), out address))
                         {
                             CameraUDPIPAddressTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                            flag = false;
+                            isValid = false;
                         }
                     }
                 }
             }
-            return flag;
+            return isValid;
         }
 
         /// <summary>
