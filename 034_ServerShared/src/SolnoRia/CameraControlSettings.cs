@@ -304,24 +304,24 @@ namespace SolnoRia
         /// </summary>
         public override string ToString()
         {
-            string test = "";
-            if (CameraOnOff == 0) { test += "OFF"; } else { test += "ON"; }
-            test += "; Communication: ";
+            string summary = "";
+            if (CameraOnOff == 0) { summary += "OFF"; } else { summary += "ON"; }
+            summary += "; Communication: ";
             if (Type == 0)//("0"= "RS-232")
             {
-                test += "RS232; Local COM-Port: " + COMPort.ToString() + "/" + COMPort2500;
+                summary += "RS232; Local COM-Port: " + COMPort.ToString() + "/" + COMPort2500;
             }
             else if (Type == 1)//("1"= "TCP/IP")
             {
-                test += "TCP/IP; Local Listening Port: " + TCPPort.ToString();
+                summary += "TCP/IP; Local Listening Port: " + TCPPort.ToString();
             }
             else if (Type == 2)//("2"= "Remote UDP/IP")
             {
                 // The remote UDP branch prints TCPAddress and TCPPort, not the UDP fields.
-                test += "UDP; Remote IP-address/Port: " + TCPAddress + "/" + TCPPort.ToString();
+                summary += "UDP; Remote IP-address/Port: " + TCPAddress + "/" + TCPPort.ToString();
             }
-            test += "; Protocol: TLVCAM" + (Protocol + 1).ToString();
-            return test;
+            summary += "; Protocol: TLVCAM" + (Protocol + 1).ToString();
+            return summary;
         }
 
         /// <summary>
