@@ -44,11 +44,11 @@ namespace SolnoRia.CoCoSServiceInit
         public override void HandleRequest(CoCoSServer server)
         {
             _blockingPorts.Clear();
-            List<SystemRequirementIssue> ri = new List<SystemRequirementIssue>();
+            List<SystemRequirementIssue> issues = new List<SystemRequirementIssue>();
 
             try
             {
-                ri = server.Processor.RoomServiceManagement.FetchSystemRequirementIssues();
+                issues = server.Processor.RoomServiceManagement.FetchSystemRequirementIssues();
             }
             catch (EndpointNotFoundException ex)
             {
@@ -89,10 +89,10 @@ namespace SolnoRia.CoCoSServiceInit
                     client.Close();
                 }
             }
-            if (_blockingPorts.Any() || ri.Any())
+            if (_blockingPorts.Any() || issues.Any())
             {
                    // Ports from both sources are joined with commas, for example "5000,5001".
-                   var message = "CoCon communication port " + string.Join(",", _blockingPorts.Select(x => x.Value.ToString()).Concat(ri.Select(x => x.Port.ToString())).ToArray())+ " are occupied by other application.";
+                   var message = "CoCon communication port " + string.Join(",", _blockingPorts.Select(x => x.Value.ToString()).Concat(issues.Select(x => x.Port.ToString())).ToArray())+ " are occupied by other application.";
                 _logger.Error(message);
                 // The warning window must be created on the UI thread, so Invoke runs it through
                 // the dispatcher and waits.
