@@ -950,12 +950,12 @@ namespace SolnoRia
                         {
                             var entities = new CoCoSEntities();
 
-                            List<Room> l = entities.RoomSet.ToList<Room>();
+                            List<Room> rooms = entities.RoomSet.ToList<Room>();
 
                             // A room counts as free when its ServerGUID is null or Guid.Empty.
                             // Every other room is listed as in use.
-                            AvailableRooms = l.Where(x => x.ServerGUID == Guid.Empty || x.ServerGUID == null).ToArray<Room>();
-                            RoomsInUse = l.Where(x => x.ServerGUID != Guid.Empty && x.ServerGUID != null).ToArray<Room>();
+                            AvailableRooms = rooms.Where(x => x.ServerGUID == Guid.Empty || x.ServerGUID == null).ToArray<Room>();
+                            RoomsInUse = rooms.Where(x => x.ServerGUID != Guid.Empty && x.ServerGUID != null).ToArray<Room>();
 
                             Guid myGuid = System.Guid.NewGuid();
                             // A failed parse leaves myGuid as Guid.Empty.
@@ -965,7 +965,7 @@ namespace SolnoRia
                             // keep whatever the user chose on the previous commit.
                             if (CurrentRoomSelection == null)
                             {
-                                CurrentRoomSelection = l.Where(x => x.ServerGUID == myGuid).FirstOrDefault();
+                                CurrentRoomSelection = rooms.Where(x => x.ServerGUID == myGuid).FirstOrDefault();
 
                                 if (CurrentRoomSelection == null)
                                 {
