@@ -1,7 +1,7 @@
 namespace ServerShared.UniCosPlugin
 {
     /// <summary>
-    /// A meeting delegate as sent to the central unit; written from its callers (020 MeetingTranslator, 007 DelegateData).
+    /// A meeting delegate as sent to the central unit: filled by 020's MeetingTranslator, read by 007's DelegateData.
     /// </summary>
     public class UnicosDelegateData
     {
