@@ -1,7 +1,7 @@
 namespace CoCon.Client.Framework.Services.Interpretation
 {
     [System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
-    // The room service names its operations in lower camel case, in its models' namespace. The stand-in proxy sends an
+    // The room service names its operations in lower camel case, in its models' namespace. The client proxy sends an
     // XAsync call as X (Mono's WCF does not pair them), so only X carries the operation's name.
     [System.ServiceModel.ServiceContract(Namespace = "http://schemas.datacontract.org/2004/07/CoCon.Interpretation.Models", ConfigurationName = "Services.Interpretation.IInterpretationService")]
     public interface IInterpretationService
