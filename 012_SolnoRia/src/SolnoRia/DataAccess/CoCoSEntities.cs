@@ -1326,7 +1326,7 @@ namespace SolnoRia.DataAccess
 
             foreach(T entityObject in entities)
             {
-                EntityObject entity = (EntityObject)entityObject;
+                EntityObject entity = entityObject;
                 // Attach needs each entity to have an EntityKey. It throws when an entity with the
                 // same key is already tracked, and it also throws when the entity is attached to
                 // another context.

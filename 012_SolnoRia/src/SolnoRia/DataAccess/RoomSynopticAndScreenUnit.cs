@@ -199,7 +199,7 @@ namespace SolnoRia.DataAccess
                 this.ReportPropertyChanged("BackgroundImageSizeX");
             }
         }
-        private global::System.Double _BackgroundImageSizeX = (double)1d;
+        private global::System.Double _BackgroundImageSizeX = 1d;
 
         /// <summary>
         /// No Metadata Documentation available.
@@ -219,7 +219,7 @@ namespace SolnoRia.DataAccess
                 this.ReportPropertyChanged("BackgroundImageSizeY");
             }
         }
-        private global::System.Double _BackgroundImageSizeY = (double)1d;
+        private global::System.Double _BackgroundImageSizeY = 1d;
 
         /// <summary>
         /// No Metadata Documentation available.

@@ -1094,10 +1094,10 @@ namespace SolnoRia.DataAccess
                 {
                     IsEnabled = template.VotingAgendaTimeSetting.IsEnabled,
                     SpeechTime = (template.VotingAgendaTimeSetting.SpeechTime.TotalSeconds == 0
-                                      ? new TimeSpan(0, 0, (int) 5, 0)
+                                      ? new TimeSpan(0, 0, 5, 0)
                                       : template.VotingAgendaTimeSetting.SpeechTime),
                     WarningTime = (template.VotingAgendaTimeSetting.WarningTime.TotalSeconds == 0
-                                      ? new TimeSpan(0, 0, (int) 1, 0)
+                                      ? new TimeSpan(0, 0, 1, 0)
                                       : template.VotingAgendaTimeSetting.WarningTime),
                     AutoSwitchOff = template.VotingAgendaTimeSetting.AutoSwitchOff,
                     IncludeChairman = template.VotingAgendaTimeSetting.IncludeChairman,
@@ -1228,10 +1228,10 @@ namespace SolnoRia.DataAccess
                 {
                     IsEnabled = template.VotingAgendaTimeSetting.IsEnabled,
                     SpeechTime = (template.VotingAgendaTimeSetting.SpeechTime.TotalSeconds == 0
-                                      ? new TimeSpan(0, 0, (int)5, 0)
+                                      ? new TimeSpan(0, 0, 5, 0)
                                       : template.VotingAgendaTimeSetting.SpeechTime),
                     WarningTime = (template.VotingAgendaTimeSetting.WarningTime.TotalSeconds == 0
-                                      ? new TimeSpan(0, 0, (int)1, 0)
+                                      ? new TimeSpan(0, 0, 1, 0)
                                       : template.VotingAgendaTimeSetting.WarningTime),
                     AutoSwitchOff = template.VotingAgendaTimeSetting.AutoSwitchOff,
                     IncludeChairman = template.VotingAgendaTimeSetting.IncludeChairman,
