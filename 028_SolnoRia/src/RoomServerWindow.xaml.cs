@@ -424,7 +424,7 @@ namespace SolnoRia
 
             _ = Task.Factory.StartNew(() =>
               {
-                  ((ICommPluginConfigurationControl)Server.SystemRouter.SelectedPlugin).Reboot();
+                  Server.SystemRouter.SelectedPlugin.Reboot();
               });
 
             // A reboot locks both buttons for 20 s, longer than a restart.
