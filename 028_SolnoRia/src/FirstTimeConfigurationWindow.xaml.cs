@@ -950,12 +950,12 @@ namespace SolnoRia
                         {
                             var entities = new CoCoSEntities();
 
-                            List<Room> l = entities.RoomSet.ToList<Room>();
+                            List<Room> rooms = entities.RoomSet.ToList<Room>();
 
                             // A room counts as free when its ServerGUID is null or Guid.Empty.
                             // Every other room is listed as in use.
-                            AvailableRooms = l.Where(x => x.ServerGUID == Guid.Empty || x.ServerGUID == null).ToArray<Room>();
-                            RoomsInUse = l.Where(x => x.ServerGUID != Guid.Empty && x.ServerGUID != null).ToArray<Room>();
+                            AvailableRooms = rooms.Where(x => x.ServerGUID == Guid.Empty || x.ServerGUID == null).ToArray<Room>();
+                            RoomsInUse = rooms.Where(x => x.ServerGUID != Guid.Empty && x.ServerGUID != null).ToArray<Room>();
 
                             Guid myGuid = System.Guid.NewGuid();
                             // A failed parse leaves myGuid as Guid.Empty.
@@ -965,7 +965,7 @@ namespace SolnoRia
                             // keep whatever the user chose on the previous commit.
                             if (CurrentRoomSelection == null)
                             {
-                                CurrentRoomSelection = l.Where(x => x.ServerGUID == myGuid).FirstOrDefault();
+                                CurrentRoomSelection = rooms.Where(x => x.ServerGUID == myGuid).FirstOrDefault();
 
                                 if (CurrentRoomSelection == null)
                                 {
@@ -1317,7 +1317,7 @@ namespace SolnoRia
         /// </summary>
         private bool CameraSettingInputCheck()
         {
-            var flag = true;
+            var isValid = true;
             if (CameraStatusComboBox.SelectedIndex == 1)
             {
                 if (CameraCommunicationProtocolComboBox.SelectedIndex == 0)
@@ -1325,12 +1325,12 @@ namespace SolnoRia
                     if (string.IsNullOrEmpty(CameraCOMPortTextBox.Text) || !checkComPort(CameraCOMPortTextBox.Text))
                     {
                         CameraCOMPortTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     if (CameraCOMSpeedComboBox.SelectedItem == null)
                     {
                         CameraCOMSpeedComboBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     
 	            }
@@ -1339,7 +1339,7 @@ namespace SolnoRia
                     if (string.IsNullOrEmpty(CameraTCPPortTextBox.Text))
                     {
                         CameraTCPPortTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                 }
                 else if (CameraCommunicationProtocolComboBox.SelectedIndex == 2)
@@ -1347,12 +1347,12 @@ namespace SolnoRia
                     if (string.IsNullOrEmpty(CameraUDPPortTextBox.Text))
                     {
                         CameraUDPPortTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     if (string.IsNullOrEmpty(CameraUDPIPAddressTextBox.Text.Trim()))
                     {
                         CameraUDPIPAddressTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                        flag = false;
+                        isValid = false;
                     }
                     else
                     {
@@ -1360,12 +1360,12 @@ namespace SolnoRia
                         if (!IPAddress.TryParse(CameraUDPIPAddressTextBox.Text.Trim(), out address))
                         {
                             CameraUDPIPAddressTextBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                            flag = false;
+                            isValid = false;
                         }
                     }
                 }
             }
-            return flag;
+            return isValid;
         }
 
         /// <summary>
