@@ -21,7 +21,7 @@ namespace CoConAPIPlugin.JsonData.GetAgendaDetailById
             this.Description = lectureItem.Description;
             this.Type = lectureItem.Type;
             this.State = lectureItem.State;
-            this.IdInDb = (int) lectureItem.Id;
+            this.IdInDb = lectureItem.Id;
             if (lectureItem.AgendaItemSpeechTimeSettings != null)
             {
                 this.AgendaItemSpeechTimeSettings = new AgendaItemSpeechTimeSettings

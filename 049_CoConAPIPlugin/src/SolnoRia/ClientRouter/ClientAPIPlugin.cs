@@ -748,7 +748,7 @@ namespace SolnoRia.ClientRouter
         /// </summary>
         public void UnitStateChanged(Unit unit, UnitState state, int batteryState, int snr, int packetLoss)
         {
-            var unitState = new APIParamList("Id", unit.SystemUnitId, "State", (UnitStateForAPI)(state == UnitState.ONLINE ? (int)UnitStateForAPI.Online : (int)UnitStateForAPI.Offline));
+            var unitState = new APIParamList("Id", unit.SystemUnitId, "State", state == UnitState.ONLINE ? UnitStateForAPI.Online : UnitStateForAPI.Offline);
 
             // Battery, SNR and packet loss are added only for this unit type, matched by exact
             // name. For any other unit type clients must treat these fields as absent.
@@ -765,7 +765,7 @@ namespace SolnoRia.ClientRouter
         
         public void IDeskUnitStateChanged(int unitId, int boothId, int deskId, UnitState state)
         {
-            var unitState = new APIParamList("UnitId", unitId, "BoothId", boothId, "DeskId", deskId, "State", (UnitStateForAPI)(state == UnitState.BROKEN ? (int)UnitStateForAPI.Offline : (int)UnitStateForAPI.Online));
+            var unitState = new APIParamList("UnitId", unitId, "BoothId", boothId, "DeskId", deskId, "State", state == UnitState.BROKEN ? UnitStateForAPI.Offline : UnitStateForAPI.Online);
             var idekUnitStateChaned = new APIParamList("IdeskUnitStateChanged", unitState);
 
             ApiClientConnection.FireEvent(idekUnitStateChaned.ParseToJson(), Scheme.SubscribeMode.Room);
@@ -1269,9 +1269,9 @@ namespace SolnoRia.ClientRouter
             if (seat != null)
             {
                 var microphone = mu == null ? 
-                                    (object)new { SeatNr = (Nullable<int>)((Nullable<int>)seat.Number), state = state.ToString() }
+                                    (object)new { SeatNr = seat.Number, state = state.ToString() }
                                     :
-                                    new { SeatNr = (Nullable<int>)((Nullable<int>)seat.Number), state = state.ToString(),
+                                    new { SeatNr = seat.Number, state = state.ToString(),
                                             Delegate = new
                                             {
                                                 Id = mu.UserId,
@@ -1287,7 +1287,7 @@ namespace SolnoRia.ClientRouter
                                                 BirthDate = mu.User.BirthDate.HasValue ? mu.User.BirthDate.Value.ToString("yyyy-MM-dd") : "",
                                                 District = mu.User.District,
                                                 Groups = mu.MeetingGroups.Select(mg => new { Id = mg.Group.Id, Name = mg.Group.Name }),
-                                                SeatId = mu.Seat == null ? (Nullable<int>)((Nullable<int>)0) : (Nullable<int>)((Nullable<int>)mu.Seat.Number),
+                                                SeatId = mu.Seat == null ? 0 : mu.Seat.Number,
                                                 BadgeId = mu.User.BadgeNumber,
                                                 Fingerprints = mu.User.Fingerprints == null ? new List<string>() : mu.User.Fingerprints.Select(fp => string.Format("{0}:{1}", fp.Index, fp.Data)),
                                                 Keypad = mu.User.NumericKeypadData ?? ""
