@@ -380,9 +380,9 @@ namespace SolnoRia.ClientRouter
                 {
                     var overallVoteResult = new APIParamList("Id", agendaItemId, "VotingResults", new APIVotingResultSummaryData(resultSummary));
 
-                    var _notifyScrollTopChangedRoot = new APIParamList("GeneralVotingResults", overallVoteResult);
+                    var _generalVotingResultsRoot = new APIParamList("GeneralVotingResults", overallVoteResult);
 
-                    ApiClientConnection.FireEvent(_notifyScrollTopChangedRoot.ParseToJson(), Scheme.SubscribeMode.Voting);
+                    ApiClientConnection.FireEvent(_generalVotingResultsRoot.ParseToJson(), Scheme.SubscribeMode.Voting);
                 }
 
                 //send internal to frontend
@@ -437,13 +437,13 @@ namespace SolnoRia.ClientRouter
 
                                 var agendaItemId = _currentAgendaItem == null ? -1 : _currentAgendaItem.Id;
 
-                                var votingState1 = new APIParamList("Id", agendaItemId, "State", votingState);
+                                var votingStateData = new APIParamList("Id", agendaItemId, "State", votingState);
 
                                 // VotingTemplate is added only when a template string is given, so
                                 // clients must treat the field as optional.
-                                if (!string.IsNullOrEmpty(votingTemplateString)) votingState1.Add("VotingTemplate", votingTemplateString);
+                                if (!string.IsNullOrEmpty(votingTemplateString)) votingStateData.Add("VotingTemplate", votingTemplateString);
 
-                                var _votingState = new APIParamList("VotingState", votingState1);
+                                var _votingState = new APIParamList("VotingState", votingStateData);
                                 ApiClientConnection.FireEvent(_votingState.ParseToJson(), Scheme.SubscribeMode.Voting);
                                 break;
                         }
@@ -1673,9 +1673,9 @@ namespace SolnoRia.ClientRouter
             // customization.
             if (!SolnoRia.Processor.License.GetInstance(SolnoRia.Processor.LicenseMode.Server).IsOperatorCustomizationLicensed) return;
 
-            var obj = new APIParamList("CustomButtonPressed", new APIParamList("Id", index, "Text", text));
+            var customButtonPressed = new APIParamList("CustomButtonPressed", new APIParamList("Id", index, "Text", text));
 
-            ApiClientConnection.FireEvent(obj.ParseToJson(), Scheme.SubscribeMode.OperatorCustomization);
+            ApiClientConnection.FireEvent(customButtonPressed.ParseToJson(), Scheme.SubscribeMode.OperatorCustomization);
         }
 
         public void MeetingDeleted(int id) { }

@@ -172,8 +172,8 @@ namespace SolnoRia.ClientRouter
                 var parameters = new APIParamList("Model", model, "result", result);
                 return new APIParamList("UnSubscribe", parameters).ParseToJson();
             }
-            var parameters2 = new APIParamList("Model", model, "result", false);
-            return new APIParamList("UnSubscribe", parameters2).ParseToJson();
+            var failedParameters = new APIParamList("Model", model, "result", false);
+            return new APIParamList("UnSubscribe", failedParameters).ParseToJson();
         }
 
         /// <summary>
@@ -884,8 +884,8 @@ namespace SolnoRia.ClientRouter
                         catch (Exception) { }
                     }
                 }
-                var parameters2 = new APIParamList("State", "Error");
-                return new APIParamList("AddNewAgendaItem", parameters2).ParseToJson();
+                var errorParameters = new APIParamList("State", "Error");
+                return new APIParamList("AddNewAgendaItem", errorParameters).ParseToJson();
             }
             catch (Exception ex)
             {
@@ -1309,10 +1309,10 @@ namespace SolnoRia.ClientRouter
 
                 var allDel = PluginHost.GetAllShortDelegates();
                 var nonExistDelegate = dels.Except(allDel.Select(d => d.Id)).ToList();
-                foreach (var nonD in nonExistDelegate)
+                foreach (var missingDelegateId in nonExistDelegate)
                 {
-                    dels.Remove(nonD);
-                    delsSeats.Remove(nonD);
+                    dels.Remove(missingDelegateId);
+                    delsSeats.Remove(missingDelegateId);
                 }
 
                 var meetingDels = PluginHost.GetMeetingUsers(meetingId);
@@ -1326,21 +1326,21 @@ namespace SolnoRia.ClientRouter
                 }
 
                 var notAllocateDelegate = new List<int>();
-                foreach (var sendpara in delsSeats)
+                foreach (var delegateSeat in delsSeats)
                 {
                     try
                     {
-                        PluginHost.AllocateMeetingUserToSeat(meetingId, sendpara.Key, sendpara.Value);
+                        PluginHost.AllocateMeetingUserToSeat(meetingId, delegateSeat.Key, delegateSeat.Value);
                     }
                     catch (Exception ex) when (ex is SeatNotFoundException || ex is SeatWasOccupiedException || ex is MeetingDelegateNotFoundException || ex is MeetingDelegateOccupiedException || ex is MeetingNotFoundException || ex is MeetingWasEndedException)
                     {
                         logger.Warn(ex.Message);
-                        notAllocateDelegate.Add(sendpara.Key);
+                        notAllocateDelegate.Add(delegateSeat.Key);
                     }
                     catch (Exception ex)
                     {
                         logger.Error(ex);
-                        notAllocateDelegate.Add(sendpara.Key);
+                        notAllocateDelegate.Add(delegateSeat.Key);
                     }
                 }
 
@@ -2211,8 +2211,8 @@ namespace SolnoRia.ClientRouter
 
             if (!string.IsNullOrEmpty(authorityBadge) && existingDelegates.Any(x => x.ValidateBadge(authorityBadge))) return result;
 
-            DateTime temp;
-            DateTime? birthdaydate = DateTime.TryParse(birthDate, out temp) ? (DateTime?)temp : null;
+            DateTime parsedBirthDate;
+            DateTime? birthdaydate = DateTime.TryParse(birthDate, out parsedBirthDate) ? (DateTime?)parsedBirthDate : null;
             int stNr;
             int? streetNumber = int.TryParse(streetNr, out stNr) ? (int?)stNr : null;
             var pinIdString = WebOperationContext.Current.IncomingRequest.UriTemplateMatch.QueryParameters["pinId"];
@@ -2388,8 +2388,8 @@ namespace SolnoRia.ClientRouter
 
             if (!string.IsNullOrEmpty(authorityBadge) && existingDelegates.Any(x => x.Id != delegateId && x.ValidateBadge(authorityBadge))) return FAILED;
 
-            DateTime temp;
-            DateTime? bDate = DateTime.TryParse(birthDate, out temp) ? (DateTime?)temp : null;
+            DateTime parsedBirthDate;
+            DateTime? bDate = DateTime.TryParse(birthDate, out parsedBirthDate) ? (DateTime?)parsedBirthDate : null;
             int stNr;
             int? streetNumber = int.TryParse(streetNr, out stNr) ? (int?)stNr : null;
             var delegateToEdit = PluginHost.GetDelegateDetail(delegateId);
@@ -3661,8 +3661,8 @@ namespace SolnoRia.ClientRouter
                         foreach (var vote in ((IDataSet)PluginHost).GetIndividualVotes(id))
                         {
                             // Try find delegate in the simulated data list
-                            var temp = simulatedVotingData.SingleOrDefault(x => x.DelegateId == vote.VoteUser?.UserId);
-                            if (temp == null)
+                            var delegateVotes = simulatedVotingData.SingleOrDefault(x => x.DelegateId == vote.VoteUser?.UserId);
+                            if (delegateVotes == null)
                             {
                                 // There is no entry for this delegate --> We have to create a new one
                                 simulatedVotingData.Add(new APIIndividualVote<int[]>
@@ -3675,7 +3675,7 @@ namespace SolnoRia.ClientRouter
                             else
                             {
                                 // There is already an entry for this delegate --> We have to add another vote to this delegate
-                                temp.VotingOptionId = temp.VotingOptionId.Concat(new[] { vote.VotedOption.Id }).ToArray();
+                                delegateVotes.VotingOptionId = delegateVotes.VotingOptionId.Concat(new[] { vote.VotedOption.Id }).ToArray();
                             }
                         }
 
