@@ -981,7 +981,7 @@ namespace SolnoRia.ClientRouter
                 };
             }
 
-            var obj = new {
+            return new {
                 Id = template.Id,
                 Title = template.Title,
                 NrOfVotingOption = template.NrOfVotingOption,
@@ -1019,8 +1019,6 @@ namespace SolnoRia.ClientRouter
                 MultipleSelectionNumber = template.MultipleSelectionNumber,
                 IsReLoginBeforeVote = template.IsReLoginBeforeVote
             };
-
-            return obj;
         }
 
         public void VotingTemplateDeleted(int id) { }
