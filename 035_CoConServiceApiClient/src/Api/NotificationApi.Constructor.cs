@@ -7,7 +7,7 @@ namespace CoConServiceApiClient.Api
 {
     /// <summary>
     /// The last notification event of each kind: api/v2/notification/events/{area}/{name} (019's
-    /// NotificationModule); with the three operations the other pieces call but do not hold.
+    /// NotificationModule); with three operations that the other files of this partial class call.
     /// </summary>
     public partial class NotificationApi : ApiBase
     {

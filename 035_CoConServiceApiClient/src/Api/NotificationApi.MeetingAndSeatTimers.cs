@@ -11,7 +11,7 @@ namespace CoConServiceApiClient.Api
         /// <summary>
         /// Sends a GET with no body or parameters, runs the result through ExceptionFactory, then
         /// wraps status code, response headers and the deserialized MeetingTimerStateChanged in an
-        /// ApiResponse. This has no XML doc of its own, unlike its siblings.
+        /// ApiResponse.
         /// </summary>
         public ApiResponse<MeetingTimerStateChanged> ApiV2NotificationEventsTimingMeetingtimerstatechangedGetWithHttpInfo()
         {
