@@ -16,8 +16,8 @@ using Newtonsoft.Json;
 namespace CoConAPIPlugin.ApiImplementations
 {
     /// <summary>
-    /// Seat display commands for outside controllers. The screen setters return 0 when the host
-    /// accepts the command and -1 after logging any exception. The remaining methods go through
+    /// Seat display commands for outside controllers. The screen setters return Success when the host
+    /// accepts the command and Exception after logging any exception. The remaining methods go through
     /// ExecuteApiFunction and report Success/Failed or a JSON result.
     /// </summary>
     public class InteractiveApi : BaseApi, IInteractiveApi
@@ -47,12 +47,12 @@ namespace CoConAPIPlugin.ApiImplementations
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Agenda,
                     new AgendaControl { select = select, seatId = seatId });
 
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -71,12 +71,12 @@ namespace CoConAPIPlugin.ApiImplementations
             try
             {
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Configuration, new ScreenControlOptions { seatId = seatId });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -175,12 +175,12 @@ namespace CoConAPIPlugin.ApiImplementations
             try
             {
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Delegates, new ScreenControlOptions { seatId = seatId });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -223,12 +223,12 @@ namespace CoConAPIPlugin.ApiImplementations
                         videoStream = stream,
                         seatId = seatId
                     });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -254,12 +254,12 @@ namespace CoConAPIPlugin.ApiImplementations
                 // isLocked goes to SetScreen and locks the screen switch, while isLock is carried
                 // inside the documents control. The two are independent.
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Documents, new DocumentsControl(doc, isLock, page, isFullScreen, true) { seatId = seatId });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -278,12 +278,12 @@ namespace CoConAPIPlugin.ApiImplementations
             try
             {
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Home, new ScreenControlOptions { seatId = seatId });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -302,12 +302,12 @@ namespace CoConAPIPlugin.ApiImplementations
             try
             {
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Messages, new ScreenControlOptions { seatId = seatId });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -326,12 +326,12 @@ namespace CoConAPIPlugin.ApiImplementations
             try
             {
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Services, new ScreenControlOptions { seatId = seatId });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -343,14 +343,14 @@ namespace CoConAPIPlugin.ApiImplementations
         {
             try
             {
-                // Any exception from the host is logged and reported as -1.
+                // Any exception from the host is logged and reported as Exception.
                 PluginHost.SetUnicosInterfaceLanguage(id);
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -370,12 +370,12 @@ namespace CoConAPIPlugin.ApiImplementations
             {
                 // res and graph are passed to VotingControl as they are given.
                 PluginHost.SetScreen(isLocked, isGoto, isShow, CoConScreen.Voting, new VotingControl(res, graph) { seatId = seatId });
-                return 0;
+                return Success;
             }
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 
@@ -462,7 +462,7 @@ namespace CoConAPIPlugin.ApiImplementations
             catch (Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
 

@@ -153,14 +153,14 @@ namespace CoConAPIPlugin.ApiImplementations
                 {
                     isIncludeService = true;
                 }
-                // The host's integer result is returned as is; -1 is used here only for an
+                // The host's integer result is returned as is; Exception is used here only for an
                 // exception.
                 return PluginHost.ClearAllMeetingAndDelegateData(isIncludeService);
             }
             catch (System.Exception ex)
             {
                 logger.Error(ex);
-                return -1;
+                return Exception;
             }
         }
         /// <summary>
