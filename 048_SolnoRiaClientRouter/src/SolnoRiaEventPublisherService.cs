@@ -131,8 +131,7 @@ namespace SolnoRia.ClientRouter
 
         private bool CanLoginWithVersion(string clientVersion, string serverVersion)
         {
-            var result = IsDebugVersion(clientVersion) || IsDebugVersion(serverVersion) || this.IsCorrespondingVersion(clientVersion, serverVersion);
-            return result;
+            return IsDebugVersion(clientVersion) || IsDebugVersion(serverVersion) || this.IsCorrespondingVersion(clientVersion, serverVersion);
         }
 
         private bool IsDebugVersion(string version)
