@@ -431,26 +431,26 @@ namespace CoCon.AudioApplication.Configuration.Routing
             }
         }
 
-        private async void AddOrEditGroupProcess<T1, T2, T3, T4>(bool readOnly, bool addingGroup, Action<AddOrEditGroupViewModel<T1, T2, T3, T4>> postAction)
-            where T1 : AudioPutViewModel<T2>, new()
-            where T2 : class
-            where T3 : class
-            where T4 : struct
+        private async void AddOrEditGroupProcess<TPutViewModel, TPut, TGroup, TGroupType>(bool readOnly, bool addingGroup, Action<AddOrEditGroupViewModel<TPutViewModel, TPut, TGroup, TGroupType>> postAction)
+            where TPutViewModel : AudioPutViewModel<TPut>, new()
+            where TPut : class
+            where TGroup : class
+            where TGroupType : struct
         {
             var settings = new Dictionary<string, object>();
 
             try {
                 var room = await _roomConfigurationService.GetRoomAsync(); // get current available aud put list
 
-                IEnumerable<T2> audPuts;
-                AddOrEditGroupViewModel<T1, T2, T3, T4> editGroup;
+                IEnumerable<TPut> audPuts;
+                AddOrEditGroupViewModel<TPutViewModel, TPut, TGroup, TGroupType> editGroup;
 
-                if (typeof(T2) == typeof(AudioInput)) {
+                if (typeof(TPut) == typeof(AudioInput)) {
                     // input node
                     var inputPuts = (await _audioRoutingService.GetAvailableAudioInputsAsync()).Where(
                             x => x.InputType != AudioInputType.Microphone || room.Nodes.OfType<Seat>().Any(s => s.Id == x.NodeId));
 
-                    audPuts = inputPuts as IEnumerable<T2>;
+                    audPuts = inputPuts as IEnumerable<TPut>;
 
                     if (audPuts == null) {
                         return;
@@ -458,27 +458,27 @@ namespace CoCon.AudioApplication.Configuration.Routing
 
                     if (addingGroup) {
                         settings.Add("Header", LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AddInputGroup"));
-                        editGroup = new AddOrEditGroupViewModel<T1, T2, T3, T4>(audPuts, _parentConfiguration);
+                        editGroup = new AddOrEditGroupViewModel<TPutViewModel, TPut, TGroup, TGroupType>(audPuts, _parentConfiguration);
                     }
                     else {
                         settings.Add("Header", LocalizationProvider.GetLocalizedValue<string>("AudioRouting_EditInputGroup"));
-                        editGroup = new AddOrEditGroupViewModel<T1, T2, T3, T4>(readOnly, SelectedInputGroup as T3, audPuts, _parentConfiguration);
+                        editGroup = new AddOrEditGroupViewModel<TPutViewModel, TPut, TGroup, TGroupType>(readOnly, SelectedInputGroup as TGroup, audPuts, _parentConfiguration);
                     }
                 }
                 else {
-                    // T2 is AudioRouting.AudioOutput, output node
+                    // TPut is AudioRouting.AudioOutput, output node
                     var outputPuts = (await _audioRoutingService.GetAvailableAudioOutputsAsync()).Where(
-                            o => o.OutputType != AudioOutputType.Speaker || room.Nodes.OfType<Seat>().Any(s => s.Id == o.NodeId)) as IEnumerable<T2>;
+                            o => o.OutputType != AudioOutputType.Speaker || room.Nodes.OfType<Seat>().Any(s => s.Id == o.NodeId)) as IEnumerable<TPut>;
 
                     if (outputPuts == null) {
                         return;
                     }
 
-                    var needToBeRemoved = new List<T2>();
+                    var needToBeRemoved = new List<TPut>();
 
                     foreach (OutputGroupViewModel g in OutputGroups) {
                         if (g.AudioOutputs != null) {
-                            needToBeRemoved.AddRange(g.AudioOutputs.Select(x => x as T2));
+                            needToBeRemoved.AddRange(g.AudioOutputs.Select(x => x as TPut));
                         }
                     }
 
@@ -486,10 +486,10 @@ namespace CoCon.AudioApplication.Configuration.Routing
                     // name of their view model, so each output sits in at most one group. This is
                     // deferred LINQ and is evaluated again each time the dialog enumerates it.
                     var noAssignedOutputs = outputPuts.Where(audioPut => {
-                        var audioOutput = new AudioOutputViewModel<T2>();
+                        var audioOutput = new AudioOutputViewModel<TPut>();
 
                         audioOutput.AudioPut = audioPut;
-                        if (needToBeRemoved.Select(x => new AudioOutputViewModel<T2>() { AudioPut = x }).FirstOrDefault(y =>
+                        if (needToBeRemoved.Select(x => new AudioOutputViewModel<TPut>() { AudioPut = x }).FirstOrDefault(y =>
                                 y.Name == audioOutput.Name) != null) {
                             return false;
                         }
@@ -499,14 +499,14 @@ namespace CoCon.AudioApplication.Configuration.Routing
 
                     if (addingGroup) {
                         settings.Add("Header", LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AddOutputGroup"));
-                        editGroup = new AddOrEditGroupViewModel<T1, T2, T3, T4>(noAssignedOutputs, _parentConfiguration);
+                        editGroup = new AddOrEditGroupViewModel<TPutViewModel, TPut, TGroup, TGroupType>(noAssignedOutputs, _parentConfiguration);
                     }
                     else {
                         settings.Add("Header", LocalizationProvider.GetLocalizedValue<string>("AudioRouting_EditOutputGroup"));
                         // When editing, the group's own outputs are added back, since the filter
                         // above removed them as already assigned.
-                        var editableOutput = noAssignedOutputs.Concat(SelectedOutputGroup.AudioOutputs.Select(x => x as T2));
-                        editGroup = new AddOrEditGroupViewModel<T1, T2, T3, T4>(readOnly, SelectedOutputGroup as T3, editableOutput, _parentConfiguration);
+                        var editableOutput = noAssignedOutputs.Concat(SelectedOutputGroup.AudioOutputs.Select(x => x as TPut));
+                        editGroup = new AddOrEditGroupViewModel<TPutViewModel, TPut, TGroup, TGroupType>(readOnly, SelectedOutputGroup as TGroup, editableOutput, _parentConfiguration);
                     }
 
                 }

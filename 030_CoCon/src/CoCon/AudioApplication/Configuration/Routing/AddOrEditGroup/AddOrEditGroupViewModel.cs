@@ -15,14 +15,14 @@ using Telerik.Windows.Controls;
 namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 {
     /// <summary>
-    /// Dialog model for creating or editing one routing group; T1 wraps a single input or output
-    /// (T2), T3 is the group view model being edited, and T4 is the group type enum, either
+    /// Dialog model for creating or editing one routing group; TPutViewModel wraps a single input or output
+    /// (TPut), TGroup is the group view model being edited, and TGroupType is the group type enum, either
     /// AudioInputGroupType or AudioOutputGroupType.
     /// </summary>
-    public class AddOrEditGroupViewModel<T1, T2, T3, T4> : Screen, IHandle<RoutingViewModelClosing>
-        where T1 : AudioPutViewModel<T2>, new()
-        where T2 : class
-        where T3 : class where T4 : struct
+    public class AddOrEditGroupViewModel<TPutViewModel, TPut, TGroup, TGroupType> : Screen, IHandle<RoutingViewModelClosing>
+        where TPutViewModel : AudioPutViewModel<TPut>, new()
+        where TPut : class
+        where TGroup : class where TGroupType : struct
     {
         IEventAggregator _eventAggregator;
 
@@ -30,7 +30,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         bool _isCurrentGroupAudioPutsChanged;
         readonly bool _isEditingAmbianceInputGroup;
 
-        public GroupInfo<T4> GroupInfo { get; private set; }
+        public GroupInfo<TGroupType> GroupInfo { get; private set; }
 
         public bool IsGroupNameChangeable { get; private set; }
 
@@ -50,10 +50,10 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         /// Each read builds a new filtered collection. After NeedToHide changes, the view only sees
         /// the result once NotifyOfPropertyChange is raised for this property.
         /// </summary>
-        public IObservableCollection<AudioPutsViewModel<T1, T2>> GroupedAvailableAudioPutsForDisplay => new BindableCollection<AudioPutsViewModel<T1, T2>>(GroupedAvailableAudioPuts.Where(x => x.NeedToHide == false));
+        public IObservableCollection<AudioPutsViewModel<TPutViewModel, TPut>> GroupedAvailableAudioPutsForDisplay => new BindableCollection<AudioPutsViewModel<TPutViewModel, TPut>>(GroupedAvailableAudioPuts.Where(x => x.NeedToHide == false));
 
-        private IObservableCollection<AudioPutsViewModel<T1, T2>> _groupedAvailableAudioPuts;
-        public IObservableCollection<AudioPutsViewModel<T1, T2>> GroupedAvailableAudioPuts
+        private IObservableCollection<AudioPutsViewModel<TPutViewModel, TPut>> _groupedAvailableAudioPuts;
+        public IObservableCollection<AudioPutsViewModel<TPutViewModel, TPut>> GroupedAvailableAudioPuts
         {
             get
             {
@@ -66,8 +66,8 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             }
         }
 
-        AudioPutsViewModel<T1, T2> _selectedTypeOfGroupedAvailableAudioPuts;
-        public AudioPutsViewModel<T1, T2> SelectedTypeOfGroupedAvailableAudioPuts
+        AudioPutsViewModel<TPutViewModel, TPut> _selectedTypeOfGroupedAvailableAudioPuts;
+        public AudioPutsViewModel<TPutViewModel, TPut> SelectedTypeOfGroupedAvailableAudioPuts
         {
             get { return _selectedTypeOfGroupedAvailableAudioPuts; }
             set
@@ -77,8 +77,8 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             }
         }
 
-        IObservableCollection<T1> _currentGroupAudioPuts;
-        public IObservableCollection<T1> CurrentGroupAudioPuts
+        IObservableCollection<TPutViewModel> _currentGroupAudioPuts;
+        public IObservableCollection<TPutViewModel> CurrentGroupAudioPuts
         {
             get { return _currentGroupAudioPuts; }
             set
@@ -95,7 +95,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             get
             {
                 // A Global input group can never be saved from this dialog, whatever was changed.
-                if (typeof(T4) == typeof(AudioInputGroupType) && (AudioInputGroupType)Enum.Parse(typeof(AudioInputGroupType), GroupInfo.GroupType.ToString()) == AudioInputGroupType.Floor)
+                if (typeof(TGroupType) == typeof(AudioInputGroupType) && (AudioInputGroupType)Enum.Parse(typeof(AudioInputGroupType), GroupInfo.GroupType.ToString()) == AudioInputGroupType.Floor)
                 {
                     return false;
                 }
@@ -122,7 +122,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         {
             get
             {
-                return typeof(T4) == typeof(AudioInputGroupType);
+                return typeof(TGroupType) == typeof(AudioInputGroupType);
             }
         }
 
@@ -130,22 +130,22 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         {
             get
             {
-                // Converts T4 to AudioInputGroupType by its enum name. Use it only when
+                // Converts TGroupType to AudioInputGroupType by its enum name. Use it only when
                 // IsAudioInputGroup is true, since Enum.Parse throws for a name it does not know.
                 return (AudioInputGroupType)Enum.Parse(typeof(AudioInputGroupType), GroupInfo.GroupType.ToString());
             }
         }
 
         readonly ILicenseService _licenseService;
-        public AddOrEditGroupViewModel(bool readOnly, T3 groupViewModel, IEnumerable<T2> allAvailableAudioInputs, ConfigurationViewModel parent)
+        public AddOrEditGroupViewModel(bool readOnly, TGroup groupViewModel, IEnumerable<TPut> allAvailableAudioInputs, ConfigurationViewModel parent)
         {
             _eventAggregator = IoC.Get<IEventAggregator>();
             _licenseService = IoC.Get<ILicenseService>();
             _parentConfiguration = parent;
 
-            CurrentGroupAudioPuts = new BindableCollection<T1>();
+            CurrentGroupAudioPuts = new BindableCollection<TPutViewModel>();
 
-            GroupedAvailableAudioPuts = new BindableCollection<AudioPutsViewModel<T1, T2>>();
+            GroupedAvailableAudioPuts = new BindableCollection<AudioPutsViewModel<TPutViewModel, TPut>>();
 
             isEditModel = true;
 
@@ -156,9 +156,9 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                 HeaderOfAvailableAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AvailableAudioInputs");
                 HeaderOfCurrentGroupAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AudioInputsInGroup");
 
-                // T4 is generic, so the concrete group type is turned into T4 through its name
+                // TGroupType is generic, so the concrete group type is turned into TGroupType through its name
                 // string rather than a direct cast.
-                GroupInfo = new GroupInfo<T4>(inputGroupViewModel.InputGroupDisplayName, (T4)Enum.Parse(typeof(T4), inputGroupViewModel.AudioInputGroupType.ToString()), _parentConfiguration);
+                GroupInfo = new GroupInfo<TGroupType>(inputGroupViewModel.InputGroupDisplayName, (TGroupType)Enum.Parse(typeof(TGroupType), inputGroupViewModel.AudioInputGroupType.ToString()), _parentConfiguration);
 
                 InitGroupedAvailableAudioPuts(allAvailableAudioInputs, inputGroupViewModel.AudioInputs);
 
@@ -211,7 +211,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                 HeaderOfAvailableAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AvailableAudioOutputs");
                 HeaderOfCurrentGroupAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AudioOutputsInGroup");
 
-                GroupInfo = new GroupInfo<T4>(outputGroupViewModel.OutputGroupDisplayName, (T4)Enum.Parse(typeof(T4), outputGroupViewModel.AudioOutputGroupType.ToString()), _parentConfiguration);
+                GroupInfo = new GroupInfo<TGroupType>(outputGroupViewModel.OutputGroupDisplayName, (TGroupType)Enum.Parse(typeof(TGroupType), outputGroupViewModel.AudioOutputGroupType.ToString()), _parentConfiguration);
 
                 InitGroupedAvailableAudioPuts(allAvailableAudioInputs, outputGroupViewModel.AudioOutputs);
 
@@ -264,15 +264,15 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         /// Constructor used to create a new group. It starts with an empty name and a default type:
         /// Language for input groups, Recording for output groups.
         /// </summary>
-        public AddOrEditGroupViewModel(IEnumerable<T2> audioPuts, ConfigurationViewModel parent)
+        public AddOrEditGroupViewModel(IEnumerable<TPut> audioPuts, ConfigurationViewModel parent)
         {
             _eventAggregator = IoC.Get<IEventAggregator>();
 
             _parentConfiguration = parent;
 
-            CurrentGroupAudioPuts = new BindableCollection<T1>();
+            CurrentGroupAudioPuts = new BindableCollection<TPutViewModel>();
 
-            GroupedAvailableAudioPuts = new BindableCollection<AudioPutsViewModel<T1, T2>>();
+            GroupedAvailableAudioPuts = new BindableCollection<AudioPutsViewModel<TPutViewModel, TPut>>();
 
             IsGroupNameChangeable = true;
             IsGroupTypeChangeable = true;
@@ -282,20 +282,20 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 
             isEditModel = false;
 
-            if (typeof(T4) == typeof(AudioInputGroupType))
+            if (typeof(TGroupType) == typeof(AudioInputGroupType))
             {
                 HeaderOfAvailableAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AvailableAudioInputs");
                 HeaderOfCurrentGroupAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AudioInputsInGroup");
-                GroupInfo = new GroupInfo<T4>("", (T4)Enum.Parse(typeof(T4), AudioInputGroupType.Language.ToString()), _parentConfiguration);
+                GroupInfo = new GroupInfo<TGroupType>("", (TGroupType)Enum.Parse(typeof(TGroupType), AudioInputGroupType.Language.ToString()), _parentConfiguration);
             }
-            else if (typeof(T4) == typeof(AudioOutputGroupType))
+            else if (typeof(TGroupType) == typeof(AudioOutputGroupType))
             {
                 HeaderOfAvailableAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AvailableAudioOutputs");
                 HeaderOfCurrentGroupAudioPuts = LocalizationProvider.GetLocalizedValue<string>("AudioRouting_AudioOutputsInGroup");
-                GroupInfo = new GroupInfo<T4>("", (T4)Enum.Parse(typeof(T4), AudioOutputGroupType.User.ToString()), _parentConfiguration);
+                GroupInfo = new GroupInfo<TGroupType>("", (TGroupType)Enum.Parse(typeof(TGroupType), AudioOutputGroupType.User.ToString()), _parentConfiguration);
             }
 
-            InitGroupedAvailableAudioPuts<T2>(audioPuts, null);
+            InitGroupedAvailableAudioPuts<TPut>(audioPuts, null);
 
             SelectedTypeOfGroupedAvailableAudioPuts = GroupedAvailableAudioPutsForDisplay.First();
 
@@ -335,7 +335,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                 object originalType = e.RemovedItems[0];
                 object newType = e.AddedItems[0];
 
-                if (typeof(T4) == typeof(AudioInputGroupType))
+                if (typeof(TGroupType) == typeof(AudioInputGroupType))
                 {
                     // A configuration may hold one Ambiance input group. When the group being
                     // edited is already that group, the check is skipped so it does not count
@@ -346,7 +346,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                         {
                             TelerikWindowManager.Alert("Alert", "There is an ambiance group in current configuration, you cannot add one more!");
                             _setBackGroupType = true;
-                            GroupInfo.GroupType = (T4)originalType;
+                            GroupInfo.GroupType = (TGroupType)originalType;
                             return;
                         }
                     }
@@ -364,7 +364,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                         {
                             // ToList takes a snapshot, because the loop removes items from
                             // CurrentGroupAudioPuts while iterating.
-                            foreach (T1 item in CurrentGroupAudioPuts.ToList())
+                            foreach (TPutViewModel item in CurrentGroupAudioPuts.ToList())
                             {
                                 // First throws when no bucket has this TypeName. Buckets come from
                                 // GetTypeOfAudioPut, which covers every value of the put type
@@ -378,7 +378,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                         }, () =>
                         {
                             _setBackGroupType = true;
-                            GroupInfo.GroupType = (T4)originalType;
+                            GroupInfo.GroupType = (TGroupType)originalType;
                         });
                     }
                 }
@@ -405,7 +405,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             {
                 foreach (var item in e.RemovedItems)
                 {
-                    var putItem = CurrentGroupAudioPuts.FirstOrDefault(x => x.Name == ((T1)item).Name);
+                    var putItem = CurrentGroupAudioPuts.FirstOrDefault(x => x.Name == ((TPutViewModel)item).Name);
                     if (putItem != null)
                     {
                         putItem.IsSelected = false;
@@ -417,7 +417,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             {
                 foreach (var item in e.AddedItems)
                 {
-                    var putItem = CurrentGroupAudioPuts.FirstOrDefault(x => x.Name == ((T1)item).Name);
+                    var putItem = CurrentGroupAudioPuts.FirstOrDefault(x => x.Name == ((TPutViewModel)item).Name);
                     if (putItem != null)
                     {
                         putItem.IsSelected = true;
@@ -479,17 +479,17 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         }
 
         /// <summary>
-        /// Wraps every available put in a T1 and creates one empty bucket per type name. Puts
+        /// Wraps every available put in a TPutViewModel and creates one empty bucket per type name. Puts
         /// already in the group go to CurrentGroupAudioPuts and all others go to their type's
         /// bucket.
         /// </summary>
-        void InitGroupedAvailableAudioPuts<T>(IEnumerable<T2> allAvailableAudioPuts, IEnumerable<T> needToRemoveAudioPuts)
+        void InitGroupedAvailableAudioPuts<T>(IEnumerable<TPut> allAvailableAudioPuts, IEnumerable<T> needToRemoveAudioPuts)
         {
-            BindableCollection<T1> audioPuts = new BindableCollection<T1>();
+            BindableCollection<TPutViewModel> audioPuts = new BindableCollection<TPutViewModel>();
 
             foreach (var audioPut in allAvailableAudioPuts)
             {
-                T1 put = new T1
+                TPutViewModel put = new TPutViewModel
                 {
                     AudioPut = audioPut
                 };
@@ -500,16 +500,16 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             List<string> types = GetTypeOfAudioPut();
             foreach (string t in types)
             {
-                GroupedAvailableAudioPuts.Add(new AudioPutsViewModel<T1, T2>(t, new List<T1>()));
+                GroupedAvailableAudioPuts.Add(new AudioPutsViewModel<TPutViewModel, TPut>(t, new List<TPutViewModel>()));
             }
 
             if (needToRemoveAudioPuts != null)
             {
                 foreach (T putItem in needToRemoveAudioPuts)
                 {
-                    T1 put = new T1
+                    TPutViewModel put = new TPutViewModel
                     {
-                        AudioPut = putItem as T2
+                        AudioPut = putItem as TPut
                     };
 
                     // Puts are matched by Name, not by reference. SingleOrDefault throws if two
@@ -525,7 +525,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                 }
             }
 
-            foreach (T1 item in audioPuts)
+            foreach (TPutViewModel item in audioPuts)
             {
                 GroupedAvailableAudioPuts.First(x => x.TypeName == item.TypeName).AudioPuts.Add(item);
             }
@@ -538,7 +538,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
         void ProcessHidingAccordingToGroupType()
         {
             var groupType = GroupInfo.GroupType;
-            if (groupType.Equals(Enum.Parse(typeof(T4), AudioInputGroupType.Ambiance.ToString())))
+            if (groupType.Equals(Enum.Parse(typeof(TGroupType), AudioInputGroupType.Ambiance.ToString())))
             {
                 GroupedAvailableAudioPuts.Where(x => x.TypeName == "Seat" || x.TypeName == "Sine" || x.TypeName == "Auxiliary")
                     .Apply(x => x.NeedToHide = true);
@@ -623,7 +623,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 
         void AddSelectedAudioPutToCurrentGroup()
         {
-            List<T1> selected = SelectedTypeOfGroupedAvailableAudioPuts.AudioPuts.Where(x => x.IsSelected).ToList();
+            List<TPutViewModel> selected = SelectedTypeOfGroupedAvailableAudioPuts.AudioPuts.Where(x => x.IsSelected).ToList();
             if (IsAudioInputGroup && InputGroupType == AudioInputGroupType.Interpretation)
             {
                 // An Interpretation group holds at most one input. With 1 already in the group and
@@ -636,7 +636,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                 }
             }
 
-            foreach (T1 item in selected)
+            foreach (TPutViewModel item in selected)
             {
                 CurrentGroupAudioPuts.Add(item);
                 item.IsSelected = false;
@@ -648,7 +648,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 
         void RemoveSelectedAudioPutFromCurrentGroup()
         {
-            foreach (T1 item in CurrentGroupAudioPuts.Where(x => x.IsSelected).ToList())
+            foreach (TPutViewModel item in CurrentGroupAudioPuts.Where(x => x.IsSelected).ToList())
             {
                 // Each removed put goes back to the bucket of its own type, which need not be the
                 // bucket currently shown.
@@ -664,7 +664,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
 
             // Several enum values can share one display name. Each name gets a single bucket, in
             // the order of its first enum value.
-            if (typeof(T2) == typeof(AudioInput))
+            if (typeof(TPut) == typeof(AudioInput))
             {
                 foreach (object type in Enum.GetValues(typeof(AudioInputType)))
                 {
@@ -675,7 +675,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
                     }
                 }
             }
-            else if (typeof(T2) == typeof(AudioOutput))
+            else if (typeof(TPut) == typeof(AudioOutput))
             {
                 foreach (object type in Enum.GetValues(typeof(AudioOutputType)))
                 {

@@ -7,9 +7,9 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
     /// Two puts are equal when their TypeName is equal, e.g. balanced and unbalanced auxiliary
     /// inputs both count as "Auxiliary", which groups them as one type.
     /// </summary>
-    public class AudioPutViewModelTypeNameComparer<T1, T2> : IEqualityComparer<T1> where T1 : AudioPutViewModel<T2>
+    public class AudioPutViewModelTypeNameComparer<TPutViewModel, TPut> : IEqualityComparer<TPutViewModel> where TPutViewModel : AudioPutViewModel<TPut>
     {
-        public bool Equals(T1 x, T1 y)
+        public bool Equals(TPutViewModel x, TPutViewModel y)
         {
             if (ReferenceEquals(x, y))
             {
@@ -22,7 +22,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             return x.TypeName == y.TypeName;
         }
 
-        public int GetHashCode(T1 obj)
+        public int GetHashCode(TPutViewModel obj)
         {
             // Null objects and null type names both hash to 0, consistent with Equals.
             if (ReferenceEquals(obj, null))

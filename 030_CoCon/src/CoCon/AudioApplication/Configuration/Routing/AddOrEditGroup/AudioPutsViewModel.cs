@@ -9,15 +9,15 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
     /// <summary>
     /// List of inputs or outputs shown under one type heading in the group dialog.
     /// </summary>
-    public class AudioPutsViewModel<T1, T2> : PropertyChangedBase where T1 : AudioPutViewModel<T2>
+    public class AudioPutsViewModel<TPutViewModel, TPut> : PropertyChangedBase where TPutViewModel : AudioPutViewModel<TPut>
     {
-        private IObservableCollection<T1> _audioPuts;
+        private IObservableCollection<TPutViewModel> _audioPuts;
 
         public string TypeName { get; set; }
 
         public bool NeedToHide { get; set; }
 
-        public IObservableCollection<T1> AudioPuts
+        public IObservableCollection<TPutViewModel> AudioPuts
         {
             get { return _audioPuts; }
             set
@@ -27,11 +27,11 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             }
         }
 
-        public AudioPutsViewModel(string typeName, ICollection<T1> audioPuts)
+        public AudioPutsViewModel(string typeName, ICollection<TPutViewModel> audioPuts)
         {
             // The passed items are copied into a new bindable collection; later changes to the
             // source list are not seen.
-            AudioPuts = new BindableCollection<T1>(audioPuts);
+            AudioPuts = new BindableCollection<TPutViewModel>(audioPuts);
             TypeName = typeName;
         }
 
@@ -47,7 +47,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             {
                 foreach (var item in e.RemovedItems)
                 {
-                    var itemOfOwnListViewModel = AudioPuts.FirstOrDefault(x => x.Name == ((T1)item).Name);
+                    var itemOfOwnListViewModel = AudioPuts.FirstOrDefault(x => x.Name == ((TPutViewModel)item).Name);
                     if (itemOfOwnListViewModel != null)
                     {
                         itemOfOwnListViewModel.IsSelected = false;
@@ -59,7 +59,7 @@ namespace CoCon.AudioApplication.Configuration.Routing.AddOrEditGroup
             {
                 foreach (var item in e.AddedItems)
                 {
-                    var itemOfOwnListViewModel = AudioPuts.FirstOrDefault(x => x.Name == ((T1)item).Name);
+                    var itemOfOwnListViewModel = AudioPuts.FirstOrDefault(x => x.Name == ((TPutViewModel)item).Name);
                     if (itemOfOwnListViewModel != null)
                     {
                         itemOfOwnListViewModel.IsSelected = true;
