@@ -16,7 +16,7 @@ namespace CoCon.RoomConfiguration.EditBooth.Behaviors.Data
             {
             // Compares by reference, so a different but equal DraggedData still raises a change;
             // setting the same instance again raises nothing.
-            if ((object)_currentDraggedItem != (object)value)
+            if (_currentDraggedItem != value)
             {
                 _currentDraggedItem = value;
                     NotifyOfPropertyChange(() => CurrentDraggedItem);
