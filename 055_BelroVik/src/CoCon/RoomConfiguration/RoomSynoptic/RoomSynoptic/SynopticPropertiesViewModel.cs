@@ -161,7 +161,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
           _isCorrelativeChange = true;
           // Ratio from the bitmap's own width and height, not the current display size; e.g.
           // 1920x1080 gives 1.777…, so width 800 sets height to 450.
-          var ar = (((BitmapSource)_backgroundImage).Width) / ((BitmapSource)_backgroundImage).Height;
+          var ar = _backgroundImage.Width / _backgroundImage.Height;
 
           BackgroundImageHeight = Math.Round(BackgroundImageWidth / ar);
         }
@@ -191,7 +191,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic.RoomSynoptic
         if (IsKeepAspectRatio)
         {
           _isCorrelativeChange = true;
-          var ar = (((BitmapSource)_backgroundImage).Width) / ((BitmapSource)_backgroundImage).Height;
+          var ar = _backgroundImage.Width / _backgroundImage.Height;
 
           BackgroundImageWidth = Math.Round(BackgroundImageHeight * ar);
         }
