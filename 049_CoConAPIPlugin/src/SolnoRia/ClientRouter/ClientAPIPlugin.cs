@@ -235,8 +235,7 @@ namespace SolnoRia.ClientRouter
             // tick. A null timer is not filtered here.
             if (timer != null)
             {
-                var t = timer.SpeechTimeUsed;
-                if (t.Equals(new TimeSpan(0, 0, 0))) return;
+                if (timer.SpeechTimeUsed.Equals(new TimeSpan(0, 0, 0))) return;
             }
 
             // Timer events are held back while the central unit is reported as disconnected.
@@ -1686,8 +1685,7 @@ namespace SolnoRia.ClientRouter
             // do.
             if (groupTimer != null)
             {
-                var t = groupTimer.SpeechTimeUsed;
-                if (t.Equals(new TimeSpan(0, 0, 0))) return;
+                if (groupTimer.SpeechTimeUsed.Equals(new TimeSpan(0, 0, 0))) return;
             }
 
             if (!_isSystemConnected) return;
