@@ -235,8 +235,7 @@ namespace SolnoRia.ClientRouter
             // tick. A null timer is not filtered here.
             if (timer != null)
             {
-                var t = timer.SpeechTimeUsed;
-                if (t.Equals(new TimeSpan(0, 0, 0))) return;
+                if (timer.SpeechTimeUsed.Equals(new TimeSpan(0, 0, 0))) return;
             }
 
             // Timer events are held back while the central unit is reported as disconnected.
@@ -380,9 +379,9 @@ namespace SolnoRia.ClientRouter
                 {
                     var overallVoteResult = new APIParamList("Id", agendaItemId, "VotingResults", new APIVotingResultSummaryData(resultSummary));
 
-                    var _notifyScrollTopChangedRoot = new APIParamList("GeneralVotingResults", overallVoteResult);
+                    var _generalVotingResultsRoot = new APIParamList("GeneralVotingResults", overallVoteResult);
 
-                    ApiClientConnection.FireEvent(_notifyScrollTopChangedRoot.ParseToJson(), Scheme.SubscribeMode.Voting);
+                    ApiClientConnection.FireEvent(_generalVotingResultsRoot.ParseToJson(), Scheme.SubscribeMode.Voting);
                 }
 
                 //send internal to frontend
@@ -437,13 +436,13 @@ namespace SolnoRia.ClientRouter
 
                                 var agendaItemId = _currentAgendaItem == null ? -1 : _currentAgendaItem.Id;
 
-                                var votingState1 = new APIParamList("Id", agendaItemId, "State", votingState);
+                                var votingStateData = new APIParamList("Id", agendaItemId, "State", votingState);
 
                                 // VotingTemplate is added only when a template string is given, so
                                 // clients must treat the field as optional.
-                                if (!string.IsNullOrEmpty(votingTemplateString)) votingState1.Add("VotingTemplate", votingTemplateString);
+                                if (!string.IsNullOrEmpty(votingTemplateString)) votingStateData.Add("VotingTemplate", votingTemplateString);
 
-                                var _votingState = new APIParamList("VotingState", votingState1);
+                                var _votingState = new APIParamList("VotingState", votingStateData);
                                 ApiClientConnection.FireEvent(_votingState.ParseToJson(), Scheme.SubscribeMode.Voting);
                                 break;
                         }
@@ -748,7 +747,7 @@ namespace SolnoRia.ClientRouter
         /// </summary>
         public void UnitStateChanged(Unit unit, UnitState state, int batteryState, int snr, int packetLoss)
         {
-            var unitState = new APIParamList("Id", unit.SystemUnitId, "State", (UnitStateForAPI)(state == UnitState.ONLINE ? (int)UnitStateForAPI.Online : (int)UnitStateForAPI.Offline));
+            var unitState = new APIParamList("Id", unit.SystemUnitId, "State", state == UnitState.ONLINE ? UnitStateForAPI.Online : UnitStateForAPI.Offline);
 
             // Battery, SNR and packet loss are added only for this unit type, matched by exact
             // name. For any other unit type clients must treat these fields as absent.
@@ -765,7 +764,7 @@ namespace SolnoRia.ClientRouter
         
         public void IDeskUnitStateChanged(int unitId, int boothId, int deskId, UnitState state)
         {
-            var unitState = new APIParamList("UnitId", unitId, "BoothId", boothId, "DeskId", deskId, "State", (UnitStateForAPI)(state == UnitState.BROKEN ? (int)UnitStateForAPI.Offline : (int)UnitStateForAPI.Online));
+            var unitState = new APIParamList("UnitId", unitId, "BoothId", boothId, "DeskId", deskId, "State", state == UnitState.BROKEN ? UnitStateForAPI.Offline : UnitStateForAPI.Online);
             var idekUnitStateChaned = new APIParamList("IdeskUnitStateChanged", unitState);
 
             ApiClientConnection.FireEvent(idekUnitStateChaned.ParseToJson(), Scheme.SubscribeMode.Room);
@@ -981,7 +980,7 @@ namespace SolnoRia.ClientRouter
                 };
             }
 
-            var obj = new {
+            return new {
                 Id = template.Id,
                 Title = template.Title,
                 NrOfVotingOption = template.NrOfVotingOption,
@@ -1019,8 +1018,6 @@ namespace SolnoRia.ClientRouter
                 MultipleSelectionNumber = template.MultipleSelectionNumber,
                 IsReLoginBeforeVote = template.IsReLoginBeforeVote
             };
-
-            return obj;
         }
 
         public void VotingTemplateDeleted(int id) { }
@@ -1269,9 +1266,9 @@ namespace SolnoRia.ClientRouter
             if (seat != null)
             {
                 var microphone = mu == null ? 
-                                    (object)new { SeatNr = (Nullable<int>)((Nullable<int>)seat.Number), state = state.ToString() }
+                                    (object)new { SeatNr = seat.Number, state = state.ToString() }
                                     :
-                                    new { SeatNr = (Nullable<int>)((Nullable<int>)seat.Number), state = state.ToString(),
+                                    new { SeatNr = seat.Number, state = state.ToString(),
                                             Delegate = new
                                             {
                                                 Id = mu.UserId,
@@ -1287,7 +1284,7 @@ namespace SolnoRia.ClientRouter
                                                 BirthDate = mu.User.BirthDate.HasValue ? mu.User.BirthDate.Value.ToString("yyyy-MM-dd") : "",
                                                 District = mu.User.District,
                                                 Groups = mu.MeetingGroups.Select(mg => new { Id = mg.Group.Id, Name = mg.Group.Name }),
-                                                SeatId = mu.Seat == null ? (Nullable<int>)((Nullable<int>)0) : (Nullable<int>)((Nullable<int>)mu.Seat.Number),
+                                                SeatId = mu.Seat == null ? 0 : mu.Seat.Number,
                                                 BadgeId = mu.User.BadgeNumber,
                                                 Fingerprints = mu.User.Fingerprints == null ? new List<string>() : mu.User.Fingerprints.Select(fp => string.Format("{0}:{1}", fp.Index, fp.Data)),
                                                 Keypad = mu.User.NumericKeypadData ?? ""
@@ -1673,9 +1670,9 @@ namespace SolnoRia.ClientRouter
             // customization.
             if (!SolnoRia.Processor.License.GetInstance(SolnoRia.Processor.LicenseMode.Server).IsOperatorCustomizationLicensed) return;
 
-            var obj = new APIParamList("CustomButtonPressed", new APIParamList("Id", index, "Text", text));
+            var customButtonPressed = new APIParamList("CustomButtonPressed", new APIParamList("Id", index, "Text", text));
 
-            ApiClientConnection.FireEvent(obj.ParseToJson(), Scheme.SubscribeMode.OperatorCustomization);
+            ApiClientConnection.FireEvent(customButtonPressed.ParseToJson(), Scheme.SubscribeMode.OperatorCustomization);
         }
 
         public void MeetingDeleted(int id) { }
@@ -1688,8 +1685,7 @@ namespace SolnoRia.ClientRouter
             // do.
             if (groupTimer != null)
             {
-                var t = groupTimer.SpeechTimeUsed;
-                if (t.Equals(new TimeSpan(0, 0, 0))) return;
+                if (groupTimer.SpeechTimeUsed.Equals(new TimeSpan(0, 0, 0))) return;
             }
 
             if (!_isSystemConnected) return;
