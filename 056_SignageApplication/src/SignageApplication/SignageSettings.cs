@@ -76,9 +76,8 @@ namespace SignageApplication
         {
             XmlDocument xml = new XmlDocument();
             xml.Load(this.MyConfigFile);
-            // Despite the name, true means "not found yet"; it turns false once a matching Setting
-            // is updated.
-            bool alFound = true;
+            // True until a matching Setting is updated.
+            bool notFound = true;
 
             foreach (XmlNode node in xml.SelectNodes(_applicationName + "Config/Settings/Setting"))
             {
@@ -87,10 +86,10 @@ namespace SignageApplication
                 if (node.Attributes["Name"].Value == name)
                 {
                     node.Attributes["Value"].Value = value;
-                    alFound = false;
+                    notFound = false;
                 }
             }
-            if (alFound)
+            if (notFound)
             {
                 XmlNode newSetting = xml.CreateNode(XmlNodeType.Element, "Setting", "");
                 XmlAttribute nameAtt = xml.CreateAttribute("Name");
