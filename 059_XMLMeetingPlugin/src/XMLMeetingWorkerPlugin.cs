@@ -65,10 +65,10 @@ namespace XMLMeetingPlugin
 
             MeetingToSave.MeetingRooms = null;
 
-            var dlIcon = MeetingToSave.DefaultLanguage;
-            if (dlIcon != null && dlIcon.IconData != null && dlIcon.IconData.Data == null)
+            var defaultLanguage = MeetingToSave.DefaultLanguage;
+            if (defaultLanguage != null && defaultLanguage.IconData != null && defaultLanguage.IconData.Data == null)
             {
-                dlIcon.IconData.Data = new byte[0];
+                defaultLanguage.IconData.Data = new byte[0];
             }
 
             // A meeting without an Agenda has no agenda items to strip.
@@ -153,14 +153,14 @@ namespace XMLMeetingPlugin
                         (ai as VotingAgendaItem).VoteState = "New";
                         (ai as VotingAgendaItem).VotingDetails = new System.Collections.ObjectModel.ObservableCollection<VotingDetail>();
 
-                        // precedentAi is the same object as ai cast once; both names are used for
+                        // votingItem is the same object as ai cast once; both names are used for
                         // it below.
-                        var precedentAi = ai as VotingAgendaItem;
+                        var votingItem = ai as VotingAgendaItem;
                         (ai as VotingAgendaItem).VotingAgendaTimeSetting = (ai as VotingAgendaItem).VotingAgendaTimeSetting ?? (VotingAgendaTimeSettings)new VotingAgendaTimeSettings().Copy(AgendaItemSpeechTimeSettings.CreateDefaultSetting());
 
-                        precedentAi.VotingAgendaItemResult = null;
+                        votingItem.VotingAgendaItemResult = null;
 
-                        foreach (VotingOption vo in precedentAi.VotingOptions)
+                        foreach (VotingOption vo in votingItem.VotingOptions)
                         {
                             vo.VotingOptionVoteDetail = null;
                             vo.VotingDetail_VotedOption = null;
@@ -239,10 +239,10 @@ namespace XMLMeetingPlugin
 
                         if (meetingUser.User.Groups != null && meetingUser.User.Groups.Count > 0)
                         {
-                            // True when every group of the attendee exists by name. Despite the
-                            // variable's name, this case means only the delegate is missing.
-                            bool existsInMissing = meetingUser.User.Groups.All(x => this._allGroups.Select(g => g.Name).Contains(x.Name));
-                            if (existsInMissing)
+                            // True when every group of the attendee exists by name: only the
+                            // delegate is missing.
+                            bool allGroupsExist = meetingUser.User.Groups.All(x => this._allGroups.Select(g => g.Name).Contains(x.Name));
+                            if (allGroupsExist)
                             {
                                 var missingDel = new DelegateInfo() { Name = meetingUser.User.Name, FirstName = meetingUser.User.FirstName, MeetingUserId = meetingUser.Id, User = meetingUser.User };
                                 missingDelegates.Add(missingDel);
@@ -255,13 +255,13 @@ namespace XMLMeetingPlugin
                             {
                                 foreach (var userGroup in meetingUser.User.Groups)
                                 {
-                                    // Despite the variable's name, true means no existing group
-                                    // has this name, so the group is missing.
-                                    bool existsInLoaded = this._allGroups.All(g => g.Name != userGroup.Name);
-                                    if (existsInLoaded)
+                                    // True when no existing group has this name, so the group is
+                                    // missing.
+                                    bool groupMissing = this._allGroups.All(g => g.Name != userGroup.Name);
+                                    if (groupMissing)
                                     {
-                                        bool existsInMissingGroups = missingGroups.All(x => x.Name != userGroup.Name);
-                                        if (existsInMissingGroups)
+                                        bool notInMissingGroups = missingGroups.All(x => x.Name != userGroup.Name);
+                                        if (notInMissingGroups)
                                         {
                                             var missingGroup = new GroupInfo() { Name = userGroup.Name, Color = userGroup.Color, Group = userGroup, Users = new List<DelegateInfo>() };
                                             // The group from the file is reused and its Users list
