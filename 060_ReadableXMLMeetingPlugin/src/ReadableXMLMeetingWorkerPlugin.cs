@@ -544,20 +544,20 @@ namespace ReadableXMLMeetingPlugin
 			XElement isPrintElement = meetingInfo.Element(IsPrintMeeting_Tag);
 			if (null != isPrintElement && !string.IsNullOrEmpty(isPrintElement.Value))
 			{
-				bool flag = false;
-				if (bool.TryParse(isPrintElement.Value, out flag))
+				bool isPrint = false;
+				if (bool.TryParse(isPrintElement.Value, out isPrint))
 				{
-					targetMeeting.IsPrint = flag;
+					targetMeeting.IsPrint = isPrint;
 				}
 			}
 
 			XElement isTCastElement = meetingInfo.Element(EnableTCastForMeeting_Tag);
 			if (null != isTCastElement && !string.IsNullOrEmpty(isTCastElement.Value))
 			{
-				bool flag = false;
-				if (bool.TryParse(isTCastElement.Value, out flag))
+				bool isTCasted = false;
+				if (bool.TryParse(isTCastElement.Value, out isTCasted))
 				{
-					targetMeeting.IsTCasted = flag;
+					targetMeeting.IsTCasted = isTCasted;
 				}
 			}
 
@@ -566,21 +566,21 @@ namespace ReadableXMLMeetingPlugin
 			XElement isTitleEditableElement = meetingInfo.Element(TitleEditableDuringMeeting_Tag);
 			if (null != isTitleEditableElement && !string.IsNullOrEmpty(isTitleEditableElement.Value))
 			{
-				bool flag = false;
-				if (bool.TryParse(isTitleEditableElement.Value, out flag))
+				bool isTitleEditable = false;
+				if (bool.TryParse(isTitleEditableElement.Value, out isTitleEditable))
 				{
-					targetMeeting.IsTitleEditable = flag;
+					targetMeeting.IsTitleEditable = isTitleEditable;
 				}
 			}
 			XElement agendaItemEditOptionElement = meetingInfo.Element(AgendaItemEditOption_Tag);
 			if (null != agendaItemEditOptionElement && !string.IsNullOrEmpty(agendaItemEditOptionElement.Value))
 			{
-				int flag = 0;
+				int editOption = 0;
 				// Only values 0 to 2 are accepted; anything else leaves the meeting's current
 				// option unchanged.
-				if (int.TryParse(agendaItemEditOptionElement.Value, out flag) && 0 <= flag && 2 >= flag)
+				if (int.TryParse(agendaItemEditOptionElement.Value, out editOption) && 0 <= editOption && 2 >= editOption)
 				{
-					targetMeeting.AgendaItemEditOption = flag;
+					targetMeeting.AgendaItemEditOption = editOption;
 				}
 			}
 			#endregion
@@ -704,10 +704,10 @@ namespace ReadableXMLMeetingPlugin
 			XElement isParticipantMandatoryElement = meetingInfo.Element(IsParticipantMandatory_Tag);
 			if (null != isParticipantMandatoryElement && !string.IsNullOrEmpty(isParticipantMandatoryElement.Value))
 			{
-				bool flag4 = false;
-				if (bool.TryParse(isParticipantMandatoryElement.Value, out flag4))
+				bool isParticipantMandatory = false;
+				if (bool.TryParse(isParticipantMandatoryElement.Value, out isParticipantMandatory))
 				{
-					targetMeeting.IsParticipantMandatory = flag4;
+					targetMeeting.IsParticipantMandatory = isParticipantMandatory;
 				}
 			}
 			else
@@ -831,7 +831,7 @@ namespace ReadableXMLMeetingPlugin
 		/// </summary>
 		private bool ParseAgendaItemsToMeeting(Meeting meeting, List<XElement> agendaItemsElement)
 		{
-			bool flag = true;
+			bool allParsed = true;
 			int seq = 0;
 			foreach (XElement element in agendaItemsElement)
 			{
@@ -851,11 +851,11 @@ namespace ReadableXMLMeetingPlugin
 				}
 				catch (Exception ex)
 				{
-					flag = false;
+					allParsed = false;
 					logger.Error(ex, ex.Message);
 				}
 			}
-			return flag;
+			return allParsed;
 		}
 
 		/// <summary>
