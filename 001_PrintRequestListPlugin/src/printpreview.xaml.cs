@@ -84,12 +84,12 @@ namespace PrintRequestListPlugin
             {
                 Visibility = Visibility.Hidden
             };
-            var div = new GetPrintPageHeight(requestListPrintControl2);
+            var measureWindow = new GetPrintPageHeight(requestListPrintControl2);
             // DesiredSize stays zero until the element has been laid out, so the window must be
             // shown before the height is read.
-            div.Show();
+            measureWindow.Show();
             _height = requestListPrintControl2.DesiredSize.Height;
-            div.Close();
+            measureWindow.Close();
 
             // This runs before InitializeComponent, so the document already exists when the viewer
             // binding is first evaluated.
@@ -215,8 +215,8 @@ namespace PrintRequestListPlugin
                         .FirstOrDefault((p) => p.Name == PrintList.SelectedItem?.ToString())
                     ?? printDialog1.PrintQueue;
                 // If no queue has that name, the queue chosen in the dialog is used.
-                var pp = PrintQueue.CreateXpsDocumentWriter(printQueue);
-                pp.Write(Printfile, printDialog1.PrintTicket);
+                var xpsWriter = PrintQueue.CreateXpsDocumentWriter(printQueue);
+                xpsWriter.Write(Printfile, printDialog1.PrintTicket);
             }
         }
     }
