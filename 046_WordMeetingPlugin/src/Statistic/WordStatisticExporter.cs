@@ -486,8 +486,8 @@ namespace WordMeetingPlugin.Statistic
                         // Rebuilding the TimeSpan from its whole days, hours, minutes and seconds
                         // drops the fractional seconds. The "c" format then prints, for example,
                         // 00:05:07 instead of 00:05:07.4830000.
-                        var toext = new TimeSpan(duration.Days, duration.Hours, duration.Minutes, duration.Seconds);
-                        table.GetRow(rowIndex).GetCell(1).SetText(toext.ToString("c"));
+                        var trimmedDuration = new TimeSpan(duration.Days, duration.Hours, duration.Minutes, duration.Seconds);
+                        table.GetRow(rowIndex).GetCell(1).SetText(trimmedDuration.ToString("c"));
                         break;
                     case AgendaStatisticExp.AgendaItemStartStopTimeExport:
                         table.GetRow(rowIndex).GetCell(1).SetText(agendaItem.Duration.IfNotNull(x => x.StartTime.IfNotNull(s => s.Value.ToLongTimeString(),string.Empty) 
@@ -1234,10 +1234,10 @@ namespace WordMeetingPlugin.Statistic
                 {
                     groupSpeechTimer.GetRow(i).GetCell(0).ClearParagraph();
                     groupSpeechTimer.GetRow(i).GetCell(1).ClearParagraph();
-                    var xr = agendaItemTimers.GroupSpeechTimers[i - 1];
+                    var groupTimer = agendaItemTimers.GroupSpeechTimers[i - 1];
 
                     // As with delegates, a timer for an unknown group leaves an empty row.
-                    MeetingGroup delegateGroup = meeting.MeetingGroups.SingleOrDefault(z => z.Id == xr.MeetingGroupId);
+                    MeetingGroup delegateGroup = meeting.MeetingGroups.SingleOrDefault(z => z.Id == groupTimer.MeetingGroupId);
 
                     if (delegateGroup != null)
                     {
