@@ -686,11 +686,11 @@ namespace ReadableXMLMeetingPlugin
 			}
 
 			XElement authenticationModeElement = meetingInfo.Element(CoconAuthenticationMode_Tag);
-			int number2;
+			int authenticationMode;
 			if (null != authenticationModeElement && !string.IsNullOrEmpty(authenticationModeElement.Value)
-				&& int.TryParse(authenticationModeElement.Value, out number2) && Enum.IsDefined(typeof(CoconAuthenticationMethod), number2))
+				&& int.TryParse(authenticationModeElement.Value, out authenticationMode) && Enum.IsDefined(typeof(CoconAuthenticationMethod), authenticationMode))
 			{
-				targetMeeting.CoconAuthenticationMode = number2;
+				targetMeeting.CoconAuthenticationMode = authenticationMode;
 			}
 
 			XElement loginAuthenticationTypeElement = meetingInfo.Element(LoginAuthenticationType_Tag);
