@@ -452,10 +452,10 @@ namespace SolnoRia.ClientControls
             int offset = change[0].Offset;
             if (change[0].AddedLength > 0)
             {
-                double num = 0;
+                double parsedValue = 0;
                 // Deleting down to an empty box is allowed, because only changes with added text
                 // are checked. A paste that leaves the whole text unparseable is undone in full.
-                if (!Double.TryParse(text.Text, out num)) //text is letter
+                if (!Double.TryParse(text.Text, out parsedValue)) //text is letter
                 {
                     text.Text = text.Text.Remove(offset, change[0].AddedLength);
                     text.Select(offset, 0);

@@ -170,30 +170,30 @@ namespace SolnoRia.ClientControls
             {
                 // Integer division: an odd thickness of 5 insets by 2, so the stroke stays inside
                 // the Radius box.
-                var xr = Radius - StrokeThickness / 2;
-                var wi = new Point(xr, 0);
-                // The end point is relative to the centre; adding xr moves it into the path's
+                var arcRadius = Radius - StrokeThickness / 2;
+                var startPoint = new Point(arcRadius, 0);
+                // The end point is relative to the centre; adding arcRadius moves it into the path's
                 // top-left-based frame.
-                var nm = ComputeCartesianCoordinate(Angle, xr);
-                nm.X = nm.X + xr;
-                nm.Y = nm.Y + xr;
-                pathRoot.Width = xr * 2 + StrokeThickness;
-                pathRoot.Height = xr * 2 + StrokeThickness;
+                var endPoint = ComputeCartesianCoordinate(Angle, arcRadius);
+                endPoint.X = endPoint.X + arcRadius;
+                endPoint.Y = endPoint.Y + arcRadius;
+                pathRoot.Width = arcRadius * 2 + StrokeThickness;
+                pathRoot.Height = arcRadius * 2 + StrokeThickness;
                 // The start point sits at the top of the circle, matching angle 0 in
                 // ComputeCartesianCoordinate.
-                wi.X = wi.X + StrokeThickness / 2;
-                wi.Y = wi.Y + StrokeThickness / 2;
-                nm.X = nm.X + StrokeThickness / 2;
-                nm.Y = nm.Y + StrokeThickness / 2;
-                this.pathFigure.StartPoint = wi;
+                startPoint.X = startPoint.X + StrokeThickness / 2;
+                startPoint.Y = startPoint.Y + StrokeThickness / 2;
+                endPoint.X = endPoint.X + StrokeThickness / 2;
+                endPoint.Y = endPoint.Y + StrokeThickness / 2;
+                this.pathFigure.StartPoint = startPoint;
                 // WPF draws nothing for an arc whose end equals its start, so a zero angle is
                 // nudged to a hair-thin arc.
-                if (wi.X == Math.Round(nm.X) && wi.Y == Math.Round(nm.Y))
+                if (startPoint.X == Math.Round(endPoint.X) && startPoint.Y == Math.Round(endPoint.Y))
                 {
-                    nm.X = nm.X - 0.01;//StartPoint and EndPoint should be different
+                    endPoint.X = endPoint.X - 0.01;//StartPoint and EndPoint should be different
                 }
-                arcSegment.Point = nm;
-                Size Size = new Size(xr, xr);
+                arcSegment.Point = endPoint;
+                Size Size = new Size(arcRadius, arcRadius);
                 arcSegment.Size = Size;
                 // Only matters above 180 degrees, which the 0–90 mapping from Percentage never
                 // reaches; Angle can still be set directly.

@@ -434,20 +434,20 @@ namespace SolnoRia.ClientControls
                         WithChairman.ResolveLocalizedValue(out vHungVotingMsg);
                         break;
                     case 2:
-                        var _2 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_2");
-                        _2.ResolveLocalizedValue(out vHungVotingMsg);
+                        var option2 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_2");
+                        option2.ResolveLocalizedValue(out vHungVotingMsg);
                         break;
                     case 3:
-                        var _3 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_3");
-                        _3.ResolveLocalizedValue(out vHungVotingMsg);
+                        var option3 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_3");
+                        option3.ResolveLocalizedValue(out vHungVotingMsg);
                         break;
                     case 4:
-                        var _4 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_4");
-                        _4.ResolveLocalizedValue(out vHungVotingMsg);
+                        var option4 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_4");
+                        option4.ResolveLocalizedValue(out vHungVotingMsg);
                         break;
                     case 5:
-                        var _5 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_5");
-                        _5.ResolveLocalizedValue(out vHungVotingMsg);
+                        var option5 = new WPFLocalizeExtension.Extensions.LocTextExtension("Localization:Clients:HungVotesolutionOption_5");
+                        option5.ResolveLocalizedValue(out vHungVotingMsg);
                         break;
                     default:
                         break;

@@ -1408,19 +1408,19 @@ namespace SolnoRia.ClientControls
 
                     // If no column has a positive total, nothing is redrawn, and the previous
                     // charts or empty panels stay as they are.
-                    bool flag = false;
+                    bool anyPositive = false;
                     if (columnData != null && columnData.Count > 0)
                     {
                         foreach (var item in columnData)
                         {
                             if (item.ColumnValue > 0)
                             {
-                                flag = true;
+                                anyPositive = true;
                                 break;
                             }
                         }
                     }
-                    if (!flag)
+                    if (!anyPositive)
                     {
                         return;
                     }

@@ -258,10 +258,10 @@ namespace SolnoRia.ClientControls.VotingResult
             // Children fill a column top to bottom before moving right: with MaxCount 10, the 11th
             // child (index 10) goes to column 1, row 0. MaxCount must be above zero here, or the
             // division throws.
-            int num = (this.Root.Children.Count - 1) / this.MaxCount;
-            int num2 = (this.Root.Children.Count - 1) % this.MaxCount;
-            Grid.SetColumn(element, num);
-            Grid.SetRow(element, num2);
+            int column = (this.Root.Children.Count - 1) / this.MaxCount;
+            int row = (this.Root.Children.Count - 1) % this.MaxCount;
+            Grid.SetColumn(element, column);
+            Grid.SetRow(element, row);
         }
 
 

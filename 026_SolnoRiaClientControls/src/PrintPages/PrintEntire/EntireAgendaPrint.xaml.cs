@@ -263,22 +263,22 @@ namespace SolnoRia.ClientControls.PrintPages.PrintEntire
         public int Getheight()
         {
             // Each lecture item adds one extra 26-unit row.
-            int num0 = 26 * ItemList.OfType<LecturerAgendaItem>().Count();
+            int lectureRowsHeight = 26 * ItemList.OfType<LecturerAgendaItem>().Count();
             // Every voting item adds a fixed 104-unit block.
-            int num1 = 104 * ItemList.OfType<VotingAgendaItem>().Count();
-            int num2 = 0;
+            int votingBlocksHeight = 104 * ItemList.OfType<VotingAgendaItem>().Count();
+            int votingDetailsHeight = 0;
             foreach (VotingAgendaItem v in ItemList.OfType<VotingAgendaItem>())
             {
                 if (v.VotingDetails != null && v.VotingDetails.Count != 0)
                 {
                     // Voting items with details add a further 104 plus 26 per detail row. For
                     // example, 3 details give 104 + 78 = 182.
-                    num2 = num2 + 104 + v.VotingDetails.Count * 26;
+                    votingDetailsHeight = votingDetailsHeight + 104 + v.VotingDetails.Count * 26;
                 }
             }
             // The base is 280 plus four 26-unit rows per item. For example, 5 items, one of them a
             // lecture, and one vote with 3 details give 280 + 520 + 26 + 104 + 182 = 1112.
-            int height = 280 + ItemList.Count * 26 * 4 + num0 + num1 + num2;
+            int height = 280 + ItemList.Count * 26 * 4 + lectureRowsHeight + votingBlocksHeight + votingDetailsHeight;
             return height;
         }
     }
