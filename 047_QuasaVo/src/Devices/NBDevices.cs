@@ -222,7 +222,7 @@ namespace QuasaVo.Devices
 			}
 			catch (Exception error)
 			{
-				return (int)NBErrors.SetLast(error);
+				return NBErrors.SetLast(error);
 			}
 
 			return NBErrors.Ok;
@@ -237,7 +237,7 @@ namespace QuasaVo.Devices
 			}
 			catch (Exception error)
 			{
-				return (int)NBErrors.SetLast(error);
+				return NBErrors.SetLast(error);
 			}
 
 			return NBErrors.Ok;
