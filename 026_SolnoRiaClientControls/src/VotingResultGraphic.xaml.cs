@@ -139,7 +139,7 @@ namespace SolnoRia.ClientControls
         /// Identifies the property
         /// </summary> 
         public static readonly DependencyProperty TabToDisplayProperty =
-            DependencyProperty.Register("TabToDisplay", typeof(int), typeof(VotingResultGraphic), new PropertyMetadata((int)0));
+            DependencyProperty.Register("TabToDisplay", typeof(int), typeof(VotingResultGraphic), new PropertyMetadata(0));
 
         /// <summary>
         /// Property wrapper
