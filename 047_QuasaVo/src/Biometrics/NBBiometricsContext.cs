@@ -1278,7 +1278,7 @@ namespace QuasaVo.Biometrics
                 return NBErrors.SetLast(exception);
             }
             // A return of 0 tells native code that the callback succeeded.
-            return 0;
+            return NBErrors.Ok;
         }
 
         internal struct NBBiometricsAlgorithmInfoData

@@ -1317,7 +1317,7 @@ namespace QuasaVo.Devices
                 peStatus = e.Status;  // Updated the reference after calling event-handler method.
                 
                 // Returning zero reports success to the native scan loop.
-                return 0;
+                return NBErrors.Ok;
             }
             catch (Exception ex)
             {
