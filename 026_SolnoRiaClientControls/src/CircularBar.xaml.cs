@@ -172,7 +172,7 @@ namespace SolnoRia.ClientControls
         /// <summary>
         /// Draws on the full radius with no stroke inset or automatic radius.
         /// </summary>
-        public void RenderArc2()
+        public void RenderFullRadiusArc()
         {
             Point startPoint = new Point(Radius, 0);
             Point endPoint = ComputeCartesianCoordinate(Angle, Radius);

@@ -190,7 +190,7 @@ namespace SolnoRia.ClientControls.PrintPages.PrintEntire
         /// <summary>
         /// Builds the same AuthorityModel as the projection in the constructor.
         /// </summary>
-        private AuthorityModel np(AuthorityInfo x)
+        private AuthorityModel ToAuthorityModel(AuthorityInfo x)
         {
             return new AuthorityModel()
             {
