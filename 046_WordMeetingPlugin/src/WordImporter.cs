@@ -56,11 +56,11 @@ namespace WordMeetingPlugin
                         // none.
                         meetingSetting = paragraphs.IndexOf(paragraphs.Single(x => x.StyleID == "CTitle" && x.Text.Equals("Meeting Setting")));
                     }
-                    if (paragraphs.Any(x => x.StyleID == $"{"CHeading"}{1}"))
+                    if (paragraphs.Any(x => x.StyleID == $"{WordShared.STYLE_AGENDA}{1}"))
                     {
                         // The agenda starts at the first level-1 heading, not at a section title.
                         // That heading is included as the first agenda item.
-                        agendaItem = paragraphs.IndexOf(paragraphs.First(x => x.StyleID == $"{"CHeading"}{1}"));
+                        agendaItem = paragraphs.IndexOf(paragraphs.First(x => x.StyleID == $"{WordShared.STYLE_AGENDA}{1}"));
                     }
                     if (paragraphs.Any(x => x.StyleID == "CTitle" && x.Text.Equals("Delegate List")))
                     {
@@ -435,7 +435,7 @@ namespace WordMeetingPlugin
         private static void ApplyAgendaItems(MeetingInformation meeting, IList<WordAgendaParagraph> paragraphs)
         {
             List<WordAgendaParagraph> firstLevelAgendaItems = paragraphs.Where(x => x.Title.StyleID ==
-                $"{"CHeading"}{1}").ToList();
+                $"{WordShared.STYLE_AGENDA}{1}").ToList();
 
             // Top-level items are numbered 1, 2, 3 in document order. Each one's SequenceString
             // becomes the prefix for its children, so the second child of item 3 is "3.2".

@@ -1266,7 +1266,7 @@ namespace WordMeetingPlugin.Statistic
         {
             if (level <= 8)
             {
-                return $"{"CHeading"}{level + 1}";
+                return $"{WordShared.STYLE_AGENDA}{level + 1}";
             }
             else
             {
