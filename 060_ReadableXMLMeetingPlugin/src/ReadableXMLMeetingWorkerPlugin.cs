@@ -726,7 +726,7 @@ namespace ReadableXMLMeetingPlugin
 			XElement agendaNodeE = meetingInfo.Element(Agenda_Tag);
 			if (agendaNodeE != null)
 			{
-				targetMeeting.Agenda.Reference = agendaNodeE.Element("Reference").IfNotNull((s) => s.Value, "");
+				targetMeeting.Agenda.Reference = agendaNodeE.Element(AgendaReference_Tag).IfNotNull((s) => s.Value, "");
 				var agendaItemNode = agendaNodeE.Elements(AgendaItem_Tag).ToList();
 				if (agendaItemNode.Count > 0)
 				{
