@@ -51,9 +51,9 @@ namespace SolnoRia.App.MeetingTool
                 
                 try
                 {
-                    OleDbDataAdapter GroupsSQLiteCommand = new OleDbDataAdapter(new OleDbCommand(groupQuery, MsAccessConn_groups));
+                    OleDbDataAdapter groupsAdapter = new OleDbDataAdapter(new OleDbCommand(groupQuery, MsAccessConn_groups));
                     MsAccessConn_groups.Open();
-                    GroupsSQLiteCommand.Fill(groupSet, "groups");
+                    groupsAdapter.Fill(groupSet, "groups");
                 }
                 catch (Exception ex)
                 {
@@ -86,10 +86,10 @@ namespace SolnoRia.App.MeetingTool
                     // used. The group's first column is taken as its party id.
                     OleDbCommand delegatesCommand = new OleDbCommand("Select * FROM delegates where partyId=?", MsAccessConn_groups);
                     delegatesCommand.Parameters.AddWithValue("@partyId", Convert.ToString(ComGroupRow[0]));
-                    OleDbDataAdapter GroupsSQLiteCommand_delegates = new OleDbDataAdapter(delegatesCommand);
+                    OleDbDataAdapter delegatesAdapter = new OleDbDataAdapter(delegatesCommand);
                     DataSet UsersInGroupSet = new DataSet();
 
-                    GroupsSQLiteCommand_delegates.Fill(UsersInGroupSet, "delegates");
+                    delegatesAdapter.Fill(UsersInGroupSet, "delegates");
                     
                     DataTable userTable = UsersInGroupSet.Tables[0];
                     // The title column is optional and is checked on each result set. Files
@@ -129,11 +129,11 @@ namespace SolnoRia.App.MeetingTool
 
 
                 //Now get all the users that do not have a group assigned - aka users with PartyId NULL
-                OleDbDataAdapter GroupsSQLiteCommand_userWithoutGroup = new OleDbDataAdapter(new OleDbCommand("Select * FROM delegates where partyId='' or partyId is Null", MsAccessConn_groups));
+                OleDbDataAdapter usersWithoutGroupAdapter = new OleDbDataAdapter(new OleDbCommand("Select * FROM delegates where partyId='' or partyId is Null", MsAccessConn_groups));
                 DataSet UsersWithoutGroupSet = new DataSet();
                 // A group-less delegate has an empty or NULL partyId. A delegate whose partyId
                 // matches no group row ends up in neither list.
-                GroupsSQLiteCommand_userWithoutGroup.Fill(UsersWithoutGroupSet, "delegates");
+                usersWithoutGroupAdapter.Fill(UsersWithoutGroupSet, "delegates");
                 DataTable noGroupUserTable = UsersWithoutGroupSet.Tables[0];
                 usesTitle = noGroupUserTable.Columns.Contains("title");
                 foreach (System.Data.DataRow userRow in UsersWithoutGroupSet.Tables[0].Rows)
