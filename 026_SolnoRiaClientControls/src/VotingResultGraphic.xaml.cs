@@ -139,7 +139,7 @@ namespace SolnoRia.ClientControls
         /// Identifies the property
         /// </summary> 
         public static readonly DependencyProperty TabToDisplayProperty =
-            DependencyProperty.Register("TabToDisplay", typeof(int), typeof(VotingResultGraphic), new PropertyMetadata((int)0));
+            DependencyProperty.Register("TabToDisplay", typeof(int), typeof(VotingResultGraphic), new PropertyMetadata(0));
 
         /// <summary>
         /// Property wrapper
@@ -1408,19 +1408,19 @@ namespace SolnoRia.ClientControls
 
                     // If no column has a positive total, nothing is redrawn, and the previous
                     // charts or empty panels stay as they are.
-                    bool flag = false;
+                    bool anyPositive = false;
                     if (columnData != null && columnData.Count > 0)
                     {
                         foreach (var item in columnData)
                         {
                             if (item.ColumnValue > 0)
                             {
-                                flag = true;
+                                anyPositive = true;
                                 break;
                             }
                         }
                     }
-                    if (!flag)
+                    if (!anyPositive)
                     {
                         return;
                     }
