@@ -71,8 +71,8 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
             }
             // The request is cloned before it is forwarded a second time, so the Plixus core gets
             // its own message object.
-            var request3 = request.Clone();
-            var responseOfPlixus = await _plixusCoreHandler.HandleHttpRequest(request3, cancellationToken);
+            var requestToPlixus = request.Clone();
+            var responseOfPlixus = await _plixusCoreHandler.HandleHttpRequest(requestToPlixus, cancellationToken);
             if (responseOfPlixus.ResponseMessage.StatusCode != HttpStatusCode.OK)
             {
                 // If the Plixus core refuses, the legacy session opened above is neither

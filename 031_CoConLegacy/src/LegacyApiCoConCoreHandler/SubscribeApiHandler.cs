@@ -81,19 +81,19 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
             if (legacyApiRequest.QueryContains("Model") && IsLegacyModule(legacyApiRequest.QueryNameValues["Model"]))
             {
                 // To Legacy
-                var request2 = new HttpRequestMessage(HttpMethod.Get,
+                var requestToLegacy = new HttpRequestMessage(HttpMethod.Get,
                     Regex.Replace(request.RequestUri.AbsoluteUri, Regex.Escape(guid.ToString()), apiClient.GuidToCoConLegacy.ToString(), RegexOptions.IgnoreCase));
-                var responseOfPlixus = await _legacyCoConHandler.HandleHttpRequest(request2, cancellationToken);
-                result = responseOfPlixus;
+                var responseOfLegacy = await _legacyCoConHandler.HandleHttpRequest(requestToLegacy, cancellationToken);
+                result = responseOfLegacy;
             }
             // When both lists match, this block runs last; a legacy failure is kept unless the
             // Plixus response is also a failure.
             if (legacyApiRequest.QueryContains("Model") && IsErsModule(legacyApiRequest.QueryNameValues["Model"]))
             {
                 // To Plixus
-                var request1 = new HttpRequestMessage(HttpMethod.Get,
+                var requestToPlixus = new HttpRequestMessage(HttpMethod.Get,
                     Regex.Replace(request.RequestUri.AbsoluteUri, Regex.Escape(guid.ToString()), apiClient.GuidToPlixusCore.ToString(), RegexOptions.IgnoreCase));
-                var responseOfPlixus = await _plixusCoreHandler.HandleHttpRequest(request1, cancellationToken);
+                var responseOfPlixus = await _plixusCoreHandler.HandleHttpRequest(requestToPlixus, cancellationToken);
                 if (responseOfPlixus.ResponseMessage.StatusCode != HttpStatusCode.OK)
                 {
                     result = responseOfPlixus;
