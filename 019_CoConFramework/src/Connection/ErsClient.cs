@@ -147,10 +147,10 @@ namespace CoCon.Framework.Connection
             {
                 while (!_payloadsReceived.IsEmpty)
                 {
-                    Payload obj;
-                    if (_payloadsReceived.TryDequeue(out obj))
+                    Payload payload;
+                    if (_payloadsReceived.TryDequeue(out payload))
                     {
-                        PayloadReceived?.Invoke(this, obj);
+                        PayloadReceived?.Invoke(this, payload);
                     }
                 }
                 _isSendingPayloads = false;
