@@ -61,15 +61,15 @@ namespace CoCon.AudioRouting
         [Route( "activeconfiguration" )]
         public async Task SaveActiveConfiguration()
         {
-            var c = await _service.GetActiveConfiguration();
+            var activeConfiguration = await _service.GetActiveConfiguration();
             // A predefined configuration cannot be overwritten, so saving the active one is
             // refused when it is predefined.
-            if ( c.IsPredefined )
+            if ( activeConfiguration.IsPredefined )
                 throw new ApplicationException( "Can not overwrite predefined configurations" );
 
             // Saves under the existing name and description, so the active configuration is
             // written back onto itself.
-            await _service.SaveActiveConfiguration( c.Name, c.Description );
+            await _service.SaveActiveConfiguration( activeConfiguration.Name, activeConfiguration.Description );
         }
 
         [HttpGet]
