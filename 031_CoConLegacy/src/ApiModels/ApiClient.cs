@@ -92,10 +92,10 @@ namespace CoCon.Legacy.ApiModels
         public string DequeueNotification()
         {
             _watch.Restart();
-            string s = string.Empty;
-            if (_eventMessage.TryDequeue(out s))
+            string notification = string.Empty;
+            if (_eventMessage.TryDequeue(out notification))
             {
-                return s;
+                return notification;
             }
             return string.Empty;
         }
