@@ -15,9 +15,9 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
         private static readonly string[] Methods = {"SetMeetingState"};
 
         /// <summary>
-        /// Claims a request only for SetMeetingState on Meeting_Agenda whose State parses to enum
-        /// value 1. Any other state, a missing State or an unknown method falls through to other
-        /// routes.
+        /// Claims a request only for SetMeetingState on Meeting_Agenda whose State parses to
+        /// Prepared (value 1). Any other state, a missing State or an unknown method falls through
+        /// to other routes.
         /// </summary>
         public bool CanBeHandled(LegacyApiRequest legacyApiRequest)
         {
@@ -38,10 +38,9 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler
         {
             if (!queryParams.ContainsKey("State")) return false;
             MeetingState state;
-            // Enum.TryParse accepts both a name and a number, so "1" and the member name of value
-            // 1 both pass.
+            // Enum.TryParse accepts both a name and a number, so "1" and "Prepared" both pass.
             if (Enum.TryParse(queryParams["State"], out state) != true) return false;
-            return state == (MeetingState) 1;
+            return state == MeetingState.Prepared;
         }
     }
 }
