@@ -156,7 +156,7 @@ namespace CoCon.Meeting
             });
             // A nonzero result state means the service refused the request; the same rule is used
             // for every result checked in this class.
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to schedule meeting ({result.State}): {result.Message}");
             }
@@ -182,7 +182,7 @@ namespace CoCon.Meeting
             meeting.End = DateTime.Now.AddHours(1);
 
             var result = _coCoSService.CreateMeeting(meeting);
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to reschedule meeting ({result.State}): {result.Message}");
             }
@@ -195,7 +195,7 @@ namespace CoCon.Meeting
         public void ChangeMeetingNameplateLayout(string id, string nameplateLayoutId)
         {
             var result = _coCoSService.UpdateMeetingNameplateLayout(int.Parse(id), nameplateLayoutId);
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to change nameplate for meeting ({result.State}): {result.Message}");
             }
@@ -206,7 +206,7 @@ namespace CoCon.Meeting
         public void InviteDelegateToMeeting(string id, string delegateId)
         {
             var result = _coCoSService.AddUsersToMeeting(int.Parse(id), new ObservableCollection<int>(new[] { int.Parse(delegateId) }));
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to invite delegates to meeting ({result.State}): {result.Message}");
             }
@@ -233,7 +233,7 @@ namespace CoCon.Meeting
             // service is called.
             var result = _coCoSService.AddUsersToWebMeeting(int.Parse(id),
                 new ObservableCollection<int>(delegateIdList.ConvertAll(int.Parse)));
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to invite delegates to meeting ({result.State}): {result.Message}");
             }
@@ -370,7 +370,7 @@ namespace CoCon.Meeting
             }
             
             var result = _coCoSService.AllocateMeetingUserToSeat(int.Parse(id), int.Parse(delegateId), seatNumber);
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to put delegate {delegateId} on seat {seatNumber} ({result.State}): {result.Message}");
             }
@@ -402,7 +402,7 @@ namespace CoCon.Meeting
             var meetingUser = GetMeetingUserByDelegateId(id, delegateId);
             // Throws when the delegate is unseated, since the seat number has no value.
             var result = _coCoSService.RemoveMeetingUserFromSeat(int.Parse(id), meetingUser.Seat.Number.Value);
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to unseat delegate {delegateId} ({result.State}): {result.Message}");
             }
@@ -413,7 +413,7 @@ namespace CoCon.Meeting
         public void RemoveDelegateFromMeeting(string id, string delegateId)
         {
             var result = _coCoSService.RemoveUsersFromMeeting(int.Parse(id), new ObservableCollection<int>(new[] { int.Parse(delegateId) }));
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to remove delegate from meeting ({result.State}): {result.Message}");
             }
@@ -434,7 +434,7 @@ namespace CoCon.Meeting
         public void UpdateMeetingDelegateNameplate(string id, string delegateId, string nameplateLayoutId)
         {
             var result = _coCoSService.UpdateDelegateNameplateLayout(int.Parse(id), int.Parse(delegateId), nameplateLayoutId);
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to update nameplate layout for delegate in meeting ({result.State}): {result.Message}");
             }
@@ -586,7 +586,7 @@ namespace CoCon.Meeting
         public void ResetMeetingDelegateNameplate(string id, string delegateId)
         {
             var result = _coCoSService.ResetDelegateNameplateLayout(int.Parse(id), int.Parse(delegateId));
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to reset nameplate for delegate in meeting ({result.State}): {result.Message}");
             }
@@ -727,7 +727,7 @@ namespace CoCon.Meeting
             try
             {
                 var result = _coCoSService.SetMeetingState(int.Parse(id), _translator.CreateMeetingStatus(state));
-                if (result.State != 0)
+                if (result.State != SolnoRia.ProcessorState.Ok)
                 {
                     throw new ApplicationException($"Failed to change meeting state ({result.State}): {result.Message}");
                 }
@@ -810,7 +810,7 @@ namespace CoCon.Meeting
                     var backImage = layoutDetails.BackSide == null ? frontImage : GenerateBitmap(meetingDelegate, meeting, false, generatedBackImages);
 
                     var result = _coCoSService.UpdateDelegateNameplateImages(int.Parse(meetingDelegate.DelegateId), frontImage, backImage);
-                    if (result.State != 0)
+                    if (result.State != SolnoRia.ProcessorState.Ok)
                     {
                         _log.Warn($"Failed to update nameplate image for delegate in meeting ({result.State}): {result.Message}");
                     }
@@ -840,12 +840,12 @@ namespace CoCon.Meeting
             // Front and back are rendered with no shared base images, so each image block is built
             // again for each call.
             var result = _coCoSService.UpdateDelegateNameplateImages(intDelegateId, GenerateBitmap(meetingDelegate, meeting, true), GenerateBitmap(meetingDelegate, meeting, false));
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to update nameplate image for delegate in meeting ({result.State}): {result.Message}");
             }
             result = _coCoSService.PublishDelegateNameplateImages(intDelegateId);
-            if (result.State != 0)
+            if (result.State != SolnoRia.ProcessorState.Ok)
             {
                 throw new ApplicationException($"Failed to pubish nameplate image for delegate in meeting ({result.State}): {result.Message}");
             }
