@@ -15,8 +15,8 @@ namespace CoCon.Framework
         public bool Equals(T x, T y)
         {
             var first = _expr.Invoke(x);
-            var sec = _expr.Invoke(y);
-            if (first != null && first.Equals(sec))
+            var second = _expr.Invoke(y);
+            if (first != null && first.Equals(second))
                 return true;
             else
                 return false;

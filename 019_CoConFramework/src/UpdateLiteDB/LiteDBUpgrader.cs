@@ -38,21 +38,21 @@ namespace CoCon.Framework.UpdateLiteDB
                 using (var scope = container.BeginLifetimeScope())
                 {
                     var configurationProvider = scope.Resolve<IConfigurationProvider>();                   
-                    var versionStaff = configurationProvider.GetAppSetting(versionDB);
+                    var versionSetting = configurationProvider.GetAppSetting(versionDB);
                     // With no version setting, upgrades are skipped completely.
-                    if (versionStaff == null)
+                    if (versionSetting == null)
                         return;
-                    var databseHash = configurationProvider.GetDatabaseFilePath(versionDB);
-                    var databaseVersion = new LiteDatabase(new ConnectionString(databseHash) { Connection = ConnectionType.Shared });
+                    var versionDatabasePath = configurationProvider.GetDatabaseFilePath(versionDB);
+                    var databaseVersion = new LiteDatabase(new ConnectionString(versionDatabasePath) { Connection = ConnectionType.Shared });
                     var collectionDatabase = databaseVersion.GetCollection<LiteDBVersion>("version");
                     var list = scope.Resolve<IEnumerable<IUpdateLiteDB>>();
                     foreach (IUpdateLiteDB item in list.OrderBy(x => x.Version))
                     {
                         var database = configurationProvider.GetAppSetting(item.Name).Value;
-                        var databaseHash1 = configurationProvider.GetDatabaseFilePath(item.Name);
+                        var databasePath = configurationProvider.GetDatabaseFilePath(item.Name);
                         // A database file that does not exist yet is recorded at the step's
                         // version and not upgraded, so that step is not run for it later.
-                        if (!File.Exists(databaseHash1))
+                        if (!File.Exists(databasePath))
                         {
                             collectionDatabase.Upsert(new LiteDBVersion() { Name = database, Version = item.Version.ToString() });
                             continue;
