@@ -169,10 +169,10 @@ namespace CoCon.Legacy.ApiModels
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
-                        string str = await response.Content.ReadAsStringAsync();
-                        EnqueueNotification(str);
+                        string notification = await response.Content.ReadAsStringAsync();
+                        EnqueueNotification(notification);
 
-                        _log.Trace($"Client {client.ClientId}: Enqueue message {str}");
+                        _log.Trace($"Client {client.ClientId}: Enqueue message {notification}");
 
                         return;
                     }
