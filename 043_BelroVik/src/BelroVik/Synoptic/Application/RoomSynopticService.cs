@@ -76,9 +76,9 @@ namespace BelroVik.Synoptic.Application
                     // The plan is added first to obtain an Id, then written again with that Id so
                     // the full model content is stored. The caller's model gets the new Id even if
                     // the call later fails.
-                    var synopticTmp = Repository.Add(synoptic.Translate<Domain.RoomSynoptic>()).Translate<Models.RoomSynoptic>();
+                    var addedSynoptic = Repository.Add(synoptic.Translate<Domain.RoomSynoptic>()).Translate<Models.RoomSynoptic>();
 
-                    synoptic.Id = synopticTmp.Id;
+                    synoptic.Id = addedSynoptic.Id;
 
                     return Repository.Update(synoptic.Translate<Domain.RoomSynoptic>()).Translate<Models.RoomSynoptic>();
                 });
