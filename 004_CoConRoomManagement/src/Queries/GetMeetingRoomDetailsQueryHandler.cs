@@ -37,7 +37,7 @@ namespace CoCon.RoomManagement.Queries
             {
                 Id = query.Id,
                 IpAddress = _settingsProvider.GetSetting("UniCos_IP"),
-                MacAddress = ((ICommPluginConfigurationControl)_commPlugin).GetMACAddress(),
+                MacAddress = _commPlugin.GetMACAddress(),
                 Name = "ERS",
                 RoomNumber = 1,
                 DefaultNameplateLayoutId = BelroVik.Nameplates.Properties.Settings.Default.DefaultNameplateLayoutId.ToString(),
