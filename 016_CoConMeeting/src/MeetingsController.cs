@@ -526,7 +526,7 @@ namespace CoCon.Meeting
             // dropped.
             return (await _discussionService.SeatMicrophoneStates())
                 .Where(ms => ms.MicrophoneState == CoCon.Discussion.Models.MicrophoneState.On)
-                .Join(meeting.Delegates, ms => (int?)ms.SeatNumber, d => d.SeatNumber, (ms, d) => d)
+                .Join(meeting.Delegates, ms => ms.SeatNumber, d => d.SeatNumber, (ms, d) => d)
                 .ToList();
         }
 
@@ -537,7 +537,7 @@ namespace CoCon.Meeting
             var meeting = GetMeetingDetails(id);
             return (await _discussionService.SeatMicrophoneStates())
                 .Where(ms => ms.IsRequestingToSpeak)
-                .Join(meeting.Delegates, ms => (int?)ms.SeatNumber, d => d.SeatNumber, (ms, d) => d)
+                .Join(meeting.Delegates, ms => ms.SeatNumber, d => d.SeatNumber, (ms, d) => d)
                 .ToList();
         }
 
@@ -548,7 +548,7 @@ namespace CoCon.Meeting
             var meeting = GetMeetingDetails(id);
             return (await _discussionService.SeatMicrophoneStates())
                 .Where(ms => ms.IsRequestingToReply)
-                .Join(meeting.Delegates, ms => (int?)ms.SeatNumber, d => d.SeatNumber, (ms, d) => d)
+                .Join(meeting.Delegates, ms => ms.SeatNumber, d => d.SeatNumber, (ms, d) => d)
                 .ToList();
         }
 
