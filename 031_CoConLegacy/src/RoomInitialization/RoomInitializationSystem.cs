@@ -79,7 +79,7 @@ namespace CoCon.Legacy.RoomInitialization
       List<Unit> returnValue;
       // Maps units from the plug-in into room models; anything other than OFFLINE counts as
       // connected.
-      returnValue = ((ICommPluginConfigurationControl)Plugin).GetUnits().Select(unit => new Unit
+      returnValue = Plugin.GetUnits().Select(unit => new Unit
       {
         Id = unit.SystemUnitId,
         Type = unit.Properties.unitTypeInfo,
@@ -136,11 +136,11 @@ namespace CoCon.Legacy.RoomInitialization
     /// </summary>
     public async Task<int> GetLoudSpeakerVolume()
     {
-      return await Task.Run(() => ((ICommPluginMultiCosControl)Plugin).GetVolumeFromCu());
+      return await Task.Run(() => Plugin.GetVolumeFromCu());
     }
     public async Task SetLoudSpeakerVolume(int volume)
     {
-      await Task.Run(() => ((ICommPluginMultiCosControl)Plugin).NotifyCurrentVolumeToCd(volume));
+      await Task.Run(() => Plugin.NotifyCurrentVolumeToCd(volume));
     }
 
     public override void Connected()
@@ -165,7 +165,7 @@ namespace CoCon.Legacy.RoomInitialization
       try
       {
         _log.Info("Units synchronizing");
-        units = ((ICommPluginConfigurationControl)Plugin).GetUnitsFromCu(false);
+        units = Plugin.GetUnitsFromCu(false);
         _log.Info(JsonConvert.SerializeObject(units) ?? "");
 
         InUnitOfWork(() =>
