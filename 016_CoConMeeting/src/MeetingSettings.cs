@@ -2,7 +2,7 @@ namespace CoCon.Meeting
 {
     // The settings a meeting scheduled over REST gets (the meeting's int columns). Logo and NameplateBackground are
     // the bitmaps and 2 the agenda edit option the clients give a new meeting; SeatingPlan and SpeakingPrivilege are
-    // the 0 a new meeting has (their numbers are not in the code).
+    // the 0 a new meeting has.
 
     internal enum AgendaItemEditOption { Meeting = 2 }
 
