@@ -117,8 +117,7 @@ namespace CoCon.Voting
         /// </summary>
         private VotingMajoritySettings CreateMajoritySettings(SolnoRia.ClientFramework.Service.VotingAgendaItem agendaItem)
         {
-            var isMajorityEnable = agendaItem.IsMajorityEnable ?? null;
-            if (!(isMajorityEnable ?? true))
+            if (!(agendaItem.IsMajorityEnable ?? true))
                 return null;
 
             return new VotingMajoritySettings
@@ -139,8 +138,7 @@ namespace CoCon.Voting
         /// </summary>
         private VotingQuorumSettings CreateQuorumSettings(SolnoRia.ClientFramework.Service.VotingAgendaItem agendaItem)
         {
-            var isQuorumEnable = agendaItem.IsQuorumEnable ?? null;
-            if (!(isQuorumEnable ?? true))
+            if (!(agendaItem.IsQuorumEnable ?? true))
                 return null;
 
             return new VotingQuorumSettings
