@@ -38,13 +38,13 @@ namespace CoCon.Framework
             var systemRequirementAssist = Container.Resolve<SystemRequirementAssist>();
             systemRequirementAssist.ClearIssue();
 
-            var @new = new List<IModule>();
+            var startedModules = new List<IModule>();
             foreach (var module in _modules)
                 try
                 {
                     Logger.Info($"Starting module {module.Name}...");
                     module.Start(this);
-                    @new.Add(module);
+                    startedModules.Add(module);
 
                     Logger.Info($"Module {module.Name} started");
                 }
@@ -69,7 +69,7 @@ namespace CoCon.Framework
                     Logger.Warn($"Failed to start module {module.Name}");
                 }
 
-            _modules = @new;
+            _modules = startedModules;
 
             Logger.Info("Application started");
         }
