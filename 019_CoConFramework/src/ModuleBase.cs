@@ -79,15 +79,15 @@ namespace CoCon.Framework
             {
                 foreach (var endPoint in host.Description.Endpoints)
                 {
-                    var edb = new EndpointDiscoveryBehavior();
+                    var discoveryBehavior = new EndpointDiscoveryBehavior();
                     Dns.GetHostEntry("").AddressList
                         .Where((o) => o.AddressFamily == AddressFamily.InterNetwork)
                         .Select((ip) => new Uri($"net.tcp://{ip}:{Port}/"))
                         .ToList()
-                        .ForEach((uri) => edb.Scopes.Add(uri));
+                        .ForEach((uri) => discoveryBehavior.Scopes.Add(uri));
 
-                    edb.Extensions.Add(new XElement("Version", Assembly.GetExecutingAssembly().GetName().Version.ToString()));
-                    endPoint.Behaviors.Add(edb);
+                    discoveryBehavior.Extensions.Add(new XElement("Version", Assembly.GetExecutingAssembly().GetName().Version.ToString()));
+                    endPoint.Behaviors.Add(discoveryBehavior);
                 }
             }
 
