@@ -92,10 +92,10 @@ namespace CoCon.Legacy.ApiModels
         public string DequeueNotification()
         {
             _watch.Restart();
-            string s = string.Empty;
-            if (_eventMessage.TryDequeue(out s))
+            string notification = string.Empty;
+            if (_eventMessage.TryDequeue(out notification))
             {
-                return s;
+                return notification;
             }
             return string.Empty;
         }
@@ -169,10 +169,10 @@ namespace CoCon.Legacy.ApiModels
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
-                        string str = await response.Content.ReadAsStringAsync();
-                        EnqueueNotification(str);
+                        string notification = await response.Content.ReadAsStringAsync();
+                        EnqueueNotification(notification);
 
-                        _log.Trace($"Client {client.ClientId}: Enqueue message {str}");
+                        _log.Trace($"Client {client.ClientId}: Enqueue message {notification}");
 
                         return;
                     }
