@@ -449,74 +449,74 @@ namespace SolnoRia.Processor.Meetings
         /// </summary>
         private int GetMeetingUserNumberWithVotingRightForFreeSeat()
         {
-            int num = 0;
+            int count = 0;
             if (Data.Dealer.LoginData.SeatsInActiveMeeting != null)
             {
-                num = Data.Dealer.LoginData.SeatsInActiveMeeting.Count(
+                count = Data.Dealer.LoginData.SeatsInActiveMeeting.Count(
                     (MeetingSeat o) => o.OnSeatMeetingUser != null && o.OnSeatMeetingUser.User.HaveVotingRight == true);
             }
-            return num;
+            return count;
         }
 
         private int GetMeetingUserNumberWithVotingRightForFixSeatWithBadge()
         {
-            int num = 0;
+            int count = 0;
             if (Data.Dealer.LoginData.SeatsInActiveMeeting != null)
             {
-                num = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) =>
+                count = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) =>
                 {
                     if (o.OnSeatMeetingUser != null)
                     {
                         // HaveVotingRight is compared with true, so a null value counts as having
                         // no voting right. This count also requires the delegate to be marked
                         // present, for example by badge.
-                        return (bool)(o.OnSeatMeetingUser.User.HaveVotingRight == true) && o.IsDelegatePresent;
+                        return o.OnSeatMeetingUser.User.HaveVotingRight == true && o.IsDelegatePresent;
                     }
                     return false;
                 });
             }
-            return num;
+            return count;
         }
 
         private int GetMeetingUserNumberWithVotingRightForFixSeatWithoutBadge()
         {
-            int num = 0;
+            int count = 0;
             if (Data.Dealer.LoginData.SeatsInActiveMeeting != null)
             {
-                num = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) =>
+                count = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) =>
                 {
                     if (o.OnSeatMeetingUser != null)
                     {
                         // This count requires the seat status to be NoDelegatePresent instead of a badge
                         // presence.
-                        return (bool)(o.OnSeatMeetingUser.User.HaveVotingRight == true) && o.OnSeatStatus == DelegateOnSeatStatus.NoDelegatePresent;
+                        return o.OnSeatMeetingUser.User.HaveVotingRight == true && o.OnSeatStatus == DelegateOnSeatStatus.NoDelegatePresent;
                     }
                     return false;
                 });
             }
-            return num;
+            return count;
         }
 
         private int GetTotalMeetingUserNumber()
         {
-            int num = 0;
+            int count = 0;
             if (Data.Dealer.LoginData.SeatsInActiveMeeting != null)
             {
                 // Counts every occupied seat, with or without voting right. With no seat list, the
                 // result is 0.
-                num = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) => o.OnSeatMeetingUser != null);
+                count = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) => o.OnSeatMeetingUser != null);
             }
-            return num;
+            return count;
         }
 
         private int GetTotalMeetingUserNumberForFixSeatWithBadge()
         {
-            int num = 0;
+            int count = 0;
             if (Data.Dealer.LoginData.SeatsInActiveMeeting != null)
             {
-                num = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) => o.OnSeatMeetingUser != null && o.IsDelegatePresent);
+                count = Data.Dealer.LoginData.SeatsInActiveMeeting.Count((MeetingSeat o) => o.OnSeatMeetingUser != null && o.IsDelegatePresent);
             }
-            return num;
+            return count;
         }
 
         #endregion
