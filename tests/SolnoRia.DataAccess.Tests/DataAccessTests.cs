@@ -296,6 +296,17 @@ namespace SolnoRia.DataAccess.Tests
         }
 
         [Fact]
+        public void ASeatsCopiedSpeechTimeSettingsKeepTheMicrophoneWarningTurnedOff()
+        {
+            var settings = new SeatSpeechTimeSettings { MeetingId = 3, SpeechTime = TimeSpan.FromMinutes(2), IsIndicateWarningOnMicrophone = false };
+
+            var copy = settings.CopyThisInstance();
+
+            Assert.Equal(3, copy.MeetingId);
+            Assert.False(copy.IsIndicateWarningOnMicrophone);
+        }
+
+        [Fact]
         public void ASpeechTimerBoundThroughItsChangeInterfaceHearsItsChanges()
         {
             var timer = new AgendaDelegateSpeechTimer();

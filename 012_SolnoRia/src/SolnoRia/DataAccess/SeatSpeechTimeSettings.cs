@@ -168,13 +168,15 @@ namespace SolnoRia.DataAccess
 
     /// <summary>
     /// Copies the settings without history, so the copy starts with no used speech time and no
-    /// disabled flag, keeps the meeting id, and gets neither the id nor the seat or meeting links.
+    /// disabled flag, keeps the meeting id and the microphone warning flag, and gets neither the id
+    /// nor the seat or meeting links.
     /// </summary>
     public SeatSpeechTimeSettings CopyThisInstance()
     {
       var copy = new SeatSpeechTimeSettings();
       copy.Copy(this, false);
       copy.MeetingId = MeetingId;
+      copy.IsIndicateWarningOnMicrophone = IsIndicateWarningOnMicrophone;
       return copy;
     }
   }
