@@ -32,8 +32,8 @@ namespace SolnoRia.ClientControls.AuthorityOverview.AuthorityRegistration
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
       // When a radio button becomes checked, its parameter name is written back as the new type.
-      // Unchecking writes the parameter too.
-      return parameter;
+      // The button the group unchecks writes nothing, so the type just chosen stays.
+      return Equals(value, true) ? parameter : Binding.DoNothing;
     }
   }
 }
