@@ -384,18 +384,18 @@ namespace SolnoRia.ClientControls
 
         public void MoveAgendaItemDown(AgendaItem selecteditem)
         {
-            // Moving the last item down or the first item up makes Insert throw, and the item is
-            // already removed by then.
+            // The last item moved down stays last, and the first item moved up stays first, so the
+            // removed item is always put back.
             var agendaIndex = ViewModel.StatisticsVm.Agenda.ItemSource.IndexOf(selecteditem);
             ViewModel.StatisticsVm.Agenda.ItemSource.RemoveAt(agendaIndex);
-            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(agendaIndex + 1, selecteditem);
+            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(Math.Min(agendaIndex + 1, ViewModel.StatisticsVm.Agenda.ItemSource.Count), selecteditem);
         }
 
         public void MoveAgendaItemUp(AgendaItem selecteditem)
         {
             var agendaIndex = ViewModel.StatisticsVm.Agenda.ItemSource.IndexOf(selecteditem);
             ViewModel.StatisticsVm.Agenda.ItemSource.RemoveAt(agendaIndex);
-            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(agendaIndex - 1, selecteditem);
+            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(Math.Max(agendaIndex - 1, 0), selecteditem);
         }
     }
 }
