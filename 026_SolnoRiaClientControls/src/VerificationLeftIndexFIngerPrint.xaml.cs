@@ -534,12 +534,12 @@ namespace SolnoRia.ClientControls
             {
                 // The file errors are reported to the user. Scanning then continues without
                 // calibration data.
-                CoCosMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                Dispatcher.BeginInvoke(new Action(() => CoCosMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data")));
 
             }
             catch (FileNotFoundException)
             {
-                CoCosMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                Dispatcher.BeginInvoke(new Action(() => CoCosMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + calibrationDataFile + " cannot be found\nNote: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data")));
             }
             catch (Exception ex)
             {

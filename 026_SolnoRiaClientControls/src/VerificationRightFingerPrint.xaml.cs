@@ -605,11 +605,11 @@ namespace SolnoRia.ClientControls
             }
             catch (DirectoryNotFoundException)
             {
-                CoCosMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                Dispatcher.BeginInvoke(new Action(() => CoCosMessageBox.Show("Error: DirectoryNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data")));
             }
             catch (FileNotFoundException)
             {
-                CoCosMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data");
+                Dispatcher.BeginInvoke(new Action(() => CoCosMessageBox.Show("Error: FileNotFoundException - Calibration data file at " + filename + " cannot be found" + "\n" + "Note: Use the NBBiometricsCreateEnrollTemplateConsoleSampleC sample with parameter -calibrate to generate data")));
             }
             catch (Exception ex)
             {
