@@ -299,13 +299,12 @@ namespace SolnoRia.ClientControls
 
             if (configs != null && configs.Any())
             {
-                // The first config with a direction wins. Its DisplayIndex is used as an index
-                // into Columns, which is in declaration order, so after a reorder this can pick a
-                // different column.
+                // The first config with a direction wins. Its column is the one shown at its
+                // DisplayIndex; Columns stays in declaration order when columns are reordered.
                 var config = configs.FirstOrDefault(x => x.SortDirection != null);
                 if (config != null)
                 {
-                    var column = dataGrid.Columns[config.DisplayIndex];
+                    var column = dataGrid.Columns.First(c => c.DisplayIndex == config.DisplayIndex);
                     dataGrid.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription(column.SortMemberPath, config.SortDirection.GetValueOrDefault()));
                 }
             }
