@@ -299,13 +299,12 @@ namespace SolnoRia.ClientControls
 
             if (configs != null && configs.Any())
             {
-                // The first config with a direction wins. Its DisplayIndex is used as an index
-                // into Columns, which is in declaration order, so after a reorder this can pick a
-                // different column.
+                // The first config with a direction wins. Its column is the one shown at its
+                // DisplayIndex; Columns stays in declaration order when columns are reordered.
                 var config = configs.FirstOrDefault(x => x.SortDirection != null);
                 if (config != null)
                 {
-                    var column = dataGrid.Columns[config.DisplayIndex];
+                    var column = dataGrid.Columns.First(c => c.DisplayIndex == config.DisplayIndex);
                     dataGrid.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription(column.SortMemberPath, config.SortDirection.GetValueOrDefault()));
                 }
             }
@@ -384,18 +383,18 @@ namespace SolnoRia.ClientControls
 
         public void MoveAgendaItemDown(AgendaItem selecteditem)
         {
-            // Moving the last item down or the first item up makes Insert throw, and the item is
-            // already removed by then.
+            // The last item moved down stays last, and the first item moved up stays first, so the
+            // removed item is always put back.
             var agendaIndex = ViewModel.StatisticsVm.Agenda.ItemSource.IndexOf(selecteditem);
             ViewModel.StatisticsVm.Agenda.ItemSource.RemoveAt(agendaIndex);
-            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(agendaIndex + 1, selecteditem);
+            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(Math.Min(agendaIndex + 1, ViewModel.StatisticsVm.Agenda.ItemSource.Count), selecteditem);
         }
 
         public void MoveAgendaItemUp(AgendaItem selecteditem)
         {
             var agendaIndex = ViewModel.StatisticsVm.Agenda.ItemSource.IndexOf(selecteditem);
             ViewModel.StatisticsVm.Agenda.ItemSource.RemoveAt(agendaIndex);
-            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(agendaIndex - 1, selecteditem);
+            ViewModel.StatisticsVm.Agenda.ItemSource.Insert(Math.Max(agendaIndex - 1, 0), selecteditem);
         }
     }
 }
