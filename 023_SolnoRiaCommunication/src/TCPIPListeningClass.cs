@@ -29,6 +29,10 @@ namespace SolnoRia.Communication
 
         public List<Socket> Clients;
 
+        // Guards Clients: clients are added on the accept callback's thread while senders and
+        // ShutDown read and remove them on theirs.
+        private readonly object clientsLock = new object();
+
         public bool ServiceEnabled = true;
 
         public bool ServiceConnected;
@@ -63,6 +67,7 @@ namespace SolnoRia.Communication
             }
             Thread.Sleep(100);
             if (Clients != null)
+                lock (clientsLock)
                 foreach (var client in Clients)
                 {
                     if (client != null)
@@ -117,7 +122,8 @@ namespace SolnoRia.Communication
             Server = (Socket)ar.AsyncState;
 
             Socket client = Server.EndAccept(ar);
-            Clients.Add(client);
+            lock (clientsLock)
+                Clients.Add(client);
 
             // Each completion accepts exactly one client, so the accept must be re-armed for the
             // next one.
@@ -136,8 +142,11 @@ namespace SolnoRia.Communication
 
         public void SendSyncCommand(byte[] buf, int length)
         {
+            List<Socket> clients;
+            lock (clientsLock)
+                clients = Clients.ToList();
             if (ServiceEnabled && ServiceConnected)
-            foreach (var s in Clients.ToList())
+            foreach (var s in clients)
             {
                 if (s != null)
                 {
@@ -149,7 +158,8 @@ namespace SolnoRia.Communication
                     {
                         // A client whose send throws is dropped without a retry. It gets no
                         // further data.
-                        Clients.Remove(s);
+                        lock (clientsLock)
+                            Clients.Remove(s);
                         logger.Info(ex, ex.Message);
                     }
                 }
@@ -157,7 +167,8 @@ namespace SolnoRia.Communication
 
             // Recomputed even when nothing was sent. It becomes false once every client has been
             // dropped.
-            ServiceConnected = Clients.Count > 0;
+            lock (clientsLock)
+                ServiceConnected = Clients.Count > 0;
         }
     }
 
