@@ -52,14 +52,14 @@ namespace ClientPluginRouter
 
         /// <summary>
         /// Searches each ancestor, nearest first, for a child folder matching the pattern and moves
-        /// to the first hit. With no match anywhere, Parent becomes null at the root and
-        /// GetDirectories throws.
+        /// to the first hit. With no match up to the root, DirInfo becomes null, as Up
+        /// leaves it at a root.
         /// </summary>
         public void Up(string match)
         {
             DirectoryInfo foundDir = null;
             DirectoryInfo di = this.dirInfo.Parent;
-            while(foundDir == null)
+            while(foundDir == null && di != null)
             {
                 DirectoryInfo[] subs = di.GetDirectories(match);
                 if(subs != null && subs.Count() > 0)

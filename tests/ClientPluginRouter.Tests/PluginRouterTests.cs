@@ -58,4 +58,16 @@ public class PluginRouterTests
         Assert.Equal(ExportType.Xml, host.StatisticPluginRouter.GetStatisticPlugin(ExportType.Xml).Type);
         Assert.Null(host.StatisticPluginRouter.GetStatisticPlugin(ExportType.PDF));
     }
+
+    [Fact]
+    public void Up_to_a_folder_no_ancestor_holds_reports_no_folder()
+    {
+        var start = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(start);
+        var dir = new RelativeDirectory(start);
+
+        dir.Up(Path.GetRandomFileName());
+        Assert.Null(dir.DirInfo);
+        Directory.Delete(start);
+    }
 }
