@@ -59,7 +59,7 @@ namespace CoCon.Signage
         private List<SignageComponent> InitializeSignageComponents()
         {
             // This list sets the order in which components are stored and returned on first use.
-            // Every entry gets the same name resource.
+            // Every entry gets the same icon; its name is the one its constructor sets.
             var components = new List<SignageComponent>
             {
                 _signageComponentFactory.CreateComponent<ImageComponent>(Resources.Unknown),
