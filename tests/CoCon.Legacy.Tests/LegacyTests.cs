@@ -121,6 +121,23 @@ namespace CoCon.Legacy.Tests
         }
 
         [Fact]
+        public async Task Facade_AnswersAnOutputGroupsPartAddedOrRemovedUnderTheSameKey()
+        {
+            using (var http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8890/CoCon/") })
+            {
+                _unit.Push("video", "selectors", new[] { new { id = 5, type = "mmu" } });
+                _unit.Push("video", "curr_config", new { id = 1, name = "Hall", description = "", inputGroups = new object[0], videoStreams = new object[0],
+                    selectorGroups = new[] { new { id = 2, name = "Out", selectors = new int[0] } } });
+
+                foreach (var (method, parts) in new[] { ("AddVideoPartToOutputGroup", new[] { 5 }), ("RemoveVideoPartFromOutputGroup", new int[0]) })
+                {
+                    var answer = JObject.Parse(JsonConvert.DeserializeObject<string>(await http.GetStringAsync($"Video/{method}?VOutputGroupId=2&VOutputPartId=5")));
+                    Assert.Equal(parts, answer[method]["VideoConfiguration"]?["OutputGroups"].Single()["OutputParts"].Select(p => (int)p));
+                }
+            }
+        }
+
+        [Fact]
         public async Task Units_AsThePluginReportsThem()
         {
             _plugin.Setup(p => p.GetUnits()).Returns(new List<UnitDetail>

@@ -54,7 +54,7 @@ namespace CoCon.Legacy.LegacyApiCoConCoreHandler.Video
                 return await LegacyApiResponse.GenerateResponseWithStreamContent(
                     HttpStatusCode.OK,
                     JsonConvert.SerializeObject(
-                        new { RemoveVideoPartFromOutputGroup = new { data = Models.VideoConfiguration.Translate(updatedConfiguration) } }));
+                        new { RemoveVideoPartFromOutputGroup = new { VideoConfiguration = Models.VideoConfiguration.Translate(updatedConfiguration) } }));
             }
             catch (Exception)
             {
