@@ -203,6 +203,8 @@ namespace SolnoRia.Processor.Tests
                 var settings = new MicrophoneGlobalSettings { ConferenceMode = new OperationMode { Mode = mode } }.Translate<Discussion.RoomConferenceSettings>();
                 Assert.Equal(sent, settings.MicrophoneMode);
                 Assert.Equal(mode, settings.Translate<MicrophoneGlobalSettings>().ConferenceMode.Mode);
+                // Direct speaking has no request queue.
+                Assert.Equal(mode == MicMode.DirectSpeak ? 0 : 200, settings.Translate<MicrophoneGlobalSettings>().ConferenceMode.MaximumAllowedRequest);
             }
         }
 

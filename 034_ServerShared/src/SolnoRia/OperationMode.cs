@@ -9,7 +9,8 @@ namespace SolnoRia
     public class OperationMode : INotifyPropertyChanged
     {
         /// <summary>
-        /// Cap on the number of speaking requests that MaximumAllowedRequest reports.
+        /// The speaking-request limit that the translators of the discussion settings give every
+        /// mode but direct speaking.
         /// </summary>
         public const int MAX_REQUEST = 200;
         // BEGIN NOTIFY PROPERTY CHANGED SUPPORT
@@ -149,7 +150,7 @@ namespace SolnoRia
         {
             get
             {
-                return MAX_REQUEST;
+                return m_MaximumAllowedRequest;
             }
             set
             {
