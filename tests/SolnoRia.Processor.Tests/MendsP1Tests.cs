@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Moq;
 using SolnoRia.DataAccess;
+using SolnoRia.Processor.InternalEventShared.MeetingEvents;
+using SolnoRia.Processor.Meetings.NotifyMeetingState;
+using SolnoRia.Processor.Meetings.NotifyMeetingState.Fingerprints;
+using SolnoRia.Processor.Meetings.NotifyMeetingState.ParticipantMandatory;
 using Xunit;
 
 namespace SolnoRia.Processor.Tests
@@ -55,6 +59,28 @@ namespace SolnoRia.Processor.Tests
             Assert.Equal(ProcessorState.Ok, Client.RemoveGroupsFromMeeting(meetingId, new List<int> { groupId }).State);
 
             _server.Clients.Verify(c => c.GroupsInMeetingRemoved(meetingId, It.Is<List<MeetingGroup>>(groups => groups.Select(g => g.Id).SequenceEqual(new[] { meetingGroupId }))));
+        }
+
+        [Fact]
+        public void AMeetingWithoutALoginMethodIsPreparedOnTheCentralUnit()
+        {
+            int meetingId;
+            using (var context = new CoCoSEntities())
+            {
+                var meeting = new Meeting { Title = "No login method", State = "New", DefaultLanguage = new Language { Name = "English" }, Agenda = new Agenda { Title = "A", State = "New" } };
+                meeting.MeetingUsers.Add(new MeetingUser { User = User.CreateUser(0, "Delegate", "Two", Guid.NewGuid(), DateTime.Today, "2", "", "") });
+                context.MeetingSet.AddObject(meeting);
+                context.SaveChanges();
+                meetingId = meeting.Id;
+            }
+
+            new NotifyMeetingPrepared(_server.Dealer).Send(new NotifyMeetingStatusChangedToUniCos { MeetingId = meetingId, Status = MultiCosMeetingState.SessionOpening });
+
+            _server.System.Verify(s => s.NotifyMeetingStatusToMulticos(meetingId, MultiCosMeetingState.SessionOpening));
+            // Its twins, on the same meeting: required presence in free seating, and the fingerprint senders.
+            Assert.IsType<DisableDiscussionOfOtherMeeting>(DisableDiscussionCapabilityFactory.Create(_server.Dealer,
+                new Meeting { IsParticipantMandatory = true, CoconAuthenticationMode = (int)MeetingAuthenticationMode.FreeSeat }));
+            Assert.IsType<SendOfOtherMeeting>(SendFingerprintDataFactory.Create(_server.System.Object, new Meeting()));
         }
     }
 }

@@ -64,7 +64,7 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState
                 .OrderBy(g => g.Name)
                 .ToList(), meeting.MeetingUsers.Select(meetingDelegate => MeetingTranslator.TranslateMeetingDelegateToUnicosDelegateData(meetingDelegate,
                         _dealer.LoginData.FetchSeatByMeetingDelegateId(meetingDelegate.Id),
-                        meeting.MeetingAuthenticationMod.Value == (int)MeetingAuthenticationMode.FixedSeatNoAuthentication ||
+                        meeting.MeetingAuthenticationMod == (int)MeetingAuthenticationMode.FixedSeatNoAuthentication ||
                         meeting.CoconAuthenticationMode == (int)MeetingAuthenticationMode.FixedSeatNoAuthentication)
                     ).OrderBy(x => x.Name).ToList(),
                     _dealer.Data.Meetings.GetUnitWithSeats().Select(x => MeetingTranslator.TranslateUnitToUnicosUnit(x.SystemUnitId, _dealer.LoginData.FetchSeatBySystemUnitId(x.SystemUnitId))).ToList());

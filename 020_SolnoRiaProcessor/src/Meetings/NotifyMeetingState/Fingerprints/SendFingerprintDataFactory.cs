@@ -13,10 +13,9 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState.Fingerprints
     {
         public static ISendFingerprintData Create(INotifyToSystem notifyToSystem, Meeting meeting)
         {
-            // MeetingAuthenticationMod must have a value when the first condition is false, since
-            // .Value is read.
+            // An unset MeetingAuthenticationMod is no free seating.
             if (meeting.CoconAuthenticationMode == (int) MeetingAuthenticationMode.FixedSeatNoAuthentication ||
-                meeting.MeetingAuthenticationMod.Value == (int) MeetingAuthenticationMode.FreeSeat)
+                meeting.MeetingAuthenticationMod == (int) MeetingAuthenticationMode.FreeSeat)
             {
                 return new SendOfFixedSeatingMeeting(notifyToSystem,meeting.Id);
             }

@@ -27,7 +27,7 @@ namespace SolnoRia.Processor.Meetings.NotifyMeetingState.ParticipantMandatory
             // takes the fixed seating path.
             if (meeting.CoconAuthenticationMode == (int) MeetingAuthenticationMode.FreeSeat)
             {
-                switch ((MeetingAuthenticationMode) meeting.MeetingAuthenticationMod.Value)
+                switch ((MeetingAuthenticationMode) (meeting.MeetingAuthenticationMod ?? default(int)))
                 {
                     case MeetingAuthenticationMode.FreeSeat:
                         return new DisableDiscussionCapabilityOfFreeSeatingMeeting(dealer);
