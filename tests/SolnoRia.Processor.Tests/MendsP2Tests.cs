@@ -15,6 +15,8 @@ using SolnoRia.Processor.Extensions;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Processors;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
+using DelegatePanel = SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.DelegateVotePanelControl;
+using UnitPanel = SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelControl;
 using Xunit;
 
 namespace SolnoRia.Processor.Tests
@@ -141,6 +143,23 @@ namespace SolnoRia.Processor.Tests
                     Service<IDiscussionService>.ChannelFactory = roomService;
                 }
             }
+        }
+
+        [Fact]
+        public void AVoteOfOneChoiceTakesAnotherOptionInPlaceOfTheFirst()
+        {
+            var byDelegate = new DelegatePanel.Button.MultipleSelectionButtonControl(VotingIndication.RealChoice, SeeVotingIndividualResults.NoOneNever,
+                new DelegatePanel.Cache.MultipleSelectionDelegateCache(1, new List<UserInfo> { new UserInfo { MeetingDelegateId = 5 } }));
+            byDelegate.HandleButtons(5, 1, new[] { 1, 2 });
+            Assert.True(byDelegate.CanProcessEvent(5, 2));
+            Assert.Equal(new[] { 2 }, byDelegate.HandleButtons(5, 2, new[] { 1, 2 }));
+
+            // The same on a unit's panel, also when restored: the other option stays enabled to take the place of the first.
+            var byUnit = new UnitPanel.Button.MultipleSelectionButtonControl(1, VotingIndication.RealChoice, SeeVotingIndividualResults.NoOneNever,
+                new UnitPanel.Cache.MultipleSelectionUnitCache(1));
+            Assert.True(byUnit.HandleButtons(21, 1, new[] { 0, 1 })[1]);
+            Assert.True(byUnit.CanProcessEvent(21, 2));
+            Assert.True(byUnit.RetrieveButtons(new[] { 1 }, new[] { 0, 1 })[1]);
         }
     }
 }

@@ -12,9 +12,10 @@ namespace SolnoRia.Processor.VotingProcessor.Model
 		protected readonly int AllowMultipleSelectionNumber;
 		protected bool IsSingleSelection => AllowMultipleSelectionNumber == 1;
 		/// <summary>
-		/// With a limit of zero or less no new selection is ever allowed.
+		/// With a limit of zero or less no new selection is ever allowed; with a limit of 1 a press
+		/// always is, since it replaces the choice.
 		/// </summary>
-		public bool AllowSelect => Votes.Count < AllowMultipleSelectionNumber;
+		public bool AllowSelect => IsSingleSelection || Votes.Count < AllowMultipleSelectionNumber;
 		public bool IsEmpty => Votes.Count == 0;
 		public int SystemUnitId { get; protected set; }
 		protected List<VoteEvent> Votes = new List<VoteEvent>();

@@ -19,8 +19,9 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.DelegateVoteP
 
         public bool AllowSelect
         {
-            // With limit 3 and two votes, AllowSelect is true; at three it is false.
-            get { return _Votes.Count < _AllowMultipleSelectionNumber; }
+            // With limit 3 and two votes, AllowSelect is true; at three it is false. With limit 1
+            // it stays true, since a press replaces the choice.
+            get { return IsSingleSelection || _Votes.Count < _AllowMultipleSelectionNumber; }
         }
 
         public int MeetingDelegateId { get; private set; }

@@ -54,7 +54,8 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     foreach (var b in optionBtns)
                     {
                         // Chosen options stay enabled so they can be pressed again to withdraw;
-                        // others are enabled only while fewer than the allowed number are chosen.
+                        // others are enabled only while fewer than the allowed number are chosen,
+                        // or always with a limit of 1, where a press replaces the choice.
                         if (cEvent.Contains(b + 1))
                             result.Add(b, true);
                         else
@@ -146,7 +147,7 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                     {
                         led = LedBlink.Blink;
                     }
-                    else if (buttonNumbers.Length < allowMultipleSelectionNumber)
+                    else if (buttonNumbers.Length < allowMultipleSelectionNumber || allowMultipleSelectionNumber == 1)
                     {
                         led = LedBlink.On;
                     }
@@ -183,8 +184,8 @@ namespace SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelCont
                 else
                 {
                     // buttonNumbers must not be null; an unchosen option is enabled only while the
-                    // count is below the limit.
-                    result.Add(b, buttonNumbers.Length < allowMultipleSelectionNumber);
+                    // count is below the limit, or with a limit of 1, where it replaces the choice.
+                    result.Add(b, buttonNumbers.Length < allowMultipleSelectionNumber || allowMultipleSelectionNumber == 1);
                 }
             }
             return result;
