@@ -825,11 +825,17 @@ namespace SolnoRia.Processor
                 }
                 else
                 {
-                    AllJoinVotingUserInfo.Add(voteUserInfo);
+                    lock (VotingChoiceDicLock)
+                    {
+                        AllJoinVotingUserInfo.Add(voteUserInfo);
+                    }
 
                     foreach (var item in FetchAuthorities(delegateId, systemUnitId))
                     {
-                        AllJoinVotingUserInfo.Add(item);
+                        lock (VotingChoiceDicLock)
+                        {
+                            AllJoinVotingUserInfo.Add(item);
+                        }
                         Dealer.NotifyToClients.ReponseTempVoteUser(item);
                     }
 

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
+using System.Threading.Tasks;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
@@ -160,6 +161,34 @@ namespace SolnoRia.Processor.Tests
             Assert.True(byUnit.HandleButtons(21, 1, new[] { 0, 1 })[1]);
             Assert.True(byUnit.CanProcessEvent(21, 2));
             Assert.True(byUnit.RetrieveButtons(new[] { 1 }, new[] { 0, 1 })[1]);
+        }
+
+        [Fact]
+        public void AnAuthorityBadgeJoinsTheVoteOnlyOnceTheCountIsDone()
+        {
+            var voting = _server.Dealer.VotingManager;
+            var joinOption = voting.JoinOption;
+            voting.JoinOption = VoteJoinOption.WithBadge;
+            var badged = new MeetingUser { User = User.CreateUser(9301, "Proxy", "Holder", Guid.NewGuid(), DateTime.Today, "", "", ""), Id = 9302, UserId = 9301 };
+            Task badgeIn;
+            try
+            {
+                // As a count holds the choices' lock while the badge goes in.
+                lock (voting.VotingChoiceDicLock)
+                {
+                    badgeIn = Task.Run(() => voting.ApplyAuthorityBadgeIntoVoting(badged, 21));
+                    Thread.Sleep(2000);
+                    Assert.DoesNotContain(voting.AllJoinVotingUserInfo, u => u.ID == 9301);
+                }
+                Assert.True(badgeIn.Wait(10000));
+                Assert.Contains(voting.AllJoinVotingUserInfo, u => u.ID == 9301);
+            }
+            finally
+            {
+                lock (voting.VotingChoiceDicLock)
+                    voting.AllJoinVotingUserInfo.RemoveAll(u => u.ID == 9301);
+                voting.JoinOption = joinOption;
+            }
         }
     }
 }
