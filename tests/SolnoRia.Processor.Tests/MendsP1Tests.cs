@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using CoConServiceApiClient.Api;
+using AuthorityData = CoConServiceApiClient.Model.AuthorityData;
 using Moq;
 using SolnoRia.DataAccess;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
@@ -81,6 +84,39 @@ namespace SolnoRia.Processor.Tests
             Assert.IsType<DisableDiscussionOfOtherMeeting>(DisableDiscussionCapabilityFactory.Create(_server.Dealer,
                 new Meeting { IsParticipantMandatory = true, CoconAuthenticationMode = (int)MeetingAuthenticationMode.FreeSeat }));
             Assert.IsType<SendOfOtherMeeting>(SendFingerprintDataFactory.Create(_server.System.Object, new Meeting()));
+        }
+
+        [Fact]
+        public void AnEditedMeetingThatCannotBeStoredAgainKeepsItsAuthoritiesUnderItsOwnId()
+        {
+            int meetingId;
+            using (var context = new CoCoSEntities())
+            {
+                var meeting = new Meeting { Title = "Edited", State = "New", DefaultLanguage = new Language { Name = "English" }, Agenda = new Agenda { Title = "A", State = "New" } };
+                context.MeetingSet.AddObject(meeting);
+                context.SaveChanges();
+                meetingId = meeting.Id;
+            }
+            var authorities = new Mock<IAuthoritiesApi>();
+            var field = typeof(Meetings.MeetingData).GetField("_authoritiesApi", BindingFlags.NonPublic | BindingFlags.Instance);
+            var api = field.GetValue(_server.Dealer.Data.Meetings);
+            field.SetValue(_server.Dealer.Data.Meetings, authorities.Object);
+            try
+            {
+                // With an agenda item that has no description, which the store cannot take.
+                var edited = new Meeting { Id = meetingId, Title = "Edited", CoCoSEditState = ObjectState.Modified, Agenda = new Agenda { Title = "A", State = "New" } };
+                edited.Agenda.AgendaItems.Add(new AgendaItem { Title = "a", State = "New", Sequence = 1, SequenceString = "1" });
+                edited.AuthorityBadge.Add(new Authority { Id = 77, BadgeNumber = "B", UserFrom = new User { Id = 1 }, UserTo = new User { Id = 2 } });
+
+                Assert.NotEqual(ProcessorState.Ok, Client.SaveMeeting(edited).State);
+
+                authorities.Verify(a => a.AuthoritiesRegisterAuthority(It.Is<AuthorityData>(d => d.MeetingId == meetingId.ToString() && d.BadgeNumber == "B")));
+                authorities.Verify(a => a.AuthoritiesRegisterAuthority(It.Is<AuthorityData>(d => d.MeetingId == "0")), Times.Never);
+            }
+            finally
+            {
+                field.SetValue(_server.Dealer.Data.Meetings, api);
+            }
         }
     }
 }

@@ -132,9 +132,9 @@ namespace SolnoRia.Processor.Meetings
                         }
 
                         // The old row is deleted before the new one is inserted, so an AddMeeting
-                        // failure after this point leaves the meeting gone and its authorities
-                        // unregistered; the caught exception only covers throws, not a Failed
-                        // result from AddMeeting.
+                        // failure after this point leaves the meeting gone; a Failed result from
+                        // AddMeeting registers the authorities again under the old meeting id, a
+                        // throw leaves them unregistered.
                         RemoveMeeting(meeting.Id);
                         removed = true;
 
@@ -144,7 +144,7 @@ namespace SolnoRia.Processor.Meetings
                         var result = AddMeeting(meeting);
 
                         //Register stored badge authorities
-                        RegisterAuthorities(authorities, result.Id);
+                        RegisterAuthorities(authorities, result.State == ProcessorState.Ok ? result.Id : meeting.Id);
 
                         Data.Dealer.NotifyToClients.MeetingsUpdated();
                         return result;
