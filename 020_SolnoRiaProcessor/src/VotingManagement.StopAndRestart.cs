@@ -814,7 +814,12 @@ namespace SolnoRia.Processor
                             var unit = Data.Rooms.CurrentUnitCache.FirstOrDefault(
                             y => y.SystemUnitId == systemUnitId && y.CanVoteCapability);
                             if (unit != null)
-                                AllJoinVotingUnits.Add(unit);
+                            {
+                                lock (VotingChoiceDicLock)
+                                {
+                                    AllJoinVotingUnits.Add(unit);
+                                }
+                            }
                         }
 
                     }
@@ -847,7 +852,12 @@ namespace SolnoRia.Processor
                                 y => y.SystemUnitId == systemUnitId && y.CanVoteCapability);
 
                     if (unit != null)
-                        AllJoinVotingUnits.Add(unit);
+                    {
+                        lock (VotingChoiceDicLock)
+                        {
+                            AllJoinVotingUnits.Add(unit);
+                        }
+                    }
 
                     lock (VotingChoiceDicLock)
                     {
