@@ -814,7 +814,12 @@ namespace SolnoRia.Processor
                             var unit = Data.Rooms.CurrentUnitCache.FirstOrDefault(
                             y => y.SystemUnitId == systemUnitId && y.CanVoteCapability);
                             if (unit != null)
-                                AllJoinVotingUnits.Add(unit);
+                            {
+                                lock (VotingChoiceDicLock)
+                                {
+                                    AllJoinVotingUnits.Add(unit);
+                                }
+                            }
                         }
 
                     }
@@ -825,11 +830,17 @@ namespace SolnoRia.Processor
                 }
                 else
                 {
-                    AllJoinVotingUserInfo.Add(voteUserInfo);
+                    lock (VotingChoiceDicLock)
+                    {
+                        AllJoinVotingUserInfo.Add(voteUserInfo);
+                    }
 
                     foreach (var item in FetchAuthorities(delegateId, systemUnitId))
                     {
-                        AllJoinVotingUserInfo.Add(item);
+                        lock (VotingChoiceDicLock)
+                        {
+                            AllJoinVotingUserInfo.Add(item);
+                        }
                         Dealer.NotifyToClients.ReponseTempVoteUser(item);
                     }
 
@@ -841,7 +852,12 @@ namespace SolnoRia.Processor
                                 y => y.SystemUnitId == systemUnitId && y.CanVoteCapability);
 
                     if (unit != null)
-                        AllJoinVotingUnits.Add(unit);
+                    {
+                        lock (VotingChoiceDicLock)
+                        {
+                            AllJoinVotingUnits.Add(unit);
+                        }
+                    }
 
                     lock (VotingChoiceDicLock)
                     {

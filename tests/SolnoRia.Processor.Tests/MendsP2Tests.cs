@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
+using System.Threading.Tasks;
 using Moq;
 using ServerShared;
 using ServerShared.MicStateSharedNs;
@@ -15,6 +16,8 @@ using SolnoRia.Processor.Extensions;
 using SolnoRia.Processor.InternalEventShared.MeetingEvents;
 using SolnoRia.Processor.Processors;
 using SolnoRia.Processor.VotingProcessor.VotePanelManagementNs;
+using DelegatePanel = SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.DelegateVotePanelControl;
+using UnitPanel = SolnoRia.Processor.VotingProcessor.VotePanelManagementNs.VotePanelControl;
 using Xunit;
 
 namespace SolnoRia.Processor.Tests
@@ -140,6 +143,51 @@ namespace SolnoRia.Processor.Tests
                 {
                     Service<IDiscussionService>.ChannelFactory = roomService;
                 }
+            }
+        }
+
+        [Fact]
+        public void AVoteOfOneChoiceTakesAnotherOptionInPlaceOfTheFirst()
+        {
+            var byDelegate = new DelegatePanel.Button.MultipleSelectionButtonControl(VotingIndication.RealChoice, SeeVotingIndividualResults.NoOneNever,
+                new DelegatePanel.Cache.MultipleSelectionDelegateCache(1, new List<UserInfo> { new UserInfo { MeetingDelegateId = 5 } }));
+            byDelegate.HandleButtons(5, 1, new[] { 1, 2 });
+            Assert.True(byDelegate.CanProcessEvent(5, 2));
+            Assert.Equal(new[] { 2 }, byDelegate.HandleButtons(5, 2, new[] { 1, 2 }));
+
+            // The same on a unit's panel, also when restored: the other option stays enabled to take the place of the first.
+            var byUnit = new UnitPanel.Button.MultipleSelectionButtonControl(1, VotingIndication.RealChoice, SeeVotingIndividualResults.NoOneNever,
+                new UnitPanel.Cache.MultipleSelectionUnitCache(1));
+            Assert.True(byUnit.HandleButtons(21, 1, new[] { 0, 1 })[1]);
+            Assert.True(byUnit.CanProcessEvent(21, 2));
+            Assert.True(byUnit.RetrieveButtons(new[] { 1 }, new[] { 0, 1 })[1]);
+        }
+
+        [Fact]
+        public void AnAuthorityBadgeJoinsTheVoteOnlyOnceTheCountIsDone()
+        {
+            var voting = _server.Dealer.VotingManager;
+            var joinOption = voting.JoinOption;
+            voting.JoinOption = VoteJoinOption.WithBadge;
+            var badged = new MeetingUser { User = User.CreateUser(9301, "Proxy", "Holder", Guid.NewGuid(), DateTime.Today, "", "", ""), Id = 9302, UserId = 9301 };
+            Task badgeIn;
+            try
+            {
+                // As a count holds the choices' lock while the badge goes in.
+                lock (voting.VotingChoiceDicLock)
+                {
+                    badgeIn = Task.Run(() => voting.ApplyAuthorityBadgeIntoVoting(badged, 21));
+                    Thread.Sleep(2000);
+                    Assert.DoesNotContain(voting.AllJoinVotingUserInfo, u => u.ID == 9301);
+                }
+                Assert.True(badgeIn.Wait(10000));
+                Assert.Contains(voting.AllJoinVotingUserInfo, u => u.ID == 9301);
+            }
+            finally
+            {
+                lock (voting.VotingChoiceDicLock)
+                    voting.AllJoinVotingUserInfo.RemoveAll(u => u.ID == 9301);
+                voting.JoinOption = joinOption;
             }
         }
     }
