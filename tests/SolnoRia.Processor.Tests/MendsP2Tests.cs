@@ -164,7 +164,7 @@ namespace SolnoRia.Processor.Tests
         }
 
         [Fact]
-        public void AnAuthorityBadgeJoinsTheVoteOnlyOnceTheCountIsDone()
+        public async Task AnAuthorityBadgeJoinsTheVoteOnlyOnceTheCountIsDone()
         {
             var voting = _server.Dealer.VotingManager;
             var joinOption = voting.JoinOption;
@@ -180,7 +180,7 @@ namespace SolnoRia.Processor.Tests
                     Thread.Sleep(2000);
                     Assert.DoesNotContain(voting.AllJoinVotingUserInfo, u => u.ID == 9301);
                 }
-                Assert.True(badgeIn.Wait(10000));
+                Assert.Same(badgeIn, await Task.WhenAny(badgeIn, Task.Delay(10000)));
                 Assert.Contains(voting.AllJoinVotingUserInfo, u => u.ID == 9301);
             }
             finally
