@@ -851,16 +851,11 @@ namespace SolnoRia.Processor
                     var unit = Data.Rooms.CurrentUnitCache.FirstOrDefault(
                                 y => y.SystemUnitId == systemUnitId && y.CanVoteCapability);
 
-                    if (unit != null)
-                    {
-                        lock (VotingChoiceDicLock)
-                        {
-                            AllJoinVotingUnits.Add(unit);
-                        }
-                    }
-
                     lock (VotingChoiceDicLock)
                     {
+                        if (unit != null)
+                            AllJoinVotingUnits.Add(unit);
+
                         if (!_registeredAuthorityDelegates.Contains(voteUserInfo.ID))
                         {
                             _registeredAuthorityDelegates.Add(voteUserInfo.ID);
