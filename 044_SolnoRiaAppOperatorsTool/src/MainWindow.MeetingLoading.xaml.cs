@@ -213,9 +213,10 @@ namespace SolnoRia.App.OperatorsTool
             }),
             System.Windows.Threading.DispatcherPriority.Background);
 
-            // This runs on the calling thread right away, before the queued dispatcher block above
-            // has run.
-            SynopticEditor.BackgroundImagePath = ViewModel.RoomData.CurrentRoomSynoptic.BackgroundImage;
+            // This runs on the UI thread right away, before the queued dispatcher block above has
+            // run.
+            Dispatcher.Invoke(new Action(() =>
+                SynopticEditor.BackgroundImagePath = ViewModel.RoomData.CurrentRoomSynoptic.BackgroundImage));
         }
 
         private void SetSliderScaleFromConfigFile()
