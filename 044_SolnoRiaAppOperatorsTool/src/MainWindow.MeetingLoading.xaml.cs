@@ -520,10 +520,15 @@ namespace SolnoRia.App.OperatorsTool
             else
             {
                 ProcessorResult result = ViewModel.MeetingData.CreateMeeting(meeting);
-                // If creation fails, the busy indicator set by OpenWindow stays on.
+                // If creation fails, the busy indicator set by OpenWindow is cleared and the
+                // backstage is opened again.
                 if (result.State == ProcessorState.Ok)
                 {
                     LoadMeeting(result.Id, autoStart);
+                }
+                else
+                {
+                    BackToFileWindow();
                 }
             }
         }
