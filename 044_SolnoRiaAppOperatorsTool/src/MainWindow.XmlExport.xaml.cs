@@ -654,7 +654,7 @@ namespace SolnoRia.App.OperatorsTool
                 string end = "";
                 if (meeting.State == "Ended")
                 {
-                    end = meeting.Start.Value.ToShortTimeString();
+                    end = meeting.End.Value.ToShortTimeString();
                 }
 
                 xmlDoc.WriteStartElement("Meeting");
