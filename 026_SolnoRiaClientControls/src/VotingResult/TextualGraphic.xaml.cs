@@ -138,9 +138,9 @@ namespace SolnoRia.ClientControls.VotingResult
         /// <summary>
         ///     滚动视图控件
         /// </summary>
-        private void MoveScrollViewer()
+        private async void MoveScrollViewer()
         {
-            if (this.timer == null)
+            if (this.timer == null || !this.timer.Enabled)
             {
                 return;
             }
@@ -150,11 +150,16 @@ namespace SolnoRia.ClientControls.VotingResult
                 //如果滚动条运动到底部（横向滚动条：水平偏移+水平可用 》=全部内部的宽度）
                 if (this.stdTexualViewer.HorizontalOffset + this.stdTexualViewer.ViewportWidth >= this.stdTexualViewer.ExtentWidth)
                 {
-                    // The wait blocks the UI thread for 3 seconds at the end, with the timer
-                    // paused so that ticks do not pile up. The offset then returns to zero
-                    // alongside PageLeft so that scrolling starts again from the left.
+                    // The wait of 3 seconds at the end leaves the UI thread free, with the timer
+                    // paused so that ticks do not pile up (steps already queued are skipped). The
+                    // offset then returns to zero alongside PageLeft so that scrolling starts
+                    // again from the left, unless the timer was stopped during the wait.
                     this.timer.Enabled = false;
-                    Thread.Sleep(3000);
+                    await System.Threading.Tasks.Task.Delay(3000);
+                    if (this.timer == null)
+                    {
+                        return;
+                    }
                     this.offSet = 0;
                     this.stdTexualViewer.PageLeft();
                     this.timer.Enabled = true;
