@@ -221,9 +221,10 @@ namespace SolnoRia.ClientControls
             // Dispatcher.BeginInvoke.
             Task.Factory.StartNew(() =>
             {
+                NBBiometricsContext context = null;
                 try
                 {
-                    NBBiometricsContext context = new NBBiometricsContext(NBDevice);
+                    context = new NBBiometricsContext(NBDevice);
                     GetDeviceCapabilities(NBDevice);
 
                     // Format choice depends on how many formats the device reports. Exactly 2
@@ -438,6 +439,11 @@ namespace SolnoRia.ClientControls
                     // Failures in the worker are only logged. The dialog stays open with whatever
                     // state it had reached.
                     _logger.Error(ex, ex.Message);
+                }
+                finally
+                {
+                    // The context is released on every path, also when no template is sent.
+                    context?.Dispose();
                 }
 
             });

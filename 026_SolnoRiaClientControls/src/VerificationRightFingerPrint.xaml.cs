@@ -265,9 +265,10 @@ namespace SolnoRia.ClientControls
             // from device setup, is only logged, and the window stays open with no status change.
             Task.Factory.StartNew(() =>
             {
+                NBBiometricsContext nBBiometricsContext = null;
                 try
                 {
-                    NBBiometricsContext nBBiometricsContext = new NBBiometricsContext(NBDevice);
+                    nBBiometricsContext = new NBBiometricsContext(NBDevice);
 
                     // The device session and calibration must be in place before the scan format
                     // is read and enrolment starts.
@@ -510,6 +511,11 @@ namespace SolnoRia.ClientControls
                 catch (Exception ex)
                 {
                     _logger.Error(ex, ex.Message);
+                }
+                finally
+                {
+                    // The context is released on every path, also when no template is sent.
+                    nBBiometricsContext?.Dispose();
                 }
             });
 
