@@ -279,9 +279,9 @@ namespace SolnoRia.ClientControls
                     // button is turned into Rescan so the user can retry.
                     if (createEnrollTemplateResult.Template == null && !IsSave)
                     {
-                        Dispatcher.BeginInvoke(new Action(() =>
+                        Dispatcher.BeginInvoke(new Action(async () =>
                         {
-                            System.Threading.Thread.Sleep(5000);
+                            await Task.Delay(5000);
                             NBbiometricsStatus = "";
                             SaveBtn.Content = LocalTextHelper.GetLocText("Rescan");
                             SaveBtn.IsEnabled = true;

@@ -330,9 +330,9 @@ namespace SolnoRia.ClientControls
                     // into Rescan so the user can close and try again.
                     if (nBBiometricsCreateEnrollTemplateResult.Template == null && !IsSave)
                     {
-                        Dispatcher.BeginInvoke(new Action(() =>
+                        Dispatcher.BeginInvoke(new Action(async () =>
                         {
-                            System.Threading.Thread.Sleep(5000);
+                            await Task.Delay(5000);
                             NBbiometricsStatus = "";
                             SaveBtn.Content = LocalTextHelper.GetLocText("Rescan");
                             SaveBtn.IsEnabled = true;
