@@ -37,7 +37,7 @@ namespace SolnoRia.ClientControls
             switch (seat.MicrophoneState)
             {
                 case MicrophoneState.On:
-                    if (parameter.Equals("on") || parameter.Equals("request"))
+                    if (parameter.Equals("off") || parameter.Equals("request"))
                         return Visibility.Visible;
                     break;
                 case MicrophoneState.RequestOff:
@@ -45,7 +45,7 @@ namespace SolnoRia.ClientControls
                         return Visibility.Visible;
                     break;
                 case MicrophoneState.Off:
-                    if (parameter.Equals("off") || parameter.Equals("request"))
+                    if (parameter.Equals("on") || parameter.Equals("request"))
                         return Visibility.Visible;
                     break;
             }

@@ -31,12 +31,12 @@ namespace SolnoRia.ClientControls
             // Seats without any unit, or whose first unit is offline, show no mic menu at all.
             if (unit == null || unit.State == UnitState.OFFLINE) return Visibility.Collapsed;
 
-            // On shows on and request; RequestOff shows on and requestOff; Off shows off and
-            // request. Any other state hides every entry.
+            // On (the microphone is on) shows off and request; RequestOff shows on and
+            // requestOff; Off shows on and request. Any other state hides every entry.
             switch (seat.MicrophoneState)
             {
                 case MicrophoneState.On:
-                    if (parameter.Equals("on") || parameter.Equals("request"))
+                    if (parameter.Equals("off") || parameter.Equals("request"))
                         return Visibility.Visible;
                     break;
                 case MicrophoneState.RequestOff:
@@ -44,7 +44,7 @@ namespace SolnoRia.ClientControls
                         return Visibility.Visible;
                     break;
                 case MicrophoneState.Off:
-                    if (parameter.Equals("off") || parameter.Equals("request"))
+                    if (parameter.Equals("on") || parameter.Equals("request"))
                         return Visibility.Visible;
                     break;
             }
