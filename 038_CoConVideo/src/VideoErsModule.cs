@@ -65,11 +65,11 @@ namespace CoCon.Video {
 
 
 		/// <summary>
-		/// Sends the delete and reads back the full configuration list under the "configs" name, so
-		/// the caller gets the remaining set.
+		/// Sends the delete and reads back the configuration descriptions under the "configs" name,
+		/// so the caller gets the remaining set.
 		/// </summary>
-		public async Task<ICollection<VideoConfiguration>> RemoveConfiguration(int id) {
-			return await Request<ICollection<VideoConfiguration>>(REMOVE_CONFIGURATION, ALL_CONFIGURATIONS, id, _jsonSerializerSettings);
+		public async Task<ICollection<VideoConfigurationDescription>> RemoveConfiguration(int id) {
+			return await Request<ICollection<VideoConfigurationDescription>>(REMOVE_CONFIGURATION, ALL_CONFIGURATIONS, id, _jsonSerializerSettings);
 		}
 
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -88,7 +89,8 @@ namespace CoCon.Video.Tests
                 await module.SaveConfiguration(new Data.VideoConfiguration { id = 1, name = "A" });
                 await module.SaveConfiguration(new Data.VideoConfiguration { id = 2, name = "B" });
 
-                Assert.Equal("B", Assert.Single(await module.RemoveConfiguration(1)).name);
+                var left = Assert.IsAssignableFrom<ICollection<Data.VideoConfigurationDescription>>(await module.RemoveConfiguration(1));
+                Assert.Equal("B", Assert.Single(left).Name);
                 Assert.Equal(new[] { 2 }, (await module.GetAllConfigurations()).Select(c => c.Id));
             }
         }
