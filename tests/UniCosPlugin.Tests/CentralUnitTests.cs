@@ -110,6 +110,17 @@ namespace UniCosPlugin.Tests
         }
 
         [Fact]
+        public void ToolsMicrophoneModes_TranslateBackToTheUnitsModes()
+        {
+            foreach (var micm in new[] { "direct_access", "request", "group", "other", "vox" })
+            {
+                var mode = new OperationMode { Mode = UniCosPlugin.Helper.UnicosConverter.ConvertStringToMicMode(micm), MaximumAllowedActive = 4 };
+                var settings = UniCosPlugin.Helper.ErsDataTranslator.TranslateOperationMode(mode, new UniCosPlugin.Ers.Data.ErsDiscussionSettings());
+                Assert.Equal(micm, settings.Mic_mode_sett.Micm);
+            }
+        }
+
+        [Fact]
         public void ConfigurationChannel_ReadsTheMacAddress_AndReportsTheRoomsUnits()
         {
             var units = new BlockingCollection<UnitDetail>();

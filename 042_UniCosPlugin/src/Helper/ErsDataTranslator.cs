@@ -195,8 +195,8 @@ namespace UniCosPlugin.Helper
         }
 
         /// <summary>
-        /// Vox has no case here and falls through to "direct_access", whereas
-        /// UnicosConverter.ConvertModeToString returns "vox".
+        /// Vox gives "vox", as UnicosConverter.ConvertModeToString does; any other mode falls
+        /// through to "direct_access".
         /// </summary>
         private static string TranslateMicMode(SolnoRia.MicMode micMode)
         {
@@ -210,6 +210,8 @@ namespace UniCosPlugin.Helper
                     return "group";
                 case SolnoRia.MicMode.Operator:
                     return "other";
+                case SolnoRia.MicMode.Vox:
+                    return "vox";
             }
 
             return "direct_access";
