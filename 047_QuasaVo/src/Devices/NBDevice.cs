@@ -1238,7 +1238,7 @@ namespace QuasaVo.Devices
             IntPtr ptr = IntPtr.Zero;
 			try
 			{
-                NBDeviceInfoExAData devInfo = new NBDeviceInfoExAData();
+                NBDeviceInfoExAData devInfo = new NBDeviceInfoExAData { szPath = path, iFileDescriptor = fileDescriptor, iVendorId = vendorId, iProductId = productId };
 				NBErrors.RequireNoErr(NBDeviceConnectExA(ref devInfo, flags, ref ptr));
 
                 var device = new NBDevice(ptr);
