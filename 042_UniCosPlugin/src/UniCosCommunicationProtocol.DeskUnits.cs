@@ -1069,9 +1069,10 @@ namespace UniCosPlugin
             };
             connection.OpenClient(_parameters.IP, 5012, System.Text.Encoding.UTF8, false);
             // The short pause gives the connection time to open before the message is sent; the
-            // connection itself is not closed here.
+            // connection is closed once the message is sent.
             System.Threading.Thread.Sleep(100);
             SendJsonMessage(jsonEchoMessage, connection);
+            connection.Close();
         }
     }
     #endregion
