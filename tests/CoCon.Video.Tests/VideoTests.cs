@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -89,8 +88,7 @@ namespace CoCon.Video.Tests
                 await module.SaveConfiguration(new Data.VideoConfiguration { id = 1, name = "A" });
                 await module.SaveConfiguration(new Data.VideoConfiguration { id = 2, name = "B" });
 
-                var left = Assert.IsAssignableFrom<ICollection<Data.VideoConfigurationDescription>>(await module.RemoveConfiguration(1));
-                Assert.Equal("B", Assert.Single(left).Name);
+                Assert.Equal("B", Assert.Single(await module.RemoveConfiguration(1)).Name);
                 Assert.Equal(new[] { 2 }, (await module.GetAllConfigurations()).Select(c => c.Id));
             }
         }
