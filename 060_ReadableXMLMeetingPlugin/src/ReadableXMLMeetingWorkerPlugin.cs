@@ -247,17 +247,17 @@ namespace ReadableXMLMeetingPlugin
 			if (!meeting.Start.HasValue)
 			{
 				// The start is formatted with the current culture's full pattern and parsed back,
-				// so the saved date and time strings follow the saving machine's culture. When
+				// then written as yyyy-MM-dd and HH:mm whatever the saving machine's culture. When
 				// Start is empty, the current local time is written instead.
 				string defaultDateTimeStr = DateTime.Now.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FullDateTimePattern);
-				meetingDate = Convert.ToDateTime(defaultDateTimeStr).ToShortDateString();
-				meetingStartTime = Convert.ToDateTime(defaultDateTimeStr).ToShortTimeString();
+				meetingDate = Convert.ToDateTime(defaultDateTimeStr).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+				meetingStartTime = Convert.ToDateTime(defaultDateTimeStr).ToString("HH:mm", CultureInfo.InvariantCulture);
 			}
 			else
 			{
 				string meetingDateTimeStr = meeting.Start.Value.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FullDateTimePattern);
-				meetingDate = Convert.ToDateTime(meetingDateTimeStr).ToShortDateString();
-				meetingStartTime = Convert.ToDateTime(meetingDateTimeStr).ToShortTimeString();
+				meetingDate = Convert.ToDateTime(meetingDateTimeStr).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+				meetingStartTime = Convert.ToDateTime(meetingDateTimeStr).ToString("HH:mm", CultureInfo.InvariantCulture);
 			}
 			root.Add(new XElement(MeetingDate_Tag, meetingDate));
 			root.Add(new XElement(MeetingStartTime_Tag, meetingStartTime));
@@ -490,10 +490,12 @@ namespace ReadableXMLMeetingPlugin
 				var date = DateTime.Now;
 				try
 				{
-					// Parsing tries the current culture first and falls back to a day/month/year
+					// Parsing tries the yyyy-MM-dd the plug-in writes, then the current culture (files
+					// written before in the saving machine's culture) and falls back to a day/month/year
 					// pattern. For example, "17/04/2015" on a month-first culture fails the first
-					// parse and then reads as 17 April 2015.
-					if (!DateTime.TryParse(meetingDateElement.Value, out date))
+					// parses and then reads as 17 April 2015.
+					if (!DateTime.TryParseExact(meetingDateElement.Value, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)
+						&& !DateTime.TryParse(meetingDateElement.Value, out date))
 					{
 						DateTimeFormatInfo dateConfig = new DateTimeFormatInfo();
 						dateConfig.ShortDatePattern = "dd/MM/yyyy";
@@ -516,7 +518,8 @@ namespace ReadableXMLMeetingPlugin
 				DateTime meetingStartTime = new DateTime();
 				try
 				{
-					meetingStartTime = Convert.ToDateTime(meetingStartTimeElement.Value);
+					if (!DateTime.TryParseExact(meetingStartTimeElement.Value, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out meetingStartTime))
+						meetingStartTime = Convert.ToDateTime(meetingStartTimeElement.Value);
 					// Only the time of day is taken from the start time element; the date comes
 					// from Start as already set. If Start has no value here, the Value access
 					// throws and the error is only logged. Example: Start 17/04/2015 00:00 plus

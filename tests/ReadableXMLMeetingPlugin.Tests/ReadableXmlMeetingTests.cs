@@ -1,6 +1,9 @@
+using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using ReadableXMLMeetingPlugin;
 using SolnoRia;
@@ -36,5 +39,31 @@ public class ReadableXmlMeetingTests
         Assert.Equal((int)VoteJoinOption.WithBadgeAndAllocatedSeat, VoteSettingsFactory.CreateVoteSettings((MeetingAuthenticationMode)0, (int)VoteJoinOption.WithBadgeAndAllocatedSeat));
         Assert.Equal((int)VoteJoinOption.All, VoteSettingsFactory.CreateVoteSettings(MeetingAuthenticationMode.FreeSeat, (int)VoteJoinOption.AllocatedSeat));
         Assert.Equal((int)VoteJoinOption.WithBadge, VoteSettingsFactory.CreateVoteSettings((MeetingAuthenticationMode)2, (int)VoteJoinOption.WithBadge));
+    }
+
+    [Fact]
+    public void A_meetings_start_is_written_the_same_on_month_first_day_first_and_other_cultures()
+    {
+        // The loader on a machine of another culture must read the same date and time: the file may not depend on the saving culture.
+        var meeting = new Meeting { Title = "Council", Start = new DateTime(2015, 4, 5, 16, 30, 0), Agenda = new Agenda() };
+        var file = Path.GetTempFileName();
+        var culture = Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            var written = new[] { "en-US", "en-GB", "ko-KR" }.Select(name =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+                new ReadableXMLMeetingWorkerPlugin().SaveMeeting(meeting, file);
+                var root = XElement.Load(file);
+                return (string)root.Element("MeetingDate") + " " + (string)root.Element("MeetingStartTime");
+            }).ToList();
+
+            Assert.Equal(new[] { "2015-04-05 16:30", "2015-04-05 16:30", "2015-04-05 16:30" }, written);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+            File.Delete(file);
+        }
     }
 }
