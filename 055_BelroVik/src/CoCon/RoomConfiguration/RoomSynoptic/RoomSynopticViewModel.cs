@@ -589,9 +589,11 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
         protected override void OnDeactivate(bool close)
         {
             // The confirm callbacks may run after this method has already cleared the nodes and
-            // unsubscribed below, so the discard path can find an empty collection.
+            // unsubscribed below, so the plan to save and the nodes to release are taken first.
             if (IsRoomSynopticChanged)
             {
+                var roomSynoptic = GetRoomSynoptic();
+                var synopticNodesToRemove = SynopticNodes.Where(n => n.IsAssociatedWithRoomNode).ToList();
                 TelerikWindowManager.Confirm("Confirm",
                                              "Current room synoptic has changed, do you want to save it?",
                                              () =>
@@ -600,7 +602,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                                                  // changes are cleared at once, so a failed save is
                                                  // not reported here and the plan is no longer seen
                                                  // as changed.
-                                                 _roomSynopticService.SaveRoomSynopticAsync(GetRoomSynoptic());
+                                                 _roomSynopticService.SaveRoomSynopticAsync(roomSynoptic);
                                                  ClearRoomSynopticChanges();
                                              },
                                              () =>
@@ -608,7 +610,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                                                  // On declining to save, every node tied to a room
                                                  // node is deassigned and removed, not only the
                                                  // selected ones.
-                                                 RemoveSelectedSynopticNodes();
+                                                 SelectedSynopticNodes(synopticNodesToRemove);
                                                  ClearRoomSynopticChanges();
                                              });
             }
