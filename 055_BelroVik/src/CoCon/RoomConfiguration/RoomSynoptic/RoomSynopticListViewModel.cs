@@ -140,13 +140,21 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
         {
             IsBusy = true;
 
-            // With names Synoptic1, Synoptic3 this yields 2, giving "Synoptic2".
-            int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
-            var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
+            try
+            {
+                // With names Synoptic1, Synoptic3 this yields 2, giving "Synoptic2".
+                int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
+                var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
 
-            IsBusy = false;
+                IsBusy = false;
 
-            ActivateItem(new RoomSynopticViewModel(synoptic, _room.Nodes, _units));
+                ActivateItem(new RoomSynopticViewModel(synoptic, _room.Nodes, _units));
+            }
+            catch (Exception)
+            {
+                IsBusy = false;
+                TelerikWindowManager.Alert("Error", "Creating synoptic failed.");
+            }
         }
 
         public async void CloneSynoptic()
