@@ -138,6 +138,13 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
         /// </summary>
         public async void CreateSynoptic()
         {
+            // Without them (every activation so far failed) no synoptic is created on the server.
+            if (_room == null || _units == null)
+            {
+                TelerikWindowManager.Alert("Error", "Getting synoptics failed.");
+                return;
+            }
+
             IsBusy = true;
 
             try
