@@ -174,19 +174,29 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
 
                 IsBusy = true;
                 
-                int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
-                var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
+                try
+                {
+                    int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
+                    var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
 
-                // The new record only reserves an Id and name; the copied content then overwrites
-                // it on the server.
-                clonedSynoptic.Id = synoptic.Id;
-                clonedSynoptic.Name = synoptic.Name;
-                var saveResult = await _roomSynopticService.SaveRoomSynopticAsync(clonedSynoptic);
+                    // The new record only reserves an Id and name; the copied content then overwrites
+                    // it on the server.
+                    clonedSynoptic.Id = synoptic.Id;
+                    clonedSynoptic.Name = synoptic.Name;
+                    var saveResult = await _roomSynopticService.SaveRoomSynopticAsync(clonedSynoptic);
 
-                IsBusy = false;
+                    IsBusy = false;
 
-                // Built from the save result so the new tab shows what the server stored.
-                ActivateItem(new RoomSynopticViewModel(saveResult, _room.Nodes, _units));
+                    // Built from the save result so the new tab shows what the server stored.
+                    ActivateItem(new RoomSynopticViewModel(saveResult, _room.Nodes, _units));
+                }
+                catch (Exception)
+                {
+                    // A failed save leaves the new, empty synoptic on the server (shown at the next
+                    // activation).
+                    IsBusy = false;
+                    TelerikWindowManager.Alert("Error", "Cloning synoptic failed.");
+                }
             }
         }
 
