@@ -206,21 +206,29 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
             {
                 IsBusy = true;
 
-                await _roomSynopticService.RemoveRoomSynopticAsync(ActiveItem.Info.Id);
-
-                IsBusy = false;
-
-                // Removed locally only after the server call returns, so a failed removal keeps
-                // the tab.
-                Items.Remove(ActiveItem);
-
-                if (Items.Any())
+                try
                 {
-                    // Activates the first remaining tab only when removal left none active.
-                    if (Items.FirstOrDefault(x => x.IsActive) == null)
+                    await _roomSynopticService.RemoveRoomSynopticAsync(ActiveItem.Info.Id);
+
+                    IsBusy = false;
+
+                    // Removed locally only after the server call returns, so a failed removal keeps
+                    // the tab.
+                    Items.Remove(ActiveItem);
+
+                    if (Items.Any())
                     {
-                        ActivateItem(Items.First());
+                        // Activates the first remaining tab only when removal left none active.
+                        if (Items.FirstOrDefault(x => x.IsActive) == null)
+                        {
+                            ActivateItem(Items.First());
+                        }
                     }
+                }
+                catch (Exception)
+                {
+                    IsBusy = false;
+                    TelerikWindowManager.Alert("Error", "Removing synoptic failed.");
                 }
             }
         }
@@ -231,13 +239,21 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
             {
                 IsBusy = true;
 
-                await _roomSynopticService.SaveRoomSynopticAsync(ActiveItem.GetRoomSynoptic());
+                try
+                {
+                    await _roomSynopticService.SaveRoomSynopticAsync(ActiveItem.GetRoomSynoptic());
 
-                IsBusy = false;
+                    IsBusy = false;
 
-                // Changes are cleared only after the save returns, so a failed save keeps the
-                // dirty state.
-                ActiveItem.ClearRoomSynopticChanges();
+                    // Changes are cleared only after the save returns, so a failed save keeps the
+                    // dirty state.
+                    ActiveItem.ClearRoomSynopticChanges();
+                }
+                catch (Exception)
+                {
+                    IsBusy = false;
+                    TelerikWindowManager.Alert("Error", "Saving synoptic failed.");
+                }
             }
         }
 
