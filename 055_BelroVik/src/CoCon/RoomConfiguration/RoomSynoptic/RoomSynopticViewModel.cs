@@ -596,14 +596,21 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                 var synopticNodesToRemove = SynopticNodes.Where(n => n.IsAssociatedWithRoomNode).ToList();
                 TelerikWindowManager.Confirm("Confirm",
                                              "Current room synoptic has changed, do you want to save it?",
-                                             () =>
+                                             async () =>
                                              {
-                                                 // The save is started without awaiting, and the
-                                                 // changes are cleared at once, so a failed save is
-                                                 // not reported here and the plan is no longer seen
-                                                 // as changed.
-                                                 _roomSynopticService.SaveRoomSynopticAsync(roomSynoptic);
+                                                 // The save is started, and the changes are cleared
+                                                 // at once, so the plan is no longer seen as
+                                                 // changed; a failed save is reported when it ends.
+                                                 var save = _roomSynopticService.SaveRoomSynopticAsync(roomSynoptic);
                                                  ClearRoomSynopticChanges();
+                                                 try
+                                                 {
+                                                     await save;
+                                                 }
+                                                 catch (Exception)
+                                                 {
+                                                     TelerikWindowManager.Alert("Error", "Save room synoptic failed");
+                                                 }
                                              },
                                              () =>
                                              {
