@@ -138,15 +138,30 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
         /// </summary>
         public async void CreateSynoptic()
         {
+            // Without them (every activation so far failed) no synoptic is created on the server.
+            if (_room == null || _units == null)
+            {
+                TelerikWindowManager.Alert("Error", "Getting synoptics failed.");
+                return;
+            }
+
             IsBusy = true;
 
-            // With names Synoptic1, Synoptic3 this yields 2, giving "Synoptic2".
-            int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
-            var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
+            try
+            {
+                // With names Synoptic1, Synoptic3 this yields 2, giving "Synoptic2".
+                int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
+                var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
 
-            IsBusy = false;
+                IsBusy = false;
 
-            ActivateItem(new RoomSynopticViewModel(synoptic, _room.Nodes, _units));
+                ActivateItem(new RoomSynopticViewModel(synoptic, _room.Nodes, _units));
+            }
+            catch (Exception)
+            {
+                IsBusy = false;
+                TelerikWindowManager.Alert("Error", "Creating synoptic failed.");
+            }
         }
 
         public async void CloneSynoptic()
@@ -159,19 +174,29 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
 
                 IsBusy = true;
                 
-                int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
-                var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
+                try
+                {
+                    int ID = GetSynopticIndex(Items.Select(x => x.Info.Name).ToList());
+                    var synoptic = await _roomSynopticService.CreateRoomSynopticAsync(string.Format("Synoptic{0}", ID));
 
-                // The new record only reserves an Id and name; the copied content then overwrites
-                // it on the server.
-                clonedSynoptic.Id = synoptic.Id;
-                clonedSynoptic.Name = synoptic.Name;
-                var saveResult = await _roomSynopticService.SaveRoomSynopticAsync(clonedSynoptic);
+                    // The new record only reserves an Id and name; the copied content then overwrites
+                    // it on the server.
+                    clonedSynoptic.Id = synoptic.Id;
+                    clonedSynoptic.Name = synoptic.Name;
+                    var saveResult = await _roomSynopticService.SaveRoomSynopticAsync(clonedSynoptic);
 
-                IsBusy = false;
+                    IsBusy = false;
 
-                // Built from the save result so the new tab shows what the server stored.
-                ActivateItem(new RoomSynopticViewModel(saveResult, _room.Nodes, _units));
+                    // Built from the save result so the new tab shows what the server stored.
+                    ActivateItem(new RoomSynopticViewModel(saveResult, _room.Nodes, _units));
+                }
+                catch (Exception)
+                {
+                    // A failed save leaves the new, empty synoptic on the server (shown at the next
+                    // activation).
+                    IsBusy = false;
+                    TelerikWindowManager.Alert("Error", "Cloning synoptic failed.");
+                }
             }
         }
 
@@ -181,21 +206,29 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
             {
                 IsBusy = true;
 
-                await _roomSynopticService.RemoveRoomSynopticAsync(ActiveItem.Info.Id);
-
-                IsBusy = false;
-
-                // Removed locally only after the server call returns, so a failed removal keeps
-                // the tab.
-                Items.Remove(ActiveItem);
-
-                if (Items.Any())
+                try
                 {
-                    // Activates the first remaining tab only when removal left none active.
-                    if (Items.FirstOrDefault(x => x.IsActive) == null)
+                    await _roomSynopticService.RemoveRoomSynopticAsync(ActiveItem.Info.Id);
+
+                    IsBusy = false;
+
+                    // Removed locally only after the server call returns, so a failed removal keeps
+                    // the tab.
+                    Items.Remove(ActiveItem);
+
+                    if (Items.Any())
                     {
-                        ActivateItem(Items.First());
+                        // Activates the first remaining tab only when removal left none active.
+                        if (Items.FirstOrDefault(x => x.IsActive) == null)
+                        {
+                            ActivateItem(Items.First());
+                        }
                     }
+                }
+                catch (Exception)
+                {
+                    IsBusy = false;
+                    TelerikWindowManager.Alert("Error", "Removing synoptic failed.");
                 }
             }
         }
@@ -206,13 +239,21 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
             {
                 IsBusy = true;
 
-                await _roomSynopticService.SaveRoomSynopticAsync(ActiveItem.GetRoomSynoptic());
+                try
+                {
+                    await _roomSynopticService.SaveRoomSynopticAsync(ActiveItem.GetRoomSynoptic());
 
-                IsBusy = false;
+                    IsBusy = false;
 
-                // Changes are cleared only after the save returns, so a failed save keeps the
-                // dirty state.
-                ActiveItem.ClearRoomSynopticChanges();
+                    // Changes are cleared only after the save returns, so a failed save keeps the
+                    // dirty state.
+                    ActiveItem.ClearRoomSynopticChanges();
+                }
+                catch (Exception)
+                {
+                    IsBusy = false;
+                    TelerikWindowManager.Alert("Error", "Saving synoptic failed.");
+                }
             }
         }
 
