@@ -307,6 +307,17 @@ namespace SolnoRia.DataAccess.Tests
         }
 
         [Fact]
+        public void ACopiedUnitKeepsItsInitializationOrder()
+        {
+            var unit = Unit.CreateUnit(Guid.NewGuid(), 1, "Family", "Type", "S1", false, "Mic", 2, 4);
+
+            var copy = unit.CopyThisInstance();
+
+            Assert.Equal("S1", copy.SerialNumber);
+            Assert.Equal(4, copy.InitializationOrder);
+        }
+
+        [Fact]
         public void ASpeechTimerBoundThroughItsChangeInterfaceHearsItsChanges()
         {
             var timer = new AgendaDelegateSpeechTimer();

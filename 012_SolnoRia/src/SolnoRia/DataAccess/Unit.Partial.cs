@@ -346,6 +346,7 @@ namespace SolnoRia.DataAccess
                 SystemUnitType = SystemUnitType,
                 SystemUnitId = SystemUnitId,
                 UnitCapabilitiesInfo = UnitCapabilitiesInfo,
+                InitializationOrder = InitializationOrder,
                 State = State
             };
         }
