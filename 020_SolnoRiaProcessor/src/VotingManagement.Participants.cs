@@ -296,37 +296,41 @@ namespace SolnoRia.Processor
                     else if (JoinOption == VoteJoinOption.AllocatedSeat)
                     {
                         //Vote by seat
-                        var userInfo = AllJoinVotingUserInfo.SingleOrDefault(o => o.ID == meetingUser.UserId);
-                        // A first appearance in AllocatedSeat mode adds the user and any proxies
-                        // they hold. The Any check keeps an authorization that is already present
-                        // from being added twice.
-                        if (userInfo == null)
+                        UserInfo userInfo;
+                        lock (VotingChoiceDicLock)
                         {
-                            userInfo = new UserInfo()
+                            userInfo = AllJoinVotingUserInfo.SingleOrDefault(o => o.ID == meetingUser.UserId);
+                            // A first appearance in AllocatedSeat mode adds the user and any proxies
+                            // they hold. The Any check keeps an authorization that is already present
+                            // from being added twice.
+                            if (userInfo == null)
                             {
-                                ID = meetingUser.UserId,
-                                MeetingDelegateId = meetingUser.Id,
-                                IsAuthorityVote = false,
-                                Type = AuthorityRegistrationType.None,
-                                Name = meetingUser.User.FullName,
-                                SystemUnitId = seat.MulticosUnitId,
-                                VotingRight = meetingUser.User.HaveVotingRight ?? false,
-                                Weight = meetingUser.User.VotingWeight ?? 1
-                            };
-                            AllJoinVotingUserInfo.Add(userInfo);
-
-                            var userInfos = new List<UserInfo>();
-                            userInfos.Add(userInfo);
-                            foreach (var authorityMeetingDelegate in GetAuthorityMeetingDelegates(userInfos))
-                            {
-                                if (!AllJoinVotingUserInfo.Any(vu => vu.AuthorizedUserId == authorityMeetingDelegate.AuthorizedUserId && vu.ID == authorityMeetingDelegate.ID))
+                                userInfo = new UserInfo()
                                 {
-                                    AllJoinVotingUserInfo.Add(authorityMeetingDelegate);
+                                    ID = meetingUser.UserId,
+                                    MeetingDelegateId = meetingUser.Id,
+                                    IsAuthorityVote = false,
+                                    Type = AuthorityRegistrationType.None,
+                                    Name = meetingUser.User.FullName,
+                                    SystemUnitId = seat.MulticosUnitId,
+                                    VotingRight = meetingUser.User.HaveVotingRight ?? false,
+                                    Weight = meetingUser.User.VotingWeight ?? 1
+                                };
+                                AllJoinVotingUserInfo.Add(userInfo);
+
+                                var userInfos = new List<UserInfo>();
+                                userInfos.Add(userInfo);
+                                foreach (var authorityMeetingDelegate in GetAuthorityMeetingDelegates(userInfos))
+                                {
+                                    if (!AllJoinVotingUserInfo.Any(vu => vu.AuthorizedUserId == authorityMeetingDelegate.AuthorizedUserId && vu.ID == authorityMeetingDelegate.ID))
+                                    {
+                                        AllJoinVotingUserInfo.Add(authorityMeetingDelegate);
+                                    }
                                 }
+                                // Voting rights are recalculated after the list grows, because newly
+                                // added proxies may change who may vote.
+                                SetVotingRights();
                             }
-                            // Voting rights are recalculated after the list grows, because newly
-                            // added proxies may change who may vote.
-                            SetVotingRights();
                         }
                         FindMeetingUserInVoting(meetingUser.User, userInfo, seat.MulticosUnitId);
                         // The summary is rebuilt and sent under the dictionary lock so it does not

@@ -631,12 +631,15 @@ namespace SolnoRia.Processor
         private void FindMeetingUserInVoting(User badgeUser, UserInfo existUser, int systemUnitId)
         {
             // Authorities held by this user follow the user to the new unit.
-            foreach (var item in AllJoinVotingUserInfo
-                .Where(x => x.IsAuthorityVote && x.Type != AuthorityRegistrationType.PreRegistrationViaAuthorityBadge && x.AuthorizedUserId == badgeUser.Id))
+            lock (VotingChoiceDicLock)
             {
-                item.SystemUnitId = systemUnitId;
+                foreach (var item in AllJoinVotingUserInfo
+                    .Where(x => x.IsAuthorityVote && x.Type != AuthorityRegistrationType.PreRegistrationViaAuthorityBadge && x.AuthorizedUserId == badgeUser.Id))
+                {
+                    item.SystemUnitId = systemUnitId;
 
-                Dealer.NotifyToClients.ReponseTempVoteUser(item);
+                    Dealer.NotifyToClients.ReponseTempVoteUser(item);
+                }
             }
 
             // The entry becomes the user's own vote again, no longer a proxy.
@@ -650,13 +653,15 @@ namespace SolnoRia.Processor
             // Entries with ID 0 on this unit are removed, because the badged-in user now takes the
             // seat. The list is copied first, so removing entries does not change the sequence
             // being enumerated.
-            var deleteSeatUsers = AllJoinVotingUserInfo
-                    .Where(y => y.SystemUnitId == systemUnitId && y.ID == 0)
-                    .ToList();
+            List<UserInfo> deleteSeatUsers;
 
             // update cache & notify the voting result when a user is removed from voting
             lock (VotingChoiceDicLock)
             {
+                deleteSeatUsers = AllJoinVotingUserInfo
+                    .Where(y => y.SystemUnitId == systemUnitId && y.ID == 0)
+                    .ToList();
+
                 foreach (var item in deleteSeatUsers)
                     AllJoinVotingUserInfo.Remove(item);
 
@@ -673,12 +678,15 @@ namespace SolnoRia.Processor
 
 
             // The unit is added only once, and only if it can vote.
-            if (AllJoinVotingUnits.All(s => s.SystemUnitId != systemUnitId))
+            lock (VotingChoiceDicLock)
             {
-                var unit = Data.Rooms.CurrentUnitCache.FirstOrDefault(
-                    y => y.SystemUnitId == systemUnitId && y.CanVoteCapability);
-                if (unit != null)
-                    AllJoinVotingUnits.Add(unit);
+                if (AllJoinVotingUnits.All(s => s.SystemUnitId != systemUnitId))
+                {
+                    var unit = Data.Rooms.CurrentUnitCache.FirstOrDefault(
+                        y => y.SystemUnitId == systemUnitId && y.CanVoteCapability);
+                    if (unit != null)
+                        AllJoinVotingUnits.Add(unit);
+                }
             }
 
             // If the user already voted, the panel shows that choice. Otherwise the panel is reset
