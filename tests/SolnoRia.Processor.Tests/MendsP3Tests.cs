@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -8,7 +9,7 @@ using Xunit;
 
 namespace SolnoRia.Processor.Tests
 {
-    /// <summary>The processor's votes, in the fixture's server.</summary>
+    /// <summary>The processor's votes and meeting imports, in the fixture's server.</summary>
     public partial class ProcessorTests
     {
         [Fact]
@@ -47,6 +48,23 @@ namespace SolnoRia.Processor.Tests
                     voting.AllJoinVotingUnits = units;
                 }
             }
+        }
+
+        [Fact]
+        public void AMeetingFileThatCannotBeReadIsNotSavedAsAMeeting()
+        {
+            _server.FreeRoom();
+            // The server's import folder, named as the import names it.
+            var folder = Path.GetFullPath(SettingsHelper.CONFIGFILEFOLDER + "\\Doc\\Server\\");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Unreadable.xml"), "<Meeting>not a meeting</Meeting>");
+            int meetings;
+            using (var context = new CoCoSEntities())
+                meetings = context.MeetingSet.Count();
+
+            Assert.Equal(ProcessorState.ExecutionError, Client.SaveMeetingViaXml("Unreadable.xml", "Generated").State);
+            using (var context = new CoCoSEntities())
+                Assert.Equal(meetings, context.MeetingSet.Count());
         }
     }
 }

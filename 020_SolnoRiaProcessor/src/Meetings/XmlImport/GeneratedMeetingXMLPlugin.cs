@@ -58,10 +58,9 @@ namespace SolnoRia.Processor.Meetings.XmlImport
                 logger.Error(ex);
             }
 
-            // Any read or remap failure is logged and an empty meeting is returned instead of
-            // null, so callers cannot tell a failed import from a blank one except through the
-            // log.
-            return new Meeting();
+            // Any read or remap failure is logged and null is returned, which the caller reports
+            // as a failed import.
+            return null;
         }
 
         /// <summary>
