@@ -50,8 +50,10 @@ namespace SolnoRia.Processor.Tests
             }
         }
 
-        [Fact]
-        public void AMeetingFileThatCannotBeReadIsNotSavedAsAMeeting()
+        [Theory]
+        [InlineData("Generated")]
+        [InlineData("Readable")]
+        public void AMeetingFileThatCannotBeReadIsNotSavedAsAMeeting(string type)
         {
             _server.FreeRoom();
             // The server's import folder, named as the import names it.
@@ -62,7 +64,7 @@ namespace SolnoRia.Processor.Tests
             using (var context = new CoCoSEntities())
                 meetings = context.MeetingSet.Count();
 
-            Assert.Equal(ProcessorState.ExecutionError, Client.SaveMeetingViaXml("Unreadable.xml", "Generated").State);
+            Assert.Equal(ProcessorState.ExecutionError, Client.SaveMeetingViaXml("Unreadable.xml", type).State);
             using (var context = new CoCoSEntities())
                 Assert.Equal(meetings, context.MeetingSet.Count());
         }

@@ -83,9 +83,9 @@ namespace SolnoRia.Processor.Meetings.XmlImport
             var doc = XElement.Load(filename);
             if (doc.Name != ROOT_Tag)
             {
-                // A file with the wrong root element yields a fresh Meeting rather than the blank
-                // one below, so none of the defaults from CreateBlankMeeting apply.
-                return new Meeting();
+                // A file with the wrong root element yields null, which the caller reports as a
+                // failed import.
+                return null;
             }
 
             var meetingTitle = doc.Element(MeetingTitle_Tag);
