@@ -138,6 +138,10 @@ namespace SolnoRia.Processor.Tests
                     requestSession.DisableRequestSessionMode();
 
                     Assert.Equal(MicrophoneMode.Direct_Access, discussion.Mode);
+                    // Turned off without having been turned on, it leaves the room's mode as it is.
+                    discussion.Mode = MicrophoneMode.Group;
+                    new RequestSessionManage(_server.Dealer).DisableRequestSessionMode();
+                    Assert.Equal(MicrophoneMode.Group, discussion.Mode);
                 }
                 finally
                 {

@@ -36,8 +36,8 @@ namespace SolnoRia.Processor.Processors
         private readonly SettingsHelper _settings = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER);
 
         /// <summary>
-        /// Other marks that no mode has been saved yet. Disabling before enabling will therefore
-        /// switch the room to Other.
+        /// Other marks that no mode has been saved yet. Disabling before enabling leaves the room's
+        /// mode unchanged.
         /// </summary>
         private MicrophoneMode _microphoneModeBeforeRequestSession = MicrophoneMode.Other;// to illustrate that this variable is not active yet
 
@@ -107,15 +107,16 @@ namespace SolnoRia.Processor.Processors
 
         public void DisableRequestSessionMode()
         {
+            bool wasEnabled = _isRequestSessionModeEnable;
             _isRequestSessionModeEnable = false;
 
             Service<IDiscussionService>.Use(service =>
             {
                 // Request-session status is switched off before the mode is restored. No settings
-                // change is made if the saved mode was already Request.
+                // change is made if the mode was not on or the saved mode was already Request.
                 service.ChangeRequestSessionStatus(false);
 
-                if (_microphoneModeBeforeRequestSession != MicrophoneMode.Request)
+                if (wasEnabled && _microphoneModeBeforeRequestSession != MicrophoneMode.Request)
                 {
                     var roomConferenceSettings = service.GetRoomConferenceSettings();
                     service.ChangeRoomConferenceSettings(new RoomConferenceSettings
