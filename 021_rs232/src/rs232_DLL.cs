@@ -165,9 +165,8 @@ namespace rs232
             ushort crc;
             try
             {
-                // The framing type is read from the RX protocol, while the STX and ETX bytes come
-                // from TX. Both have to be set up for sending to frame correctly.
-                switch (m_protocolRX.Type)
+                // The framing type, like the STX and ETX bytes, comes from the TX protocol.
+                switch (m_protocolTX.Type)
                 {
                     case RS232_PROTOCOL_TYPE.NONE:
                     case RS232_PROTOCOL_TYPE.ECHO:

@@ -126,6 +126,18 @@ namespace rs232.Tests
             Assert.Contains(errors, e => e.Contains("[ABORTING]"));
         }
 
+        [Theory]
+        [InlineData(RS232_PROTOCOL_TYPE.TELEVIC, "37,13,6,21,100", "%AB0083\r")]
+        [InlineData(RS232_PROTOCOL_TYPE.TERMINATOR, "10", "AB\n")]
+        public async Task SendFramesByTheSendingProtocolAlsoWhenNothingFramesWhatArrives(RS232_PROTOCOL_TYPE type, string format, string framed)
+        {
+            Start(type, format);
+            port.SetProtocol(RS232_PROTOCOL_TYPE.NONE, null, false);
+            var device = Task.Run(() => { var frame = Read(framed.Length); Write("\u0006"); return frame; });
+            Assert.True(port.Send("AB", false));
+            Assert.Equal(framed, await device);
+        }
+
         [Fact]
         public void AFrameWithABadChecksumIsNotAcknowledged()
         {
