@@ -758,12 +758,6 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
             SelectedSynopticNodes(synopticNodesToRemove);
         }
 
-        private void RemoveSelectedSynopticNodes()
-        {
-            var synopticNodesToRemove = SynopticNodes.Where(n => n.IsAssociatedWithRoomNode).ToList();
-            SelectedSynopticNodes(synopticNodesToRemove);
-        }
-
         /// <summary>
         /// An empty list changes nothing and raises no notifications.
         /// </summary>
