@@ -203,6 +203,9 @@ namespace ReadableXMLMeetingPlugin
 
 		private const string MeetingDate_Tag = "MeetingDate";
 		private const string MeetingStartTime_Tag = "MeetingStartTime";
+		// The forms the date and start time are written in, whatever the culture, and read first.
+		private const string MeetingDate_Format = "yyyy-MM-dd";
+		private const string MeetingStartTime_Format = "HH:mm";
 
 		private const string AgendaItem_Tag = "AgendaItem";
 		private const string AgendaItemSequenceString_Tag = "Number";
@@ -250,14 +253,14 @@ namespace ReadableXMLMeetingPlugin
 				// then written as yyyy-MM-dd and HH:mm whatever the saving machine's culture. When
 				// Start is empty, the current local time is written instead.
 				string defaultDateTimeStr = DateTime.Now.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FullDateTimePattern);
-				meetingDate = Convert.ToDateTime(defaultDateTimeStr).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-				meetingStartTime = Convert.ToDateTime(defaultDateTimeStr).ToString("HH:mm", CultureInfo.InvariantCulture);
+				meetingDate = Convert.ToDateTime(defaultDateTimeStr).ToString(MeetingDate_Format, CultureInfo.InvariantCulture);
+				meetingStartTime = Convert.ToDateTime(defaultDateTimeStr).ToString(MeetingStartTime_Format, CultureInfo.InvariantCulture);
 			}
 			else
 			{
 				string meetingDateTimeStr = meeting.Start.Value.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FullDateTimePattern);
-				meetingDate = Convert.ToDateTime(meetingDateTimeStr).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-				meetingStartTime = Convert.ToDateTime(meetingDateTimeStr).ToString("HH:mm", CultureInfo.InvariantCulture);
+				meetingDate = Convert.ToDateTime(meetingDateTimeStr).ToString(MeetingDate_Format, CultureInfo.InvariantCulture);
+				meetingStartTime = Convert.ToDateTime(meetingDateTimeStr).ToString(MeetingStartTime_Format, CultureInfo.InvariantCulture);
 			}
 			root.Add(new XElement(MeetingDate_Tag, meetingDate));
 			root.Add(new XElement(MeetingStartTime_Tag, meetingStartTime));
@@ -494,7 +497,7 @@ namespace ReadableXMLMeetingPlugin
 					// written before in the saving machine's culture) and falls back to a day/month/year
 					// pattern. For example, "17/04/2015" on a month-first culture fails the first
 					// parses and then reads as 17 April 2015.
-					if (!DateTime.TryParseExact(meetingDateElement.Value, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)
+					if (!DateTime.TryParseExact(meetingDateElement.Value, MeetingDate_Format, CultureInfo.InvariantCulture, DateTimeStyles.None, out date)
 						&& !DateTime.TryParse(meetingDateElement.Value, out date))
 					{
 						DateTimeFormatInfo dateConfig = new DateTimeFormatInfo();
@@ -518,7 +521,7 @@ namespace ReadableXMLMeetingPlugin
 				DateTime meetingStartTime = new DateTime();
 				try
 				{
-					if (!DateTime.TryParseExact(meetingStartTimeElement.Value, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out meetingStartTime))
+					if (!DateTime.TryParseExact(meetingStartTimeElement.Value, MeetingStartTime_Format, CultureInfo.InvariantCulture, DateTimeStyles.None, out meetingStartTime))
 						meetingStartTime = Convert.ToDateTime(meetingStartTimeElement.Value);
 					// Only the time of day is taken from the start time element; the date comes
 					// from Start as already set. If Start has no value here, the Value access
