@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Autofac;
@@ -39,6 +40,8 @@ namespace CoCon.Diagnostics.Tests
         {
             _unit.Start();
             var settings = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER);
+            // A settings file left by another run may name a program that is gone: the legacy module loads its FileLocation.
+            File.Delete(settings.ConfigFile);
             settings.ChangeSetting("UniCos_IP", $"127.0.0.1:{_unit.Port}/?");
             settings.ChangeSetting("RoomId(DB)", 1);
             _plugin.SetupProperty(p => p.PluginHoster);

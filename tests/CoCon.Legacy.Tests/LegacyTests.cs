@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -56,6 +57,8 @@ namespace CoCon.Legacy.Tests
         {
             _unit.Start();
             var settings = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER);
+            // A settings file left by another run may name a program that is gone: the legacy module loads its FileLocation.
+            File.Delete(settings.ConfigFile);
             settings.ChangeSetting("UniCos_IP", $"127.0.0.1:{_unit.Port}/?");
             settings.ChangeSetting("RoomId(DB)", 1);
             _plugin.SetupProperty(p => p.PluginHoster);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -23,7 +24,10 @@ namespace BelroVik.RoomService.Tests
             using (var http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:19022/api/v2/") })
             {
                 unit.Start();
-                SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER).ChangeSetting("UniCos_IP", $"127.0.0.1:{unit.Port}/?");
+                var settings = SettingsHelper.GetInstance(SettingsHelper.CONFIGSERVER);
+                // A settings file left by another run may name a program that is gone: the legacy module loads its FileLocation.
+                File.Delete(settings.ConfigFile);
+                settings.ChangeSetting("UniCos_IP", $"127.0.0.1:{unit.Port}/?");
                 var service = new RoomService();
                 service.Start();
                 try
