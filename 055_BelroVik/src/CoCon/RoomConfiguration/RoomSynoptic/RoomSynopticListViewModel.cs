@@ -113,7 +113,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                     ActivateItem(Items.First());
                 }
             }
-            catch (FaultException)
+            catch (Exception)
             {
                 TelerikWindowManager.Alert("Error", "Getting synoptics failed.");
             }

@@ -219,14 +219,13 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
         {
             try
             {
-                // Only service faults are reported; other exceptions escape the async void method.
                 await _discussionService.ChangeSeatMicrophoneStateAsync(new SeatMicrophoneState
                 {
                     SeatNumber = sender.RoomNode.NodeId,
                     MicrophoneState = MicrophoneState.On
                 });
             }
-            catch (FaultException)
+            catch (Exception)
             {
                 TelerikWindowManager.Alert("Error", "Changing microphone state failed");
             }
@@ -284,7 +283,7 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
                     MicrophoneState = MicrophoneState.Off
                 });
             }
-            catch (FaultException)
+            catch (Exception)
             {
                 TelerikWindowManager.Alert("Error", "Changing microphone state failed");
             }
@@ -519,9 +518,16 @@ namespace CoCon.RoomConfiguration.RoomSynoptic
         public async void RoomSynopticNameEditingFinished(EditingFinishedEventArgs e)
         {
             // Info takes the name returned by the service rather than the edited header, so the
-            // server's version wins; failures here are not caught.
-            var roomSynoptic = await _roomSynopticService.RenameRoomSynopticAsync(Info.Id, e.NewHeader);
-            Info.Name = roomSynoptic.Name;
+            // server's version wins.
+            try
+            {
+                var roomSynoptic = await _roomSynopticService.RenameRoomSynopticAsync(Info.Id, e.NewHeader);
+                Info.Name = roomSynoptic.Name;
+            }
+            catch (Exception)
+            {
+                TelerikWindowManager.Alert("Error", "Rename room synoptic failed");
+            }
         }
 
         public void SkipRoomNode()
