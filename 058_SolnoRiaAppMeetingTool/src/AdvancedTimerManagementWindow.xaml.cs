@@ -252,8 +252,8 @@ namespace SolnoRia.App.MeetingTool
                        MessageButtonOption.OK, MessageType.Error, LocalTextHelper.GetLocText("Warning"));
                     return;
                 }
-                // Edit mode lasts until Save or Cancel, which both clear it in finally, even when
-                // the call fails.
+                // Edit mode lasts until a successful Save, or Cancel, which clears it in finally
+                // even when the reload fails.
                 CanEdit = true;
             }
             catch (Exception ex)
@@ -383,15 +383,17 @@ namespace SolnoRia.App.MeetingTool
 
                 GroupControl.ClearSelection();
                 DelegateControl.ClearSelection();
+
+                // Edit mode ends only once the update is saved; a failed one keeps the edits open.
+                CanEdit = false;
             }
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                CoCosMessageBox.Show("Save template failed", MessageButtonOption.OK, MessageType.Error, Title);
             }
             finally
             {
-                // Edit mode ends even when the update fails; the error is only logged.
-                CanEdit = false;
                 ShowBusy(false);
             }
         }
