@@ -72,7 +72,7 @@ namespace SolnoRia.App.OperatorsTool
             this.IsVotingChoiceNumber = _ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.IsVotingChoiceNumber.Value;
         }
 
-        private void Ok_Click(object sender, RoutedEventArgs e)
+        private async void Ok_Click(object sender, RoutedEventArgs e)
         {
             // SingleOrDefault throws if more than one option has OperatorChoice set; the radio
             // handlers below keep at most one set.
@@ -82,13 +82,22 @@ namespace SolnoRia.App.OperatorsTool
                 CoCosMessageBox.Show("Please select a voting option", "");
                 return;
             }
-            // Blocks the UI thread on .Result until the service call returns; a failed call
-            // surfaces as an exception from here.
-            var rtn = Task.Run(() => Service<ICoCoSService>.Use(service => service.DoUnanimousVoting(_ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.Id, selected.OptionChoice.Value))).Result;
-            // A non-OK state only shows a message; the window still closes and the operator cannot
-            // retry from it.
-            if (rtn.State != ProcessorState.Ok)
+            // The window is disabled while the service call runs, so neither button is taken twice.
+            IsEnabled = false;
+            try
             {
+                var rtn = await Task.Run(() => Service<ICoCoSService>.Use(service => service.DoUnanimousVoting(_ViewModel.MeetingData.OpenedMeeting.Agenda.ActiveVotingAgendaItem.Id, selected.OptionChoice.Value)));
+                // A non-OK state only shows a message; the window still closes and the operator cannot
+                // retry from it.
+                if (rtn.State != ProcessorState.Ok)
+                {
+                    CoCosMessageBox.Show("Do unanimous voting failed!", "");
+                }
+            }
+            catch (Exception ex)
+            {
+                // A failed call is told as a non-OK state is.
+                logger.Error(ex, ex.Message);
                 CoCosMessageBox.Show("Do unanimous voting failed!", "");
             }
             this.Close();
