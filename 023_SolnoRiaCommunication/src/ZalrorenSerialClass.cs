@@ -421,7 +421,7 @@ namespace SolnoRia.Communication
             makeConnection = true;
         }
 
-        public void MakeConnection(string portName, short baudRate)
+        public void MakeConnection(string portName, int baudRate)
         {
             _portName = portName;
             _baudRate = baudRate;
