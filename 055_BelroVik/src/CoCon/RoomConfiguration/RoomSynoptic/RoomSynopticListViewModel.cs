@@ -7,7 +7,6 @@ using CoCon.Client.Framework.Services.RoomConfiguration.RoomInitialization;
 using CoCon.Client.Framework.Services.RoomConfiguration.RoomSynoptic;
 using System;
 using System.Linq;
-using System.ServiceModel;
 
 namespace CoCon.RoomConfiguration.RoomSynoptic
 {
